@@ -1,0 +1,6 @@
+using UnityEngine;
+using RENNOTIA.Client.F88;
+
+namespace RENNOTIA.Client.F88.Controllers
+{
+}

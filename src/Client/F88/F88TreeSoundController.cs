@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using Com.LuisPedroFonseca.ProCamera2D;
+using UnityEngine;
+using AWSSimpleJSON;
+using DG.Tweening;
+using GameUtilities.AWS;
+using Facebook.Unity;
+using com.ootii.Messages;
+
+namespace RENNOTIA.Client.F88
+{
+    /// <summary>
+    /// Ambient controller for this lobby: two loops played at every phase.
+    /// </summary>
+    public class F88TreeSoundController : F88BaseSoundController
+    {
+        private List<string> _sounds;
+
+        #region Monobehaviours
+
+        /// <summary>
+        /// The list has to be built before ToggleBackgroundSounds runs, or the foreach over a null
+        /// list throws.
+        /// </summary>
+        protected virtual void Awake()
+        {
+            setSoundsPerPhase();
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public override void ToggleBackgroundSounds(bool enable)
+        {
+            if (enable)
+            {
+                foreach (string sound in _sounds)
+                {
+                    AudioController.Play(sound);
+                }
+            }
+            else
+            {
+                // Stops every sound in the audio controller, not only these loops.
+                AudioController.StopAll();
+            }
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void setSoundsPerPhase()
+        {
+            //there is no differentiation in the lobby phases, so all we need is just a catch-all collection
+            _sounds = new List<string>(){F88SoundManager.SoundType.L8_Ambient_phase_4.ToString(), F88SoundManager.SoundType.Lobby8_FullyLiveForestLoop.ToString()};
+        }
+
+        #endregion
+    }
+}

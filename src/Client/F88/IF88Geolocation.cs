@@ -1,0 +1,5 @@
+using SimpleJSON;
+
+namespace RENNOTIA.Client.F88
+{
+}

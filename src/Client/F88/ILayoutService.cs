@@ -1,0 +1,7 @@
+using UnityEngine;
+using SGS.Tools;
+using RENNOTIA.Client.F88.Services;
+
+namespace RENNOTIA.Client.F88
+{
+}

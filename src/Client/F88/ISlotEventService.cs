@@ -1,0 +1,6 @@
+using RENNOTIA.Client.F88.Services.SlotService;
+
+namespace RENNOTIA.Client.F88
+{
+
+}

@@ -1,0 +1,7 @@
+namespace RENNOTIA.Client {
+    public class F88PurchasePendingRequest : IF88PurchasePendingRequest {
+
+        public F88PurchasePendingRequest() {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace RENNOTIA.Client {
+    public class F88PurchaseRestoreRequest : IF88PurchaseRestoreRequest {
+        public F88PurchaseRestoreRequest() {
+        } 
+    }
+}

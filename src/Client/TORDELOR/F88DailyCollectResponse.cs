@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+using RENNOTIA.Foundation;
+using Newtonsoft.Json;
+
+namespace RENNOTIA.Client.TORDELOR
+{
+    /// <summary>
+    /// This class encapsulates the response received from the TORDELOR server upon daily collection success.
+    /// </summary>
+    public class F88DailyCollectResponse: F88ServerResponse
+    {
+        [Serializable]
+        public class DailyBonusData
+        {
+            /// <summary>
+            /// Starts null, and once filled points at the player's credits object, so later updates
+            /// change the player's credits directly.
+            /// </summary>
+            private SGBigNumber _bigNumber;
+
+            public SGBigNumber PlayerCredits
+            {
+                get
+                {
+                    if (_bigNumber == null)
+                    {
+                        _bigNumber = F88Client.Instance.F88Player.Credits;
+                    }
+                    return this._bigNumber;
+                }
+                private set
+                {
+                    // Throws if called before _bigNumber has been filled.
+                    if (!_bigNumber.Equals(value))
+                    {
+                        _bigNumber = value;
+                    }
+                }
+            }
+
+            [JsonProperty("bankroll")]
+            private SGBigNumberObj BigNumberCredits
+            {
+                // Write-only hook for Json.NET: a bankroll value is written into the shared player
+                // credits object rather than into a separate copy.
+                set
+                {                  
+                    if(_bigNumber == null)
+                    {
+                        _bigNumber = F88Client.Instance.F88Player.Credits;
+                        _bigNumber.Set(value);
+                    }
+                    else
+                    {
+                        _bigNumber.Set(value);
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Serialized as credits, a plain long kept apart from the bankroll big number.
+            /// </summary>
+            [JsonProperty("credits")]
+            public long OldCredits;
+        }
+
+        [JsonProperty("daily_bonus")]
+        public DailyBonusData Data;
+    }
+}

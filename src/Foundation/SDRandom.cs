@@ -1,0 +1,8 @@
+using UnityEngine;
+ 
+namespace RENNOTIA.Foundation
+{
+} // namespace RENNOTIA.Foundation
+namespace RENNOTIA.Foundation.SD
+{
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
+{
+	public class HydraGPlusSlotCelebrations : HydraSlotCelebrations
+	{
+		public HydraGPlusSlotCelebrations(bool showingCash) : base(showingCash)
+		{
+		}
+		
+		/// <summary>
+		/// A celebration is possible only when the payout threshold for this bet and win is
+		/// non-zero.
+		/// </summary>
+		public virtual bool IsCelebrationPossible(long betAmount, long winAmount)
+		{
+			return (this.GetPayoutThreshold(betAmount, winAmount) != 0);		
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
+{
+	public class HydraGPlusSlotEnums 
+	{
+		/// <summary>
+		/// Reel-set IDs index pListReelSets and ReelProbs.
+		/// </summary>
+		public const int REEL_SET_MAIN 						= 0;
+		public const int REEL_SET_FREE 						= 1;
+		public const int REEL_SET_COUNT 					= 2;
+		
+		/// <summary>
+		/// Bonus state IDs 92 to 99; keep them distinct from any other state IDs they are compared
+		/// against.
+		/// </summary>
+		public const int BONUS_FREE_SPINS					= 92;
+		public const int BONUS_TRANS_IN						= 93;
+		public const int BONUS_TRANS_OUT					= 94;
+		public const int BONUS_RETRIGGER					= 95;
+		public const int BONUS_TALLY						= 96;
+		public const int BONUS_CLICK_TO_CONTINUE			= 97;
+		public const int BONUS_FIVE_OF_A_KIND				= 98;	
+		
+		public const int BONUS_AFTER_TRANSITION				= 99;
+	}
+}

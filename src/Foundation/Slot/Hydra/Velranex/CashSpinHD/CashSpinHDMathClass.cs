@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using Unity.IL2CPP.CompilerServices;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpinHD
+{
+	/// <summary>
+	/// Math model: two reel sets, chosen by index (0 for the base game, 1 for free spins), plus
+	/// weighted tables for the money bag prizes and the wheel prizes.
+	/// </summary>
+	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
+	[Il2CppSetOption(Option.NullChecks, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
+public class CashSpinHDMathClass : PhantomMathModel
+{
+	private int[][] iPickemValues;
+
+	private int[] iWheelValues;
+
+	private PhantomWeightTable pwtPickemIndices;
+
+	private PhantomWeightTable pwtWheelIndices;
+
+	private PhantomWeightTable[][] pwtReelStopWeights;
+
+	public CashSpinHDMathClass()
+	{
+		ReelProbs = new int[2][][];
+		SavedReelProbs = new int[2][][];
+	}
+
+	public override void InitMathVars()
+	{
+		int j = 0;
+		string empty = string.Empty;
+		base.InitMathVars();
+		iPickemValues = new int[3][];
+		List<int>[] array = new List<int>[3];
+		for (int i = 0; i < 3; i++)
+		{
+			// Fixed at 16 slots. A value table longer than 16 overflows here, and a shorter one
+			// leaves zeros.
+			iPickemValues[i] = new int[16];
+			empty = "PickemValues" + (i + 1);
+			array[i] = Loader.GetValueTable(empty);
+			for (j = 0; j < array[i].Count; j++)
+			{
+				iPickemValues[i][j] = array[i][j];
+			}
+		}
+		// Holds at most 30 wheel values. Any index from the wheel weight table must be below the
+		// length of the loaded table.
+		iWheelValues = new int[30];
+		List<int> valueTable = Loader.GetValueTable("WheelIndexValues");
+		for (int i = 0; i < valueTable.Count; i++)
+		{
+			iWheelValues[i] = valueTable[i];
+		}
+	}
+
+	public override void InitWeightTables()
+	{
+		string empty = string.Empty;
+		pwtPickemIndices = Loader.GetWeightTable("MoneyBagPickemValueWeights");
+		pwtWheelIndices = Loader.GetWeightTable("WheelIndexWeightTable");
+		pwtReelStopWeights = new PhantomWeightTable[2][];
+		// Both reel sets load the same "MainWeightedReel_n" tables, so base spins and free spins
+		// pick stops with the same weights.
+		for (int i = 0; i < 2; i++)
+		{
+			pwtReelStopWeights[i] = new PhantomWeightTable[5];
+			for (int j = 0; j < 5; j++)
+			{
+				empty = "MainWeightedReel_" + (j + 1);
+				pwtReelStopWeights[i][j] = Loader.GetWeightTable(empty);
+			}
+		}
+	}
+
+	protected override void CreateReelProbs()
+	{
+		base.CreateReelProbs();
+		ReelProbs[0] = Loader.GetReelProbs("Main");
+		SavedReelProbs[0] = ReelProbs[0];
+	}
+
+	protected override void CreateFreeSpinReelProbs()
+	{
+		// Free spins reuse the "Main" strips.
+		ReelProbs[1] = Loader.GetReelProbs("Main");
+		SavedReelProbs[1] = ReelProbs[1];
+	}
+
+	/// <summary>
+	/// Left empty so the reel strips are not swapped between base spins and free spins.
+	/// </summary>
+	protected override void SetReelProbs(bool bDoingFreeSpins)
+	{
+	}
+
+	/// <summary>
+	/// Shifts the weighted ID back by two and wraps it to the strip length. For a strip of 40, an
+	/// ID of 0 gives stop 38, and an ID of 5 gives 3.
+	/// </summary>
+	public override int GetNextReelStop(int iReelSetId, int iReel)
+	{
+		int num = ReelProbs[iReelSetId][iReel].Length;
+		int weightedID = pwtReelStopWeights[iReelSetId][iReel].GetWeightedRandomID();
+		int num2 = 2;
+		return (weightedID + num - num2) % num;
+	}
+
+	public int[][] GetReelProbsForSet(int iReelSetID)
+	{
+		return ReelProbs[iReelSetID];
+	}
+
+	/// <summary>
+	/// One weighted ID picks the same column from all three prize tables, so the three prizes
+	/// always come from a single row.
+	/// </summary>
+	public int[] GetMoneyBagPrizes()
+	{
+		int weightedRandomID = pwtPickemIndices.GetWeightedRandomID();
+		return new int[3]
+		{
+			iPickemValues[0][weightedRandomID],
+			iPickemValues[1][weightedRandomID],
+			iPickemValues[2][weightedRandomID]
+		};
+	}
+
+	public int GetWheelIndexToStopOn()
+	{
+		return pwtWheelIndices.GetWeightedRandomID();
+	}
+
+	public int GetWheelValue(int iWheelIndex)
+	{
+		return iWheelValues[iWheelIndex];
+	}
+}
+}

@@ -1,0 +1,7 @@
+namespace RENNOTIA.Foundation.Slot
+{
+  public interface ICollectablesCanForceSpawning
+  {
+    bool forceCollectableSpawning { get; set; }
+  }
+}

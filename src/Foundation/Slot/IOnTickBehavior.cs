@@ -1,0 +1,8 @@
+namespace RENNOTIA.Foundation.Slot
+{
+  public interface IOnTickBehavior
+  {
+    void InitOnTickBehavior();
+    void Tick();
+  }
+}

@@ -1,0 +1,7 @@
+namespace RENNOTIA.Foundation.Slot
+{
+  public interface IPrize<T>
+  {
+    T Clone();
+  }
+}

@@ -1,0 +1,37 @@
+namespace RENNOTIA.Foundation.Slot
+{
+  /// <summary>
+  /// Members are numbered implicitly. NO_EVENT sits in the middle rather than at 0, so a default
+  /// value is MEGABONUS_AWARD, not NO_EVENT.
+  /// </summary>
+  public enum ServerEventType
+  {
+    MEGABONUS_AWARD,
+    NEW_GIFT_LIST,
+    NEW_FRIEND_LIST,
+    CREDITS_CHANGE,
+    SHOW_STORE,
+    PURCHASE_COMPLETE,
+    VOLUME_CHANGE,
+    INTERNET_LOST,
+    INTERNET_FOUND,
+    INTERNET_ERROR,
+    GIFT_RESPONSE,
+    CREDIT_PURCHASE,
+    RESTORE_TRANSACTIONS,
+    RESTORE_TRANSACTIONS_ERROR,
+    ASSET_BUNDLE_ERROR,
+    STORE_PRICES_INITIALIZED,
+    FREE_COINS_COLLECT,
+    PURCHASE_FAILURE,
+    BONUS_COLLECT,
+    NO_EVENT,
+    PLAYER_GROUPS_LOADED,
+    GIFTS_ACCEPTED,
+    COIN_FINDER_COLLECT,
+    PLAYER_INFO_RETURNED,
+    UPDATE_TABSHELF,
+    CLOSE_TABSHELF,
+    GAME_LIST_LOADED
+  }
+}

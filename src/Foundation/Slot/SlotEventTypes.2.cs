@@ -1,0 +1,110 @@
+namespace RENNOTIA.Foundation.Slot
+{
+    /// <summary>
+    /// Every event a slot can raise. Members have implicit values, so inserting a member shifts
+    /// every value after it.
+    /// </summary>
+    public enum SlotEventTypes
+    {
+        /// <summary>
+        /// NONE is 0, the default value of an unset field of this type.
+        /// </summary>
+        NONE,
+        SHOW_INSERT_MONEY,
+        CHANGE_DENOM,
+        CHANGE_PAYBACK_ODDS,
+        SPIN_STARTED,
+        SPIN_ENDED,
+        CASH_OUT,
+        LEAVE_MACHINE,
+        INSERT_MONEY,
+        WINNING_SPIN,
+        LOSING_SPIN,
+        FREE_SPINS_STARTED,
+        BONUS_STARTED,
+        FREE_SPINS_ENDED,
+        BONUS_ENDED,
+        CHANGE_PAYLINES_BET,
+        CHANGE_COINS_BET,
+        READY_FOR_NEW_SPIN,
+        LINE_PAY,
+        SCATTER_PAY,
+        PAYOUT,
+        START_PAYOUTS,
+        SHOW_PAYCHARTS,
+        CLOSE_PAYCHARTS,
+        FORCE_PLAYER_HUD_BANKROLL,
+        WARNING_DECISION,
+        ENABLE_INPUT,
+        DISABLE_INPUT,
+        SLOT_SPECIAL_EVENT,
+        HAND_PAY,
+        SHOW_STATS,
+        SHOW_ACHIEVEMENTS,
+        HIDE_ACHIEVEMENTS,
+        DO_CASHOUT,
+        DO_FORCE_CASHOUT,
+        FINISHED_LOADING,
+        ADJUST_POWER_MULTIPLIER,
+        LOAD_SPECIAL_DATA,
+        SAVE_SPECIAL_DATA,
+        INSUFFICIENT_FUNDS_BET,
+        HANDLE_POWER_DATA,
+        CHANGE_DENOM_BUTTON_STATE,
+        SET_CHEAT_FOR_NEXT_SPIN,
+        LEVEL_UP,
+        TOGGLE_DEVELOPMENT_UI,
+        REEL_LANDED,
+        SHOW_SINGLE_LINE,
+        SHOW_WINNING_LINE,
+        CLEAR_WINNING_LINES,
+        TOGGLE_CHEATING,
+        TRANSITION_OUT_OF_FREE_SPINS,
+        FINISHED_PAYOUT,
+        SPECIAL_AWARD,
+        SPECIAL_AWARD_ACKNOWLEDGED,
+        REQUEST_MAX_BET_INTERNAL,
+        REQUEST_REPEAT_BET_INTERNAL,
+        REQUEST_LINE_INCREMENT_INTERNAL,
+        REQUEST_BET_INCREMENT_INTERNAL,
+        REQUEST_PAYGLASS_INTERNAL,
+        /// <summary>
+        /// The INTERNAL and EXTERNAL request members are separate values, so a handler has to check
+        /// for each one.
+        /// </summary>
+        REQUEST_MAX_BET_EXTERNAL,
+        REQUEST_REPEAT_BET_EXTERNAL,
+        REQUEST_LINE_INCREMENT_EXTERNAL,
+        REQUEST_LINE_DECREMENT_EXTERNAL,
+        REQUEST_BET_INCREMENT_EXTERNAL,
+        REQUEST_BET_DECREMENT_EXTERNAL,
+        REQUEST_PAYGLASS_EXTERNAL,
+        REQUEST_SET_REELS_EXTERNAL,
+        REQUEST_SHOW_INSERT_MONEY_EXTERNAL,
+        REQUEST_CASINO_DRIVEN_BONUS,
+        DASH_INFO,
+        SERVER_EVENT,
+        START_TUTORIAL,
+        VETO_HAS_BEEN_CALLED,
+        CHANGE_RANK_FOR_THE_PIRATE_CODE,
+        FREE_SPINS_TRIGGERED,
+        FORCE_REEL_STOPS,
+        RECORD_ANALYTICS,
+        RECORD_MATH_RESULTS,
+        SET_DASH_TEXT,
+        SET_SUBREGION_RECT,
+        REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL,
+        REQUEST_PAYGLASS_RETURN_TO_GAME_EXTERNAL,
+        REQUEST_PAYGLASS_NEXT_PAGE_EXTERNAL,
+        ON_DEMAND_PAYCHART,
+        LOADING_SLOT_ORIENTATION,
+        RELEASE_SLOT_ORIENTATION,
+        USER_SEED_INPUT,
+        SPIN_CORRECTION,
+        SPIN_CORRECTION_ACK,
+        /// <summary>
+        /// COUNT must stay last so that it equals the number of real events and can size arrays.
+        /// </summary>
+        COUNT
+    }
+}

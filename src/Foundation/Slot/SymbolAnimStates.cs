@@ -1,0 +1,12 @@
+namespace RENNOTIA.Foundation.Slot
+{
+    /// <summary>
+    /// Animation state of a single symbol.
+    /// </summary>
+    public enum SymbolAnimStates
+    {
+        STOPPED,
+        ANIMATING,
+        INVISIBLE
+    }
+}

@@ -1,0 +1,98 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// Colours for the 80-line, 6x4 layout.
+	/// </summary>
+	public class TheFearlessBridePaylineConfiguration : PaylineConfiguration_80_Lines_Blade_6x4
+	{
+		protected override void SetPaylineColors()
+		{
+			// The array has 80 entries, one per payline in order, running as a hue sweep from blue
+			// through green, yellow and red to purple. Its length has to match the line count.
+			paylineColors = new PhantomColor[]{
+				new PhantomColor(0f, 0.0941176490f, 1f, 1f),
+				new PhantomColor(0f, 0.1411764740f, 1f, 1f),
+				new PhantomColor(0f, 0.1725490240f, 1f, 1f),
+				new PhantomColor(0f, 0.2862745200f, 1f, 1f),
+				new PhantomColor(0f, 0.3333333400f, 1f, 1f),
+				new PhantomColor(0f, 0.3647058900f, 1f, 1f),
+				new PhantomColor(0f, 0.4117647000f, 1f, 1f),
+				new PhantomColor(0f, 0.5098039500f, 1f, 1f),
+				new PhantomColor(0f, 0.5568627800f, 1f, 1f),
+				new PhantomColor(0f, 0.6039215800f, 1f, 1f),
+				new PhantomColor(0f, 0.6509804100f, 1f, 1f),
+				new PhantomColor(0f, 0.6980392200f, 1f, 1f),
+				new PhantomColor(0f, 0.7803921700f, 1f, 1f),
+				new PhantomColor(0f, 0.8431372600f, 1f, 1f),
+				new PhantomColor(0f, 0.8901960850f, 1f, 1f),
+				new PhantomColor(0f, 0.9058823580f, 0.9372549060f, 1f),
+				new PhantomColor(0f, 0.9058823580f, 0.9058823580f, 1f),
+				new PhantomColor(0f, 0.9058823580f, 0.8392156960f, 1f),
+				new PhantomColor(0f, 0.9058823580f, 0.7764706010f, 1f),
+				new PhantomColor(0f, 0.9372549060f, 0.7411764860f, 1f),
+				new PhantomColor(0f, 0.9372549060f, 0.7098039390f, 1f),
+				new PhantomColor(0f, 0.9372549060f, 0.6470588450f, 1f),
+				new PhantomColor(0f, 0.9529411790f, 0.5490196350f, 1f),
+				new PhantomColor(0f, 0.9686274530f, 0.5176470880f, 1f),
+				new PhantomColor(0f, 0.9843137260f, 0.4196078480f, 1f),
+				new PhantomColor(0f, 0.9843137260f, 0.3529411880f, 1f),
+				new PhantomColor(0f, 1f, 0.3215686380f, 1f),
+				new PhantomColor(0.0313725509f, 1f, 0.2901960850f, 1f),
+				new PhantomColor(0.0627451017f, 1f, 0.2588235380f, 1f),
+				new PhantomColor(0.2588235380f, 0.9686274530f, 0.2235294130f, 1f),
+				new PhantomColor(0.3215686380f, 0.9686274530f, 0.1921568660f, 1f),
+				new PhantomColor(0.3529411880f, 0.9529411790f, 0.1607843190f, 1f),
+				new PhantomColor(0.4196078480f, 0.9529411790f, 0.1607843190f, 1f),
+				new PhantomColor(0.7098039390f, 0.9529411790f, 0.1607843190f, 1f),
+				new PhantomColor(0.6117647290f, 0.9372549060f, 0.1294117720f, 1f),
+				new PhantomColor(0.6470588450f, 0.9372549060f, 0.0941176490f, 1f),
+				new PhantomColor(0.7098039390f, 0.9215686320f, 0.0941176490f, 1f),
+				new PhantomColor(0.7764706010f, 0.9215686320f, 0.0627450970f, 1f),
+				new PhantomColor(0.8392156960f, 0.9215686320f, 0.0627450970f, 1f),
+				new PhantomColor(0.9372549060f, 0.9058823580f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.9058823580f, 0f, 1f),
+				new PhantomColor(1f, 0.8745098710f, 0f, 1f),
+				new PhantomColor(1f, 0.8431372640f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.8117647170f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.7803921700f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.7647058960f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.7294117810f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.6823529600f, 0f, 1f),
+				new PhantomColor(1f, 0.6509804130f, 0f, 1f),
+				new PhantomColor(1f, 0.6352941390f, 0f, 1f),
+				new PhantomColor(1f, 0.5882353180f, 0f, 1f),
+				new PhantomColor(1f, 0.5411764980f, 0f, 1f),
+				new PhantomColor(1f, 0.5098039510f, 0f, 1f),
+				new PhantomColor(1f, 0.4745098050f, 0f, 1f),
+				new PhantomColor(1f, 0.4588235220f, 0f, 1f),
+				new PhantomColor(1f, 0.4431372580f, 0f, 1f),
+				new PhantomColor(1f, 0.3960784380f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.3647058900f, 0.0313725509f, 1f),
+				new PhantomColor(1f, 0.3490196260f, 0.0627450970f, 1f),
+				new PhantomColor(1f, 0.3176470700f, 0.0941176490f, 1f),
+				new PhantomColor(1f, 0.2352941180f, 0.0941176490f, 1f),
+				new PhantomColor(1f, 0.2039215680f, 0.1294117720f, 1f),
+				new PhantomColor(1f, 0.1725490240f, 0.1607843190f, 1f),
+				new PhantomColor(1f, 0.1411764740f, 0.1921568660f, 1f),
+				new PhantomColor(1f, 0.1098039220f, 0.2235294130f, 1f),
+				new PhantomColor(1f, 0.0313725509f, 0.2588235380f, 1f),
+				new PhantomColor(1f, 0f, 0.2588235380f, 1f),
+				new PhantomColor(0.9686274530f, 0f, 0.2901960850f, 1f),
+				new PhantomColor(0.9058823580f, 0f, 0.3529411880f, 1f),
+				new PhantomColor(0.8705882430f, 0f, 0.4196078480f, 1f),
+				new PhantomColor(0.8392156960f, 0f, 0.4509803950f, 1f),
+				new PhantomColor(0.7764706010f, 0f, 0.5176470880f, 1f),
+				new PhantomColor(0.7411764860f, 0f, 0.5490196350f, 1f),
+				new PhantomColor(0.7098039390f, 0f, 0.6117647290f, 1f),
+				new PhantomColor(0.6470588450f, 0f, 0.6784313960f, 1f),
+				new PhantomColor(0.6117647290f, 0f, 0.7411764860f, 1f),
+				new PhantomColor(0.6117647290f, 0f, 0.7764706010f, 1f),
+				new PhantomColor(0.5490196350f, 0f, 0.8078431490f, 1f),
+				new PhantomColor(0.5176470880f, 0f, 0.8392156960f, 1f),
+				new PhantomColor(0.4509803950f, 0f, 0.9058823580f, 1f),
+			};
+		}
+	}
+}
