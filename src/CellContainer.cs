@@ -10,10 +10,11 @@ public class CellContainer
     private List<Cell>          cells;
     private ICellAdjacencyTest  adjacencyTest;
     
-    public CellContainer(ICellAdjacencyTest adjacencyFunc)
+    public CellContainer(ICellAdjacencyTest adjacencyFunc = null)
     {
         cells = new List<Cell>();
-        adjacencyTest = adjacencyFunc;
+        // Without a rule given, cells touch by Manhattan distance 1.
+        adjacencyTest = adjacencyFunc ?? new ManhattanCellAdjacencyTest();
     }
 
     public List<Cell> Cells

@@ -1,7 +1,7 @@
 using System;
 using RENNOTIA.Client.F88.Managers;
 using RENNOTIA.Client.F88;
-using RENNOTIA.Client.F88.RestartGameState;
+using static RENNOTIA.Client.F88.RestartGameState;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -18,7 +18,7 @@ public class ParticleObjectController : F88MonoBehaviour
 	/// </summary>
 	private void checkCurrentLobbyLevelAndDestroyIfDoesntMatch()
 	{
-		if (Client.LobbyManager.CurrentLobbyQuestStatus == Services.LobbyManager.QuestStatus.NotSet)
+		if (Client.LobbyManager.CurrentLobbyQuestStatus == F88LobbySubManager.CollectibleQuestStatus.NotStarted)
 		{
 			if (PreQuest == true)
 			{

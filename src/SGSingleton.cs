@@ -27,7 +27,7 @@ namespace RENNOTIA
 		private static object Lock { get => _lock; set => _lock = value; }
 		public static int IsValidInstatiation { get => _isValidInstatiation; set => _isValidInstatiation = value; }
 
-		[JsonConstructor]
+		// [JsonConstructor] dropped: Json.NET 13 allows the attribute on constructors only
 		public static T Instance {
 			get {
 				// The null check runs without the lock, and CreateSingleton checks again under the

@@ -5,7 +5,7 @@ using RENNOTIA.Client.F88;
 using RENNOTIA.Client.F88.Analytics;
 using RENNOTIA.Client.F88.EmailCollection;
 using RENNOTIA.Foundation.Slot;
-using SGLogger;
+using static RENNOTIA.Client.SGLogger;
 using RENNOTIA.Shared.Analytics;
 using UnityEngine.Events;
 

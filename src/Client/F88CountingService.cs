@@ -26,8 +26,25 @@ namespace RENNOTIA.Client
       _counters[key] = Time.realtimeSinceStartup;
     }
 
-    public float GetLoadingTime(string key, bool reset = true)
+    /// <summary>
+    /// isDeletingTimer, when given, stands for reset. With startNewIfNotFound given, the timer is
+    /// only read, and a missing one is started (reading 0) when it is true. showDebug logs the time.
+    /// </summary>
+    public float GetLoadingTime(string key, bool reset = true, bool showDebug = false, bool? startNewIfNotFound = null, bool? isDeletingTimer = null)
     {
+      if (isDeletingTimer.HasValue)
+      {
+        reset = isDeletingTimer.Value;
+      }
+      if (startNewIfNotFound.HasValue)
+      {
+        reset = false;
+        if (startNewIfNotFound.Value && !_counters.ContainsKey(key))
+        {
+          StartNewTimer(key);
+        }
+      }
+
       if (!_counters.ContainsKey(key))
       {
         // An unknown key, or one already read with reset, returns 0.
@@ -41,7 +58,12 @@ namespace RENNOTIA.Client
         _counters.Remove(key);
       }
       // Uses real time since startup, so it is not affected by time scale or pauses.
-      return Time.realtimeSinceStartup - startTime;
+      float time = Time.realtimeSinceStartup - startTime;
+      if (showDebug)
+      {
+        Debug.Log(key + " loading time: " + time);
+      }
+      return time;
     }
 
     public void StartNewOrUpdateCounter(string key, float startValue = 0.0f, float addition = 1.0f)

@@ -257,7 +257,7 @@ namespace RENNOTIA.Client
 
                 if (File.Exists(cacheFileName))
                 {
-                    bundle.OnComplete();
+                    bundle.OnComplete.Invoke();
                     bundle.CachePath = GetCachePath(bundle);
                     return true;
                 }

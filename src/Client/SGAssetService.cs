@@ -139,7 +139,7 @@ namespace RENNOTIA.Client
 			}
 
 			// Tell the request we are starting
-			request.OnStarted();
+			request.OnStarted.Invoke();
 
 			// Push a ref count on the AssetBundles
 			foreach (SGAssetBundle bundle in bundleLoads)
@@ -188,7 +188,7 @@ namespace RENNOTIA.Client
 
 					if (bundle.Exception != null)
 					{
-						request.OnException(bundle.Exception);
+						request.OnException.Invoke(bundle.Exception);
 						yield break;
 					}
 
@@ -211,7 +211,7 @@ namespace RENNOTIA.Client
 				}
 
 				// Fire off the progress
-				request.OnProgress((float)currentProgress / (float)totalWeight);
+				request.OnProgress.Invoke((float)currentProgress / (float)totalWeight);
 
 				timeSinceLastYield = Time.realtimeSinceStartup;
 				yield return null;
@@ -239,7 +239,7 @@ namespace RENNOTIA.Client
 					this.Client.AssetBundles.Delete(bundle);
 
 					// Broadcast the exception
-					request.OnException(e);
+					request.OnException.Invoke(e);
 					yield break;
 				}
 
@@ -250,7 +250,7 @@ namespace RENNOTIA.Client
 				// Fire off progress updates
 				if (Time.realtimeSinceStartup - timeSinceLastYield > (60f / 900f))
 				{
-					request.OnProgress((float)currentProgress2 / (float)totalWeight);
+					request.OnProgress.Invoke((float)currentProgress2 / (float)totalWeight);
 					timeSinceLastYield = Time.realtimeSinceStartup;
 					yield return null;
 				}
@@ -282,7 +282,7 @@ namespace RENNOTIA.Client
 					asset.LoadProgress = 0;
 					SGAssetException e = new SGAssetException(asset.Name, "Failed to load asset \"" + asset.Name + "\" from bundle \"" + bundleName + "\"!");
 
-                    request.OnException(e);
+                    request.OnException.Invoke(e);
 				}
 
 				currentWeight += 1;
@@ -291,7 +291,7 @@ namespace RENNOTIA.Client
 				// Fire off progress updates
 				if (Time.realtimeSinceStartup - timeSinceLastYield > (60f / 900f))
 				{
-					request.OnProgress((float)currentProgress2 / (float)totalWeight);
+					request.OnProgress.Invoke((float)currentProgress2 / (float)totalWeight);
 					timeSinceLastYield = Time.realtimeSinceStartup;
 					yield return null;
 				}
@@ -320,7 +320,7 @@ namespace RENNOTIA.Client
 						for (int i = 0; i < item.InstantiateCount; ++i)
 						{
                             var go = CreateInstance<GameObject>(asset);
-							item.OnInstantiated(go, i);
+							item.OnInstantiated.Invoke(go, i);
 						}
 					}
 					else
@@ -335,7 +335,7 @@ namespace RENNOTIA.Client
 							// Tell the listener it's loaded
 							if (item.OnLoaded != null)
 							{
-								item.OnLoaded(scriptableObject);
+								item.OnLoaded.Invoke(scriptableObject);
 							}
 						}
 					}
@@ -344,14 +344,14 @@ namespace RENNOTIA.Client
 				// Fire off progress updates
 				if (Time.realtimeSinceStartup - timeSinceLastYield > (60f / 900f))
 				{
-					request.OnProgress((float)currentWeight / (float)totalWeight);
+					request.OnProgress.Invoke((float)currentWeight / (float)totalWeight);
 					timeSinceLastYield = Time.realtimeSinceStartup;
 					yield return null;
 				}
 			}
 
 			// Leave the progress at the number we got to in case remaining work takes a while
-			request.OnProgress((float)currentWeight / (float)totalWeight);
+			request.OnProgress.Invoke((float)currentWeight / (float)totalWeight);
 
 			// Pop the ref counters
 			foreach (ISGAssetServiceLoadRequestItem item in request.Items)
@@ -374,7 +374,7 @@ namespace RENNOTIA.Client
 				bundle.PopLoadReferenceCount();
 			}
 
-			request.OnComplete();
+			request.OnComplete.Invoke();
 
 		}
 
@@ -426,7 +426,7 @@ namespace RENNOTIA.Client
 					{
 						SGAssetManifestNotFoundException e = new SGAssetManifestNotFoundException(item.AssetName);
 
-                        request.OnException(e);
+                        request.OnException.Invoke(e);
 					}
 				}
 			}
@@ -482,7 +482,7 @@ namespace RENNOTIA.Client
 					{
 						SGAssetManifestNotFoundException e = new SGAssetManifestNotFoundException(item.AssetName);
 
-						request.OnException(e);
+						request.OnException.Invoke(e);
 					}
 				}
 			}
@@ -530,7 +530,7 @@ namespace RENNOTIA.Client
 				else
 				{
 					SGAssetManifestNotFoundException e = new SGAssetManifestNotFoundException(item.AssetName);
-					request.OnException(e);
+					request.OnException.Invoke(e);
 
 					// Only this gather cancels. The two bundle gathers also report a missing
 					// asset, so one missing name yields three OnException calls.
@@ -686,7 +686,7 @@ namespace RENNOTIA.Client
 
 		protected IEnumerator DoDownloadAssetBundleManifests(ISGAssetServiceManifestRequest request)
 		{
-			request.OnStarted();
+			request.OnStarted.Invoke();
 
 			// Local Cached content
 			WWW clientDownload = null;
@@ -724,7 +724,7 @@ namespace RENNOTIA.Client
 				if (string.IsNullOrEmpty(clientDownload.error) == false)
 				{
 					Exception clientException = new Exception("Failed to download client manifest \"" + request.ClientManifestUrl + "\".\n" + clientDownload.error);
-					request.OnException(clientException);
+					request.OnException.Invoke(clientException);
 					yield break;
 				}
 
@@ -738,7 +738,7 @@ namespace RENNOTIA.Client
 				if (string.IsNullOrEmpty(slotDownload.error) == false)
 				{
 					Exception slotException = new Exception("Failed to download slot manifest \"" + request.SlotManifestUrl + "\".\n" + slotDownload.error);
-					request.OnException(slotException);
+					request.OnException.Invoke(slotException);
 					yield break;
 				}
 
@@ -752,7 +752,7 @@ namespace RENNOTIA.Client
 			if (this.Manifest == null)
 			{
 				Exception e = new Exception("Failed to load cached manifest \"" + request.ClientManifestCachePath + "\".  Please verify it was correctly downlaoded from s3.");
-				request.OnException(e);
+				request.OnException.Invoke(e);
 				yield break;
 			}
 
@@ -762,8 +762,8 @@ namespace RENNOTIA.Client
 			// Fire off the loading of the bundle manifest
 			this.Client.Broadcast(this.Manifest);
 
-			request.OnProgress(1f);
-			request.OnComplete();
+			request.OnProgress.Invoke(1f);
+			request.OnComplete.Invoke();
 
 
 			// Fix bundle names

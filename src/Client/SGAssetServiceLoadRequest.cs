@@ -109,7 +109,7 @@ namespace RENNOTIA.Client
 				Unload = true;
 			}
 
-			public Item(string assetName, bool load, int instantiateCount, bool autoRelease, UnityAction<GameObject, int> callback = null)
+			public Item(string assetName, bool load, int instantiateCount, bool autoRelease = true, UnityAction<GameObject, int> callback = null)
 			{
 				OnInstantiated = new OnInstantiatedEvent();
 				AssetName = assetName;
@@ -136,6 +136,34 @@ namespace RENNOTIA.Client
 				if (loadCallback != null)
 				{
 					OnLoaded.AddListener(loadCallback);
+				}
+			}
+
+			/// <summary>
+			/// The named form the lobby, slot and message requests use: the asset is loaded
+			/// (populateOnLoad), instantiated once when instantiate is set or popCount times, and kept
+			/// cached after the request when forceCached is set. priority and inGame do not change how
+			/// the item loads.
+			/// </summary>
+			public Item(string assetName, bool populateOnLoad = true, bool instantiate = false, int priority = 0, UnityAction<GameObject, int> onLoadedAction = null, UnityAction<SGAssetManifestScriptableObject> loadAction = null, bool forceCached = false, int popCount = 0, bool inGame = false, UnityAction<GameObject, int> onSuccessAction = null)
+			{
+				OnInstantiated = new OnInstantiatedEvent();
+				OnLoaded = new OnLoadedEvent();
+				AssetName = assetName;
+				Load = populateOnLoad;
+				InstantiateCount = instantiate && popCount < 1 ? 1 : popCount;
+				Unload = !forceCached;
+				if (onLoadedAction != null)
+				{
+					OnInstantiated.AddListener(onLoadedAction);
+				}
+				if (onSuccessAction != null)
+				{
+					OnInstantiated.AddListener(onSuccessAction);
+				}
+				if (loadAction != null)
+				{
+					OnLoaded.AddListener(loadAction);
 				}
 			}
 

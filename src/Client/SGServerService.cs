@@ -238,7 +238,7 @@ namespace RENNOTIA.Client
                                             time = Time.time;
                                             currentProgress = progress;
                                             if (request.OnProgress != null)
-                                                request.OnProgress(currentProgress);
+                                                request.OnProgress.Invoke(currentProgress);
                                         }
                                     },
                                     e =>

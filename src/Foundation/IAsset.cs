@@ -1,4 +1,5 @@
 using UnityEngine;
+using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation
 {

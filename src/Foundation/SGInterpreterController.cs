@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using RENNOTIA.Foundation.Slot;
+using Interpreter = RENNOTIA.Foundation.Slot.Interpreter;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation

@@ -846,6 +846,14 @@ namespace RENNOTIA.Foundation
         /// <summary>
         /// Median game data. At the end of the sim, this is the number of spins executed to reach percentile
         /// </summary>
+        /// <summary>
+        /// The expected return per credit bet, estimated by the payback of every spin so far.
+        /// </summary>
+        protected virtual double GetEV()
+        {
+            return totalLifetimeCreditsBet == 0 ? 0.0 : (double)totalLifetimeCreditsWon / totalLifetimeCreditsBet;
+        }
+
         protected int GetMedianSpinsToGoBroke()
         {
             int iTempNumBroke = 0;

@@ -86,7 +86,7 @@ namespace RENNOTIA.Client.F88
 			// Failures are classed as connectivity or server for analytics before the subclass
 			// hook and the caller's error callback run.
 			string errorType = Client.Crittercism.CheckIfNetworkConnectionError(e) ? "connectivity" : "server";
-			Client.FacebookManager.FireLoginFailedAnalyticsEvent(errorType, LOGIN_STATE_SPIN_FUNNEL, Client.AnalyticsService.AppLaunchOrigin, e, rethrowException: true);
+			Client.FacebookManager.FireLoginFailedAnalyticsEvent(errorType, LOGIN_STATE_SPIN_FUNNEL, Client.AnalyticsService.AppLaunchOrigin, e, sendLoadingTime: true);
 			
 			OnAuthenticateWithSGServerError(e);
 			
@@ -193,7 +193,7 @@ namespace RENNOTIA.Client.F88
 
 			// A failure that is not a connectivity error is reported with the type "facebook".
 			string errorType = Client.Crittercism.CheckIfNetworkConnectionError(e) ? "connectivity" : FACEBOOK_LOGIN;
-			Client.FacebookManager.FireLoginFailedAnalyticsEvent(errorType, LOGIN_STATE_SPIN_FUNNEL, Client.AnalyticsService.AppLaunchOrigin, e, rethrowException: true);
+			Client.FacebookManager.FireLoginFailedAnalyticsEvent(errorType, LOGIN_STATE_SPIN_FUNNEL, Client.AnalyticsService.AppLaunchOrigin, e, sendLoadingTime: true);
 			
 			Client.Broadcast(new ToggleReloginEvent(true));
 			

@@ -19,7 +19,7 @@ namespace RENNOTIA.Client.F88 {
     /// explicitly are resolved on demand from the current client, player and slot state through
     /// TryGetProperty.
     /// </summary>
-    public class F88AnalyticsEvent
+    public class F88AnalyticsEvent : IF88AnalyticsEvent
     {
         public F88AnalyticsEvent(string eventName) {
             EventName = eventName;

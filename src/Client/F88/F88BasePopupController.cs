@@ -190,7 +190,7 @@ namespace RENNOTIA.Client.F88
                         // The transaction name always ends in Popup, so Begin and End at exit pair
                         // up under the same name.
                         transactionEventName = this.gameObject.name.EndsWith("Popup") ? this.gameObject.name : this.gameObject.name + "Popup";
-                        Client.Broadcast(F88CrittercismTransactionEvent.CreateInstance(transactionEventName, TransactionStates.Begin));
+                        Client.Broadcast(F88CrittercismTransactionEvent.CreateInstance(transactionEventName, TransactionStates.Begin, eActionSourceType.User));
 
                         this.OnPopupEnterStart();
                         this.OnPlayEnterSound();
@@ -211,7 +211,7 @@ namespace RENNOTIA.Client.F88
 
                 case PopupAnimatorEvents.Popup_Exit_End:
                     transactionEventName = this.gameObject.name.EndsWith("Popup") ? this.gameObject.name : this.gameObject.name + "Popup";
-                    Client.Broadcast(F88CrittercismTransactionEvent.CreateInstance(transactionEventName, TransactionStates.End));
+                    Client.Broadcast(F88CrittercismTransactionEvent.CreateInstance(transactionEventName, TransactionStates.End, eActionSourceType.User));
 
                     this.OnPopupExitEnd();
                     break;

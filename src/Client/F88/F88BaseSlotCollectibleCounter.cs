@@ -204,7 +204,7 @@ namespace RENNOTIA.Client.F88
             _collectibleTexture = collectibleTexture;
             // Stays hidden until the lobby quest starts. The claim-response handler cannot show
             // it, because _initialized is still false at that point.
-            if (Client.LobbyManager.CurrentLobbyQuestStatus == F88MilestoneClaimResponse.QuestStatusFlags.QuestNotStarted)
+            if (Client.LobbyManager.CurrentLobbyQuestStatus == F88LobbySubManager.CollectibleQuestStatus.NotStarted)
             {
                 ///start quest not finished
                 return;

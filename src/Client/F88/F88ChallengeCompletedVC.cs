@@ -75,8 +75,8 @@ namespace RENNOTIA.Client.F88
 			this.Client.ScreenEffects.PlayEffect( F88ScreenEffects.EffectType.Coin_Explosion, transform.position );
 			this.Client.ScreenEffects.PlayEffect( F88ScreenEffects.EffectType.Number,
 				transform.position,
-				value: ChallengeData.Rewards[ 0 ].Value / 100,
-				arcTime: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE );
+				amount: ChallengeData.Rewards[ 0 ].Value / 100,
+				scaleFactor: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE );
 		}
 
 		void SendImpressionEvent(F88ChallengeData challenge, int index)

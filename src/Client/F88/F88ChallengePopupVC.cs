@@ -143,8 +143,8 @@ namespace RENNOTIA.Client.F88
 						{
 							this.Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.Number,
 								transform.position,
-								value: card.ChallengeData.Rewards[0].Value / 100,
-								arcTime: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE);
+								amount: card.ChallengeData.Rewards[0].Value / 100,
+								scaleFactor: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE);
 
 							this.Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.Coin_Explosion, card.transform.position);
 						}
@@ -169,8 +169,8 @@ namespace RENNOTIA.Client.F88
 					{
 						this.Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.Number,
 							transform.position,
-							value: m_RewardCard.ChallengeRewardData.Value / 100,
-							arcTime: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE);
+							amount: m_RewardCard.ChallengeRewardData.Value / 100,
+							scaleFactor: Device.GetCurrentOrientation() == ScreenOrientation.Portrait ? TEXT_EFFECT_SIZE_RESIZE_VALUE : TEXT_EFFECT_SIZE_DEFAULT_VALUE);
 
 						this.Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.Coin_Explosion, m_RewardCard.transform.position);
 					}

@@ -262,7 +262,7 @@ namespace RENNOTIA.Client.F88
 
         public void StartHighlightedCardsAnimation()
         {
-            if (Client.GetPlayerLoginMethod() == PlayerLoginMethod.Filled)
+            if (Client.GetPlayerLoginMethod() == LoginMethod.Facebook)
             {
                 // The friend highlight is only drawn for the Filled login method; the return
                 // highlight is always drawn.
@@ -343,7 +343,7 @@ namespace RENNOTIA.Client.F88
 
         private void OnRestartGameAfterError(int errorCode)
         {
-            Client.SwitchGameState(new RestartGameState(), error:errorCode);
+            Client.SwitchGameState(new RestartGameState(), errorCode:errorCode);
         }
 
         public void FacebookIncentiveClicked()
@@ -429,7 +429,7 @@ namespace RENNOTIA.Client.F88
 
         private void SetupSendGiftState()
         {
-            if (Client.GetPlayerLoginMethod() == PlayerLoginMethod.Filled)
+            if (Client.GetPlayerLoginMethod() == LoginMethod.Facebook)
             {
                 // GetEligibleFBFriends fills this list through ref; the button is enabled only
                 // when it comes back non-empty.

@@ -58,7 +58,7 @@ namespace RENNOTIA.Client.F88
 
 				int gameID = data.GameID;
 
-				BaseCollectible collectible = Client.CollectibleManager.CreateCollectible(gameID, holders[i].GetComponent<RectTransform>(), showTutorial: false,isFake: false);
+				BaseCollectible collectible = Client.CollectibleManager.CreateCollectible(gameID, holders[i].GetComponent<RectTransform>(), isLobbyEnvCollectible: true, isInLobby: true);
 				holders[i].Bird = collectible as AnimatedCollectible;
 				holders[i].RandomizeAnimation();
 				// Re-enqueued after use, so the queue cycles and collectible data repeats when

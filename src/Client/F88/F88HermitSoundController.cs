@@ -24,7 +24,7 @@ namespace RENNOTIA.Client.F88
 
                 // Crickets only at progress level 0 once the quest has at least started; every
                 // other case, including later levels, gets birds.
-                if (Client.LobbyManager.CurrentLobbyProgressLevel == 0 && Client.LobbyManager.CurrentLobbyQuestStatus >= LobbyManagerBehaviour.LobbyQuestCompletionStates.QuestStarted)
+                if (Client.LobbyManager.CurrentLobbyProgressLevel == 0 && Client.LobbyManager.CurrentLobbyQuestStatus >= F88LobbySubManager.CollectibleQuestStatus.QuestStarted)
                 {
                     AudioController.Play(F88SoundManager.SoundType.Ambient_Crickets.ToString());
                 }

@@ -127,7 +127,7 @@ namespace RENNOTIA.Client.F88
             Dictionary<string, object> tutorialData = new Dictionary<string, object>();
             tutorialData.Add("PopupConfig", config);
 
-            this.Client.Broadcast(new F88PopupRequest(F88PopupManager.PopupNames.Tutorial.ToString(), popupData: tutorialData, canDismiss: false));
+            this.Client.Broadcast(new F88PopupRequest(F88PopupManager.PopupNames.Tutorial.ToString(), extraData: tutorialData));
 
             // The seen flag is written when the popup is requested, not when it is dismissed, so a
             // crash mid-tutorial won't show it again.

@@ -207,7 +207,7 @@ namespace RENNOTIA.Client.F88
     */
     public virtual void OnHelpButtonClicked()
     {
-      CloseToggleXPTooltip(closeInstantly: true);
+      CloseToggleXPTooltip(isImmediately: true);
       this.Client.Slots.Interface.ShowHelp();
       SendInfoButtonClickedAnalyticsEvent();
 
@@ -273,8 +273,8 @@ namespace RENNOTIA.Client.F88
       if(this.Client.GetCurrentState().IsUnloading()) return;
 
       this.Client.ScreenEffects.PlayEffect(
-          effectType: F88ScreenEffects.EffectType.Coin_Explosion,
-          globalPosition: m_CoinEffectPosition.position
+          type: F88ScreenEffects.EffectType.Coin_Explosion,
+          position: m_CoinEffectPosition.position
       );
     }
 
@@ -319,10 +319,10 @@ namespace RENNOTIA.Client.F88
       );
 
       this.Client.ScreenEffects.PlayEffect(
-        effectType: F88ScreenEffects.EffectType.Fireball,
-        globalPosition: m_FireballEffectPosition.position,
+        type: F88ScreenEffects.EffectType.Fireball,
+        position: m_FireballEffectPosition.position,
         betIndex: idx + 1,
-        betTotalCount: this.Client.Slots.Interface.BetAmounts.Length
+        betLevel: this.Client.Slots.Interface.BetAmounts.Length
       );
 
       // XP is the total bet times the multiplier, truncated to long. For example, a bet of 500
@@ -342,10 +342,10 @@ namespace RENNOTIA.Client.F88
 
       // This uses a fixed total count of 35 instead of the length of BetAmounts.
       this.Client.ScreenEffects.PlayEffect(
-        effectType: F88ScreenEffects.EffectType.Fireball,
-        globalPosition: m_FireballEffectPosition.position,
+        type: F88ScreenEffects.EffectType.Fireball,
+        position: m_FireballEffectPosition.position,
         betIndex: idx + 1,
-        betTotalCount: 35/*all the slot amount*/
+        betLevel: 35/*all the slot amount*/
       );
     }
     #endregion

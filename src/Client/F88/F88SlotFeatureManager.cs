@@ -258,7 +258,7 @@ namespace RENNOTIA.Client.F88
                 // The token is kept in TimerToken so a later update or the kill signal can act on
                 // this timer.
                 TimerToken = Client.TimerManager.CreateTimer(DateTime.UtcNow.Add(TimeSpan.FromSeconds(FeatureData.PromoSlot.SecondsLeft)),
-                    eTimeFormatType.HoursMinutesSecondsPadded, killSignal: onTimerKillSignal);
+                    eTimeFormatType.HoursMinutesSecondsPadded, killSignalCallback: onTimerKillSignal);
                 Client.TimerManager.StartTimer(TimerToken);
             }
 

@@ -325,7 +325,7 @@ namespace RENNOTIA.Client.F88
             }
             if (_lastBetIndex == -1 || spinStart == true)
             {
-                _lastBetIndex = CollectionUtils.IndexOf(Interface.BetAmounts, betAmount);
+                _lastBetIndex = Array.IndexOf(Interface.BetAmounts, betAmount);
             }
         }
 
@@ -341,7 +341,7 @@ namespace RENNOTIA.Client.F88
                 // we can no longer update the line bets as we load a slot
                 // as in our dictionary disabled line bets have been removed
                 // so all other line bets are out of sync during the spin flows
-                if (Interface.SpinState == SpinStates.Complete)
+                if (Interface.SpinState == SGSlotGameSpinState.Idle)
                 {
                     _lineBetToTotalAmountDictionary.Add(lineBet, Interface.GetTotalBetAmountGivenLineBet(lineBet));
                 }
@@ -1446,7 +1446,7 @@ namespace RENNOTIA.Client.F88
                 // Index of the current line bet minus the stored index. Example: moving from level
                 // 2 to level 4 gives 2.
                 analyticsEvent.SetProperty("bet_change",
-                    CollectionUtils.IndexOf(Interface.BetAmounts, Interface.BetPerLine) -
+                    Array.IndexOf(Interface.BetAmounts, Interface.BetPerLine) -
                     _lastBetIndex);
 
                 AddJackpotAnalytics(analyticsEvent);

@@ -193,7 +193,7 @@ namespace RENNOTIA.Client.F88
             if (collectedAmount > 0)
             {
                 Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.TextFadeUp,
-                                                default(Vector3), default(Quaternion), transform, amount: collectedAmount / 100, order: 1);
+                                                default(Vector3), default(Quaternion), transform, amount: collectedAmount / 100);
                 Client.ScreenEffects.PlayEffect(F88ScreenEffects.EffectType.Particle_Explosion,
                                                 m_ActionButton.transform.position, default(Quaternion), null);
 

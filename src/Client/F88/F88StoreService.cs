@@ -14,6 +14,10 @@ namespace RENNOTIA.Client.F88
     {
         #region CONST_VAR
         private const string STORE_TYPE_FIRST_TIME_BUYER = "first_time_buyers";
+        /// <summary>
+        /// Key of the first-time buyers' special offer store (its store type).
+        /// </summary>
+        public const string FIRST_TIME_BUYERS_SPECIAL_STORE_ID = STORE_TYPE_FIRST_TIME_BUYER;
         private const string STORE_TYPE_GOLDEN_STARTER_PACK = "golden_starter_pack";
         private const string DEFAULT_SKIN_NAME = "default";
 

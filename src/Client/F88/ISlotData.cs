@@ -14,7 +14,8 @@ namespace RENNOTIA.Client.F88
         Hidden,
         Open,
         Locked,
-        ComingSoon
+        ComingSoon,
+        Invisible
     }
 
     /// <summary>

@@ -224,7 +224,7 @@ namespace RENNOTIA.Client.F88
 				Exception wrongUuidException = new Exception(wrongUuidErrorMessage);
 				F88LoggingUtil.DebugLog("LoginState", "OnAuthenticationError", "Error_Player_UUID", wrongUuidException);
 
-				F88.Device.SaveUUID(string.Empty);
+				Device.SaveUUID(string.Empty);
 				F88ErrorPopup.Show(F88Errors.RestartMessage(41, e.Message, OnRestartGameAfterError));
 			}
 			else

@@ -91,7 +91,7 @@ namespace RENNOTIA.Client.F88
                 Client.GameActionsService.GoToSlot(
                     gameID,
                     "bottom_bar_button",
-                    sgParameters: sgParameters);
+                    additionEventPairs: sgParameters);
             }
         }
 

@@ -74,7 +74,10 @@ namespace RENNOTIA.Client.F88
 		public bool Play;
 		public string Key;
 
-		public F88SoundSourceEvent(string key, bool play)
+		/// <summary>
+		/// playInMixer: the sound is played through the mixer; a source plays it the same way.
+		/// </summary>
+		public F88SoundSourceEvent(string key, bool play = true, bool playInMixer = false)
 		{
 			Key = key;
 			Play = play;

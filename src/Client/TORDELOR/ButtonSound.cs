@@ -1,7 +1,7 @@
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	public class ButtonSound : F88MonoBehaviour, IPointerDownHandler
     {
@@ -28,7 +28,7 @@ namespace RENNOTIA.Client.TORDELOR
                 return;
             }
 
-            if (m_Sound == F88SoundManager.SoundType.None)
+            if (m_Sound == F88SoundManager.SoundType.NONE)
             {
                 return;
             }

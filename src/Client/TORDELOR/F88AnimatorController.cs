@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// Lets animation events and callers drive an Animator by hashed parameters, and relays keyed

@@ -3,7 +3,7 @@ using UnityEngine;
 using RENNOTIA.Foundation;
 using Newtonsoft.Json;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// This class encapsulates the response received from the TORDELOR server upon daily collection success.

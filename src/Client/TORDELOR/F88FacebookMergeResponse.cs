@@ -2,7 +2,7 @@ using UnityEngine;
 using RENNOTIA.Foundation;
 using Newtonsoft.Json;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {		
     public class F88FacebookMergeResponse : F88ServerResponse
     {

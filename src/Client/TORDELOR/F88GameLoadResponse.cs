@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using RENNOTIA.Foundation;
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// Properties have private setters, so only Json.NET fills them.

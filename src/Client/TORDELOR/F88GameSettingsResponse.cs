@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RENNOTIA.Foundation;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	public class F88GameSettingsResponse : F88ServerResponse
 	{

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using RENNOTIA.Client;
 using RENNOTIA.Foundation;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// This class encapsulates the lobby response received from the TORDELOR server.

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RENNOTIA.Foundation;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// Adds no fields; only the base player data is read.

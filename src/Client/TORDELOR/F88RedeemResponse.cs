@@ -2,7 +2,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Server;
 using Newtonsoft.Json;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// This class encapsulates the response received from the TORDELOR server upon a redeem

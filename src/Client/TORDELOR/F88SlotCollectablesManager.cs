@@ -4,7 +4,7 @@ using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using UnityEngine.Events;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// Attaches pooled token renderables to reel symbols and, when the reels begin to stop, swaps
@@ -142,7 +142,7 @@ namespace RENNOTIA.Client.TORDELOR
 				return;
 			}
 			
-			if (iReelState != ReelStates.SpinDownStart)
+			if (iReelState != ReelStates.BOUNCING) // the reel lands: its final symbols show
 			{
 				return;
 			}

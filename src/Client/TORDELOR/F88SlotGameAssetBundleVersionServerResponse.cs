@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// This class encapsulates the asset bundles received from the TORDELOR server for a game

@@ -5,7 +5,7 @@ using RENNOTIA.Foundation.Slot;
 
 using RENNOTIA.Client;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// This class places the slot game draw region between the upper and lower dashboards.

@@ -3,7 +3,7 @@ using RENNOTIA.Foundation;
 using System;
 using System.Collections.Generic;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	[Serializable]
 	public class F88SocialDisplayConfiguration

@@ -4,7 +4,7 @@ using RENNOTIA.Foundation.Server;
 using Newtonsoft.Json;
 using RENNOTIA.Client;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// This class encapsulates the response received from the TORDELOR server upon a spin

@@ -3,7 +3,7 @@ using UnityEngine;
 
 using Newtonsoft.Json;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     /// <summary>
     /// TORDELOR Server request for Getting Store Data

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using RENNOTIA.Client.TORDELOR.Managers;
+using RENNOTIA.Client.F88.Managers;
 using UnityEngine;
 using UnityEngine.Events;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// Keeps one popup controller per StoreTypes value, built from server store data, and queues
@@ -341,7 +341,7 @@ namespace RENNOTIA.Client.TORDELOR
 				newStoreTimerToken = m_StoreTimerToken[storeData.Type];
 			}
 
-			controller.Setup();
+			controller.Setup(null);
 			controller.SetupStore(newStoreType, storeData.StoreId, GetStoreStructure(storeData.Theme), GetStoreSkin(storeData.Theme), newStoreTimerToken);
 
 			m_CurrentStoreControllers[newStoreType] = controller;

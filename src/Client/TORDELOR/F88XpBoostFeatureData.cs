@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using RENNOTIA.Foundation;
 using System.Collections.Generic;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	[JsonObject ("xp_boost", MemberSerialization = MemberSerialization.OptIn)]
 	public class F88XpBoostFeatureData : SGRecordKeyObject

@@ -3,7 +3,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Server;
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	public class F88ZendeskTicketRequest : F88ServerRequest<F88ZendeskTicketResponse>   
 	{

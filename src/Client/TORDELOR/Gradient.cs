@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine.Serialization;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     [AddComponentMenu("UI/Effects/Gradient")]
     public class Gradient : BaseMeshEffect

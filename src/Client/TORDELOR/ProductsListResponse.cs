@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RENNOTIA.Foundation;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// This class encapsulates the product list received from the TORDELOR server

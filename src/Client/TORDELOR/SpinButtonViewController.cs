@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine.EventSystems;
 using RENNOTIA.Foundation.Slot;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     [RequireComponent(typeof(Animator))]
     public class SpinButtonViewController : F88MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler, IBottomBarElement

@@ -3,7 +3,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Server;
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
 	/// <summary>
 	/// A plain holder of the bet and win of one spin.

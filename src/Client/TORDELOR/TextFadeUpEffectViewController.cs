@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     public class TextFadeUpEffectViewController : MonoBehaviour
     {

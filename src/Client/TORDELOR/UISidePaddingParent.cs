@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-namespace RENNOTIA.Client.TORDELOR
+namespace RENNOTIA.Client.F88
 {
     public class UISidePaddingParent : F88MonoBehaviour
     {

@@ -25,6 +25,8 @@ namespace RENNOTIA.Foundation.Slot
     Idle,
     Spinning,
     Stopping,
+    SpinningEnded,
+    SkillStopping,
     RollingUp,
     Submitting
   }
@@ -40,5 +42,7 @@ namespace RENNOTIA.Foundation.Slot
     Bonus,
     AutoSpin,
     Paychart,
+    Paycharts,
+    PaychartsEnabled,
   }
 }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// groups of styles. A new style must be added to the matching group in every method, or that
 	/// button falls through to the empty result.
 	/// </summary>
-	public class SlotUtilityFunctions
+	public partial class SlotUtilityFunctions
 	{
 		/// <summary>
 		/// Returns the rectangles for the lines-played minus button. Every branch must assign all

@@ -8,6 +8,16 @@ namespace RENNOTIA.Shared.Analytics
     /// </summary>
     public class SGAnalyticsEvent : ISGAnalyticsEvent
     {
+        /// <summary>
+        /// Keys of the event data shared by several events; AsString gives the field name sent
+        /// (ElementCount gives "element_count").
+        /// </summary>
+        public enum CustomData
+        {
+            ElementCount,
+            ElementAmount
+        }
+
         private SGAnalyticsEventIds m_eventId;
         private Dictionary<string, object> m_eventData;
 

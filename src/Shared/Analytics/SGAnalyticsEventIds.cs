@@ -87,6 +87,10 @@ namespace RENNOTIA.Shared.Analytics
         SettingsLogoutBttnClick = 54,
         SettingsMusicBttnClick = 55,
         SettingsFXBttnClick = 56,
+        /// <summary>
+        /// The sound-effects toggle's click: the same event as SettingsFXBttnClick.
+        /// </summary>
+        SettingsSoundBttnClick = SettingsFXBttnClick,
         SettingsVisitUsClick = 57,
         SettingsHelpBttnClick = 58,
         SettingsPrivacyBttnClick = 59,
@@ -143,6 +147,10 @@ namespace RENNOTIA.Shared.Analytics
         ChallengesWidgetClicked = 95,
         ChallengesPopupImp = 96,
         ChallengesPopupClicked = 97,
+        /// <summary>
+        /// A challenge card clicked in the challenges popup: the same event as ChallengesPopupClicked.
+        /// </summary>
+        ChallengesChallengeClicked = ChallengesPopupClicked,
         ChallengesCompletedImp = 98,
         ChallengesCompletedClicked = 99,
         ChallengesBigRewardClaimed = 100,

@@ -65,7 +65,7 @@ namespace RENNOTIA.Client.F88.SingleMission
         /// MD5 of player id, set id, mission id and start time joined as strings. It is recomputed
         /// on every read and changes if the model's fields change.
         /// </summary>
-        public string UniqueID { get { return (_client.F88Player.ID + _model.MissionSetID + _model.MissionID + _model.StartTime).Md5Sum(); } }
+        public string UniqueID { get { return (_client.F88Player.ID.ToString() + _model.MissionSetID + _model.MissionID + _model.StartTime).Md5Sum(); } }
 
         public SingleMissionAnalytics(IF88Client client, ISingleMissionDataModel model)
         {

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.Events;
-using RENNOTIA.Client.TORDELOR.Services;
-using RENNOTIA.Client.TORDELOR.Service.Config;
-using RENNOTIA.Client.TORDELOR.IAM;
+using RENNOTIA.Client.F88.Services;
+using RENNOTIA.Client.F88.Service.Config;
+using RENNOTIA.Client.F88.IAM;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Shared.Analytics;
 
-namespace RENNOTIA.Client.TORDELOR.IAM
+namespace RENNOTIA.Client.F88.IAM
 {	
 	public class InAppMessagingService : IInAppMessagingService, IDisposable
 	{

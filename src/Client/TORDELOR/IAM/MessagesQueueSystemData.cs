@@ -3,7 +3,7 @@ using UnityEngine;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace RENNOTIA.Client.TORDELOR.IAM
+namespace RENNOTIA.Client.F88.IAM
 {
     /// <summary>
     /// A Message Json Data Model

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Client.TORDELOR.Services;
+using RENNOTIA.Client.F88.Services;
 
-namespace RENNOTIA.Client.TORDELOR.Services
+namespace RENNOTIA.Client.F88.Services
 {
     /// <summary>
     /// A class that centralises common actions that use system resources in a similar way, making it easier 

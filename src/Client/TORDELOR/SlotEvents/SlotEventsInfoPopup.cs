@@ -1,10 +1,10 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using RENNOTIA.Client.TORDELOR;
+using RENNOTIA.Client.F88;
 using UnityEngine.UI;
 
-namespace RENNOTIA.Client.TORDELOR.SlotEvents
+namespace RENNOTIA.Client.F88.SlotEvents
 {
 	/// <summary>
 	/// Logic for the Popup triggered by the player clicking on the SlotEventBonusLobbyButton. 

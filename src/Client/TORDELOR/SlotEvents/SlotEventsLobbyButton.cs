@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using RENNOTIA.Client.TORDELOR;
+using RENNOTIA.Client.F88;
 using System.Linq;
-using RENNOTIA.Client.TORDELOR.Util;
+using RENNOTIA.Client.F88.Util;
 using DG.Tweening;
 
-namespace RENNOTIA.Client.TORDELOR.SlotEvents
+namespace RENNOTIA.Client.F88.SlotEvents
 {
     /// <summary>
     /// Logic for the Slot Event Button at the bottom of the screen during lobby.

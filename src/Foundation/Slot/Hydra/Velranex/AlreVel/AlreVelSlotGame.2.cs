@@ -1,3 +1,4 @@
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using UnityEngine;
 using System.Collections.Generic;
 

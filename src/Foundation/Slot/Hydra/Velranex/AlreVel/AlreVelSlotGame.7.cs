@@ -1,3 +1,4 @@
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
@@ -9,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOptionAttribute(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOptionAttribute(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
 
-	public class AlreVelSlotGame : HydraReelSlotGame
+	public partial class AlreVelSlotGame : HydraReelSlotGame
 	{
 		/// <summary>
 		/// Fisher-Yates shuffle in place. A list of zero or one item is left unchanged because the

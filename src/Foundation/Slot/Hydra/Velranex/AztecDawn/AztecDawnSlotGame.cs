@@ -417,7 +417,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 					// The ring reset timer and the extended stop of reel 0 both use 3500 ms, the
 					// same delay after which PlayMovieClip starts fading the movie out, so the
 					// rings, the reel and the movie finish together.
-					SOMABASA.HydraTime.StartTimer(3500f, false, -1, ResetRingRotation);
+					HydraTime.StartTimer(3500f, false, -1, ResetRingRotation);
 					pListReelSets[0].StopReel(0, 3500f);
 				}
 			}

@@ -59,7 +59,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWizardFeaturingQuickHit
 				// Each symbol gets its own entry built from the shared tile map. The same index
 				// num is passed for all three frame arguments, so entry num always points at tile
 				// num of the map.
-				this.pAnims_Symbols[num] = new global::AnimatingTileMap(phantomTileMap, phantomTileMap, num, num, num, 0f, false, 0f, 0, 0);
+				this.pAnims_Symbols[num] = new AnimatingTileMap(phantomTileMap, phantomTileMap, num, num, num, 0f, false, 0f, 0, 0);
 			}
 			this.pTexture_PickCard = base.GetPhantomTextureFromJSON("PickCard");
 			this.pTexture_OneSpin1xPick = base.GetPhantomTextureFromJSON("OneSpin1xPick");

@@ -236,7 +236,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LakotaHD
 		{
 			base.InitCheatWindow();
 			
-			int[][][] wowCheat = RENNOTIA.Foundation.Slot.Hydra.HydraUtil.CreateActiveReelStops(2,5);
+			int[][][] wowCheat = RENNOTIA.Foundation.Slot.HydraUtil.CreateActiveReelStops(2,5);
 			//-- Stops are [CHEAT #][REEL ID #][REEL INDEX #].            
 			wowCheat[0][0][0] = 7;
 			wowCheat[0][1][0] = 20;

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-    public class MichaelJacksonIconBlackOrWhiteMathModel : global::HydraPhantomMathModel
+    public class MichaelJacksonIconBlackOrWhiteMathModel : HydraPhantomMathModel
     {
         /// <summary>
         /// Weight-table and value-table keys used to look up this game's math data by name.

@@ -5,7 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-    public class MichaelJacksonIconBlackOrWhitePaylineRenderer : global::HydraPaylineRendererHD
+    public class MichaelJacksonIconBlackOrWhitePaylineRenderer : HydraPaylineRendererHD
     {
         private RenderTransform _transform_Default;
         private Dictionary<int, List<AnimatingAEComposition>> _aeComps_BasePaylineAnimations;

@@ -1,0 +1,290 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot
+{
+    /// <summary>
+    /// The cheat window of a Hydra slot game (only shown while cheating is enabled): the game's
+    /// custom cheat buttons, pick'em cheat windows whose buttons choose the next picks, the text of
+    /// the picks chosen so far, a log of device data and the free-spin cheats. Window 0 is the main
+    /// window; each pick'em cheat window added comes after it.
+    /// </summary>
+    public class HydraCheatWindow
+    {
+        /// <summary>
+        /// One button: its text, what it does, whether it can be pressed and whether it shows green.
+        /// </summary>
+        protected class CheatButton
+        {
+            public string sText;
+            public HydraPhantomButton.HandleButtonEvent handler;
+            public bool bActive = true;
+            public bool bGreen;
+        }
+
+        protected readonly HydraBaseAssetMap pAssetMap;
+        protected readonly PhantomArrayList<HydraReelSet> pListReelSets;
+        protected PhantomRect[] pRect_CheatCoords;
+
+        protected readonly List<CheatButton> pList_CustomCheats = new List<CheatButton>();
+        protected readonly List<List<CheatButton>> pList_PickemWindows = new List<List<CheatButton>>();
+        protected readonly List<string> pList_PickedTexts = new List<string>();
+        protected int iActiveWindow;
+        protected bool bVisible;
+        protected List<string> pList_Log;
+        protected bool bFreeSpinsPaused;
+        protected int[][][] iFreeSpinCheatReelStops;
+        protected HydraPhantomButton.HandleButtonEvent pauseFreeSpinsHandler;
+
+        public HydraCheatWindow(HydraBaseAssetMap passedMap, PhantomArrayList<HydraReelSet> newReels)
+        {
+            pAssetMap = passedMap;
+            pListReelSets = newReels;
+            InitCheatCoords();
+        }
+
+        /// <summary>
+        /// The screen size the cheat layout is authored in.
+        /// </summary>
+        protected virtual float TARGET_SCREEN_WIDTH
+        {
+            get { return 2048; }
+        }
+
+        protected virtual float TARGET_SCREEN_HEIGHT
+        {
+            get { return 1536; }
+        }
+
+        protected float STAGE_SCREEN_WIDTH
+        {
+            get { return Screen.width; }
+        }
+
+        protected float STAGE_SCREEN_HEIGHT
+        {
+            get { return Screen.height; }
+        }
+
+        protected virtual void InitCheatCoords()
+        {
+            pRect_CheatCoords = new PhantomRect[HydraCheatWindowEnums.RECT_COUNT];
+        }
+
+        /// <summary>
+        /// A rectangle authored in the target screen size, as fractions of the stage.
+        /// </summary>
+        protected PhantomRect GetStageDimensionAdjustedRect(Rect rect, Vector2 targetScreenSize, Vector2 stageSize)
+        {
+            return new PhantomRect(rect.x / targetScreenSize.x, rect.y / targetScreenSize.y, rect.width / targetScreenSize.x, rect.height / targetScreenSize.y);
+        }
+
+        #region Custom cheats
+
+        public void AddCustomCheat(string sText, HydraPhantomButton.HandleButtonEvent handler = null, bool bGreen = false)
+        {
+            pList_CustomCheats.Add(new CheatButton { sText = sText, handler = handler, bGreen = bGreen });
+        }
+
+        public int GetNumberOfCustomCheatButtons()
+        {
+            return pList_CustomCheats.Count;
+        }
+
+        public int GetLastCustomButtonIndex()
+        {
+            return pList_CustomCheats.Count - 1;
+        }
+
+        public void SetCheatText(int iButtonIndex, string sText)
+        {
+            pList_CustomCheats[iButtonIndex].sText = sText;
+        }
+
+        public void SetCheatTextColor(int iButtonIndex, bool bGreen)
+        {
+            pList_CustomCheats[iButtonIndex].bGreen = bGreen;
+        }
+
+        #endregion
+
+        #region Pick'em cheat windows
+
+        /// <summary>
+        /// Adds an empty pick'em cheat window after the last one.
+        /// </summary>
+        public void AddPickemCheatWindow()
+        {
+            pList_PickemWindows.Add(new List<CheatButton>());
+        }
+
+        /// <summary>
+        /// Adds a button to the pick'em cheat window with the given index (-1: the last one added).
+        /// </summary>
+        public void AddPickemCheatButton(string sText, HydraPhantomButton.HandleButtonEvent handler, int iWindow = -1, bool bGreen = false)
+        {
+            if (pList_PickemWindows.Count == 0)
+            {
+                AddPickemCheatWindow();
+            }
+            GetPickemWindow(iWindow).Add(new CheatButton { sText = sText, handler = handler, bGreen = bGreen });
+        }
+
+        public void RemovePickemCheatButton(int iWindow, int iButton)
+        {
+            List<CheatButton> window = GetPickemWindow(iWindow);
+            if (iButton >= 0 && iButton < window.Count)
+            {
+                window.RemoveAt(iButton);
+            }
+        }
+
+        public void SetPickemButtonActive(int iWindow, int iButton, bool bActive = true)
+        {
+            GetPickemWindow(iWindow)[iButton].bActive = bActive;
+        }
+
+        public void SetPickemButtonText(int iWindow, int iButton, string sText)
+        {
+            GetPickemWindow(iWindow)[iButton].sText = sText;
+        }
+
+        /// <summary>
+        /// Flips a button of the given window (0: the custom cheats) between green and plain.
+        /// </summary>
+        public void ToggleButtonGreen(int iWindow, int iButton)
+        {
+            CheatButton button = iWindow == 0 ? pList_CustomCheats[iButton] : GetPickemWindow(iWindow - 1)[iButton];
+            button.bGreen = !button.bGreen;
+        }
+
+        public void AddPickemPickedText(string sText)
+        {
+            pList_PickedTexts.Add(sText);
+        }
+
+        /// <summary>
+        /// Removes a picked text (by default the last one).
+        /// </summary>
+        public void RemovePickemPickedText(int iIndex = -1)
+        {
+            if (iIndex < 0)
+            {
+                iIndex = pList_PickedTexts.Count - 1;
+            }
+            if (iIndex >= 0 && iIndex < pList_PickedTexts.Count)
+            {
+                pList_PickedTexts.RemoveAt(iIndex);
+            }
+        }
+
+        /// <summary>
+        /// Clears the picked texts and turns the buttons of the given window plain again.
+        /// </summary>
+        public void ResetTextOnWindow(int iWindow)
+        {
+            pList_PickedTexts.Clear();
+            List<CheatButton> buttons = iWindow == 0 ? pList_CustomCheats : (iWindow - 1 < pList_PickemWindows.Count ? pList_PickemWindows[iWindow - 1] : null);
+            if (buttons != null)
+            {
+                foreach (CheatButton button in buttons)
+                {
+                    button.bGreen = false;
+                }
+            }
+        }
+
+        public int GetActiveWindow()
+        {
+            return iActiveWindow;
+        }
+
+        /// <summary>
+        /// Moves on by the given number of windows, wrapping after the last one.
+        /// </summary>
+        public void AdvanceActiveWindow(int iCount)
+        {
+            int iWindows = pList_PickemWindows.Count + 1;
+            iActiveWindow = ((iActiveWindow + iCount) % iWindows + iWindows) % iWindows;
+        }
+
+        /// <summary>
+        /// Hides the window and goes back to the main window.
+        /// </summary>
+        public void HidePickemCheatMenu()
+        {
+            bVisible = false;
+            iActiveWindow = 0;
+        }
+
+        private List<CheatButton> GetPickemWindow(int iWindow)
+        {
+            return iWindow < 0 || iWindow >= pList_PickemWindows.Count ? pList_PickemWindows[pList_PickemWindows.Count - 1] : pList_PickemWindows[iWindow];
+        }
+
+        #endregion
+
+        #region Free spins and log
+
+        /// <summary>
+        /// Reel stops (per reel set, per reel) the next spins use to start free spins.
+        /// </summary>
+        public void ActivateFreeSpinCheat(int[][][] iReelStops)
+        {
+            iFreeSpinCheatReelStops = iReelStops;
+        }
+
+        public void ActivatePauseFreeSpinsCheat(HydraPhantomButton.HandleButtonEvent handler)
+        {
+            pauseFreeSpinsHandler = handler;
+        }
+
+        public void SetFreeSpinsPaused(bool bPaused)
+        {
+            bFreeSpinsPaused = bPaused;
+        }
+
+        public void HandleStartFreeSpins(ButtonEvent e)
+        {
+            bVisible = false;
+        }
+
+        public void HandleActivateInterface(ButtonEvent e)
+        {
+            bVisible = !bVisible;
+        }
+
+        public bool IsLogEnabled()
+        {
+            return pList_Log != null;
+        }
+
+        public void EnableLog(List<string> log)
+        {
+            pList_Log = log;
+        }
+
+        public void DisableLog()
+        {
+            pList_Log = null;
+        }
+
+        #endregion
+
+        public void Update()
+        {
+        }
+
+        public void Draw()
+        {
+        }
+
+        public void Deinit()
+        {
+            pList_CustomCheats.Clear();
+            pList_PickemWindows.Clear();
+            pList_PickedTexts.Clear();
+            pList_Log = null;
+        }
+    }
+}

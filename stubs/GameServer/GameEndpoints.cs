@@ -1,0 +1,189 @@
+// Stand-in of the game's server: lobbies, game load, spins and credit redeems. Names follow F88LobbyRequest/
+// F88LobbyResponse (F88LobbyData, F88SlotData), F88GameLoadServerRequest/F88GameLoadResponse
+// (F88CollectibleGameData), F88SpinRequest/F88SpinResponse (SpinResponesData), F88RedeemRequest/F88RedeemResponse,
+// and the level-up feature (F88LevelupFeatureData).
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+
+namespace GameServer
+{
+	public static class GameEndpoints
+	{
+		public const long LEVEL_UP_CREDITS = 100000;
+
+		public static void Map(WebApplication app, ServerState state)
+		{
+			app.Answer(state, "/lobby/get/{player_id}/{lobby_id}", f => Lobby(state, f));
+			app.Answer(state, "/game/load/{player}/{game}", f => GameLoad(state, f));
+			app.Answer(state, "/spin/{player}/{game}", f => Spin(state, f));
+			app.Answer(state, "/player/redeem/credits/{player_id}", f => Redeem(state, f));
+		}
+
+		private static JsonObject Lobby(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			int lobbyId = f.Int("lobby_id");
+			World.Lobby lobby = state.World.Lobbies.Find(l => l.Id == lobbyId);
+			if (lobby == null)
+			{
+				return Reply.Error("unknown_lobby");
+			}
+			p.LastLobbyId = lobby.Id;
+
+			JsonObject data = SessionEndpoints.BaseLobby(lobby, p);
+			data["level"] = lobby.Level;
+			JsonArray games = new JsonArray();
+			foreach (World.Game g in lobby.Games)
+			{
+				JsonObject game = new JsonObject();
+				game["name"] = g.Name;
+				game["id"] = g.Id;
+				game["status"] = p.Level >= g.MinRank ? "Open" : "Locked";
+				game["min_rank"] = g.MinRank;
+				games.Add(game);
+			}
+			data["games"] = games;
+			data["collectibles"] = new JsonArray();
+			data["milestones"] = new JsonArray();
+
+			JsonObject reply = Reply.Ok(p);
+			reply["lobby"] = data;
+			reply["main_lobby"] = SessionEndpoints.MainLobby(state, p);
+			return reply;
+		}
+
+		/// <summary>
+		/// A game the world offers and the player's level has opened.
+		/// </summary>
+		private static World.Game OpenGame(ServerState state, Player p, Fields f, out string reason)
+		{
+			World.Game g = state.World.FindGame(f.Int("game"));
+			reason = g == null ? "unknown_game" : p.Level < g.MinRank ? "game_locked" : null;
+			return reason == null ? g : null;
+		}
+
+		private static JsonObject GameLoad(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			World.Game g = OpenGame(state, p, f, out reason);
+			if (g == null)
+			{
+				return Reply.Error(reason);
+			}
+			p.LastGameId = g.Id;
+
+			JsonObject game = new JsonObject();
+			game["id"] = g.Id;
+			game["collectibles_enabled"] = false;
+			game["is_collectibles_enabled"] = false;
+			game["collectible_id"] = 0;
+			game["collectible_current_amount"] = 0;
+			game["collectible_total_amount"] = 0;
+			game["collectible_chances"] = new JsonObject();
+			game["milestones"] = new JsonArray();
+
+			JsonObject reply = Reply.Ok(p);
+			reply["player"]["lines"] = g.Lines;
+			reply["game"] = game;
+			return reply;
+		}
+
+		/// <summary>
+		/// The outcome is the client's: the balance moves by creditsWon - creditsBet. A spin with a wrong key, a bet
+		/// the player cannot cover or a negative win is a bad spin and moves nothing. The bet gives experience
+		/// (one point per coin); a level gained is sent as the level_up feature with its credit reward.
+		/// </summary>
+		private static JsonObject Spin(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			World.Game g = OpenGame(state, p, f, out reason);
+			if (g == null)
+			{
+				return Reply.Error(reason);
+			}
+			long bet = f.Long("creditsBet");
+			long won = f.Long("creditsWon");
+			long collectibles = f.Long("collectiblesWon");
+			long lifetimeSpins = f.Long("life_time_spins");
+			string key = ServerState.Md5(ServerState.REQUEST_KEY_SECRET + f["player"] + bet + won + collectibles + lifetimeSpins);
+			bool bad = key != f["key"] || bet <= 0 || bet > p.Credits || won < 0;
+
+			JsonObject spin = new JsonObject();
+			spin["bad_spin"] = bad;
+			spin["milestones"] = new JsonArray();
+			int gained = 0;
+			if (!bad)
+			{
+				p.Credits += won - bet;
+				p.TotalLifetimeSpins++;
+				p.SessionSpins++;
+				p.LastGameId = g.Id;
+				gained = p.AddXp(bet / 100);
+				p.Credits += gained * LEVEL_UP_CREDITS;
+			}
+
+			JsonObject reply = Reply.Ok(p);
+			reply["spin"] = spin;
+			if (gained > 0)
+			{
+				reply.Feature("level_up", LevelUp(p, gained));
+			}
+			return reply;
+		}
+
+		private static JsonObject LevelUp(Player p, int gained)
+		{
+			JsonArray bets = new JsonArray();
+			foreach (long b in ServerState.BetAmountsForLevel(p.Level))
+			{
+				bets.Add(b);
+			}
+			JsonObject rewards = new JsonObject();
+			rewards["credits"] = new JsonObject { ["priority"] = 1, ["value"] = gained * LEVEL_UP_CREDITS };
+			JsonObject o = new JsonObject();
+			o["level"] = p.Level;
+			o["gained_levels"] = gained;
+			o["bet_amounts"] = bets;
+			o["rewards"] = rewards;
+			o["boosted"] = false;
+			return o;
+		}
+
+		/// <summary>
+		/// Credits the client's slot hands out on its own (amount in the request); a non-positive amount is a bad redeem.
+		/// </summary>
+		private static JsonObject Redeem(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			long amount = f.Long("amount");
+			bool bad = amount <= 0;
+			if (!bad)
+			{
+				p.Credits += amount;
+			}
+			JsonObject reply = Reply.Ok(p);
+			reply["bad_redeem"] = bad;
+			return reply;
+		}
+	}
+}

@@ -1,0 +1,100 @@
+// Stand-in of the Unity engine: the inspector and component attributes (UnityEngine, UnityEngine.Serialization, UnityEngine.Scripting).
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public abstract class PropertyAttribute : Attribute
+	{
+		public int order { get; set; }
+	}
+
+	public sealed class SerializeField : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Class | AttributeTargets.Struct)]
+	public sealed class HideInInspector : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
+	public class HeaderAttribute : PropertyAttribute
+	{
+		public readonly string header;
+
+		public HeaderAttribute(string header) { this.header = header; }
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
+	public class SpaceAttribute : PropertyAttribute
+	{
+		public readonly float height;
+
+		public SpaceAttribute() { height = 8f; }
+		public SpaceAttribute(float height) { this.height = height; }
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public sealed class RangeAttribute : PropertyAttribute
+	{
+		public readonly float min;
+		public readonly float max;
+
+		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public class TooltipAttribute : PropertyAttribute
+	{
+		public readonly string tooltip;
+
+		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		public Type m_Type0;
+		public Type m_Type1;
+		public Type m_Type2;
+
+		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
+		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class AddComponentMenu : Attribute
+	{
+		public string componentMenu { get; private set; }
+		public int componentOrder { get; private set; }
+
+		public AddComponentMenu(string menuName) { componentMenu = menuName; }
+		public AddComponentMenu(string menuName, int order) { componentMenu = menuName; componentOrder = order; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ExecuteInEditMode : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Class, Inherited = false)]
+	public sealed class CreateAssetMenuAttribute : Attribute
+	{
+		public string menuName { get; set; }
+		public string fileName { get; set; }
+		public int order { get; set; }
+	}
+}
+
+namespace UnityEngine.Serialization
+{
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = false)]
+	public class FormerlySerializedAsAttribute : Attribute
+	{
+		public string oldName { get; private set; }
+
+		public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
+	}
+}
