@@ -244,6 +244,12 @@ namespace RENNOTIA.Foundation.Monitor.LogSystem { }
 namespace RENNOTIA.Foundation.Patterns.Tasks { }
 namespace RENNOTIA.Foundation.Payout { }
 namespace RENNOTIA.Foundation.Paytable { }
+namespace RENNOTIA.Foundation.Phantom { }
+namespace RENNOTIA.Foundation.Phantom.Display { }
+namespace RENNOTIA.Foundation.Phantom.Geom { }
+namespace RENNOTIA.Foundation.Phantom.Graphics { }
+namespace RENNOTIA.Foundation.Phantom.Sound { }
+namespace RENNOTIA.Foundation.Phantom.UI { }
 namespace RENNOTIA.Foundation.Phantom.Utils { }
 namespace RENNOTIA.Foundation.Physics.Reels { }
 namespace RENNOTIA.Foundation.Physics.Symbols { }
@@ -293,7 +299,6 @@ namespace RENNOTIA.Foundation.Slot.GameConstructs { }
 namespace RENNOTIA.Foundation.Slot.Gameplay.Hydra { }
 namespace RENNOTIA.Foundation.Slot.Games.GP41673.QuickHitsWBFF { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Animation { }
-namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.HydraUtil { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Common { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Common.SpinAllocationCalc { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Coordination.WheelOfFortune { }
@@ -310,6 +315,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Models { }
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Common.Globals { }
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Base { }
 namespace RENNOTIA.Foundation.Slot.Hydra.P31 { }
+namespace RENNOTIA.Foundation.Slot.Hydra.Phantom { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Phantom.Utils { }
 namespace RENNOTIA.Foundation.Slot.Hydra.Pickem { }
 namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries.Audio { }
@@ -352,11 +358,11 @@ namespace RENNOTIA.Foundation.Slot.Middleware { }
 namespace RENNOTIA.Foundation.Slot.Overlay { }
 namespace RENNOTIA.Foundation.Slot.PP2D { }
 namespace RENNOTIA.Foundation.Slot.Payout { }
+namespace RENNOTIA.Foundation.Slot.Phantom { }
 namespace RENNOTIA.Foundation.Slot.Players { }
 namespace RENNOTIA.Foundation.Slot.ReelBoost { }
 namespace RENNOTIA.Foundation.Slot.Session { }
 namespace RENNOTIA.Foundation.Slot.Sound { }
-namespace RENNOTIA.Foundation.Slot.Sprite.P31 { }
 namespace RENNOTIA.Foundation.Slot.Stub { }
 namespace RENNOTIA.Foundation.Slot.TheGame { }
 namespace RENNOTIA.Foundation.Slot.TrackWise { }
@@ -398,6 +404,12 @@ namespace RENNOTIA.Lib { }
 namespace RENNOTIA.Localization { }
 namespace RENNOTIA.Log { }
 namespace RENNOTIA.Logging { }
+namespace RENNOTIA.Phantom { }
+namespace RENNOTIA.Phantom.Client.Audio { }
+namespace RENNOTIA.Phantom.Client.Graphics { }
+namespace RENNOTIA.Phantom.Phantomization { }
+namespace RENNOTIA.Phantom.Phantomization.AccumulatedCounters { }
+namespace RENNOTIA.Phantom.Util { }
 namespace RENNOTIA.Phantom.Utils { }
 namespace RENNOTIA.Phi.Core { }
 namespace RENNOTIA.Phoenix.Sound { }

@@ -459,7 +459,7 @@ namespace RENNOTIA.Foundation
             postDrawList.Add(new PostDrawInfo(renderable, pos, rt, clipRect));
         }
 
-        public virtual void RenderMesh(IPhantomRenderable renderable, Mesh mesh, Material material, Matrix4x4 localToWorld, MaterialPropertyBlock propertyBlock)
+        public virtual void RenderMesh(IPhantomRenderable renderable, Mesh mesh, Material material, Matrix4x4 localToWorld, MaterialPropertyBlock propertyBlock = null)
         {
             Rect rect_CameraClipRect = m_commandBuf.ViewportRect;
 

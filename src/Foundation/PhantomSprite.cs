@@ -1483,7 +1483,7 @@ namespace RENNOTIA.Foundation
         }
 
         public void QueueMove(float startTime,
-            PhantomPoint startPos, PhantomPoint endPos, float duration)
+            PhantomPoint startPos, PhantomPoint endPos, float duration = 0.0f)
         {
             QueueMove(startTime, startPos, endPos, duration, PhantomSpriteInterpolationCurveTypes.NONE, 0.0f, 0.0f);
         }
@@ -1532,7 +1532,7 @@ namespace RENNOTIA.Foundation
         public void QueueMove(float startTime,
             PhantomPoint startPos, PhantomPoint endPos, float duration,
             PhantomSpriteInterpolationCurveTypes interpolationType,
-            float interpParam1, float interpParam2)
+            float interpParam1, float interpParam2 = 0.0f)
         {
             PhantomSpriteQueuedAction moveAction =
                 new PhantomSpriteQueuedAction();

@@ -1,9 +1,8 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--www=FOLDER]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY]
 using System;
-using System.IO;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -23,7 +22,6 @@ namespace GameServer
 		{
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
-			string www = null;
 			foreach (string arg in args)
 			{
 				int p;
@@ -35,18 +33,14 @@ namespace GameServer
 				{
 					purchaseKey = arg.Substring("--purchase-key=".Length);
 				}
-				else if (arg.StartsWith("--www="))
-				{
-					www = arg.Substring("--www=".Length);
-				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--www=FOLDER]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY]");
 					return 2;
 				}
 			}
 
-			using (StandInServer server = StandInServer.Start(port, purchaseKey, www))
+			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.
@@ -73,9 +67,12 @@ namespace GameServer
 
 		public ServerState State { get; private set; }
 
-		public static StandInServer Start(int port, string purchaseKey = null, string wwwFolder = null)
+		/// <summary>
+		/// Port 0: a free one (see Url). The purchase key must be the client's [Server] ServerPurchaseKey.
+		/// </summary>
+		public static StandInServer Start(int port, string purchaseKey = null)
 		{
-			ServerState state = new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(wwwFolder ?? AssetStore.FindDefaultRoot()));
+			ServerState state = new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(AssetStore.FindDefaultRoot()));
 
 			WebApplicationBuilder builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
 			builder.Logging.ClearProviders();

@@ -32,7 +32,6 @@ namespace GameServer
 			PurchaseKey = purchaseKey;
 			Assets = assets;
 			World = World.Load(assets.Root);
-			Clock = () => DateTime.UtcNow;
 		}
 
 		public string PurchaseKey { get; private set; }
@@ -41,10 +40,7 @@ namespace GameServer
 
 		public World World { get; private set; }
 
-		/// <summary>The stand-in's clock; a test may replace it to move time on.</summary>
-		public Func<DateTime> Clock { get; set; }
-
-		public DateTime Now { get { return Clock(); } }
+		public DateTime Now { get { return DateTime.UtcNow; } }
 
 		public IEnumerable<Player> Players { get { return m_ById.Values; } }
 

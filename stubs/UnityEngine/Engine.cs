@@ -401,10 +401,11 @@ namespace UnityEngine
 
 		internal static void DestroyNow(Object obj)
 		{
-			if (Object.IsNull(obj))
+			if (Object.IsNull(obj) || obj.m_Destroying)
 			{
 				return;
 			}
+			obj.m_Destroying = true;
 			if (obj is GameObject go)
 			{
 				if (go.activeInHierarchy && go.m_InScene)
@@ -419,6 +420,7 @@ namespace UnityEngine
 			}
 			else if (obj is Transform)
 			{
+				obj.m_Destroying = false;
 				Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
 			}
 			else if (obj is Component c)

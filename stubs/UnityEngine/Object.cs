@@ -27,6 +27,7 @@ namespace UnityEngine
 		internal int m_InstanceId;
 		internal bool m_Destroyed;
 		internal bool m_DestroyPending;
+		internal bool m_Destroying;
 		string m_Name;
 
 		public Object()
@@ -53,6 +54,7 @@ namespace UnityEngine
 			o.m_InstanceId = s_NextId++;
 			o.m_Destroyed = false;
 			o.m_DestroyPending = false;
+			o.m_Destroying = false;
 			return o;
 		}
 

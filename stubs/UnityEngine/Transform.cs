@@ -262,6 +262,7 @@ namespace UnityEngine
 		public Vector3 up
 		{
 			get { return TransformDirection(new Vector3(0f, 1f, 0f)); }
+			set { rotation = Quaternion.FromToRotation(new Vector3(0f, 1f, 0f), value); }
 		}
 
 		public Vector3 forward

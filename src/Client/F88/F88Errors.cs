@@ -59,6 +59,15 @@ namespace RENNOTIA.Client.F88
         public const int CODE_SLOT_ASSETS = 23;
 
         /// <summary>
+        /// The spin errors by name, for callers that cast them to their code.
+        /// </summary>
+        public enum Code
+        {
+            SUBMIT_SPIN = CODE_SPIN_FAILED,
+            BAD_SPIN = CODE_SPIN_FAILED_BAD_SPIN,
+        }
+
+        /// <summary>
         /// Two-button popup, Retry first and Cancel second; any button dismisses it, and the player
         /// ID and exception text are shown for support.
         /// </summary>

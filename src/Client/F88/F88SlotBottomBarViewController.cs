@@ -235,7 +235,7 @@ namespace RENNOTIA.Client.F88
       }
 
       // also ignore the press while a spin is in progress
-      if((this.Client.Slots.Interface.SpinState != RENNOTIA.Foundation.Slot.SpinState.READY) || (this.Client.Slots.Interface.IsViewingPaycharts)) //or if we are on paycharts
+      if((this.Client.Slots.Interface.SpinState != RENNOTIA.Foundation.Slot.SGSlotGameSpinState.Idle) || (this.Client.Slots.Interface.IsViewingPaycharts)) //or if we are on paycharts
       {
         return;
       }

@@ -269,7 +269,7 @@ namespace RENNOTIA.Client.F88
         {
             // Launch to Slot can go directly without Downloading but Needs Stores from server 
             Client.Store.RequestStores(
-                StoreType.BuyCreditsAndGold, 
+                1, // was StoreType.BuyCreditsAndGold; RequestStores now takes the store level, as LobbyGameState passes it
                 () => {LoadLaunchToSlotAssets();},
                 (e) => {OnStoreDataRequestError(e);}
             );

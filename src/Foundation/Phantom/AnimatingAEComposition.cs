@@ -146,7 +146,7 @@ namespace RENNOTIA.Foundation
 		/// When set, starting or stopping the composition also starts or stops the sprites and
 		/// assets attached to its layers.
 		/// </summary>
-		public void SetAttachedLayersToAnimateSimultaneously(bool bSimultaneous)
+		public void SetAttachedLayersToAnimateSimultaneously(bool bSimultaneous = true)
 		{
 			m_bAttachedLayersAnimateSimultaneously = bSimultaneous;
 		}
@@ -304,6 +304,40 @@ namespace RENNOTIA.Foundation
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Stops the composition and puts it back on its first frame.
+		/// </summary>
+		public void ResetData()
+		{
+			StopAnimating();
+			m_iCurrentFrame = m_bFlipped ? m_iEndFrame : m_iStartFrame;
+		}
+
+		/// <summary>
+		/// Takes over another composition's definition, timing and layer settings (the layers'
+		/// replacement sprites are shared).
+		/// </summary>
+		public void CopyFrom(AnimatingAEComposition other)
+		{
+			if (other == null)
+			{
+				return;
+			}
+			other.CopyTimingTo(this);
+			m_Def = other.m_Def;
+			m_JsonData = other.m_JsonData;
+			m_fWidth = other.m_fWidth;
+			m_fHeight = other.m_fHeight;
+			m_bAttachedLayersAnimateSimultaneously = other.m_bAttachedLayersAnimateSimultaneously;
+			m_bUseRelativeClipRect = other.m_bUseRelativeClipRect;
+			m_RelativeClipRect = other.m_RelativeClipRect;
+			m_Layers.Clear();
+			foreach (PhantomAfterEffectsLayer layer in other.m_Layers)
+			{
+				m_Layers.Add(layer.Clone());
+			}
+		}
 
 		public override AnimatingAEComposition Clone()
 		{

@@ -32,6 +32,10 @@ namespace RENNOTIA.Foundation
 		protected bool m_bFlipped;
 		protected float m_fAnimationStartTime;
 		protected int m_iStaticFrame;
+		/// <summary>
+		/// Plays first..last then back down instead of jumping back to the start.
+		/// </summary>
+		protected bool m_bPingPong;
 
 		protected float Now()
 		{
@@ -198,7 +202,22 @@ namespace RENNOTIA.Foundation
 			int iFrame;
 
 			int iElapsedFrames = (int)(fElapsedMS / fFrameMS);
-			if (iElapsedFrames < iFirstPassFrames)
+			if (m_bPingPong && iLast > iFirst)
+			{
+				// One cycle is first..last..first+1; without looping it ends back on the first frame.
+				int iCycle = 2 * (iLast - iFirst);
+				if (!m_bLoops && iElapsedFrames >= iCycle)
+				{
+					bFinished = true;
+					iFrame = iFirst;
+				}
+				else
+				{
+					int iPos = iElapsedFrames % iCycle;
+					iFrame = iPos <= iLast - iFirst ? iFirst + iPos : iLast - (iPos - (iLast - iFirst));
+				}
+			}
+			else if (iElapsedFrames < iFirstPassFrames)
 			{
 				iFrame = iFirst + iElapsedFrames;
 			}
@@ -291,6 +310,7 @@ namespace RENNOTIA.Foundation
 			other.m_bFlipped = m_bFlipped;
 			other.m_fAnimationStartTime = m_fAnimationStartTime;
 			other.m_iStaticFrame = m_iStaticFrame;
+			other.m_bPingPong = m_bPingPong;
 		}
 	}
 }

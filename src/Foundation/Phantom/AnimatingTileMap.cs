@@ -1,47 +1,70 @@
 namespace RENNOTIA.Foundation
 {
 	/// <summary>
-	/// A tile-map animation. While animating it draws the animation map's current frame; when
-	/// stopped it draws the static map's static frame (or the animation map's current frame when
-	/// there is no static map).
+	/// A tile-map animation: frames first..last of a tile map played at a frame rate (see
+	/// AnimatingComposition), with an optional border animation drawn over it. When stopped it
+	/// shows its current (static) frame.
 	/// </summary>
 	public class AnimatingTileMap : AnimatingComposition
 	{
-		protected PhantomTileMap m_StaticTileMap;
-		protected PhantomTileMap m_AnimTileMap;
+		protected PhantomTileMap m_TileMap;
+		protected PhantomTileMap m_BorderTileMap;
+		protected float m_fPingPongFadeSpeedAmount;
+		protected int m_iDuration;
+		protected int m_iDelay;
 
 		public AnimatingTileMap()
 		{
 		}
 
-		public AnimatingTileMap(PhantomTileMap staticTileMap, PhantomTileMap animTileMap = null, int iStaticFrame = 0, int iStartFrame = 0, int iEndFrame = 0, float fFps = 16.0f, bool bLoops = false, float fLoopDelay = 0.0f, int iHoldFrame = -1, int iLoopBackToFrame = -1)
+		/// <summary>
+		/// A last frame at or before the first one (as in 0, 0) plays every frame of the map.
+		/// </summary>
+		public AnimatingTileMap(PhantomTileMap phantomMap, PhantomTileMap borderAnimationMap = null, int currentAnimationFrameID = 0, int firstAnimationFrameID = 0, int lastAnimationFrameID = 0, float fAnimationFPS = 16.0f, bool bIfLastFrameIsNotLoopedIntoThenPingPong = false, float fPingPongFadeSpeedAmount = 0.0f, int iDuration = 0, int iDelay = 0)
 		{
-			m_StaticTileMap = staticTileMap;
-			m_AnimTileMap = animTileMap;
-			m_iStaticFrame = iStaticFrame;
-			SetPlaybackInfo(iStartFrame, iEndFrame, fFps, bLoops, fLoopDelay, iHoldFrame, iLoopBackToFrame);
-			m_iCurrentFrame = iStaticFrame;
+			m_TileMap = phantomMap;
+			m_BorderTileMap = borderAnimationMap;
+			if (lastAnimationFrameID <= firstAnimationFrameID && phantomMap != null && phantomMap.GetNumFrames() > 1)
+			{
+				lastAnimationFrameID = phantomMap.GetNumFrames() - 1;
+			}
+			SetPlaybackInfo(firstAnimationFrameID, lastAnimationFrameID, fAnimationFPS);
+			m_bPingPong = bIfLastFrameIsNotLoopedIntoThenPingPong;
+			m_fPingPongFadeSpeedAmount = fPingPongFadeSpeedAmount;
+			m_iDuration = iDuration;
+			m_iDelay = iDelay;
+			m_iStaticFrame = currentAnimationFrameID;
+			m_iCurrentFrame = currentAnimationFrameID;
 		}
 
 		/// <summary>
-		/// One map used for both the animation and the still frame (the start frame).
+		/// Every frame of the map at animationSpeed frames per second.
+		/// </summary>
+		public AnimatingTileMap(PhantomTileMap phantomMap, PhantomTileMap borderAnimationMap, float animationSpeed)
+			: this(phantomMap, borderAnimationMap, 0, 0, 0, animationSpeed)
+		{
+		}
+
+		/// <summary>
+		/// Frames iStartFrame..iEndFrame with looping, a hold frame during the loop delay and the
+		/// frame later passes start from.
 		/// </summary>
 		public AnimatingTileMap(PhantomTileMap tileMap, int iStartFrame, int iEndFrame, float fFps, bool bLoops = false, float fLoopDelay = 0.0f, int iHoldFrame = -1, int iLoopBackToFrame = -1)
 		{
-			m_AnimTileMap = tileMap;
+			m_TileMap = tileMap;
 			m_iStaticFrame = iStartFrame;
 			SetPlaybackInfo(iStartFrame, iEndFrame, fFps, bLoops, fLoopDelay, iHoldFrame, iLoopBackToFrame);
 			m_iCurrentFrame = iStartFrame;
 		}
 
-		public PhantomTileMap GetStaticTileMap()
+		public PhantomTileMap GetTileMap()
 		{
-			return m_StaticTileMap;
+			return m_TileMap;
 		}
 
-		public PhantomTileMap GetAnimTileMap()
+		public PhantomTileMap GetBorderTileMap()
 		{
-			return m_AnimTileMap;
+			return m_BorderTileMap;
 		}
 
 		public int GetStaticFrameImageIndex()
@@ -49,35 +72,26 @@ namespace RENNOTIA.Foundation
 			return m_iStaticFrame;
 		}
 
-		private PhantomTileMap SizeMap()
-		{
-			return m_AnimTileMap ?? m_StaticTileMap;
-		}
-
 		public override float GetWidth()
 		{
-			PhantomTileMap map = SizeMap();
-			return map != null ? map.GetDrawWidth() : 0.0f;
+			return m_TileMap != null ? m_TileMap.GetDrawWidth() : 0.0f;
 		}
 
 		public override float GetHeight()
 		{
-			PhantomTileMap map = SizeMap();
-			return map != null ? map.GetDrawHeight() : 0.0f;
+			return m_TileMap != null ? m_TileMap.GetDrawHeight() : 0.0f;
 		}
 
 		public override void DrawMid(float x, float y, int tile, RenderTransform trans)
 		{
-			if (m_bAnimating || m_StaticTileMap == null)
+			int frame = m_bAnimating ? m_iCurrentFrame : tile;
+			if (m_TileMap != null)
 			{
-				if (m_AnimTileMap != null)
-				{
-					m_AnimTileMap.DrawMid(m_bAnimating ? m_iCurrentFrame : tile, x, y, trans);
-				}
+				m_TileMap.DrawMid(frame, x, y, trans);
 			}
-			else
+			if (m_BorderTileMap != null && m_BorderTileMap.GetNumFrames() > 0)
 			{
-				m_StaticTileMap.DrawMid(m_iStaticFrame, x, y, trans);
+				m_BorderTileMap.DrawMid(frame % m_BorderTileMap.GetNumFrames(), x, y, trans);
 			}
 		}
 
@@ -86,12 +100,27 @@ namespace RENNOTIA.Foundation
 			DrawMid(x + GetWidth() / 2.0f, y + GetHeight() / 2.0f, m_iCurrentFrame, trans);
 		}
 
+		/// <summary>
+		/// Takes over another animation's maps and timing.
+		/// </summary>
+		public void CopyFrom(AnimatingTileMap other)
+		{
+			if (other == null)
+			{
+				return;
+			}
+			other.CopyTimingTo(this);
+			m_TileMap = other.m_TileMap;
+			m_BorderTileMap = other.m_BorderTileMap;
+			m_fPingPongFadeSpeedAmount = other.m_fPingPongFadeSpeedAmount;
+			m_iDuration = other.m_iDuration;
+			m_iDelay = other.m_iDelay;
+		}
+
 		public override AnimatingTileMap Clone()
 		{
 			AnimatingTileMap copy = new AnimatingTileMap();
-			copy.m_StaticTileMap = m_StaticTileMap;
-			copy.m_AnimTileMap = m_AnimTileMap;
-			CopyTimingTo(copy);
+			copy.CopyFrom(this);
 			return copy;
 		}
 	}

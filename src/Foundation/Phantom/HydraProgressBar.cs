@@ -87,15 +87,10 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
-		public int GetFilledSlices()
-		{
-			return m_iFilledSlices;
-		}
-
 		/// <summary>
 		/// The shown share of the bar, 0..1.
 		/// </summary>
-		public float GetFillPercent()
+		private float GetFillPercent()
 		{
 			return m_fShownSlices / m_iNumberOfSlices;
 		}
@@ -106,11 +101,6 @@ namespace RENNOTIA.Foundation
 			m_iFilledSlices = 0;
 			m_fShownSlices = 0.0f;
 			m_fAnimStartSlices = 0.0f;
-		}
-
-		public PhantomRect GetClipRect()
-		{
-			return m_ClipRect;
 		}
 
 		/// <summary>

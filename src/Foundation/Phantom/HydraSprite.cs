@@ -57,6 +57,19 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
+		/// <summary>
+		/// Drops the queued actions and releases the asset before the sprite is thrown away.
+		/// </summary>
+		public void PrepareDestroy()
+		{
+			m_ActionQueue.ClearAllActions();
+			if (m_Asset != null)
+			{
+				m_Asset.StopAnimating();
+				m_Asset.ReleaseAsset();
+			}
+		}
+
 		public void Draw()
 		{
 			if (m_bVisible && m_Asset != null && m_RenderTransform.color.a > 0.0f)

@@ -49,6 +49,19 @@ namespace RENNOTIA.Foundation
 
 		public bool IsReadOnly { get { return false; } }
 
+		/// <summary>
+		/// The list's store itself, so changes through either are shared.
+		/// </summary>
+		public static implicit operator List<T>(PhantomArrayList<T> list)
+		{
+			return list == null ? null : list.m_list;
+		}
+
+		public bool IsEmpty()
+		{
+			return m_list.Count == 0;
+		}
+
 		public T At(int index)
 		{
 			return m_list[index];

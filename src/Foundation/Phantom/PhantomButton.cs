@@ -169,6 +169,14 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
+		/// Draws and hit-tests in the same rect.
+		/// </summary>
+		public void SetLocation(PhantomRect rect)
+		{
+			SetLocation(rect, rect);
+		}
+
+		/// <summary>
 		/// Moves the button; the hit rect moves with the drawing.
 		/// </summary>
 		public void SetMidPosition(PhantomPoint mid)

@@ -73,11 +73,11 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// A new system from the same definition with the same settings and no live particles.
+		/// A new system (a PhantomParticle) from the same definition with the same settings and no live particles.
 		/// </summary>
 		public PhantomParticleSystem Clone()
 		{
-			PhantomParticleSystem copy = new PhantomParticleSystem(definition);
+			PhantomParticleSystem copy = new PhantomParticle(definition);
 			copy.bKillOnStop = bKillOnStop;
 			copy.SetLoopFlag(m_bLoops);
 			copy.m_Position = m_Position;
@@ -115,7 +115,7 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// With full offset the whole emitter space is moved and scaled around the screen centre.
 		/// </summary>
-		public void ActivateFullOffset(bool bActive)
+		public void ActivateFullOffset(bool bActive = true)
 		{
 			foreach (PhantomParticleEmitter emitter in emitters)
 			{
@@ -134,7 +134,7 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// Starts every emitter; fStartTimeSeconds is how far into the run to begin.
 		/// </summary>
-		public void Start(float fStartTimeSeconds)
+		public void Start(float fStartTimeSeconds = 0.0f)
 		{
 			m_bStarted = true;
 			m_fLastUpdateTimeMS = PhantomUtil.PhantomGetTimeMS();

@@ -20,6 +20,20 @@ namespace RENNOTIA.Foundation
 			this.h = h;
 		}
 
+		public PhantomRect(PhantomRect other) : this(other.x, other.y, other.w, other.h)
+		{
+		}
+
+		public static implicit operator UnityEngine.Rect(PhantomRect r)
+		{
+			return new UnityEngine.Rect(r.x, r.y, r.w, r.h);
+		}
+
+		public static implicit operator PhantomRect(UnityEngine.Rect r)
+		{
+			return new PhantomRect(r.x, r.y, r.width, r.height);
+		}
+
 		public void Init(float newX, float newY, float newW, float newH)
 		{
 			x = newX;

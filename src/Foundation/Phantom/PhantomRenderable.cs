@@ -26,6 +26,14 @@ namespace RENNOTIA.Foundation
 		public abstract void Draw(Vector2? pos, RenderTransform rt);
 
 		/// <summary>
+		/// Draws at LocalPosition.
+		/// </summary>
+		public void Draw(RenderTransform rt = null)
+		{
+			Draw(null, rt);
+		}
+
+		/// <summary>
 		/// Queues this object with the renderer, which draws it after the current pass with the
 		/// given clip rect.
 		/// </summary>

@@ -34,8 +34,15 @@ namespace RENNOTIA.Foundation
 		protected readonly List<float> m_LineWidths = new List<float>();
 		protected PhantomRect m_TextRect;
 		protected bool m_bDirty = true;
+		protected bool m_bUpdateWithAllObjects = true;
 
 		public float LineSpacing { get; set; }
+
+		public PhantomText(PhantomFont font, bool bUpdateWithAllObjects)
+			: this(font)
+		{
+			m_bUpdateWithAllObjects = bUpdateWithAllObjects;
+		}
 
 		public PhantomText(PhantomFont font)
 		{
@@ -70,7 +77,10 @@ namespace RENNOTIA.Foundation
 			}
 			foreach (PhantomText text in live)
 			{
-				text.Update();
+				if (text.m_bUpdateWithAllObjects)
+				{
+					text.Update();
+				}
 			}
 		}
 
@@ -114,6 +124,11 @@ namespace RENNOTIA.Foundation
 		{
 			m_Anchor = new PhantomPoint(x, y);
 			m_bDirty = true;
+		}
+
+		public void SetAnchorPosition(PhantomPoint anchor)
+		{
+			SetAnchorPosition(anchor.x, anchor.y);
 		}
 
 		public PhantomPoint GetAnchorPosition()

@@ -65,15 +65,99 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// A frame of the bundle's packed textures, by extract name. Without packed data the art is
-		/// a blank placeholder the size of the view.
+		/// A frame of the bundle's packed textures, by extract name ("Coin" or "Coin_0003");
+		/// its draw size is its untrimmed pixel size over the view size. A name the data does not
+		/// hold gives a blank placeholder texture the size of the view.
 		/// </summary>
 		public PhantomTexture(PhantomJSONData jsonData, string extractName, int viewWidth, int viewHeight)
 		{
 			m_sExtractName = extractName;
-			m_fDrawWidth = 1.0f;
-			m_fDrawHeight = 1.0f;
-			texture = new Texture2D(viewWidth > 0 ? viewWidth : 1, viewHeight > 0 ? viewHeight : 1);
+			TexturePackerSpriteFrameJSONModel frame = FindFrame(jsonData, extractName);
+			if (frame != null)
+			{
+				SetFromFrame(frame, viewWidth, viewHeight);
+			}
+			else
+			{
+				texture = new Texture2D(viewWidth > 0 ? viewWidth : 1, viewHeight > 0 ? viewHeight : 1);
+				m_fDrawWidth = 1.0f;
+				m_fDrawHeight = 1.0f;
+			}
+		}
+
+		public PhantomTexture(TexturePackerSpriteFrameJSONModel frame, int viewWidth, int viewHeight)
+		{
+			m_sExtractName = frame != null ? frame.GetName() : null;
+			if (frame != null)
+			{
+				SetFromFrame(frame, viewWidth, viewHeight);
+			}
+		}
+
+		/// <summary>
+		/// The frame with this whole name, or else frame N of the root name ("Coin_0003" is frame 3
+		/// of "Coin_"), or else the first frame of the root; null when there is none.
+		/// </summary>
+		public static TexturePackerSpriteFrameJSONModel FindFrame(PhantomJSONData jsonData, string name)
+		{
+			if (jsonData == null || string.IsNullOrEmpty(name))
+			{
+				return null;
+			}
+			try
+			{
+				TexturePackerSpriteFrameJSONModel whole = jsonData.GetFrameNamed(name, -1);
+				if (whole != null)
+				{
+					return whole;
+				}
+			}
+			catch (System.Collections.Generic.KeyNotFoundException)
+			{
+			}
+			string root;
+			int number;
+			System.Collections.Generic.Dictionary<int, TexturePackerSpriteFrameJSONModel> frames;
+			if (TexturePackerSpriteFrameJSONModel.GetRootNameAndFrameNumber(name, out root, out number)
+				&& jsonData.TryGetFramesNamed(root, out frames))
+			{
+				TexturePackerSpriteFrameJSONModel frame;
+				if (frames.TryGetValue(number, out frame))
+				{
+					return frame;
+				}
+			}
+			if (jsonData.TryGetFramesNamed(name, out frames))
+			{
+				int first = int.MaxValue;
+				foreach (int key in frames.Keys)
+				{
+					if (key < first)
+					{
+						first = key;
+					}
+				}
+				return first == int.MaxValue ? null : frames[first];
+			}
+			return null;
+		}
+
+		private void SetFromFrame(TexturePackerSpriteFrameJSONModel frame, int viewWidth, int viewHeight)
+		{
+			texture = frame.texture;
+			float sheetW = frame.textureDef != null ? frame.textureDef.meta.GetSize().x : 0.0f;
+			float sheetH = frame.textureDef != null ? frame.textureDef.meta.GetSize().y : 0.0f;
+			if (sheetW <= 0.0f && texture != null) sheetW = texture.width;
+			if (sheetH <= 0.0f && texture != null) sheetH = texture.height;
+			Rect r = frame.GetFrame();
+			if (sheetW > 0.0f && sheetH > 0.0f)
+			{
+				uvRect = new PhantomRect(r.x / sheetW, r.y / sheetH, r.width / sheetW, r.height / sheetH);
+				m_BaseUVRect = uvRect;
+			}
+			Vector2 source = frame.GetSourceSize();
+			m_fDrawWidth = viewWidth > 0 ? source.x / viewWidth : 0.0f;
+			m_fDrawHeight = viewHeight > 0 ? source.y / viewHeight : 0.0f;
 		}
 
 		protected float m_fXOffset;

@@ -20,8 +20,8 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// The frames whose names start with framePattern. Without packed data a single blank
-		/// frame of the view's size stands in.
+		/// Every frame named framePattern + number, in number order (or the single frame of that
+		/// name). Without such frames one blank placeholder frame of the view's size stands in.
 		/// </summary>
 		public PhantomTileMap(PhantomJSONData jsonData, string framePattern, int viewWidth, int viewHeight)
 			: this(jsonData, framePattern, viewWidth, viewHeight, 1.0f, 1.0f)
@@ -30,7 +30,20 @@ namespace RENNOTIA.Foundation
 
 		public PhantomTileMap(PhantomJSONData jsonData, string framePattern, int viewWidth, int viewHeight, float xScale, float yScale)
 		{
-			AddPlaceholderFrames(jsonData, new string[] { framePattern }, viewWidth, viewHeight);
+			Dictionary<int, TexturePackerSpriteFrameJSONModel> frames;
+			if (jsonData != null && jsonData.TryGetFramesNamed(framePattern, out frames) && frames.Count > 0)
+			{
+				List<int> numbers = new List<int>(frames.Keys);
+				numbers.Sort();
+				foreach (int number in numbers)
+				{
+					AddFrame(new PhantomTexture(frames[number], viewWidth, viewHeight));
+				}
+			}
+			else
+			{
+				AddFrame(new PhantomTexture(jsonData, framePattern, viewWidth, viewHeight));
+			}
 			m_fXScale = xScale;
 			m_fYScale = yScale;
 		}
@@ -40,32 +53,49 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public PhantomTileMap(PhantomJSONData jsonData, string[] frameNames, int viewWidth, int viewHeight, float xScale, float yScale)
 		{
-			AddPlaceholderFrames(jsonData, frameNames ?? new string[0], viewWidth, viewHeight);
+			foreach (string name in frameNames ?? new string[0])
+			{
+				AddFrame(new PhantomTexture(jsonData, name, viewWidth, viewHeight));
+			}
 			m_fXScale = xScale;
 			m_fYScale = yScale;
 		}
 
 		/// <summary>
-		/// sequenceLength frames named framePattern + number, numbers from sequenceStart.
+		/// sequenceLength frames of framePattern, numbers from sequenceStart.
 		/// </summary>
 		public PhantomTileMap(PhantomJSONData jsonData, int sequenceStart, int sequenceLength, string framePattern, int viewWidth, int viewHeight)
 		{
-			string[] names = new string[sequenceLength > 0 ? sequenceLength : 0];
-			for (int i = 0; i < names.Length; i++)
+			Dictionary<int, TexturePackerSpriteFrameJSONModel> frames = null;
+			if (jsonData != null)
 			{
-				names[i] = framePattern + (sequenceStart + i);
+				jsonData.TryGetFramesNamed(framePattern, out frames);
 			}
-			AddPlaceholderFrames(jsonData, names, viewWidth, viewHeight);
+			for (int i = 0; i < sequenceLength; i++)
+			{
+				TexturePackerSpriteFrameJSONModel frame;
+				if (frames != null && frames.TryGetValue(sequenceStart + i, out frame))
+				{
+					AddFrame(new PhantomTexture(frame, viewWidth, viewHeight));
+				}
+				else
+				{
+					AddFrame(new PhantomTexture(jsonData, framePattern + (sequenceStart + i), viewWidth, viewHeight));
+				}
+			}
 		}
 
-		private void AddPlaceholderFrames(PhantomJSONData jsonData, string[] names, int viewWidth, int viewHeight)
+		/// <summary>
+		/// Adds a frame; the map's draw size is that of its first frame.
+		/// </summary>
+		private void AddFrame(PhantomTexture frame)
 		{
-			m_fDrawWidth = 1.0f;
-			m_fDrawHeight = 1.0f;
-			foreach (string name in names)
+			if (m_Frames.Count == 0)
 			{
-				m_Frames.Add(new PhantomTexture(jsonData, name, viewWidth, viewHeight));
+				m_fDrawWidth = frame.GetWidth();
+				m_fDrawHeight = frame.GetHeight();
 			}
+			m_Frames.Add(frame);
 		}
 
 		/// <summary>

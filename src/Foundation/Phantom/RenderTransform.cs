@@ -16,6 +16,24 @@ namespace RENNOTIA.Foundation
 		public bool usePivot;
 		public PhantomPoint pivot = new PhantomPoint(0.5f, 0.5f);
 
+		/// <summary>
+		/// Rotation in degrees (the same value as rotate).
+		/// </summary>
+		public float angle
+		{
+			get { return rotate; }
+			set { rotate = value; }
+		}
+
+		/// <summary>
+		/// Overall scale (the same value as globalScale).
+		/// </summary>
+		public float scale
+		{
+			get { return globalScale; }
+			set { globalScale = value; }
+		}
+
 		public RenderTransform()
 		{
 		}

@@ -12,6 +12,15 @@ namespace RENNOTIA.Foundation.Slot
 	{
 		const bool EXTRA_DEBUG_OUTPUT = true;
 
+		// What the debug windows assume until a game reports its own: no special symbols (-1),
+		// the default layout, one payline.
+		public const int DEFAULT_BONUS_SYMBOL = -1;
+		public const int DEFAULT_WILD_SYMBOL = -1;
+		public const int DEFAULT_SCATTER_SYMBOL = -1;
+		public const int DEFAULT_FREESPIN_SYMBOL = -1;
+		public const SlotTypes DEFAULT_SLOT_TYPE = default(SlotTypes);
+		public const int DEFAULT_NUMBER_OF_PAYLINES = 1;
+
 		/// <summary>
 		/// Screen width is read once, when the class is first initialised, so the layout does not
 		/// follow later resolution changes.

@@ -30,7 +30,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
-        public void SetReelSetInfo(int iSetID, int iNumberOfVisibleSymbolsOnSet, int iAssociatedBonusID)
+        public void SetReelSetInfo(int iSetID, int iNumberOfVisibleSymbolsOnSet, int iAssociatedBonusID = 0)
         {
             if(iSetID < 0 || iSetID >= _iReelSetCount)
             {

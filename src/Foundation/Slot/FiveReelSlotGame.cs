@@ -251,7 +251,7 @@ namespace RENNOTIA.Foundation.Slot
 		
 	
 		protected SlotCounterLoop m_pSlotCounterLoop = null;
-		protected SoundTypes m_eCurrentPlayingSound = SoundTypes.REEL_SPIN;
+		protected SoundTypes m_eCurrentPlayingSound = SoundTypes.NONE;
 
 		protected int m_iLastCounterLoopPlayedIndex = -1;
 		protected int m_iLastSmallPayPlayedIndex = -1;
@@ -3930,7 +3930,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Counts the visible rows 1..row count. Wilds count only when asked.
 		/// </summary>
-		public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild)
+		public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild = false)
 		{
 			int row;
 			int count = 0;
@@ -4820,28 +4820,28 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 		
-		public virtual void SetSavedReelsToFadeIn(float fFadeDuration)
+		public virtual void SetSavedReelsToFadeIn(float fFadeDuration = 500.0f)
 		{
 			for(int j=0; j<m_iNumberOfReels; j++) {
 				m_SavedReels[j].SetToFadeIn(fFadeDuration);
 			}
 		}
 		
-		public virtual void SetSavedReelsToFadeOut(float fFadeDuration)
+		public virtual void SetSavedReelsToFadeOut(float fFadeDuration = 500.0f)
 		{
 			for(int j=0; j<m_iNumberOfReels; j++) {
 				m_SavedReels[j].SetToFadeOut(fFadeDuration);
 			}
 		}
 		
-		public virtual void SetReelsToFadeOut(float fFadeDuration)
+		public virtual void SetReelsToFadeOut(float fFadeDuration = 500.0f)
 		{
 			for(int j=0; j<m_iNumberOfReels; j++) {
 				slotReels[j].SetToFadeOut(fFadeDuration);
 			}
 		}
 		
-		public virtual void SetReelsToFadeIn(float fFadeDuration)
+		public virtual void SetReelsToFadeIn(float fFadeDuration = 500.0f)
 		{
 			for(int j=0; j<m_iNumberOfReels; j++) {
 				slotReels[j].SetToFadeIn(fFadeDuration);

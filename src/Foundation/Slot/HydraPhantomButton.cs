@@ -8,6 +8,67 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public class HydraPhantomButton
 	{
+		/// <summary>
+		/// Dashboard button kinds, indexing HydraDashboard's button table of each mode.
+		/// </summary>
+		public enum DashButtonType
+		{
+			SPIN,
+			STOP,
+			HELP,
+			AUTOSPIN,
+			STOP_AUTOSPIN,
+			PREV_PAGE,
+			RETURN_TO_GAME,
+			NEXT_PAGE,
+			CASH_IN,
+			CASH_OUT,
+			BET_INC,
+			BET_DEC,
+			LINES_INC,
+			LINES_DEC,
+			MAX_BET,
+			NUM_BUTTONS
+		}
+
+		/// <summary>
+		/// Dashboard meters, indexing HydraDashboard's meter table of each mode.
+		/// </summary>
+		public enum MeterType
+		{
+			CREDITS,
+			WIN,
+			TOTAL_BET,
+			BET_PER_LINE,
+			LINES,
+			FREE_SPINS_REMAINING,
+			DASH_TEXT,
+			LINE_WIN_TEXT,
+			TOTAL_WIN_TEXT,
+			NUM_METERS
+		}
+
+		/// <summary>
+		/// Other dashboard sprites; the credits text is drawn in cash or in credits.
+		/// </summary>
+		public enum DashObjectType
+		{
+			CREDITS_TEXT,
+			CREDITS_TEXT_CASH,
+			NUM_DASH
+		}
+
+		/// <summary>
+		/// The dashboard's modes, each with its own buttons, meters and sprites.
+		/// </summary>
+		public enum ButtonMode
+		{
+			BASE,
+			FREESPINS,
+			BONUS,
+			BONUS_PAYCHARTS
+		}
+
 		#region VARIABLES
 
 		// Important rects
@@ -88,8 +149,8 @@ namespace RENNOTIA.Foundation.Slot
 		#region PUBLIC METHODS
 
 		// button will have the same selection region as its graphic
-		public HydraPhantomButton(PhantomRect moRect, PhantomPoint midPoint, PhantomTexture base_Texture, 
-		                    PhantomTexture mo_Texture, PhantomTexture oc_Texture, PhantomTexture disabled_Texture)
+		public HydraPhantomButton(PhantomRect moRect, PhantomPoint midPoint, PhantomTexture base_Texture = null, 
+		                    PhantomTexture mo_Texture = null, PhantomTexture oc_Texture = null, PhantomTexture disabled_Texture = null)
 		{
 			m_BaseTexture = base_Texture;
 			m_MOTexture = mo_Texture;

@@ -35,7 +35,7 @@ namespace RENNOTIA.Foundation.Slot
 			m_children.Clear();
 		}
 		
-		public void AddButton(HydraPhantomButton pChild, bool bAddToFront)
+		public void AddButton(HydraPhantomButton pChild, bool bAddToFront = false)
 		{
 			if(bAddToFront == true)
 			{
@@ -75,7 +75,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 	
-		public void Draw(RenderTransform transform)
+		public void Draw(RenderTransform transform = null)
 		{
 			for(int i=0;i<m_children.Size();i++)
 			{

@@ -70,7 +70,7 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool bUseCombinationPaysText = false;
 		protected bool bScattersAreLinesAlso = true;
 
-		protected ReelSpinDirections iSpinDirection = ReelSpinDirections.DOWN;
+		protected ReelSpinDirections iSpinDirection = ReelSpinDirections.FORWARDS;
 		protected RenderTransform rt_Stored = new RenderTransform();
 
 		//Counters...
@@ -1132,7 +1132,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		/// <param name="iReelID">To be stopped reel ID.</param>
 		/// <param name="delay">Delay in time (ms) to stop the reel.</param>
-		public virtual void StopReel(int iReelID, float delay)
+		public virtual void StopReel(int iReelID, float delay = 0.0f)
 		{
 			pListReels[iReelID].Stop(delay);
 		}
@@ -2531,7 +2531,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <returns><c>true</c>, if the payline <see cref="iPaylineIndex"/> uses the multiplier for payout, <c>false</c> otherwise.</returns>
 		/// <param name="pList_PaylineSymbols">PhantomArrayList of symbols along the payline.</param>
 		/// <param name="iPaylineIndex">The index of the payline to check for multiplier usage for payout.</param>
-		protected bool PaylineUsesMultiplierForPayout(PhantomArrayList<HydraSymbol> pList_PaylineSymbols, int iPaylineIndex)
+		protected bool PaylineUsesMultiplierForPayout(PhantomArrayList<HydraSymbol> pList_PaylineSymbols, int iPaylineIndex = -1)
 		{
 			return paylineUsesMultiplierForPayout( pList_PaylineSymbols, iPaylineIndex );
 		}
@@ -3596,7 +3596,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		/// <returns>The total number of symbols on reels.</returns>
 		/// <param name="symbolType">Symbol type to count.</param>
-		public int GetTotalNumberOfSymbolsOnReels(int symbolType, bool onePerReel)
+		public int GetTotalNumberOfSymbolsOnReels(int symbolType, bool onePerReel = false)
 		{
 			int nTotalSymbols = 0;
 

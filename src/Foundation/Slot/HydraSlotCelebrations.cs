@@ -290,7 +290,7 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         // Pass a list of the samples used for the 9 levels (NULL for those without a bangup or you want the stinger to handle it)
-        public virtual void InitBaseSamples(PhantomSample[] pSamples_Bangups, PhantomSample[] pSamples_Stingers)
+        public virtual void InitBaseSamples(PhantomSample[] pSamples_Bangups, PhantomSample[] pSamples_Stingers = null)
         {
             this.pSamples_BaseCounters = pSamples_Bangups;
             this.pSamples_BaseStingers = pSamples_Stingers;
@@ -601,6 +601,11 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
 
+        public void FadeInFreeSpinMusic()
+        {
+            FadeInFreeSpinMusic(m_fFreeSpinMusicFadeInDuration);
+        }
+
         // Input in MS, fades to 1f.
         public void FadeInFreeSpinMusic(float fFadeInDuration)
         {
@@ -624,7 +629,7 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
 
-        public void FadeOutFreeSpinMusic(float fFadeOutDuration, int endingVolume)
+        public void FadeOutFreeSpinMusic(float fFadeOutDuration, int endingVolume = 0)
         {
             float fTime = PhantomUtil.PhantomGetTimeMS();
             FadeOutFreeSpinMusicWithDelay(fTime, fFadeOutDuration, endingVolume, true);
@@ -1176,6 +1181,11 @@ namespace RENNOTIA.Foundation.Slot
                     pSample_FreeSpinsCounter.SetVolume(0f);
                 }
             }
+        }
+
+        public void StopFreeSpinMusic()
+        {
+            StopFreeSpinMusic(_fFreeSpinsMusicFadeOutDuration);
         }
 
         public virtual void StopFreeSpinMusic(float fadeOutDuration)

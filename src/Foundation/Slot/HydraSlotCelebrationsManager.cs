@@ -28,6 +28,12 @@ namespace RENNOTIA.Foundation.Slot{
 	public const int POSITION_MAIN_AREA_TEXTURE_FS_RECT			= 5;
 	public const int POSITION_COUNT				                = 6;
 
+	// Main-area award kinds, indexing the celebration sprite arrays
+	public const int CELEBRATION_LINE_WIN	= 0;
+	public const int CELEBRATION_BIG_WIN	= 1;
+	public const int CELEBRATION_SUPER_WIN	= 2;
+	public const int CELEBRATION_MEGA_WIN	= 3;
+
 	}
 
 	public class 	HydraSlotCelebrationsManager

@@ -9,6 +9,10 @@ namespace RENNOTIA.Foundation.Slot
 	public class HydraSlotReel
 	{
 		public const int REEL_ID_PARENTLESS = -1;
+		/// <summary>
+		/// Symbol slots a default reel holds top to bottom: 3 visible rows and a buffer row above and below.
+		/// </summary>
+		public const int NUM_REEL_SLOTS_VISIBLE_VERTICALLY_DEFAULT = 5;
 		public delegate void DelegateHandleReelLandedEvent(int reelID);
 		public delegate void DelegateOnBounceFinished(int reelID);
 
@@ -1114,7 +1118,7 @@ namespace RENNOTIA.Foundation.Slot
 			pos2.row = pos;
 		}
 		
-		public virtual int GetSymbolCountOnReel( int symbolType, bool onePerReel )
+		public virtual int GetSymbolCountOnReel( int symbolType, bool onePerReel = false )
 		{
 			int cnt = 0;
 			for (int i = 1; i <= this.iVisibleRowCount; ++i )

@@ -390,6 +390,17 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public const int PARTICLE_LAYER_PRE_SYMBOL = 0;
 		/// <summary>
+		/// Directions around a symbol: the corners first, then the sides (the payline highlighter's order).
+		/// </summary>
+		public const int DIRECTION_TOP_LEFT = HydraPaylineRendererEnums.HL_CORNER_NW;
+		public const int DIRECTION_TOP_RIGHT = HydraPaylineRendererEnums.HL_CORNER_NE;
+		public const int DIRECTION_BOTTOM_RIGHT = HydraPaylineRendererEnums.HL_CORNER_SE;
+		public const int DIRECTION_BOTTOM_LEFT = HydraPaylineRendererEnums.HL_CORNER_SW;
+		public const int DIRECTION_TOP = HydraPaylineRendererEnums.HL_LINE_N;
+		public const int DIRECTION_RIGHT = HydraPaylineRendererEnums.HL_LINE_E;
+		public const int DIRECTION_BOTTOM = HydraPaylineRendererEnums.HL_LINE_S;
+		public const int DIRECTION_LEFT = HydraPaylineRendererEnums.HL_LINE_W;
+		/// <summary>
 		/// Particles on this layer render after the symbol and before its overlays.
 		/// </summary>
 		public const int PARTICLE_LAYER_MID_SYMBOL = 1;
@@ -676,7 +687,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		/// <param name="symbolIsWild">If set to <c>true</c> symbol is wild.</param>
 		/// <param name="wildCountsAsThisSymbol">If set to <c>true</c> wild counts as this symbol.</param>
-		public void SetWildBehavior( bool symbolIsWild, bool wildCountsAsThisSymbol )
+		public void SetWildBehavior( bool symbolIsWild, bool wildCountsAsThisSymbol = true )
 		{
 			bSymbolIsWild = symbolIsWild;
 			bWildCountsForThisSymbol = wildCountsAsThisSymbol;

@@ -120,7 +120,7 @@ namespace RENNOTIA.Foundation.Slot
         /// Shuffles the list in place (Fisher-Yates), with Unity's random numbers or, when asked
         /// not to, with a fresh system random.
         /// </summary>
-        public static void Shuffle<T>(IList<T> list, bool bUseUnityRandom)
+        public static void Shuffle<T>(IList<T> list, bool bUseUnityRandom = false)
         {
             System.Random random = bUseUnityRandom ? null : new System.Random();
             for (int i = list.Count - 1; i > 0; i--)

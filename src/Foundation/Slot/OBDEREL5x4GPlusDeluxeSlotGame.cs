@@ -1882,7 +1882,7 @@ namespace RENNOTIA.Foundation.Slot {
             // animation, and the others draw as static symbols.
             for (reel = 0; reel < 5; reel++) {
                 for (symbol = 0; symbol < 6; symbol++) {
-                    if (slotReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+                    if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                         slotReels[reel].slotSymbolAnimStates[symbol] == SymbolAnimStates.INVISIBLE) {
                         continue;
                     }
@@ -1940,7 +1940,7 @@ namespace RENNOTIA.Foundation.Slot {
 
             for (reel = 0; reel < 5; reel++) {
                 for (symbol = 0; symbol < 6; symbol++) {
-                    if (m_SavedReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+                    if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                         m_SavedReels[reel].slotSymbolAnimStates[symbol] == SymbolAnimStates.INVISIBLE) {
                         continue;
                     }

@@ -337,7 +337,7 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
         
-        public override void DrawPayline ( int payline, int symbolCount, long winAmount, bool useOffset )
+        public override void DrawPayline ( int payline, int symbolCount, long winAmount, bool useOffset = false )
         {
             long[] lParams = {
 					     payline,

@@ -29,7 +29,7 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void DrawPaybox( int reel, int row, long winAmount, PhantomColor color ) {}
 
 		//------------------------------------------------------------------
-		public virtual void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset ) {}
+		public virtual void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset = false ) {}
 
 		//------------------------------------------------------------------
 		public virtual void SetLastPaylineChangedTime()	{}

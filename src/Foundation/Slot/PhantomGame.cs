@@ -7,6 +7,14 @@ namespace RENNOTIA.Foundation.Slot
 {
     public class PhantomGame : MonoBehaviour
     {
+		/// <summary>
+		/// How a sound fades (the curve of its volume).
+		/// </summary>
+		public enum eFadeType
+		{
+			LINEAR,
+		}
+
 		//application state
 		protected bool hasFocus = true;
         /// <summary>

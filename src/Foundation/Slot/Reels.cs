@@ -8,7 +8,16 @@ namespace RENNOTIA.Foundation.Slot
     INVISIBLE,
     VISIBLE,
     FADE_IN,
-    FADE_OUT
+    FADE_OUT,
+
+    // Other names the games use for a reel that is not shown (faded out, or not faded in).
+    NONE = INVISIBLE,
+    NO_FADE = INVISIBLE,
+    NO_FADING = INVISIBLE,
+    FADE_NONE = INVISIBLE,
+    FADE_OFF = INVISIBLE,
+    FADE_COMPLETE = INVISIBLE,
+    HIDDEN = INVISIBLE
   }
 
   public enum ReelSpinDirections

@@ -123,7 +123,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if(m_enabled)
 			{
-			    if (iReelState == ReelStates.REELS_STATE_SPINNING_FINISHED)
+			    if (iReelState == ReelStates.STOPPED)
 				{
 				    // Filters run before the client hears of the finished spin, so despawned
 				    // symbols are already cleared.

@@ -1001,7 +1001,7 @@ namespace RENNOTIA.Foundation.Slot
         public bool bShowAllLines;
         public int currentShowingIndex;
 
-        public SlotEventShowWinningLine(PhantomArrayList<WinningLineInfo> winningLines, int currentShowingLine, bool bShowingAll)
+        public SlotEventShowWinningLine(PhantomArrayList<WinningLineInfo> winningLines, int currentShowingLine, bool bShowingAll = false)
         {
             eventType = SlotEventTypes.SHOW_WINNING_LINE;
             // Stores a reference to the caller's list rather than a copy.

@@ -291,7 +291,7 @@ namespace RENNOTIA.Foundation.Slot
 
 			SlotEventDispatcher.VetoableBroadcast(new SlotEventChangePaylinesBet(
 				(long) newLineCount,
-				increment: true
+				bIncreaseBet: true
 			));
 		}
 		public virtual void DecrementPayline() {
@@ -303,7 +303,7 @@ namespace RENNOTIA.Foundation.Slot
 
 			SlotEventDispatcher.VetoableBroadcast(new SlotEventChangePaylinesBet(
 				(long) newLineCount,
-				increment: false
+				bIncreaseBet: false
 			));
 		}
 

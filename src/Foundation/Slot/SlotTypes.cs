@@ -1,7 +1,7 @@
 namespace RENNOTIA.Foundation.Slot
 {
     /// <summary>
-    /// Machine layouts. LAST must remain final so that it equals the layout count, which is 46
+    /// Machine layouts. LAST must remain final so that it equals the layout count, which is 47
     /// here.
     /// </summary>
     public enum SlotTypes
@@ -55,6 +55,7 @@ namespace RENNOTIA.Foundation.Slot
         OBDEREL_CLASSIC_GENERIC,
         OBDEREL_5X4_WIDE_CASE_SS,
         OBDEREL_5X3_WIDE_CASE_SPINSTREAK,
+        ADVENTURE,
         LAST
     }
 }

@@ -129,5 +129,117 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         #endregion
+    
+        #region Rows and paylines by slot type
+
+        /// <summary>
+        /// Visible rows of the slot type: the custom classic count for the generic classic, 4 for
+        /// the 5x4 types, otherwise 3.
+        /// </summary>
+        public static int GetSlotRowCount(SlotTypes slotType)
+        {
+            if (slotType == SlotTypes.OBDEREL_CLASSIC_GENERIC)
+            {
+                return iCCRowCount;
+            }
+            return slotType.ToString().Contains("5X4") ? 4 : 3;
+        }
+
+        /// <summary>
+        /// The shape (row on each reel) of a payline, from the payline table of the slot type; the
+        /// custom classic table when custom paylines are on.
+        /// </summary>
+        public static PaylineShape GetPaylineShape(int payline, SlotTypes slotType)
+        {
+            PaylineShape[] shapes = GetPaylineShapes(slotType);
+            return shapes[HydraUtil.Mod(payline, shapes.Length)];
+        }
+
+        /// <summary>
+        /// The colour of a payline, from the colour table of the slot type and its line count.
+        /// </summary>
+        public static PhantomColor GetPaylineColor(int payline, SlotTypes slotType, int numberOfLines)
+        {
+            PhantomColor[] colors = GetPaylineColors(slotType, numberOfLines);
+            return colors[HydraUtil.Mod(payline, colors.Length)];
+        }
+
+        private static PaylineShape[] GetPaylineShapes(SlotTypes slotType)
+        {
+            if (bUseCustomPaylines || slotType == SlotTypes.OBDEREL_CLASSIC_GENERIC)
+            {
+                return obderelCustomClassicPaylineShapes;
+            }
+            switch (slotType)
+            {
+                case SlotTypes.OBDEREL_MONEYBURST_WIDE:
+                case SlotTypes.OBDEREL_MONEYBURST_NARROW:
+                    return obderelMoneyBurstPaylineShapes;
+                case SlotTypes.OBDEREL_5X3_WIDE_CASE_SPINSTREAK:
+                    return obderel30LineSpinStreakPaylineShapes;
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE:
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE_BS:
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE_5OAKU:
+                    return obderel50Lines5x3GPlusDeluxePaylineShapes;
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE:
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE_CF:
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE_v2:
+                    return obderelCascade30LinePaylineShapes;
+                case SlotTypes.OBDEREL_MECHANICAL_3X3:
+                    return obderel3x3MechanicalPaylineShapes;
+                case SlotTypes.OBDEREL_COLOSSAL_REELS:
+                case SlotTypes.OBDEREL_COLOSSAL_KISS:
+                    return obderelColossalReelsPaylineShapes;
+                case SlotTypes.PHANTOM_HEX:
+                    return phantomHexPaylineShapes;
+                case SlotTypes.UNITY_5X3:
+                    return unity5x3PaylineShapes;
+                case SlotTypes.UNITY_5X4:
+                    return unity5x4PaylineShapes;
+            }
+            return GetSlotRowCount(slotType) == 4 ? obderel100LinePaylineShapes : obderel40LinePaylineShapes;
+        }
+
+        private static PhantomColor[] GetPaylineColors(SlotTypes slotType, int numberOfLines)
+        {
+            if (bUseCustomPaylines || slotType == SlotTypes.OBDEREL_CLASSIC_GENERIC)
+            {
+                return obderelCustomClassicPaylineColors;
+            }
+            switch (slotType)
+            {
+                case SlotTypes.OBDEREL_5X3_WIDE_CASE_SPINSTREAK:
+                    return obderel30LinePaylineColorsSpinStreak;
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE:
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE_BS:
+                case SlotTypes.OBDEREL_G_PLUS_DELUXE_5OAKU:
+                    return numberOfLines == 40 ? obderelGPlusDeluxe40LinePaylineColors : obderel50Lines5x3GPlusDeluxePaylineColors;
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE:
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE_CF:
+                case SlotTypes.OBDEREL_UNITY_5X3_CASCADE_v2:
+                    return obderel20LineCascadePaylineColors;
+                case SlotTypes.OBDEREL_5X3_SJP_RETAIL:
+                    return obderelSJPRetailPaylineColors;
+                case SlotTypes.OBDEREL_5X3_WRAP_AROUND:
+                    return obderel5x3WrapAroundPaylineColors;
+                case SlotTypes.PHANTOM_HEX:
+                    return phantomHexPaylineColors;
+                case SlotTypes.UNITY_5X3:
+                    return unity5x3PaylineColors;
+                case SlotTypes.UNITY_5X4:
+                    return unity5x4PaylineColors;
+            }
+            if (GetSlotRowCount(slotType) == 4)
+            {
+                return obderel5x4PaylineColors;
+            }
+            if (numberOfLines <= 20)
+            {
+                return obderel20LinePaylineColors;
+            }
+            return numberOfLines <= 30 ? obderel30LinePaylineColors : obderel40LinePaylineColors;
+        }
+
+        #endregion
     }
 }

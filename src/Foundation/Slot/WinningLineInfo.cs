@@ -10,6 +10,14 @@ namespace RENNOTIA.Foundation.Slot
 	public class WinningLineInfo
 	{
 		/// <summary>
+		/// Kinds of win under the names the payline renderers compare winningLineType with.
+		/// </summary>
+		public static class WinningLineType
+		{
+			public const WinningLineTypes Standard = WinningLineTypes.NORMAL_PAYLINE;
+		}
+
+		/// <summary>
 		/// Animation time of a line whose symbols report none, in milliseconds.
 		/// </summary>
 		public static float fDefaultAnimationDurationForSymbols = 1500.0f;

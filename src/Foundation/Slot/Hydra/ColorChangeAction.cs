@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         private PhantomColor _color_Start;
         private PhantomColor _color_End;
 
-        public ColorChangeAction(PhantomSprite spriteToShift, PhantomColor color_Start, PhantomColor color_End, float fColorShiftDuration)
+        public ColorChangeAction(PhantomSprite spriteToShift, PhantomColor color_Start, PhantomColor color_End, float fColorShiftDuration = 0.0f)
             : base(spriteToShift)
         {
             _fColorShiftDuration = fColorShiftDuration;

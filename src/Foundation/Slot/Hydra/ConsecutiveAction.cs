@@ -16,7 +16,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// <summary>
         /// Returns this, so calls can be chained.
         /// </summary>
-        public ConsecutiveAction Enqueue(IQueuedAction _queuedAction, float _delayBeforeNextAction)
+        public ConsecutiveAction Enqueue(IQueuedAction _queuedAction, float _delayBeforeNextAction = 0.0f)
         {
             consecutiveActions.Add(new ConsecutiveActionInfo(_queuedAction, _delayBeforeNextAction));
             return this;

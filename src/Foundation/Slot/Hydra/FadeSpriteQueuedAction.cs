@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         float startingFade;
         float endingFade;
         float fadeDuration;
-        public FadeSpriteQueuedAction(PhantomSprite _sprite, float _startFade, float _endFade, float _duration)
+        public FadeSpriteQueuedAction(PhantomSprite _sprite, float _startFade, float _endFade, float _duration = 0.0f)
             : base(_sprite)
         {
             startingFade = _startFade;

@@ -63,6 +63,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
      
         public static int CONFIG_GraphicsMode = 2;
 
+        /// <summary>
+        /// The values of CONFIG_GraphicsMode.
+        /// </summary>
+        public static class GraphicsMode
+        {
+            public const int MobileLow = 0;
+            public const int MobileHigh = 1;
+            public const int HD = 2;
+        }
+
         protected bool bAllowLineChanging = true;
 
         //////////////////////////
@@ -1940,7 +1950,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         {
             if (!bInstaSpinsEnabled && !UseLegacyInterpreter)
             {
-                foreach (Hydra.HydraReelSet reelSet in pListReelSets)
+                foreach (HydraReelSet reelSet in pListReelSets)
                 {
                     if (reelSet.HasCheatedReelStops)
                     {
@@ -2340,7 +2350,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             return pListReelSets[reelSetID].GetNumberOfSymbolsOnReel(reelID, symbolType);
         }
 
-        public virtual int GetNumberOfSymbols(int reelSetID, int symbolType, bool onePerReel)
+        public virtual int GetNumberOfSymbols(int reelSetID, int symbolType, bool onePerReel = false)
         {
             int iCount = 0;
             if (pListReelSets[reelSetID].GetIsActive())
@@ -4100,7 +4110,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             return m_iFeatureBet * m_iBetPerLine;
         }
 
-        public virtual long GetTotalBetAmount(bool includeFeatureBet)
+        public virtual long GetTotalBetAmount(bool includeFeatureBet = true)
         {
             long totalBet = 0;
             if (includeFeatureBet)
@@ -4131,7 +4141,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             return totalBet;
         }
 
-        public virtual long GetMaxTotalBetAmount(bool includeFeatureBet)
+        public virtual long GetMaxTotalBetAmount(bool includeFeatureBet = true)
         {
             long maxTotalBet = 0;
             if (includeFeatureBet)
@@ -4266,7 +4276,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             m_iNumberOfFreeSpins = value;
         }
 
-        public virtual void AdjustNumberOfFreeSpins(int adjustment, bool bIncrease)
+        public virtual void AdjustNumberOfFreeSpins(int adjustment, bool bIncrease = true)
         {
             if (bIncrease)
             {
@@ -5028,7 +5038,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
                 }
 
                 // The game enters the inserting state only if no listener vetoes the dialog.
-                if (SlotEventDispatcher.VetoableBroadcast(new SlotEventShowInsertMoney(m_iCredits, m_eCurrentDenomination, bDreamWorld, maxInsertAmount)) == VetoVote.ALLOW)
+                if (SlotEventDispatcher.VetoableBroadcast(new SlotEventShowInsertMoney(m_iCredits, m_eCurrentDenomination, bDreamWorld, maxInsertAmount)) == VetoResult.ALLOWED)
                 {
                     m_eGameState = GameStates.INSERTING_MONEY;
                     ClearWinningLines();

@@ -15,8 +15,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         protected PhantomSprite pSprite_PayText = null;
         protected PhantomSprite pSprite_MiniReelText = null;
         protected PhantomSprite pSprite_FeaturePaysText = null;
-        protected PhantomRect pRect_MiniReelTextCoords = null;
-        protected PhantomRect pRect_MiniReelLineTextCoord = null;
+        protected PhantomRect pRect_MiniReelTextCoords;
+        protected PhantomRect pRect_MiniReelLineTextCoord;
         protected PhantomSprite pSprite_LineIndexText = null;
         protected int iBonusMiniTextFrame = 0;
         protected int iLineMiniTextFrame = 0;
@@ -24,7 +24,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         protected float fGridCellGlobalScale = 1.0f;
         protected bool bIsMiniReelTextString = false;
         protected bool bIsWinningSymbolsTextString = false;
-        protected PhantomRect pRect_LinePayCountCoord = null;
+        protected PhantomRect pRect_LinePayCountCoord;
         protected PhantomSprite pSprite_AnywayPayCombinationText = null;
         protected bool bTextIsReelSpecific = false;
 

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         float _fMoveDuration;
         PhantomPoint _point_Start;
         PhantomPoint _point_End;
-        public MoveSpriteAction(PhantomSprite sprite_Moving, PhantomPoint point_Start, PhantomPoint point_End, float fMoveDuration)
+        public MoveSpriteAction(PhantomSprite sprite_Moving, PhantomPoint point_Start, PhantomPoint point_End, float fMoveDuration = 0.0f)
             : base(sprite_Moving)
         {
             _point_Start = point_Start;

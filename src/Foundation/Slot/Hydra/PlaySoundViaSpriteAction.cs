@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
     {
         private PhantomSample sampleToPlay;
         private float duration;
-        public PlaySoundViaSpriteAction(PhantomSprite _spriteToPlaySound, PhantomSample _sampleToPlay, float _actionDuration) 
+        public PlaySoundViaSpriteAction(PhantomSprite _spriteToPlaySound, PhantomSample _sampleToPlay, float _actionDuration = 0.0f) 
             :base(_spriteToPlaySound)
         {
             sampleToPlay = _sampleToPlay;

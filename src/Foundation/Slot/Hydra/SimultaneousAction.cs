@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// The duration comes from the most recent action added with the flag set. Until one is
         /// added, the duration is 0.
         /// </summary>
-        public void AddAction(IQueuedAction _action, bool _shouldBeUsedToSetDelay)
+        public void AddAction(IQueuedAction _action, bool _shouldBeUsedToSetDelay = true)
         {
             if (_shouldBeUsedToSetDelay)
             {

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
     public class StartAnimationAction : SpriteAction
     {
         float animationDuration;
-        public StartAnimationAction(PhantomSprite _sprite, float _duration)
+        public StartAnimationAction(PhantomSprite _sprite, float _duration = 0.0f)
             :base(_sprite)
         {
             animationDuration = _duration;

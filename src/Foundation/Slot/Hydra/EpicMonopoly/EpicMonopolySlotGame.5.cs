@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-	public class EpicMonopolySlotGame : HydraReelSlotGame
+	public partial class EpicMonopolySlotGame : HydraReelSlotGame
 	{
 		protected virtual bool IsTransferredBonusSymbolOnReel(int iSetID, int iReelID)
 		{

@@ -10,6 +10,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
     /// </summary>
     public abstract class HydraMoneyBurstSlotGameHD : HydraReelSlotGame {
 
+        protected const int REELSET_MAIN = HydraMoneyBurstSlotEnumsHD.REEL_SET_MAIN;
+        protected const int REELSET_FREE = HydraMoneyBurstSlotEnumsHD.REEL_SET_FREE;
+        protected const int REELSET_FREE_2 = HydraMoneyBurstSlotEnumsHD.REEL_SET_FREE_LOCKED;
+
         /// <summary>
         /// Bit flags. 1 means all four sub-reel cells matched, and 2 means bonus symbols on reels 2
         /// to 4 triggered. It is cleared only on base-game spins, so it keeps describing the

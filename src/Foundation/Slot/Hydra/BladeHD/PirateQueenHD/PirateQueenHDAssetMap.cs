@@ -212,39 +212,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
         public PhantomSprite GetWinstackLogo() {
             // Loads the logo texture again instead of reusing pTexture_Logo, so each call builds a
             // fresh sprite.
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("INF_Winstack_Logo"), this.coordLoader.GetMidPoint(0x42), 1f);
+            return PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("INF_Winstack_Logo"), this.coordLoader.GetMidPoint(0x42), 1f);
         }
 
         public PhantomSprite GetWinstackPanel() {
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("TEX_5x5Transparent"), this.coordLoader.GetMidPoint(1), 1f);
+            return PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("TEX_5x5Transparent"), this.coordLoader.GetMidPoint(1), 1f);
         }
 
         public PhantomSprite GetWinstackCellBackground() {
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("TEX_5x5Transparent"), this.coordLoader.GetMidPoint(0x19), 0f);
+            return PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("TEX_5x5Transparent"), this.coordLoader.GetMidPoint(0x19), 0f);
         }
 
         public PhantomSprite GetWinstackPaysGraphic() {
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x38), 1f, "PAYS", 1f);
+            return PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x38), 1f, "PAYS", 1f);
         }
 
         public PhantomSprite GetWinstackPaysFont() {
             // "$15.23" is only the starting text of the sprite, to be replaced with the real pay
             // amount.
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateFontSprite(this.pFont_LargeWinstackFont, this.coordLoader.GetMidPoint(0x37), 1f, "$15.23", 1f);
+            return PhantomSpriteFactory.CreateFontSprite(this.pFont_LargeWinstackFont, this.coordLoader.GetMidPoint(0x37), 1f, "$15.23", 1f);
         }
 
         public PhantomSprite GetWinstackLineIndexFont() {
-            return RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x36), 0f, "1", 1f);
+            return PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x36), 0f, "1", 1f);
         }
 
         public PhantomSprite[] GetWinstackLineType() {
             PhantomSprite[] spriteArray = new PhantomSprite[3];
             string[] textArray = new string[] { "LINE", "SCATTER", "BONUS" };
-            spriteArray[0] = RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x35), 0f, textArray[0], 1f);
+            spriteArray[0] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x35), 0f, textArray[0], 1f);
             // The first entry uses coordinate slot 53. The others share slot 54 and are given that
             // slot's width as their last argument.
             for (int i = 1; i < textArray.Length; i++) {
-                spriteArray[i] = RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x34), 0f, textArray[i], this.coordLoader.GetRect(0x34).w);
+                spriteArray[i] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, this.coordLoader.GetMidPoint(0x34), 0f, textArray[i], this.coordLoader.GetRect(0x34).w);
             }
             return spriteArray;
         }
@@ -276,8 +276,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
                 while (index < cellArray[i].Length) {
                     // Symbol and background sprites share one texture and one position; they only
                     // differ once the caller changes them.
-                    PhantomSprite symbolIcon = RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
-                    PhantomSprite backgroundIcon = RENNOTIA.Foundation.Slot.Hydra.BladeHD.PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
+                    PhantomSprite symbolIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
+                    PhantomSprite backgroundIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
                     cellArray[i][index] = new WinstackGridCell(symbolIcon, backgroundIcon);
                     index++;
                 }

@@ -8,8 +8,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-	public class BattleshipColossalReelsSlotGame : HydraColossalSlotGameHD
+	public partial class BattleshipColossalReelsSlotGame : HydraColossalSlotGameHD
 	{			
+#if false // these fields repeat the declarations of BattleshipColossalReelsSlotGame.cs
 		/*************
 		 * Set Data
 		 *************/		
@@ -65,6 +66,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 		int nCheatPlusOnePicksMade;
 		Dictionary<int, int> pDict_CheatBattleBoardIdToCorrespondingId;
 		List<int> iCheatPicks;
+#endif
 
 		/*************
 		 * Methods

@@ -168,7 +168,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
             int iSymbolId;
 
             //If we are taking the tile towards the coin wheel, we doa longer transition and instant tilt
-            foreach (ClumpedCellPosition originalPosition in initialClumpReport.OldPositions)
+            foreach (Cell originalPosition in initialClumpReport.OldPositions)
             {
                 PhantomPoint originalPoint = positions[originalPosition.XIndex][originalPosition.YIndex];
                 //NEW POINT IS ALWAYS A MAIN REEL SYMBOL
@@ -212,7 +212,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
 
 
             //Decide what sort of sprite 
-            foreach (ClumpedCellPosition originalPosition in initialClumpReport.OldPositions)
+            foreach (Cell originalPosition in initialClumpReport.OldPositions)
             {
 
                 PhantomPoint cellAMidPoint = positions[originalPosition.XIndex][originalPosition.YIndex];

@@ -900,7 +900,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD.GreatWall2
 				{
 					// Only line wins are drawn one by one; other win types still advance
 					// currentPaylineShown.
-					if (currentWinningLinesFound.At(currentPaylineShown).winningLineType == WinningLineWinType.WIN_TYPE_WIN_LINE)
+					if (currentWinningLinesFound.At(currentPaylineShown).winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 						pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer().CreatePayline(currentWinningLinesFound.At(currentPaylineShown));
 						pSprite_PaylineTimer.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), GetCurrentWinlineSound());

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BeyondOlympusFireSurge
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
- 	public class BeyondOlympusFireSurgeSlotGame : HydraReelSlotGame {
+ 	public partial class BeyondOlympusFireSurgeSlotGame : HydraReelSlotGame {
 		/// <summary>
 		/// All the game's assets are loaded into this friendly structure.
 		/// </summary>
@@ -394,7 +394,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BeyondOlympusFireSurge
 			int iSymbolIndex = 0;
 			int i;
 			HydraSymbol tSymbol;
-			HydraAnimation tAnimation;
+			AnimatingComposition tAnimation;
 			PhantomRect dimensions = _assetMap_BOFS.Coords.GetRect(6);
 
 			//setup base and free game symbols

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
     /// game. Fields stay null until InitializeAssets runs, and pooled particles stay null again
     /// after ClearInstanceReferences.
     /// </summary>
-    public class BlazingPeppersAssetMap : AssetMap
+    public partial class BlazingPeppersAssetMap : AssetMap
     {
         // init arrays
         public AnimatingTileMap[][]		animTileMaps_Symbols						= new AnimatingTileMap[2][]; //first index is main[0] or free[1]

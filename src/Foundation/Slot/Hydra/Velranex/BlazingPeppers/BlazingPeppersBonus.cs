@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
     /// slots complete a row and lock one more full wild reel, up to four reels. Sprite arrays are
     /// assigned from outside and must be fully filled before Draw, UpdateSprites or Reset.
     /// </summary>
-    public class BlazingPeppersBonus
+    public partial class BlazingPeppersBonus
     {
         private const int   STATE_DRAW_BULLSEYE                                     = 0;
         private const int   STATE_DRAW_BULLSEYE_SPIN                                = 1;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
 {
-    public class BlazingPeppersMathModel : HydraPhantomMathModel
+    public partial class BlazingPeppersMathModel : HydraPhantomMathModel
     {
         public const int    JACKPOT_TYPE_INVALID = -1;
         public const int    JACKPOT_TYPE_NONE    = 0;

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class BlazingPeppersSlotGame : HydraReelSlotGame
+	public partial class BlazingPeppersSlotGame : HydraReelSlotGame
 	{
 		// ASSET MAP
 		private BlazingPeppersAssetMap _assetMap_Game;

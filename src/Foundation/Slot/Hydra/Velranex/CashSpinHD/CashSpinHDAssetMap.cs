@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpinHD
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
-public class CashSpinHDAssetMap : AssetMap
+public partial class CashSpinHDAssetMap : AssetMap
 {
 	public PhantomTexture pTexture_AText;
 

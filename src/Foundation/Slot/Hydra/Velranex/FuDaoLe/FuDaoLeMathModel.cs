@@ -3,7 +3,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
     using Unity.IL2CPP.CompilerServices;
 
     [Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.ArrayBoundsChecks, false), Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class FuDaoLeMathModel : HydraPhantomMathModel
+    public partial class FuDaoLeMathModel : HydraPhantomMathModel
     {
         private const string STR_CONST_BANKPROGRESSIVE_PRIZE_VALUES = "BankProgressivePrizeValues";
         private const string STR_CONST_BANK_PROGRESSIVE_WEIGHTS = "BankProgressiveWeight";

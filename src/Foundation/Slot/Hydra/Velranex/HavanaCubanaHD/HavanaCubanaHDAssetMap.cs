@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD
 	[ Il2CppSetOption( Option.NullChecks, false ) ]
 	[ Il2CppSetOption( Option.ArrayBoundsChecks, false ) ]
 	[ Il2CppSetOption( Option.DivideByZeroChecks, false ) ]
-	public class HavanaCubanaHDAssetMap:AssetMap
+	public partial class HavanaCubanaHDAssetMap:AssetMap
 	{
 		// Tile Texture IDs
 		public PhantomTexture pTexture_ReelPlateDrawable;

@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 [Il2CppSetOption(Option.DivideByZeroChecks, false)]
 [Il2CppSetOption(Option.NullChecks, false)]
 [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
-public class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
+public partial class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
 {
     /// <summary>
     /// Animating symbol compositions keyed by base-game symbol id. The id is the position of the

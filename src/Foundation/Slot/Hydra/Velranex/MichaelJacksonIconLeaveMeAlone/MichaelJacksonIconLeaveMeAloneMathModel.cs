@@ -14,7 +14,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class MichaelJacksonIconLeaveMeAloneMathModel : HydraPhantomMathModel
+	public partial class MichaelJacksonIconLeaveMeAloneMathModel : HydraPhantomMathModel
 	{
 		#region weighting keys
         private const string _STR_WEIGHT_BLACKORWHITEWILD = "BlackOrWhiteWild";

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 	[ Il2CppSetOption( Option.NullChecks, false ) ]
 	[ Il2CppSetOption( Option.ArrayBoundsChecks, false ) ]
 	[ Il2CppSetOption( Option.DivideByZeroChecks, false ) ]
-	public class MichaelJacksonIconLeaveMeAloneSlotCelebrations : HydraSlotCelebrations
+	public partial class MichaelJacksonIconLeaveMeAloneSlotCelebrations : HydraSlotCelebrations
 	{
 		/// <summary>
 		/// Supplies the screen coordinates and animation data for the big-win and top-tier win

@@ -219,7 +219,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon {
 						{
 							// The clip rect is relative to the row rect, so a bonus symbol sliding
 							// in from outside the window is hidden.
-							_aeComps_Symbols[sym].CreateRelativeClipRect(Coords.GetRect((uint)AssetMapCoord.REEL_ROW_RECT));
+							_aeComps_Symbols[sym].CreateRelativeClipRect(Coords.GetRect((int)AssetMapCoord.REEL_ROW_RECT));
 						}
 					}
 					else

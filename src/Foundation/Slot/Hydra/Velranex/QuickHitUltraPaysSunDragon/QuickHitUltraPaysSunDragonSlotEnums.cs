@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
-    internal class QuickHitUltraPaysSunDragonSlotEnums
+    internal partial class QuickHitUltraPaysSunDragonSlotEnums
     {
         //-------------------------------------------------------------------------
         // G E N E R A L

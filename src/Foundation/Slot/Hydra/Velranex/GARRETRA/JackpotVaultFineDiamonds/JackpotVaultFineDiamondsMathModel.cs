@@ -9,9 +9,9 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using JVFDslotState = JackpotVaultFineDiamondsSlotState;
 using JVFDenums = JackpotVaultFineDiamondsSlotEnums;
 
-using PhantomPickemPrize = SGxP31RestKit.PhantomPickemPrize;
-using PhantomPickemPrizeList = SGxP31RestKit.PhantomPickemPrizeList;
-using PhantomWeightTable = SGxP31RestKit.PhantomWeightTable;
+using PhantomPickemPrize = RENNOTIA.Foundation.Slot.PhantomPickemPrize;
+using PhantomPickemPrizeList = RENNOTIA.Foundation.Slot.PhantomPickemPrizeList;
+using PhantomWeightTable = RENNOTIA.Foundation.PhantomWeightTable;
 
 /// <summary>
 /// Math model for the vault feature: decides whether a vault triggers and builds the six-prize list

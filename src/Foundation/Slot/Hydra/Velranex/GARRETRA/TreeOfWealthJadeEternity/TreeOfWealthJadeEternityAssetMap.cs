@@ -5,7 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 [Il2CppSetOption(Option.NullChecks, false)]
 [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-public class TreeOfWealthJadeEternityAssetMap : AssetMap
+public partial class TreeOfWealthJadeEternityAssetMap : AssetMap
 {
 		public TreeOfWealthJadeEternityAssetMap(PhantomAssetBundle pBundle, int stageWidth, int stageHeight) : base(pBundle, stageWidth, stageHeight, true)
 	{

@@ -5,7 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 #pragma warning disable 0109
 	[Il2CppSetOption(Option.NullChecks, false)] [Il2CppSetOption(Option.ArrayBoundsChecks, false)] [Il2CppSetOption(Option.DivideByZeroChecks, false)]
 #pragma warning restore 0109
-	public class TreeOfWealthJadeEternitySlotGame : HydraGARRETRASlotGame {
+	public partial class TreeOfWealthJadeEternitySlotGame : HydraGARRETRASlotGame {
 		private PhantomPoint _CENTER_POINT;
 		private float _FLOAT0;
 		private float _FLOAT1 = 1f;
@@ -1327,7 +1327,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 					pListSymbolsOfInterest.At(loop).row);
 			}
 			HydraReelSet hrs = pSet;
-			PayLineRenderer payLineRenderer = hrs.GetPaylineRenderer();
+			PaylineRenderer payLineRenderer = hrs.GetPaylineRenderer();
 			SlotEventDispatcher.Broadcast(new SlotEventLinePay(winningLine.GetWinningHydraSymbol().GetSymbolRank(),
 				iBasePayLineLength, true));
 			pSet.AddWinningLine(winningLine);

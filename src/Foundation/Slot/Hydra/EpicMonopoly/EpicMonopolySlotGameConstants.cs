@@ -1,0 +1,96 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
+{
+	public partial class EpicMonopolySlotGame : HydraReelSlotGame
+	{
+		/// <summary>
+		/// Wheel stop values of the two multiplier wedges ("WheelBonusValue" of the math): landing
+		/// on one doubles the wheel multiplier and adds a spin. EpicMonopolyMathModel replaces them
+		/// with their "Wheel_201/202_ReplacementValue" after the first hit.
+		/// </summary>
+		protected const int WHEEL_PRIZE_0_MULT = EpicMonopolySlotEnums.PICK_AGAIN_2X_LOW;
+		protected const int WHEEL_PRIZE_1_MULT = EpicMonopolySlotEnums.PICK_AGAIN_2X_HIGH;
+
+		/// <summary>
+		/// Wheel stops that start another bonus. The three board stops are negative roll counts
+		/// offset by 100 and are only ever tested together.
+		/// </summary>
+		protected const int WHEEL_PRIZE_1X = EpicMonopolySlotEnums.ROLLS_2;
+		protected const int WHEEL_PRIZE_3_MULT = EpicMonopolySlotEnums.ROLLS_5;
+		protected const int WHEEL_PRIZE_4X = EpicMonopolySlotEnums.ROLLS_10;
+		protected const int WHEEL_PRIZE_EPIC_CHANCE = EpicMonopolySlotEnums.EPIC_CHANCE;
+		protected const int WHEEL_PRIZE_5 = EpicMonopolySlotEnums.FREE_SPINS_5;
+		protected const int WHEEL_PRIZE_10 = EpicMonopolySlotEnums.FREE_SPINS_10;
+		protected const int WHEEL_PRIZE_25 = EpicMonopolySlotEnums.FREE_SPINS_25;
+
+		/// <summary>
+		/// Bonus unique ids as the queue builders set them: the per-bonus ids 0 to 5 and the flow
+		/// ids from 93 up.
+		/// </summary>
+		protected const int CONST_BONUS_EPIC_WHEEL_INTRO = EpicMonopolySlotEnums.BONUS_EPIC_WHEEL;
+		protected const int CONST_BONUS_EPIC_CHANCE = EpicMonopolySlotEnums.BONUS_EPIC_CHANCE;
+		protected const int CONST_BONUS_AROUND_THE_BOARD = EpicMonopolySlotEnums.BONUS_AROUND_THE_BOARD;
+		protected const int CONST_BONUS_PAYOUT = EpicMonopolySlotEnums.BONUS_PAYOUT;
+		protected const int CONST_BONUS_FREE_SPINS_INTRO = EpicMonopolySlotEnums.BONUS_FREE_SPINS_INTRO;
+		protected const int CONST_BONUS_FREE_SPINS_FADE_IN = EpicMonopolySlotEnums.BONUS_TRANS_OUT;
+		protected const int CONST_BONUS_FREE_SPINS_RETRIGGER = EpicMonopolySlotEnums.BONUS_RETRIGGER;
+		protected const int CONST_BONUS_FREE_SPINS_TALLY = EpicMonopolySlotEnums.BONUS_TALLY;
+		protected const int CONST_BONUS_AFTER_TRANSITION = EpicMonopolySlotEnums.BONUS_AFTER_TRANSITION;
+
+		protected const float CONST_FLOAT_HALF_SECOND = 500.0f;
+
+		/// <summary>
+		/// The two slots of a board prize pair of EpicMonopolyMathModel: the value, then its
+		/// modifier, which is the prize type.
+		/// </summary>
+		public enum EPrizeArrayValues
+		{
+			VALUE = 0,
+			TYPE = 1
+		}
+
+		/// <summary>
+		/// Community chest card types, as the card modifiers of EpicMonopolySlotEnums.
+		/// </summary>
+		public enum EEndGamePrizeType
+		{
+			EndCredits = EpicMonopolySlotEnums.CARD_MODIFIER_NONE,
+			Win = EpicMonopolySlotEnums.CARD_MODIFIER_AWARD_ALL,
+			Advance = EpicMonopolySlotEnums.CARD_MODIFIER_EXTRA_ROLL
+		}
+	}
+
+	/// <summary>
+	/// The epic features, with the values of EpicMonopolySlotEnums.EPIC_*.
+	/// </summary>
+	public enum EpicMonopolyFeatures
+	{
+		EPIC_WILD_REELS = EpicMonopolySlotEnums.EPIC_WILD_REELS,
+		EPIC_MONOPOLY_MONEY = EpicMonopolySlotEnums.EPIC_MONOPOLY_MONEY
+	}
+
+	/// <summary>
+	/// Steps of the epic wild reels feature, in the order they run.
+	/// </summary>
+	public enum EpicWildReelsSubstates
+	{
+		MR_POPUP,
+		BUILDUP1,
+		BUILDUP2,
+		BUILDUP3,
+		STOP,
+		FINISHED
+	}
+
+	/// <summary>
+	/// Coordinates of the railroad pick, with the indexes of EpicMonopolySlotEnums.COORDS_*; the
+	/// names and prizes of the four railroads follow RR_NAME_1 and RR_PRIZE_1.
+	/// </summary>
+	public enum EPICMONOPOLY_COORDINATES
+	{
+		RR_BACKGROUND = EpicMonopolySlotEnums.COORDS_RailroadBG,
+		RR_NAME_1 = EpicMonopolySlotEnums.COORDS_RRName_01,
+		RR_PRIZE_1 = EpicMonopolySlotEnums.COORDS_RRReveal1,
+		RR_PRIZE_1_FONT = EpicMonopolySlotEnums.COORDS_RRReveal_FontRect,
+		RR_PICK_TEXT = EpicMonopolySlotEnums.COORDS_RRPickText
+	}
+}

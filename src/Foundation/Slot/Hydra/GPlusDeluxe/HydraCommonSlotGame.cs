@@ -1,0 +1,6 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe
+{
+	public abstract class HydraCommonSlotGame : HydraReelSlotGame
+	{
+	}
+}

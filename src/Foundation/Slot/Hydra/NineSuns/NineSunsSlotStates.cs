@@ -1,0 +1,33 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
+{
+	/// <summary>
+	/// Symbol ids of the Nine Suns slot, with the values of NineSunsSlotEnums; the sun (free-spin
+	/// bonus) symbol is the same id on the main and the free-spin reels.
+	/// </summary>
+	public enum PSymbolValues
+	{
+		SYMBOL_FREESPIN_BONUS = NineSunsSlotEnums.SYMBOL_BONUS,
+		SYMBOL_MAIN_FREESPIN_BONUS = NineSunsSlotEnums.SYMBOL_BONUS,
+		SYMBOL_BONUS_WILD_A = NineSunsSlotEnums.SYMBOL_WILD_A,
+		SYMBOL_BONUS_WILD_C = NineSunsSlotEnums.SYMBOL_WILD_C,
+		SYMBOL_BONUS_WILD_E = NineSunsSlotEnums.SYMBOL_WILD_E,
+		MAX_TYPES = NineSunsSlotEnums.SYMBOL_COUNT
+	}
+
+	/// <summary>
+	/// Bonus unique ids of the Nine Suns slot, with the BONUS_ values of NineSunsSlotEnums; NORMAL
+	/// is the base game with no bonus running.
+	/// </summary>
+	public enum BonusStates
+	{
+		NORMAL = 0,
+		SCATTER_BONUS = NineSunsSlotEnums.BONUS_DUMMY_PAY_LINE,
+		PICKEM_START = NineSunsSlotEnums.BONUS_PICKEM_TRANSIN,
+		PICKEM = NineSunsSlotEnums.BONUS_PICKEM,
+		PICKEM_TRANOUT = NineSunsSlotEnums.BONUS_PICKEM_TRANSOUT,
+		FS_TRANIN = NineSunsSlotEnums.BONUS_FREE_SPIN_START,
+		FS_TRANOUT = NineSunsSlotEnums.BONUS_FREE_SPIN_TRANSOUT,
+		FIVE_OF_A_KIND = NineSunsSlotEnums.BONUS_FIVE_OF_A_KIND,
+		FREESPINS = NineSunsSlotEnums.BONUS_FREE_SPINS
+	}
+}
