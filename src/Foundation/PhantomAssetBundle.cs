@@ -359,11 +359,11 @@ namespace RENNOTIA.Foundation {
                 return GetAnimatingAeCompositionInstructionDef(name);
             if(type == typeof(CoordLoader))
                 return GetCoordLoader(name);
-            if(type == typeof(RENNOTIA.Foundation.Slot.Modules.AnimationSequenceInterpreter))
+            if(type == typeof(RENNOTIA.Foundation.Slot.Modules.AnimationSequenceInterpreterDef))
                 return GetAnimationSequenceInterpreter(name);
             if(type == typeof(SymbolLoader))
                 return GetSymbolLoader(name);
-            if(type == typeof(RENNOTIA.Foundation.Slot.ReelSetBuilder))
+            if(type == typeof(RENNOTIA.Foundation.Slot.ReelSetBuilderDef))
                 return GetReelSetBuilder(name);
             if(type == typeof(PhantomJSONData))
                 return GetJsonData();

@@ -13,6 +13,10 @@ namespace RENNOTIA.Foundation
 
         public GetTimeFunction GetTimeMS = PhantomUtil.PhantomGetTimeMS;
 
+        // Fade levels: the alpha of the render transform.
+        public const float TRANSPARENT = 0.0f;
+        public const float OPAQUE = 1.0f;
+
         #endregion
 
         #region Variable Declarations and Definitions
@@ -1404,7 +1408,7 @@ namespace RENNOTIA.Foundation
         /// does not shift the start.
         /// </summary>
         public void QueueFade(float startTime,
-            float endFade, float duration)
+            float endFade, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction fadeAction =
                 new PhantomSpriteQueuedAction();
@@ -1413,8 +1417,16 @@ namespace RENNOTIA.Foundation
             AddQueuedAction(fadeAction);
         }
 
+        /// <summary>
+        /// Shows the sprite at startTime: an instant fade from transparent to opaque.
+        /// </summary>
+        public void QueueFade(float startTime)
+        {
+            QueueFade(startTime, TRANSPARENT, OPAQUE, 0.0f);
+        }
+
         public void QueueScale(float startTime,
-            float startScale, float endScale, float duration)
+            float startScale, float endScale, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction scaleAction =
                 new PhantomSpriteQueuedAction();
@@ -1853,7 +1865,7 @@ namespace RENNOTIA.Foundation
             AddQueuedAction(stopAction);
         }
 
-        public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop, int endVolume)
+        public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop = false, int endVolume = (int)PhantomSample.MAX_VOLUME)
         {
             PhantomSpriteQueuedAction fadeInAction = new PhantomSpriteQueuedAction();
             fadeInAction.InitFadeInSound(startTime, fadeDuration, sample, bLoop, endVolume);
@@ -1861,7 +1873,7 @@ namespace RENNOTIA.Foundation
             AddQueuedAction(fadeInAction);
         }
 
-        public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade)
+        public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade = false)
         {
             PhantomSpriteQueuedAction fadeOutAction = new PhantomSpriteQueuedAction();
             fadeOutAction.InitFadeOutSound(startTime, fadeDuration, sample, bPauseAfterFade);
@@ -1936,7 +1948,7 @@ namespace RENNOTIA.Foundation
         /// A no-op action that only occupies the queue. It is used to hold ActionsComplete false
         /// for a delay.
         /// </summary>
-        public void QueueDummyAction(float startTime, float duration)
+        public void QueueDummyAction(float startTime, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction dummyAction = new PhantomSpriteQueuedAction();
             dummyAction.InitDummyAction(startTime, duration);
@@ -1945,7 +1957,7 @@ namespace RENNOTIA.Foundation
         }
 
 
-        public void QueueSetPlaybackInfo(float startTime, int iStartFrameIn, int iEndFrameIn, float fFpsIn, bool bLoops, float fLoopDelay, int iHoldFrameIn, int iLoopBackToFrame)
+        public void QueueSetPlaybackInfo(float startTime, int iStartFrameIn, int iEndFrameIn, float fFpsIn, bool bLoops = false, float fLoopDelay = 0.0f, int iHoldFrameIn = 0, int iLoopBackToFrame = 0)
         {
             PhantomSpriteQueuedAction dummyAction = new PhantomSpriteQueuedAction();
             dummyAction.InitSetPlaybackInfoAction(startTime, iStartFrameIn, iEndFrameIn, fFpsIn, bLoops, fLoopDelay, iHoldFrameIn, iLoopBackToFrame);
@@ -2228,7 +2240,7 @@ namespace RENNOTIA.Foundation
             return m_iYPos;
         }
 
-        public void QueueMoveFromCurrentPosition(float startTime, PhantomPoint endPos, float duration)
+        public void QueueMoveFromCurrentPosition(float startTime, PhantomPoint endPos, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction moveAction = new PhantomSpriteQueuedAction();
             moveAction.InitMoveAction(startTime, duration, new PhantomPoint(m_iBaseXPos, m_iBaseYPos), endPos);
@@ -2236,7 +2248,7 @@ namespace RENNOTIA.Foundation
             AddQueuedAction(moveAction);
         }
 
-        public void QueueFadeFromCurrent(float startTime, float endFade, float duration)
+        public void QueueFadeFromCurrent(float startTime, float endFade, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction fadeAction = new PhantomSpriteQueuedAction();
             fadeAction.InitFadeAction(startTime, duration, m_BaseRenderTransform.color.a, endFade);
@@ -2409,7 +2421,7 @@ namespace RENNOTIA.Foundation
         /// <summary>
         /// Like EndPulseFade, this clears every queued action on the sprite.
         /// </summary>
-        public void EndPulseScale(float endScaleValue)
+        public void EndPulseScale(float endScaleValue = 1.0f)
         { 	//	Immediately stop pulsing, regardless of where it is.  Leave its scale at endScaleValue.
             ClearActionsQueue();
             bIsPulsingScale = false;
@@ -2430,7 +2442,7 @@ namespace RENNOTIA.Foundation
         /// <param name="endColor"></param>
         /// <param name="duration"></param>
         public void QueueColorShift(float startTime,
-            PhantomColor startColor, PhantomColor endColor, float duration)
+            PhantomColor startColor, PhantomColor endColor, float duration = 0.0f)
         {
             PhantomSpriteQueuedAction colorShiftAction =
                 new PhantomSpriteQueuedAction();

@@ -6,6 +6,8 @@
 // A path names a file under the root without its extension ("Configuration/InitialConfig" finds
 // Configuration/InitialConfig, Configuration/InitialConfig.txt, .bytes, .json …). Matching ignores case.
 //   - X.prefab.json  -> a prefab: a GameObject asset (not in the scene; Instantiate puts a copy in the scene).
+//   - X.asset.json   -> a ScriptableObject asset: { "type": "Namespace.ClassName" (optional: else the type asked for),
+//                       "fields": { …as a prefab component's fields; "asset" references, no "ref" } }.
 //                       Load<SomeComponent>(path) gives that component of the prefab's root.
 //   - any other file -> TextAsset (text and bytes) when asked for TextAsset or Object;
 //                       files .png/.jpg/.tga/.psd -> Texture2D, .wav/.mp3/.ogg -> AudioClip, .mat -> Material,
@@ -221,6 +223,10 @@ namespace UnityEngine
 			{
 				return entry.Substring(0, entry.Length - ".prefab.json".Length);
 			}
+			if (entry.EndsWith(".asset.json", StringComparison.OrdinalIgnoreCase))
+			{
+				return entry.Substring(0, entry.Length - ".asset.json".Length);
+			}
 			int slash = entry.LastIndexOf('/');
 			int dot = entry.LastIndexOf('.');
 			return dot > slash + 1 ? entry.Substring(0, dot) : entry;
@@ -338,6 +344,11 @@ namespace UnityEngine
 					return go;
 				}
 				return go.GetComponent(type);
+			}
+			if (entry.EndsWith(".asset.json", StringComparison.OrdinalIgnoreCase) && (type == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(type)))
+			{
+				Object so = Cache(entry + "|asset", () => PrefabReader.ReadScriptableObject(Encoding.UTF8.GetString(Read(entry)), assetName, type));
+				return type.IsInstanceOfType(so) ? so : null;
 			}
 			if (type == typeof(AssetBundleManifest))
 			{
@@ -527,6 +538,28 @@ namespace UnityEngine
 					SetMembers(m.Key, m.Value, ctx);
 				}
 				return ctx.Root;
+			}
+		}
+
+		internal static ScriptableObject ReadScriptableObject(string json, string defaultName, Type asked)
+		{
+			JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+			using (JsonDocument doc = JsonDocument.Parse(json, options))
+			{
+				JsonElement v;
+				Type type = doc.RootElement.TryGetProperty("type", out v) ? TypeFinder.Find(v.GetString()) : asked;
+				if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type))
+				{
+					Debug.LogWarning("Asset " + defaultName + ": unknown ScriptableObject type");
+					return null;
+				}
+				ScriptableObject so = ScriptableObject.CreateInstance(type);
+				so.name = defaultName;
+				if (doc.RootElement.TryGetProperty("fields", out v) && v.ValueKind == JsonValueKind.Object)
+				{
+					SetMembers(so, v, new Context());
+				}
+				return so;
 			}
 		}
 

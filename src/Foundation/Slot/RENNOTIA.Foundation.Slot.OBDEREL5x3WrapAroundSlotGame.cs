@@ -111,7 +111,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			base.InitPreAssetVariables();
 			// 100 paylines, all bet by default.
-			this.m_iNumberOfPaylines = 100L;
+			this.m_iNumberOfPaylines = 100;
 			this.m_iPaylinesBetCount = this.m_iNumberOfPaylines;
 			this.paychartDrawRect = new PhantomRect(0.09765625f, 0f, 0.9375f, 0.78125f);
 			this.paychartPrevButtonMORect = new PhantomRect(0.21972656f, 0.76171875f, 0.11230469f, 0.078125f);

@@ -31,3 +31,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
 		FREESPINS = NineSunsSlotEnums.BONUS_FREE_SPINS
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
+{
+	/// <summary>
+	/// Pick'em prize types, the FS_PRIZE / WILD_PRIZE values of NineSunsSlotEnums.
+	/// </summary>
+	public enum PickemPrizeTypes
+	{
+		FREESPIN = NineSunsSlotEnums.FS_PRIZE,
+		WILD = NineSunsSlotEnums.WILD_PRIZE
+	}
+
+	/// <summary>
+	/// Reveal art of the three wild prizes: the last three of the ten picked-value textures
+	/// (0 to 6 are the free-spin awards).
+	/// </summary>
+	public enum WildsInPickem
+	{
+		A = 7,
+		C = 8,
+		E = 9
+	}
+}

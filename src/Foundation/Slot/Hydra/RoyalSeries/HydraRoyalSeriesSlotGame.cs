@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
     /// triggers, spoofed trigger offsets and symbol text through the virtual hooks near the end of
     /// the class.
     /// </summary>
-    public abstract class HydraRoyalSeriesSlotGame : HydraReelSlotGame
+    public abstract partial class HydraRoyalSeriesSlotGame : HydraReelSlotGame
     {
 
         protected int iNumberOfReels = 5;

@@ -15,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class HotShotRevolutionFireAndIceHDSlotGame : HydraReelSlotGame
+    public partial class HotShotRevolutionFireAndIceHDSlotGame : HydraReelSlotGame
     {
 
         private const float _FLOAT0 = 0f;

@@ -1,6 +1,0 @@
-namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe
-{
-	public abstract class HydraCommonSlotGame : HydraReelSlotGame
-	{
-	}
-}
