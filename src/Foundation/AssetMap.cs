@@ -165,6 +165,16 @@ namespace RENNOTIA.Foundation
             return sample;
         }
 
+        /// <summary>
+        /// A sample of the given type; loop makes it loop when started as an asset (StartAnimating).
+        /// </summary>
+        public PhantomSample GetPhantomSample(string string_SoundName, bool loop, int sampleType = PhantomSample.PHANTOM_SAMPLE_TYPE_SFX) {
+            PhantomSample sample = GetPhantomSample(string_SoundName);
+            sample.SetSampleType(sampleType);
+            sample.SetLoops(loop);
+            return sample;
+        }
+
         //End Get Textures
 
         public static void StopAndNullAllSamples() {

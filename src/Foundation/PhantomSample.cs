@@ -32,6 +32,13 @@ namespace RENNOTIA.Foundation
         // Recommended volume limits
         public const float MIN_VOLUME = 0.0f;
         public const float MAX_VOLUME = 100.0f;
+        public const int SAMPLE_MIN_VOLUME = (int)MIN_VOLUME;
+        public const int SAMPLE_MAX_VOLUME = (int)MAX_VOLUME;
+
+        public enum PhantomAudioType
+        {
+            AUDIO_TYPE_BGM = PHANTOM_SAMPLE_TYPE_MUSIC
+        }
 
         // Conversion factor for audio source volume
         public const float AUDIO_SOURCE_VOLUME_SCALAR = 0.01f;
@@ -217,6 +224,10 @@ namespace RENNOTIA.Foundation
         public void SetSampleType(int type)
         {
             _iSampleType = type;
+        }
+        public void SetSampleType(PhantomAudioType type)
+        {
+            SetSampleType((int)type);
         }
         public int GetSampleType()
         {
@@ -443,6 +454,8 @@ namespace RENNOTIA.Foundation
 
             return false;
         }
+        //N.B. argument not used
+        public bool IsFading(int index) { return IsFading(); }
         public bool IsFading()
         {
             return _bFadingIn || _bFadingOut;
@@ -515,12 +528,15 @@ namespace RENNOTIA.Foundation
                 return (int)(_audioSourcePos * 1000);
             }
         }
-        public void SetFadeIn(float fadeInDuration)
+        // Fade duration in ms when none is given.
+        public const float DEFAULT_FADE_DURATION = 250.0f;
+
+        public void SetFadeIn(float fadeInDuration = DEFAULT_FADE_DURATION)
         {
             //set default flags
             SetFadeIn(fadeInDuration, MAX_VOLUME, PS_AUTO_LOOP);
         }
-        public void SetFadeIn(float fadeInDuration, float endingVol, int dwPlayStyleFlags)
+        public void SetFadeIn(float fadeInDuration, float endingVol, int dwPlayStyleFlags = PS_AUTO_LOOP)
         {
             _bFadingIn = true;
             _bFadingOut = false;
@@ -549,7 +565,7 @@ namespace RENNOTIA.Foundation
         /// Fades between two volumes through the fade-in path. A sample that is not playing is
         /// started looping so there is a source to fade.
         /// </summary>
-        public void SetFade(float fadeDuration, float startingVol, int endingVol)
+        public void SetFade(float fadeDuration, float startingVol, int endingVol = SAMPLE_MIN_VOLUME)
         {
             _bFadingIn = true;
             _bFadingOut = false;
@@ -563,13 +579,13 @@ namespace RENNOTIA.Foundation
                 Loop(startingVol);
             }
         }
-        public void SetFadeOut(float fadeOutDuration)
+        public void SetFadeOut(float fadeOutDuration = DEFAULT_FADE_DURATION)
         {
             // -1 means fade out from the current effective volume, and the sound is stopped at the
             // end of the fade.
             SetFadeOut(fadeOutDuration, -1, ((int)PhantomSample.PS_STOP_AFTER_FADE));
         }
-        public void SetFadeOut(float fadeOutDuration, float startingVol, int dwFinishFadeFlags)
+        public void SetFadeOut(float fadeOutDuration, float startingVol, int dwFinishFadeFlags = PS_STOP_AFTER_FADE)
         {
             _bFadingOut = true;
             _bFadingIn = false;
@@ -655,7 +671,7 @@ namespace RENNOTIA.Foundation
         /// Also records the pool on this source object, so ReleaseAsset works on both the original
         /// and the copy.
         /// </summary>
-        public IAsset CloneAsset(AssetPool pPool)
+        public IAsset CloneAsset(AssetPool pPool = null)
         {
             assetPool_OwningPool = pPool;
             PhantomSample NewAsset = new PhantomSample(_audioClip, _uniqueIdentifier);

@@ -249,9 +249,9 @@ namespace RENNOTIA.Foundation
             ResetMotionBlur();
         }
 
-        public void SetVisible(bool bVis)
+        public void SetVisible(bool _visible)
         {
-            m_bVisible = bVis;
+            m_bVisible = _visible;
         }
 
         //Getters
@@ -1393,12 +1393,12 @@ namespace RENNOTIA.Foundation
         }
 
         //Queue up animations to run on this sprite
-        public void QueueFade(float startTime,
-            float startFade, float endFade, float duration)
+        public void QueueFade(float fNextTime,
+            float fStartLevel, float fEndLevel, float fDuration)
         {
             PhantomSpriteQueuedAction fadeAction =
                 new PhantomSpriteQueuedAction();
-            fadeAction.InitFadeAction(startTime, duration, startFade, endFade);
+            fadeAction.InitFadeAction(fNextTime, fDuration, fStartLevel, fEndLevel);
 
             AddQueuedAction(fadeAction);
         }
@@ -1544,7 +1544,7 @@ namespace RENNOTIA.Foundation
         public void QueueMove(float startTime,
             PhantomPoint startPos, PhantomPoint endPos, float duration,
             PhantomSpriteInterpolationCurveTypes interpolationType,
-            float interpParam1, float interpParam2 = 0.0f)
+            float interpParam1 = 0.0f, float interpParam2 = 0.0f)
         {
             PhantomSpriteQueuedAction moveAction =
                 new PhantomSpriteQueuedAction();
@@ -1555,7 +1555,7 @@ namespace RENNOTIA.Foundation
         }
 
         public void QueueMove(float startTime,
-            PhantomPoint endPos, float duration)
+            PhantomPoint endPos, float duration = 0.0f)
         {
             QueueMove(startTime, endPos, duration, PhantomSpriteInterpolationCurveTypes.NONE, 0.0f, 0.0f);
         }
@@ -2271,10 +2271,10 @@ namespace RENNOTIA.Foundation
             }
         }
 
-        public void SetAdditive(bool bAdditive)
+        public void SetAdditive(bool additive)
         {
-            m_BaseRenderTransform.bAdditive = bAdditive;
-            m_RenderTransform.bAdditive = bAdditive;
+            m_BaseRenderTransform.bAdditive = additive;
+            m_RenderTransform.bAdditive = additive;
         }
 
         public void SetPhantomTileMap(PhantomTileMap tileMap)

@@ -11,6 +11,11 @@ namespace RENNOTIA.Foundation
         EXPONENTIAL                 = 1,
         SWAPPED_EXPONENTIAL         = 2,
         SINUSOIDAL_IN_OUT           = 3,
-        QUADRATIC_IN_OUT            = 4
+        QUADRATIC_IN_OUT            = 4,
+        /// <summary>
+        /// SQUARE and GENTLE have no curve of their own in PhantomSprite: they interpolate linearly.
+        /// </summary>
+        SQUARE                      = 5,
+        GENTLE                      = 6
     }
 }

@@ -9,6 +9,9 @@ namespace RENNOTIA.Foundation
     //This class contains some basic utility functions
     public class PhantomUtil
     {        
+        // Pennies in one dollar.
+        public const int CENT = 100;
+
         //POLISHED
         public static float fTimeScale
         {
@@ -527,7 +530,7 @@ namespace RENNOTIA.Foundation
         }
 
         //POLISHED
-        public static string GetAbbreviatedMoneyStringFromPennies( long number, bool truncate, bool showDecimal, int significantDigitsAfterDecimal )
+        public static string GetAbbreviatedMoneyStringFromPennies( long number, bool truncate = false, bool showDecimal = true, int significantDigitsAfterDecimal = 1 )
         {
             // A float holds about 7 significant digits, so very large amounts may lose their low
             // digits before formatting.

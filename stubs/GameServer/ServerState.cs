@@ -1,5 +1,5 @@
-// Stand-in of the game's server: what it holds — the players (by id, uuid and session), the lobbies and games it
-// offers and the popups it configures (www/world.json), its store catalogue, the receipts a test has marked paid, and the rules by which
+// Stand-in of the game's server: what it holds — the players (by id, uuid and session); the lobbies, games, popups
+// and store catalogue it offers (www/world.json); the receipts a test has marked paid; and the rules by which
 // credits, experience and levels move. Credits are kept in pennies (100 per coin), as the client reads them.
 using System;
 using System.Collections.Generic;

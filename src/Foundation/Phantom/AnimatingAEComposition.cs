@@ -303,6 +303,14 @@ namespace RENNOTIA.Foundation
 			DrawMid(m_MidPosition.x, m_MidPosition.y, m_iCurrentFrame, null);
 		}
 
+		/// <summary>
+		/// Draws the current frame centred on x, y.
+		/// </summary>
+		public void Draw(float x, float y, RenderTransform trans)
+		{
+			DrawMid(x, y, m_iCurrentFrame, trans);
+		}
+
 		#endregion
 
 		/// <summary>

@@ -64,9 +64,9 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
-		public void SetLoopFlag(bool bLoops, float fNumberOfLoops = -1.0f)
+		public void SetLoopFlag(bool bLoopFlag, float fNumberOfLoops = -1.0f)
 		{
-			m_bLoops = bLoops;
+			m_bLoops = bLoopFlag;
 			m_fNumberOfLoops = fNumberOfLoops;
 		}
 

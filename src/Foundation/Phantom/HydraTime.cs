@@ -84,12 +84,12 @@ namespace RENNOTIA.Foundation
 			return StartTimer(fDurationMS, false, -1, callback);
 		}
 
-		public static void StopTimer(int iTimerID, bool bFireCallback = false)
+		public static void StopTimer(int iTimerID, bool bCallHandlerFunc = false)
 		{
 			HydraTimer timer;
 			if (s_Timers.TryGetValue(iTimerID, out timer))
 			{
-				timer.StopTimer(bFireCallback);
+				timer.StopTimer(bCallHandlerFunc);
 			}
 		}
 

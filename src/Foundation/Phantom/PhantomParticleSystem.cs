@@ -93,12 +93,12 @@ namespace RENNOTIA.Foundation
 			return copy;
 		}
 
-		public void SetLoopFlag(bool bLoops)
+		public void SetLoopFlag(bool bLoop)
 		{
-			m_bLoops = bLoops;
+			m_bLoops = bLoop;
 			foreach (PhantomParticleEmitter emitter in emitters)
 			{
-				emitter.bLoops = bLoops;
+				emitter.bLoops = bLoop;
 			}
 		}
 

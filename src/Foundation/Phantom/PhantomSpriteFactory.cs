@@ -14,11 +14,11 @@ namespace RENNOTIA.Foundation
 			return sprite;
 		}
 
-		public static PhantomSprite CreateAnimatingAECompSprite(AnimatingAEComposition aeComp, PhantomPoint midPoint = default(PhantomPoint), float fFadeLevel = 1.0f)
+		public static PhantomSprite CreateAnimatingAECompSprite(AnimatingAEComposition aeComp, PhantomPoint phantomPoint = default(PhantomPoint), float fDefualtFade = 1.0f)
 		{
 			PhantomSprite sprite = new PhantomSprite(aeComp);
-			sprite.SetMidPosition(midPoint);
-			sprite.SetFadeLevel(fFadeLevel);
+			sprite.SetMidPosition(phantomPoint);
+			sprite.SetFadeLevel(fDefualtFade);
 			return sprite;
 		}
 

@@ -2,6 +2,14 @@ namespace RENNOTIA.Foundation.Slot
 {
 
     /// <summary>
+    /// Button event ids as ButtonEvent.eventID carries them (the ButtonEventsEnum values).
+    /// </summary>
+    public static class EventId
+    {
+        public const int BUTTON_RELEASED = ButtonEventsEnum.RELEASED;
+    }
+
+    /// <summary>
     /// Event ids start at 0. COUNT is the number of events, so it can size an array.
     /// </summary>
     public class ButtonEventsEnum 

@@ -115,14 +115,16 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Jumps to the end of the climb.
+		/// Jumps to the end of the climb; gives the credits the jump added.
 		/// </summary>
-		public void AwardRemainingCredits()
+		public long AwardRemainingCredits()
 		{
+			long lRemaining = _bAdjusting ? _lTargetValue - iCurrentValue : 0;
 			if (_bAdjusting)
 			{
 				Finish();
 			}
+			return lRemaining;
 		}
 
 		public void Reset()

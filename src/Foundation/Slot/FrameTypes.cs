@@ -14,4 +14,12 @@ namespace RENNOTIA.Foundation.Slot
     public const int CREDITS = 6;
     public const int SYMBOL_REPLACE = 7;
   }
+
+  /// <summary>
+  /// Frame types by the frame class that carries them (values of FrameTypes).
+  /// </summary>
+  public enum EFrameTypes
+  {
+    PickemFrame = FrameTypes.PICKEM
+  }
 }

@@ -81,9 +81,12 @@ namespace RENNOTIA.Foundation.Slot
 
         #region Custom cheats
 
-        public void AddCustomCheat(string sText, HydraPhantomButton.HandleButtonEvent handler = null, bool bGreen = false)
+        /// <summary>
+        /// applyToAllFreeSpins: the button starts with green text (marked as on).
+        /// </summary>
+        public void AddCustomCheat(string sText, HydraPhantomButton.HandleButtonEvent handler = null, bool applyToAllFreeSpins = false)
         {
-            pList_CustomCheats.Add(new CheatButton { sText = sText, handler = handler, bGreen = bGreen });
+            pList_CustomCheats.Add(new CheatButton { sText = sText, handler = handler, bGreen = applyToAllFreeSpins });
         }
 
         public int GetNumberOfCustomCheatButtons()

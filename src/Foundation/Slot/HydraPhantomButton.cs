@@ -309,9 +309,9 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		// State setting and getting methods
-		public virtual void SetEnabled(bool bEnable)
+		public virtual void SetEnabled(bool isEnabled)
 		{
-			bEnabled = bEnable;
+			bEnabled = isEnabled;
 		}
 
 		public bool GetEnabled()
@@ -319,9 +319,9 @@ namespace RENNOTIA.Foundation.Slot
 			return bEnabled;
 		}
 
-		public virtual void SetVisible(bool bVisible)
+		public virtual void SetVisible(bool isVisible)
 		{
-			this.bVisible = bVisible;
+			this.bVisible = isVisible;
 		}
 
 		public bool GetVisible()

@@ -238,9 +238,9 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
-		public void SetActive(bool bVal)
+		public void SetActive(bool isActive)
 		{
-			m_bActive = bVal;
+			m_bActive = isActive;
 		}
 
 		public bool GetActive()
@@ -248,9 +248,9 @@ namespace RENNOTIA.Foundation.Slot
 			return m_bActive;
 		}
 
-		public void SetVisible(bool bVal)
+		public void SetVisible(bool isVisible)
 		{
-			m_bVisible = bVal;
+			m_bVisible = isVisible;
 		}
 
 		public bool GetVisible()

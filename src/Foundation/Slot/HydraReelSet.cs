@@ -549,7 +549,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
-		public void SetFadingControlledByRenderTransform(bool option)
+		public void SetFadingControlledByRenderTransform(bool option = true)
 		{
 			for( int i = 0; i < pListReels.Size(); i++ )
 			{
@@ -980,10 +980,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		///   Sets whether the reel is currently active or not.
 		/// </summary>
-		/// <param name="active">Set as active or not.</param>
-		public void SetIsActive(bool active)
+		/// <param name="isActive">Set as active or not.</param>
+		public void SetIsActive(bool isActive)
 		{
-			bIsActive = active;
+			bIsActive = isActive;
 		}
 
 		/// <summary>
@@ -1007,10 +1007,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		///   Sets the <see cref="HydraReelSet"/> to visible or invisible (i.e. should be rendered or not).
 		/// </summary>
-		/// <param name="visible">Set as visible or invisible.</param>
-		public void SetIsVisible(bool visible)
+		/// <param name="isVisible">Set as visible or invisible.</param>
+		public void SetIsVisible(bool isVisible)
 		{
-			bIsVisible = visible;
+			bIsVisible = isVisible;
 		}
 
 		/// <summary>
@@ -2226,6 +2226,14 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The game's math model as the game holds it; the reel set works with Hydra math models.
+		/// </summary>
+		public void SetMathModel(PhantomMathModel pModel)
+		{
+			SetMathModel((HydraPhantomMathModel)pModel);
+		}
+
+		/// <summary>
 		/// Sets payout for a particular payline.
 		/// </summary>
 		/// <param name="paylineSymbols">Payline symbols.</param>
@@ -2726,7 +2734,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <param name="totalBet">Total bet.</param>
 		/// <param name="betPerLine">Bet per payline.</param>
 		/// <param name="doingFreeSpins">If set to <c>true</c> doing free spins.</param>
-		public virtual PhantomArrayList<WinningLineInfo> GetDummyScatterOnlyPaylines(long totalBet, long betPerLine, bool doingFreeSpins)
+		public virtual PhantomArrayList<WinningLineInfo> GetDummyScatterOnlyPaylines(long totalBet, long betPerLine, bool doingFreeSpins = false)
 		{
 			pListDummyPaylines.Clear();
 			pDummyPaylinesTracker.Reset();
@@ -3274,10 +3282,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Sets the do broadcast line information of the <see cref="HydraReelSet"/>.
 		/// </summary>
-		/// <param name="bBroadcast">If set to <c>true</c> b broadcast.</param>
-		public void SetDoBroadcastLineInfo(bool bBroadcast)
+		/// <param name="doesBroadcast">If set to <c>true</c> b broadcast.</param>
+		public void SetDoBroadcastLineInfo(bool doesBroadcast)
 		{
-			bBroadcastLineInfo = bBroadcast;
+			bBroadcastLineInfo = doesBroadcast;
 		}
 
 		/// <summary>

@@ -2,6 +2,14 @@ namespace RENNOTIA.Foundation.Slot
 {
     public class HydraSlotCelebrations : HydraSlotCelebrationsManager
     {
+        public const float CONST_FLOAT_ONE_SECOND = 1000.0f;
+        /// <summary>
+        /// Celebration levels of the big-win tiers (indices into fThresholds).
+        /// </summary>
+        public const int CELEBRATION_LEVEL_BIG_WIN = 1;
+        public const int CELEBRATION_LEVEL_SUPER_BIG_WIN = 2;
+        public const int CELEBRATION_LEVEL_MEGA_BIG_WIN = 3;
+
         protected PhantomFont pFont_WinAmount;
         protected PhantomFont pFont_FS_WinAmount; 
         protected PhantomFont pFont_CelebrationCountup;
@@ -271,14 +279,25 @@ namespace RENNOTIA.Foundation.Slot
             fThresholds[iCelebLevel] = fThreshold;
         }
 
+        /// <summary>
+        /// Sets the thresholds of levels 0 up to the length of the array.
+        /// </summary>
+        public virtual void SetThresholds(float[] fThresholdValues)
+        {
+            for (int i = 0; i < fThresholdValues.Length; i++)
+            {
+                SetThreshold(i, fThresholdValues[i]);
+            }
+        }
+
         public virtual void SetPlayTrailingAudioForBangups(bool playTrailingAudio)
         {
             playTrailingAudioForBangups = playTrailingAudio;
         }
 
         public virtual void InitFreeSpinSamples(PhantomSample pSample_FSMusic,
-            PhantomSample pSample_Bangup,
-            PhantomSample pSample_Stinger)
+            PhantomSample pSample_Bangup = null,
+            PhantomSample pSample_Stinger = null)
         {
             pSample_FreeSpinsMusic = pSample_FSMusic;
             pSample_FreeSpinsCounter = pSample_Bangup;

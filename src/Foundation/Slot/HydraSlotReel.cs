@@ -1731,7 +1731,7 @@ namespace RENNOTIA.Foundation.Slot
 			return retVal;
 		}
 		
-		public virtual void SetReelLocked( bool bLocked )
+		public virtual void SetReelLocked( bool bLocked = true )
 		{
 			bIsLockedReel = bLocked;
 		}

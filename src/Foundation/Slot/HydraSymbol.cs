@@ -33,7 +33,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// their animations may prevent expensive cloning by negotiating for their pools to be emptied of cloned symbols when their animation
 	/// is no longer needed. (See signalPoolEmpty in MultiplexSlotReel)\n
 	//***************************************************************************
-	public class HydraSymbol
+	public partial class HydraSymbol
 	{
 		/// <summary>
 		/// Current implementation detail, the HydraSymbol is the owner of its SymbolAnimation
@@ -325,6 +325,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// List of payouts for this symbol.
 		/// </summary>
 		protected int[] iSymbolPay;
+		/// <summary>
+		/// Length of a symbol pay table: one pay per symbol count, 1 to 5 of a kind.
+		/// </summary>
+		public const int NUM_SYMBOL_PAY_ARRAY_SPOTS = 5;
 		/// <summary>
 		/// List wild specific payouts for this symbol.
 		/// </summary>
@@ -655,7 +659,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		/// <param name="rendersOnSecondLayer">If set to <c>true</c> renders on second layer.</param>
 		/// <param name="animatesOnSecondLayer">If set to <c>true</c> animates on second layer.</param>
-		public void SetRenderBehavior ( bool rendersOnSecondLayer, bool animatesOnSecondLayer )
+		public void SetRenderBehavior ( bool rendersOnSecondLayer, bool animatesOnSecondLayer = false )
 		{
 			bRendersOnSecondLayer = rendersOnSecondLayer;
 			bAnimatesOnSecondLayer = animatesOnSecondLayer;
@@ -1401,7 +1405,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// Draw the HydraSymbol to the current canvas.
 		/// </summary>
 		/// <param name="trans">Trans.</param>
-		public virtual void Draw ( RenderTransform trans )
+		public virtual void Draw ( RenderTransform trans = null )
 		{
 			// Update runs before the fade level is read, so the queued actions and the override
 			// animation for this frame are applied first. The controller update then refreshes the

@@ -26,6 +26,14 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Marks the handle insecure when lValue differs from the tracked value.
 		/// </summary>
+		/// <summary>
+		/// The same check for a boxed whole number.
+		/// </summary>
+		public void DoComparisonOnValue(ValueTrackerHandle handle, object value)
+		{
+			DoComparisonOnValue(handle, System.Convert.ToInt64(value));
+		}
+
 		public void DoComparisonOnValue(ValueTrackerHandle handle, long lValue)
 		{
 			if (handle != null && handle.GetIsValid() && handle.Value != lValue)

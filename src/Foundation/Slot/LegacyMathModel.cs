@@ -17,6 +17,16 @@ namespace RENNOTIA.Foundation.Slot
 		protected int NumberOfReels { get; set; }
 
 		/// <summary>
+		/// The art index of each symbol id of the math (ids the game does not show stay 0).
+		/// </summary>
+		protected int[] SymbolImageIndices { get; private set; }
+
+		public void SetSymbolImageIndices(int[] iSymbolImageIndices)
+		{
+			SymbolImageIndices = iSymbolImageIndices;
+		}
+
+		/// <summary>
 		/// The line pay of iCount of symbol iSymbol from the pay table.
 		/// </summary>
 		protected int GetSymbolPay(int iSymbol, int iCount)

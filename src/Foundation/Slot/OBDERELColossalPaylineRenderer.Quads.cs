@@ -29,5 +29,14 @@ namespace RENNOTIA.Foundation.Slot
             screenSize = Vector2.one;
             HydraPaylineRenderer.BuildLineQuads(points, PAYLINE_THICKNESS, paylineDrawable.uvRect, out quads, out uvRects);
         }
+
+        /// <summary>
+        /// The money burst payline is drawn along the same symbols as the plain one.
+        /// </summary>
+        protected void CreateMoneyBurstPaylineQuadArray(object info, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects,
+            out Color32 color, out Vector2 screenSize, ref Vector2? center)
+        {
+            CreatePaylineQuadArray(info, out texture, out quads, out uvRects, out color, out screenSize, ref center);
+        }
     }
 }

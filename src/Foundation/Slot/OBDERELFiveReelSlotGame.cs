@@ -1664,6 +1664,10 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			return "Bonus Pay " + PhantomSlotUtil.GetCreditsString( credits, m_eCurrentDenomination, ShowAsCash, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine );
 		}
+		// The words of the line pay text, e.g. "Line 3 Pay 40".
+		protected virtual string LinesWordToUse { get { return "Line"; } }
+		protected virtual string PayTextToUse { get { return "Pay"; } }
+
 		public override string GetLinePayText( int paylineIndex, long creditsWon )
 		{
 			return LinesWordToUse + " " + paylineIndex.ToString() + " " + PayTextToUse + " " + PhantomSlotUtil.GetCreditsString( creditsWon, m_eCurrentDenomination );

@@ -3,6 +3,9 @@ using System;
 
 namespace RENNOTIA.Foundation.Slot {
 	public abstract class OBDERELMechanicalFiveReelSlotGame : FiveReelSlotGame {
+
+	// A reel in this fade state is not drawn.
+	protected const ReelFadeStates SYMBOL_STATE_FADE_INVISIBLE = ReelFadeStates.INVISIBLE;
 	
 	#region Assets
 	

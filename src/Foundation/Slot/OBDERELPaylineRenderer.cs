@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot
     /// Draws payline strips, payboxes and payout-sized win animations for OBDEREL slots. It also
     /// merges several paylines into one shared list of segments.
     /// </summary>
-    public class OBDERELPaylineRenderer : PaylineRenderer
+    public partial class OBDERELPaylineRenderer : PaylineRenderer
     {
         // Specific drawable textures and maps
         // Added full paybox images for OBDEREL slots

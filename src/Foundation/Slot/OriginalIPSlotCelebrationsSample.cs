@@ -13,7 +13,7 @@ namespace RENNOTIA.Foundation.Slot
         protected RandomWithoutRepeat rwr_Samples;
         protected RandomWithoutRepeat rwr_Stingers;
 
-        public OriginalIPSlotCelebrationsSample(PhantomSample[] pSamples_Samples, PhantomSample[] pSample_Stingers, bool bIsCounterLoop)
+        public OriginalIPSlotCelebrationsSample(PhantomSample[] pSamples_Samples, PhantomSample[] pSample_Stingers = null, bool bIsCounterLoop = false)
         {
             this.pSamples_Samples = pSamples_Samples;
             pSamples_Stingers = pSample_Stingers;

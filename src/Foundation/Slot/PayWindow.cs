@@ -8,9 +8,10 @@ namespace RENNOTIA.Foundation.Slot
   /// </summary>
   public class PayWindow
   {
-    public PayWindow(int[] iReelRowCount, int iReelSetId)
+    public PayWindow(int[] iReelRowCount, int iReelSetId = 0)
     {
       Int32 iNumReels = iReelRowCount.Length;
+      this.PatternSize = iReelRowCount;
       this.Window = new int[iNumReels][];
       this.ReelSetID = iReelSetId;
 
@@ -24,6 +25,11 @@ namespace RENNOTIA.Foundation.Slot
     /// Gets the slot symbols in the payline window.
     /// </summary>
     public int[][] Window { get; private set; }
+
+    /// <summary>
+    /// Gets the row count of each reel.
+    /// </summary>
+    public int[] PatternSize { get; private set; }
 
     /// <summary>
     /// Gets the reel set id for the reels used to generate the landed symbols.

@@ -15,6 +15,10 @@ namespace RENNOTIA.Foundation.Slot
 			LINEAR,
 		}
 
+		// Fade levels of a layer: the alpha its sprites are drawn with.
+		protected const float LAYER_ALPHA_NONE = 0.0f;
+		protected const float LAYER_FADE_FULL = 1.0f;
+
 		//application state
 		protected bool hasFocus = true;
         /// <summary>

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation
     /// "root_0012" is frame 12 of "root"; each frame is also found by its whole name (frame -1).
     /// Plain textures count as one frame each.
     /// </summary>
-    public class PhantomJSONData
+    public class PhantomJSONData : JsonObjectFrameModel
     {
         private readonly PhantomAssetBundle pBundle;
         private readonly Dictionary<string, Dictionary<int, TexturePackerSpriteFrameJSONModel>> pDict_Frames =
@@ -42,6 +42,11 @@ namespace RENNOTIA.Foundation
             {
                 pSet_Textures.Add(texture.name);
             }
+        }
+
+        public override bool ContainsFramesNamed(string sName)
+        {
+            return pDict_Frames.ContainsKey(sName) || pSet_Textures.Contains(sName);
         }
 
         /// <summary>

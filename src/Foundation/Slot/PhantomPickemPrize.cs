@@ -4,6 +4,9 @@ namespace RENNOTIA.Foundation.Slot
 
     public class PhantomPickemPrize : PhantomPrize, IPrize<PhantomPickemPrize>
     {
+        // Prize value of a pick whose prize is told by its type alone.
+        public const int Mystery = 0;
+
         public PhantomPickemPrize(long iValueIn, int iTypeIn)
             : base(iValueIn)
         {

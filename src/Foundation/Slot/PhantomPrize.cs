@@ -47,6 +47,14 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The table holds no prizes of its own here, so the list starts empty like the
+        /// parameterless form.
+        /// </summary>
+        public PhantomPrizeList(Phantom64BitBinarySearchTree pPrizeTable) : this()
+        {
+        }
+
+        /// <summary>
         /// This counts the prizes not yet returned by GetNext. It can drop to 0, but never below 0,
         /// through GetNext alone.
         /// </summary>

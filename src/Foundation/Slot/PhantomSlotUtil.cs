@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot {
 		/// credits and is multiplied to pennies. Otherwise it is taken as pennies already. Small
 		/// denominations, or a bet per line under 100, always get full cents formatting.
 		/// </summary>
-		public static string GetCreditsString(long lvalue, SlotMachineDenominations m_eCurrentDenomination, bool bShowAsCash, bool bUseAbbreviation, bool usingCurrentDenomination, long betPerLine) {
+		public static string GetCreditsString(long lvalue, SlotMachineDenominations m_eCurrentDenomination, bool bShowAsCash = false, bool bUseAbbreviation = false, bool usingCurrentDenomination = true, long betPerLine = 0) {
 			string strcurrency = String.Empty;
 			
 			if (bShowAsCash) {

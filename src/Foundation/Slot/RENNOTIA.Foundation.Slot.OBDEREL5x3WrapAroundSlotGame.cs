@@ -12,8 +12,6 @@ namespace RENNOTIA.Foundation.Slot
 	using UnityEngine;
 	using UnityEngine.UI;
 
-	using SlotEventBroadcastCallback = RENNOTIA.Foundation.SlotEventDispatcher.SlotEventBroadcastCallback;
-	using SlotEventListenerHandle = RENNOTIA.Foundation.SlotEventDispatcher.SlotEventListenerHandle;
 
     public abstract class OBDEREL5x3WrapAroundSlotGame : OBDERELFiveReelSlotGame
     {

@@ -20,10 +20,20 @@ namespace RENNOTIA.Foundation.Slot
     HIDDEN = INVISIBLE
   }
 
+  /// <summary>
+  /// Reel fade states under the names of the older mechanical games.
+  /// </summary>
+  public static class ReelFadeState
+  {
+    public const ReelFadeStates RF_FULLY_INVISIBLE = ReelFadeStates.INVISIBLE;
+  }
+
   public enum ReelSpinDirections
   {
     FORWARDS,
-    BACKWARDS
+    BACKWARDS,
+    FORWARD = FORWARDS,
+    REVERSE = BACKWARDS
   }
 
   /// <summary>

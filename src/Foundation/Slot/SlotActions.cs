@@ -26,6 +26,14 @@ namespace RENNOTIA.Foundation.Slot
   }
 
   /// <summary>
+  /// Special event ids (SlotEventSlotSpecialEvent) of slot actions beyond SlotActions.
+  /// </summary>
+  public static class SlotActionsExtended
+  {
+    public const int FREESPINS_METHOD_ONE_TRIGGERED = 1001;
+  }
+
+  /// <summary>
   /// NONE is 0, the default change type.
   /// </summary>
   public enum SlotBetChangeTypes
@@ -35,6 +43,9 @@ namespace RENNOTIA.Foundation.Slot
     PAYLINE_BET_COUNT,
     BET_PER_LINE,
     PAYBACK_ODDS,
-    MAX_BET
+    MAX_BET,
+    MIN_BET,
+    TOTAL_BET,
+    CASH_OUT
   }
 }

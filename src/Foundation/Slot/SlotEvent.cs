@@ -35,6 +35,14 @@ namespace RENNOTIA.Foundation.Slot
 
     public class SlotEventSlotSpecialEvent : SlotEvent
     {
+        /// <summary>
+        /// When the game should play the animation a special event announces (sent as eventData).
+        /// </summary>
+        public enum AnimPlayType
+        {
+            ASAP
+        }
+
         public int specialEventID;
         public int eventData;       // Should be defined by the special event id used...
 

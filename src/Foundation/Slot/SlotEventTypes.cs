@@ -507,7 +507,7 @@ namespace RENNOTIA.Foundation.Slot
         public int symbolCount;
         public bool bDoingFreeSpins;
 
-        public SlotEventLinePay(int symbolRank, int symbolCount, bool bDoingFreeSpins)
+        public SlotEventLinePay(int symbolRank, int symbolCount, bool bDoingFreeSpins = false)
         {
             eventType = SlotEventTypes.LINE_PAY;
             this.symbolRank = symbolRank;

@@ -65,6 +65,14 @@ namespace RENNOTIA.Foundation.Slot
 			return 1;
 		}
 
+		/// <summary>
+		/// Rows of a colossal reel: three times the four rows of the main reels.
+		/// </summary>
+		public static int GetColossalSlotRowCount(SlotTypes slotType)
+		{
+			return 12;
+		}
+
 		#endregion
 
 		#region Reel motion

@@ -11,6 +11,13 @@ namespace RENNOTIA.Foundation.Slot
 {
     public abstract class WMSGPlusDeluxeSlotGame : OBDERELFiveReelSlotGame
     {
+        // The status message sits centred above the buttons, a little higher during free
+        // spins; the free spin counter fits in 50 of 1280 pixels.
+        protected const float OBDEREL_G_PLUS_DELUXE_STATUS_POS_X = 0.5f;
+        protected const float OBDEREL_G_PLUS_DELUXE_STATUS_POS_Y_NO_BONUS = 0.755f;
+        protected const float OBDEREL_G_PLUS_DELUXE_STATUS_POS_Y_BONUS = 0.735f;
+        protected const float OBDEREL_G_PLUS_DELUXE_FREE_SPIN_COUNTER_WIDTH = 50f / 1280f;
+
         #region Config Options
 
         /// <summary>

@@ -7,6 +7,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra
     public abstract class HydraReelSlotGame : SlotGame
     {
         /// <summary>
+        /// When set, layouts nudge some art by a few pixels to make up for the spacing built into
+        /// the older asset sheets.
+        /// </summary>
+        public static bool CONFIG_CompensateForAssetSpacing = false;
+
+        /// <summary>
         /// The Math Model for getting symbols
         /// </summary>
         public PhantomMathModel mathModel;
@@ -4110,10 +4116,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             return m_iFeatureBet * m_iBetPerLine;
         }
 
-        public virtual long GetTotalBetAmount(bool includeFeatureBet = true)
+        /// <summary>
+        /// bIsBonus: whether the feature (bonus) bet is included.
+        /// </summary>
+        public virtual long GetTotalBetAmount(bool bIsBonus = true)
         {
             long totalBet = 0;
-            if (includeFeatureBet)
+            if (bIsBonus)
             {
                 // Total bet = feature bet × bet per line + lines bet × bet per line ÷ lines per
                 // bet. Example: 25 lines, bet per line 5, 1 line per bet, no feature bet gives
@@ -4401,7 +4410,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             }
         }
 
-        public virtual void FadeBackToBaseReelPlate(float fDuration)
+        public virtual void FadeBackToBaseReelPlate(float fDuration = 500.0f)
         {
             float fTimeCurrentMS = PhantomUtil.PhantomGetTimeMS();
             if (spriteFreeSpinReelPlate != null)

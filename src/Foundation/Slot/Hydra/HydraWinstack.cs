@@ -231,7 +231,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             bShouldBonusGuaranteeAppear = bShouldAppear;
         }
 
-        public virtual void InitWinningSymbolArea(PhantomArrayList<PhantomRect> winningSymbolCoords, float winningSymbolScale, PhantomRect lineCountCoords, PhantomRect lineTextCoords)
+        public virtual void InitWinningSymbolArea(PhantomArrayList<PhantomRect> winningSymbolCoords, float winningSymbolScale, PhantomRect lineCountCoords = default(PhantomRect), PhantomRect lineTextCoords = default(PhantomRect))
         {
             pRects_WinningSymbolCoords = winningSymbolCoords;
             fWinningSymbolScale = winningSymbolScale;
@@ -331,7 +331,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// "124". The same text is written for reels 0 to 4, so reel-specific lookups still find an
         /// entry unless SetReelSpecificWinstackStringForSymbol overrides one.
         /// </summary>
-        public void SetWinstackStringForSymbol(int iSymbolIndex, string sInput, int iTileIndex)
+        public void SetWinstackStringForSymbol(int iSymbolIndex, string sInput, int iTileIndex = 0)
         {
             int i = 0;
             for (i = 0; i < 5; i++)

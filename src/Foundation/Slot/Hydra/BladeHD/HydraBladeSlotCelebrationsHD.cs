@@ -858,9 +858,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			return celHoldTime;
 		}
 		
-		public void SetUsingWinMeter(bool bShouldUseWinMeter)
+		public void SetUsingWinMeter(bool isUsingWinMeter)
 		{
-			bUseWinMeter = bShouldUseWinMeter;
+			bUseWinMeter = isUsingWinMeter;
 		}
 
 		public override void DrawMainAreaCelebrations()

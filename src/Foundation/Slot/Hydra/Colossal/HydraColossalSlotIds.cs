@@ -21,3 +21,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		FREEGAME = HydraColossalSlotEnums.REEL_SET_FREE
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
+{
+	/// <summary>
+	/// Celebration levels of the Colossal slots as indexes into the celebration thresholds:
+	/// level 0 (no celebration) and then big, super big, mega big win and jackpot.
+	/// </summary>
+	public enum E_Celebrations
+	{
+		THRESHOLD_NONE = 0,
+		THRESHOLD_BIG_WIN,
+		THRESHOLD_SUPER_BIG_WIN,
+		THRESHOLD_MEGA_BIG_WIN,
+		THRESHOLD_JACKPOT
+	}
+}

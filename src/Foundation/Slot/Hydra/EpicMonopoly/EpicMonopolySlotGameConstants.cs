@@ -39,6 +39,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		protected const float CONST_FLOAT_HALF_SECOND = 500.0f;
 
 		/// <summary>
+		/// The five reel sets (main, free spins and the three small sets) of five reels each.
+		/// Rows are counted from 1, so CONST_NUM_VISIBLE_ROWS_PER_REEL bounds the loops from row 1
+		/// over the three visible rows.
+		/// </summary>
+		protected const int CONST_NUM_REEL_SETS = EpicMonopolySlotEnums.REEL_SET_COUNT;
+		protected const int CONST_MAX_NUM_REELS_IN_SET = EpicMonopolySlotEnums.NUM_OF_REELS;
+		protected const int CONST_NUM_VISIBLE_ROWS_PER_REEL = 4;
+
+		/// <summary>
 		/// The two slots of a board prize pair of EpicMonopolyMathModel: the value, then its
 		/// modifier, which is the prize type.
 		/// </summary>
@@ -92,5 +101,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		RR_PRIZE_1 = EpicMonopolySlotEnums.COORDS_RRReveal1,
 		RR_PRIZE_1_FONT = EpicMonopolySlotEnums.COORDS_RRReveal_FontRect,
 		RR_PICK_TEXT = EpicMonopolySlotEnums.COORDS_RRPickText
+	}
+
+	/// <summary>
+	/// Ids the reel-landing code reads under these names: the two large reel sets whose symbols
+	/// transfer to the small sets (main and free spins) and the bonus symbol.
+	/// </summary>
+	public static class HydraIDs
+	{
+		public const int SET_ID_CASCADING_MAIN = EpicMonopolySlotEnums.REEL_SET_MAIN;
+		public const int SET_ID_CASCADING_FREESPINS = EpicMonopolySlotEnums.REEL_SET_FREE;
+		public const int BONUS_SYMBOL = EpicMonopolySlotEnums.SYMBOL_BONUS;
 	}
 }

@@ -30,3 +30,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
 		}
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
+{
+	/// <summary>
+	/// Coordinates Lightning Jackpots reads under these names, with the COORDS_ indexes of
+	/// LightningJackpotsSlotEnums. The idle rects of the fifteen stacked sub-reels follow
+	/// CFG_REEL_0_IDLE_RECT and the three game-in-game reels follow CFG_REEL_5_GIG_RECT.
+	/// CFG_BASE_GAME_RECT is the slot of the game rect in the base coordinate list.
+	/// </summary>
+	public static class MAP_CoordsEnums
+	{
+		public const int CFG_BASE_GAME_RECT = 0;
+		public const int CFG_VIEWABLE_GAME_SCREEN = LightningJackpotsSlotEnums.COORDS_GameScreen;
+		public const int CFG_REEL_0_IDLE_RECT = LightningJackpotsSlotEnums.COORDS_ReelA;
+		public const int CFG_SYMBOL_0_SIZE_RECT = LightningJackpotsSlotEnums.COORDS_SampleSymSize;
+		public const int CFG_REEL_5_GIG_RECT = LightningJackpotsSlotEnums.COORDS_Reel01;
+		public const int CFG_GIG_SYMBOL_RECT = LightningJackpotsSlotEnums.COORDS_GigSampleSymSize;
+	}
+}

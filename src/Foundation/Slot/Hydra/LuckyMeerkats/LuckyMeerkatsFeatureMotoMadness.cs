@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 
 		private LuckyMeerkatsMotorCyclePrize Prize
 		{
-			get { return LuckyMeerkatsFeatureMotoMadness.BonusGame.CurrentMeerkatPrize as LuckyMeerkatsMotorCyclePrize; }
+			get { return this.BonusGame.CurrentMeerkatPrize as LuckyMeerkatsMotorCyclePrize; }
 		}
 
 		public override void InitBonus()
@@ -86,7 +86,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			this._sprites_Animations = new PhantomSprite[9];
 			for(int i = 0; i < 9; i++)
 			{
-				this._sprites_Animations[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[i].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+				this._sprites_Animations[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[i].Clone(), this.BonusGame.Center);
 			}
 
 			float fStreetHeight = this.AssetMap.Coords.GetMidPoint(96).y;
@@ -115,10 +115,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				this.AssetMap.Coords.GetMidPoint(102)
 			};
 
-			this._sprite_CrocOuch = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[18], LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+			this._sprite_CrocOuch = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[18], this.BonusGame.Center);
 			this._sprite_CrocOuchMask = PhantomSpriteFactory.CreateTextureSprite(this.AssetMap.pTexture_MM_Croc_Mask, this.AssetMap.Coords.GetMidPoint(85));
-			this._sprite_CrocOuchRipple = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[19], LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprite_CrocEat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[17], LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+			this._sprite_CrocOuchRipple = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[19], this.BonusGame.Center);
+			this._sprite_CrocEat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[17], this.BonusGame.Center);
 
 			this._sprites_Crocs = new PhantomSprite[NUM_CROCS];
 			for(int i = 0; i < NUM_CROCS; i++)
@@ -128,35 +128,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 
 			// Multipliers
 			this._sprites_Multipliers = new PhantomSprite[NUM_CROCS];
-			this._sprites_Multipliers[0] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[SUBSTATE_OUTRO_END].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprites_Multipliers[1] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[13].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprites_Multipliers[2] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[SUBSTATE_OUTRO_START].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprites_Multipliers[3] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[15].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprites_Multipliers[4] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[12].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
-			this._sprites_Multipliers[5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[14].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+			this._sprites_Multipliers[0] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[SUBSTATE_OUTRO_END].Clone(), this.BonusGame.Center);
+			this._sprites_Multipliers[1] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[13].Clone(), this.BonusGame.Center);
+			this._sprites_Multipliers[2] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[SUBSTATE_OUTRO_START].Clone(), this.BonusGame.Center);
+			this._sprites_Multipliers[3] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[15].Clone(), this.BonusGame.Center);
+			this._sprites_Multipliers[4] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[12].Clone(), this.BonusGame.Center);
+			this._sprites_Multipliers[5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[14].Clone(), this.BonusGame.Center);
 
 			// This is resolved once, at init, from the current prize. The bounce and eat substates
 			// all steer toward this index.
 			this._iFinalCrocIndex = this.MapMultiplierToCroc(this.Prize.iMultiplier);
 
-			this._sprite_Background = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_Moto_Background, LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+			this._sprite_Background = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_Moto_Background, this.BonusGame.Center);
 
 			this._sprite_Tally = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Bonus, this.AssetMap.Coords.GetMidPoint(104), 0f, string.Empty, this.AssetMap.Coords.GetRect(104).w);
 
 			this._sprite_SuccessJumpValue = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_MM_BigWin, this.AssetMap.Coords.GetMidPoint(94), 1f, this._iSuccessValue.ToString(), this.AssetMap.Coords.GetRect(94).w);
-			this._sprite_SuccessTally = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[9].Clone(), LuckyMeerkatsFeatureMotoMadness.BonusGame.Center);
+			this._sprite_SuccessTally = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_MotoMadness[9].Clone(), this.BonusGame.Center);
 			// Layer 0 of the success tally composition shows the success value text, so the award
 			// number animates with it.
 			this._sprite_SuccessTally.GetAEComp().ReplaceLayerWithPhantomSprite(0, this._sprite_SuccessJumpValue, false);
 
 			this._sprite_ParachuteValue = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_MM_Tally, this.AssetMap.Coords.GetMidPoint(90), 0f, string.Empty, this.AssetMap.Coords.GetRect(90).w);
 
-			this._sprite_Meter_LineBet = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, this.AssetMap.Coords.GetMidPoint(91), 0f, HydraUtil.GetFormattedNumberStringFromPennies(LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine, true, LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(91).w);
+			this._sprite_Meter_LineBet = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, this.AssetMap.Coords.GetMidPoint(91), 0f, HydraUtil.GetFormattedNumberStringFromPennies(this.BonusGame.BetPerLine, true, this.BonusGame.BetPerLine >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(91).w);
 			PhantomRect rBonusPos = this.AssetMap.Coords.GetRect(93);
-			this._sprite_Meter_BonusWon = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, new PhantomPoint(rBonusPos.LowerRight.x, rBonusPos.Center().y), 0f, HydraUtil.GetFormattedNumberStringFromPennies(LuckyMeerkatsFeatureMotoMadness.BonusGame.BonusWon, true, LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(93).w);
+			this._sprite_Meter_BonusWon = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, new PhantomPoint(rBonusPos.LowerRight.x, rBonusPos.Center().y), 0f, HydraUtil.GetFormattedNumberStringFromPennies(this.BonusGame.BonusWon, true, this.BonusGame.BetPerLine >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(93).w);
 			this._sprite_Meter_BonusWon.SetRightAligned();
 			PhantomRect rCreditPos = this.AssetMap.Coords.GetRect(92);
-			this._sprite_Meter_Credits = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, new PhantomPoint(rCreditPos.LowerRight.x, rCreditPos.Center().y), 0f, HydraUtil.GetFormattedNumberStringFromPennies(LuckyMeerkatsFeatureMotoMadness.BonusGame.Credits, true, LuckyMeerkatsFeatureMotoMadness.BonusGame.TotalBetAmount >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(92).w);
+			this._sprite_Meter_Credits = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Meters_Yellow, new PhantomPoint(rCreditPos.LowerRight.x, rCreditPos.Center().y), 0f, HydraUtil.GetFormattedNumberStringFromPennies(this.BonusGame.Credits, true, this.BonusGame.TotalBetAmount >= 100, false, 1, ShowingAsCash), this.AssetMap.Coords.GetRect(92).w);
 			this._sprite_Meter_Credits.SetRightAligned();
 
 			this._sprite_Wild2x = PhantomSpriteFactory.CreateTextureSprite(this.AssetMap.pTexture_Bonus_Wild2x, this.AssetMap.Coords.GetMidPoint(31));
@@ -527,8 +527,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 						// to get pennies for the meter. For example, 350 units at a bet of 25 per
 						// line adds 8750 to BonusWon. The same threshold of 100 as in InitBonus
 						// picks the number format.
-						this._sprite_Meter_BonusWon.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(LuckyMeerkatsFeatureMotoMadness.BonusGame.BonusWon + this.TotalCreditsWon*LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine, true, LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine >= 100f, false, 1, ShowingAsCash));
-						this._sprite_Tally.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(this.TotalCreditsWon*LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine, true, LuckyMeerkatsFeatureMotoMadness.BonusGame.BetPerLine >= 100f, false, 1, ShowingAsCash));
+						this._sprite_Meter_BonusWon.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(this.BonusGame.BonusWon + this.TotalCreditsWon*this.BonusGame.BetPerLine, true, this.BonusGame.BetPerLine >= 100f, false, 1, ShowingAsCash));
+						this._sprite_Tally.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(this.TotalCreditsWon*this.BonusGame.BetPerLine, true, this.BonusGame.BetPerLine >= 100f, false, 1, ShowingAsCash));
 
 						this._sprite_Tally.QueueFade(fTime, 0f, 1f, 100f);
 

@@ -54,3 +54,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
 		E = 9
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
+{
+	/// <summary>
+	/// Bonus sub-states of the Nine Suns pick'em and five-of-a-kind screens. The pick'em steps have
+	/// the SUBSTATE_PICKEM_ values of NineSunsSlotEnums (0 to 5), which stay clear of the 100+
+	/// bonus states they share a switch with; INTRO follows them and INVALID is "no sub-state".
+	/// </summary>
+	public enum States
+	{
+		INVALID = -1,
+		DEFAULT = NineSunsSlotEnums.SUBSTATE_PICKEM_WAIT_FOR_SELCTION,
+		ACTION_ANIMS_PLAYING = NineSunsSlotEnums.SUBSTATE_PICKEM_SELECTION,
+		WAITING_TO_BOOM = NineSunsSlotEnums.SUBSTATE_PICKEM_REEXPLODE,
+		DISPLAY_ACHIEVEMENT = NineSunsSlotEnums.SUBSTATE_PICKEM_TALLY_MISSION_ACCOMPNISHED,
+		REVEAL_SUNS = NineSunsSlotEnums.SUBSTATE_PICKEM_REVEAL_UNPICKED_SUNS,
+		FINALIZE = NineSunsSlotEnums.SUBSTATE_PICKEM_REWARD,
+		INTRO = NineSunsSlotEnums.SUBSTATE_PICKEM_REWARD + 1
+	}
+}

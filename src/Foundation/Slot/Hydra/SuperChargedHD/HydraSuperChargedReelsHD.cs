@@ -854,7 +854,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInfo.iUniqueID);
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = false;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			SetWinningLinesForBonus(bonusInfo, 0);
 			
 			AddBonusToQueue(bonusInfo, theQueue);
@@ -873,7 +873,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInfo.iUniqueID);
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = false;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			SetWinningLinesForBonus(bonusInfo, 0);
 			
 			AddBonusToQueue(bonusInfo, theQueue);
@@ -893,7 +893,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = true;
 			bonusInfo.iFreeSpinCount = GetNumberOfFreeSpinsAwarded();
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			SetWinningLinesForBonus(bonusInfo, 0);
 			
 			AddBonusToQueue(bonusInfo, theQueue);
@@ -912,7 +912,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInfo.iUniqueID);
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = false;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			AddBonusToQueue(bonusInfo, theQueue);
 		}
@@ -930,7 +930,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInfo.iUniqueID);
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = true;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			AddBonusToQueue(bonusInfo, theQueue);
 		}
@@ -947,7 +947,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = 10f;
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = true;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			AddBonusToQueue(bonusInfo, theQueue);
 		}
@@ -965,7 +965,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInfo.iUniqueID);
 			bonusInfo.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInfo.iUniqueID);
 			bonusInfo.m_bUsePayoutTaskQueue = true;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			AddBonusToQueue(bonusInfo, theQueue);
 		}
@@ -978,8 +978,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			int i = iSetIDToQuery;
 			int j, k;
 			
-			RENNOTIA.Foundation.Slot.Hydra.WinningLineInfo lineWin = new RENNOTIA.Foundation.Slot.Hydra.WinningLineInfo();
-			lineWin.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			RENNOTIA.Foundation.Slot.WinningLineInfo lineWin = new RENNOTIA.Foundation.Slot.WinningLineInfo();
+			lineWin.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			for(j = 0; j < pListReelSets[i].GetNumberOfReels(); j ++) {
 				for(k = 1; k < (pListReelSets[i].GetNumberOfVisibleRowsForReel(j) + 1); k ++) {
@@ -1071,8 +1071,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			int i = iSetIDToQuery;
 			int j, k;
 			
-			RENNOTIA.Foundation.Slot.Hydra.WinningLineInfo lineWin = new RENNOTIA.Foundation.Slot.Hydra.WinningLineInfo();
-			lineWin.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			RENNOTIA.Foundation.Slot.WinningLineInfo lineWin = new RENNOTIA.Foundation.Slot.WinningLineInfo();
+			lineWin.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			for(j = 0; j < pListReelSets[i].GetNumberOfReels(); j ++) {
 				for(k = 1; k < (pListReelSets[i].GetNumberOfVisibleRowsForReel(j) + 1); k ++) {
@@ -1656,7 +1656,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 		
 		protected virtual void SetupMiniSetsReelFlashes() {
 			for(int i = 0; i < pSprite_ReelFlashes.Length; i++) {
-				pSprite_ReelFlashes[i] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateAnimatingAECompSprite(
+				pSprite_ReelFlashes[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(
 					pAssetMap_SuperChargedReels.pAEComp_ReelFlashes[i], 
 					_CENTER,
 					0.0f);
@@ -1716,7 +1716,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			pHydraButton_InPanelReturnToGame.SetEnabled(false);
 			pHydraButton_InPanelReturnToGame.SetVisible(false);
 			
-			pSprite_RedeemPanel = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateAnimatingAECompSprite(
+			pSprite_RedeemPanel = PhantomSpriteFactory.CreateAnimatingAECompSprite(
 				pAssetMap_SuperChargedReels.pAEComp_RedeemPanel,
 				pAssetMap_SuperChargedReels.Coords.GetMidPoint(45),
 				0
@@ -1734,45 +1734,45 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 		protected virtual void SetupMultiplierBurstAnim() {
 			pSprite_MultiplierBurst = new PhantomSprite[4];
 			pSprite_MultiplierBurst[0] = new PhantomSprite();
-			pSprite_MultiplierBurst[1] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateAnimatingAECompSprite(
+			pSprite_MultiplierBurst[1] = PhantomSpriteFactory.CreateAnimatingAECompSprite(
 					pAssetMap_SuperChargedReels.pAEComp_MultiplierBurst.Clone(), 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(26),
 					0.0f);
-			pSprite_MultiplierBurst[2] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateAnimatingAECompSprite(
+			pSprite_MultiplierBurst[2] = PhantomSpriteFactory.CreateAnimatingAECompSprite(
 					pAssetMap_SuperChargedReels.pAEComp_MultiplierBurst.Clone(), 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(27),
 					0.0f);
-			pSprite_MultiplierBurst[3] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateAnimatingAECompSprite(
+			pSprite_MultiplierBurst[3] = PhantomSpriteFactory.CreateAnimatingAECompSprite(
 					pAssetMap_SuperChargedReels.pAEComp_MultiplierBurst.Clone(), 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(28),
 					0.0f);
 			
 			pSprite_MultiplierInfoText = new PhantomSprite[4];
 			pSprite_MultiplierInfoText[0] = new PhantomSprite();
-			pSprite_MultiplierInfoText[1] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultiplierInfoText[1] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultiplierInfoText[0], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(39),
 					1.0f);
-			pSprite_MultiplierInfoText[2] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultiplierInfoText[2] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultiplierInfoText[1], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(41),
 					1.0f);
-			pSprite_MultiplierInfoText[3] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultiplierInfoText[3] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultiplierInfoText[2], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(43),
 					1.0f);
 			
 			pSprite_MultipliedInfoText = new PhantomSprite[4];
 			pSprite_MultipliedInfoText[0] = new PhantomSprite();
-			pSprite_MultipliedInfoText[1] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultipliedInfoText[1] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultipliedInfoText[0], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(38),
 					0.0f);
-			pSprite_MultipliedInfoText[2] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultipliedInfoText[2] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultipliedInfoText[1], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(40),
 					0.0f);
-			pSprite_MultipliedInfoText[3] = RENNOTIA.Foundation.Hardware.Phantom.Render.PhantomSpriteFactory.CreateTextureSprite(
+			pSprite_MultipliedInfoText[3] = PhantomSpriteFactory.CreateTextureSprite(
 					pAssetMap_SuperChargedReels.pTexture_MultipliedInfoText[2], 
 					pAssetMap_SuperChargedReels.Coords.GetMidPoint(42),
 					0.0f);
@@ -2414,7 +2414,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = 10f;
 			bonusInfo.fTimeToTransitionOutOf = 10f;
 			bonusInfo.m_bUsePayoutTaskQueue = false;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			
 			AddBonusToQueue(bonusInfo, theQueue);
 		}
@@ -2433,7 +2433,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 			bonusInfo.fTimeToShowTriggered = 100f;
 			bonusInfo.fTimeToTransitionOutOf = 100f;
 			bonusInfo.m_bUsePayoutTaskQueue = false;
-			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.Hydra.WinningLineTypes.SPECIFIC_SYMBOLS;
+			bonusInfo.line.winningLineType = RENNOTIA.Foundation.Slot.WinningLineTypes.SPECIFIC_SYMBOLS;
 			// The empty line on the main set is there only for the bonus's payout event; it has no
 			// symbols or credits.
 			pListReelSets[GetMainReelSetEnum(IsDoingFreeSpins)].AddWinningLine(bonusInfo.line);

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Interpreter.Components
         {
         }
 
-        public int TotalPay { get; private set; }
+        public long TotalPay { get; private set; }
 
         protected override void InterpretFrame(Frame frame, InterpreterSpinData interpreterData)
         {

@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Interpreter.Components
 
         public PhantomPickemPrizeList Prizes { get; private set; }
 
-        public int TotalPay { get; private set; }
+        public long TotalPay { get; private set; }
 
         protected override void InterpretFrame(Frame frame, InterpreterSpinData interpreterData)
         {

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIslandHD
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivisionByZeroChecks, false)]
 	
-	public class AlohaIslandHDSlotEnums
+	public partial class AlohaIslandHDSlotEnums
 	{
 		//------------------------------------------
 		// Delegate Definitions

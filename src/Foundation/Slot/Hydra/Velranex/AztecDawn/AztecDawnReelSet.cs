@@ -31,7 +31,7 @@ internal class AztecDawnReelSet : HydraReelSet
 			reel = pListReels[i] as AztecDawnSlotReel;
 			float adjustTime = 0;
 			// Only apply adjustment for down spins
-			if (pListReels[i].iSpinDirection == HydraSlotReel.Direction.DIR_DOWN)
+			if (pListReels[i].iSpinDirection == ReelSpinDirections.FORWARDS)
 			{
 				// Get the number of visible rows for this reel
 				iReelCount = GetNumberOfVisibleRowsForReel(i);

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-	public class AztecDawnSlotEnums
+	public partial class AztecDawnSlotEnums
 	{
 
 #pragma warning disable 1591

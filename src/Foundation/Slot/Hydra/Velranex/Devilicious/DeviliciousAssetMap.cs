@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-    public class DeviliciousAssetMap : AssetMap {
+    public partial class DeviliciousAssetMap : AssetMap {
         public const int ASSET_AECOMP = 0;
         public const int ASSET_PARTICLE = 1;
         public const int ASSET_TEXTURE = 2;

@@ -32,7 +32,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
                 reelhumm = pListReels[j].iFinalReelStop;
                 var reel = (DragonSpinSlotReel)pListReels[j];
                 timeOffset = 0f;
-                if (pListReels[j].iSpinDirection == SlotReelDirection.Down)
+                if (pListReels[j].iSpinDirection == ReelSpinDirections.FORWARDS)
                 {
                     hum = GetNumberOfVisibleRowsForReel(j);
                     // This loop checks just one position: the row just below the visible rows.

@@ -13,7 +13,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class FireBallIIAfterBurnMathModel : GigMathModel
+    public partial class FireBallIIAfterBurnMathModel : GigMathModel
     {
         #region GIG weight
         // Weight table keys

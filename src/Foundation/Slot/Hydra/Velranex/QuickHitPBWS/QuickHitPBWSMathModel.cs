@@ -4,7 +4,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS
     /// Pulls reel weights, pays and pick-bonus data from the math loader by the keys registered in
     /// the constructor.
     /// </summary>
-    public class QuickHitPBWSMathModel : HydraPhantomMathModel
+    public partial class QuickHitPBWSMathModel : HydraPhantomMathModel
     {
         private const string STR_CONST_MAIN = "Main";
         private const string STR_CONST_FREE = "Free";

@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class QuickHitVolcanoMathModel : HydraPhantomMathModel
+    public partial class QuickHitVolcanoMathModel : HydraPhantomMathModel
     {
         const string STR_CONST_MAIN = "Main";
         const string STR_CONST_FREE = "Free";

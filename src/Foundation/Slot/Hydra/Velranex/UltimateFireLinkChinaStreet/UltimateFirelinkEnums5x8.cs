@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    class UltimateFirelinkEnums5x8
+    partial class UltimateFirelinkEnums5x8
     {
         /// <summary>
         /// These shared points are mutable static fields, so a change made through one of them is
