@@ -144,7 +144,7 @@ namespace RENNOTIA
                             /// Static and rebuilt in InitPreAssetVariables. It must exist before
                             /// InitPhantomSprites, which uses it as the default anchor.
                             /// </summary>
-                            public static PhantomPoint                                  pScreenMidPoint = null;
+                            public static PhantomPoint                                  pScreenMidPoint = default(PhantomPoint);
 
 		                    public DiamondEternitySlotGame()
 		                    {

@@ -104,9 +104,9 @@ namespace RENNOTIA.Foundation.Slot
             pList_CustomCheats[iButtonIndex].sText = sText;
         }
 
-        public void SetCheatTextColor(int iButtonIndex, bool bGreen)
+        public void SetCheatTextColor(int iButtonIndex, bool bIsGreen)
         {
-            pList_CustomCheats[iButtonIndex].bGreen = bGreen;
+            pList_CustomCheats[iButtonIndex].bGreen = bIsGreen;
         }
 
         #endregion
@@ -142,9 +142,9 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
 
-        public void SetPickemButtonActive(int iWindow, int iButton, bool bActive = true)
+        public void SetPickemButtonActive(int iWindow, int iButton, bool activate = true)
         {
-            GetPickemWindow(iWindow)[iButton].bActive = bActive;
+            GetPickemWindow(iWindow)[iButton].bActive = activate;
         }
 
         public void SetPickemButtonText(int iWindow, int iButton, string sText)

@@ -100,9 +100,10 @@ namespace RENNOTIA.Foundation.Slot
             bUsingSpritesAsPages = true;
         }
 
-        public void AddElementTexture(PhantomTexture texture, PhantomRect rect, int iPage = -1, bool bBehindPage = false, int iLayer = 0)
+        public void AddElementTexture(PhantomTexture texture, PhantomRect rect, int iPage = -1, bool bBehindPage = false, int type = 0)
         {
-            pList_Elements.Add(new PaychartElement { pTexture = texture, pRect = rect, iPage = iPage, bBehindPage = bBehindPage, iLayer = iLayer });
+            // type: the layer the element is drawn on.
+            pList_Elements.Add(new PaychartElement { pTexture = texture, pRect = rect, iPage = iPage, bBehindPage = bBehindPage, iLayer = type });
         }
 
         public void AddElementSprite(PhantomSprite sprite, PhantomRect rect, int iPage = -1, bool bBehindPage = false, int iLayer = 0)

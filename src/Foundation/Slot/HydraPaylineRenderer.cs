@@ -72,7 +72,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		/// <param name="paylineDrawable"></param>
 		/// <param name="payboxDrawable"></param>
-		public HydraPaylineRenderer(PhantomTexture paylineDrawable, PhantomTexture payboxDrawable)
+		public HydraPaylineRenderer(PhantomTexture paylineDrawable = null, PhantomTexture payboxDrawable = null)
 		{
 			pTexture_Payline = paylineDrawable;
 			pTexture_Paybox = payboxDrawable;

@@ -4,7 +4,7 @@ namespace RENNOTIA.Foundation.Slot
 {
 	public class HydraPaylineRendererHD : HydraPaylineRenderer 
 	{
-		public HydraPaylineRendererHD(PhantomTexture paylineDrawable, PhantomTexture payboxDrawable) 
+		public HydraPaylineRendererHD(PhantomTexture paylineDrawable = null, PhantomTexture payboxDrawable = null) 
 			: base(paylineDrawable, payboxDrawable)
 		{
 		}

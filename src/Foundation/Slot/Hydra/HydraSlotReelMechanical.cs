@@ -35,7 +35,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			_fRandYOffset = Random.Range(0.0f, (float)(pListSymbolsIn[0].GetSymbolHeight() / 5.0f));
 		}
 		
-		public void SetReelStripOverlays(PhantomSprite[][] reelStripOverlaysIn, int iReelStripOverlayOffset)
+		public void SetReelStripOverlays(PhantomSprite[][] reelStripOverlaysIn, int iReelStripOverlayOffset = 0)
 		{
 			_reelStripOverlays = reelStripOverlaysIn;
 			_iReelStripOverlayOffset = iReelStripOverlayOffset;

@@ -58,7 +58,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         public int iPercentage_Seam_Middle = 39;
         public int iPercentage_Seam_Bottom = 06;
 
-        public InitMechSlotGameAdvancedSettings(float fSymbolHeight, AnimatingAEComposition[][][] ae_MechOverlays, PhantomArrayList<PhantomTexture> pListSeamz, bool bGameUsesSeamOptions, float fMaximumRandomYOffset = -1)
+        public InitMechSlotGameAdvancedSettings(float fSymbolHeight, AnimatingAEComposition[][][] ae_MechOverlays, PhantomArrayList<PhantomTexture> pListSeamz, bool bGameUsesSeamOptions = true, float fMaximumRandomYOffset = -1)
         {
             // Must run before SetUpFinalReelOverlays, which reads pList_WobbleGraphicToUse for
             // each reel.

@@ -15,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         int currentId;
         int managerId;
 
-        public SpriteManager(int _id)
+        public SpriteManager(int _id = 0)
         {
             layers = new List<SpriteLayer>();
             currentId = 0;

@@ -92,7 +92,7 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 		_sprite_PickOverlayIdle = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_ActionBank.aeComp_PICK_Overlay_Idle, _point_ScreenCenter);
 		PhantomSprite orphanSprite_ParticleIdle = PhantomSpriteFactory.CreateParticleSprite(_assetMap_ActionBank.particle_Pick_Box_Idle.Clone(), _point_ScreenCenter);
 		_sprite_PickOverlayIdle.GetAEComp().ReplaceLayerWithPhantomSprite(HydraActionBankSlotEnums.LAYERS_PICK_Overlay_Idle__ATTACH_00, orphanSprite_ParticleIdle);
-		_sprite_PickOverlayIdle.GetAEComp().SetAttachedLayersToAnimateSimultaneously(b_Animate: true);
+		_sprite_PickOverlayIdle.GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
 		_sprite_PickBoxIdle = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_ActionBank.aeComp_PICK_Box_Idle, _point_ScreenCenter);
 		_sprite_PickedButton = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_ActionBank.aeComp_PICK_Box_Reveal_Picked, _point_ScreenCenter);
 		// The tally text is as wide as the first box's rect, so all boxes are taken to share that
@@ -103,7 +103,7 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 		// moved onto the chosen position.
 		_sprite_PickedButton.GetAEComp().ReplaceLayerWithPhantomSprite(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Picked__ATTACH_Pick_Credit_Tally, _sprite_TallyText);
 		PhantomSprite orphanSprite_ParticlePickBox = PhantomSpriteFactory.CreateParticleSprite(_assetMap_ActionBank.particle_Pick_Box_Reveal_Picked.Clone(), _point_ScreenCenter);
-		_sprite_PickedButton.GetAEComp().SetAttachedLayersToAnimateSimultaneously(b_Animate: true);
+		_sprite_PickedButton.GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
 		// The particle is attached only after simultaneous animation is switched on; the idle
 		// overlay above does the two steps in the other order.
 		_sprite_PickedButton.GetAEComp().ReplaceLayerWithPhantomSprite(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Picked__ATTACH_00, orphanSprite_ParticlePickBox);
@@ -236,7 +236,7 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 
 	public float PlayActivateButtons(float fTime)
 	{
-		_sprite_SoundController.QueuePlaySound(fTime, _assetMap_ActionBank.sample_ABTB7_AB_Loop, b_Loop: true);
+		_sprite_SoundController.QueuePlaySound(fTime, _assetMap_ActionBank.sample_ABTB7_AB_Loop, true);
 		_sprite_PickIntro.QueueFade(fTime, 1f, 0f);
 		_sprite_PickIntro.QueueStopAnimation(fTime);
 		_sprite_PickOverlayIdle.QueueFade(fTime, 0f, 1f);
@@ -309,11 +309,11 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 				// every prize layer disabled.
 				if (j == nextPrize.iPrizeType)
 				{
-					_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(iLayerID, b_Disabled: false);
+					_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(iLayerID, false);
 				}
 				else
 				{
-					_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(iLayerID, b_Disabled: true);
+					_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(iLayerID, true);
 				}
 			}
 			if (nextPrize.iPrizeType == 3)
@@ -325,11 +325,11 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(num, b_CommaSeparateThousands: true, _lBetPerLine >= 100, b_UseCreditAbbreviatedNames: false, 1, b_AbbreviateMoneyString: true));
 				phantomSprite.SetScale(_PICKONE_CREDIT_FONT_SCALE);
 				_sprites_GreyButton[i].GetAEComp().ReplaceLayerWithPhantomSprite(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, phantomSprite);
-				_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, b_Disabled: false);
+				_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, false);
 			}
 			else
 			{
-				_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, b_Disabled: true);
+				_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, true);
 			}
 			_sprites_GreyButton[i].QueueFade(fTime, 0f, 1f);
 		}
@@ -382,12 +382,12 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 			if (i == iFeatureType)
 			{
 				layerIndex = array[i];
-				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, b_Disabled: false);
+				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, false);
 			}
 			else
 			{
 				layerIndex = array[i];
-				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, b_Disabled: true);
+				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, true);
 			}
 		}
 		// One shared picked-box sprite is moved onto the chosen box, so only one box can show the

@@ -47,25 +47,25 @@ public class HydraActionBankReelSet : HydraReelSet
 		{
 			if (i != _iRenderLastReelID)
 			{
-				pListReels[i].RenderSymbols(b_SwapPoints: false);
+				pListReels[i].RenderSymbols(false);
 			}
 		}
 		// Any value other than minus one must be a valid reel index, or this indexing fails.
 		if (_iRenderLastReelID != -1)
 		{
-			pListReels[_iRenderLastReelID].RenderSymbols(b_SwapPoints: false);
+			pListReels[_iRenderLastReelID].RenderSymbols(false);
 		}
 		renderAfterFirstSymbolsLayer?.Invoke();
 		for (int j = 0; j < pListReels.Size(); j++)
 		{
 			if (j != _iRenderLastReelID)
 			{
-				pListReels[j].RenderSymbols(b_SwapPoints: true);
+				pListReels[j].RenderSymbols(true);
 			}
 		}
 		if (_iRenderLastReelID != -1)
 		{
-			pListReels[_iRenderLastReelID].RenderSymbols(b_SwapPoints: true);
+			pListReels[_iRenderLastReelID].RenderSymbols(true);
 		}
 		renderAfterSecondSymbolsLayer?.Invoke();
 		RenderAttachedSprite(pSprite_Overlay);

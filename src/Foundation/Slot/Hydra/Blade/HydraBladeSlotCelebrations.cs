@@ -35,9 +35,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade {
 		protected bool bCyclingBeams = false;
 		protected bool bCyclingGlow = false;
 
-		protected PhantomRect pRect_BigWinMeterPosition = null;
-		protected PhantomRect pRect_BigWinTextPosition = null;
-		protected PhantomRect pRect_ParticleClipRect = null;
+		protected PhantomRect pRect_BigWinMeterPosition = default(PhantomRect);
+		protected PhantomRect pRect_BigWinTextPosition = default(PhantomRect);
+		protected PhantomRect pRect_ParticleClipRect = default(PhantomRect);
 
 		protected PhantomRect [] pRects_CelebrationCountupRects = new PhantomRect[9];
 		protected PhantomRect [] pRects_WinMeterGlowPositions = new PhantomRect[2];

@@ -233,9 +233,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
         {
             base.InitAssetBundles(pLoadedBundles, stageWidth, stageHeight);
             assetMap_BD = new BlazingDragonsAssetMap(
-                    loadedAssetBundle: pLoadedBundles["BlazingDragons.unity3d"],
-                    stageWidth: stageWidth,
-                    stageHeight: stageHeight
+                    pLoadedBundles["BlazingDragons.unity3d"],
+                    stageWidth,
+                    stageHeight
             );
         }
         #region InitSymbolLists
@@ -1538,8 +1538,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
                                                 );
                         InterpreterSpinData spinData = null;
                         InterpretFrames(
-                            frameSequence: frameSequence,
-                            spinData: spinData
+                            frameSequence,
+                            spinData
                         );
                         ((ContractedSlotGameInterpreter)this.Interpreter).DeinitializeFrameSequenceModification(
                             interruptData: interruptData,
@@ -1564,8 +1564,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
                                                 );
                         InterpreterSpinData spinData = null;
                         InterpretFrames(
-                            frameSequence: frameSequence,
-                            spinData: spinData
+                            frameSequence,
+                            spinData
                         );
                         ((ContractedSlotGameInterpreter)this.Interpreter).DeinitializeFrameSequenceModification(
                             interruptData: interruptData,

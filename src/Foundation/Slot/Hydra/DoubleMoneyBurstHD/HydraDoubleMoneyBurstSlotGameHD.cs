@@ -314,7 +314,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD
 			coords = assetMap_DoubleMoneyBurst.GetCoordLoader( "DMBbaseHDCoords" );
 			
 			//This is the same coords across all Wonkas, and is defined in the super class
-			pList_HydraBaseCoords[ RectID.REEL_PLATE ] = coords.GetRect("Reelplate");
+			pList_HydraBaseCoords[ COORDS_HYDRA_REELPLATE ] = coords.GetRect("Reelplate");
 			pRects_DoubleMoneyBurstCoords[ (int)DoubleMoneyBurstSlotConstantsHD.RectID.CH5_REEL_PLATE_FREESPINS ] = coords.GetRect("ReelplateFS");
 			
 			pRects_DoubleMoneyBurstCoords[ (int)DoubleMoneyBurstSlotConstantsHD.RectID.REEL_FRAME ] = coords.GetRect ("ReelFrame");

@@ -67,7 +67,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
             _sprite_BigWinCoinspray = PhantomSpriteFactory.CreateParticleSprite(_assetMap_FireMoon.particle_BigWin_Coinspray, _point_WorldMid, 1.0f, true);
             _sprite_SuperBigWinCoinspray = PhantomSpriteFactory.CreateParticleSprite(_assetMap_FireMoon.particle_SuperBigWin_Coinspray, _point_WorldMid, 1.0f, true);
 
-            PhantomRect rect = _assetMap_FireMoon.Coords.GetRect((int)FIREMOON_COORDS.WIN_METER_NUMBERS);
+            PhantomRect rect = _assetMap_FireMoon.Coords.GetRect(FireMoonSlotEnums.COORDS_WinMeterFontRect);
 
             _sprite_SperWin_Font = new PhantomSprite();
             _sprite_SperWin_Font.CreateFromText(string.Empty, _assetMap_FireMoon._font_WinMeterFont);

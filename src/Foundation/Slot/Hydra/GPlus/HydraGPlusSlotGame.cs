@@ -113,7 +113,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			m_pPaychartObject.SetPayglassDrawRect( GetReelPlateDrawRect() );
 			
 			//help interface background
-			m_pPaychartObject.AddElementTexture( assetMap_GPlus.pTexture_HelpInterface, pList_HydraPaychartCoords[3], 0, true, DrawableFlags.NO_FLAGS );
+			m_pPaychartObject.AddElementTexture( assetMap_GPlus.pTexture_HelpInterface, pList_HydraPaychartCoords[3], 0, true );
 			
 			//previous
 			m_pPaychartObject.ActivateNavigationButton( 0, assetMap_GPlus.pTexture_HelpInterfaceNavigation_Previous, pList_HydraPaychartCoords[0], pList_HydraPaychartCoords[0].Center(), assetMap_HydraBase.pSample_helpPrevious );

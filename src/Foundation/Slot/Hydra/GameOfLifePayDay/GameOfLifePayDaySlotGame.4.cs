@@ -624,7 +624,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
             newLine.winningSymbolCount = 1;
 
             // Cents are dropped from the label when the bet per line is 100 pennies or more.
-            newLine.text = "Career Match: " + HydraUtil.GetFormattedNumberStringFromPennies(winAmount, truncateCents: (m_iBetPerLine >= 100));
+            newLine.text = "Career Match: " + HydraUtil.GetFormattedNumberStringFromPennies(winAmount, bWholeDollars: (m_iBetPerLine >= 100));
 
             GetCurrentReelSet().AddWinningLine(newLine);
         }
@@ -760,7 +760,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 
                 // Each display font is refreshed right after zeroing, so the screen shows the
                 // cleared amounts.
-                payDayFonts[i].SetText(HydraUtil.GetFormattedNumberStringFromPennies(lPaydayWinAmounts[i], truncateCents: (m_iBetPerLine >= 100)));
+                payDayFonts[i].SetText(HydraUtil.GetFormattedNumberStringFromPennies(lPaydayWinAmounts[i], bWholeDollars: (m_iBetPerLine >= 100)));
 
             }
 

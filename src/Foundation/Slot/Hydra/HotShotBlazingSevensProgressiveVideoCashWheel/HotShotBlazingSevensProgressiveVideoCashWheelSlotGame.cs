@@ -700,7 +700,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotShotBlazingSevensProgressiveVideoCas
             };
 
             pSlotCelebrationManager.InitBaseSamples(pRunUpSamples, pRunUpSnapSamples);
-            ((HydraSlotCelebrationManager)this.pSlotCelebrationManager).SetWinAmountsAndCountupDurations(null, fCountupDurations);
+            ((HydraSlotCelebrations)this.pSlotCelebrationManager).SetWinAmountsAndCountupDurations(null, fCountupDurations);
         }
 
         public override void HandleReelLandedEvent(int reelSetID, int reelID)

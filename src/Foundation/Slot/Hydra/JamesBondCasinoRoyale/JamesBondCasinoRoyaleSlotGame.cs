@@ -321,7 +321,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		jamesBondCasinoRoyaleReelSet.SetBetPerLine(betPerLine);
 		jamesBondCasinoRoyaleReelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
 		jamesBondCasinoRoyaleReelSet.SetNumberOfReels(5);
-		jamesBondCasinoRoyaleReelSet.SetUseConstantPaylineCycleRate(bUseConstantPaylineCycleRate: true);
+		jamesBondCasinoRoyaleReelSet.SetUseConstantPaylineCycleRate(true);
 		for (int i = 0; i < 5; i++)
 		{
 			// The stacked reel owns five single-row sub-reels. Each sub-reel draws its strip from
@@ -387,13 +387,13 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		// uses that row, so reels that land on index 0 show the chip art.
 		symbols[0] = symbols[17];
 		HydraSlotReel reel = new HydraSlotReel(0, symbols, reelProbs[0], 3, rect, bIsSmallReelSizeContainer: true);
-		reel.SetUseDirectSymbolSizeOption(bValue: true);
+		reel.SetUseDirectSymbolSizeOption(true);
 		reel.SetStandardReelSpinSpeed(0.0025f);
 		reel.SetSlowDownAmount(0.0018f);
 		reel.SetBounceHeight(0.1f, 0.1f, 0.1f);
 		hydraReelSet.Add(reel);
-		hydraReelSet.SetIsActive(bValue: false);
-		hydraReelSet.SetIsVisible(bValue: false);
+		hydraReelSet.SetIsActive(false);
+		hydraReelSet.SetIsVisible(false);
 		hydraReelSet.Init();
 		pListReelSets.Add(hydraReelSet);
 	}
@@ -535,7 +535,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		pSlotCelebrationManager.InitCelebrationCountupFont(_assetMap_Game.font_Tally, _assetMap_Game.Coords.GetRect(46));
 		pSlotCelebrationManager.InitBaseSamples(_assetMap_Game.samples_BangUps, _assetMap_Game.samples_BangUpStingers);
 		pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winToBeAwardedLowerBounds, array);
-		pSlotCelebrationManager.SetAllowBangUpIndexToChangeBecauseOfBetLevel(bAllow: false);
+		pSlotCelebrationManager.SetAllowBangUpIndexToChangeBecauseOfBetLevel(false);
 	}
 
 	protected override HydraPaychart GetNewHydraPaychart()
@@ -702,7 +702,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		_sprite_BigWinTallyFrame = PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game.texture_TallyFrame, _assetMap_Game.Coords.GetMidPoint(45), 1f);
 		_sprite_BigWinTallyFrame.SetScale(0f);
 		_sprite_BigWinGoldText = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game.aeComp_Cel_BigWin_AECompData, _point_WorldMid, 0f);
-		_assetMap_Game.SetupCelBigWinLayers(bMinor: false, bMajor: false);
+		_assetMap_Game.SetupCelBigWinLayers(false, false);
 		_sprite_BigWinGoldParticles = PhantomSpriteFactory.CreateParticleSprite(_assetMap_Game.particle_Cel_BigWin, _point_WorldMid, 1f, bStartAnimation: true, bLoop: true);
 		_sprite_BigWinMinorMajorParticles = PhantomSpriteFactory.CreateParticleSprite(_assetMap_Game.particle_Cel_MinorMajor, _assetMap_Game.rect_CenterScreen.Center(), 1f, bStartAnimation: true, bLoop: true);
 		_sprite_DummyforBonusSymRespinBonus = new PhantomSprite();
@@ -725,9 +725,9 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			AnimatingAEComposition animatingAEComposition = _assetMap_Game.aeComp_BnsRespin_Intro_AECompData.Clone();
 			AnimatingAEComposition aECompToBeAdded = _assetMap_Game.aeComp_BnsRespin_Idle_AECompData.Clone();
 			PhantomSprite phantomSprite = PhantomSpriteFactory.CreateParticleSprite(_assetMap_Game.particle_BnsRespin_Bkg.Clone(), _assetMap_Game.rect_CenterScreen.Center(), 1f, bStartAnimation: true, bLoop: true);
-			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(attachedLayersToAnimateSimultaneously: true);
-			aECompToBeAdded.SetAttachedLayersToAnimateSimultaneously(attachedLayersToAnimateSimultaneously: true);
-			aECompToBeAdded.SetLoopFlag(loopOverride: true);
+			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
+			aECompToBeAdded.SetAttachedLayersToAnimateSimultaneously(true);
+			aECompToBeAdded.SetLoopFlag(true);
 			animatingAEComposition.ReplaceLayerWithPhantomSprite(12, phantomSprite.Clone());
 			aECompToBeAdded.ReplaceLayerWithPhantomSprite(12, phantomSprite.Clone());
 			_sprites_FullReelBonusSymbolOverlayIntros[m] = PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, _assetMap_Game.rect_CenterScreen.Center(), 0f);
@@ -1588,7 +1588,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		base.ResetSpinBasedVariables();
 		_iChipTrackerForSounds = 0;
 		_bDoingMovieBigWinCelebration = false;
-		((JamesBondCasinoRoyaleCelebrations)pSlotCelebrationManager).SetMinorMajorCelebration(bMinor: false, bMajor: false);
+		((JamesBondCasinoRoyaleCelebrations)pSlotCelebrationManager).SetMinorMajorCelebration(false, false);
 		_bTriggeredCasinoBonusWithMaxColumnsOfBonusSymbols = false;
 		_chipFeature.ResetSpinBasedVariables();
 		// This is called with both arguments true. The respin later calls it with false/false and
@@ -1614,7 +1614,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	{
 		base.AwardRemainingCredits();
 		_bDoingMovieBigWinCelebration = false;
-		((JamesBondCasinoRoyaleCelebrations)pSlotCelebrationManager).SetMinorMajorCelebration(bMinor: false, bMajor: false);
+		((JamesBondCasinoRoyaleCelebrations)pSlotCelebrationManager).SetMinorMajorCelebration(false, false);
 	}
 
 	public override void HandleReelLandedEvent(int iReelSetID, int iReelID)
@@ -2280,7 +2280,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			// bonus has initialised its hand count, which the removal reads.
 			if (_bFullReelOverlaysStillPresentOnReels)
 			{
-				HydraTime.StartTimer(0f, bRepeat: false, -1, RemoveFullReelBonusOverlaysAndPlayCardAnimationAboveReelsOneMoreTime);
+				HydraTime.StartTimer(0f, false, -1, RemoveFullReelBonusOverlaysAndPlayCardAnimationAboveReelsOneMoreTime);
 				_bFullReelOverlaysStillPresentOnReels = false;
 			}
 			break;

@@ -253,7 +253,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
                 if(bAutoMatchTextToCredit)
                 {
                     SetText(HydraUtil.GetFormattedNumberStringFromPennies(lBaseCreditValue * getTotalBet(true), true
-                        , getBetPerLine() >= 100, false, decimalPlaceInResults: 1, showAsCash: _bShowAsCash));
+                        , getBetPerLine() >= 100, false, 1, _bShowAsCash));
                     bCreditValueChanged = false;
                     bBetLevelChanged = false;
                 }

@@ -112,7 +112,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				case LuckyMeerkatsFeature.STATE_INTRO:
 					_iSubState = SUBSTATE_INTRO_START;
 					break;
-				case LuckyMeerkatsFeature.STATE_PLAY:
+				case LuckyMeerkatsFeature.STATE_FEATURE:
 					_iSubState = SUBSTATE_FLYING_START;
 					break;
 				case LuckyMeerkatsFeature.STATE_OUTRO:

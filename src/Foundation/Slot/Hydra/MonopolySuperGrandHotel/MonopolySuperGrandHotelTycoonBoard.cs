@@ -250,7 +250,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
             // Queue timer to switch back to idle
             fTime += _MRMONOPOLY_HOLD_TIME;
             // The delay is relative to now. If fTime has already passed, the delay is negative.
-            _iMrMonopolyIdleTimerID = HydraTime.StartTimer((double)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyIdleTimerID, new Action(ChangeMrMonopolyToIdle));
+            _iMrMonopolyIdleTimerID = HydraTime.StartTimer((float)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyIdleTimerID, new Action(ChangeMrMonopolyToIdle));
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
             // This is set before the timer starts, because ChangeMrMonopoly reads
             // _iNextMrMonopolyIndex when it fires.
             _iNextMrMonopolyIndex = _MRMONOPOLY_REWARD;
-            _iMrMonopolyChangeTimerID = HydraTime.StartTimer((double)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyChangeTimerID, new Action(ChangeMrMonopoly));
+            _iMrMonopolyChangeTimerID = HydraTime.StartTimer((float)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyChangeTimerID, new Action(ChangeMrMonopoly));
             fTime += _MRMONOPOLY_ANIM_DURATION;
 
             // Fade out Mr. Monopoly Reward static and play the Mr. Monopoly Outro animation.
@@ -298,10 +298,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
             {
                 _iNextMrMonopolyIndex = _MRMONOPOLY_FEATURE_INTRO;
             }
-            _iMrMonopolyChangeTimerID = HydraTime.StartTimer((double)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyChangeTimerID, new Action(ChangeMrMonopoly));
+            _iMrMonopolyChangeTimerID = HydraTime.StartTimer((float)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyChangeTimerID, new Action(ChangeMrMonopoly));
 
             fTime += _MRMONOPOLY_HOLD_TIME;
-            _iMrMonopolyIdleTimerID = HydraTime.StartTimer((double)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyIdleTimerID, new Action(ChangeMrMonopolyToIdle));
+            _iMrMonopolyIdleTimerID = HydraTime.StartTimer((float)(fTime - PhantomUtil.PhantomGetTimeMS()), false, _iMrMonopolyIdleTimerID, new Action(ChangeMrMonopolyToIdle));
         }
 
         /// <summary>

@@ -100,7 +100,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
 			{
 				
 				FadeInFreeSpinMusicCounter(50.0f);
-				FadeOutFreeSpinMusic(500.0f, GetFreeSpinMusicVolumeDuringCountup());
+				FadeOutFreeSpinMusic(500.0f, (int)GetFreeSpinMusicVolumeDuringCountup());
 				
 			}
 			else if (IsCounterLoop(iCurrentCelebrationLevel))

@@ -280,7 +280,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
 			{
 				// For left-to-right wins, only the winning symbols at the start of the line get a
 				// frame.
-				if( payline.winningLineType == WinningLineType.LEFT_TO_RIGHT && i >= payline.winningSymbolCount )
+				if( payline.winningLineType == WinningLineTypes.LEFT_TO_RIGHT && i >= payline.winningSymbolCount )
 				{
 					break;
 				}
@@ -296,7 +296,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
 						}
 						// The last winning symbol never treats a symbol to its right as blocking,
 						// so its right-side edges are always drawn.
-						if( payline.winningLineType == WinningLineType.LEFT_TO_RIGHT && 
+						if( payline.winningLineType == WinningLineTypes.LEFT_TO_RIGHT && 
 							i == payline.winningSymbolCount - 1 &&
 							( iDir == HydraSymbol.DIRECTION_RIGHT ||
 							iDir == HydraSymbol.DIRECTION_TOP_RIGHT ||

@@ -34,7 +34,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD
         {
             // No pay boxes for fullstack wilds or bonus symbols.
             if( payline.paylineIndex == PeekaBooPixieHDEnums.PAYLINE_FULLSTACK ||
-                 payline.winningLineType != Hydra.WinningLineType.PAYLINE )
+                 payline.winningLineType != WinningLineTypes.PAYLINE )
                 return;
             
             // Symbols are expected in reel order, and the first winningSymbolCount of them receive

@@ -434,7 +434,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD {
             int[][] pReelSetOneProbs = (mathModel as PeekaBooPixieHDMathModel).GetReelProbsForSet(1);
 
             // The payline shapes come from this named text asset: forty lines on a 5x4 grid.
-            PaylineConfigAsset tempPaylineConfigurationAsset = assetMap_HydraBase.GetTextAssetData("PaylineConfiguration_40_Lines_5x4_Velranex");
+            PaylineConfigDataDef tempPaylineConfigurationAsset = assetMap_HydraBase.GetTextAssetData("PaylineConfiguration_40_Lines_5x4_Velranex");
             pPaylineConfigData = new PaylineConfigData(tempPaylineConfigurationAsset);
 
             InitReelSet(0, m_iBetPerLine, pSymbols_Main, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), pReelSetZeroProbs);

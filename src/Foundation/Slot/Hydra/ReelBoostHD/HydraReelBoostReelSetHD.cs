@@ -115,7 +115,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		    {
 			    // Only non-NORMAL lines are moved. NORMAL lines keep their relative order behind
 			    // them.
-			    if (pTemp_Final.At(i).winningLineType != E_LINEORIGINTYPE.NORMAL)
+			    if (pTemp_Final.At(i).winningLineType != WinningLineTypes.NORMAL)
 			    {
 				    pTemp_MultipliedLines.Add(pTemp_Final.At(i));
 			    }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SlotEvent = Foundation.Slot.Common.Hydra.SlotEvent;
+using SlotEvent = RENNOTIA.Foundation.Slot.SlotEvent;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD
 {

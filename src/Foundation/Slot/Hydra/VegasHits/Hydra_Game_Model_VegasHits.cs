@@ -248,11 +248,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
 
 			PhantomSprite pSprite_BonusWheel = new PhantomSprite();
 			pSprite_BonusWheel.CreateFromPhantomTexture(assetMap_Vegas.pTexture_BonusWheel);
-			pSprite_BonusWheel.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_BONUS_WHEEL));
+			pSprite_BonusWheel.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_BonusWheel));
 
 			PhantomSprite pSprite_MoneyWheel = new PhantomSprite();
 			pSprite_MoneyWheel.CreateFromPhantomTexture(assetMap_Vegas.pTexture_MoneyWheel);
-			pSprite_MoneyWheel.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_MONEY_WHEEL));
+			pSprite_MoneyWheel.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_MoneyWheel));
 
 			bonusWheel.InitWheel(pSprite_BonusWheel);
 			bonusWheel.SetWheelClickSounds(new PhantomSample[] { assetMap_Vegas.pSample_WheelSpinClick });

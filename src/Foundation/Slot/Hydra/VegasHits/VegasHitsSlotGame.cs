@@ -294,7 +294,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
             int i;
 
             int iSetOfSymbols = 0;
-            PhantomRect rectSymbol = null;
+            PhantomRect rectSymbol = default(PhantomRect);
             bool bUseMainReelSetTextures = false;
 
             rectSymbol = assetMap_VegasHits.cl_VegasHits.GetRect(13);

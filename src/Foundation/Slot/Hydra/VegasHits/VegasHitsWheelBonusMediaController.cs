@@ -68,7 +68,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
 			// This background sprite also holds the queued ambient sound and supplies the render
 			// transform for the touch-to-spin glow.
 			pSprite_WheelBackground.CreateFromPhantomTexture(assetMap_Vegas.pTexture_WheelsBackground);
-			pSprite_WheelBackground.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_WHEELS_BACKDROP));
+			pSprite_WheelBackground.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_WheelsBackground));
 			pSprite_WheelBackground.SetFadeLevel(0);
 
 			// touchy animation
@@ -80,20 +80,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
 
 			// toppers
 			pSprite_MoneyTopper.CreateFromPhantomTexture(assetMap_Vegas.pTexture_MoneyWheelCap);
-			pSprite_MoneyTopper.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_MONEY_WHEEL_CAP));
+			pSprite_MoneyTopper.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_MoneyWheelCap));
 			pSprite_MoneyTopper.SetFadeLevel(0);
 
 			pSprite_BonusTopper.CreateFromPhantomTexture(assetMap_Vegas.pTexture_BonusWheelCap);
-			pSprite_BonusTopper.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_BONUS_WHEEL_CAP));
+			pSprite_BonusTopper.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_BonusWheelCap));
 			pSprite_BonusTopper.SetFadeLevel(0);
 
 			// needles
 			pSprite_MoneyNeedle.CreateFromPhantomTexture(assetMap_Vegas.pTexture_WheelIndicator);
-			pSprite_MoneyNeedle.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_MONEY_WHEEL_INDICATOR));
+			pSprite_MoneyNeedle.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_WheelIndicatorMoney));
 			pSprite_MoneyNeedle.SetFadeLevel(0);
 
 			pSprite_BonusNeedle.CreateFromPhantomTexture(assetMap_Vegas.pTexture_WheelIndicator);
-			pSprite_BonusNeedle.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint((int)CL.Vegas.GAME_BONUS_WHEEL_INDICATOR));
+			pSprite_BonusNeedle.SetMidPosition(assetMap_Vegas.cl_VegasHits.GetMidPoint(VegasHitsSlotEnums.COORDS_WheelIndicatorBonus));
 			pSprite_BonusNeedle.SetFadeLevel(0);
 		}
 

@@ -52,6 +52,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.YahtzeeShakeIt
         /// before the bonus shifts both this count and SYMBOL_BONUS.
         /// </summary>
         public const int SYMBOL_COUNT = 11;
+
+        /// <summary>
+        /// The symbol ids under the names the asset map uses.
+        /// </summary>
+        public static class State_Symbol_Type
+        {
+            public const int Wild = SYMBOL_WILD;
+            public const int Count = SYMBOL_COUNT;
+        }
         #endregion
         
         #region Other

@@ -184,7 +184,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
                     // reels, so the WILDs stay.
                     for (int ii = 0; ii < ReelProbs[FREE_REELSET][i].Length; ii++)
                     {
-                        ReelProbs[FREE_REELSET][i][ii] = (int)CheshireCatHDSymbols.WILD;
+                        ReelProbs[FREE_REELSET][i][ii] = CheshireCatHDSlotEnums.SYMBOL_WILD;
                     }
                 }
             }

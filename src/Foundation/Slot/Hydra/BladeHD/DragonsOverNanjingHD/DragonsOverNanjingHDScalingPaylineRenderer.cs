@@ -66,7 +66,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
                     HydraSymbol pClone = pSymbol.Clone(true);
                     if (pSymbol.GetAnimatingComposition().IsAnimating() || bShouldAllClonedSymbolsAnimate)
                     {
-                        pClone.StartAnimation(Animation_ID.WINNING_LINE_NORMAL, false);
+                        pClone.StartAnimation(WinningLineTypes.NORMAL_PAYLINE, false);
                     }
                     pSymbols_SymbolClones.Add(pClone);
 

@@ -257,8 +257,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			hydraSymbol3 = new HydraSymbol(23, assetMap_OMGKittens.animatingSymbols[23], rect.w, rect.h);
 			pSymbols_Main[23] = hydraSymbol3;
 			// Counting by frequency makes 15 pay by how many land anywhere, not by position.
-			pSymbols_Main[15].SetIsScatterSymbol(bIsScatterSymbol: true);
-			pSymbols_Main[15].SetScatterCountingBehavior(bCountAsFrequency: true);
+			pSymbols_Main[15].SetIsScatterSymbol(true);
+			pSymbols_Main[15].SetScatterCountingBehavior(true);
 		}
 
 		protected override void InitReelSets()
@@ -493,7 +493,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetStingers(pAssetMap_Blade.pSamples_BladeStingers);
 			pSlotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_CoinSpray, 3);
 			pSlotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_Jewels, 4);
-			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetUsingWinMeter(using_: true);
+			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetUsingWinMeter(true);
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).InitBigWinBeams(pAssetMap_Blade.pParticle_BladeHoG);
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).InitBigWinFaderSprite(assetMap_HydraBase.pTexture_coloredBox, 0.75f);
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetBigWinFont(pAssetMap_Blade.pFont_BigWinFont, pList_HydraBladeCoords[17]);
@@ -818,11 +818,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(winningLineInfo);
 				if (bAddCatMultiplier)
 				{
-					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(isPicturePay: true, flag, iFifthCatMultiplier);
+					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, flag, iFifthCatMultiplier);
 				}
 				else
 				{
-					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(isPicturePay: true, flag, 1);
+					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, flag, 1);
 				}
 				SlotEventDispatcher.Broadcast(new SlotEventLinePay(-1, winningLineInfo.winningSymbolCount, IsDoingFreeSpins));
 			}
@@ -1252,7 +1252,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 					}
 					line.line.SetSymbolsInPayline(phantomArrayList2);
 					line.line.winningSymbolCount = phantomArrayList2.Size();
-					line.line.SetUsesPayboxes(bUsePayboxes: false);
+					line.line.SetUsesPayboxes(false);
 					pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(line.line);
 					// PushFront puts the whisker pay ahead of tasks already queued, so it shows
 					// before the tasks that follow it.
@@ -1408,7 +1408,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			else if (GetCurrentBonusID() == 6)
 			{
 				FadeOutPicturesPays();
-				(pSlotCelebrationManager as OMGKittensHydraSlotCelebrations).SetHasPlayedStinger(bHasPlayed: false);
+				(pSlotCelebrationManager as OMGKittensHydraSlotCelebrations).SetHasPlayedStinger(false);
 				if (bInstaSpinsEnabled)
 				{
 					CheckPayoutStatus();
@@ -1587,7 +1587,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				if (eSubGameState == 2 && pSprite_DummyTimer.ActionsComplete())
 				{
 					pSlotCelebrationManager.StopFreeSpinMusic(250f);
-					pSprite_DummyTimer.QueueFadeInSound(num, 250f, assetMap_OMGKittens.pSample_FreeSpinOutro, loopSound: false, 100);
+					pSprite_DummyTimer.QueueFadeInSound(num, 250f, assetMap_OMGKittens.pSample_FreeSpinOutro, false, 100);
 					eSubGameState = 0;
 					CheckPayoutStatus();
 				}
@@ -1907,7 +1907,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			}
 			// -1 means no fifth-cat multiplier until SetMultiplierSymbolSprite runs right after.
 			iFifthCatMultiplier = -1;
-			(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(isPicturePay: false, isPaylinePay: false, 1);
+			(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(false, false, 1);
 			// The cat layer is shown again each spin, after the copy hid it.
 			pListReelSets.At(GetAppropriateCatReelSet()).SetIsVisible(isVisible: true);
 			SetMultiplierSymbolSprite();
@@ -1915,7 +1915,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (pWinstack != null)
 			{
 				pWinstack.ResetForNewSpin();
-				pWinstack.SetBonusGuaranteeShouldAppear(shouldAppear: false);
+				pWinstack.SetBonusGuaranteeShouldAppear(false);
 				MakeWinstackInvisible();
 			}
 		}

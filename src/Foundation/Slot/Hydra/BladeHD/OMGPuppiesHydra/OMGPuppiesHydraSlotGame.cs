@@ -451,7 +451,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetStingers(pAssetMap_Blade.pSamples_BladeStingers);
             pSlotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_CoinSpray, 3);
             pSlotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_Jewels, 4);
-            ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetUsingWinMeter(usingWinMeter: true);
+            ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetUsingWinMeter(true);
             ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).InitBigWinBeams(pAssetMap_Blade.pParticle_BladeHoG);
             ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).InitBigWinFaderSprite(assetMap_HydraBase.pTexture_coloredBox, 0.75f);
             ((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetBigWinFont(pAssetMap_Blade.pFont_BigWinFont, countupRect);
@@ -1454,7 +1454,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             else if (GetCurrentBonusID() == 6)
             {
                 FadeOutPicturesPays();
-                (pSlotCelebrationManager as OMGPuppiesHydraSlotCelebrations).SetHasPlayedStinger(hasPlayed: false);
+                (pSlotCelebrationManager as OMGPuppiesHydraSlotCelebrations).SetHasPlayedStinger(false);
                 pSprite_DummyTimer.QueueDummyAction(fCurrentTime, 3000f);
             }
         }
@@ -1475,7 +1475,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             // The "Bonus Triggered" banner holds for 3 s before the intro loop starts and the
             // banner fades.
             fTime += 3000f;
-            pSprite_DummyTimer.QueuePlaySound(fTime, assetMap_OMGPuppies.pSample_FS_INTRO_LOOP, bLooping: true);
+            pSprite_DummyTimer.QueuePlaySound(fTime, assetMap_OMGPuppies.pSample_FS_INTRO_LOOP, true);
             pSprite_BonusFont.QueueFade(fTime, 1f, 0f, 250f);
             fTime += 250f;
             for (int iOverlay = 1; iOverlay < 4; iOverlay++)

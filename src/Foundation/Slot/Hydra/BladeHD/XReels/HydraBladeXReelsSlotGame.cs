@@ -808,7 +808,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels {
     public override void StartCountup(long winAmount) {
       if (!bInstaSpinsEnabled) {
         SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(winAmount, _iLastSpunBet, m_eCurrentDenomination,
-          isDreamWorld: bDreamWorld, isFreeSpin: IsDoingFreeSpins, wasPaidFor: PaidForSpin()));
+          bDreamWorld, IsDoingFreeSpins, PaidForSpin()));
       } else {
         if (IsDoingFreeSpins) {
           m_i64FreeSpinWinAmount += winAmount;

@@ -123,7 +123,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 
 		public override void CreatePayline(WinningLineInfo payline)
 		{
-			List<HydraSymbol> symbolsInPayline = payline.GetSymbolsInPayline();
+			PhantomArrayList<HydraSymbol> symbolsInPayline = payline.GetSymbolsInPayline();
 			for (int i = 0; i < symbolsInPayline.Size(); i++)
 			{
 				HydraSymbol hydraSymbol = symbolsInPayline.At(i);

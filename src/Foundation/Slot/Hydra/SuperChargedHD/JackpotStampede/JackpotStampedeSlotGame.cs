@@ -523,7 +523,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 		/// </summary>
 		public void ShowMiniSetWinAmount(int setID)
 		{
-			PhantomSprite miniSetCredits = GetSuperChargedReelSetFont (setID, GetSuperChargedWinAmountRect (setID));
+			PhantomSprite miniSetCredits = GetSuperChargedReelSetFont (setID, GetSuperChargedWinAmountRect (setID), 0f);
 			miniSetCredits.SetFadeLevel (1.0f);
 			((HydraSuperChargedReelsCelebrationsHD)pSlotCelebrationManager).SetMiniSetWinFont(miniSetCredits, setID - 1);
 		}
@@ -532,7 +532,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 		{
 			// Hides the labels for sets 1 to 3. The free-spin sets 5 to 7 share the same labels.
 			for (int i = 0; i < 3; i++) {
-				PhantomSprite miniSetCredits = GetSuperChargedReelSetFont (i + 1, GetSuperChargedWinAmountRect (i + 1));
+				PhantomSprite miniSetCredits = GetSuperChargedReelSetFont (i + 1, GetSuperChargedWinAmountRect (i + 1), 0f);
 				miniSetCredits.SetFadeLevel (0.0f);
 				((HydraSuperChargedReelsCelebrationsHD)pSlotCelebrationManager).SetMiniSetWinFont(miniSetCredits, i);
 			}
@@ -1059,7 +1059,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 			newBonus.bNeedsToShowPaylineInfo 			= false;
 			newBonus.bNeedToShowTriggeredText 			= true;
 			newBonus.eTaskType 							= BonusRoundTasks.BONUS;
-			newBonus.iUniqueID 							= BonusIDs.FREESPIN_TRANS_IN;
+			newBonus.iUniqueID 							= HydraSuperChargedSlotEnumsHD.BONUS_TRANS_IN;
 			newBonus.fTimeToShowTriggered 				= GetTimeToShowTriggeredForBonus(newBonus.iUniqueID);
 			newBonus.fTimeToTransitionOutOf 			= GetTimeToTransitionOutOfForBonus(newBonus.iUniqueID);
 			newBonus.m_bUsePayoutTaskQueue 				= false;
@@ -1094,7 +1094,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 		{
 			float l_currentTime = PhantomUtil.PhantomGetTimeMS();
 
-			if (GetCurrentBonusID() == BonusIDs.FREESPIN_TRANS_IN) {
+			if (GetCurrentBonusID() == HydraSuperChargedSlotEnumsHD.BONUS_TRANS_IN) {
 				// The bells are timed to start after the stampede voice-over and the
 				// full-wild-reel offset.
 				pSprite_TransitionDummy.QueuePlaySound (l_currentTime  + GetTimerOffSet() + assetMap_JS.pSample_Jackpot_Stampede_Its_A_Stampede.GetAssetDuration (), assetMap_Blade.pSample_Bells, false);

@@ -640,7 +640,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BeyondOlympusFireSurge
 			HydraPhantomButtonPalette tButtonPallet = new HydraPhantomButtonPalette();
 			for (int i = 0; i < 12; ++i) {
 				PhantomRect tButtonRect = GetPickemButtonRect(i);
-				HydraPhantomButton tButtonObject = new HydraPhantomButton(tButtonRect, tButtonRect.Center(), null, (HydraPhantomButton.HandleButtonEvent) null, null, null);
+				HydraPhantomButton tButtonObject = new HydraPhantomButton(tButtonRect, tButtonRect.Center(), null, null, null, null);
 				tButtonObject.SetEventID(i);
 				tButtonPallet.AddButton(tButtonObject, false);
 			}

@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.JewelOfTheDragon
         /// </returns>
         public int GetOffsetGivenReelstop(int iReelStop)
         {
-            return GetArrayListValueAt(Key_ArrayList: _STR_VALUE_HZ_NUDGED, iIndex: iReelStop);
+            return GetArrayListValueAt(_STR_VALUE_HZ_NUDGED, iReelStop);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.JewelOfTheDragon
 
         public int GetBonusScatterPay(int iNumberOfBonusSymbolsLanded)
         {
-            return GetArrayListValueAt(Key_ArrayList: _STR_VALUE_BONUS_SCATTER_PAY, iIndex: iNumberOfBonusSymbolsLanded);
+            return GetArrayListValueAt(_STR_VALUE_BONUS_SCATTER_PAY, iNumberOfBonusSymbolsLanded);
         }
 
         public bool GoingToNudgeHotZone()

@@ -438,7 +438,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			hydraReelSet.SetIsActive(isActive: true);
 			hydraReelSet.SetIsVisible(isVisible: true);
-			hydraReelSet.SetDoBroadcastLineInfo(doBroadcastLineData: true);
+			hydraReelSet.SetDoBroadcastLineInfo(true);
 		}
 
 		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
@@ -466,11 +466,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				{
 					hydraSlotReel.SetReelStopSound(pAssetMap.pSample_Set3_BG_ReelStop1_4);
 				}
-				hydraSlotReel.SetUseDirectSymbolSizeOption(useDirectSizing: true);
+				hydraSlotReel.SetUseDirectSymbolSizeOption(true);
 			}
 			hydraReelSet.SetIsActive(isActive: false);
 			hydraReelSet.SetIsVisible(isVisible: false);
-			hydraReelSet.SetDoBroadcastLineInfo(doBroadcastLineData: false);
+			hydraReelSet.SetDoBroadcastLineInfo(false);
 			hydraReelSet.Init();
 			pListReelSets.Add(hydraReelSet);
 		}
@@ -502,7 +502,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			foreach (PhantomRect pickemRect in pickemRects)
 			{
 				HydraPhantomButton hydraPhantomButton = new HydraPhantomButton(pickemRect, pickemRect.Center(), null, null, null, null);
-				hydraPhantomButton.SetEnabled(enabled: true);
+				hydraPhantomButton.SetEnabled(true);
 				hydraPhantomButton.SetEventID(num);
 				num++;
 				hydraPhantomButtonPalette.AddButton(hydraPhantomButton);
@@ -535,7 +535,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			tallyFontSprite.SetDrawWithinWidth(rects[7].w);
 			tallyFontSprite.SetFadeLevel(0f);
 			tallyAccumulator = new CreditAccumulator(tallyFontSprite);
-			tallyAccumulator.SetUsesAbbreviatedMoneyString(usesAbbr: true);
+			tallyAccumulator.SetUsesAbbreviatedMoneyString(true);
 		}
 
 		/// <summary>
@@ -743,7 +743,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 					}
 					else
 					{
-						reelSymbol.SetAnimationEnabled(animationEnabled: false);
+						reelSymbol.SetAnimationEnabled(false);
 					}
 				}
 			}
@@ -761,7 +761,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			pSymbol_LockingWildBonus.SetAECompAsSymbolAnimation(pAssetMap.pArray_LockingBlueAnimation[iLockingWild_ReelID]);
 			pSymbol_LockingWildBonus.StartAnimation(WinningLineTypes.NORMAL_PAYLINE);
 			pAssetMap.pSample_QHF_LockedWild.Play();
-			HydraTime.StartTimer(1000f, isLooping: false, iTimerID_LastReelLockingWild, LockingWildBonusFinished);
+			HydraTime.StartTimer(1000f, false, iTimerID_LastReelLockingWild, LockingWildBonusFinished);
 		}
 
 		private void LockingWildBonusFinished()
@@ -1540,7 +1540,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			hydraReelSet.SetIsActive(isActive: true);
 			hydraReelSet.SetIsVisible(isVisible: true);
-			hydraReelSet.SetDoBroadcastLineInfo(doBroadcastLineData: true);
+			hydraReelSet.SetDoBroadcastLineInfo(true);
 			int num = 0;
 			while (num < pListReelSets.Size())
 			{
@@ -1548,7 +1548,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				{
 					pListReelSets.At(num).SetIsActive(isActive: false);
 					pListReelSets.At(num).SetIsVisible(isVisible: false);
-					pListReelSets.At(num).SetDoBroadcastLineInfo(doBroadcastLineData: false);
+					pListReelSets.At(num).SetDoBroadcastLineInfo(false);
 				}
 				num++;
 			}
@@ -1572,7 +1572,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			hydraReelSet.SetIsActive(isActive: false);
 			hydraReelSet.SetIsVisible(isVisible: false);
-			hydraReelSet.SetDoBroadcastLineInfo(doBroadcastLineData: false);
+			hydraReelSet.SetDoBroadcastLineInfo(false);
 			// Fever uses set 2, locking wilds set 3, and both multiplier rounds share set 1. Any
 			// other value would leave the base set reactivated.
 			switch (winningRound)
@@ -1590,7 +1590,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			}
 			hydraReelSet.SetIsActive(isActive: true);
 			hydraReelSet.SetIsVisible(isVisible: true);
-			hydraReelSet.SetDoBroadcastLineInfo(doBroadcastLineData: true);
+			hydraReelSet.SetDoBroadcastLineInfo(true);
 			// Makes the first free spin use the long 1900 ms first-reel spin. It is cleared when
 			// the last reel lands.
 			bFirstFreeSpinsSpin = true;

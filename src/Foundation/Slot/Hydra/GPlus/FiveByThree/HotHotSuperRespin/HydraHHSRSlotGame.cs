@@ -1047,7 +1047,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
         {
             base.InstaSpinReels(bBroadcastSpinStarted);
             //additional clause to protect against random hhsr fires as well as scatters causing spin engine crashes
-            while (HydraSlotGame.bTestBaseGameOnly && GetIsReelFilledWithLockables(GetAppropriateReelSet(), 0))
+            while (bTestBaseGameOnly && GetIsReelFilledWithLockables(GetAppropriateReelSet(), 0))
             {
                 base.InstaSpinReels(false);
             }

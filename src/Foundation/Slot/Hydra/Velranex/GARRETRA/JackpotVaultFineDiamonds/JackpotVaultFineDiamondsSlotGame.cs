@@ -262,24 +262,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				pSymbols_Free[i] = hydraSymbol2;
 			}
 			pSymbols_Main[0].SetWildBehavior(bIsWild: true, bCanGenerateMultiplier: false);
-			pSymbols_Main[0].SetIsBonusSymbol(bIsBonus: true);
-			pSymbols_Main[0].SetIsScatterSymbol(bIsScatter: true);
+			pSymbols_Main[0].SetIsBonusSymbol(true);
+			pSymbols_Main[0].SetIsScatterSymbol(true);
 			pSymbols_Main[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
-			pSymbols_Main[0].SetScattersMustBeAdjacentBehavior(bScattersMustBeAdjacent: true);
-			pSymbols_Main[13].SetIsBonusSymbol(bIsBonus: true);
+			pSymbols_Main[0].SetScattersMustBeAdjacentBehavior(true);
+			pSymbols_Main[13].SetIsBonusSymbol(true);
 			pSymbols_Main[13].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
-			pSymbols_Main[13].SetIsScatterSymbol(bIsScatter: true);
-			pSymbols_Main[13].SetScattersMustBeAdjacentBehavior(bScattersMustBeAdjacent: true);
+			pSymbols_Main[13].SetIsScatterSymbol(true);
+			pSymbols_Main[13].SetScattersMustBeAdjacentBehavior(true);
 			pSymbols_Free[0].SetWildBehavior(bIsWild: true, bCanGenerateMultiplier: false);
-			pSymbols_Free[0].SetIsBonusSymbol(bIsBonus: false);
-			pSymbols_Free[0].SetIsScatterSymbol(bIsScatter: false);
+			pSymbols_Free[0].SetIsBonusSymbol(false);
+			pSymbols_Free[0].SetIsScatterSymbol(false);
 			pSymbols_Free[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
-			pSymbols_Free[0].SetScattersMustBeAdjacentBehavior(bScattersMustBeAdjacent: false);
+			pSymbols_Free[0].SetScattersMustBeAdjacentBehavior(false);
 			pSymbols_Free[12].SetWildBehavior(bIsWild: false, bCanGenerateMultiplier: false);
-			pSymbols_Free[12].SetIsBonusSymbol(bIsBonus: true);
-			pSymbols_Free[12].SetIsScatterSymbol(bIsScatter: true);
+			pSymbols_Free[12].SetIsBonusSymbol(true);
+			pSymbols_Free[12].SetIsScatterSymbol(true);
 			pSymbols_Free[12].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
-			pSymbols_Free[12].SetScattersMustBeAdjacentBehavior(bScattersMustBeAdjacent: true);
+			pSymbols_Free[12].SetScattersMustBeAdjacentBehavior(true);
 		}
 
 		protected override void InitReelSets()
@@ -302,7 +302,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			jackpotVaultFineDiamondsReelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
 			jackpotVaultFineDiamondsReelSet.SetMessageFont(GetGARRETRAMessageFont());
 			jackpotVaultFineDiamondsReelSet.SetDashboardMessageRect(GetGARRETRAMessageFontRect());
-			jackpotVaultFineDiamondsReelSet.SetUsePaylineColorOnMessageText(bUsePaylineColor: false);
+			jackpotVaultFineDiamondsReelSet.SetUsePaylineColorOnMessageText(false);
 			for (int i = GetFirstSymbolIndex(); i <= GetHighestAnywayPayingSymbolIndex(); i++)
 			{
 				payingSymbols.Add(symbols[i].Clone());
@@ -321,16 +321,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// The free set starts hidden. With bTestFreeSpins both sets start hidden and inactive.
 			if (reelSetID == 1 || bTestFreeSpins)
 			{
-				jackpotVaultFineDiamondsReelSet.SetIsActive(bIsActive: false);
-				jackpotVaultFineDiamondsReelSet.SetIsVisible(bIsVisible: false);
-				jackpotVaultFineDiamondsReelSet.SetDoBroadcastLineInfo(bDoBroadcast: false);
+				jackpotVaultFineDiamondsReelSet.SetIsActive(false);
+				jackpotVaultFineDiamondsReelSet.SetIsVisible(false);
+				jackpotVaultFineDiamondsReelSet.SetDoBroadcastLineInfo(false);
 				jackpotVaultFineDiamondsReelSet.SetEncouragementMessage("Bonus Reels in Play!");
 			}
 			else
 			{
-				jackpotVaultFineDiamondsReelSet.SetIsActive(bIsActive: true);
-				jackpotVaultFineDiamondsReelSet.SetIsVisible(bIsVisible: true);
-				jackpotVaultFineDiamondsReelSet.SetDoBroadcastLineInfo(bDoBroadcast: true);
+				jackpotVaultFineDiamondsReelSet.SetIsActive(true);
+				jackpotVaultFineDiamondsReelSet.SetIsVisible(true);
+				jackpotVaultFineDiamondsReelSet.SetDoBroadcastLineInfo(true);
 				jackpotVaultFineDiamondsReelSet.SetEncouragementMessage(string.Empty);
 			}
 			jackpotVaultFineDiamondsReelSet.Init();
@@ -419,12 +419,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				assetMap_JackpotVault.pSamples_Bangups[16],
 				assetMap_JackpotVault.pSamples_Bangups[17]
 			};
-			pSlotCelebrationManager.SetAllowBangUpIndexToChangeBecauseOfBetLevel(allow: false);
+			pSlotCelebrationManager.SetAllowBangUpIndexToChangeBecauseOfBetLevel(false);
 			pSlotCelebrationManager.InitBaseSamples(samples);
 			PhantomParticleSystem particleSys = pAssetMap_Velranex.pParticle_GlowCoins;
 			particleSys.SetLoopFlag(bLoop: true);
 			pSlotCelebrationManager.AddMainParticleSystem(particleSys, 1);
-			pSlotCelebrationManager.SetMainAreaParticleSystemToLoopWithDelay(1, bLoop: true, 2500f);
+			pSlotCelebrationManager.SetMainAreaParticleSystemToLoopWithDelay(1, true, 2500f);
 			pSlotCelebrationManager.SetForceStopLoopingParticleSample(bForceStopLoopingParticlesOnEndCycle: true);
 			(pSlotCelebrationManager as JackpotVaultFineDiamondsCelebration).SetBangups(assetMap_JackpotVault.pSamples_Bangups);
 			(pSlotCelebrationManager as JackpotVaultFineDiamondsCelebration).SetBigWinSample(assetMap_JackpotVault.pSamples_Bangups[17]);
@@ -1132,15 +1132,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			ReShowBonusSymbols();
 			pSprite_LogoInfoText.SetFadeLevel(0f);
 			pSprite_BonusInPlayInfoText.SetFadeLevel(1f);
-			pListReelSets.At(0).SetIsActive(bIsActive: false);
-			pListReelSets.At(0).SetIsVisible(bIsVisible: false);
-			pListReelSets.At(0).SetDoBroadcastLineInfo(bDoBroadcast: false);
+			pListReelSets.At(0).SetIsActive(false);
+			pListReelSets.At(0).SetIsVisible(false);
+			pListReelSets.At(0).SetDoBroadcastLineInfo(false);
 			// The free set is randomised before it is shown, so its first frame is not the last
 			// free-game result.
 			pListReelSets.At(1).RandomizeReels();
-			pListReelSets.At(1).SetIsVisible(bIsVisible: true);
-			pListReelSets.At(1).SetIsActive(bIsActive: true);
-			pListReelSets.At(1).SetDoBroadcastLineInfo(bDoBroadcast: true);
+			pListReelSets.At(1).SetIsVisible(true);
+			pListReelSets.At(1).SetIsActive(true);
+			pListReelSets.At(1).SetDoBroadcastLineInfo(true);
 		}
 
 		public override void CalibrateNormalSpins()
@@ -1178,12 +1178,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			ClearAnimation();
 			pListReelSets.At(1).ClearWinningLines();
 			pListReelSets.At(1).EndPaylineCycle();
-			pListReelSets.At(1).SetIsActive(bIsActive: false);
-			pListReelSets.At(1).SetIsVisible(bIsVisible: false);
-			pListReelSets.At(1).SetDoBroadcastLineInfo(bDoBroadcast: false);
-			pListReelSets.At(0).SetIsVisible(bIsVisible: true);
-			pListReelSets.At(0).SetIsActive(bIsActive: true);
-			pListReelSets.At(0).SetDoBroadcastLineInfo(bDoBroadcast: true);
+			pListReelSets.At(1).SetIsActive(false);
+			pListReelSets.At(1).SetIsVisible(false);
+			pListReelSets.At(1).SetDoBroadcastLineInfo(false);
+			pListReelSets.At(0).SetIsVisible(true);
+			pListReelSets.At(0).SetIsActive(true);
+			pListReelSets.At(0).SetDoBroadcastLineInfo(true);
 			pSprite_ReelPlate.SetColor(pColor_BaseGameBgColor);
 		}
 
@@ -2268,21 +2268,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		{
 			if (bCheatPickemConditionsBeenMet)
 			{
-				pCheatWindow.SetCheatTextColor(iCheatPickemButtonIdx, bIsGreen: true);
+				pCheatWindow.SetCheatTextColor(iCheatPickemButtonIdx, true);
 			}
 			else
 			{
-				pCheatWindow.SetCheatTextColor(iCheatPickemButtonIdx, bIsGreen: false);
+				pCheatWindow.SetCheatTextColor(iCheatPickemButtonIdx, false);
 			}
 			if (iCheatPickemPrize == -1)
 			{
 				pCheatWindow.SetCheatText(iCheatPickemPrizeButtonIdx, "Force Prize: None");
-				pCheatWindow.SetCheatTextColor(iCheatPickemPrizeButtonIdx, bIsGreen: false);
+				pCheatWindow.SetCheatTextColor(iCheatPickemPrizeButtonIdx, false);
 			}
 			else
 			{
 				pCheatWindow.SetCheatText(iCheatPickemPrizeButtonIdx, "Force Prize: " + sCheatPickemPrizeTexts[iCheatPickemPrize]);
-				pCheatWindow.SetCheatTextColor(iCheatPickemPrizeButtonIdx, bIsGreen: true);
+				pCheatWindow.SetCheatTextColor(iCheatPickemPrizeButtonIdx, true);
 			}
 		}
 	}
