@@ -2,9 +2,10 @@
 // a GameObject holding RENNOTIA.Client.F88.F88ClientInitiator, whose serialized _coroutinePrefab points at the
 // CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines) — then runs the frame loop of the Unity
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
-// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance.
+// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance, and
+// one for each error popup the client shows.
 //   dotnet run --project host -- [frames] [--guest]
-//     frames: default 600, 60 frames a second of game time
+//     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
 //     --tap WHAT@FRAME: a press delivered before that frame as the engine's event system would (see Tap):
 //       lobby-slot:<id>   the lobby's play button of slot <id>;  spin   the slot's spin button
@@ -43,8 +44,12 @@ static class Program
 
 		Type clientType = Type.GetType("RENNOTIA.Client.F88Client, Game", true);
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
+		Type errorPopupType = Type.GetType("RENNOTIA.Client.F88.F88ErrorPopup, Game", true);
 		string shownState = null;
+		string shownPopup = null;
 		int ran = 0;
+		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
 			foreach (KeyValuePair<int, string> tap in taps)
@@ -52,11 +57,21 @@ static class Program
 					Tap(tap.Value);
 			UnityEngine.Engine.RunFrame();
 			ran++;
+			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
+			if (ahead > 0)
+				System.Threading.Thread.Sleep(ahead);
 			string state = DescribeState(clientType);
 			if (state != null && state != shownState)
 			{
 				shownState = state;
 				Console.WriteLine("host: frame {0}: {1}", ran, state);
+			}
+			string popup = DescribeErrorPopup(errorPopupType);
+			if (popup != shownPopup)
+			{
+				shownPopup = popup;
+				if (popup != null)
+					Console.WriteLine("host: frame {0}: error popup shown: {1}", ran, popup);
 			}
 			if (guest)
 			{
@@ -92,6 +107,22 @@ static class Program
 		if (credits != null)
 			credits = credits.GetType().GetProperty("Value").GetValue(credits);
 		return string.Format("state {0}, player {1} balance {2}", state.GetType().Name, id, credits);
+	}
+
+	// "Error ID: 1 - Oh No! We're experiencing …" while the client's error popup is shown, else null.
+	static string DescribeErrorPopup(Type errorPopupType)
+	{
+		Component popup = (Component)UnityEngine.Object.FindObjectOfType(errorPopupType);
+		if (popup == null || !popup.gameObject.activeInHierarchy)
+			return null;
+		BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
+		string text = "";
+		foreach (string field in new[] { "_errorCode", "_title", "_message" })
+		{
+			UnityEngine.UI.Text label = errorPopupType.GetField(field, all).GetValue(popup) as UnityEngine.UI.Text;
+			text += (text.Length > 0 ? " - " : "") + (label != null ? label.text : "").Replace("\n", " ");
+		}
+		return text;
 	}
 
 	/// <summary>

@@ -229,6 +229,10 @@ namespace RENNOTIA.Foundation
         {
             SetSampleType((int)type);
         }
+        public void SetSampleType(SampleTypes type)
+        {
+            SetSampleType((int)type);
+        }
         public int GetSampleType()
         {
             return _iSampleType;
@@ -536,6 +540,10 @@ namespace RENNOTIA.Foundation
             //set default flags
             SetFadeIn(fadeInDuration, MAX_VOLUME, PS_AUTO_LOOP);
         }
+        public void SetFadeIn(float fadeInDuration, float endingVol, FadeTypes fadeType)
+        {
+            SetFadeIn(fadeInDuration, endingVol);
+        }
         public void SetFadeIn(float fadeInDuration, float endingVol, int dwPlayStyleFlags = PS_AUTO_LOOP)
         {
             _bFadingIn = true;
@@ -584,6 +592,10 @@ namespace RENNOTIA.Foundation
             // -1 means fade out from the current effective volume, and the sound is stopped at the
             // end of the fade.
             SetFadeOut(fadeOutDuration, -1, ((int)PhantomSample.PS_STOP_AFTER_FADE));
+        }
+        public void SetFadeOut(float fadeOutDuration, float startingVol, FadeTypes fadeType)
+        {
+            SetFadeOut(fadeOutDuration, startingVol);
         }
         public void SetFadeOut(float fadeOutDuration, float startingVol, int dwFinishFadeFlags = PS_STOP_AFTER_FADE)
         {

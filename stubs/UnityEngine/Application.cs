@@ -101,9 +101,11 @@ namespace UnityEngine
 			get { return Path.Combine(dataPath, "StreamingAssets"); }
 		}
 
+		// A desktop player of a platform the game builds for (its asset bundle folders name Android, iOS, WebGL,
+		// Windows and OSX only).
 		public static RuntimePlatform platform
 		{
-			get { return RuntimePlatform.LinuxPlayer; }
+			get { return RuntimePlatform.WindowsPlayer; }
 		}
 
 		public static bool isEditor

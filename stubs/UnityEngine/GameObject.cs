@@ -242,9 +242,10 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		void CollectInChildren<T>(bool includeInactive, List<T> results, bool firstOnly)
+		// searchSelf: this object's own components are searched even when it is inactive (GetComponentInChildren).
+		void CollectInChildren<T>(bool includeInactive, List<T> results, bool firstOnly, bool searchSelf = false)
 		{
-			if (!includeInactive && !activeInHierarchy)
+			if (!includeInactive && !activeInHierarchy && !searchSelf)
 			{
 				return;
 			}
@@ -258,6 +259,10 @@ namespace UnityEngine
 						return;
 					}
 				}
+			}
+			if (!includeInactive && !activeInHierarchy)
+			{
+				return;
 			}
 			foreach (Transform child in m_Transform.m_Children)
 			{
@@ -277,12 +282,17 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			List<T> list = new List<T>();
-			CollectInChildren(includeInactive, list, true);
+			CollectInChildren(includeInactive, list, true, true);
 			return list.Count > 0 ? list[0] : default(T);
 		}
 
 		public Component GetComponentInChildren(Type type, bool includeInactive = false)
 		{
+			Component own = GetComponent(type);
+			if (own != null)
+			{
+				return own;
+			}
 			Component[] all = GetComponentsInChildren(type, includeInactive);
 			return all.Length > 0 ? all[0] : null;
 		}

@@ -65,7 +65,8 @@ public sealed class SleepTimeout
 		// Stable for this machine and user, 40 hex digits as on a desktop player; a caller may set another.
 		public static string deviceUniqueIdentifier { get; set; } = MachineId();
 		public static DeviceType deviceType { get; set; } = DeviceType.Desktop;
-		public static string operatingSystem { get; set; } = Environment.OSVersion.ToString();
+		// As a player reports it: name, version and word size ("Unix 6.8.0.0 64bit").
+		public static string operatingSystem { get; set; } = Environment.OSVersion.Platform + " " + Environment.OSVersion.Version + (Environment.Is64BitOperatingSystem ? " 64bit" : " 32bit");
 		public static string processorType { get; set; } = "x86_64";
 		public static int processorCount { get; set; } = Environment.ProcessorCount;
 		public static int processorFrequency { get; set; } = 2000;
@@ -114,20 +115,26 @@ public sealed class SleepTimeout
 		public static void Vibrate() { }
 	}
 
-	// Not on Android: every Java call answers its type's default.
+	// Not on Android: every Java call answers its type's default, except that a Java object asked for is a blank one
+	// (so a chain of calls, as the game makes them, answers defaults rather than failing halfway).
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)
 		{
 		}
 
-		public T Call<T>(string methodName, params object[] args) { return default(T); }
+		static T Answer<T>()
+		{
+			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(null) : default(T);
+		}
+
+		public T Call<T>(string methodName, params object[] args) { return Answer<T>(); }
 		public void Call(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
+		public T CallStatic<T>(string methodName, params object[] args) { return Answer<T>(); }
 		public void CallStatic(string methodName, params object[] args) { }
-		public T Get<T>(string fieldName) { return default(T); }
+		public T Get<T>(string fieldName) { return Answer<T>(); }
 		public void Set<T>(string fieldName, T val) { }
-		public T GetStatic<T>(string fieldName) { return default(T); }
+		public T GetStatic<T>(string fieldName) { return Answer<T>(); }
 		public void SetStatic<T>(string fieldName, T val) { }
 		public void Dispose() { }
 	}

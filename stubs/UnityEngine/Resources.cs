@@ -553,12 +553,17 @@ namespace UnityEngine
 					Debug.LogWarning("Asset " + defaultName + ": unknown ScriptableObject type");
 					return null;
 				}
-				ScriptableObject so = ScriptableObject.CreateInstance(type);
+				ScriptableObject.s_Loading = true;
+				ScriptableObject so;
+				try { so = ScriptableObject.CreateInstance(type); }
+				finally { ScriptableObject.s_Loading = false; }
 				so.name = defaultName;
 				if (doc.RootElement.TryGetProperty("fields", out v) && v.ValueKind == JsonValueKind.Object)
 				{
 					SetMembers(so, v, new Context());
 				}
+				Engine.CallMessage(so, "Awake");
+				Engine.CallMessage(so, "OnEnable");
 				return so;
 			}
 		}

@@ -47,9 +47,10 @@ namespace RENNOTIA.Client.F88
 
 		/// <summary>
 		/// Inverts the server flag: bad_spin true gives IsValidSpin false. With the key absent,
-		/// IsValidSpin stays false.
+		/// IsValidSpin stays false. A false flag is its type's default, which the client's settings
+		/// (DefaultValueHandling.Ignore) would skip, so this member always takes the value sent.
 		/// </summary>
-		[JsonProperty("bad_spin")]
+		[JsonProperty("bad_spin", DefaultValueHandling = DefaultValueHandling.Include)]
 		private bool BadSpin
 		{
 			get

@@ -290,6 +290,14 @@ namespace RENNOTIA.Foundation
 			DrawMid(x, y, m_iCurrentFrame, trans);
 		}
 
+		/// <summary>
+		/// Draws the current frame while the symbol animates, else its first frame.
+		/// </summary>
+		public void DrawMid(float x, float y, bool bAnimating, RenderTransform trans)
+		{
+			DrawMid(x, y, bAnimating ? m_iCurrentFrame : 0, trans);
+		}
+
 		public abstract AnimatingComposition Clone();
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
         protected DragonsFireHDAssetMap assetMap_DragonsFire = null;
 
         // -- Reference to the main reel frame.
-        protected PhantomPoint pPoint_ReelPlateMin = null;
+        protected PhantomPoint pPoint_ReelPlateMin = default(PhantomPoint);
 
         // -- Animation sprites for when displaying Picture Pays.
         protected PhantomSprite[] pSprite_PicturePays = null;           // Dragons themselves
@@ -49,7 +49,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
         protected PhantomSprite pSprite_PicturePayTransition = new PhantomSprite();           // Animation to play when transitioning to the 5th reel expanded view
 
         // -- Clipping rectagle to use when masking the Picture Pay dragon.
-        protected PhantomRect pRect_ScaledReelFrame = null;
+        protected PhantomRect pRect_ScaledReelFrame = default(PhantomRect);
 
         // -- Number of symbols in the expanded 5th reel.
         protected const int iNumReelSymbols = 20;

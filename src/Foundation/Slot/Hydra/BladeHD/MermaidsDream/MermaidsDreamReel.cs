@@ -47,17 +47,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 				}
 
 				// With no fade active, the symbol is not drawn on this path.
-				if (this.iFadeState == HydraSlotReel.ReelFadeStates.FADE_NONE)
+				if (this.iFadeState == ReelFadeStates.FADE_NONE)
 				{
 					continue;
 				}
-				else if (this.iFadeState == HydraSlotReel.ReelFadeStates.FADE_IN)
+				else if (this.iFadeState == ReelFadeStates.FADE_IN)
 				{
 					// Alpha is elapsed fade time over fade length. For example, 150 ms into a 300
 					// ms fade gives 0.5; the value is clamped below.
 					rtIn.color.a = (PhantomUtil.PhantomGetTimeMS() - this.fFadeTimer) / this.fFadeLength;
 				}
-				else if (this.iFadeState == HydraSlotReel.ReelFadeStates.FADE_OUT)
+				else if (this.iFadeState == ReelFadeStates.FADE_OUT)
 				{
 					// This is the inverse ramp: 150 ms into a 300 ms fade gives 0.5, and 300 ms
 					// gives 0.

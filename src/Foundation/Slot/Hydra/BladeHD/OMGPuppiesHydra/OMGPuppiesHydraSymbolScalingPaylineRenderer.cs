@@ -123,7 +123,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             // When a payline is both regular and a big-symbol win, both blocks run. The sprite
             // ends at the second meter position, and the second set of fades is queued on top of
             // the first at the same start time.
-            if (payline.winningLineType == LineTypes.REGULAR)
+            if (payline.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 pSprite_WinStackPopupFlash.SetMidPosition(pPoints_MeterPositions[0]);
                 QueueTopFlash(fStartTime);

@@ -43,7 +43,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		{
 		    // A rainbow pair shares one stop. The left reel draws it and the right reel reuses it,
 		    // so reels must be asked for in ascending order within a spin.
-		    if (iReelSetId == (int)ReelSetIndex.FREE_SPINS)
+		    if (iReelSetId == ReelRainbowsSlotEnums.REEL_SET_FREE)
 		    {
 		        if (bFSReelInRainbowState[iReel] && IsFSRainbowReelLeftOrRight(iReel) == 0)
 		        {
@@ -148,7 +148,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		{
 		    int iOffsetValue = 0;
 
-		    if (iReelSetId == (int)ReelSetIndex.FREE_SPINS && bFSReelInRainbowState[iReel])
+		    if (iReelSetId == ReelRainbowsSlotEnums.REEL_SET_FREE && bFSReelInRainbowState[iReel])
 		    {
                 // The right half of a pair reads its replacement two entries further on than the
                 // left half.
@@ -183,7 +183,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
             var iReelStops = new int[6];
             for (int i = 0; i < 6; i++)
             {
-                iReelStops[i] = GetNextReelStop((int)ReelSetIndex.FREE_SPINS, i);
+                iReelStops[i] = GetNextReelStop(ReelRainbowsSlotEnums.REEL_SET_FREE, i);
             }
             return iReelStops;
         }

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
     using RENNOTIA.Foundation.StateManger;
     using RENNOTIA.Streamliner.Phantom;
 
-    using PhantomTransform = RENNOTIA.Streamliner.Phantom.RenderTransform;
+    using PhantomTransform = RENNOTIA.Foundation.RenderTransform;
 
     /// <summary>
     /// Reel that can hide its first and last symbol slots during the trans-in animation and draws

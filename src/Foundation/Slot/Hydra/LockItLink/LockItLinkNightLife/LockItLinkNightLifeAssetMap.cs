@@ -520,7 +520,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// </summary>
         private void CreateHeartLandingAnimations()
         {
-            int index = (int)ESymbol.LockItHeartRed;
+            int index = LockItLinkNightLifeSlotEnums.SYMBOL_HEART;
 
             for (int i = 0; i < 2; ++i)
             {
@@ -544,7 +544,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     // them visible when handed out.
                     fullHeartSprite.SetFadeLevel(0f);
 
-                    if (index == (int)ESymbol.LockItHeartRed)
+                    if (index == LockItLinkNightLifeSlotEnums.SYMBOL_HEART)
                     {
                         fullHeartSprite.SetColor(color_BlueHeart);
                         this.sprite_HeartLandingAnimation_Red[j] = fullHeartSprite;
@@ -556,7 +556,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     }
                 }
 
-                index = (int)ESymbol.WheelBonus10;
+                index = LockItLinkNightLifeSlotEnums.SYMBOL_HEART_GRAND;
             }
         }
 
@@ -569,7 +569,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         {
             PhantomSprite heartSprite = new PhantomSprite();
 
-            if (iSymbolEnum == (int)ESymbol.LockItHeartRed)
+            if (iSymbolEnum == LockItLinkNightLifeSlotEnums.SYMBOL_HEART)
             {
                 if (this.heartLandingAnimation_Red_Counter >= this.sprite_HeartLandingAnimation_Red.Length)
                 {
@@ -745,19 +745,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             switch (iSymbolEnum)
             {
                 // BannerGrand
-                case (int)ESymbol.WheelBonus10:
+                case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_GRAND:
                     bannerSprite.CreateFromPhantomTexture(this.GetPhantomTextureFromJSON("SymBannerGrand"));
                     break;
                 // BannerMajor
-                case (int)ESymbol.WheelBonus9:
+                case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MAJOR:
                     bannerSprite.CreateFromPhantomTexture(this.GetPhantomTextureFromJSON("SymBannerMajor"));
                     break;
                 // BannerMinor
-                case (int)ESymbol.WheelBonus8:
+                case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MINOR:
                     bannerSprite.CreateFromPhantomTexture(this.GetPhantomTextureFromJSON("SymBannerMinor"));
                     break;
                 // BannerMini 
-                case (int)ESymbol.WheelBonus7:
+                case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MINI:
                     bannerSprite.CreateFromPhantomTexture(this.GetPhantomTextureFromJSON("SymBannerMini"));
                     break;
                 default:
@@ -1196,7 +1196,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// </summary>
         public PhantomSprite GetHeartPulseAnimationForLockItFeature(int iSymbolIndex, bool setLoops)
         {
-            if (iSymbolIndex == (int)ESymbol.LockItHeartRed)
+            if (iSymbolIndex == LockItLinkNightLifeSlotEnums.SYMBOL_HEART)
             {
                 if (this.heartPulseAnimations_Red_Counter >= this.sprite_HeartPulseAnimations_Red.Length)
                 {
@@ -1245,7 +1245,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             PhantomSprite heartSprite = new PhantomSprite();
             AnimatingAEComposition heartAnimation = this.aeComp_Sym_HeartFlash_AECompData.Clone();
 
-            if (iSymbolIndex == (int)ESymbol.LockItHeartRed)
+            if (iSymbolIndex == LockItLinkNightLifeSlotEnums.SYMBOL_HEART)
             {
                 heartSprite.SetColor(color_RedHeart);
             }
@@ -1273,7 +1273,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             AnimatingAEComposition heartAnimation;
 
             // Red Heart Bonus
-            if (iSymbolIndex == (int)ESymbol.LockItHeartRed)
+            if (iSymbolIndex == LockItLinkNightLifeSlotEnums.SYMBOL_HEART)
             {
                 heartAnimation = this.aeComp_SymRedHeartTrigger.Clone();
                 heartAnimation.ReplaceLayerWithPhantomSprite(9, fontSprite, false);
@@ -1285,19 +1285,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 switch (iSymbolIndex)
                 {
                     // BannerGrand
-                    case (int)ESymbol.WheelBonus10:
+                    case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_GRAND:
                         bannerSprite = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymBannerGrand"), this.coordLoader_LILNightLife.GetMidPoint(7));
                         break;
                     // BannerMajor
-                    case (int)ESymbol.WheelBonus9:
+                    case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MAJOR:
                         bannerSprite = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymBannerMajor"), this.coordLoader_LILNightLife.GetMidPoint(7));
                         break;
                     // BannerMinor
-                    case (int)ESymbol.WheelBonus8:
+                    case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MINOR:
                         bannerSprite = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymBannerMinor"), this.coordLoader_LILNightLife.GetMidPoint(7));
                         break;
                     // BannerMini 
-                    case (int)ESymbol.WheelBonus7:
+                    case LockItLinkNightLifeSlotEnums.SYMBOL_HEART_MINI:
                         bannerSprite = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymBannerMini"), this.coordLoader_LILNightLife.GetMidPoint(7));
                         break;
                     default:

@@ -232,7 +232,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 				#region Setup Decorator
 				// Plain hearts carry a prize as text; other heart kinds use their first decorator
 				// animation if they have one.
-				if(index == (int)HolidayDiamondSymbols.HEART)
+				if(index == LockitLinkHolidayDiamondsSlotEnums.SYMBOL_FEATURE_HEART)
 				{
 					PhantomSprite heartFont = (currentSymbol as LockItLinkDecoratedSymbol).GetDecoratorFontSprite();
 					phSpr = new PhantomSprite();

@@ -68,7 +68,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 		protected override int GetMysteryReplacementSymbol(int iClumpIndex, int iReelSetId, int iReel)
 		{
 			// Heart wildcard weighting for main/free/lockit link games.
-			if (iClumpIndex == HEART_ID && iReelSetId != (int)HolidayDiamondsReels.Index_Lockit)
+			if (iClumpIndex == HEART_ID && iReelSetId != LockitLinkHolidayDiamondsSlotEnums.REEL_SET_LOCKIT)
 			{
 				// Sim controlled landing on reel 2.
 				if (HEART_ID < CHEAT_iProgHeartToLand && iReel == 2) return CHEAT_iProgHeartToLand;
@@ -103,7 +103,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 			for(int i = 0; i < currentLockItReelState.Length; i++){
 				int[] reelStrip = GetLockItReelStrip(currentLockItReelState[i]);
 				for(int j = 0; j < reelStrip.Length; j++){
-					SavedReelProbs[(int)HolidayDiamondsReels.Index_Lockit][i][j]=reelStrip[j];
+					SavedReelProbs[LockitLinkHolidayDiamondsSlotEnums.REEL_SET_LOCKIT][i][j]=reelStrip[j];
 				}
 			}
 		}

@@ -41,7 +41,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.ClueConfidential
 		#endregion
 		#region Phantom Rect Objects
 		PhantomRect	symbolRect;
-		PhantomRect								pRectMagnifyIntersect							= null;
+		PhantomRect								pRectMagnifyIntersect							= default(PhantomRect);
 		#endregion
 		#region Boolean Trackers
 		bool									bPlayingIntro									= true;

@@ -142,7 +142,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst
 			this.ResetLockedReplicatedWildPresenceArrays();
 		}
 		
-		protected void HandleInputEvent(ControlPanel.ButtonEvent e)
+		protected void HandleInputEvent(ButtonEvent e)
 		{
 			if (e.controlName == "MenuButton")
 			{

@@ -2021,7 +2021,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MoonlitCarnival
                     paySym.SetAECompAsSymbolAnimationWithOffset(_assetMap_Game.aeComp_Sym_Bonus_Pay_AECompData, new PhantomPoint(0, -.006076389f - _fYOffsetForHalfASymbol));
                     // A double-height dummy symbol covers both halves of the bonus, so the payline
                     // box frames the full symbol.
-                    dummySym = new HydraSymbol(18, (SpriteSheet)null, symbolRect.w, symbolRect.h * 2);
+                    dummySym = new HydraSymbol(18, (AnimatingComposition)null, symbolRect.w, symbolRect.h * 2);
                     dummySym.SetMidPosition(testSymbol.GetMidPosition().Add(new PhantomPoint(0, symbolRect.h / 2)));
                     listDummySymbols.Add(dummySym);
                     freeSpinsBonusInfo.line.AddSymbolOfInterest(j, y);

@@ -1395,9 +1395,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.TheSlotSyndicate
 			
 			_assetMap_Game.sample_TSSCarWhoosh2.Play();
 			
-			AEComp enterComp = _sprite_FreeSpinsTransOutEnter.GetAEComp();
-			AEComp idleComp = _sprite_FreeSpinsTransOutIdle.GetAEComp();
-			AEComp exitComp = _sprite_FreeSpinsTransOutExit.GetAEComp();
+			AnimatingAEComposition enterComp = _sprite_FreeSpinsTransOutEnter.GetAEComp();
+			AnimatingAEComposition idleComp = _sprite_FreeSpinsTransOutIdle.GetAEComp();
+			AnimatingAEComposition exitComp = _sprite_FreeSpinsTransOutExit.GetAEComp();
 			
 			enterComp.GetLayer(14).GetReplacementSprite().SetText(HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
 			idleComp.GetLayer(13).GetReplacementSprite().SetText(HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));

@@ -29,7 +29,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 		private HydraSymbol[] _symbols_Game = null;
 		private HydraSymbol[] _symbols_Tall_Game = null;
 		
-		private PhantomPoint _point_CenterScreen = null;
+		private PhantomPoint _point_CenterScreen = default(PhantomPoint);
 		
 		//Game Base Sprites
 		private PhantomSprite _sprite_BKG_BG = null;
@@ -850,7 +850,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 			int iReelID = 0;
 			HydraSlotReel pSlotReel = null;
 			SequentialCyclingReelSet pReelSet = null;
-			PhantomRect rect = null;
+			PhantomRect rect = default(PhantomRect);
 			// Bounce height is 35 units on a 720-unit stage, as a fraction of stage height.
 			float fMaximumBounceHeight = 35.0f / 720.0f;
 			
@@ -928,7 +928,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 			bool bIsMainReelSet = reelSetID == AztecDawnSlotEnums.REEL_SET_MAIN;
 			
 			float fMaximumBounceHeight = 35.0f / 720.0f;
-			PhantomRect v_rectReel = null;
+			PhantomRect v_rectReel = default(PhantomRect);
 			HydraReelSet v_reelset = new AztecDawnReelSet(ShowAsCash);
 			v_reelset.SetNumberOfReels(AztecDawnSlotEnums.iReelRects[reelSetID].Length);
 			v_reelset.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);

@@ -396,7 +396,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChimneyStacksHD
 																					pSet.SetPaylinesBetCount					(m_iPaylinesBetCount);
 																					pSet.SetDoBroadcastLineInfo					(true);
 
-																					ChimneyStacksHDPaylineRenderer pRenderer	=	new ChimneyStacksHDPaylineRenderer();
+																					ChimneyStacksHDPaylineRenderer pRenderer	=	new ChimneyStacksHDPaylineRenderer(null, null);
 																					pRenderer.AddPayboxAnimation				(assetMap_ChimneyStacksHD.aeCompAnims		[ 9],
 																																 assetMap_ChimneyStacksHD.pParticle_Animations	[18].Clone(),
 																																 assetMap_ChimneyStacksHD.pParticle_Animations	[22].Clone());
@@ -487,7 +487,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChimneyStacksHD
 		public override void InitCelebrations()																	{
 																					// Get Win Animations
 																					ChimneyStacksHDSlotCelebrations
-																							pCelebrations					=	new ChimneyStacksHDSlotCelebrations();
+																							pCelebrations					=	new ChimneyStacksHDSlotCelebrations(ShowAsCash);
 																					pCelebrations			.SetBigWinAnimation(assetMap_ChimneyStacksHD.aeCompAnims[0]);
 
 																					int i;

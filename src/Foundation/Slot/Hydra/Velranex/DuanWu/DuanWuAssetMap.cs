@@ -121,6 +121,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
         public PhantomSample sample_QSDW_PF_TransIn;
         public PhantomSample sample_QSDW_PF_Loop;
         public PhantomSample sample_QSDW_PF_Pick;
+        public PhantomSample sample_QSDW_PF_Reveal;
        
         /// <summary>
         /// Index i of this array is paired with index i of STR_DUANWU_STINGERS. SetupSounds loads
@@ -471,6 +472,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
             sample_QSDW_PF_Loop = GetPhantomSample("QSDW_PF_Loop", true);
             sample_QSDW_PF_Pick = GetPhantomSample("QSDW_PF_Pick", true);
             sample_QSDW_PF_TransIn = GetPhantomSample("QSDW_PF_TransIn", true);
+            sample_QSDW_PF_Reveal = GetPhantomSample("QSDW_PF_Reveal", true);
 
         }
 

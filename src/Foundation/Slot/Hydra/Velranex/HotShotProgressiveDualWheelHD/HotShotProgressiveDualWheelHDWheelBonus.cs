@@ -570,7 +570,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveDualWheelHD
 					case STATE_REVEAL_WHEEL_MULTI:
 						if (CurrentWheelStopped())
 						{
-							iNumFreeSpins = hWheel_FSCount.GetCurrentWedgeValue();
+							iNumFreeSpins = (int)hWheel_FSCount.GetCurrentWedgeValue();
 							ShowFSAwarded(fTimeNow, iNumFreeSpins);
 							if (!bInstaSpinsEnabled)
 							{

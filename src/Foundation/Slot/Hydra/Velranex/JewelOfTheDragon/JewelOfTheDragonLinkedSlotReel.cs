@@ -42,7 +42,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.JewelOfTheDragon
         /// The array is kept by reference, not copied. Children must be set before the first Update
         /// or shift on this reel, because the master loops over this array without a null check.
         /// </summary>
-        public void SetSlotReelsAsChildren(JewelOfTheDragonLinkedSlotReel[] slotReelNewChildren)
+        public void SetSlotReelsAsChildren(params JewelOfTheDragonLinkedSlotReel[] slotReelNewChildren)
         {
             linkedSlotReels_Children = slotReelNewChildren;
             bMasterReel = true;

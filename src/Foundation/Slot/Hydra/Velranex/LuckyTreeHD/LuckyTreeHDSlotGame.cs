@@ -473,7 +473,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
                 newReelSet.Add(newReel);
             }
             
-			LuckyTreeHDPaylineRenderer newPaylineRenderer = new LuckyTreeHDPaylineRenderer();
+			LuckyTreeHDPaylineRenderer newPaylineRenderer = new LuckyTreeHDPaylineRenderer(null, null);
 			newPaylineRenderer.AddOnReelWinAmountFont(assetMap_LuckyTree.pFont_SymbolPay, assetMap_LuckyTree.coordLoader.GetRect(1));
 			newReelSet.AttachPaylineRenderer(newPaylineRenderer);
 			

@@ -848,7 +848,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
 
 
-        public override long GetTotalBetAmount( bool includeFeatureBet )
+        public override long GetTotalBetAmount( bool includeFeatureBet = true )
 
         {
 

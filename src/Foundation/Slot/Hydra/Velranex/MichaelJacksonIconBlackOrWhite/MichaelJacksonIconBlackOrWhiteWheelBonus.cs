@@ -146,8 +146,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
             // The speaker sprite is cloned for each side, so the left and right layers do not
             // share one instance.
-            _sprite_PickEmBKG = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_Trans_In_AECompData.Clone() as PhantomAECompData, _point_CenterScreen, 0f);
-            PhantomSprite sprite_PickEm_ATTACH_Speaker = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_ATTACH_Speaker_AECompData.Clone() as PhantomAECompData, _point_CenterScreen, 1f);
+            _sprite_PickEmBKG = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_Trans_In_AECompData.Clone() as AnimatingAEComposition, _point_CenterScreen, 0f);
+            PhantomSprite sprite_PickEm_ATTACH_Speaker = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_ATTACH_Speaker_AECompData.Clone() as AnimatingAEComposition, _point_CenterScreen, 1f);
             _sprite_PickEmBKG.GetAEComp().ReplaceLayerWithPhantomSprite((int)MichaelJacksonIconBlackOrWhiteCoords.PickEmAECLayerIDs.WHEEL_SPEAKER_RIGHT, sprite_PickEm_ATTACH_Speaker.Clone() as PhantomSprite, false);
             _sprite_PickEmBKG.GetAEComp().ReplaceLayerWithPhantomSprite((int)MichaelJacksonIconBlackOrWhiteCoords.PickEmAECLayerIDs.WHEEL_SPEAKER_LEFT, sprite_PickEm_ATTACH_Speaker.Clone() as PhantomSprite, false);
 
@@ -155,7 +155,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
             _sprite_PickEmBKG.GetAEComp().SetLayerDisabled((int)MichaelJacksonIconBlackOrWhiteCoords.PickEmAECLayerIDs.FEATHER_ANIM_01, true); _sprite_PickEmBKG.GetAEComp().SetLayerDisabled((int)MichaelJacksonIconBlackOrWhiteCoords.PickEmAECLayerIDs.FEATHER_ANIM_02, true);
 
 
-            _sprite_PickEmRecord = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_Record_AECompData.Clone() as PhantomAECompData, _assetMap_Game.Coords.GetMidPoint((int)MichaelJacksonIconBlackOrWhiteCoords.AnchorSlots.WHEEL_RECORD_BKG), 0.0f);
+            _sprite_PickEmRecord = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_Game._aeComp_PickEm_Record_AECompData.Clone() as AnimatingAEComposition, _assetMap_Game.Coords.GetMidPoint((int)MichaelJacksonIconBlackOrWhiteCoords.AnchorSlots.WHEEL_RECORD_BKG), 0.0f);
             // Upscaled to fit the record background anchor.
             _sprite_PickEmRecord.SetScale(2.06f);
 

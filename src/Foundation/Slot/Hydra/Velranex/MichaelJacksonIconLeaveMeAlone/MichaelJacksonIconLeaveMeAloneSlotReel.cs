@@ -71,7 +71,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
         public override void RenderSymbols(bool bSecondLayer)
         {
             // A reel that is fading out draws nothing and leaves its clip rects as they were.
-            if (iFadeState == eHydraReelFadeState.Fadeout)
+            if (iFadeState == ReelFadeStates.FADE_OUT)
                 return;
 
             int i;

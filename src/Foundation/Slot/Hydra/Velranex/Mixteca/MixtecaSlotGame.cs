@@ -85,7 +85,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Mixteca
         PhantomSprite _pSpriteBlockSymbol = null;
         PhantomSprite _pSpriteCreditStar = null;
 
-        PhantomRect _pBlockParticleRect = null;
+        PhantomRect _pBlockParticleRect = default(PhantomRect);
         PhantomSprite _pSpriteDimmer = null;
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Mixteca
         {
             base.InitPaylineRenderer();
 
-            PhantomAssetData hAssetData_PaylineConfig = _assetMap_Mixteca.GetTextAssetData("PaylineConfiguration_30_Lines_Mixteca");
+            PaylineConfigDataDef hAssetData_PaylineConfig = _assetMap_Mixteca.GetTextAssetData("PaylineConfiguration_30_Lines_Mixteca");
             pPaylineConfigData = new PaylineConfigData(hAssetData_PaylineConfig);
         }
 

@@ -960,7 +960,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 				paylineRenderer = new QuickHitUltraPaysSunDragonPaylineRenderer(_assetMap_Game._aeComps_Symbols, _assetMap_Game._aeComp_Sym_Bonus_Top_AECompData);
 			}
 
-			return paylineRenderer;
+			return (HydraPaylineRenderer)paylineRenderer;
 		}
 
 		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
@@ -980,7 +980,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 			reelSet.AttachPaylineShapes(paylines);
 			reelSet.AttachPaylineColors(paylineColors);
 			reelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			reelSet.AttachPaylineRenderer(paylineRenderer);
+			reelSet.AttachPaylineRenderer((HydraPaylineRenderer)paylineRenderer);
 
 			for (i=0; i<5; ++i)
 			{

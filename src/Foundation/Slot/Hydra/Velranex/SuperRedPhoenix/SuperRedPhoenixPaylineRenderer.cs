@@ -32,7 +32,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
 				for( int i = 0; i < pList_PulsingSymbols.Size(); i++ )
 				{
 					HydraSymbol hy 		= pList_PulsingSymbols.At( i );
-					PhantomTransform pTransform = hy.GetRenderTransform();
+					RenderTransform pTransform = hy.GetRenderTransform();
 					hy.Draw( pTransform );
 				}
 			DrawUtils.UnSetClipRect();

@@ -248,7 +248,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			this._sprite_RandomWildFrameGlow = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_Random_Wild_Frm_glow, _CENTER);
 			this._sprite_BonusWheelArrow = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_WheelArrow, _CENTER);
 			this._sprite_BonusWheel = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_Wheel, this._assetmap_WildFlash.Coords.GetRect(60).Center());
-			this._sprite_BonusWheelPressToStart = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_FS_Press_to_Start.Clone() as PhantomAEComp, this._assetmap_WildFlash.Coords.GetMidPoint(59));
+			this._sprite_BonusWheelPressToStart = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_FS_Press_to_Start.Clone() as AnimatingAEComposition, this._assetmap_WildFlash.Coords.GetMidPoint(59));
 			this._sprite_BonusWheelCredits = PhantomSpriteFactory.CreateTextureSprite(this._assetmap_WildFlash.texture_WheelTallyCredits, this._assetmap_WildFlash.Coords.GetMidPoint(56));
 			this._sprite_BonusWheelTallyFont = PhantomSpriteFactory.CreateFontSprite(this._assetmap_WildFlash.font_WinstackFontMediumFG, this._assetmap_WildFlash.Coords.GetMidPoint(55), 0f, string.Empty, this._assetmap_WildFlash.Coords.GetRect(55).w);
 			this._sprites_BonusWheelJackpot = new PhantomSprite[this._assetmap_WildFlash.aeComps_WheelJackpot.Length];
@@ -508,7 +508,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 					{
 						SlotSymbolPosition slotSymbolPosition = this._randomWildsLogic.RandomWildSymbolPositions[i];
 						PhantomPoint symbolMidPosition = this.GetReelSet(this.GetAppropriateReelSetId()).GetSymbolMidPosition(slotSymbolPosition.reel, slotSymbolPosition.row);
-						PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_RandomWildTriggerSymbol.Clone() as PhantomAEComp, symbolMidPosition);
+						PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_RandomWildTriggerSymbol.Clone() as AnimatingAEComposition, symbolMidPosition);
 						phantomSprite.QueueFade(phantomGetTimeMS + num);
 						phantomSprite.QueueStartAnimation(phantomGetTimeMS + num);
 						this._sprites_RandomWild.Add(phantomSprite);
@@ -618,7 +618,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 					// keeps growing across free spins until InitFSTransOut clears it.
 					if (!this.IsLockedWildPositionAlready(hydraSymbol.SymbolPosition))
 					{
-						PhantomSprite item = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComps_FreeSymbol[0].Clone() as PhantomAEComp, hydraSymbol.GetMidPosition());
+						PhantomSprite item = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComps_FreeSymbol[0].Clone() as AnimatingAEComposition, hydraSymbol.GetMidPosition());
 						this._sprites_LockedWild.Add(item);
 						this._lockedWildSymbolPositions.Add(new SlotSymbolPosition(hydraSymbol.SymbolPosition.reel, hydraSymbol.SymbolPosition.row));
 					}
@@ -1284,7 +1284,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
 				float animationDuration = _assetmap_WildFlash.aeComp_FSWildLock.GetAnimationDuration(-1, -1);
 				PhantomPoint symbolMidPosition = reelSet.GetSymbolMidPosition(reelId, i);
-				PhantomSprite item = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetmap_WildFlash.aeComp_FSWildLock.Clone() as PhantomAEComp, symbolMidPosition);
+				PhantomSprite item = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetmap_WildFlash.aeComp_FSWildLock.Clone() as AnimatingAEComposition, symbolMidPosition);
 				// The lock animation starts 370 ms after the reel lands and fades out once its own
 				// duration has passed.
 				item.QueueFade(phantomGetTimeMS + 370f);

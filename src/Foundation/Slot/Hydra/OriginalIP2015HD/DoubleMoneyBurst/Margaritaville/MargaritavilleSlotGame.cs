@@ -184,8 +184,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			base.InitSymbolPays();
 			// There is one five-entry pay row per symbol, one entry for each count from 1 to 5 of
 			// a kind. The math class fills these rows in place.
-			this.iSymbolPay = new int[this.MAX_SYMBOL_COUNT][];
-			for (int i = 0; i < this.MAX_SYMBOL_COUNT; i++)
+			this.iSymbolPay = new int[MAX_SYMBOL_COUNT][];
+			for (int i = 0; i < MAX_SYMBOL_COUNT; i++)
 			{
 				this.iSymbolPay[i] = new int[5];
 			}

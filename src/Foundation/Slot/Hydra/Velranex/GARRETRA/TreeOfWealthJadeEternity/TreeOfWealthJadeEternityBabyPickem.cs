@@ -539,7 +539,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 
             // Uses the prize type to index pJackpotAEComps, so the type must be a valid index. A
             // cheat value outside that range fails here.
-            PhantomAnimatingAEComp pCoinFlipAEComp = assetMap_TOWJE.pJackpotAEComps[iCurrButtonHeadType].Clone();
+            AnimatingAEComposition pCoinFlipAEComp = assetMap_TOWJE.pJackpotAEComps[iCurrButtonHeadType].Clone();
             pSprite_CFlip = PhantomSpriteFactory.CreateAnimatingAECompSprite(pCoinFlipAEComp, pRect_Scrolls[iButtonOfInterest].Center(), 0.0f);
 
             switch (iCurrButtonHeadType)
@@ -577,7 +577,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
         protected void SetupCoinGlowAnimationOnButton(int iButtonOfInterest)
         {
             int iCurrButtonHeadType = pList_BabyPrizeValues.At(iButtonOfInterest);
-            PhantomAnimatingAEComp pCoinGlowAEComp;
+            AnimatingAEComposition pCoinGlowAEComp;
 
             if (iCurrButtonHeadType < 4)
             {
@@ -603,7 +603,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
         protected void SetupCoinRingGlowAnimationOnButton(int iButtonOfInterest)
         {
             int iCurrButtonHeadType = pList_BabyPrizeValues.At(iButtonOfInterest);
-            PhantomAnimatingAEComp pCoinRingGlowAEComp;
+            AnimatingAEComposition pCoinRingGlowAEComp;
 
             if (iCurrButtonHeadType < 4)
             {

@@ -1,0 +1,184 @@
+using System.Collections.Generic;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The slot framework's rules the games rest on: the controller runs its game every frame, a
+	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for.
+	/// </summary>
+	public class SlotFrameworkTests
+	{
+		/// <summary>
+		/// A slot game that only counts the frame calls it gets.
+		/// </summary>
+		public class CountingSlotGame : SlotGame
+		{
+			public int iUpdates;
+			public int iInputs;
+			public int iDraws;
+
+			public override void UpdateGame() { iUpdates++; }
+			public override void HandleInput() { base.HandleInput(); iInputs++; }
+			public override void Draw() { iDraws++; }
+
+			public override void SetCustomGameSettings() { }
+			public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine) { }
+			public override void AddBetPerLineAmount(long amount) { }
+			public override bool IsAMaxBetSpin() { return false; }
+			public override long GetBankroll() { return 0; }
+			protected override void InitSlotAnalytics() { }
+			protected override void RecordSlotAnalyticsThisSpin() { }
+			public override void InitAssetBundles(Dictionary<string, PhantomAssetBundle> pLoadedBundles, int stageWidth, int stageHeight) { }
+		}
+
+		public class CountingGameController : SGSlotGameController<CountingSlotGame>
+		{
+		}
+
+		[Fact]
+		public void ControllerRunsItsGameEveryFrameOnceTheInterfaceIsEnabled()
+		{
+			UnityEngine.Engine.Reset();
+			GameObject go = new GameObject("Slot");
+			CountingSlotGame game = go.AddComponent<CountingSlotGame>();
+			CountingGameController controller = go.AddComponent<CountingGameController>();
+			UnityEngine.Engine.RunFrame();
+			Assert.Equal(0, game.iUpdates);
+
+			SGSlotGameInterface slotInterface = new SGSlotGameInterface(game);
+			controller.SlotInterface = slotInterface;
+			slotInterface.Enabled = true;
+			slotInterface.Visible = true;
+			UnityEngine.Engine.RunFrame();
+			UnityEngine.Engine.RunFrame();
+			UnityEngine.Engine.RunFrame();
+
+			Assert.Same(game, controller.Slot);
+			Assert.Equal(3, game.iUpdates);
+			Assert.Equal(3, game.iInputs);
+			Assert.Equal(3, game.iDraws);
+
+			// Hidden: the game still runs but is not drawn.
+			slotInterface.Visible = false;
+			UnityEngine.Engine.RunFrame();
+			Assert.Equal(4, game.iUpdates);
+			Assert.Equal(3, game.iDraws);
+		}
+
+		/// <summary>
+		/// Plays every step at once and writes down what it was asked to show.
+		/// </summary>
+		private class RecordingMediaController : IPickemBonusMediaController
+		{
+			public readonly List<string> steps = new List<string>();
+			public int iPicksWanted = 1;
+
+			public void Update() { }
+			public void Draw() { }
+			public void ResetGFX() { steps.Clear(); }
+			public float PlayIntro(float fTime) { steps.Add("intro"); return 0f; }
+			public float PlayActivateButtons(float fTime) { steps.Add("activate"); return 0f; }
+			public float PlayShowPicked(float fTime, int iWinningID) { steps.Add("picked " + iWinningID); return 0f; }
+			public float PlayShowUnpicked(float fTime) { steps.Add("unpicked"); return 0f; }
+			public float PlayOutro(float fTime) { steps.Add("outro"); return 0f; }
+			public float PlayPayAndLeave(float fTime) { steps.Add("pay"); return 0f; }
+			public void DeInit() { }
+			public bool ShouldPickAgain(int iWinningID) { return --iPicksWanted > 0; }
+		}
+
+		private static HydraPhantomButtonPalette CreatePalette(int iButtons)
+		{
+			HydraPhantomButtonPalette palette = new HydraPhantomButtonPalette();
+			for (int i = 0; i < iButtons; i++)
+			{
+				HydraPhantomButton button = new HydraPhantomButton(new PhantomRect(0.1f * i, 0f, 0.1f, 0.1f), new PhantomPoint(0.1f * i + 0.05f, 0.05f), null, null, null, null);
+				button.SetEnabled(true);
+				palette.AddButton(button, false);
+			}
+			return palette;
+		}
+
+		[Fact]
+		public void PickemRevealsEachPickedPrizeThenTheRest()
+		{
+			RecordingMediaController media = new RecordingMediaController { iPicksWanted = 2 };
+			HydraPhantomButtonPalette palette = CreatePalette(3);
+			HydraPickemBonus bonus = new HydraPickemBonus(media, palette, false, false);
+			bonus.ResetState();
+
+			for (int i = 0; i < 5; i++)
+			{
+				bonus.UpdateBonus();
+			}
+			// Waiting for the player: nothing is revealed before a pick.
+			Assert.Equal(new[] { "intro", "activate" }, media.steps);
+			Assert.False(bonus.IsFinished());
+
+			palette.GetChild(2).buttonEventHandler(null);
+			bonus.UpdateBonus();
+			bonus.UpdateBonus();
+			palette.GetChild(0).buttonEventHandler(null);
+			for (int i = 0; i < 10 && !bonus.IsFinished(); i++)
+			{
+				bonus.UpdateBonus();
+			}
+
+			Assert.True(bonus.IsFinished());
+			Assert.Equal(new[] { "intro", "activate", "picked 2", "picked 0", "unpicked", "outro", "pay" }, media.steps);
+		}
+
+		[Fact]
+		public void TimedPickemPicksForThePlayer()
+		{
+			RecordingMediaController media = new RecordingMediaController();
+			HydraPickemBonus bonus = new HydraPickemBonus(media, CreatePalette(2), isTimed: true, hasMultipleRounds: false);
+			bonus.ResetState();
+			for (int i = 0; i < 20 && !bonus.IsFinished(); i++)
+			{
+				bonus.UpdateBonus();
+			}
+			Assert.True(bonus.IsFinished());
+			Assert.Contains("picked 0", media.steps);
+		}
+
+		[Theory]
+		[InlineData(5, false)]
+		[InlineData(2, true)]
+		public void WheelStopsOnTheChosenWedge(int iWedge, bool bInstaSpins)
+		{
+			UnityEngine.Engine.Reset();
+			HydraWheelv2 wheel = new HydraWheelv2();
+			for (int i = 0; i < 8; i++)
+			{
+				wheel.AddWedge(new HydraWheelWedge(i * 45f, (i + 1) * 45f, i, (i + 1) * 100));
+			}
+			wheel.SetInstaSpinsEnabled(bInstaSpins);
+			wheel.SetControlVariables(200f, 300f, 1000f, 540f);
+			wheel.SetNeedleLocationOffset(90f);
+			wheel.SetRotationToDegree(10f);
+
+			wheel.SpinToWedgeID(iWedge);
+			Assert.False(wheel.IsStopped());
+			int iFrames = 0;
+			while (!wheel.IsStopped() && iFrames < 1000)
+			{
+				UnityEngine.Engine.RunFrame();
+				wheel.Update();
+				iFrames++;
+			}
+
+			Assert.True(wheel.IsStopped());
+			Assert.Equal(iWedge, wheel.GetCurrentWedgeID());
+			Assert.Equal((iWedge + 1) * 100, wheel.GetCurrentWedgeValue());
+			if (!bInstaSpins)
+			{
+				// Ramp up, top speed and slow down take their time (about 1.5 s at 60 frames a second).
+				Assert.True(iFrames > 60);
+			}
+		}
+	}
+}
