@@ -36,6 +36,7 @@ namespace Core.AssetBundles { }
 namespace Core.Audio { }
 namespace Core.BitmapNumerals.Scripts { }
 namespace Core.Localization { }
+namespace DRDataDefinitions { }
 namespace Direct2RealLib { }
 namespace Engine.Analytics { }
 namespace Evterex.Hydra.PhantomEngine { }

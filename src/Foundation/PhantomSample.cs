@@ -597,6 +597,10 @@ namespace RENNOTIA.Foundation
         {
             SetFadeOut(fadeOutDuration, startingVol);
         }
+        public void SetFadeOut(float fadeOutDuration, float startingVol, Sample.FadeOutType fadeOutType)
+        {
+            SetFadeOut(fadeOutDuration, startingVol, (int)fadeOutType);
+        }
         public void SetFadeOut(float fadeOutDuration, float startingVol, int dwFinishFadeFlags = PS_STOP_AFTER_FADE)
         {
             _bFadingOut = true;
@@ -766,4 +770,15 @@ namespace RENNOTIA.Foundation
         static GameObject _poolTemplateObj;
     }
 
+    /// <summary>
+    /// The older name of PhantomSample's after-fade flags: each FadeOutType is the flag it stands
+    /// for (SAMPLE_FADE_STOP is PS_STOP_AFTER_FADE, "stop after fade").
+    /// </summary>
+    public static class Sample
+    {
+        public enum FadeOutType
+        {
+            SAMPLE_FADE_STOP = PhantomSample.PS_STOP_AFTER_FADE
+        }
+    }
 }

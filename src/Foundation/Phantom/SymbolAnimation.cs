@@ -23,7 +23,7 @@ namespace RENNOTIA.Foundation.Slot
 		public List<PhantomPoint> AECompOffsets { get; set; }
 		public List<PhantomSprite> OverlayAnimations { get; set; }
 		public List<PhantomSprite> PersistentOverlayAnimations { get; set; }
-		public PhantomSprite Sprite_Controller { get; set; }
+		public PhantomSprite Sprite_Controller { get; set; } = new PhantomSprite();
 		public Dictionary<WinningLineTypes, AnimatingComposition> LineTypeSymbolAnimationOverrides { get; set; }
 		public PhantomSprite SymbolAnimationOverride { get; set; }
 		public SlotSymbolPosition SlotSymbolPosition { get; set; }

@@ -37,7 +37,9 @@ namespace RENNOTIA.Foundation
 			{
 				return;
 			}
-			JObject root = JObject.Parse(Encoding.UTF8.GetString(bytes));
+			// In a bundle the JSON follows the binary tag that PhantomAssetBundle sorts data files by.
+			int start = PhantomBinaryUtil.IsValidTag(bytes, BinaryFileType.TexturePackerJsonModel) ? PhantomBinaryUtil.TAG_SIZE_IN_BYTES : 0;
+			JObject root = JObject.Parse(Encoding.UTF8.GetString(bytes, start, bytes.Length - start));
 			JToken framesToken = root["frames"];
 			if (framesToken is JObject)
 			{

@@ -321,6 +321,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
             _pickemBonus = new HydraPickemBonus(_pickemMediaController, palette, bInstaSpinsEnabled, false);
         }
 
+        /// <summary>
+        /// Kept for the pick screen's input: nothing in the project reads it yet.
+        /// </summary>
         private void SetPickemClickThrough(bool bClickThrough)
         {
             _bPickemClickThrough = bClickThrough;
