@@ -1,0 +1,244 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using RENNOTIA.Client;
+using RENNOTIA.Client.F88;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.SD;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.Events;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// A slot opened and spun through the real classes: the game of Assets/Resources/slots_clean.bytes with id 1
+	/// loads its bundles (the server stand-in's www/slots folders, zipped as the AssetBundle stand-in reads them)
+	/// through SGSlotGameInterface.DoLoad, spins once with a fixed seed, and the spin is submitted to /spin as
+	/// F88SlotGameService does. The balance moves by the bet and the evaluated win, on the client and the server.
+	/// </summary>
+	[Collection("Resources")]
+	public class SpinTests : IDisposable
+	{
+		private const int GAME_ID = 1;
+
+		private readonly global::GameServer.StandInServer m_Server;
+		private readonly string m_PreviousRoot;
+		private readonly string m_Base;
+		private readonly GameServerTests.TestClient m_Client;
+		private SGSlotGameInterface m_Slot;
+
+		/// <summary>
+		/// Always the same seed, as a test needs.
+		/// </summary>
+		private class FixedSeedProvider : ISlotMathSeedProvider
+		{
+			public Seed GetSeedFromPlayerBet(long lPlayerBetPerLine) { return new Seed(12345, 67890); }
+			public string GetLastSeedUsed() { return "12345,67890"; }
+		}
+
+		public SpinTests()
+		{
+			m_Server = global::GameServer.StandInServer.Start(0);
+			m_PreviousRoot = Resources.RootPath;
+			m_Base = Path.Combine(Path.GetTempPath(), "spintests_" + Guid.NewGuid().ToString("N"));
+			string root = Path.Combine(m_Base, "Assets", "Resources");
+			Directory.CreateDirectory(Path.Combine(root, "Configuration"));
+			File.WriteAllText(Path.Combine(root, "Configuration", "InitialConfig.txt"),
+				"[Startup]\nuniqueId=test\nversion=1.0.0\nbuild=1\n[Server]\nUrl=" + m_Server.Url +
+				"\nServerPurchaseKey=" + global::GameServer.ServerState.DEFAULT_PURCHASE_KEY + "\n[Adjust]\nEnvironment=Sandbox\n");
+			File.Copy(Path.Combine(RepoRoot(), "Assets", "Resources", "slots_clean.bytes"), Path.Combine(root, "slots_clean.bytes"));
+			Resources.RootPath = root;
+
+			m_Client = GameServerTests.TestClient.Create();
+			F88Client.SetupSingleton(m_Client.Proxy);
+		}
+
+		public void Dispose()
+		{
+			// Unloads the slot's bundles (a PhantomAssetBundle left loaded throws when collected).
+			if (m_Slot != null)
+			{
+				m_Slot.Unload();
+				PhantomSample.Dispose();
+			}
+			PhantomAssetBundle.HasAssetBundleNamed = null;
+			PhantomAssetBundle.GetAssetBundlePath = null;
+			PhantomAssetBundle.GetAssetBundleSizeFunc = null;
+			m_Server.Dispose();
+			Resources.RootPath = m_PreviousRoot;
+			try
+			{
+				Directory.Delete(m_Base, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
+		[Fact]
+		public void OpenAndSpin_MovesTheBalanceByBetAndWin()
+		{
+			F88LoginResponse login = Login();
+			long credits = login.Player.Credits.ValueLong;
+			Send<F88GameLoadResponse>(Enabled(new F88GameLoadServerRequest(GAME_ID)));
+
+			// The slot's bundles, downloaded as SGAssetService keeps them (named as the manifest names them).
+			string bundles = Path.Combine(m_Base, "bundles");
+			Directory.CreateDirectory(bundles);
+			foreach (string dir in Directory.GetDirectories(Path.Combine(RepoRoot(), "stubs", "GameServer", "www", "slots")))
+			{
+				ZipFile.CreateFromDirectory(dir, Path.Combine(bundles, Path.GetFileName(dir).ToLowerInvariant()));
+			}
+			Func<string, string> file = name => Path.Combine(bundles, name.ToLowerInvariant().Replace(".unity3d", string.Empty));
+			PhantomAssetBundle.HasAssetBundleNamed = name => File.Exists(file(name));
+			PhantomAssetBundle.GetAssetBundlePath = file;
+			PhantomAssetBundle.GetAssetBundleSizeFunc = name => new FileInfo(file(name)).Length;
+			PhantomAssetBundle.IsAssetBundleCachedFunc = null;
+
+			UnityEngine.Engine.Reset();
+			SGSlotGameInterface slot = m_Slot = new SGSlotGameInterface();
+			// The scene the slot draws in holds the game renderer, which starts beside the slot's ParentObject.
+			slot.OnLoadStarted.AddListener(() => new GameObject("GameRenderer").AddComponent<GameRenderer>());
+			slot.SlotSeedProvider = new FixedSeedProvider();
+			Exception failed = null;
+			slot.OnLoadException.AddListener(e => failed = e);
+			slot.OnPlayingException.AddListener(e => failed = e);
+			long bet = login.Player.BetAmounts[0];
+			Run(slot.DoLoad(GAME_ID, credits, bet, login.Player.BetAmounts));
+			Assert.Null(failed);
+			Assert.True(slot.Enabled);
+			// The audio source pool of PhantomSample, under the slot's ParentObject: no file of the project sets it up.
+			PhantomSample.Init();
+			UnityEngine.Engine.RunFrame();
+			Assert.Equal(credits, slot.Slot.GetBankroll());
+
+			// The spin is submitted as F88SlotGameService.broadcastSubmitSpin does.
+			F88SpinResponse submitted = null;
+			long totalBet = 0;
+			long won = 0;
+			slot.OnDoSubmitSpin.AddListener(done =>
+			{
+				F88SpinRequest request = ScriptableObject.CreateInstance<F88SpinRequest>();
+				request.Player = login.Player.ID;
+				request.Game = GAME_ID;
+				request.CreditsBet = totalBet = slot.TotalBet;
+				request.CreditsWon = won = slot.AccumulatedPayout;
+				request.LineBet = slot.BetPerLine;
+				request.LifetimeSpins = login.Player.TotalLifetimeSpins;
+				submitted = Send<F88SpinResponse>(request);
+				done(true);
+			});
+
+			// The win the game's pays evaluated, as it reports it.
+			long paid = 0;
+			slot.OnPayout.AddListener(payout => paid += payout.Credits);
+
+			slot.Spin();
+			for (int frame = 0; frame < 60 * 60 && (submitted == null || slot.SpinState != SGSlotGameSpinState.Idle) && failed == null; frame++)
+			{
+				UnityEngine.Engine.RunFrame();
+			}
+			Assert.Null(failed);
+			Assert.NotNull(submitted);
+			Assert.True(totalBet > 0);
+			Assert.True(submitted.IsValidSpin);
+			Assert.True(won > 0, "the fixed seed lands a win");
+			Assert.Equal(paid, won);
+			Assert.Equal(credits - totalBet + won, slot.Slot.GetBankroll());
+			// The server adds the credits of a level the bet's experience gained.
+			F88LevelupFeatureData levelUp = submitted.Feature != null ? submitted.Feature.Get<F88LevelupFeatureData>() : null;
+			long levelUpCredits = levelUp != null ? levelUp.GainedLevels * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS : 0;
+			Assert.Equal(credits - totalBet + won + levelUpCredits, submitted.Player.Credits.ValueLong);
+		}
+
+		/// <summary>
+		/// The folder holding Assets/ and stubs/, found upward from the current folder, the test's own folder or its
+		/// source file.
+		/// </summary>
+		private static string RepoRoot([CallerFilePath] string source = "")
+		{
+			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory, Path.GetDirectoryName(source) })
+			{
+				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+				{
+					if (Directory.Exists(Path.Combine(d.FullName, "stubs", "GameServer", "www")) && Directory.Exists(Path.Combine(d.FullName, "Assets")))
+					{
+						return d.FullName;
+					}
+				}
+			}
+			throw new DirectoryNotFoundException("repository root");
+		}
+
+		/// <summary>
+		/// Runs a coroutine of the slot to its end over the stand-in's frames.
+		/// </summary>
+		private static void Run(IEnumerator routine)
+		{
+			Stack<IEnumerator> stack = new Stack<IEnumerator>();
+			stack.Push(routine);
+			while (stack.Count > 0)
+			{
+				IEnumerator top = stack.Peek();
+				if (!top.MoveNext())
+				{
+					stack.Pop();
+					continue;
+				}
+				if (top.Current is IEnumerator)
+				{
+					stack.Push((IEnumerator)top.Current);
+				}
+				UnityEngine.Engine.RunFrame();
+			}
+		}
+
+		/// <summary>
+		/// As ConfigurationState and LoginState do: game settings give the device its uuid, login the player.
+		/// </summary>
+		private F88LoginResponse Login()
+		{
+			Device.SaveUUID(string.Empty);
+			F88GameSettingsResponse settings = Send<F88GameSettingsResponse>(ScriptableObject.CreateInstance<F88GameSettingsRequest>());
+			Device.SaveUUID(settings.GameSettingsData.UUID);
+			m_Client.GameSettings = settings.GameSettingsData;
+			F88LoginResponse login = Send<F88LoginResponse>(ScriptableObject.CreateInstance<F88GuestLoginRequest>());
+			m_Client.Player = login.Player;
+			return login;
+		}
+
+		/// <summary>
+		/// Through the client's SGServerService, pumping its coroutines as the frame loop would.
+		/// </summary>
+		private T Send<T>(ISGServerRequest request) where T : class, ISGServerResponse
+		{
+			Exception raised = null;
+			bool done = false;
+			request.OnComplete.AddListener(() => done = true);
+			request.OnException.AddListener(e => { raised = e; done = true; });
+			m_Client.Coroutines.Add(m_Client.Server.Run(request));
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!done && watch.Elapsed < TimeSpan.FromSeconds(20))
+			{
+				m_Client.Frame();
+				Thread.Sleep(1);
+			}
+			Assert.True(done, "no answer to " + request.EndPoint);
+			Assert.Null(raised);
+			return request.Response as T;
+		}
+
+		private static T Enabled<T>(T request) where T : SGAsyncRequest
+		{
+			typeof(SGAsyncRequest).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(request, null);
+			return request;
+		}
+	}
+}
