@@ -167,6 +167,8 @@ namespace GameServer
 			MaxLevel = 1;
 			IsNew = true;
 			StoreLevel = 1;
+			// A new player starts in the world's first lobby (the client asks for its last lobby by id).
+			LastLobbyId = state.World.Lobbies.Count > 0 ? state.World.Lobbies[0].Id : 0;
 			// The hourly bonus is there at once for a new player.
 			LastCollectHourly = state.Now.AddSeconds(-ServerState.HOURLY_BONUS_SECONDS);
 			Flags = new Dictionary<string, string>();

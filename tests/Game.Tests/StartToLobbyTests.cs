@@ -1,0 +1,139 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using RENNOTIA;
+using RENNOTIA.Client;
+using RENNOTIA.Client.F88;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The job "start → configuration → guest login → lobby": the boot scene as the host builds it, the frame loop of the
+	/// Unity stand-in, the real client against the game server stand-in (started on a free loopback port), the
+	/// project's Assets/Resources copied beside a config that points at it.
+	/// </summary>
+	[Collection("Resources")]
+	public class StartToLobbyTests : IDisposable
+	{
+		private readonly global::GameServer.StandInServer m_Server;
+		private readonly string m_PreviousRoot;
+		private readonly string m_PreviousDataPath;
+		private readonly string m_Base;
+
+		public StartToLobbyTests()
+		{
+			m_Server = global::GameServer.StandInServer.Start(0);
+			m_Base = Path.Combine(Path.GetTempPath(), "starttolobby_" + Guid.NewGuid().ToString("N"));
+			string root = Path.Combine(m_Base, "Assets", "Resources");
+			CopyFolder(FindProjectResources(), root);
+			File.WriteAllText(Path.Combine(root, "Configuration", "InitialConfig.txt"),
+				"[Startup]\nuniqueId=test\nversion=1.0.0\nbuild=1\n[Server]\nUrl=" + m_Server.Url +
+				"\nServerPurchaseKey=" + global::GameServer.ServerState.DEFAULT_PURCHASE_KEY + "\n[Adjust]\nEnvironment=Sandbox\n");
+			m_PreviousRoot = Resources.RootPath;
+			Resources.RootPath = root;
+			// A fresh install: no player prefs, so the login screen offers its choice.
+			m_PreviousDataPath = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+			Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(m_Base, "run"));
+			PlayerPrefs.Reload();
+			UnityEngine.Engine.Reset();
+			// The game's clock follows the wall clock, as the server's answers do.
+			UnityEngine.Engine.UseRealTime = true;
+		}
+
+		public void Dispose()
+		{
+			UnityEngine.Engine.UseRealTime = false;
+			UnityEngine.Engine.Reset();
+			Resources.RootPath = m_PreviousRoot;
+			Environment.SetEnvironmentVariable("UNITY_DATA_PATH", m_PreviousDataPath);
+			PlayerPrefs.Reload();
+			m_Server.Dispose();
+			try
+			{
+				Directory.Delete(m_Base, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
+		[Fact]
+		public void GuestLoginReachesTheLobbyWithTheServersCredits()
+		{
+			GameObject boot = new GameObject("F88ClientInitiator");
+			boot.SetActive(false);
+			F88ClientInitiator initiator = boot.AddComponent<F88ClientInitiator>();
+			typeof(F88ClientInitiator).GetField("_coroutinePrefab", BindingFlags.Instance | BindingFlags.NonPublic)
+				.SetValue(initiator, Resources.Load<GameObject>("ScenePrefabs/Coroutines").GetComponent<CoroutineRunner>());
+			boot.SetActive(true);
+
+			// Frames run until the lobby state is entered (the server answers over HTTP, so in wall-clock time); the
+			// player taps the guest button of the login screen.
+			Stopwatch clock = Stopwatch.StartNew();
+			while (clock.Elapsed < TimeSpan.FromSeconds(30) && !InLobby())
+			{
+				UnityEngine.Engine.RunFrame();
+				if (F88Client.Instance != null && F88Client.Instance.LoadingScreen != null)
+				{
+					F88Client.Instance.LoadingScreen.OnGuestButtonClicked();
+				}
+				Thread.Sleep(1);
+			}
+
+			Assert.IsType<LobbyGameState>(F88Client.Instance.GetCurrentState());
+			global::GameServer.Player player = m_Server.State.FindById(F88Client.Instance.F88Player.ID);
+			Assert.NotNull(player);
+			Assert.Equal(player.Credits, F88Client.Instance.F88Player.Credits.ValueLong);
+		}
+
+		private static bool InLobby()
+		{
+			if (F88Client.Instance == null)
+			{
+				return false;
+			}
+			IF88BaseState<eGameState> state;
+			try
+			{
+				state = F88Client.Instance.GetCurrentState();
+			}
+			catch (NullReferenceException)
+			{
+				return false;
+			}
+			return state is LobbyGameState;
+		}
+
+		// The project's Assets/Resources, found upward from this source file (the build may be elsewhere).
+		private static string FindProjectResources([CallerFilePath] string sourceFile = "")
+		{
+			for (DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); d != null; d = d.Parent)
+			{
+				string candidate = Path.Combine(d.FullName, "Assets", "Resources");
+				if (Directory.Exists(candidate))
+				{
+					return candidate;
+				}
+			}
+			throw new DirectoryNotFoundException("Assets/Resources");
+		}
+
+		private static void CopyFolder(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from))
+			{
+				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+			}
+			foreach (string dir in Directory.GetDirectories(from))
+			{
+				CopyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
+			}
+		}
+	}
+}
