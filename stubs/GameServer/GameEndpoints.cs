@@ -54,6 +54,16 @@ namespace GameServer
 			JsonObject reply = Reply.Ok(p);
 			reply["lobby"] = data;
 			reply["main_lobby"] = SessionEndpoints.MainLobby(state, p);
+			if (lobby.HiddenSlot != null)
+			{
+				// The hidden gate stays invisible until the player's level opens its game.
+				JsonObject hidden = new JsonObject();
+				hidden["id"] = lobby.HiddenSlot.Id;
+				hidden["status"] = p.Level >= lobby.HiddenSlot.MinRank ? "Open" : "Invisible";
+				hidden["name"] = lobby.HiddenSlot.Name;
+				hidden["scroll_tooltip_text"] = "Reach level " + lobby.HiddenSlot.MinRank + " to find " + lobby.HiddenSlot.Name;
+				reply.Feature("hidden_slot", hidden);
+			}
 			return reply;
 		}
 

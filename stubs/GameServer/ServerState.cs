@@ -330,6 +330,8 @@ namespace GameServer
 			public string Name;
 			public int Level;
 			public List<Game> Games = new List<Game>();
+			/// <summary>The lobby's hidden slot (F88HiddenSlotData): a game behind the lobby's hidden gate, or null.</summary>
+			public Game HiddenSlot;
 		}
 
 		public sealed class Item
@@ -346,6 +348,8 @@ namespace GameServer
 			public int Id;
 			public string Type;
 			public string ShopKey;
+			/// <summary>The store's look, "Structure_Skin" (F88StoreModel.Theme): the structure names its prefab.</summary>
+			public string Theme;
 			public List<Item> Items = new List<Item>();
 		}
 
@@ -410,11 +414,16 @@ namespace GameServer
 				{
 					lobby.Games.Add(new Game { Id = (int)g["id"], Name = (string)g["name"], MinRank = (int?)g["min_rank"] ?? 1, Lines = (int?)g["lines"] ?? 1 });
 				}
+				JsonNode h = l["hidden_slot"];
+				if (h != null)
+				{
+					lobby.HiddenSlot = new Game { Id = (int)h["id"], Name = (string)h["name"], MinRank = (int?)h["min_rank"] ?? 1, Lines = (int?)h["lines"] ?? 1 };
+				}
 				w.Lobbies.Add(lobby);
 			}
 			foreach (JsonNode s in (JsonArray)doc["stores"] ?? new JsonArray())
 			{
-				Store store = new Store { Id = (int)s["id"], Type = (string)s["type"], ShopKey = (string)s["shop_key"] };
+				Store store = new Store { Id = (int)s["id"], Type = (string)s["type"], ShopKey = (string)s["shop_key"], Theme = (string)s["theme_name"] };
 				foreach (JsonNode i in (JsonArray)s["items"] ?? new JsonArray())
 				{
 					store.Items.Add(new Item { Id = (int)i["id"], ProductId = (string)i["product_id"], Token = (string)i["token"], Cost = (float)i["cost"], Credits = (long)i["credits"] });

@@ -70,6 +70,7 @@ namespace GameServer
 				JsonObject store = new JsonObject();
 				store["id"] = s.Id;
 				store["shop_key"] = s.ShopKey;
+				store["theme_name"] = s.Theme;
 				store["type"] = s.Type;
 				store["multiplier"] = 1;
 				store["is_sale"] = false;

@@ -62,7 +62,7 @@ namespace RENNOTIA.Foundation.Slot
             foreach (string sName in gameInfo.AssetBundleNames)
             {
                 SGSlotAssetBundle bundle;
-                if (slotBundles != null && (slotBundles.TryGetValue(sName, out bundle) || slotBundles.TryGetValue(sName.ToLowerInvariant(), out bundle)) && !bundle.IsCached)
+                if (slotBundles != null && (slotBundles.TryGetValue(sName, out bundle) || slotBundles.TryGetValue(sName.ToLowerInvariant().Replace(".unity3d", string.Empty), out bundle)) && !bundle.IsCached)
                 {
                     toDownload.Add(bundle);
                 }

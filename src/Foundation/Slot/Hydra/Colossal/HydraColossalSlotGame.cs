@@ -552,9 +552,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 
 			((HydraColossalSlotCelebrations)pSlotCelebrationManager).InitCelebrationCountupFont (assetMap_Colossal_Graphics.pFont_TallyFont, new PhantomRect(assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect ("BonusTallyResult")));
 			((HydraColossalSlotCelebrations)pSlotCelebrationManager).SetupAssets (assetMap_Colossal_Graphics, assetMap_Colossal_Sounds, pControlSprite_ReelScaling,HydraReelSlotGame.CONFIG_UsingInGameDashboard);
-			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_BigWin, (int)CelebrationLevels.BIG);
-			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_SuperBigWin, (int)CelebrationLevels.SUPER);
-			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_MegaBigWin, (int)CelebrationLevels.MEGA);
+			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_BigWin, (int)E_Celebrations.THRESHOLD_BIG_WIN);
+			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_SuperBigWin, (int)E_Celebrations.THRESHOLD_SUPER_BIG_WIN);
+			pSlotCelebrationManager.AddMainParticleSystem (assetMap_Colossal_Graphics.pParticle_MegaBigWin, (int)E_Celebrations.THRESHOLD_MEGA_BIG_WIN);
 			((HydraColossalSlotCelebrations)pSlotCelebrationManager).SetBigWinSounds (assetMap_Colossal_Sounds.pSample_BigWin, assetMap_Colossal_Sounds.pSample_SuperWin, assetMap_Colossal_Sounds.pSample_MegaWin);
 			((HydraColossalSlotCelebrations)pSlotCelebrationManager).SetBigWinStingers (assetMap_Colossal_Sounds.pSample_BigWinStinger, assetMap_Colossal_Sounds.pSample_SuperWinStinger, assetMap_Colossal_Sounds.pSample_MegaWinStinger);
 			((HydraColossalSlotCelebrations)pSlotCelebrationManager).SetBangups (assetMap_Colossal_Sounds.pSamples_Bangup);

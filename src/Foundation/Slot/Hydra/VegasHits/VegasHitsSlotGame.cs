@@ -129,7 +129,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
         {
             base.InitCelebrations();
             pSlotCelebrationManager = new VegasHitsSlotCelebrations(ShowAsCash);
-            (pSlotCelebrationManager as VegasHitsSlotCelebrations).SetupBigWinSounds(assetMap_VegasHits.pSample_10xpay_short_win);
+            (pSlotCelebrationManager as VegasHitsSlotCelebrations).SetupBigWinSounds(assetMap_VegasHits.pSample_10xpay_short_win, null);
             pSlotCelebrationManager.InitBaseSamples(assetMap_VegasHits.pSamples_Bangups);
             pSlotCelebrationManager.InitFreeSpinSamples(assetMap_VegasHits.pSample_fs1, assetMap_VegasHits.pSample_freespin_rollup, assetMap_VegasHits.pSample_freespin_rollup_snap);
 

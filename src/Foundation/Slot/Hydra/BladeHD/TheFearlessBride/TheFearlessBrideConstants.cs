@@ -10,6 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TheFearlessBride
 		public const string CEL = "CEL";
 		public const string PLT = "PLT";
 		public const string BG = "BG";
+		public const string PAY = "PAY";
 		public const string SYM_XX = "SYM_XX";
 		public const string SYM_WS = "SYM_WS";
 
