@@ -510,17 +510,17 @@ namespace RENNOTIA
 			
 			                    (pSlotCelebrationManager as DiamondEternityCelebrations).SetBangups(_assetMap_DE.pSamples_Bangups);
 			                    (pSlotCelebrationManager as DiamondEternityCelebrations).SetBigWinSample(_assetMap_DE.pSamples_Bangups[17]);
-			                    (pSlotCelebrationManager as DiamondEternityCelebrations).AddMainParticleSystem(_assetMap_DE.pPart_BigWin, DiamondEternityCelebrations.MainParticleType.BIG);
+			                    (pSlotCelebrationManager as DiamondEternityCelebrations).AddMainParticleSystem(_assetMap_DE.pPart_BigWin, (int)CelebrationLevel.BIG);
 			                    // The big-win particles loop with a 2500 ms delay between loops
 			                    // and no callback sample.
 			                    pSlotCelebrationManager.SetMainAreaParticleSystemToLoopWithDelay(
-				                    DiamondEternityCelebrations.MainParticleType.BIG,
+				                    (int)CelebrationLevel.BIG,
 				                    true, 
 				                    2500,
 				                    null
 				                    )
 				                    ;
-			                    pSlotCelebrationManager.SetForceStopLoopingParticleSample(true, DiamondEternityCelebrations.MainParticleType.BIG);
+			                    pSlotCelebrationManager.SetForceStopLoopingParticleSample(true, (int)CelebrationLevel.BIG);
 		                    }
 		
 		                    protected override void InitSymbolLists()
@@ -1138,7 +1138,7 @@ namespace RENNOTIA
 			                    // and after every winning line has been shown.
 			                    bool bReelsHaveStopped = m_eGameState == GameStates.SHOWING_PAYOUTS || m_eGameState == GameStates.PLACING_BETS;
 			                    bool bShouldReelsBeDragged = !bFreeSpinsBonusInCurrentStack && !bIsFreeSpinBonus && 
-				                    m_eRenderState == HydraSlotGame.RenderStates.BASE_GAME && bReelsHaveStopped;
+				                    m_eRenderState == RenderStates.SHOWING_REELS && bReelsHaveStopped;
 			
 			                    if (bShouldReelsBeDragged && GetAppropriateReelSet().HasShownAllWinningPaylines())
 			                    {

@@ -265,6 +265,7 @@ namespace RENNOTIA.Foundation.Quests { }
 namespace RENNOTIA.Foundation.ReadModels { }
 namespace RENNOTIA.Foundation.ResourceManagement { }
 namespace RENNOTIA.Foundation.Scripting { }
+namespace RENNOTIA.Foundation.Scripts.FastSpin { }
 namespace RENNOTIA.Foundation.Serialization { }
 namespace RENNOTIA.Foundation.Server { }
 namespace RENNOTIA.Foundation.Server.Model { }

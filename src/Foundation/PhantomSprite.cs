@@ -796,7 +796,7 @@ namespace RENNOTIA.Foundation
                             m_RenderTransform.rotate = queuedAction.startPct + (queuedAction.endPct - queuedAction.startPct) * lerpValue;
                             break;
                         case PhantomSpriteQueuedActionTypes.START_ANIMATION:
-                            this.StartAnimation();
+                            this.StartAnimation(queuedAction.bIgnoreInstaSpins);
                             break;
                         case PhantomSpriteQueuedActionTypes.STOP_ANIMATION:
                             this.StopAnimation();
@@ -1705,6 +1705,18 @@ namespace RENNOTIA.Foundation
         {
             PhantomSpriteQueuedAction startAnimAction = new PhantomSpriteQueuedAction();
             startAnimAction.InitStartAnimationAction(startTime);
+
+            AddQueuedAction(startAnimAction);
+        }
+
+        /// <summary>
+        /// With bIgnoreInstaSpins the animation starts in instant mode too; false is the plain
+        /// queued start.
+        /// </summary>
+        public void QueueStartAnimation(float startTime, bool bIgnoreInstaSpins)
+        {
+            PhantomSpriteQueuedAction startAnimAction = new PhantomSpriteQueuedAction();
+            startAnimAction.InitStartAnimationAction(startTime, bIgnoreInstaSpins);
 
             AddQueuedAction(startAnimAction);
         }
@@ -2634,7 +2646,15 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public void StartAnimation()
         {
-            if (!PhantomUtil.bInstaSpinsEnabled)
+            StartAnimation(false);
+        }
+
+        /// <summary>
+        /// With bIgnoreInstaSpins it starts in instant mode too.
+        /// </summary>
+        private void StartAnimation(bool bIgnoreInstaSpins)
+        {
+            if (!PhantomUtil.bInstaSpinsEnabled || bIgnoreInstaSpins)
             {
                 if (m_AnimatingTilemap != null)
                 {

@@ -66,7 +66,6 @@ namespace Game.Tests
 			if (m_Slot != null)
 			{
 				m_Slot.Unload();
-				PhantomSample.Dispose();
 			}
 			PhantomAssetBundle.HasAssetBundleNamed = null;
 			PhantomAssetBundle.GetAssetBundlePath = null;
@@ -104,8 +103,6 @@ namespace Game.Tests
 
 			UnityEngine.Engine.Reset();
 			SGSlotGameInterface slot = m_Slot = new SGSlotGameInterface();
-			// The scene the slot draws in holds the game renderer, which starts beside the slot's ParentObject.
-			slot.OnLoadStarted.AddListener(() => new GameObject("GameRenderer").AddComponent<GameRenderer>());
 			slot.SlotSeedProvider = new FixedSeedProvider();
 			Exception failed = null;
 			slot.OnLoadException.AddListener(e => failed = e);
@@ -114,8 +111,6 @@ namespace Game.Tests
 			Run(slot.DoLoad(GAME_ID, credits, bet, login.Player.BetAmounts));
 			Assert.Null(failed);
 			Assert.True(slot.Enabled);
-			// The audio source pool of PhantomSample, under the slot's ParentObject: no file of the project sets it up.
-			PhantomSample.Init();
 			UnityEngine.Engine.RunFrame();
 			Assert.Equal(credits, slot.Slot.GetBankroll());
 

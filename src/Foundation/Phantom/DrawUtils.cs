@@ -19,13 +19,18 @@ namespace RENNOTIA.Foundation
 		private static StretchMode s_StretchMode = StretchMode.NONE;
 
 		/// <summary>
-		/// The scene's GameRenderer, looked up once it exists.
+		/// The scene's GameRenderer, looked up once it exists; with none in the scene, one is made (its Start, a
+		/// frame later, places its camera under the slot's ParentObject).
 		/// </summary>
 		public static GameRenderer GetGameRenderer()
 		{
 			if (s_GameRenderer == null)
 			{
 				s_GameRenderer = Object.FindObjectOfType<GameRenderer>();
+			}
+			if (s_GameRenderer == null)
+			{
+				s_GameRenderer = new GameObject("GameRenderer").AddComponent<GameRenderer>();
 			}
 			return s_GameRenderer;
 		}

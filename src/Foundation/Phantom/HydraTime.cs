@@ -77,6 +77,14 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
+		/// A new timer that calls callback after fDurationMS (and again each period when looping).
+		/// </summary>
+		public static int StartTimer(float fDurationMS, bool bLoops, Action callback)
+		{
+			return StartTimer(fDurationMS, bLoops, -1, callback);
+		}
+
+		/// <summary>
 		/// A new one-shot timer that calls callback after fDurationMS.
 		/// </summary>
 		public static int StartTimer(float fDurationMS, Action callback)

@@ -71,6 +71,15 @@ namespace RENNOTIA.Foundation
 			return sprite;
 		}
 
+		/// <summary>
+		/// The same, naming the pixel format the clip's frames are decoded to; the frames go to the
+		/// renderer, which draws every format alike.
+		/// </summary>
+		public static PhantomSprite CreateMovieSprite(string assetName, PhantomPoint midPoint, float fFadeLevel, int screenWidth, int screenHeight, float fps, PavTextureFormat eTextureFormat, int loopCount = 0)
+		{
+			return CreateMovieSprite(assetName, midPoint, fFadeLevel, screenWidth, screenHeight, fps, loopCount);
+		}
+
 		public static HydraSprite CreateSpriteFromIAsset(IAsset asset, PhantomPoint midPoint, float fScale)
 		{
 			return new HydraSprite(asset, midPoint, fScale);

@@ -37,6 +37,7 @@ namespace RENNOTIA.Foundation
 		public float fLoopDelay;
 		public int iHoldFrameIn;
 		public int iLoopBackToFrame;
+		public bool bIgnoreInstaSpins;
 
 		public bool bVis;
 		public bool bFlip;
@@ -197,9 +198,13 @@ namespace RENNOTIA.Foundation
 			endFrame = iEndFrame;
 		}
 
-		public void InitStartAnimationAction(float fStartTime)
+		/// <summary>
+		/// With bIgnoreInstaSpinsFlag the animation starts in instant mode too.
+		/// </summary>
+		public void InitStartAnimationAction(float fStartTime, bool bIgnoreInstaSpinsFlag = false)
 		{
 			InitInstant(PhantomSpriteQueuedActionTypes.START_ANIMATION, fStartTime);
+			bIgnoreInstaSpins = bIgnoreInstaSpinsFlag;
 		}
 
 		public void InitStopAnimationAction(float fStartTime)

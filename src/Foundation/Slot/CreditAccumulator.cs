@@ -79,6 +79,15 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The same, with the denomination as the Hydra games keep it (the SlotMachineDenominations
+		/// number).
+		/// </summary>
+		public void Update(int _iDenomination, bool _bPennySmallBet, long _lBetPerLine)
+		{
+			Update((SlotMachineDenominations)_iDenomination, _bPennySmallBet, _lBetPerLine);
+		}
+
+		/// <summary>
 		/// Advances the count and shows it on the sprite as a plain number.
 		/// </summary>
 		public void Update()

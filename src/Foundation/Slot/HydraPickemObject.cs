@@ -225,20 +225,22 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Shows the prize of an object not picked, greyed, from the given time (ms).
+        /// Shows the prize of an object not picked, greyed, from the given time (ms); returns how
+        /// long its reveal plays (0 when no reveal plays, or when the object was picked).
         /// </summary>
-        public void ShowUnpicked(float fTime)
+        public float ShowUnpicked(float fTime)
         {
             if (bPicked)
             {
-                return;
+                return 0f;
             }
             bUnpickedShown = true;
             SetButtonEnabled(false);
             if (bShowUnpickedPlaysRevealSprite && fadeInAndAnimateReveal != null)
             {
-                fadeInAndAnimateReveal(fTime, pSprite_Reveal);
+                return fadeInAndAnimateReveal(fTime, pSprite_Reveal);
             }
+            return 0f;
         }
 
         /// <summary>

@@ -279,6 +279,11 @@ namespace RENNOTIA.Foundation.Slot
             fThresholds[iCelebLevel] = fThreshold;
         }
 
+        public void SetThreshold(SlotCelebrationLevels eCelebLevel, float fThreshold)
+        {
+            SetThreshold((int)eCelebLevel, fThreshold);
+        }
+
         /// <summary>
         /// Sets the thresholds of levels 0 up to the length of the array.
         /// </summary>

@@ -1637,10 +1637,14 @@ namespace RENNOTIA.Foundation.Slot
 		
 		/// <summary>
 		/// Collects every stop that shows the symbol in any visible row. If there are none, it
-		/// falls back to a uniformly random stop.
+		/// falls back to a uniformly random stop; without a symbol (-1) any stop is wanted.
 		/// </summary>
-		public int GetRandomReelStopForDesiredLandingSymbol(int iDesiredSymbol)
+		public int GetRandomReelStopForDesiredLandingSymbol(int iDesiredSymbol = -1)
 		{
+			if (iDesiredSymbol < 0)
+			{
+				return GetRandomReelStop();
+			}
 			PhantomArrayList<int> pListPossibleStops = new PhantomArrayList<int>();
 			int iRet = -1;
 			for (int j = 0; j < this.GetNumberOfStops(); ++j)

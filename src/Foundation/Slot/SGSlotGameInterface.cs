@@ -1462,6 +1462,7 @@ namespace RENNOTIA.Foundation.Slot
 
                 // Create the game object and add the slot game component.
                 GameObject go = new GameObject("ParentObject");
+                PhantomSample.Init();
                 // The slot game component is added first, then event listeners, then its settings;
                 // the controller component is added only after the slot is configured.
                 go.AddComponent(gls.GetSlotGame(id));
@@ -1707,6 +1708,7 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             PhantomSample.DestroyCurrentSounds();
+            PhantomSample.Dispose();
 
             this.Enabled = false;
             this.Visible = false;

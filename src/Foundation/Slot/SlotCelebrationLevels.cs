@@ -15,7 +15,12 @@ namespace RENNOTIA.Foundation.Slot
 		PAY_LEVEL_6,
 		PAY_LEVEL_7,
 		PAY_LEVEL_8,
-		PAY_LEVEL_9
+		PAY_LEVEL_9,
+
+		// The big-win tiers by name (HydraSlotCelebrations.CELEBRATION_LEVEL_BIG_WIN and
+		// CELEBRATION_LEVEL_SUPER_BIG_WIN): a big win, then the next tier up.
+		BIG_WIN = PAY_LEVEL_1,
+		HUGE_WIN = PAY_LEVEL_2
 	}
 
 	/// <summary>

@@ -13,6 +13,53 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         public static bool CONFIG_CompensateForAssetSpacing = false;
 
         /// <summary>
+        /// Symbol slots of the template layout the Hydra asset maps index their symbol tile maps
+        /// by: the wild first, the ten lettered symbols, the feature symbol (the compass change),
+        /// the bonus, and last the free-game form of the feature symbol.
+        /// </summary>
+        public enum SP
+        {
+            WILD,
+            A,
+            B,
+            C,
+            D,
+            E,
+            F,
+            G,
+            H,
+            I,
+            J,
+            CHANGE_COMPASS,
+            BONUS,
+            CHANGE_COMPASS_FS
+        }
+
+        /// <summary>
+        /// The eight wild positions (directions) of the template layout, 0 to 7.
+        /// </summary>
+        public enum WP
+        {
+            A,
+            B,
+            C,
+            D,
+            E,
+            F,
+            G,
+            H
+        }
+
+        /// <summary>
+        /// Reel sets of the template layout: the base game and the free games.
+        /// </summary>
+        public enum REEL_SET
+        {
+            MAIN,
+            FREE
+        }
+
+        /// <summary>
         /// The Math Model for getting symbols
         /// </summary>
         public PhantomMathModel mathModel;

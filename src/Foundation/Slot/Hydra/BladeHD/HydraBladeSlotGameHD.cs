@@ -478,7 +478,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			winningLineInfo.winningLineType = freeSpinsLineType;
 			// The winning symbol is cloned together with its image rather than shared with the
 			// triggering line.
-			winningLineInfo.SetWinningHydraSymbol(line.GetWinningHydraSymbol().Clone(also_set_image: true));
+			winningLineInfo.SetWinningHydraSymbol(line.GetWinningHydraSymbol().Clone(true));
 			winningLineInfo.AddWinningSymbol(line.GetWinningSymbol());
 			// The payout line always goes on reel set 0, whichever set the free spins ran on.
 			pListReelSets.At(0).AddWinningLine(winningLineInfo);
@@ -744,7 +744,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 
 		protected virtual void InitFSRetrigger()
 		{
-			AdjustNumberOfFreeSpins(GetNumberOfRetriggerSpinsAwarded(), bUpdateRemainingPayout: true);
+			AdjustNumberOfFreeSpins(GetNumberOfRetriggerSpinsAwarded(), true);
 			pAssetMap_Blade.pSample_Bells.Play();
 		}
 

@@ -1097,15 +1097,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 			for (iReel = 0; iReel < iNumberOfReels; iReel++) {
 				// Both the pListSymbols and slotSymbols arrays are set, because each one holds
 				// symbols that cascade.
-				iCount = (pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraReel).slotSymbols.Length;
-				iTopCount = (pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraReel).pListSymbols.Length;
+				iCount = (pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraSlotReel).slotSymbols.Length;
+				iTopCount = (pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraSlotReel).pListSymbols.Length;
 
 				for (iRow = 0; iRow < iTopCount; iRow++) {
-					((pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraReel).pListSymbols[iRow] as HydraCascadingSymbol).SetSpin(bShouldSpin);
+					((pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraSlotReel).pListSymbols[iRow] as HydraCascadingSymbol).SetSpin(bShouldSpin);
 				}
 
 				for (iRealCount = 0; iRealCount < iCount; iRealCount++) {
-					((pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraReel).slotSymbols[iRealCount] as HydraCascadingSymbol).SetSpin(bShouldSpin);
+					((pListReelSets[GetAppropriateReelSet()].GetReel(iReel) as HydraSlotReel).slotSymbols[iRealCount] as HydraCascadingSymbol).SetSpin(bShouldSpin);
 				}
 			}
 		}

@@ -23,12 +23,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         //These values hold the assets and source/destination rects
         private PhantomRect[] pRects_SourceCoords;
         private PhantomRect[] pRects_DestinationCoords;
-        private PhantomArrayList<PhantomRect> pList_MessageLineCoordRects;
-        private PhantomFont pFont_Message;
+        protected PhantomArrayList<PhantomRect> pList_MessageLineCoordRects;
+        protected PhantomFont pFont_Message;
 
-        private PhantomArrayList<PhantomSprite> pList_MessageTextSprites;
+        protected PhantomArrayList<PhantomSprite> pList_MessageTextSprites;
 
-        private HydraDoubleMoneyBurstAssetMap assetMap_Transition;
+        private PhantomSample pSample_TransitionOpen;
+        private PhantomSample pSample_TransitionClose;
 
         public HydraDoubleMoneyBurstTransition()
         {
@@ -42,7 +43,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// </summary>
         public void InitAssets(HydraDoubleMoneyBurstAssetMap assetMap, PhantomRect[] sourceCoords, PhantomRect[] destinationCoords)
         {
-            assetMap_Transition = assetMap;
+            InitAssets(sourceCoords, destinationCoords, assetMap.pFont_Tally, assetMap.pFont_TransitionMessage,
+                assetMap.pTexture_TransitionBackground, assetMap.pTexture_GoldRing, assetMap.pTexture_RedBall,
+                assetMap.pTileMap_RedBallOpens, assetMap.pTexture_TransitionCreditsWon, assetMap.pTexture_TransitionNE,
+                assetMap.pTexture_TransitionNW, assetMap.pTexture_TransitionSE, assetMap.pTexture_TransitionSW,
+                assetMap.pSample_MoneyBurstTransitionOpen, assetMap.pSample_MoneyBurstTransCloseV4);
+        }
+
+        /// <summary>
+        /// The same with the assets passed one by one, for a game whose asset map names them
+        /// otherwise (HydraMoneyBurstTransition); a null ballBackground leaves the ball background out.
+        /// </summary>
+        protected void InitAssets(PhantomRect[] sourceCoords, PhantomRect[] destinationCoords, PhantomFont tallyFont,
+            PhantomFont messageFont, PhantomTexture ballBackground, PhantomTexture goldRing, PhantomTexture redBall,
+            PhantomTileMap redBallOpens, PhantomTexture creditsWon, PhantomTexture transitionNE, PhantomTexture transitionNW,
+            PhantomTexture transitionSE, PhantomTexture transitionSW, PhantomSample sampleOpen, PhantomSample sampleClose)
+        {
+            pSample_TransitionOpen = sampleOpen;
+            pSample_TransitionClose = sampleClose;
 
             pRects_SourceCoords = sourceCoords;
             pRects_DestinationCoords = destinationCoords;
@@ -59,25 +77,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
             
             // The tally text is limited to the width of source rect 8, the same rect it is centred
             // on, so a long amount stays within that slot.
-            pSprite_CreditsWonText = new PhantomSprite(string.Empty, assetMap.pFont_Tally);
+            pSprite_CreditsWonText = new PhantomSprite(string.Empty, tallyFont);
             pSprite_CreditsWonText.SetDrawWithinWidth(pRects_SourceCoords[8].w);
 
-            pFont_Message = assetMap.pFont_TransitionMessage;
+            pFont_Message = messageFont;
 
-            pSprite_BallBackground = new PhantomSprite(assetMap.pTexture_TransitionBackground);
-            pSprite_GoldRing = new PhantomSprite(assetMap.pTexture_GoldRing);
-            pSprite_RedBall = new PhantomSprite(assetMap.pTexture_RedBall);
-            pSprite_RedBallOpens = new PhantomSprite(assetMap.pTileMap_RedBallOpens);
+            pSprite_BallBackground = ballBackground != null ? new PhantomSprite(ballBackground) : null;
+            pSprite_GoldRing = new PhantomSprite(goldRing);
+            pSprite_RedBall = new PhantomSprite(redBall);
+            pSprite_RedBallOpens = new PhantomSprite(redBallOpens);
             pSprite_RedBallOpens.SetXScale(0.75f);
             pSprite_RedBallOpens.SetYScale(0.75f);
 
-            pSprite_CreditsWonPanel = new PhantomSprite(assetMap.pTexture_TransitionCreditsWon);
+            pSprite_CreditsWonPanel = new PhantomSprite(creditsWon);
             pSprite_CreditsWonPanel.SetScale(1.2f);
 
-            pSprite_TransitionNE = new PhantomSprite(assetMap.pTexture_TransitionNE);
-            pSprite_TransitionNW = new PhantomSprite(assetMap.pTexture_TransitionNW);
-            pSprite_TransitionSE = new PhantomSprite(assetMap.pTexture_TransitionSE);
-            pSprite_TransitionSW = new PhantomSprite(assetMap.pTexture_TransitionSW);
+            pSprite_TransitionNE = new PhantomSprite(transitionNE);
+            pSprite_TransitionNW = new PhantomSprite(transitionNW);
+            pSprite_TransitionSE = new PhantomSprite(transitionSE);
+            pSprite_TransitionSW = new PhantomSprite(transitionSW);
             
             // Sprites start at their source positions with the opening ball hidden and the red
             // ball showing, which the closing sequences expect.
@@ -90,7 +108,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// </summary>
         public void ResetToSourcePositions()
         {
-            pSprite_BallBackground.SetMidPosition(pRects_SourceCoords[0].Center());
+            pSprite_BallBackground?.SetMidPosition(pRects_SourceCoords[0].Center());
             pSprite_TransitionSE.SetMidPosition(pRects_SourceCoords[3].Center());
             pSprite_RedBallOpens.SetMidPosition(pRects_SourceCoords[0].Center());
             pSprite_RedBallOpens.SetFadeLevel(0.0f);
@@ -114,7 +132,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// </summary>
         public void ResetToDestinationPositions()
         {
-            pSprite_BallBackground.SetMidPosition(pRects_DestinationCoords[0].Center());
+            pSprite_BallBackground?.SetMidPosition(pRects_DestinationCoords[0].Center());
             pSprite_TransitionSE.SetMidPosition(pRects_DestinationCoords[3].Center());
             pSprite_RedBallOpens.SetMidPosition(pRects_DestinationCoords[0].Center());
             pSprite_RedBallOpens.SetFadeLevel(0.0f);
@@ -129,7 +147,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
         private void ClearActionQueuesOnAllComponents()
         {
-            pSprite_BallBackground.ClearActionsQueue();
+            pSprite_BallBackground?.ClearActionsQueue();
             pSprite_TransitionSE.ClearActionsQueue();
             pSprite_RedBallOpens.ClearActionsQueue();
             pSprite_GoldRing.ClearActionsQueue();
@@ -156,7 +174,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// </summary>
         public void Update()
         {
-            pSprite_BallBackground.Update();
+            pSprite_BallBackground?.Update();
             pSprite_GoldRing.Update();
 
             for (int i = 0; i < pList_MessageTextSprites.Size(); i++)
@@ -200,7 +218,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
             pSprite_RedBall.QueueFade(time, 1f, 0f, 0.0f);
             pSprite_RedBallOpens.QueueFade(time, 0, 1.0f, 0.0f);
 
-            pSprite_RedBallOpens.QueuePlaySound(time, assetMap_Transition.pSample_MoneyBurstTransitionOpen);
+            pSprite_RedBallOpens.QueuePlaySound(time, pSample_TransitionOpen);
             pSprite_RedBallOpens.QueueBackwardsTileMapAnimation(time, 0, 5, 16.0f);
 
             // The ball gets 375 time units for its frames before it is hidden again and the panels
@@ -244,7 +262,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
             pSprite_RedBall.QueueMove(time, pRects_DestinationCoords[0].Center(), pRects_SourceCoords[0].Center(), speed);
 
-            pSprite_BallBackground.QueueMove(time, pRects_DestinationCoords[0].Center(), pRects_SourceCoords[0].Center(), speed);
+            pSprite_BallBackground?.QueueMove(time, pRects_DestinationCoords[0].Center(), pRects_SourceCoords[0].Center(), speed);
 
             pSprite_RedBallOpens.QueueMove(time, pRects_DestinationCoords[0].Center(), pRects_SourceCoords[0].Center(), speed);
 
@@ -283,7 +301,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
             // The message sprites are rebuilt invisible here and only faded in once the panels
             // have closed.
             SetTransitionInText(iFreeSpinCount, iBonusType);
-            pSprite_RedBallOpens.QueuePlaySound(time, assetMap_Transition.pSample_MoneyBurstTransCloseV4);
+            pSprite_RedBallOpens.QueuePlaySound(time, pSample_TransitionClose);
             pSprite_TransitionNW.QueueMove(time, pRects_SourceCoords[4].Center(), pRects_DestinationCoords[4].Center(), speed);
 
             time += DelayInner;
@@ -298,7 +316,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
             pSprite_RedBall.QueueMove(time, pRects_SourceCoords[0].Center(), pRects_DestinationCoords[0].Center(), speed);
 
-            pSprite_BallBackground.QueueMove(time, pRects_SourceCoords[0].Center(), pRects_DestinationCoords[0].Center(), speed);
+            pSprite_BallBackground?.QueueMove(time, pRects_SourceCoords[0].Center(), pRects_DestinationCoords[0].Center(), speed);
 
             pSprite_RedBallOpens.QueueMove(time, pRects_SourceCoords[0].Center(), pRects_DestinationCoords[0].Center(), speed);
 
@@ -360,7 +378,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
             // Unlike the in-opening, the sound waits for the 375 unit ball animation rather than
             // starting with it.
-            pSprite_RedBallOpens.QueuePlaySound(time, assetMap_Transition.pSample_MoneyBurstTransitionOpen);
+            pSprite_RedBallOpens.QueuePlaySound(time, pSample_TransitionOpen);
             for (int i = 0; i < pList_MessageTextSprites.Size(); i++)
             {
                 pList_MessageTextSprites[i].QueueFade(time, 1.0f, 0.0f, 0.0f);
@@ -426,7 +444,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
             // Set the amount before moves are queued so the text travels with its panel already
             // filled.
             SetTransitionOutText(sAmountWon);
-            pSprite_RedBallOpens.QueuePlaySound(time, assetMap_Transition.pSample_MoneyBurstTransCloseV4);
+            pSprite_RedBallOpens.QueuePlaySound(time, pSample_TransitionClose);
             pSprite_TransitionNW.QueueMove(time, pRects_SourceCoords[4].Center(), pRects_DestinationCoords[4].Center(), speed);
 
             time += DelayInner;
@@ -478,7 +496,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// and 3 and 7 share their text. Any other value only logs a warning and leaves the list
         /// empty, so no message is shown.
         /// </summary>
-        private void SetTransitionInText(int iFreeSpinCount, int iBonusType)
+        protected virtual void SetTransitionInText(int iFreeSpinCount, int iBonusType)
         {
             pList_MessageTextSprites.Clear();
             switch (iBonusType)
@@ -607,7 +625,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
         /// </summary>
         public void Draw()
         {
-            pSprite_BallBackground.Draw();
+            pSprite_BallBackground?.Draw();
             for (int i = 0; i < pList_MessageTextSprites.Size(); i++)
             {
                 pList_MessageTextSprites[i].Draw();

@@ -1045,7 +1045,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale {
         for (j = 1; j <= 5; j++)
         {
           HydraSlotReel subReel = stackedReel.GetSubReel(j - 1);
-          HydraSymbol tmpSymbol = subReel.GetReelSymbol();
+          HydraSymbol tmpSymbol = subReel.GetReelSymbol(1);
           tmpSymbol.AddHydraActionToQueue(new HydraSymbolActionFadeSymbol(fTime, 0.0f, 0.0f, 1.0f));
 
           // Overlaid sub-reels are locked to the character's symbol type; every other sub-reel is
@@ -1197,7 +1197,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale {
             for (k = 1; k <= 5; k++)
             {
               HydraSlotReel subReel = stackedReel.GetSubReel(k - 1);
-              HydraSymbol tmpSymbol = subReel.GetReelSymbol();
+              HydraSymbol tmpSymbol = subReel.GetReelSymbol(1);
               tmpSymbol.AddHydraActionToQueue(new HydraSymbolActionFadeSymbol(fTime, 0.0f, 1.0f, 0.0f, 250.0f));
             }
           }
@@ -1371,7 +1371,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale {
           for (int k = 1; k <= 5; k++)
           {
             HydraSlotReel subReel = stackedReel.GetSubReel(k - 1);
-            HydraSymbol tmpSymbol = subReel.GetReelSymbol();
+            HydraSymbol tmpSymbol = subReel.GetReelSymbol(1);
             tmpSymbol.AddHydraActionToQueue(new HydraSymbolActionFadeSymbol(fTime, 0.0f, 1.0f, 0.0f, 0.0f));
           }
         }

@@ -1516,7 +1516,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
                     HydraSlotReel currentReelSegment = ( respinReelSet.GetReel( i ) as HydraStackedSlotReel ).GetSubReel( j );
                     // Reel 0 is the locked Kronos column and is never counted. Its flag stays
                     // unset, and reel 1 is never triggered from here.
-                    if ( i > 0 && currentReelSegment.iState == ReelState.AtRest )
+                    if ( i > 0 && currentReelSegment.iState == ReelStates.STOPPED )
                     {
                         iNumberOfReelsStopped[ i ]++;
                     }

@@ -71,7 +71,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
 
                 PhantomPickemPrize baseGuestPrize = _prizes.GetNext();
 
-                MonopolySuperGrandHotelGuest tempGuest = _guestPoolManager.GetGuest((HydraMonopolySuperGrandHotelGuestTypes)(int)baseGuestPrize.iPrizeType, (int)baseGuestPrize.iPrizeValue);
+                MonopolySuperGrandHotelGuest tempGuest = _guestPoolManager.GetGuest((int)baseGuestPrize.iPrizeType, (int)baseGuestPrize.iPrizeValue);
 
                 tempGuest.SetMidPosition(GetGuestStartPoint(_guest.DestinationProperty));
                 // Each guest gets its own centre spot by arrival order; from the fifth on they

@@ -305,23 +305,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
                 if( iCount == (int) PSymbolValues.SYMBOL_MAIN_FREESPIN_BONUS )
                 {
                     pSymbols_Main[iCount].SetAECompAsSymbolAnimation( assetMap_NS.AEComp_Sun_Symbol.Clone() );
-                    pSymbols_Main[iCount].SetRenderBehavior(	renderTilemap:	true,
-                                                                renderAEComp:	true );
+                    pSymbols_Main[iCount].SetRenderBehavior(	true,
+                                                                true );
                     pSymbols_Free[iCount].SetAnimationEnabled(false);
                 }
             }
 
             // Free spin wild BONUS symbols
-            pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetRenderBehavior( renderTilemap: true,
-                                                                                       renderAEComp: true );
+            pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetRenderBehavior( true,
+                                                                                       true );
             pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetIsBonusSymbol( true );
             pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetIsScatterSymbol( true );
 
             pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetSymbolPay( (mathModel as NineSunsMathModel).GetHydraSymbolPays(8) );
             pSymbols_Main[(int)PSymbolValues.SYMBOL_FREESPIN_BONUS].SetAECompAsSymbolAnimation( assetMap_NS.AEComp_Scatter_Landing_Special );
 
-            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetRenderBehavior( renderTilemap: true,	
-                                                                                      renderAEComp: true );
+            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetRenderBehavior( true,	
+                                                                                      true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetIsBonusSymbol( true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetWildBehavior( true, true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetAnimationEnabled( true );
@@ -329,16 +329,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
             // Wild symbols hold for 500 ms beyond their animation.
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_A].SetAnimationDuration( assetMap_NS.pAEComp_Sym_WildA.GetAnimationDuration( -1, -1, -1f ) + 500.00f );
 
-            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetRenderBehavior( renderTilemap: true,
-                                                                                      renderAEComp: true );
+            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetRenderBehavior( true,
+                                                                                      true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetIsBonusSymbol( true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetWildBehavior( true, true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetAnimationEnabled( true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetAECompAsSymbolAnimation( assetMap_NS.pAEComp_Sym_WildC );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_C].SetAnimationDuration( assetMap_NS.pAEComp_Sym_WildC.GetAnimationDuration( -1, -1, -1f ) + 500.00f );
 
-            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_E].SetRenderBehavior( renderTilemap: true, 
-                                                                                      renderAEComp: true );
+            pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_E].SetRenderBehavior( true, 
+                                                                                      true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_E].SetIsBonusSymbol( true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_E].SetWildBehavior( true, true );
             pSymbols_Free[(int)PSymbolValues.SYMBOL_BONUS_WILD_E].SetAnimationEnabled( true );

@@ -714,12 +714,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OBDERELReelBoost
             ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).InitReelBoostCelebrationCoords(pList_RBCelebrationCoords);
             ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddTallyMeter(assetMap_RB.pTilemap_BigWinMeter, pFont_YellowFontImpact90);
             ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddBigWinBorders(assetMap_RB.GetPhantomTextureFromJSON("BigWinBorderRight"), assetMap_RB.GetPhantomTextureFromJSON("BWBorderColorRight"));
-            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("BigWin"), WinningLineTypes.MAJOR_WIN, pList_HydraCelebrationCoords[4]);
-            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("SuperBigWin"), WinningLineTypes.SUPER_WIN, pList_HydraCelebrationCoords[4]);
-            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("MegaBigWin"), WinningLineTypes.MEGA_WIN, pList_HydraCelebrationCoords[4]);
-            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleStars, WinningLineTypes.MAJOR_WIN);
-            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleCoins, WinningLineTypes.SUPER_WIN);
-            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleGems, WinningLineTypes.MEGA_WIN);
+            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("BigWin"), HydraSlotCelebrationsEnums.CELEBRATION_BIG_WIN, pList_HydraCelebrationCoords[4]);
+            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("SuperBigWin"), HydraSlotCelebrationsEnums.CELEBRATION_SUPER_WIN, pList_HydraCelebrationCoords[4]);
+            ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).AddMainTexture(assetMap_RB.GetPhantomTextureFromJSON("MegaBigWin"), HydraSlotCelebrationsEnums.CELEBRATION_MEGA_WIN, pList_HydraCelebrationCoords[4]);
+            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleStars, HydraSlotCelebrationsEnums.CELEBRATION_BIG_WIN);
+            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleCoins, HydraSlotCelebrationsEnums.CELEBRATION_SUPER_WIN);
+            pSlotCelebrationManager.AddMainParticleSystem(assetMap_RB.pParticleGems, HydraSlotCelebrationsEnums.CELEBRATION_MEGA_WIN);
 
             ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).SetBigWinBackgroundSprite(pSprite_BigWinBackground);
             ((OBDERELReelBoostSlotCelebrations)pSlotCelebrationManager).SetWhiteBoxForFlash(pSprite_WhiteBox);

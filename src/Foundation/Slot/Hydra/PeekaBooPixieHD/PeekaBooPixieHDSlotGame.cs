@@ -546,16 +546,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD {
                         if (i == 0 || i == 1) {
                             // Anim after pixie exists on display
                             pSprite_CEL_Pixie_Dust_Anims[i].QueueFadeFromCurrent(numMSDelay + wildRightPixieAnim1Delay, 1f, 0f);
-                            pSprite_CEL_Pixie_Dust_Anims[i].QueueStartAnimation(numMSDelay + wildRightPixieAnim1Delay, -1, -1, -1f);
+                            pSprite_CEL_Pixie_Dust_Anims[i].QueueStartAnimation(numMSDelay + wildRightPixieAnim1Delay);
                             pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueFadeFromCurrent(numMSDelay + wildRightPixieAnim1Delay, 1f, 0f);
-                            pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueStartAnimation(numMSDelay + wildRightPixieAnim1Delay, -1, -1, -1f);
+                            pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueStartAnimation(numMSDelay + wildRightPixieAnim1Delay);
                         } else {
                             // Anim after pixie has left
                             bPixieFacingRight = true;
                             pSprite_CEL_Pixie_Dust_Anims[i].QueueFadeFromCurrent(numMSDelay + wildLeftPixieAnim1Delay, 1f, 0f);
-                            pSprite_CEL_Pixie_Dust_Anims[i].QueueStartAnimation(numMSDelay + wildLeftPixieAnim1Delay, -1, -1, -1f);
+                            pSprite_CEL_Pixie_Dust_Anims[i].QueueStartAnimation(numMSDelay + wildLeftPixieAnim1Delay);
                             pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueFadeFromCurrent(numMSDelay + wildLeftPixieAnim1Delay, 1f, 0f);
-                            pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueStartAnimation(numMSDelay + wildLeftPixieAnim1Delay, -1, -1, -1f);
+                            pSprite_ANTP_XX_Sparkle_Anim_AECompData[i].QueueStartAnimation(numMSDelay + wildLeftPixieAnim1Delay);
                         }
                     }
                 }

@@ -376,7 +376,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.GoldGears
 			// way a spin reset does.
 			KillAllPayAnim();
 			KillAllLandAnim();
-			KillAll2DSpriteAecompPayAnim(_sprite_Symbol_A_Pay_Anim);
+			KillAll2DSpriteAecompPayAnim(_sprite_Symbol_A_Pay_Anim, 0, 1, -1, -1);
 		}
 
 		protected override void ResetSpinBasedVariables()
@@ -392,7 +392,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.GoldGears
 
 			KillAllPayAnim();
 			KillAllLandAnim();
-			KillAll2DSpriteAecompPayAnim(_sprite_Symbol_A_Pay_Anim);
+			KillAll2DSpriteAecompPayAnim(_sprite_Symbol_A_Pay_Anim, 0, 1, -1, -1);
 
 			// LockItLinkBonus
 			ResetFeatureSymbolAnticipationVariables();

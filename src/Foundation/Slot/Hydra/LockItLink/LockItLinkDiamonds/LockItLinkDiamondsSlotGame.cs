@@ -11,6 +11,42 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
 		private const int FINAL_FRAME_OF_SPIN_METER_NUMBERS = 9;
 		private const float TRANSITION_INTO_LOCK_IT_SPINS_DELAY = 880f;
 
+		// Reel sets, symbols and bonus ids, from LockItLinkDiamondsSlotEnums.
+		private const int MAIN_GAME_REEL_SET = LockItLinkDiamondsSlotEnums.REEL_SET_MAIN;
+		private const int FREE_SPIN_GAME_REEL_SET = LockItLinkDiamondsSlotEnums.REEL_SET_FREE;
+		private const int LOCKIT_REEL_SET = LockItLinkDiamondsSlotEnums.REEL_SET_LOCKIT;
+		// The three gold wilds (top, middle, bottom), which take the static wild A, B and C animations.
+		private const int SPINSTREAK_WILD_SYMBOL_INDEX_PITCHOUT = LockItLinkDiamondsSlotEnums.SYMBOL_WILD_GOLD_TOP;
+		private const int SPINSTREAK_WILD_SYMBOL_INDEX_4HEART = LockItLinkDiamondsSlotEnums.SYMBOL_WILD_GOLD_MID;
+		private const int SPINSTREAK_WILD_SYMBOL_INDEX_5CLOUD = LockItLinkDiamondsSlotEnums.SYMBOL_WILD_GOLD_BOT;
+		// The bonus diamond is the scatter that triggers free spins.
+		private const int FREE_SPIN_SYMBOL = LockItLinkDiamondsSlotEnums.SYMBOL_BONUS_DIAMOND;
+		private const int LockItLink_HEART_INDEX = LockItLinkDiamondsSlotEnums.SYMBOL_FEATURE_HEART;
+		private const int Jackpot_GRAND_HEART_INDEX = LockItLinkDiamondsSlotEnums.SYMBOL_FEATURE_HEART_GRAND;
+		private const int Jackpot_MAJOR_HEART_INDEX = LockItLinkDiamondsSlotEnums.SYMBOL_FEATURE_HEART_MAJOR;
+		private const int Jackpot_MINOR_HEART_INDEX = LockItLinkDiamondsSlotEnums.SYMBOL_FEATURE_HEART_MINOR;
+		private const int Jackpot_MINI_HEART_INDEX = LockItLinkDiamondsSlotEnums.SYMBOL_FEATURE_HEART_MINI;
+		private const int BONUS_INDEX_LOCKIT_LINK = LockItLinkDiamondsSlotEnums.BONUS_ID_LOCK_IT_LINK_ANYTIME;
+		private const int BONUS_INDEX_PRESS_TO_START = LockItLinkDiamondsSlotEnums.BONUS_ID_PRESS_TO_START;
+		// Smallest clump that counts as linked: 3 cells, as in LockItLinkDiamondsFeatureVisuals and
+		// LockItLinkRopeAnimationHandler.
+		private const int LockItLink_LOCKIT_MAX_SYMBOL_COUNT = 3;
+
+		// Substates of the lock-it link anytime bonus (iMainBonusSubstate), in the order it runs them.
+		private const int MAIN_STATE_TASK_INIT_ZEROSTATE = 0;
+		private const int MAIN_STATE_TASK_INIT_ADDTOLOCKIT = 1;
+		private const int MAIN_STATE_TASK_UPDATE_ADDTOLOCKIT = 2;
+		private const int MAIN_STATE_TASK_INIT_UNWIND = 3;
+		private const int MAIN_STATE_TASK_UPDATE_UNWIND = 4;
+		private const int MAIN_STATE_TASK_INIT_DELAY = 5;
+		private const int MAIN_STATE_TASK_UPDATE_DELAY = 6;
+		private const int MAIN_STATE_TASK_INIT_TALLY = 7;
+		private const int MAIN_STATE_TASK_UPDATE_TALLY = 8;
+		private const int MAIN_STATE_TASK_INIT_NEXTLOCKIT = 9;
+		private const int MAIN_STATE_TASK_SPINSTREAK_YES_WAIT = 10;
+		private const int MAIN_STATE_TASK_SPINSTREAK_YES_SELECTED = 11;
+		private const int MAIN_STATE_TASK_SPINSTREAK_YES_UPDATE = 12;
+
 		private LockItLinkDiamondsAssetMap assetMap_Game;
 		#region Bonus Information Objects
 		private BonusInformation bonusInfo_GoldIngotNudge;
@@ -2872,7 +2908,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
 					if (containerAECompSymbolAnimations.Size() > 0)
 					{
 						PhantomSprite templateSprite = containerAECompSymbolAnimations.At(0);
-						AEComp aEComp = templateSprite.GetAEComp().Clone(); //--We use the post symbol because it is free from masks
+						AnimatingAEComposition aEComp = templateSprite.GetAEComp().Clone(); //--We use the post symbol because it is free from masks
 						spriteToAdd = PhantomSpriteFactory.CreateAnimatingAECompSprite(aEComp, position, 0);
 
 						//-- Store the respective heart type

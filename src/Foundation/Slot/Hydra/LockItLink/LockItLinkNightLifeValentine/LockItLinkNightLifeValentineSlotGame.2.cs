@@ -540,7 +540,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
             {
                 if (IsHeartBonusSymbol(i))
                 {
-                    tempSymbol = new LockItLinkDecoratedSymbol(assetmap_LILNightLife.font_HeartFont, new PhantomRect(-(symbolNumberRect.w / 2), 0, (symbolNumberRect.w), 0), null, new PhantomRect(), i, assetmap_LILNightLife.static_LockItSymbols[i], symbolNumberRect.w, symbolNumberRect.h, showAsCash: ShowAsCash);
+                    tempSymbol = new LockItLinkDecoratedSymbol(assetmap_LILNightLife.font_HeartFont, new PhantomRect(-(symbolNumberRect.w / 2), 0, (symbolNumberRect.w), 0), null, new PhantomRect(), i, assetmap_LILNightLife.static_LockItSymbols[i], symbolNumberRect.w, symbolNumberRect.h, ShowAsCash);
                     (tempSymbol as LockItLinkDecoratedSymbol).AutoMatchTextToCredit = true;
                     (tempSymbol as LockItLinkDecoratedSymbol).AttachGetTotalBetDelegate(GetTotalBetAmount);
                     (tempSymbol as LockItLinkDecoratedSymbol).AttachGetBetPerLineDelegate(GetCurrentBetPerLine);
@@ -1554,13 +1554,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
         public override void AddSlotEventListeners()
         {
             base.AddSlotEventListeners();
-            this.SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleStartPayoutsEvent);
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleStartPayoutsEvent);
         }
 
         public override void RemoveSlotEventListeners()
         {
             base.RemoveSlotEventListeners();
-            this.SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleStartPayoutsEvent);
+            SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleStartPayoutsEvent);
         }
 
         public void HandleStartPayoutsEvent(SlotEvent se)

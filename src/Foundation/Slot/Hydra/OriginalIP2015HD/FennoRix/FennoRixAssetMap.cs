@@ -1,6 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FennoRix
 {
-    using HydraReelSlotGame = RENNOTIA.Foundation.Slot.Hydra.Base.HydraReelSlotGame;
+    using HydraReelSlotGame = RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame;
 
     using UnityEngine;
 

@@ -3,6 +3,7 @@ using Unity.IL2CPP.CompilerServices;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD;
 using RENNOTIA.Foundation.Slot.Hydra.RubyLink;
+using static RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynasty.RubyLinkNeptunesDynastyIds;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynasty
 {
@@ -338,10 +339,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
                 symbols[symIdx] = sym;
             }
 
-            symbols[SYM_11] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_GrandJackpotSymbolOverlay), new PhantomRect(), SYM_11, _assetMap_Game._animTileMaps_Symbols[SYM_11], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount(), null);
-            symbols[SYM_12] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MajorJackpotSymbolOverlay), new PhantomRect(), SYM_12, _assetMap_Game._animTileMaps_Symbols[SYM_12], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount(), null);
-            symbols[SYM_13] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MinorJackpotSymbolOverlay), new PhantomRect(), SYM_13, _assetMap_Game._animTileMaps_Symbols[SYM_13], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount(), null);
-            symbols[SYM_14] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MiniJackpotSymbolOverlay), new PhantomRect(), SYM_14, _assetMap_Game._animTileMaps_Symbols[SYM_14], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount(), null);
+            symbols[SYM_11] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_GrandJackpotSymbolOverlay), new PhantomRect(), SYM_11, _assetMap_Game._animTileMaps_Symbols[SYM_11], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount(), null, false);
+            symbols[SYM_12] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MajorJackpotSymbolOverlay), new PhantomRect(), SYM_12, _assetMap_Game._animTileMaps_Symbols[SYM_12], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount(), null, false);
+            symbols[SYM_13] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MinorJackpotSymbolOverlay), new PhantomRect(), SYM_13, _assetMap_Game._animTileMaps_Symbols[SYM_13], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount(), null, false);
+            symbols[SYM_14] = new RubyLinkDecoratedHydraSymbol(null, new PhantomRect(), PhantomSpriteFactory.CreateTextureSprite(_assetMap_Game._texture_MiniJackpotSymbolOverlay), new PhantomRect(), SYM_14, _assetMap_Game._animTileMaps_Symbols[SYM_14], rectTileMap.w, rectTileMap.h, (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount(), null, false);
 
             long[] creditAwards = (this.mathModel as RubyLinkNeptunesDynastyMathModel).GetCreditAwards();
             int k = 0;
@@ -350,7 +351,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
             // must return at least twelve values.
             for (int symIdx = SYM_15; symIdx < (SYM_15 + 12); symIdx++)
             {
-                RubyLinkDecoratedHydraSymbol rubyLinkFeatureSymbol = new RubyLinkDecoratedHydraSymbol(_assetMap_RubyLink._font_SymFeature, new PhantomRect(1 * -rectTileMap.w, 0, 2 * rectTileMap.w, 0), null, new PhantomRect(), symIdx, _assetMap_Game._animTileMaps_Symbols[SYM_15], rectTileMap.w, rectTileMap.h, creditAwards[k], null);
+                RubyLinkDecoratedHydraSymbol rubyLinkFeatureSymbol = new RubyLinkDecoratedHydraSymbol(_assetMap_RubyLink._font_SymFeature, new PhantomRect(1 * -rectTileMap.w, 0, 2 * rectTileMap.w, 0), null, new PhantomRect(), symIdx, _assetMap_Game._animTileMaps_Symbols[SYM_15], rectTileMap.w, rectTileMap.h, creditAwards[k], null, false);
                 symbols[symIdx] = rubyLinkFeatureSymbol;
 
                 // The value table is shared by every reel set, so only the first build fills it.
@@ -675,19 +676,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
             PhantomRect rectJackpotGrandInfotextFont = _assetMap_RubyLink.Coords.GetRect(43);
             // The meter shows the jackpot multiplied by bet per line. Commas are used once the bet
             // per line is at least 100.
-            string strJackpotGrandText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotGrandText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotGrandInfotextFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_RubyLink._font_JackpotGrand, rectJackpotGrandInfotextFont.Center(), 1f, strJackpotGrandText, rectJackpotGrandInfotextFont.w);
 
             PhantomRect rectJackpotMajorInfotextFont = _assetMap_RubyLink.Coords.GetRect(44);
-            string strJackpotMajorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMajorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMajorInfotextFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_RubyLink._font_JackpotMajor, rectJackpotMajorInfotextFont.Center(), 1f, strJackpotMajorText, rectJackpotMajorInfotextFont.w);
 
             PhantomRect rectJackpotMinorInfotextFont = _assetMap_RubyLink.Coords.GetRect(45);
-            string strJackpotMinorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMinorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMinorInfotextFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_RubyLink._font_JackpotMinor, rectJackpotMinorInfotextFont.Center(), 1f, strJackpotMinorText, rectJackpotMinorInfotextFont.w);
 
             PhantomRect rectJackpotMiniInfotextFont = _assetMap_RubyLink.Coords.GetRect(46);
-            string strJackpotMiniText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMiniText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMiniInfotextFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_RubyLink._font_JackpotMini, rectJackpotMiniInfotextFont.Center(), 1f, strJackpotMiniText, rectJackpotMiniInfotextFont.w);
 
             #endregion
@@ -829,16 +830,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
             base.SetBetPerLine(lNewBetPerLineAmount);
 
             // Jackpot meters are refreshed whenever the bet changes.
-            string strJackpotGrandText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotGrandText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetGrandJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotGrandInfotextFont.SetText(strJackpotGrandText);
 
-            string strJackpotMajorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMajorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMajorJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMajorInfotextFont.SetText(strJackpotMajorText);
 
-            string strJackpotMinorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMinorText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMinorJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMinorInfotextFont.SetText(strJackpotMinorText);
 
-            string strJackpotMiniText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount() * m_iBetPerLine, addDollarSign: true, addCommas: m_iBetPerLine >= 100L, addCents: false, numDecimals: 1, showAsCash: this.ShowAsCash);
+            string strJackpotMiniText = HydraUtil.GetFormattedNumberStringFromPennies((this.mathModel as RubyLinkNeptunesDynastyMathModel).GetMiniJackpotWinAmount() * m_iBetPerLine, true, m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
             _sprite_JackpotMiniInfotextFont.SetText(strJackpotMiniText);
         }
 

@@ -12,6 +12,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	public class SuperJungleWildSlotGame : HydraReelBoostSlotGameHD
 	{
+		// Reel set ids: SuperJungleWildSlotEnums.REEL_SET_MAIN and REEL_SET_FREE, the sets
+		// GetAppropriateReelSet returns outside and during free spins.
+		private const int BASE_REELSET_INDEX = SuperJungleWildSlotEnums.REEL_SET_MAIN;
+		private const int FREE_SPIN_REELSET_INDEX = SuperJungleWildSlotEnums.REEL_SET_FREE;
+
+		// The base game anticipates the next reel once more than one bonus symbol has landed, and
+		// wild anticipation starts at reel SuperJungleWildSlotEnums.FIRST_REEL_TO_ANTICIPATE_WILDS
+		// (1 = this value - 1).
+		private const int BONUS_SYMBOL_MIN_REELS = 2;
+
 		//the current asset map, will be downcasted version of HydraAssetMap
 		private SuperJungleWildAssetMap 	pAssetMap_SJW;
 		

@@ -659,7 +659,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious
             _sprite_FadeOut.QueueFadeFromCurrent(Time + fEndOutroDelay, 0f, WHEEL_DPS);
 
             // Let the actions for _sprite_Outro complete before we alert that this state is finished.
-            FadeOutAmbientMusic(fEndOutroDelay + fCongratsDuration, fDurationMillis: 150f, bPlayLeadout: false);
+            FadeOutAmbientMusic(fEndOutroDelay + fCongratsDuration, 150f);
 
             _bTally = false;
         }

@@ -171,7 +171,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveDualWheelHD
 
         public void PlayFreeSpinMusic(float fadeInDuration)
         {
-            this.pSample_FreeSpinsMusic.SetFadeIn(fadeInDuration, 100.0f, EaseType.LinearTween);
+            this.pSample_FreeSpinsMusic.SetFadeIn(fadeInDuration, 100.0f);
         }
 
         protected override void UpdateWinAmount()

@@ -4,7 +4,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveDualWheelHD
 
     using HydraContractedInterpreter;
 
-    using RENNOTIA.Foundation.Phantom.Sprite;
     using RENNOTIA.Foundation.Phantom.UI;
     using RENNOTIA.Foundation.Slot.Interpreter;
     using RENNOTIA.Foundation.Slot.Stub;

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Sprite.P31;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.MODULES.SLOT_CELEBRATIONS.SCRIPTS;
 using RENNOTIA.Foundation.Slot.Hydra;

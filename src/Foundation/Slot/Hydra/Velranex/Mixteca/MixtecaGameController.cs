@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Sprite.P31;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.Mixteca;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Unity.IL2CPP.CompilerServices;
-using Event = Wellezo.Core.FSMEvents.Event;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano
 {

@@ -3,7 +3,6 @@ using Unity.IL2CPP.CompilerServices;
 using Wellezo.Core.Util;
 using Wellezo.Core.Platform;
 using Wellezo.Common;
-using PreloadClassRegistry = Wellezo.Core.Platform.PreloadClassRegistry;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano

@@ -116,7 +116,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.WrapAround
                     // iNumberOfPaylines, so box k sits on reel (k + start) % reel count. With 20
                     // lines and index 43, start is 2 and the boxes land on reels 2, 3, 4, 0, 1.
                     iReelID = (iWinningSymbolIndex + payline.paylineIndex / this.iNumberOfPaylines) % symbolsInPayline.Size();
-                    if(payline.winningLineType != WinningLineType.NORMAL_WIN)
+                    if(payline.winningLineType != WinningLineTypes.NORMAL_PAYLINE)
                     {
                         // Any win type other than NORMAL_WIN resets the time on every symbol, so
                         // all its boxes appear at once instead of being staggered.
@@ -134,7 +134,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.WrapAround
             // DoingFreeSpins must be attached before this runs, because it is called without a
             // null check. The reel overlay and dashboard bar only follow normal wins outside free
             // spins.
-            if(payline.winningLineType == WinningLineType.NORMAL_WIN && !this.DoingFreeSpins())
+            if(payline.winningLineType == WinningLineTypes.NORMAL_PAYLINE && !this.DoingFreeSpins())
             {
                 // Same start-reel formula as the boxes, without the per-symbol offset.
                 iReelID = payline.paylineIndex / this.iNumberOfPaylines % symbolsInPayline.Size();

@@ -34,6 +34,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.WrapAround {
 
 		// Variables
 		protected int iFeatureType;
+		// Reel set ids, as in HydraWrapAroundSlotEnums (REEL_SET_MAIN, REEL_SET_FREE).
+		protected const int SET_ID_BASEGAME = HydraWrapAroundSlotEnums.REEL_SET_MAIN;
+		protected const int SET_ID_FREEGAME = HydraWrapAroundSlotEnums.REEL_SET_FREE;
 		protected int iCurrentReelSpinTrack;
 		[NonSerialized]
 		protected int nBonusSymbolsLanded;
