@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot
     /// (previous, return to game, next) page through them. The pages open on the SHOW_PAYCHARTS
     /// slot event and close through the return button, which asks the game to return.
     /// </summary>
-    public class HydraPaychart
+    public class HydraPaychart : PaychartRenderer
     {
         /// <summary>
         /// The states of the paychart (ePaychartState).
@@ -26,9 +26,9 @@ namespace RENNOTIA.Foundation.Slot
         {
         }
 
-        public const int BUTTON_PREVIOUS = 0;
-        public const int BUTTON_RETURN_TO_GAME = 1;
-        public const int BUTTON_NEXT = 2;
+        public const int BUTTON_PREVIOUS = (int)ePaychartNavigationButtons.PREVIOUS;
+        public const int BUTTON_RETURN_TO_GAME = (int)ePaychartNavigationButtons.RETURN;
+        public const int BUTTON_NEXT = (int)ePaychartNavigationButtons.NEXT;
 
         /// <summary>
         /// One thing drawn over the pages: a texture, a sprite or an AE composition, on one page (or every page when its page is -1).

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 	/// Keys added in the constructor tell the base model which reel sets, weight tables and values
 	/// to read from the XML; each key must be present there.
 	/// </summary>
-	public class GameOfLifePayDayMathModel : HydraPhantomMathModel 
+	public partial class GameOfLifePayDayMathModel : HydraPhantomMathModel 
 	{
 		#region key definitions we use to read the reel probabilities from the XML
 		private const string    STR_MAIN = "Main";

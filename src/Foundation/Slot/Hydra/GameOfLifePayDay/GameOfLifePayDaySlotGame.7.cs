@@ -846,7 +846,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 		/// </summary>
 		private void InitCareerDayBonus()
 		{
-			pPrizeList_CareerDayPrizes = ((GameOfLifePayDayMathModel)mathModel).GetCareerDayPickField(false);
+			pPrizeList_CareerDayPrizes = ((GameOfLifePayDayMathModel)mathModel).GetCareerDayPickField(false, null);
 
 			//set the multiplier
 			long careerDayMult = pPrizeList_CareerDayPrizes.GetNext().iPrizeValue;

@@ -446,7 +446,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay {
 		{
 			// The sequence generator casts mathModel to GameOfLifePayDayMathModel. InitMathModel
 			// must therefore run first, or the cast gives null.
-			IReelSequenceGenerator replacedReelSequenceGenerator = new GameOfLifePayDayFrameSequenceGenerator( mathModel as GameOfLifePayDayMathModel );
+			ContractedFrameSequenceGenerator replacedReelSequenceGenerator = new GameOfLifePayDayFrameSequenceGenerator( mathModel as GameOfLifePayDayMathModel );
 			this.Interpreter = new ContractedSlotGameInterpreter( replacedReelSequenceGenerator );	
 		}
 		

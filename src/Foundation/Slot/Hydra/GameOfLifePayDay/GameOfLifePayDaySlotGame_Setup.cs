@@ -293,6 +293,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 						
 			// The change button is built like the selection buttons. It starts enabled but not
 			// visible, and event id 0 is passed to CharacterChangeClicked.
+			{
 			PhantomPoint bounds_buttonCenter = pAssetMap_GOL.coordLoader_Game.GetNewMidPoint(40);
 			PhantomRect bounds_buttonRect = new PhantomRect();
 			bounds_buttonRect.w = pAssetMap_GOL.coordLoader_Game.GetRect(40).w;
@@ -306,6 +307,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 			
 			pButton_ChangeCharacterButton.SetEnabled(true);
 			pButton_ChangeCharacterButton.SetVisible(false);
+			}
 
 			// Change Character Textures.
 			pSprite_PayDayInfoText = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_GOL.pTexture_infoTextPayday, pAssetMap_GOL.coordLoader_Game.GetMidPoint(
