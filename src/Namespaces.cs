@@ -476,6 +476,10 @@ namespace TileMapNamespace { }
 namespace Unity.IL2CPP.CompilerServices { }
 namespace UnityEngine.Assertions { }
 namespace UnityOnlineSlots { }
+namespace UnityUtils.Spin { }
+namespace VBucksDefines.vCurrencyType { }
+namespace VBucksFont { }
+namespace VBucksVisualScriptWrapper { }
 namespace Velranex.Foundation.Host.Unity { }
 namespace VelranexUtils.Players { }
 namespace VoodooGenesis { }

@@ -7,13 +7,16 @@ using System.Threading;
 using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.F88;
+using RENNOTIA.Client.F88.Controllers;
+using RENNOTIA.Foundation.Slot;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
 {
 	/// <summary>
-	/// The job "start → configuration → guest login → lobby": the boot scene as the host builds it, the frame loop of the
+	/// The jobs from the start, "configuration → guest login → lobby" and on to a slot and its spin: the boot scene as the host builds it, the frame loop of the
 	/// Unity stand-in, the real client against the game server stand-in (started on a free loopback port), the
 	/// project's Assets/Resources copied beside a config that points at it.
 	/// </summary>
@@ -62,8 +65,48 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// From the start to the lobby, then "lobby → slot → spin": the lobby's play button of slot 1, then the slot
+		/// screen's spin button, each pressed through its own pointer handlers; the server's balance moves by the bet,
+		/// the win the game's pays evaluated and the credits of a level gained, and the client shows it. (One test: a
+		/// process makes one client.)
+		/// </summary>
 		[Fact]
-		public void GuestLoginReachesTheLobbyWithTheServersCredits()
+		public void GuestLoginReachesTheLobby_ThenTheSlotButtonOpensTheSlot_AndItsSpinButtonSpins()
+		{
+			StartToLobby();
+
+			Assert.IsType<LobbyGameState>(F88Client.Instance.GetCurrentState());
+			global::GameServer.Player player = m_Server.State.FindById(F88Client.Instance.F88Player.ID);
+			Assert.NotNull(player);
+			Assert.Equal(player.Credits, F88Client.Instance.F88Player.Credits.ValueLong);
+
+			long credits = player.Credits;
+			int level = player.Level;
+			PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+			BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
+			PropertyInfo slotData = typeof(BaseSlotGateViewController).GetProperty("SlotData", all);
+			BaseSlotGateViewController gate = null;
+			RunFrames(() => (gate = Array.Find(UnityEngine.Object.FindObjectsOfType<BaseSlotGateViewController>(),
+				g => slotData.GetValue(g) != null && ((ISlotData)slotData.GetValue(g)).ID == 1)) != null);
+			F88SlotButtonViewController play = (F88SlotButtonViewController)typeof(BaseSlotGateViewController).GetProperty("EnterSlotButton", all).GetValue(gate);
+			ExecuteEvents.Execute(play.ButtonComponent.gameObject, pointer, ExecuteEvents.pointerClickHandler);
+
+			SpinButtonViewController spin = null;
+			RunFrames(() => F88Client.Instance.Slots.Interface.Enabled && (spin = UnityEngine.Object.FindObjectOfType<SpinButtonViewController>()) != null);
+			SGSlotGameInterface slot = F88Client.Instance.Slots.Interface;
+			long paid = 0;
+			slot.OnPayout.AddListener(payout => paid += payout.Credits);
+			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerDownHandler);
+			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerUpHandler);
+			RunFrames(() => player.TotalLifetimeSpins > 0 && slot.SpinState == SGSlotGameSpinState.Idle);
+
+			Assert.True(slot.TotalBet > 0);
+			Assert.Equal(credits - slot.TotalBet + paid + (player.Level - level) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS, player.Credits);
+			RunFrames(() => F88Client.Instance.F88Player.Credits.ValueLong == player.Credits);
+		}
+
+		private void StartToLobby()
 		{
 			GameObject boot = new GameObject("F88ClientInitiator");
 			boot.SetActive(false);
@@ -84,11 +127,18 @@ namespace Game.Tests
 				}
 				Thread.Sleep(1);
 			}
+		}
 
-			Assert.IsType<LobbyGameState>(F88Client.Instance.GetCurrentState());
-			global::GameServer.Player player = m_Server.State.FindById(F88Client.Instance.F88Player.ID);
-			Assert.NotNull(player);
-			Assert.Equal(player.Credits, F88Client.Instance.F88Player.Credits.ValueLong);
+		// Frames (in wall-clock time, as the server answers) until the condition holds, at most 30 seconds.
+		private static void RunFrames(Func<bool> done)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!done())
+			{
+				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+				UnityEngine.Engine.RunFrame();
+				Thread.Sleep(1);
+			}
 		}
 
 		private static bool InLobby()

@@ -26,5 +26,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			MINOR = HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MINOR,
 			MAX = HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_COUNT
 		}
+
+		/// <summary>
+		/// Reel set ids: the game has the main set only, set 0 (the set the reel-landed handler is
+		/// built for).
+		/// </summary>
+		protected enum eHydraSetIDs
+		{
+			MAIN = 0
+		}
 	}
 }

@@ -332,7 +332,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
 			reelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
 			reelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
 
-			for (i = 0; i < reelSet.GetNumberOfReels(); ++i)
+			for (i = 0; i < BlazingPeppersCoords.NUM_REELS; ++i)
 			{
 				HydraSlotReel reel = new HydraSlotReel(i, symbols, reelProbs[i], BlazingPeppersCoords.NUM_VISIBLE_ROWS, GetRectForReel(i), true);
 				reel.SetUseDirectSymbolSizeOption(true);
