@@ -28,7 +28,7 @@ namespace RENNOTIA.Foundation.Slot
 			ValueTables = new Dictionary<string, List<int>>();
 			PayLineConfigDataList = new List<PaylineConfigData>();
 			PayWindowSizes = new List<int[]>();
-			ActiveSets = new List<int>();
+			ActiveSets = new List<int> { 0 };
 		}
 
 		protected List<string> ReelProbKeys { get; set; }
@@ -61,7 +61,7 @@ namespace RENNOTIA.Foundation.Slot
 		public List<int[]> PayWindowSizes { get; private set; }
 
 		/// <summary>
-		/// The reel sets that the current spin plays, in play order.
+		/// The reel sets that the current spin plays, in play order (reel set 0 until a spin sets them).
 		/// </summary>
 		public List<int> ActiveSets { get; private set; }
 

@@ -97,7 +97,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels
 			pPart_BurstExplode = GetParticleSystem("BurstExplode");
 			pPart_BurstFly = GetParticleSystem("BurstFly");
 			pPart_MultiplyEffect = GetParticleSystem("MultiplyEffect");
-			pParts_ReelAnticipation = GetNumberedParticleSystems("ReelAnticipation", 5);
+			pParts_ReelAnticipation = GetNumberedParticleSystems("ReelAnticipation", 6);
 			pSample_AwesomeBigWinNew2 = GetPhantomSample("AwesomeBigWinNew2", true);
 			pSample_AwesomeBonusTriggered = GetPhantomSample("AwesomeBonusTriggered", true);
 			pSample_AwesomeBurstNew2 = GetPhantomSample("AwesomeBurstNew2", true);

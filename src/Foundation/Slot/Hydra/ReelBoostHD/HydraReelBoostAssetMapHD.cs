@@ -91,7 +91,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			pParticle_HeatMeterFS = GetParticleSystem("HeatMeterFS");
 			pSample_6_OF_A_KIND = GetPhantomSample("6_OF_A_KIND", true);
 			pSample_ANTICIPATION = GetPhantomSample("ANTICIPATION", true);
-			pSample_BangUps = GetNumberedSamples("BangUp", 4);
+			pSample_BangUps = GetNumberedSamples("BangUp", 8);
 			pSample_HEATSHIELD_BLUE = GetPhantomSample("HEATSHIELD_BLUE", true);
 			pSample_HEATSHIELD_GREEN = GetPhantomSample("HEATSHIELD_GREEN", true);
 			pSample_HEATSHIELD_ORANGE = GetPhantomSample("HEATSHIELD_ORANGE", true);
@@ -101,7 +101,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			pSample_REVISEDMegaWinwFX = GetPhantomSample("REVISEDMegaWinwFX", true);
 			pSample_REVISEDSuperWinwFX = GetPhantomSample("REVISEDSuperWinwFX", true);
 			pSample_StartButton = GetPhantomSample("StartButton", true);
-			pSample_Stingers = GetNumberedSamples("Stinger", 4);
+			pSample_Stingers = GetNumberedSamples("Stinger", 8);
 			pSamples_Exclamations = GetNumberedSamples("Exclamation", 4);
 			pTexture_BWBorderWhiteRight = GetPhantomTextureFromJSON("BWBorderWhiteRight");
 			pTexture_BaseReelFrame = GetPhantomTextureFromJSON("BaseReelFrame");
