@@ -153,11 +153,11 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Flips a button of the given window (0: the custom cheats) between green and plain.
+        /// Flips a button of the given pick'em window between green and plain.
         /// </summary>
         public void ToggleButtonGreen(int iWindow, int iButton)
         {
-            CheatButton button = iWindow == 0 ? pList_CustomCheats[iButton] : GetPickemWindow(iWindow - 1)[iButton];
+            CheatButton button = GetPickemWindow(iWindow)[iButton];
             button.bGreen = !button.bGreen;
         }
 
@@ -207,12 +207,12 @@ namespace RENNOTIA.Foundation.Slot
         /// </summary>
         public void AdvanceActiveWindow(int iCount)
         {
-            int iWindows = pList_PickemWindows.Count + 1;
+            int iWindows = Mathf.Max(1, pList_PickemWindows.Count);
             iActiveWindow = ((iActiveWindow + iCount) % iWindows + iWindows) % iWindows;
         }
 
         /// <summary>
-        /// Hides the window and goes back to the main window.
+        /// Hides the window and goes back to the first one.
         /// </summary>
         public void HidePickemCheatMenu()
         {

@@ -24,7 +24,7 @@ public class HydraActionBankReelSet : HydraReelSet
 
 
 	public HydraActionBankReelSet()
-		: base(b_WithUnderlay: true)
+		: base()
 	{
 		// Minus one means no reel is held back and reels are drawn in plain order.
 		_iRenderLastReelID = -1;

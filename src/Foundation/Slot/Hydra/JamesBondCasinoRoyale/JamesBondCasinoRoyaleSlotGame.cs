@@ -2001,7 +2001,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		{
 			if (GetReelSet(i).GetIsActive())
 			{
-				phantomArrayList = GetReelSet(i).GetDummyPaylines(GetTotalBetAmount(bUseMax: false), m_iBetPerLine, IsDoingFreeSpins);
+				phantomArrayList = GetReelSet(i).GetDummyPaylines(GetTotalBetAmount(), m_iBetPerLine, IsDoingFreeSpins);
 				for (int j = 0; j < phantomArrayList.Size(); j++)
 				{
 					num += phantomArrayList[j].creditsWon;

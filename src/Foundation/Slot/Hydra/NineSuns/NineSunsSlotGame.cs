@@ -981,8 +981,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
                         symbols,
                         reelProbs[iCount],
                         3,
-                        GetRectForReel(iCount),
-                        renderableTitileMap : true );
+                        GetRectForReel(iCount) );
 
                 pNewReelSet.Add(pNewReel);
             }

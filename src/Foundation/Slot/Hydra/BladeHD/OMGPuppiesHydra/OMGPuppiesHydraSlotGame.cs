@@ -887,15 +887,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 if (iFifthDogMultiplier > 0 && bAddDogMultiplier)
                 {
-                    return "Scatter Paid at " + iFifthDogMultiplier * iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+                    return "Scatter Paid at " + iFifthDogMultiplier * iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
                 }
-                return "Scatter Paid at " + iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+                return "Scatter Paid at " + iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
             }
             if (iFifthDogMultiplier > 0 && bAddDogMultiplier)
             {
-                return "Scatter Paid at " + iFifthDogMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+                return "Scatter Paid at " + iFifthDogMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
             }
-            return "Scatter Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+            return "Scatter Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
         }
 
         private bool AreDogsSame(int iCurReel, int iLastReel)
@@ -2121,7 +2121,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 return "Free Spins Paid: " + PhantomSlotUtil.GetCreditsString(credits, SlotMachineDenominations.PENNY, ShowAsCash, false, !SlotGame.CONFIG_usingCredits, m_iBetPerLine);
             }
-            return "Free Spins Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+            return "Free Spins Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
         }
 
         public override string GetBonusPaidText(long credits)
@@ -2135,7 +2135,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
                 }
                 else
                 {
-                    outStr = HydraUtil.GetFormattedNumberStringFromPennies(credits, roundToNearestPennyIfLarge: true, useAbbrev: m_iBetPerLine >= 100L);
+                    outStr = HydraUtil.GetFormattedNumberStringFromPennies(credits, bAbbreviate: m_iBetPerLine >= 100L);
                 }
                 return "Maxx and Coco Scatter Pay: " + outStr;
             }

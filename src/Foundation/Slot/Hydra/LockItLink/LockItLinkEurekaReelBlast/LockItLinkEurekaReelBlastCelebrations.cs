@@ -201,7 +201,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 				// faded out. Otherwise it is left to play to its end.
 				if (!playTrailingAudioForBangups || m_Accumulator_winAmount.IsAdjusting())
 				{
-					pSprite_Timer.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample, pFadeAllSounds: false);
+					pSprite_Timer.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample);
 				}
 				// Free-spin music returns after a win, mirroring the fade-out in
 				// PlayPayingOutSound.

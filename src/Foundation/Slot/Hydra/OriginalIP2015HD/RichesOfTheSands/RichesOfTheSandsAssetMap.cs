@@ -95,7 +95,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RichesOfTheSands
 		private SlotGameInfo _slotInfo;
 
 		public RichesOfTheSandsAssetMap( PhantomAssetBundle pBundle, int screenWidth, int screenHeight)
-			: base(pBundle, screenWidth, screenHeight, scaleGraphicOnHighRes: true)
+			: base(pBundle, screenWidth, screenHeight)
 		{
 		}
 

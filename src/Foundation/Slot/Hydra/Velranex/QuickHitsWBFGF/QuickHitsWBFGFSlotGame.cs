@@ -352,17 +352,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			symbols[4].SetAnySymbolPay(payouts2);
 			symbols[5].AddAnyPaySymbol(4);
 			symbols[5].SetAnySymbolPay(payouts2);
-			symbols[0].SetWildBehavior(wildForSubstitution: true, wildForPay: true);
+			symbols[0].SetWildBehavior(true, true);
 			// Symbol 8 triggers the pick-em and is neither a wild nor a substitute. Symbol 10 is
 			// the scatter whose pays are attached later in InitReelSets.
 			symbols[8].SetIsBonusSymbol(isBonus: true);
-			symbols[8].SetWildBehavior(wildForSubstitution: false, wildForPay: false);
-			symbols[10].SetWildBehavior(wildForSubstitution: false, wildForPay: false);
+			symbols[8].SetWildBehavior(false, false);
+			symbols[10].SetWildBehavior(false, false);
 			symbols[10].SetIsScatterSymbol(isScatter: true);
 			// Symbols 0, 9 and 11 all substitute and pay as wilds. UpdateLockingWildSymbols relies
 			// on 11 being wild when it writes that type into locked cells.
-			symbols[9].SetWildBehavior(wildForSubstitution: true, wildForPay: true);
-			symbols[11].SetWildBehavior(wildForSubstitution: true, wildForPay: true);
+			symbols[9].SetWildBehavior(true, true);
+			symbols[11].SetWildBehavior(true, true);
 		}
 
 		protected override void InitCoords()
@@ -1714,7 +1714,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			// Pays for the bonus symbols actually on the base reels, counted even if they are not
 			// drawn.
-			iFreeSpinWinOffset = pSymbols[8].GetSymbolPay(hydraReelSet.GetTotalNumberOfSymbolsOnReels(8, doRenderCheck: false)) * GetTotalBetAmount();
+			iFreeSpinWinOffset = pSymbols[8].GetSymbolPay(hydraReelSet.GetTotalNumberOfSymbolsOnReels(8)) * GetTotalBetAmount();
 			(pSlotCelebrationManager as QuickHitsWBFGFSlotCelebrations).SetFreeSpinOffsetEarly(iFreeSpinWinOffset);
 		}
 
@@ -1726,7 +1726,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			pCheatWindow.AddPickemCheatWindow();
 			for (int i = 0; i < sCheatText.Length; i++)
 			{
-				pCheatWindow.AddPickemCheatButton(sCheatText[i], PickemAdd, 0, activateSurroundingButtons: false);
+				pCheatWindow.AddPickemCheatButton(sCheatText[i], PickemAdd, 0);
 			}
 			pCheatWindow.AddPickemCheatButton("Remove", Remove, -1, activateSurroundingButtons: true);
 			pCheatWindow.AddPickemCheatButton("Set", Set, -1, activateSurroundingButtons: true);

@@ -261,7 +261,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				hydraSymbol2.SetSymbolPay((mathModel as JackpotVaultFineDiamondsMathModel).GetHydraSymbolPays(i));
 				pSymbols_Free[i] = hydraSymbol2;
 			}
-			pSymbols_Main[0].SetWildBehavior(bIsWild: true, bCanGenerateMultiplier: false);
+			pSymbols_Main[0].SetWildBehavior(true);
 			pSymbols_Main[0].SetIsBonusSymbol(true);
 			pSymbols_Main[0].SetIsScatterSymbol(true);
 			pSymbols_Main[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
@@ -270,12 +270,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			pSymbols_Main[13].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
 			pSymbols_Main[13].SetIsScatterSymbol(true);
 			pSymbols_Main[13].SetScattersMustBeAdjacentBehavior(true);
-			pSymbols_Free[0].SetWildBehavior(bIsWild: true, bCanGenerateMultiplier: false);
+			pSymbols_Free[0].SetWildBehavior(true);
 			pSymbols_Free[0].SetIsBonusSymbol(false);
 			pSymbols_Free[0].SetIsScatterSymbol(false);
 			pSymbols_Free[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
 			pSymbols_Free[0].SetScattersMustBeAdjacentBehavior(false);
-			pSymbols_Free[12].SetWildBehavior(bIsWild: false, bCanGenerateMultiplier: false);
+			pSymbols_Free[12].SetWildBehavior(false);
 			pSymbols_Free[12].SetIsBonusSymbol(true);
 			pSymbols_Free[12].SetIsScatterSymbol(true);
 			pSymbols_Free[12].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);

@@ -492,13 +492,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 					PhantomSprite phantomSprite = PhantomSpriteFactory.CreateFontSprite(assetMap_JackpotVault.pFont_JackpotTallyUnPicked, pPoint_Mid, 0f);
 					// Amounts are in pennies: a total bet of 50 shows 100 x 50 = 5000. The flag
 					// after the currency symbol is true only for bets of 100 pennies or more.
-					phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(100 * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash));
+					phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(100 * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 					pList_BricksUnSelected.Add(phantomSprite);
 				}
 				else
 				{
 					PhantomSprite phantomSprite2 = PhantomSpriteFactory.CreateFontSprite(assetMap_JackpotVault.pFont_JackpotTallyUnPicked, pPoint_Mid, 0f);
-					phantomSprite2.SetText(HydraUtil.GetFormattedNumberStringFromPennies(160 * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash));
+					phantomSprite2.SetText(HydraUtil.GetFormattedNumberStringFromPennies(160 * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 					pList_BricksUnSelected.Add(phantomSprite2);
 				}
 			}
@@ -527,7 +527,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				PhantomSprite phantomSprite = PhantomSpriteFactory.CreateFontSprite(assetMap_JackpotVault.pFont_JackpotTallyPicked, pRect_Bricks[iButtonOfInterest].Center(), 0f);
 				// The credit shown is the value times the total bet in pennies, for example 160 x
 				// 25 = 4000.
-				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash));
+				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite);
 			}
 			else if (num == 160)
@@ -536,7 +536,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				assetMap_JackpotVault.pSample_RevealCredit.Play();
 				CreditTriggerAnim(iButtonOfInterest);
 				PhantomSprite phantomSprite2 = PhantomSpriteFactory.CreateFontSprite(assetMap_JackpotVault.pFont_JackpotTallyPicked, pRect_Bricks[iButtonOfInterest].Center(), 0f);
-				phantomSprite2.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash));
+				phantomSprite2.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite2);
 			}
 			else if (num == 200)
@@ -545,7 +545,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				assetMap_JackpotVault.pSample_RevealCredit.Play();
 				CreditTriggerAnim(iButtonOfInterest);
 				PhantomSprite phantomSprite3 = PhantomSpriteFactory.CreateFontSprite(assetMap_JackpotVault.pFont_JackpotTallyPicked, pRect_Bricks[iButtonOfInterest].Center(), 0f);
-				phantomSprite3.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash));
+				phantomSprite3.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite3);
 			}
 			else if (num == 300)
@@ -605,7 +605,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			pSprite_ParticleJackpotTrigger = new PhantomSprite();
 			PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_JackpotVault.aeComp_JackpotTrigger.Clone(), pRect_Bricks[iSelectedBricks].Center(), 0f);
 			pSprite_ParticleJackpotTrigger.CreateFromParticleSystem(assetMap_JackpotVault.pParticle_JackpotTrigger.Clone());
-			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(3, pSprite_ParticleJackpotTrigger, KeepBakedInActor: false);
+			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(3, pSprite_ParticleJackpotTrigger);
 			pList_BricksRevealTrigger.ReplaceAt(iSelectedBricks, phantomSprite);
 		}
 
@@ -623,7 +623,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			pSprite_ParticleJackpotReveal = new PhantomSprite();
 			PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_JackpotVault.ae_JackpotReveals[iSelectedJackpot].Clone(), pRect_Bricks[iSelectedBricks].Center(), 0f);
 			pSprite_ParticleJackpotReveal.CreateFromParticleSystem(assetMap_JackpotVault.pParticle_JackpotReveals[iSelectedJackpot].Clone());
-			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(array[iSelectedJackpot], pSprite_ParticleJackpotReveal, KeepBakedInActor: false);
+			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(array[iSelectedJackpot], pSprite_ParticleJackpotReveal);
 			pList_BricksReveal.ReplaceAt(iSelectedBricks, phantomSprite);
 		}
 
@@ -658,7 +658,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		private void JackpotTallyAmountCalculation(int iJakcpotValue)
 		{
 			// Same penny scaling as the credit prizes: for example 300 x 100 = 30000.
-			pString_Jackpot = HydraUtil.GetFormattedNumberStringFromPennies(iJakcpotValue * lTotalBet, bShowCurrencySymbol: true, lTotalBet >= 100, useParenNotation: false, 1, ShowAsCash);
+			pString_Jackpot = HydraUtil.GetFormattedNumberStringFromPennies(iJakcpotValue * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash);
 			pString_TallyFinal = pString_Jackpot;
 		}
 
