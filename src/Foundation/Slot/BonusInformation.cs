@@ -42,7 +42,7 @@ namespace RENNOTIA.Foundation.Slot
 		public BonusInformation()
 		{
 			iUniqueID = -1;
-			eTaskType = BonusRoundTasks.NONE;
+			eTaskType = BonusRoundTasks.BONUS;
 			line = new WinningLineInfo();
 			bNeedToShowTriggeredText = true;
 			sBonusTriggerEncouragementText = string.Empty;

@@ -77,8 +77,21 @@ namespace RENNOTIA.Foundation.Slot
 			FrameSequence_Primary.AccumulatePays();
 		}
 
+		/// <summary>
+		/// A frame for each reel set the model has active when the game made several active (the games read
+		/// one frame per set); else one frame on the base set, or the free-spin set during free spins.
+		/// </summary>
 		public virtual List<Frame> SpinGenerator()
 		{
+			if (MathModel.ActiveSets.Count > 1)
+			{
+				List<Frame> all = new List<Frame>();
+				foreach (int iSet in MathModel.ActiveSets)
+				{
+					all.Add(SetupReelSpinFrame(iSet));
+				}
+				return all;
+			}
 			int iReelSet = (IsDoingFreeSpins && MathModel.PayLineConfigDataList.Count > 1) ? 1 : 0;
 			MathModel.ActiveSets.Clear();
 			MathModel.ActiveSets.Add(iReelSet);

@@ -119,13 +119,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 	public static class qqQuickHitUltraPaysSunDragonGlobal
 	{
 		/// <summary>
-		/// Payline animation kinds: the pay box and the bonus-symbol curtain; SIZE is the count.
+		/// Payline animations by symbol id: the pay box (the first symbol's) and the bonus-symbol
+		/// curtain; SIZE is the symbol count, as the payline renderer keeps one list per symbol.
 		/// </summary>
 		public enum LineSymbol
 		{
 			PAY_BOX,
-			PAY_BON_CUR,
-			SIZE
+			PAY_BON_CUR = QuickHitUltraPaysSunDragonSlotEnums.SYMBOL_BONUS,
+			SIZE = QuickHitUltraPaysSunDragonSlotEnums.SYMBOL_COUNT
 		}
 	}
 
