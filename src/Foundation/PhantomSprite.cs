@@ -1701,19 +1701,11 @@ namespace RENNOTIA.Foundation
             AddQueuedAction(crossFadeAction);
         }
 
-        public void QueueStartAnimation(float startTime)
-        {
-            PhantomSpriteQueuedAction startAnimAction = new PhantomSpriteQueuedAction();
-            startAnimAction.InitStartAnimationAction(startTime);
-
-            AddQueuedAction(startAnimAction);
-        }
-
         /// <summary>
         /// With bIgnoreInstaSpins the animation starts in instant mode too; false is the plain
         /// queued start.
         /// </summary>
-        public void QueueStartAnimation(float startTime, bool bIgnoreInstaSpins)
+        public void QueueStartAnimation(float startTime, bool bIgnoreInstaSpins = false)
         {
             PhantomSpriteQueuedAction startAnimAction = new PhantomSpriteQueuedAction();
             startAnimAction.InitStartAnimationAction(startTime, bIgnoreInstaSpins);
