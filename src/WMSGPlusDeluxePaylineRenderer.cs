@@ -151,20 +151,7 @@ using Type = System.Type;namespace RENNOTIA.Foundation.Slot
             out UnityEngine.Color32 color, out UnityEngine.Vector2 screenSize, ref UnityEngine.Vector2? center)
         {
             int[] iParams = (int[])info;
-            int payline = iParams[0];
-            int symbolCount = iParams[1];
-            PaylineShape shape = SlotUtilityFunctions.GetPaylineShape(payline, slotType);
-            System.Collections.Generic.List<PhantomPoint> points = new System.Collections.Generic.List<PhantomPoint>();
-            for (int symbol = 0; symbol < symbolCount; symbol++)
-            {
-                points.Add(SlotUtilityFunctions.GetSymbolMidPosition(4 - symbol, shape.GetRowForReel(4 - symbol), slotType));
-            }
-            PhantomColor c = SlotUtilityFunctions.GetPaylineColor(payline, slotType, numberOfLines);
-            texture = paylineDrawable != null ? paylineDrawable.texture : null;
-            color = new UnityEngine.Color32((byte)(c.r * 255f), (byte)(c.g * 255f), (byte)(c.b * 255f), (byte)(c.a * 255f));
-            screenSize = UnityEngine.Vector2.one;
-            HydraPaylineRenderer.BuildLineQuads(points, SlotUtilityFunctions.GetPaylineThickness(slotType),
-                paylineDrawable != null ? paylineDrawable.uvRect : new PhantomRect(0f, 0f, 1f, 1f), out quads, out uvRects);
+            BuildPaylineQuads(iParams[0], iParams[1], out texture, out quads, out uvRects, out color, out screenSize, true);
         }
 
         /// <summary>

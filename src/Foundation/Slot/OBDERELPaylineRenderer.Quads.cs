@@ -36,13 +36,18 @@ namespace RENNOTIA.Foundation.Slot
             BuildPaylineQuads(iParams[0], iParams[1], out texture, out quads, out uvRects, out color, out screenSize);
         }
 
-        private void BuildPaylineQuads(int payline, int symbolCount, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects,
-            out Color32 color, out Vector2 screenSize)
+        /// <summary>
+        /// The line between the centres of the payline's first symbols, counted from the leftmost reel, or with
+        /// bFromRight from the rightmost (fifth) reel leftward.
+        /// </summary>
+        protected void BuildPaylineQuads(int payline, int symbolCount, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects,
+            out Color32 color, out Vector2 screenSize, bool bFromRight = false)
         {
             PaylineShape shape = SlotUtilityFunctions.GetPaylineShape(payline, slotType);
             List<PhantomPoint> points = new List<PhantomPoint>();
-            for (int iReel = 0; iReel < symbolCount; iReel++)
+            for (int iSymbol = 0; iSymbol < symbolCount; iSymbol++)
             {
+                int iReel = bFromRight ? 4 - iSymbol : iSymbol;
                 points.Add(SlotUtilityFunctions.GetSymbolMidPosition(iReel, shape.GetRowForReel(iReel), slotType));
             }
             PhantomColor c = SlotUtilityFunctions.GetPaylineColor(payline, slotType, numberOfLines);
