@@ -117,16 +117,18 @@ namespace Game.Tests
 
 			// Frames run until the lobby state is entered (the server answers over HTTP, so in wall-clock time); the
 			// player taps the guest button of the login screen.
-			Stopwatch clock = Stopwatch.StartNew();
-			while (clock.Elapsed < TimeSpan.FromSeconds(30) && !InLobby())
+			RunFrames(() =>
 			{
-				UnityEngine.Engine.RunFrame();
+				if (InLobby())
+				{
+					return true;
+				}
 				if (F88Client.Instance != null && F88Client.Instance.LoadingScreen != null)
 				{
 					F88Client.Instance.LoadingScreen.OnGuestButtonClicked();
 				}
-				Thread.Sleep(1);
-			}
+				return false;
+			});
 		}
 
 		// Frames (in wall-clock time, as the server answers) until the condition holds, at most 30 seconds.
