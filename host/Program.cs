@@ -2,13 +2,17 @@
 // a GameObject holding RENNOTIA.Client.F88.F88ClientInitiator, whose serialized _coroutinePrefab points at the
 // CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines) — then runs the frame loop of the Unity
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
-// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance, and
-// one for each error popup the client shows.
-//   dotnet run --project host -- [frames] [--guest]
+// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
+// in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
+// comes up ("popup <name> shown") and one for each persistent call a button makes ("<Class>.<Method> called on <object>").
+//   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
-//     --tap WHAT@FRAME: a press delivered before that frame as the engine's event system would (see Tap):
-//       lobby-slot:<id>   the lobby's play button of slot <id>;  spin   the slot's spin button
+//     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
+//       down, up, click; see Press); "nothing to press" is printed when there is no such active object. WHAT is
+//       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
+//                       e.g. BuyButton, TotalBet/Increase, SettingsButton
+//       lobby-slot:<id> the lobby's play button of slot <id>;  spin   the slot's spin button
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -32,6 +36,9 @@ static class Program
 			else
 				frames = int.Parse(arg);
 		}
+		// A button's persistent calls (its onClick saved with the prefab) are printed as they are made.
+		UnityEngine.Engine.PersistentCallMade = (target, method) =>
+			Console.WriteLine("host: frame {0}: {1} called on {2}", Time.frameCount, method, target.name);
 		// The scene names its scripts by type, as a scene file does.
 		Type initiatorType = Type.GetType("RENNOTIA.Client.F88.F88ClientInitiator, Game", true);
 		GameObject coroutinePrefab = Resources.Load<GameObject>("ScenePrefabs/Coroutines");
@@ -47,6 +54,8 @@ static class Program
 		Type errorPopupType = Type.GetType("RENNOTIA.Client.F88.F88ErrorPopup, Game", true);
 		string shownState = null;
 		string shownPopup = null;
+		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
+		HashSet<string> shownPopups = new HashSet<string>();
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
@@ -73,6 +82,11 @@ static class Program
 				if (popup != null)
 					Console.WriteLine("host: frame {0}: error popup shown: {1}", ran, popup);
 			}
+			List<string> popups = ShownPopups(basePopupType);
+			foreach (string name in popups)
+				if (shownPopups.Add(name))
+					Console.WriteLine("host: frame {0}: popup {1} shown", ran, name);
+			shownPopups.IntersectWith(popups);
 			if (guest)
 			{
 				Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
@@ -106,7 +120,35 @@ static class Program
 		object credits = player != null ? player.GetType().GetProperty("Credits").GetValue(player) : null;
 		if (credits != null)
 			credits = credits.GetType().GetProperty("Value").GetValue(credits);
-		return string.Format("state {0}, player {1} balance {2}", state.GetType().Name, id, credits);
+		string text = string.Format("state {0}, player {1} balance {2}", state.GetType().Name, id, credits);
+		if (state.GetType().Name == "SlotGameState")
+		{
+			object slot = Property(Property(client, "Slots"), "Interface");
+			if (slot != null && (bool)Property(slot, "Enabled"))
+				text += ", total bet " + Property(slot, "TotalBet");
+		}
+		return text;
+	}
+
+	// The value of a property, as the most derived class that declares it gives it (some hide a base's); null on null.
+	static object Property(object o, string name)
+	{
+		for (Type t = o != null ? o.GetType() : null; t != null; t = t.BaseType)
+		{
+			PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+			if (p != null)
+				return p.GetValue(o);
+		}
+		return null;
+	}
+
+	// The names of the popups up now: the active objects of the client's popup controllers, without "(Clone)".
+	static List<string> ShownPopups(Type basePopupType)
+	{
+		List<string> names = new List<string>();
+		foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(basePopupType))
+			names.Add(popup.name.Replace("(Clone)", ""));
+		return names;
 	}
 
 	// "Error ID: 1 - Oh No! We're experiencing …" while the client's error popup is shown, else null.
@@ -126,12 +168,12 @@ static class Program
 	}
 
 	/// <summary>
-	/// Presses what the tap names on the objects of the scene, through the components' own pointer handlers.
+	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button.
 	/// </summary>
 	static void Tap(string what)
 	{
 		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+		GameObject target = null;
 		if (what.StartsWith("lobby-slot:"))
 		{
 			int id = int.Parse(what.Substring("lobby-slot:".Length));
@@ -142,26 +184,48 @@ static class Program
 				if (slotData != null && (int)slotData.GetType().GetProperty("ID").GetValue(slotData) == id)
 				{
 					Component enter = (Component)gateType.GetProperty("EnterSlotButton", all).GetValue(gate);
-					Component button = (Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter);
-					Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
-					ExecuteEvents.Execute(button.gameObject, pointer, ExecuteEvents.pointerClickHandler);
-					return;
+					target = ((Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter)).gameObject;
 				}
 			}
 		}
 		else if (what == "spin")
 		{
-			Type spinType = Type.GetType("RENNOTIA.Client.F88.SpinButtonViewController, Game", true);
-			Component spin = (Component)UnityEngine.Object.FindObjectOfType(spinType);
-			if (spin != null)
-			{
-				Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
-				pointer.pressPosition = pointer.position;
-				ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerDownHandler);
-				ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerUpHandler);
-				return;
-			}
+			Component spin = (Component)UnityEngine.Object.FindObjectOfType(Type.GetType("RENNOTIA.Client.F88.SpinButtonViewController, Game", true));
+			target = spin != null ? spin.gameObject : null;
 		}
-		Console.WriteLine("host: tap {0} at frame {1}: nothing to press", what, Time.frameCount);
+		else
+		{
+			target = GameObject.Find(what);
+		}
+		if (target == null)
+		{
+			Console.WriteLine("host: tap {0} at frame {1}: nothing to press", what, Time.frameCount);
+			return;
+		}
+		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
+		Press(target);
+	}
+
+	/// <summary>
+	/// A touch on the object, as the engine's input module delivers one: pointer down to the first object upward that
+	/// takes it, pointer up to that object, then a click when it is also the first upward that takes clicks.
+	/// </summary>
+	static void Press(GameObject target)
+	{
+		PointerEventData pointer = new PointerEventData(EventSystem.current)
+		{
+			button = PointerEventData.InputButton.Left,
+			eligibleForClick = true,
+			clickCount = 1,
+			clickTime = Time.unscaledTime,
+			rawPointerPress = target,
+			pointerPressRaycast = new RaycastResult { gameObject = target },
+			pointerCurrentRaycast = new RaycastResult { gameObject = target }
+		};
+		GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+		pointer.pointerPress = ExecuteEvents.ExecuteHierarchy(target, pointer, ExecuteEvents.pointerDownHandler) ?? click;
+		ExecuteEvents.Execute(pointer.pointerPress, pointer, ExecuteEvents.pointerUpHandler);
+		if (pointer.pointerPress != null && pointer.pointerPress == click && pointer.eligibleForClick)
+			ExecuteEvents.Execute(click, pointer, ExecuteEvents.pointerClickHandler);
 	}
 }

@@ -8,6 +8,8 @@
 //                                                          true: deltaTime = the wall-clock time since the last frame.
 //              UnityEngine.Engine.SendApplicationPause(bool) / SendApplicationFocus(bool) -- OnApplicationPause/Focus to all scripts.
 //              UnityEngine.Engine.Reset()               -- destroy every scene object and restart the clock (tests).
+//              UnityEngine.Engine.PersistentCallMade    -- told of each persistent call a UnityEvent makes (its target and
+//                                                          method name), just before it runs: a host may print them.
 //
 // One frame, in Unity's order:
 //   1. Time advances (frameCount+1; time += deltaTime, except in the first frame where time stays 0).
@@ -32,6 +34,7 @@ namespace UnityEngine
 	{
 		public static float FrameDuration = 1f / 60f;
 		public static bool UseRealTime;
+		public static Action<Object, string> PersistentCallMade;
 
 		static readonly List<GameObject> s_Objects = new List<GameObject>();
 		static readonly List<Component> s_StartPending = new List<Component>();

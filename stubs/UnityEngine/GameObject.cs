@@ -439,15 +439,17 @@ namespace UnityEngine
 			{
 				return null;
 			}
+			// A path that starts with "/" starts at a root object; any other may start at a child, as in Unity.
 			if (name.Contains("/"))
 			{
+				bool rooted = name.StartsWith("/");
 				string path = name.TrimStart('/');
 				int slash = path.IndexOf('/');
 				string first = slash < 0 ? path : path.Substring(0, slash);
 				string rest = slash < 0 ? null : path.Substring(slash + 1);
 				foreach (GameObject go in Engine.SceneObjects())
 				{
-					if (go.m_Transform.m_Parent != null || go.name != first)
+					if ((rooted && go.m_Transform.m_Parent != null) || go.name != first)
 					{
 						continue;
 					}

@@ -36,11 +36,21 @@
 //         "target": { "ref": "Child/Sub" },  // an object of this prefab by path from the root ("" = the root);
 //         "button": { "ref": "Child", "component": "UnityEngine.UI.Button" },  // the field's type (or "component")
 //                                            //   picks GameObject, Transform or a component of that object
-//         "prefab": { "asset": "Prefabs/Other" }  // another asset loaded through Resources
+//         "prefab": { "asset": "Prefabs/Other" },  // another asset loaded through Resources
+//         "onClick": [                       // a UnityEvent: its persistent calls (see below)
+//           { "target": "Child", "component": "Namespace.Type", "method": "HandleClicked" },
+//           { "target": "", "component": "Namespace.Type", "method": "SetLevel", "argument": 3 } ]
 //       } }
 //   ],
 //   "children": [ { …same shape… } ]
 // }
+// PERSISTENT CALLS: a UnityEvent field or settable property of a component (Button.onClick, Toggle.onValueChanged,
+// InputField.onEndEdit / onValueChanged, Slider.onValueChanged, a script's own UnityEvent …) is given as the list of
+// calls Unity saves with the prefab. Each names its target by path from the root ("" = the root), "component" (a type
+// name as above; none: the GameObject itself) and "method" (any visibility, declared on the type or a base). With
+// "argument" — a number (int/float/enum parameter), string, bool, or an object { "ref": …, "component": … } /
+// { "asset": … } — the method takes that one value; without, the event's own arguments if the method takes them,
+// else none. They run before the listeners added at run time; Instantiate points a copy's calls at its own objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -715,6 +725,10 @@ namespace UnityEngine
 				}
 				return asset;
 			}
+			if (typeof(Events.UnityEventBase).IsAssignableFrom(t) && v.ValueKind == JsonValueKind.Array)
+			{
+				return ReadPersistentCalls(v, t, ctx);
+			}
 			if (t == typeof(string))
 			{
 				return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
@@ -782,6 +796,40 @@ namespace UnityEngine
 				return o;
 			}
 			throw new FormatException("Prefab: cannot read " + v.GetRawText() + " as " + t.FullName);
+		}
+
+		// A UnityEvent saved with its persistent calls: [ { "target": path, "component": type, "method": name, "argument": … } ].
+		static Events.UnityEventBase ReadPersistentCalls(JsonElement calls, Type t, Context ctx)
+		{
+			Events.UnityEventBase e = (Events.UnityEventBase)AssetStore.CreateBlank(t);
+			foreach (JsonElement call in calls.EnumerateArray())
+			{
+				JsonElement v;
+				string path = call.TryGetProperty("target", out v) ? v.GetString() : string.Empty;
+				string component = call.TryGetProperty("component", out v) ? v.GetString() : null;
+				string method = call.GetProperty("method").GetString();
+				Object target = (Object)ResolveRef(path, component, typeof(GameObject), ctx);
+				if (Object.IsNull(target))
+				{
+					Debug.LogWarning("Prefab " + ctx.Root.name + ": no target '" + path + "' " + component + " for the call of " + method);
+					continue;
+				}
+				bool hasArgument = call.TryGetProperty("argument", out v);
+				object argument = null;
+				if (hasArgument)
+				{
+					switch (v.ValueKind)
+					{
+						case JsonValueKind.Number: argument = v.GetDouble(); break;
+						case JsonValueKind.String: argument = v.GetString(); break;
+						case JsonValueKind.True:
+						case JsonValueKind.False: argument = v.GetBoolean(); break;
+						case JsonValueKind.Object: argument = Convert(v, typeof(Object), ctx); break;
+					}
+				}
+				e.AddPersistentCall(target, method, argument, hasArgument);
+			}
+			return e;
 		}
 
 		static object ResolveRef(string path, string componentName, Type t, Context ctx)
