@@ -10,6 +10,7 @@ namespace Game.Tests
 	/// The slot framework's rules the games rest on: the controller runs its game every frame, a
 	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for.
 	/// </summary>
+	[Collection("Resources")]
 	public class SlotFrameworkTests
 	{
 		/// <summary>

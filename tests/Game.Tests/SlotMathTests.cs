@@ -13,6 +13,7 @@ namespace Game.Tests
 	/// The client-side spin: the seeded Mersenne twister, reel stops picked through a math model
 	/// from a math document, and the line and scatter pays found in the landed window.
 	/// </summary>
+	[Collection("Resources")]
 	public class SlotMathTests
 	{
 		// Symbols of the test document.

@@ -31,7 +31,7 @@ namespace Game.Tests
 		private readonly global::GameServer.StandInServer m_Server;
 		private readonly string m_PreviousRoot;
 		private readonly string m_Base;
-		private readonly GameServerTests.TestClient m_Client;
+		private readonly TestClient m_Client;
 		private SGSlotGameInterface m_Slot;
 
 		/// <summary>
@@ -49,14 +49,11 @@ namespace Game.Tests
 			m_PreviousRoot = Resources.RootPath;
 			m_Base = Path.Combine(Path.GetTempPath(), "spintests_" + Guid.NewGuid().ToString("N"));
 			string root = Path.Combine(m_Base, "Assets", "Resources");
-			Directory.CreateDirectory(Path.Combine(root, "Configuration"));
-			File.WriteAllText(Path.Combine(root, "Configuration", "InitialConfig.txt"),
-				"[Startup]\nuniqueId=test\nversion=1.0.0\nbuild=1\n[Server]\nUrl=" + m_Server.Url +
-				"\nServerPurchaseKey=" + global::GameServer.ServerState.DEFAULT_PURCHASE_KEY + "\n[Adjust]\nEnvironment=Sandbox\n");
+			HostRun.WriteConfig(root, m_Server.Url);
 			File.Copy(Path.Combine(RepoRoot(), "Assets", "Resources", "slots_clean.bytes"), Path.Combine(root, "slots_clean.bytes"));
 			Resources.RootPath = root;
 
-			m_Client = GameServerTests.TestClient.Create();
+			m_Client = TestClient.Create();
 			F88Client.SetupSingleton(m_Client.Proxy);
 		}
 
@@ -234,6 +231,96 @@ namespace Game.Tests
 		{
 			typeof(SGAsyncRequest).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(request, null);
 			return request;
+		}
+
+		public sealed class TestServerService : SGServerService
+		{
+			public TestServerService(ISGClient client) : base(client)
+			{
+			}
+
+			public IEnumerator Run(ISGServerRequest request)
+			{
+				return DoHandleServerRequest(request);
+			}
+		}
+
+		/// <summary>
+		/// The client as the requests reach it (F88Client.Instance): its player, version, serializer, WWW and
+		/// server services, and the coroutines they start. Everything else answers its default.
+		/// </summary>
+		public class TestClient : System.Reflection.DispatchProxy
+		{
+			public IF88Client Proxy;
+			public F88Player Player = new F88Player();
+			public F88GameSettingsData GameSettings;
+			public SGJsonSerializationService Serializer = new SGJsonSerializationService();
+			public List<IEnumerator> Coroutines = new List<IEnumerator>();
+			private SGWWWService m_WWW;
+			private TestServerService m_Server;
+			private ISGAdjustService m_Adjust;
+
+			public TestServerService Server { get { return m_Server; } }
+
+			public static TestClient Create()
+			{
+				IF88Client proxy = System.Reflection.DispatchProxy.Create<IF88Client, TestClient>();
+				TestClient client = (TestClient)(object)proxy;
+				client.Proxy = proxy;
+				client.m_WWW = new SGWWWService(proxy);
+				client.m_Server = new TestServerService(proxy);
+				client.m_Adjust = System.Reflection.DispatchProxy.Create<ISGAdjustService, DefaultsProxy>();
+				return client;
+			}
+
+			public void Frame()
+			{
+				for (int i = 0; i < Coroutines.Count; i++)
+				{
+					if (!Coroutines[i].MoveNext())
+					{
+						Coroutines.RemoveAt(i--);
+					}
+				}
+			}
+
+			protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
+			{
+				switch (method.Name)
+				{
+					case "get_F88Player": return Player;
+					case "set_F88Player": Player = (F88Player)args[0]; return null;
+					case "get_GameSettings": return GameSettings;
+					case "set_GameSettings": GameSettings = (F88GameSettingsData)args[0]; return null;
+					case "get_Version": return "1.0.0";
+					case "get_UniqueId": return "test";
+					case "get_Serializer": return Serializer;
+					case "get_WWW": return m_WWW;
+					case "get_Server": return m_Server;
+					case "get_AdjustService": return m_Adjust;
+					case "Broadcast": return true;
+					case "StartCoroutine":
+						if (args[0] is IEnumerator)
+						{
+							Coroutines.Add((IEnumerator)args[0]);
+						}
+						return null;
+				}
+				return DefaultsProxy.Default(method.ReturnType);
+			}
+		}
+
+		public class DefaultsProxy : System.Reflection.DispatchProxy
+		{
+			public static object Default(Type type)
+			{
+				return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+			}
+
+			protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
+			{
+				return Default(method.ReturnType);
+			}
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -33,10 +32,7 @@ namespace Game.Tests
 			m_Server = global::GameServer.StandInServer.Start(0);
 			m_Base = Path.Combine(Path.GetTempPath(), "starttolobby_" + Guid.NewGuid().ToString("N"));
 			string root = Path.Combine(m_Base, "Assets", "Resources");
-			CopyFolder(FindProjectResources(), root);
-			File.WriteAllText(Path.Combine(root, "Configuration", "InitialConfig.txt"),
-				"[Startup]\nuniqueId=test\nversion=1.0.0\nbuild=1\n[Server]\nUrl=" + m_Server.Url +
-				"\nServerPurchaseKey=" + global::GameServer.ServerState.DEFAULT_PURCHASE_KEY + "\n[Adjust]\nEnvironment=Sandbox\n");
+			HostRun.CopyResources(root, m_Server.Url);
 			m_PreviousRoot = Resources.RootPath;
 			Resources.RootPath = root;
 			// A fresh install: no player prefs, so the login screen offers its choice.
@@ -159,33 +155,6 @@ namespace Game.Tests
 				return false;
 			}
 			return state is LobbyGameState;
-		}
-
-		// The project's Assets/Resources, found upward from this source file (the build may be elsewhere).
-		private static string FindProjectResources([CallerFilePath] string sourceFile = "")
-		{
-			for (DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); d != null; d = d.Parent)
-			{
-				string candidate = Path.Combine(d.FullName, "Assets", "Resources");
-				if (Directory.Exists(candidate))
-				{
-					return candidate;
-				}
-			}
-			throw new DirectoryNotFoundException("Assets/Resources");
-		}
-
-		private static void CopyFolder(string from, string to)
-		{
-			Directory.CreateDirectory(to);
-			foreach (string file in Directory.GetFiles(from))
-			{
-				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-			}
-			foreach (string dir in Directory.GetDirectories(from))
-			{
-				CopyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
-			}
 		}
 	}
 }
