@@ -52,9 +52,9 @@ static class Program
 		Type clientType = Type.GetType("RENNOTIA.Client.F88Client, Game", true);
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
 		Type errorPopupType = Type.GetType("RENNOTIA.Client.F88.F88ErrorPopup, Game", true);
+		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
 		string shownState = null;
 		string shownPopup = null;
-		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
 		HashSet<string> shownPopups = new HashSet<string>();
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
