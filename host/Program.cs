@@ -4,7 +4,8 @@
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
 // console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
 // in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
-// comes up ("popup <name> shown") and one for each persistent call a button makes ("<Class>.<Method> called on <object>").
+// comes up ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
+// ("<Class>.<Method> called on <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -86,6 +87,9 @@ static class Program
 			foreach (string name in popups)
 				if (shownPopups.Add(name))
 					Console.WriteLine("host: frame {0}: popup {1} shown", ran, name);
+			foreach (string name in new List<string>(shownPopups))
+				if (!popups.Contains(name))
+					Console.WriteLine("host: frame {0}: popup {1} closed", ran, name);
 			shownPopups.IntersectWith(popups);
 			if (guest)
 			{

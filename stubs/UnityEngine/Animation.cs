@@ -1,6 +1,16 @@
-// Stand-in of the Unity engine: Animator and its controller and state info. Parameters and the state asked to play are kept; nothing is animated.
+// Stand-in of the Unity engine: Animator and its controller and state info. Parameters and the state asked to play are kept;
+// nothing is drawn or moved. What the code depends on is played: a clip of the animator's controller
+// (runtimeAnimatorController.animationClips) whose name is that of a trigger set (SetTrigger, the trigger is then taken)
+// or of a state asked to play (Play, CrossFade) plays once, its time running with the frames times the animator's speed
+// (the engine steps the animators after Update), and each of its events, when its time is reached, calls its function on
+// the scripts of the animator's object as Unity's animation events do: with the event's parameter as the method takes
+// it (float, int, an enum from intParameter, string, object or the AnimationEvent itself), or none. A prefab gives the
+// controller inline:
+//   "runtimeAnimatorController": { "animationClips": [ { "name": "Popup_Enter", "length": 0.5, "events": [
+//       { "time": 0, "functionName": "SetAnimationEvent", "intParameter": 0 } ] } ] }
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -128,8 +138,15 @@ namespace UnityEngine
 		public void SetBool(int id, bool value) { m_Bools[id] = value; }
 		public bool GetBool(string name) { return GetBool(StringToHash(name)); }
 		public bool GetBool(int id) { bool v; return m_Bools.TryGetValue(id, out v) && v; }
-		public void SetTrigger(string name) { m_Triggers.Add(StringToHash(name)); }
-		public void SetTrigger(int id) { m_Triggers.Add(id); }
+		public void SetTrigger(string name) { SetTrigger(StringToHash(name)); }
+		public void SetTrigger(int id)
+		{
+			m_Triggers.Add(id);
+			if (PlayClip(id))
+			{
+				m_Triggers.Remove(id);
+			}
+		}
 		public void ResetTrigger(string name) { m_Triggers.Remove(StringToHash(name)); }
 		public void ResetTrigger(int id) { m_Triggers.Remove(id); }
 
@@ -145,6 +162,7 @@ namespace UnityEngine
 		public void Play(int stateNameHash, int layer, float normalizedTime)
 		{
 			m_States[Math.Max(0, layer)] = stateNameHash;
+			PlayClip(stateNameHash);
 		}
 
 		public void CrossFade(string stateName, float normalizedTransitionDuration) { Play(stateName); }
@@ -181,5 +199,94 @@ namespace UnityEngine
 		}
 
 		public void Update(float deltaTime) { }
+
+		// ---- clips played for their events (see the top of this file)
+
+		static readonly List<Animator> s_Playing = new List<Animator>();
+		AnimationClip m_Clip;
+		float m_ClipTime;
+		int m_NextEvent;
+
+		// Starts the controller's clip of that name on an active animator; false when there is none.
+		bool PlayClip(int nameHash)
+		{
+			if (runtimeAnimatorController == null || !isActiveAndEnabled)
+			{
+				return false;
+			}
+			foreach (AnimationClip clip in runtimeAnimatorController.animationClips)
+			{
+				if (clip != null && StringToHash(clip.name) == nameHash)
+				{
+					m_Clip = clip;
+					m_ClipTime = 0f;
+					m_NextEvent = 0;
+					if (!s_Playing.Contains(this))
+					{
+						s_Playing.Add(this);
+					}
+					return true;
+				}
+			}
+			return false;
+		}
+
+		// One frame of every playing animator on an active object: its clip's time moves on and the events reached are sent.
+		internal static void StepAll(float deltaTime)
+		{
+			foreach (Animator a in s_Playing.ToArray())
+			{
+				if (a.m_Destroyed || a.m_Clip == null)
+				{
+					s_Playing.Remove(a);
+				}
+				else if (a.isActiveAndEnabled)
+				{
+					a.Step(deltaTime);
+				}
+			}
+		}
+
+		void Step(float deltaTime)
+		{
+			AnimationClip clip = m_Clip;
+			m_ClipTime += deltaTime * speed;
+			AnimationEvent[] events = clip.events ?? new AnimationEvent[0];
+			while (m_NextEvent < events.Length && events[m_NextEvent].time <= m_ClipTime)
+			{
+				SendEvent(events[m_NextEvent++]);
+				if (m_Clip != clip || !isActiveAndEnabled)
+				{
+					// The event started another clip, or turned the animator off.
+					return;
+				}
+			}
+			if (m_ClipTime >= clip.length && m_NextEvent >= events.Length)
+			{
+				m_Clip = null;
+				s_Playing.Remove(this);
+			}
+		}
+
+		void SendEvent(AnimationEvent e)
+		{
+			foreach (Component c in gameObject.GetComponents<MonoBehaviour>())
+			{
+				MethodInfo m = MessageCache.FindMethod(c.GetType(), e.functionName, 1);
+				if (m != null)
+				{
+					Type p = m.GetParameters()[0].ParameterType;
+					object arg = p == typeof(float) ? e.floatParameter : p == typeof(int) ? e.intParameter : p.IsEnum ? Enum.ToObject(p, e.intParameter)
+						: p == typeof(string) ? e.stringParameter : p == typeof(AnimationEvent) ? e : (object)e.objectReferenceParameter;
+					MessageCache.Invoke(m, c, new[] { arg });
+					continue;
+				}
+				m = MessageCache.FindMethod(c.GetType(), e.functionName, 0);
+				if (m != null)
+				{
+					MessageCache.Invoke(m, c, null);
+				}
+			}
+		}
 	}
 }

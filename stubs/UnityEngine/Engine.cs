@@ -14,7 +14,7 @@
 // One frame, in Unity's order:
 //   1. Time advances (frameCount+1; time += deltaTime, except in the first frame where time stays 0).
 //   2. Start for every enabled script on an active object that has not started yet (repeated while Start creates new ones).
-//   3. Update on every started, enabled script on an active object.
+//   3. Update on every started, enabled script on an active object; then the animators playing a clip step (Animation.cs).
 //   4. Invoke/InvokeRepeating that are due; coroutines waiting on null, WaitForSeconds(+Realtime), WaitForFixedUpdate,
 //      WaitUntil/WaitWhile/CustomYieldInstruction, another Coroutine, an AsyncOperation (isDone).
 //   5. LateUpdate.
@@ -60,6 +60,7 @@ namespace UnityEngine
 			AdvanceTime();
 			RunStarts();
 			RunMessage("Update");
+			Animator.StepAll(Time.deltaTime);
 			RunInvokes();
 			RunCoroutines(false);
 			RunMessage("LateUpdate");
