@@ -14,6 +14,8 @@
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id>;  spin   the slot's spin button
+//     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
+//       of the Text component of the active object WHAT (a name or path, as for --tap)
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -27,6 +29,7 @@ static class Program
 		int frames = 600;
 		bool guest = false;
 		List<KeyValuePair<int, string>> taps = new List<KeyValuePair<int, string>>();
+		List<KeyValuePair<int, string>> reads = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string arg = args[i];
@@ -34,6 +37,8 @@ static class Program
 				guest = true;
 			else if (arg == "--tap" && i + 1 < args.Length)
 				taps.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+			else if (arg == "--read" && i + 1 < args.Length)
+				reads.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else
 				frames = int.Parse(arg);
 		}
@@ -65,6 +70,9 @@ static class Program
 			foreach (KeyValuePair<int, string> tap in taps)
 				if (tap.Key == ran)
 					Tap(tap.Value);
+			foreach (KeyValuePair<int, string> read in reads)
+				if (read.Key == ran)
+					Read(read.Value);
 			UnityEngine.Engine.RunFrame();
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
@@ -208,6 +216,19 @@ static class Program
 		}
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
 		Press(target);
+	}
+
+	/// <summary>
+	/// Prints the text of the named object's Text component.
+	/// </summary>
+	static void Read(string what)
+	{
+		GameObject target = GameObject.Find(what);
+		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
+		if (label == null)
+			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
+		else
+			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
 	}
 
 	/// <summary>

@@ -32,5 +32,27 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+		/// <summary>
+		/// A new player's hourly bonus is ready: once the daily bonus popup is gone, the lobby's hourly bonus button
+		/// collects the level's hourly bonus, and the lobby bar counts down to the next one.
+		/// </summary>
+		[Fact]
+		public void HourlyBonus_CollectRaisesTheBalance_AndTheBarCountsToTheNext()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(400, "--guest", "--tap", "ClaimButton@150", "--tap", "HourlyBonusButton@250", "--read", "HourlyBonusTimer@390");
+
+				Assert.Contains("host: frame 250: F88HourlyBonusViewController.OnHourlyBonusButtonPress called on HourlyBonus", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1)
+					+ global::GameServer.ServerState.ReturnBonusAmount(1) + global::GameServer.ServerState.HourlyBonusAmount(1);
+				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + credits));
+				Assert.Contains(output, line => line.StartsWith("host: frame 390: HourlyBonusTimer reads 00:59:5"));
+				Assert.Equal(credits, player.Credits);
+				Assert.True(player.HourlySecondsLeft > 0);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }

@@ -52,6 +52,11 @@ namespace RENNOTIA.Client.F88
             Client.Add<F88SocialZoneManager.F88Event_CollectTabCardUpdate>(this.HandleSocialZoneCardUpdate, uint.MaxValue);
             Client.Add<F88QuestMapManager.TutorialButtonPressEvent>(this.HandleQuestMapButtonPress, uint.MaxValue);
             Client.Add<F88FacebookPermissionsAllowed>(this.HandleFacebookPermissionAllowedEvent,uint.MaxValue);
+            Client.Add<F88HourlyBonusUpdateEvent>(this.HandleHourlyBonusUpdate, uint.MaxValue);
+            if (Client.HourlyBonusManager.HourlyBonusUpdateData != null)
+            {
+                HandleHourlyBonusUpdate(Client.HourlyBonusManager.HourlyBonusUpdateData);
+            }
             (_questMapButton as Selectable).interactable = Client.QuestMapManager.IsQuestMapFeatureEnabled;
             // Draws the gift bubble once at start without waiting for an update event.
             HandleSocialZoneCardUpdate(null);
@@ -69,6 +74,7 @@ namespace RENNOTIA.Client.F88
             Client.Remove<F88SocialZoneManager.F88Event_CollectTabCardUpdate>(this.HandleSocialZoneCardUpdate);
             Client.Remove<F88QuestMapManager.TutorialButtonPressEvent>(this.HandleQuestMapButtonPress);
             Client.Remove<F88FacebookPermissionsAllowed>(this.HandleFacebookPermissionAllowedEvent);
+            Client.Remove<F88HourlyBonusUpdateEvent>(this.HandleHourlyBonusUpdate);
             base.OnDestroy();
         }
 
@@ -119,6 +125,18 @@ namespace RENNOTIA.Client.F88
         public void UpdateHourlyTimer(DateTime endTime)
         {
             _hourlyBonusTimer.StartCounting(endTime); 
+        }
+
+        /// <summary>
+        /// The hourly bonus manager's update (at login, poll and collect): the bar counts down to the next bonus while
+        /// one is to come, as the hourly bonus view does.
+        /// </summary>
+        private void HandleHourlyBonusUpdate(F88HourlyBonusUpdateEvent data)
+        {
+            if (data.EndTime > DateTime.UtcNow)
+            {
+                UpdateHourlyTimer(data.EndTime);
+            }
         }
 
         /// <summary>
