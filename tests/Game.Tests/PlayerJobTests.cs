@@ -32,6 +32,7 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
 		/// <summary>
 		/// A new player's hourly bonus is ready: once the daily bonus popup is gone, the lobby's hourly bonus button
 		/// collects the level's hourly bonus, and the lobby bar counts down to the next one.
@@ -51,6 +52,31 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.StartsWith("host: frame 390: HourlyBonusTimer reads 00:59:5"));
 				Assert.Equal(credits, player.Credits);
 				Assert.True(player.HourlySecondsLeft > 0);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The lobby's buy button opens the buy_coins store (its ThreeItemStore layout); buying an item goes to the
+		/// Google billing stand-in, which answers unpaid: no verification reaches the server, the balance stays, and the
+		/// store closes from its close button.
+		/// </summary>
+		[Fact]
+		public void Store_PurchaseUnpaid_LeavesTheBalance()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "BuyButton@250", "--tap", "Slot0/Item/BuyButton@300", "--tap", "CloseButton@350");
+
+				Assert.Contains(output, line => line.EndsWith("popup buy_coins shown"));
+				Assert.Contains("host: frame 300: F88BaseStoreItem.OnStoreItemClicked called on Item", output);
+				Assert.Contains("host: frame 350: F88BaseStoreController.OnCloseButtonClicked called on buy_coins", output);
+				Assert.Contains(output, line => line.EndsWith("popup buy_coins closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
+				Assert.EndsWith("balance " + credits, output.Last(line => line.Contains("state LobbyGameState")));
+				Assert.Equal(credits, player.Credits);
+				Assert.Equal(0, player.TotalPurchaseCount);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
