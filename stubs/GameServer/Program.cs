@@ -1,7 +1,8 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
+//     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -22,6 +23,7 @@ namespace GameServer
 		{
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
+			long startCredits = ServerState.START_CREDITS;
 			foreach (string arg in args)
 			{
 				int p;
@@ -33,15 +35,20 @@ namespace GameServer
 				{
 					purchaseKey = arg.Substring("--purchase-key=".Length);
 				}
+				else if (arg.StartsWith("--start-credits="))
+				{
+					startCredits = long.Parse(arg.Substring("--start-credits=".Length));
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES]");
 					return 2;
 				}
 			}
 
 			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
+				server.State.StartCredits = startCredits;
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.
 				server.WaitForShutdown();

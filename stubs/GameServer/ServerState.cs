@@ -36,6 +36,9 @@ namespace GameServer
 
 		public string PurchaseKey { get; private set; }
 
+		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
+		public long StartCredits { get; set; } = START_CREDITS;
+
 		public AssetStore Assets { get; private set; }
 
 		public World World { get; private set; }
@@ -162,7 +165,7 @@ namespace GameServer
 			m_State = state;
 			Id = id;
 			Uuid = uuid;
-			Credits = ServerState.START_CREDITS;
+			Credits = state.StartCredits;
 			Level = 1;
 			MaxLevel = 1;
 			IsNew = true;

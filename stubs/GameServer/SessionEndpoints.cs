@@ -60,19 +60,19 @@ namespace GameServer
 			// No player here: the player and its session come with login.
 			JsonObject reply = Reply.Ok(null);
 			reply["game_settings"] = s;
-			reply.Feature("registration_incentive", RegistrationIncentive(state.FindByUuid(uuid)));
+			reply.Feature("registration_incentive", RegistrationIncentive(state, state.FindByUuid(uuid)));
 			return reply;
 		}
 
 		/// <summary>
 		/// F88RegistrationIncentiveData (in cents): what a guest and a Facebook registration give — a new player's
-		/// credits and facebook_reg_coins_amount (0) — and whether the device's player has received it already.
+		/// credits (StartCredits) and facebook_reg_coins_amount (0) — and whether the device's player has received it already.
 		/// </summary>
-		private static JsonObject RegistrationIncentive(Player p)
+		private static JsonObject RegistrationIncentive(ServerState state, Player p)
 		{
 			JsonObject bonuses = new JsonObject();
 			bonuses["facebook"] = 0;
-			bonuses["guest"] = ServerState.START_CREDITS;
+			bonuses["guest"] = state.StartCredits;
 			JsonObject o = new JsonObject();
 			o["bonus_received"] = p != null ? 1 : 0;
 			o["bonuses"] = bonuses;

@@ -80,5 +80,33 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// A player of few credits (the server stand-in's start credits set low) raises slot 1's bet beyond the balance:
+		/// the spin is refused as insufficient funds and the out_of_coins store (its SpecialOffer layout) comes up; its
+		/// offer bought ends unpaid, the balance unchanged and no spin charged.
+		/// </summary>
+		[Fact]
+		public void OutOfCredits_SpinOpensTheOutOfCoinsStore()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.StartCredits = 100000;
+				List<string> output = run.Run(720, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@250", "--tap", "TotalBet/Increase@400",
+					"--tap", "TotalBet/Increase@410", "--tap", "spin@500", "--tap", "Slot0/Item/BuyButton@600", "--tap", "CloseButton@650");
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long credits = 100000 + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
+				Assert.Contains(output, line => line.EndsWith("state SlotGameState, player " + player.Id + " balance " + credits + ", total bet 1000000"));
+				Assert.Contains("host: frame 501: popup out_of_coins shown", output);
+				Assert.Contains("host: frame 600: F88BaseStoreItem.OnStoreItemClicked called on Item", output);
+				Assert.Contains(output, line => line.EndsWith("popup out_of_coins closed"));
+				Assert.EndsWith("balance " + credits + ", total bet 1000000", output.Last(line => line.Contains("state SlotGameState")));
+				Assert.Equal(credits, player.Credits);
+				Assert.Equal(0, player.TotalLifetimeSpins);
+				Assert.Equal(0, player.TotalPurchaseCount);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
