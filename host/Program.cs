@@ -14,6 +14,8 @@
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id>;  spin   the slot's spin button
+//     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
+//       can be repeated; without it they differ from run to run, as in Unity
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
 //       of the Text component of the active object WHAT (a name or path, as for --tap)
 using System;
@@ -37,6 +39,8 @@ static class Program
 				guest = true;
 			else if (arg == "--tap" && i + 1 < args.Length)
 				taps.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+			else if (arg == "--seed" && i + 1 < args.Length)
+				UnityEngine.Random.InitState(int.Parse(args[++i]));
 			else if (arg == "--read" && i + 1 < args.Length)
 				reads.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else

@@ -1,9 +1,10 @@
 // Stand-in of the game's server: bonuses and claims — daily and hourly bonus (F88DailyCollectRequest/-Response,
-// F88HourlyCollectRequest/-Response), level-up gifts (F88LevelupGiftModel, F88LevelupGiftsController), challenges
-// (F88ChallengesClaimRequest), milestones (F88MilestoneClaimRequest), featured-slot previews
-// (F88ClaimPreviewPopupRequest), in-app message actions (IAMRequest/IAMResponse) and social gifts
-// (F88SocialZoneRequest). A claim is answered from what the stand-in offered the player: it offers no level-up
-// gifts, challenges, milestones, previews, messages or friends' gifts, so claiming one is refused ("not_offered").
+// F88HourlyCollectRequest/-Response), level-up gifts (F88LevelupGiftModel, F88LevelupGiftsController: the
+// level_up_gifts feature, F88LevelupGiftsFeatureData), challenges (F88ChallengesClaimRequest), milestones
+// (F88MilestoneClaimRequest), featured-slot previews (F88ClaimPreviewPopupRequest), in-app message actions
+// (IAMRequest/IAMResponse) and social gifts (F88SocialZoneRequest). A claim is answered from what the stand-in offered
+// the player: the level-up gifts of www/world.json from the player's first level gained, while their time lasts; it
+// offers no challenges, milestones, previews, messages or friends' gifts, so claiming one is refused ("not_offered").
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,7 +22,7 @@ namespace GameServer
 			app.Answer(state, "/daily_bonus/collect/{player_id}", f => Daily(state, f));
 			app.Answer(state, "/hourly_bonus/collect/{player_id}", f => Hourly(state, f));
 
-			app.Answer(state, "/level_up_gifts/claim/gift/{player_id}/{set_id}/{gift_id}", f => NotOffered(state, f, "player_id"));
+			app.Answer(state, "/level_up_gifts/claim/gift/{player_id}/{set_id}/{gift_id}", f => ClaimGift(state, f));
 			app.Answer(state, "/level_up_gifts/claim/all_gifts/{player_id}", f => Nothing(state, f, "player_id"));
 			app.Answer(state, "/challenges/claim/challenge/{player_id}/{challenge_set_id}/{challenge_id}", f => NotOffered(state, f, "player_id"));
 			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => NotOffered(state, f, "player_id"));
@@ -88,6 +89,99 @@ namespace GameServer
 			};
 			reply.Feature("hourly_bonus", SessionEndpoints.HourlyFeature(p));
 			return reply;
+		}
+
+		/// <summary>
+		/// A level-up gift offered and open (the player's level has reached it): its coins are added to the credits and it
+		/// is claimed; the reply's level_up_gifts progress gives the gifts' states.
+		/// </summary>
+		private static JsonObject ClaimGift(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			World.GiftSet set = state.World.LevelUpGifts;
+			World.Gift gift = set != null && p.LevelUpGiftsOffered && f.Int("set_id") == set.Id ? set.Gifts.Find(g => g.Id == f.Int("gift_id")) : null;
+			if (gift == null)
+			{
+				return Reply.Error(NOT_OFFERED);
+			}
+			if (GiftState(p, gift) != GIFT_OPEN)
+			{
+				return Reply.Error("gift_" + GiftState(p, gift));
+			}
+			p.Credits += gift.Coins;
+			p.ClaimedGifts.Add(gift.Id);
+			JsonObject reply = Reply.Ok(p);
+			reply.Feature("level_up_gifts", new JsonObject { ["progress"] = GiftSetJson(state, p) });
+			return reply;
+		}
+
+		public const string GIFT_CLOSED = "closed";
+		public const string GIFT_OPEN = "open";
+		public const string GIFT_CLAIMED = "claimed";
+
+		private static string GiftState(Player p, World.Gift gift)
+		{
+			return p.ClaimedGifts.Contains(gift.Id) ? GIFT_CLAIMED : p.Level >= gift.UnlockLevel ? GIFT_OPEN : GIFT_CLOSED;
+		}
+
+		/// <summary>
+		/// After levels gained: the first offers the world's level-up gifts (gift_set); later ones, while they are offered,
+		/// send the gifts' states (progress).
+		/// </summary>
+		public static void AddLevelUpGifts(ServerState state, Player p, JsonObject reply)
+		{
+			if (state.World.LevelUpGifts == null)
+			{
+				return;
+			}
+			string section = "progress";
+			if (p.LevelUpGiftsUntil == null)
+			{
+				p.LevelUpGiftsUntil = state.Now.AddSeconds(state.World.LevelUpGifts.Seconds);
+				section = "gift_set";
+			}
+			if (p.LevelUpGiftsOffered)
+			{
+				reply.Feature("level_up_gifts", new JsonObject { [section] = GiftSetJson(state, p) });
+			}
+		}
+
+		/// <summary>
+		/// At login: the gifts still offered, while one is left to claim.
+		/// </summary>
+		public static void AddOfferedLevelUpGifts(ServerState state, Player p, JsonObject reply)
+		{
+			World.GiftSet set = state.World.LevelUpGifts;
+			if (set != null && p.LevelUpGiftsOffered && set.Gifts.Exists(g => !p.ClaimedGifts.Contains(g.Id)))
+			{
+				reply.Feature("level_up_gifts", new JsonObject { ["gift_set"] = GiftSetJson(state, p) });
+			}
+		}
+
+		/// <summary>
+		/// F88LevelupGiftsSetData: the set, its seconds left and each gift with its state and coins (get_coins).
+		/// </summary>
+		private static JsonObject GiftSetJson(ServerState state, Player p)
+		{
+			World.GiftSet set = state.World.LevelUpGifts;
+			JsonArray gifts = new JsonArray();
+			foreach (World.Gift g in set.Gifts)
+			{
+				JsonArray rewards = new JsonArray();
+				rewards.Add(new JsonObject { ["type"] = "get_coins", ["value"] = g.Coins });
+				gifts.Add(new JsonObject { ["id"] = g.Id, ["unlock_level"] = g.UnlockLevel, ["state"] = GiftState(p, g), ["rewards"] = rewards });
+			}
+			JsonObject o = new JsonObject();
+			o["id"] = set.Id;
+			o["seconds_left"] = (long)Math.Ceiling((p.LevelUpGiftsUntil.Value - state.Now).TotalSeconds);
+			o["event_timestamp"] = p.LevelUpGiftsUntil.Value.AddSeconds(-set.Seconds).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			o["gifts"] = gifts;
+			return o;
 		}
 
 		private static JsonObject NotOffered(ServerState state, Fields f, string idField)

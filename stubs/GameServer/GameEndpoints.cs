@@ -111,7 +111,8 @@ namespace GameServer
 		/// <summary>
 		/// The outcome is the client's: the balance moves by creditsWon - creditsBet. A spin with a wrong key, a bet
 		/// the player cannot cover or a negative win is a bad spin and moves nothing. The bet gives experience
-		/// (one point per coin); a level gained is sent as the level_up feature with its credit reward.
+		/// (one point per coin); a level gained is sent as the level_up feature with its credit reward, and with the
+		/// level-up gifts (offered from the first level gained, see BonusEndpoints).
 		/// </summary>
 		private static JsonObject Spin(ServerState state, Fields f)
 		{
@@ -152,6 +153,7 @@ namespace GameServer
 			if (gained > 0)
 			{
 				reply.Feature("level_up", LevelUp(p, gained));
+				BonusEndpoints.AddLevelUpGifts(state, p, reply);
 			}
 			return reply;
 		}

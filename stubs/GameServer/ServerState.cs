@@ -176,6 +176,7 @@ namespace GameServer
 			LastCollectHourly = state.Now.AddSeconds(-ServerState.HOURLY_BONUS_SECONDS);
 			Flags = new Dictionary<string, string>();
 			ExcludedFriends = new Dictionary<string, HashSet<string>>();
+			ClaimedGifts = new HashSet<int>();
 		}
 
 		public int Id { get; private set; }
@@ -204,6 +205,15 @@ namespace GameServer
 		/// <summary>What the player told the server once: gdpr version, rating, notifications, adjust fields …</summary>
 		public Dictionary<string, string> Flags { get; private set; }
 		public Dictionary<string, HashSet<string>> ExcludedFriends { get; private set; }
+		/// <summary>Until when the world's level-up gifts are offered to the player (from the first level gained); null: never.</summary>
+		public DateTime? LevelUpGiftsUntil { get; set; }
+		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
+		public HashSet<int> ClaimedGifts { get; private set; }
+
+		public bool LevelUpGiftsOffered
+		{
+			get { return LevelUpGiftsUntil != null && LevelUpGiftsUntil.Value > m_State.Now; }
+		}
 
 		public long DefaultBet { get { return ServerState.BetAmountsForLevel(Level)[0]; } }
 
@@ -356,6 +366,24 @@ namespace GameServer
 			public List<Item> Items = new List<Item>();
 		}
 
+		/// <summary>
+		/// The level-up gifts: offered for Seconds from a player's first level gained; a gift opens at its level and
+		/// pays its coins (pennies) once claimed.
+		/// </summary>
+		public sealed class GiftSet
+		{
+			public int Id;
+			public int Seconds;
+			public List<Gift> Gifts = new List<Gift>();
+		}
+
+		public sealed class Gift
+		{
+			public int Id;
+			public int UnlockLevel;
+			public long Coins;
+		}
+
 		public sealed class Popup
 		{
 			public string Name;
@@ -366,6 +394,8 @@ namespace GameServer
 		public List<Popup> Popups = new List<Popup>();
 		public List<Lobby> Lobbies = new List<Lobby>();
 		public List<Store> Stores = new List<Store>();
+		/// <summary>The level-up gifts offered, or null.</summary>
+		public GiftSet LevelUpGifts;
 
 		public Game FindGame(int id)
 		{
@@ -432,6 +462,15 @@ namespace GameServer
 					store.Items.Add(new Item { Id = (int)i["id"], ProductId = (string)i["product_id"], Token = (string)i["token"], Cost = (float)i["cost"], Credits = (long)i["credits"] });
 				}
 				w.Stores.Add(store);
+			}
+			JsonNode gifts = doc["level_up_gifts"];
+			if (gifts != null)
+			{
+				w.LevelUpGifts = new GiftSet { Id = (int)gifts["id"], Seconds = (int)gifts["seconds"] };
+				foreach (JsonNode g in (JsonArray)gifts["gifts"] ?? new JsonArray())
+				{
+					w.LevelUpGifts.Gifts.Add(new Gift { Id = (int)g["id"], UnlockLevel = (int)g["unlock_level"], Coins = (long)g["coins"] });
+				}
 			}
 			return w;
 		}

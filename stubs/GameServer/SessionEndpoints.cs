@@ -142,6 +142,7 @@ namespace GameServer
 			connection["safe_mode"] = false;
 			reply["connection_data"] = connection;
 			AddBonusFeatures(reply, p);
+			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -105,6 +106,38 @@ namespace Game.Tests
 				Assert.Equal(credits, player.Credits);
 				Assert.Equal(0, player.TotalLifetimeSpins);
 				Assert.Equal(0, player.TotalPurchaseCount);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// Slot 1's first spin gains a level: the LevelUp popup shows the new level and its credit bonus and closes after
+		/// its rewards; the level offers the world's level-up gifts, whose drawer comes up in the lobby, and claiming the
+		/// open gift pays its coins on the client and the server. The seed fixes the spin; a second spin tap would skip a
+		/// long win count-up.
+		/// </summary>
+		[Fact]
+		public void LevelUp_PopupShowsTheLevel_AndItsGiftClaimPays()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330", "--tap", "spin@620",
+					"--read", "LevelUpPopup/Level@690", "--tap", "ContinueButton@700", "--read", "CreditBonus/Amount@720", "--tap", "ContinueButton@740",
+					"--tap", "HomeButton@800", "--tap", "GiftsLabel@900", "--read", "Gifts/Gift0/Reward@910", "--tap", "Gift0@920");
+
+				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup shown"));
+				Assert.Contains("host: frame 690: LevelUpPopup/Level reads 2", output);
+				Assert.Contains("host: frame 720: CreditBonus/Amount reads 1,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup closed"));
+				Assert.Contains("host: frame 910: Gifts/Gift0/Reward reads 5K", output);
+				Assert.Contains("host: frame 920: F88LevelupGiftsChestView.GiftClicked called on Gift0", output);
+				List<long> lobby = output.Select(line => Regex.Match(line, @"^host: frame (\d+): state LobbyGameState, player \d+ balance (\d+)$"))
+					.Where(m => m.Success && int.Parse(m.Groups[1].Value) > 800).Select(m => long.Parse(m.Groups[2].Value)).ToList();
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(lobby.First() + run.Server.State.World.LevelUpGifts.Gifts[0].Coins, lobby.Last());
+				Assert.Equal(lobby.Last(), player.Credits);
+				Assert.Equal(2, player.Level);
+				Assert.Equal(new[] { 1 }, player.ClaimedGifts);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
