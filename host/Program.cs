@@ -13,7 +13,8 @@
 //       down, up, click; see Press); "nothing to press" is printed when there is no such active object. WHAT is
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
-//       lobby-slot:<id> the lobby's play button of slot <id>;  spin   the slot's spin button
+//       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
+//       spin            the slot's spin button
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
@@ -200,6 +201,8 @@ static class Program
 				if (slotData != null && (int)slotData.GetType().GetProperty("ID").GetValue(slotData) == id)
 				{
 					Component enter = (Component)gateType.GetProperty("EnterSlotButton", all).GetValue(gate);
+					if (!enter.gameObject.activeInHierarchy)
+						enter = (Component)gateType.GetField("_boostButton", all).GetValue(gate);
 					target = ((Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter)).gameObject;
 				}
 			}

@@ -111,7 +111,7 @@ namespace GameServer
 		/// <summary>
 		/// The outcome is the client's: the balance moves by creditsWon - creditsBet. A spin with a wrong key, a bet
 		/// the player cannot cover or a negative win is a bad spin and moves nothing. The bet gives experience
-		/// (one point per coin); a level gained is sent as the level_up feature with its credit reward, and with the
+		/// (one point per coin, times the game's XP boost while it runs); a level gained is sent as the level_up feature with its credit reward, and with the
 		/// level-up gifts (offered from the first level gained, see BonusEndpoints).
 		/// </summary>
 		private static JsonObject Spin(ServerState state, Fields f)
@@ -144,7 +144,7 @@ namespace GameServer
 				p.TotalLifetimeSpins++;
 				p.SessionSpins++;
 				p.LastGameId = g.Id;
-				gained = p.AddXp(bet / 100);
+				gained = p.AddXp((long)(bet / 100 * p.XpMultiplier(g.Id)));
 				p.Credits += gained * LEVEL_UP_CREDITS;
 			}
 

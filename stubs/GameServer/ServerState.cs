@@ -172,6 +172,7 @@ namespace GameServer
 			StoreLevel = 1;
 			// A new player starts in the world's first lobby (the client asks for its last lobby by id).
 			LastLobbyId = state.World.Lobbies.Count > 0 ? state.World.Lobbies[0].Id : 0;
+			XpBoostUntil = state.Now.AddSeconds(state.World.XpBoostSeconds);
 			// The hourly bonus is there at once for a new player.
 			LastCollectHourly = state.Now.AddSeconds(-ServerState.HOURLY_BONUS_SECONDS);
 			Flags = new Dictionary<string, string>();
@@ -207,6 +208,16 @@ namespace GameServer
 		public Dictionary<string, HashSet<string>> ExcludedFriends { get; private set; }
 		/// <summary>Until when the world's level-up gifts are offered to the player (from the first level gained); null: never.</summary>
 		public DateTime? LevelUpGiftsUntil { get; set; }
+		/// <summary>Until when the world's XP boost runs for the player.</summary>
+		public DateTime XpBoostUntil { get; set; }
+
+		/// <summary>The XP multiplier of a game while the player's XP boost runs; 1 otherwise.</summary>
+		public float XpMultiplier(int gameId)
+		{
+			float multiplier;
+			return XpBoostUntil > m_State.Now && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
+		}
+
 		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
 		public HashSet<int> ClaimedGifts { get; private set; }
 
@@ -396,6 +407,9 @@ namespace GameServer
 		public List<Store> Stores = new List<Store>();
 		/// <summary>The level-up gifts offered, or null.</summary>
 		public GiftSet LevelUpGifts;
+		/// <summary>The XP boost each player gets for XpBoostSeconds from the first login: game id, XP multiplier.</summary>
+		public Dictionary<int, float> XpBoostGames = new Dictionary<int, float>();
+		public int XpBoostSeconds;
 
 		public Game FindGame(int id)
 		{
@@ -462,6 +476,15 @@ namespace GameServer
 					store.Items.Add(new Item { Id = (int)i["id"], ProductId = (string)i["product_id"], Token = (string)i["token"], Cost = (float)i["cost"], Credits = (long)i["credits"] });
 				}
 				w.Stores.Add(store);
+			}
+			JsonNode boost = doc["xp_boost"];
+			if (boost != null)
+			{
+				w.XpBoostSeconds = (int)boost["seconds"];
+				foreach (KeyValuePair<string, JsonNode> g in (JsonObject)boost["games"])
+				{
+					w.XpBoostGames[int.Parse(g.Key)] = (float)g.Value;
+				}
 			}
 			JsonNode gifts = doc["level_up_gifts"];
 			if (gifts != null)

@@ -143,6 +143,7 @@ namespace GameServer
 			reply["connection_data"] = connection;
 			AddBonusFeatures(reply, p);
 			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
+			AddXpBoost(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;
@@ -231,6 +232,24 @@ namespace GameServer
 				reply.Feature("daily_bonus", daily);
 			}
 			reply.Feature("hourly_bonus", HourlyFeature(p));
+		}
+
+		/// <summary>
+		/// F88XpBoostFeatureData while the player's XP boost runs: its seconds left and each boosted game's multiplier.
+		/// </summary>
+		private static void AddXpBoost(ServerState state, Player p, JsonObject reply)
+		{
+			if (state.World.XpBoostGames.Count == 0 || p.XpBoostUntil <= state.Now)
+			{
+				return;
+			}
+			JsonObject games = new JsonObject();
+			foreach (System.Collections.Generic.KeyValuePair<int, float> g in state.World.XpBoostGames)
+			{
+				games[g.Key.ToString()] = new JsonObject { ["multiplier"] = g.Value };
+			}
+			JsonObject boost = new JsonObject { ["seconds_left"] = (long)Math.Ceiling((p.XpBoostUntil - state.Now).TotalSeconds), ["games"] = games };
+			reply.Feature("xp_boost", new JsonObject { ["boost"] = boost, ["tutorial"] = false });
 		}
 
 		public static JsonObject HourlyFeature(Player p)
