@@ -172,7 +172,7 @@ namespace GameServer
 			StoreLevel = 1;
 			// A new player starts in the world's first lobby (the client asks for its last lobby by id).
 			LastLobbyId = state.World.Lobbies.Count > 0 ? state.World.Lobbies[0].Id : 0;
-			XpBoostUntil = state.Now.AddSeconds(state.World.XpBoostSeconds);
+			Created = state.Now;
 			// The hourly bonus is there at once for a new player.
 			LastCollectHourly = state.Now.AddSeconds(-ServerState.HOURLY_BONUS_SECONDS);
 			Flags = new Dictionary<string, string>();
@@ -208,14 +208,20 @@ namespace GameServer
 		public Dictionary<string, HashSet<string>> ExcludedFriends { get; private set; }
 		/// <summary>Until when the world's level-up gifts are offered to the player (from the first level gained); null: never.</summary>
 		public DateTime? LevelUpGiftsUntil { get; set; }
-		/// <summary>Until when the world's XP boost runs for the player.</summary>
-		public DateTime XpBoostUntil { get; set; }
+		/// <summary>When the player was made (the first login): the world's XP boost and promo slot run from then.</summary>
+		public DateTime Created { get; private set; }
+
+		/// <summary>The seconds left of something that runs for the seconds given from the player's first login (0: over).</summary>
+		public long SecondsLeftFromStart(int seconds)
+		{
+			return Math.Max(0, (long)Math.Ceiling((Created.AddSeconds(seconds) - m_State.Now).TotalSeconds));
+		}
 
 		/// <summary>The XP multiplier of a game while the player's XP boost runs; 1 otherwise.</summary>
 		public float XpMultiplier(int gameId)
 		{
 			float multiplier;
-			return XpBoostUntil > m_State.Now && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
+			return SecondsLeftFromStart(m_State.World.XpBoostSeconds) > 0 && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
 		}
 
 		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
@@ -395,6 +401,14 @@ namespace GameServer
 			public long Coins;
 		}
 
+		/// <summary>The game the lobby's promo button offers each player for Seconds from the first login.</summary>
+		public sealed class PromoSlot
+		{
+			public int GameId;
+			public string Text;
+			public int Seconds;
+		}
+
 		public sealed class Popup
 		{
 			public string Name;
@@ -410,6 +424,8 @@ namespace GameServer
 		/// <summary>The XP boost each player gets for XpBoostSeconds from the first login: game id, XP multiplier.</summary>
 		public Dictionary<int, float> XpBoostGames = new Dictionary<int, float>();
 		public int XpBoostSeconds;
+		/// <summary>The promo slot offered, or null.</summary>
+		public PromoSlot Promo;
 
 		public Game FindGame(int id)
 		{
@@ -485,6 +501,11 @@ namespace GameServer
 				{
 					w.XpBoostGames[int.Parse(g.Key)] = (float)g.Value;
 				}
+			}
+			JsonNode promo = doc["promo_slot"];
+			if (promo != null)
+			{
+				w.Promo = new PromoSlot { GameId = (int)promo["game_id"], Text = (string)promo["text"], Seconds = (int)promo["seconds"] };
 			}
 			JsonNode gifts = doc["level_up_gifts"];
 			if (gifts != null)

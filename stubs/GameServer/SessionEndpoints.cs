@@ -144,6 +144,7 @@ namespace GameServer
 			AddBonusFeatures(reply, p);
 			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
 			AddXpBoost(state, p, reply);
+			AddPromoSlot(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;
@@ -239,7 +240,8 @@ namespace GameServer
 		/// </summary>
 		private static void AddXpBoost(ServerState state, Player p, JsonObject reply)
 		{
-			if (state.World.XpBoostGames.Count == 0 || p.XpBoostUntil <= state.Now)
+			long secondsLeft = p.SecondsLeftFromStart(state.World.XpBoostSeconds);
+			if (state.World.XpBoostGames.Count == 0 || secondsLeft == 0)
 			{
 				return;
 			}
@@ -248,8 +250,24 @@ namespace GameServer
 			{
 				games[g.Key.ToString()] = new JsonObject { ["multiplier"] = g.Value };
 			}
-			JsonObject boost = new JsonObject { ["seconds_left"] = (long)Math.Ceiling((p.XpBoostUntil - state.Now).TotalSeconds), ["games"] = games };
+			JsonObject boost = new JsonObject { ["seconds_left"] = secondsLeft, ["games"] = games };
 			reply.Feature("xp_boost", new JsonObject { ["boost"] = boost, ["tutorial"] = false });
+		}
+
+		/// <summary>
+		/// F88SlotFeatureData's promo slot while it runs for the player: the game the lobby bar's promo button opens, its
+		/// banner text and seconds left.
+		/// </summary>
+		private static void AddPromoSlot(ServerState state, Player p, JsonObject reply)
+		{
+			World.PromoSlot promo = state.World.Promo;
+			long secondsLeft = promo != null ? p.SecondsLeftFromStart(promo.Seconds) : 0;
+			if (secondsLeft == 0)
+			{
+				return;
+			}
+			JsonObject slot = new JsonObject { ["game_id"] = promo.GameId, ["text"] = promo.Text, ["seconds_left"] = secondsLeft, ["tutorial"] = false };
+			reply.Feature("featured_slots", new JsonObject { ["promo_slot"] = slot });
 		}
 
 		public static JsonObject HourlyFeature(Player p)

@@ -163,5 +163,26 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// Login's featured_slots feature (world.json's promo slot, game 2) turns the lobby bar's promo button into that
+		/// game's, with its banner and timer; the button opens the game.
+		/// </summary>
+		[Fact]
+		public void PromoSlot_ButtonShowsThePromo_AndOpensItsSlot()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(300, "--guest", "--tap", "ClaimButton@150", "--read", "PromoButton/ScrollText@230", "--read", "PromoButton/Timer/Text@230",
+					"--tap", "PromoButton@240");
+
+				Assert.Contains("host: frame 230: PromoButton/ScrollText reads " + run.Server.State.World.Promo.Text, output);
+				Assert.Contains(output, line => line.StartsWith("host: frame 230: PromoButton/Timer/Text reads Play 23:59:"));
+				Assert.Contains("host: frame 240: PromoButtonViewController.OnPromoButtonClicked called on PromoButton", output);
+				Assert.Contains(output, line => Regex.IsMatch(line, @"^host: frame 24\d: state SlotGameState"));
+				Assert.Equal(run.Server.State.World.Promo.GameId, run.Server.State.Players.Single().LastGameId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
