@@ -184,5 +184,30 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// Game of Life Pay Day's spin (the seed fixes it) lands the PayDay symbol, which opens a payday award; leaving
+		/// the game by its home button cashes it out as a special award, which F88SlotGameService redeems
+		/// (/player/redeem/credits): the balance rises by it on the client and the server.
+		/// </summary>
+		[Fact]
+		public void RedeemedCredits_PaydayAwardRedeemedOnLeavingTheSlot()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(1100, "--seed", "5", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:300@240", "--tap", "spin@400",
+					"--tap", "spin@650", "--tap", "ContinueButton@900", "--tap", "ContinueButton@940", "--tap", "HomeButton@1050");
+
+				Assert.Contains("host: frame 1050: F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar", output);
+				long inSlot = long.Parse(Regex.Match(output.Last(line => line.Contains("state SlotGameState")), @"balance (\d+),").Groups[1].Value);
+				long inLobby = long.Parse(Regex.Match(output.Last(line => line.Contains("state LobbyGameState")), @"balance (\d+)$").Groups[1].Value);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				// The award: the first career's payday increment (1) times its cash-out multiple (1) times the bet per line.
+				Assert.Equal(inSlot + 10000, inLobby);
+				Assert.Equal(inLobby, player.Credits);
+				Assert.Equal(300, player.LastGameId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
