@@ -111,8 +111,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Slot 1's first spin (its XP boosted twice) gains two levels: the LevelUp popup shows the new level and its credit
-		/// bonus and closes after
+		/// Slot 1's first spin gains a level: the LevelUp popup shows the new level and its credit bonus and closes after
 		/// its rewards; the level offers the world's level-up gifts, whose drawer comes up in the lobby, and claiming the
 		/// open gift pays its coins on the client and the server. The seed fixes the spin; a second spin tap would skip a
 		/// long win count-up.
@@ -127,8 +126,8 @@ namespace Game.Tests
 					"--tap", "HomeButton@800", "--tap", "GiftsLabel@900", "--read", "Gifts/Gift0/Reward@910", "--tap", "Gift0@920");
 
 				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup shown"));
-				Assert.Contains("host: frame 690: LevelUpPopup/Level reads 3", output);
-				Assert.Contains("host: frame 720: CreditBonus/Amount reads 2,000", output);
+				Assert.Contains("host: frame 690: LevelUpPopup/Level reads 2", output);
+				Assert.Contains("host: frame 720: CreditBonus/Amount reads 1,000", output);
 				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup closed"));
 				Assert.Contains("host: frame 910: Gifts/Gift0/Reward reads 5K", output);
 				Assert.Contains("host: frame 920: F88LevelupGiftsChestView.GiftClicked called on Gift0", output);
@@ -137,29 +136,30 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(lobby.First() + run.Server.State.World.LevelUpGifts.Gifts[0].Coins, lobby.Last());
 				Assert.Equal(lobby.Last(), player.Credits);
-				Assert.Equal(3, player.Level);
+				Assert.Equal(2, player.Level);
 				Assert.Equal(new[] { 1 }, player.ClaimedGifts);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
 
 		/// <summary>
-		/// Login's xp_boost feature (slot 1's XP twice) starts the XP boost: in slot 1 the bottom bar shows it, and the
-		/// spin's experience counts twice on the server (4000 points: from level 1 to 3, where 2000 reach level 2).
+		/// Login's xp_boost feature (slot 2's XP twice) starts the XP boost: in slot 2 the bottom bar shows it, and the
+		/// spin's experience counts twice on the server (1800 points, a level gained, where 900 would not reach it).
 		/// </summary>
 		[Fact]
 		public void XpBoost_SlotBarShowsIt_AndTheSpinCountsItsXpTwice()
 		{
 			using (HostRun run = new HostRun())
 			{
-				List<string> output = run.Run(500, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--read", "XpBoostText@300",
-					"--tap", "spin@330", "--tap", "spin@620");
+				List<string> output = run.Run(600, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:2@240", "--read", "XpBoostText@300",
+					"--tap", "spin@330", "--tap", "spin@560");
 
 				Assert.Contains("host: frame 300: XpBoostText reads X2", output);
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(1, player.TotalLifetimeSpins);
-				Assert.Equal(3, player.Level);
-				Assert.Equal(1000, player.Xp);
+				Assert.Equal(2, player.Level);
+				Assert.Equal(800, player.Xp);
+				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup shown"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}

@@ -62,10 +62,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// From the start to the lobby, then "lobby → slot → spin": the lobby's play button of slot 1, then the slot
-		/// screen's spin button, each pressed through its own pointer handlers; the server's balance moves by the bet,
-		/// the win the game's pays evaluated and the credits of a level gained, and the client shows it. (One test: a
-		/// process makes one client.)
+		/// From the start to the lobby, where a new player's daily bonus popup is claimed, then "lobby → slot → spin": the
+		/// lobby's play button of slot 1, then the slot screen's spin button, each pressed through its own pointer handlers;
+		/// the level the spin gains comes up as the LevelUp popup, stepped through to its end; the server's balance moves
+		/// by the bet, the win the game's pays evaluated and the credits of a level gained, and the client shows it. (One
+		/// test: a process makes one client.)
 		/// </summary>
 		[Fact]
 		public void GuestLoginReachesTheLobby_ThenTheSlotButtonOpensTheSlot_AndItsSpinButtonSpins()
@@ -77,9 +78,14 @@ namespace Game.Tests
 			Assert.NotNull(player);
 			Assert.Equal(player.Credits, F88Client.Instance.F88Player.Credits.ValueLong);
 
+			// A new player's daily bonus comes up first and is claimed.
+			PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+			RunFrames(() => UnityEngine.Object.FindObjectOfType<F88DailyBonusViewController>() != null);
+			ExecuteEvents.Execute(GameObject.Find("ClaimButton"), pointer, ExecuteEvents.pointerClickHandler);
+			RunFrames(() => UnityEngine.Object.FindObjectOfType<F88DailyBonusViewController>() == null && F88Client.Instance.F88Player.Credits.ValueLong == player.Credits);
+
 			long credits = player.Credits;
 			int level = player.Level;
-			PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
 			BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
 			PropertyInfo slotData = typeof(BaseSlotGateViewController).GetProperty("SlotData", all);
 			BaseSlotGateViewController gate = null;
@@ -95,7 +101,12 @@ namespace Game.Tests
 			slot.OnPayout.AddListener(payout => paid += payout.Credits);
 			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerDownHandler);
 			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerUpHandler);
-			RunFrames(() => player.TotalLifetimeSpins > 0 && slot.SpinState == SGSlotGameSpinState.Idle);
+			// The spin's level gained (its experience passes level 1) comes up as the LevelUp popup, stepped through to its
+			// end; the spin ends once it is closed.
+			RunFrames(() => player.TotalLifetimeSpins > 0 && GameObject.Find("LevelUpPopup/Level") != null && GameObject.Find("LevelUpPopup/Level").GetComponent<UnityEngine.UI.Text>().text.Length > 0);
+			ExecuteEvents.Execute(GameObject.Find("ContinueButton"), pointer, ExecuteEvents.pointerClickHandler);
+			ExecuteEvents.Execute(GameObject.Find("ContinueButton"), pointer, ExecuteEvents.pointerClickHandler);
+			RunFrames(() => slot.SpinState == SGSlotGameSpinState.Idle);
 
 			Assert.True(slot.TotalBet > 0);
 			Assert.Equal(credits - slot.TotalBet + paid + (player.Level - level) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS, player.Credits);
