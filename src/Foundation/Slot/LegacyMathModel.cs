@@ -27,6 +27,25 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// Symbol ids the pay table holds, as FiveReelSlotGame sizes the game's own.
+		/// </summary>
+		protected const int MAX_SYMBOL_COUNT = 256;
+
+		/// <summary>
+		/// Sets the line pays of symbol iSymbol (iPays[count - 1]), making the pay table on first use.
+		/// </summary>
+		protected void AddSymbolPay(int iSymbol, int[] iPays)
+		{
+			int[][] pays = GetHydraSymbolPayArray();
+			if (pays == null)
+			{
+				pays = new int[MAX_SYMBOL_COUNT][];
+				base.InitSymbolPays(pays);
+			}
+			pays[iSymbol] = iPays;
+		}
+
+		/// <summary>
 		/// The line pay of iCount of symbol iSymbol from the pay table.
 		/// </summary>
 		protected int GetSymbolPay(int iSymbol, int iCount)

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyReelRailroads
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class MonopolyReelRailroadsAssetMap : AssetMap
+	public partial class MonopolyReelRailroadsAssetMap : AssetMap
 	{
 		/// <summary>
 		/// Index of the cart type handed out next by GetNextTrainCartFromPool. It cycles 0, 1, 2,

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyReelRailroads
     /// Holds per-bonus callbacks keyed by bonus ID and forwards new bonuses to the queue delegate.
     /// Registering the same ID again replaces its earlier callbacks.
     /// </summary>
-    public class MonopolyReelRailroadsBonusManager
+    public partial class MonopolyReelRailroadsBonusManager
     {
         public delegate void AddBonusToQueueDelegate(BonusInformation bonusInformation,
                                                      PhantomArrayList<BonusInformation> bonusInformation_Queue);

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyReelRailroads
     /// Rolls all reel stops once per spin and caches them, and keeps up to MAX_NUM_WILDS locked
     /// wild positions across free spins.
     /// </summary>
-    public class MonopolyReelRailroadsMathModel : HydraPhantomMathModel
+    public partial class MonopolyReelRailroadsMathModel : HydraPhantomMathModel
     {
         private bool _bCheatingPrecog;
         private List<bool> _bCheatTrainRows;

@@ -4,7 +4,6 @@ using GameModule.HydraSlots;
 using Unity.IL2CPP.CompilerServices;
 using UnityEngine;
 using UnityEngine.Events;
-using SpinResultKeys = GameModule.HydraSlots.SpinResultKeys;
 
 #endregion
 

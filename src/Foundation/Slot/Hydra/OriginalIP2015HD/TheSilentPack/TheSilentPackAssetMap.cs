@@ -5,7 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.TheSilentPack {
     /// Loads every asset this game uses from its asset bundle and wires particle systems into
     /// selected composition layers.
     /// </summary>
-    public class TheSilentPackAssetMap : AssetMap {
+    public partial class TheSilentPackAssetMap : AssetMap {
         /*===============================================================================================
          MEMBERS
         ===============================================================================================*/

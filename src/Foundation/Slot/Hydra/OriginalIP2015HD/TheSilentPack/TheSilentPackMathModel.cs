@@ -1,5 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.TheSilentPack {
-    public class TheSilentPackMathModel : HydraPhantomMathModel {
+    public partial class TheSilentPackMathModel : HydraPhantomMathModel {
 
         private const string STR_CONST_MAIN = "Main";
         private const string STR_CONST_FREE = "Free";
