@@ -25,7 +25,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class RocketBashMathModel : HydraPhantomMathModel
+	public partial class RocketBashMathModel : HydraPhantomMathModel
 	{
 		private const string _STR_REEL_MAIN_BOTTOM = "Main_Bottom";
 		private const string _STR_REEL_MAIN_TOP = "Main_Top"; 
