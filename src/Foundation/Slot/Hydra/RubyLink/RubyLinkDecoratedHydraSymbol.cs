@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RubyLink
 
         public RubyLinkDecoratedHydraSymbol(PhantomFont decoratorFont, PhantomRect fontOffsetRect, PhantomSprite decoratorSprite, 
                                                 PhantomRect decoratorSpriteOffsetRect, int index, AnimatingComposition animation, float width, float height, 
-                                                Int64 creditAmount, PhantomTexture blackOverlay, bool isDimmedSymbol)
+                                                Int64 creditAmount, PhantomTexture blackOverlay = null, bool isDimmedSymbol = false)
             : base(index, animation, width, height)
         {
             _texture_BlackOverlay = blackOverlay;

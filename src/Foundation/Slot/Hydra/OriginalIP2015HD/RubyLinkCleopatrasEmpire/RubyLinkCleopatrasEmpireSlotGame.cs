@@ -2368,7 +2368,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 					
 					if (!IsDoingFreeSpins)
 					{
-						StopAmbientAndStoryboardMusic();
+						StopAmbientAndStoryboardMusic(RubyLinkCleopatrasEmpireHelper.DURATION_OF_SONG_FADE_OUT);
 					}
 					else
 					{
@@ -2583,7 +2583,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 			// delay has passed.
 			if (_sprite_StopBaseGameMusicTimer.ActionsComplete() && _bHaveQueuedDummyActionForStoppingBaseMusic)
 			{
-				StopAmbientAndStoryboardMusic();
+				StopAmbientAndStoryboardMusic(RubyLinkCleopatrasEmpireHelper.DURATION_OF_SONG_FADE_OUT);
 				_bHaveQueuedDummyActionForStoppingBaseMusic = false;
 			}
 			
@@ -2771,7 +2771,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 				_sprite_FGOutroExitAEComp.SetFadeLevel(0f);
 				_sprite_FGOutroExitAEComp.StopAnimation();
 				
-				StartAmbientAndStoryboardMusic();
+				StartAmbientAndStoryboardMusic(RubyLinkCleopatrasEmpireHelper.DURATION_OF_SONG_FADE_OUT);
 				
 				SwitchToSubstate(-1);
 			}
