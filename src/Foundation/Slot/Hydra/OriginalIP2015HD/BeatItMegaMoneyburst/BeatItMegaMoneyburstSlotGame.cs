@@ -155,7 +155,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BeatItMegaMoneyburst
 
                 for (int j = 0; j < reelstops[i].Length; j++)
                 {
-                    if (j < 2 || (i != 1 && i != 0))
+                    if (j >= 2 || (i != 1 && i != 0))
                         reelstops[i][j] = new int[1];
                     else
                         reelstops[i][j] = new int[2];
