@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale {
   [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
   [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
   [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-  public class JamesBondCasinoRoyaleCasinoBonusReelSetActions
+  public partial class JamesBondCasinoRoyaleCasinoBonusReelSetActions
   {
 	  // Public Interface
 

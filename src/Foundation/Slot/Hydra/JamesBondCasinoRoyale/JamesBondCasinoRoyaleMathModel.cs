@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
-    public class JamesBondCasinoRoyaleMathModel : HydraPhantomMathModel
+    public partial class JamesBondCasinoRoyaleMathModel : HydraPhantomMathModel
     {
 		// Reel probability keys
 		private const string _STR_REELSET_MAIN          							= "Main";

@@ -258,7 +258,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				// Only symbol 0 behaves as a wild.
 				if (j == 0)
 				{
-					hydraSymbol.SetWildBehavior(infuseFeature: true, spinningWild: true);
+					hydraSymbol.SetWildBehavior(true, true);
 				}
 				this._symbols_Game[i][j] = hydraSymbol;
 			}
@@ -330,7 +330,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			hydraStackedSlotReel.SetNumberOfStackedReels(5);
 			for (int j = 0; j < 5; j++)
 			{
-				HydraSlotReel hydraSlotReel = new HydraSlotReel(j, symbols, reelProbs[GetSubReelIDFromPosition(i, j)], 1, GetRectForStackedSubReel(i, j, bIsSmallReelSet), bIsSmallReelSizeContainer: true);
+				HydraSlotReel hydraSlotReel = new HydraSlotReel(j, symbols, reelProbs[GetSubReelIDFromPosition(i, j)], 1, GetRectForStackedSubReel(i, j, bIsSmallReelSet));
 				// Each column gets its own delegate so the landed callback knows its column. The
 				// sub-reel only passes the row.
 				hydraSlotReel.AttachHandleReelLandedEventDelegate(_handleReelLandedDelegatesForStackedReel[i]);
@@ -386,7 +386,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		// This overwrites slot 0 of symbol row 10 with symbol 17. Only the black chip reel set
 		// uses that row, so reels that land on index 0 show the chip art.
 		symbols[0] = symbols[17];
-		HydraSlotReel reel = new HydraSlotReel(0, symbols, reelProbs[0], 3, rect, bIsSmallReelSizeContainer: true);
+		HydraSlotReel reel = new HydraSlotReel(0, symbols, reelProbs[0], 3, rect);
 		reel.SetUseDirectSymbolSizeOption(true);
 		reel.SetStandardReelSpinSpeed(0.0025f);
 		reel.SetSlowDownAmount(0.0018f);
@@ -1137,12 +1137,12 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				});
 			}
 		}
-		pCheatWindow.AddPickemCheatButton("Prev", Prev, -1, arrow_button: true);
-		pCheatWindow.AddPickemCheatButton("Next", Next, -1, arrow_button: true);
+		pCheatWindow.AddPickemCheatButton("Prev", Prev, -1);
+		pCheatWindow.AddPickemCheatButton("Next", Next, -1);
 		pCheatWindow.AddPickemCheatButton("Reset", delegate
 		{
 			ResetUpgradeCheats();
-		}, 1, arrow_button: true);
+		}, 1);
 	}
 
 	private void AddChipUpgrade(ButtonEvent e)
@@ -2451,7 +2451,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			ResetPayAndLandAnimationsAndCorrespondingSymbols();
 			_chipFeature.bShouldRenderChipsAndValues = false;
 			_chipFeature.ResetSpinBasedVariables();
-			_doubleOSevenBonus.ClearLingeringGraphicsBeforeAnotherSpin(bGoldChipsSprites: false, bGoldChipSprites: false);
+			_doubleOSevenBonus.ClearLingeringGraphicsBeforeAnotherSpin(false, false);
 			QueueFadeInAndStartBonusSymbolRespinInfoTextAnimation(timeMS, 0f, 1f, 250f, bShouldKillParticles: false);
 			// Copies the base grid onto reel set 5 so the respin starts from the same symbols that
 			// triggered it.
@@ -2543,7 +2543,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		else if ((_sprite_DummyforBonusSymRespinBonus.ActionsComplete() || bInstaSpinsEnabled) && _iState_For_BonusSymRespinBonus == 4)
 		{
 			ResetBonusSymbolRespinBonus(timeMS);
-			_doubleOSevenBonus.ClearLingeringGraphicsBeforeAnotherSpin(bGoldChipsSprites: true, bGoldChipSprites: false);
+			_doubleOSevenBonus.ClearLingeringGraphicsBeforeAnotherSpin(true, false);
 			_slotSymbolPositions_BonusSymbolsLandedDuringRespinBonus.Clear();
 			_chipFeature.bShouldRenderChipsAndValues = true;
 			CheckPayoutStatus();

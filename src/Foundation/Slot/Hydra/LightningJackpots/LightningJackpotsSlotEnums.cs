@@ -13,7 +13,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class LightningJackpotsSlotEnums
+	public partial class LightningJackpotsSlotEnums
 	{
 		/// <summary>
 		/// With NUMBER_ROWS at 4 and NUMBER_VISIBLE_ROWS at 3, the visible rows are indices 1 to 3

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	
-public class LuckyMeerkatsAssetMap : AssetMap
+public partial class LuckyMeerkatsAssetMap : AssetMap
 {
 	private const float 	_STANDARD_FRAMERATE = 16.0f;
 	private const string	CONST_STR_AE_POST	= "_AECompData";

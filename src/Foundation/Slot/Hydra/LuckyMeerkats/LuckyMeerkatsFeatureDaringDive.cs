@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class LuckyMeerkatsFeatureDaringDive : LuckyMeerkatsFeature
+    public partial class LuckyMeerkatsFeatureDaringDive : LuckyMeerkatsFeature
     {
         private const int iNUM_JUDGES = 3;
         private const float fVOICEOVER_OFFSET = 250f;

@@ -4,13 +4,12 @@ using RENNOTIA.Foundation.Hydra.LuckyMeerkats;
 using RENNOTIA.Foundation.Presentation;
 using RENNOTIA.Foundation.Presentation.Phantom;
 using RENNOTIA.Foundation.Presentation.PhantomSprites;
-using RENNOTIA.Foundation.Unity;
 using RENNOTIA.GameLogic.Presentation.LuckyMeerkats;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 {
-	public class LuckyMeerkatsFeatureMotoMadness : LuckyMeerkatsFeature
+	public partial class LuckyMeerkatsFeatureMotoMadness : LuckyMeerkatsFeature
 	{
 		private const int SUBSTATE_INTRO_START	= 1;
 		private const int SUBSTATE_INTRO_TITLE	= 2;

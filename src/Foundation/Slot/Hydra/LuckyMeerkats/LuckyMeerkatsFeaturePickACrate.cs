@@ -8,7 +8,6 @@ using RENNOTIA.Asset.Platform.Audio;
 using RENNOTIA.Asset.Platform.Graphics;
 using RENNOTIA.Foundation.Model;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Utils;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 {
@@ -19,7 +18,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 	[Il2CppSetOption(Option.NullChecks, false),
 	 Il2CppSetOption(Option.ArrayBoundsChecks, false),
 	 Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class LuckyMeerkatsFeaturePickACrate : IPickemBonusMediaController
+	public partial class LuckyMeerkatsFeaturePickACrate : IPickemBonusMediaController
 	{
 		private const int NUM_BUTTONS = 3;
 		private const float WALK_SPEED = 0.2f;

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OBDERELReelBoost
     /// six-of-a-kind, free-spin entry/exit and retrigger, and keeps the total bet fixed at 100
     /// times the bet per line.
     /// </summary>
-    public abstract class OBDERELReelBoostSlotGame : HydraReelSlotGame
+    public abstract partial class OBDERELReelBoostSlotGame : HydraReelSlotGame
     {
         // Reelboost specific bonus types
        

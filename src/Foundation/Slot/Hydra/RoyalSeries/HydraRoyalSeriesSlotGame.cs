@@ -5,12 +5,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
     using Phantom;
     using Core;
     using AssetBundles;
-    using Audio;
     using Math;
-    using Math.Algorithms;
     using Reels;
-    using Hydra.Math;
-    using Hydra.Reel;
 
     /// <summary>
     /// Base class for the five-reel, three-row series games. It places the reels and labels from a

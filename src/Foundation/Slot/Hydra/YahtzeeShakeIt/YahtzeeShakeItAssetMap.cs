@@ -368,7 +368,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.YahtzeeShakeIt
 			for (; iter < YahtzeeShakeItSlotEnums.State_Symbol_Type.Count; iter ++)
 			{
 				tempSym = CreateSymbol(iter, symRect.w, symRect.h);
-				tempSym.SetRenderBehavior(bReadyToRender:true, bLockAnimFrame:false);
+				tempSym.SetRenderBehavior(true, false);
 				// Only the Wild symbol gets particle effects, and it relies on aeComps_Symbols for
 				// Wild being non-null, which holds because its AE name is "BG_Sym_Wild".
 				if(iter == YahtzeeShakeItSlotEnums.State_Symbol_Type.Wild){

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.HydraUtil;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 {

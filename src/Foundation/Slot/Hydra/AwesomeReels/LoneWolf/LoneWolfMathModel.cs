@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.HydraUtil;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 {

@@ -10,7 +10,6 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD;
 using RENNOTIA.Foundation.Slot.Hydra.Animation;
 using RENNOTIA.Foundation.Slot.Hydra.DataTypes;
-using RENNOTIA.Foundation.Slot.Hydra.Math;
 
 using RENNOTIA.Foundation.Slot.Hydra.LockItLink;
 

@@ -657,7 +657,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
 			pSlotCelebrationManager.InitWinFonts(assetMap_Game.font_BigWin, assetMap_Game.font_BigWin, r, r);
 			pSlotCelebrationManager.SetWinAmountFadeLevel(0);
 
-			((LockItLinkDiamondsCelebrations)pSlotCelebrationManager).AddBigWinSamples(assetMap_Game.sample_hopperCoins);
+			((LockItLinkDiamondsCelebrations)pSlotCelebrationManager).AddBigWinSamples(assetMap_Game.sample_hopperCoins, null);
 			((LockItLinkDiamondsCelebrations)pSlotCelebrationManager).AddBigWinFrame(assetMap_Game.aeComp_Tally_AECompData, r.Center());
 		}
 

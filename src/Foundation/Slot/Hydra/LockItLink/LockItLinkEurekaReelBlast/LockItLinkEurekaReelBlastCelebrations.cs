@@ -177,9 +177,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 
 		protected override void PlayPayingOutSound(bool m_bDoingFreeSpins)
 		{
-			// Fade out free-spin music, and all sounds, before the win sound starts so they do not
-			// overlap.
-			pSprite_Timer.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample_FreeSpinMusic, pFadeAllSounds: true);
+			// Fade out free-spin music before the win sound starts so they do not overlap; it is
+			// paused, not stopped, so StopCreditCounterLoop fades it back in where it was.
+			pSprite_Timer.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample_FreeSpinMusic, true);
 			if (iCurrentCelebrationLevel < 1)
 			{
 				PhantomSample celebrationSample = GetCelebrationSample(iCurrentCelebrationLevel);
@@ -205,7 +205,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 				}
 				// Free-spin music returns after a win, mirroring the fade-out in
 				// PlayPayingOutSound.
-				pSprite_Timer.QueueFadeInSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample_FreeSpinMusic, pFadeAllSounds: true, 100);
+				pSprite_Timer.QueueFadeInSound(PhantomUtil.PhantomGetTimeMS(), fBangupFadeOutDuration, sample_FreeSpinMusic, true, 100);
 			}
 		}
 

@@ -611,7 +611,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                     stackedSlotReel.SetNumberOfStackedReels(3);
                     for (j = 0; j < 3; j++)
                     {
-                        HydraSlotReel reel = new HydraSlotReel(j, symbols, reelProbs[GetSubReelIDFromPosition(i, j)], 1, GetRectForStackedSubReel(i, j), multiplyByBetAmountOfAnticipaction: true);
+                        HydraSlotReel reel = new HydraSlotReel(j, symbols, reelProbs[GetSubReelIDFromPosition(i, j)], 1, GetRectForStackedSubReel(i, j), true);
                         reel.AttachHandleReelLandedEventDelegate(GetHandlerFunctionForStackedReel(i));
                         reel.bBounceDisabled = true;
                         reel.SetDoesReelWindUpBeforeSpinning(false);
@@ -633,11 +633,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                     HydraSlotReel reel;
                     if (iSetID == 1)
                     {
-                        reel = new HydraSlotReel(i, symbols, reelProbs[i], 3, GetReelRect(i), multiplyByBetAmountOfAnticipaction: true);
+                        reel = new HydraSlotReel(i, symbols, reelProbs[i], 3, GetReelRect(i), true);
                     }
                     else
                     {
-                        reel = new LockItLinkReel(i, symbols, reelProbs[i], 3, GetReelRect(i), 11, GetValueForNormalLockItSymbol, multiplyByBetAmountOfAnticipaction: true, _iAllSameBonusSymbolID: 2);
+                        reel = new LockItLinkReel(i, symbols, reelProbs[i], 3, GetReelRect(i), 11, GetValueForNormalLockItSymbol, true, 2);
                     }
                     reel.SetSecondaryClipRect(new PhantomRect(FLOAT_ZERO, GetReelRect(i).y, FLOAT_ONE, GetReelRect(i).h));
                     reelSet.Add(reel);
@@ -864,7 +864,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
             pSlotCelebrationManager.InitWinFonts(assetmap_LILNightLife.font_BigWin, assetmap_LILNightLife.font_BigWin, coordRect, coordRect);
             pSlotCelebrationManager.SetWinAmountFadeLevel(FLOAT_ZERO);
 
-            ((LockItLinkNightLifeValentineCelebrations)pSlotCelebrationManager).AddBigWinSamples(assetmap_LILNightLife.samples_hopperCoins);
+            ((LockItLinkNightLifeValentineCelebrations)pSlotCelebrationManager).AddBigWinSamples(assetmap_LILNightLife.samples_hopperCoins, null);
 
             ((LockItLinkNightLifeValentineCelebrations)pSlotCelebrationManager).AddBigWinFrame(assetmap_LILNightLife.aeComp_Tally_AECompData, coordRect.Center());
         }
@@ -2249,7 +2249,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                 if (iSymbolType == 11)
                 {
                     heartCreditSprites[initialClumpReport.NewPositions[i].XIndex][initialClumpReport.NewPositions[i].YIndex - 1].SetText((tempSymbol as LockItLinkDecoratedSymbol).GetDecoratorFontSprite().GetText());
-                    heartBackgroundSprite = assetmap_LILNightLife.GetHeartPulseAnimationForLockItFeature(11);
+                    heartBackgroundSprite = assetmap_LILNightLife.GetHeartPulseAnimationForLockItFeature(11, true);
                     heartBackgroundSprite.SetMidPosition(position);
                     heartBackgroundSprite.SetFadeLevel(FLOAT_ONE);
                     pList_HeartBackground.Add(heartBackgroundSprite);
@@ -2268,7 +2268,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                             pSprites_GoldHeartBannerInitial[initialClumpReport.NewPositions[i].XIndex] = heartBackgroundSprite;
                         }
                         accumulatedJackpotTypes[initialClumpReport.NewPositions[i].XIndex] = iSymbolType;
-                        heartBackgroundSprite = assetmap_LILNightLife.GetHeartPulseAnimationForLockItFeature(12);
+                        heartBackgroundSprite = assetmap_LILNightLife.GetHeartPulseAnimationForLockItFeature(12, true);
                         heartBackgroundSprite.SetMidPosition(position);
                         heartBackgroundSprite.SetFadeLevel(FLOAT_ONE);
                         pList_HeartBackground.Add(heartBackgroundSprite);
