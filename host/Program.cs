@@ -10,7 +10,9 @@
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
 //     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
-//       down, up, click; see Press); "nothing to press" is printed when there is no such active object. WHAT is
+//       down, up, click; see Press). As a player waits for a button to show, a tap whose object is not there yet is
+//       made as soon as it is, and the taps and reads after it wait behind it; "nothing to press" is printed for a tap
+//       whose object never came up before the run ended. WHAT is
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
@@ -18,9 +20,10 @@
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
-//       of the Text component of the active object WHAT (a name or path, as for --tap)
+//       of the Text component of the active object WHAT (a name or path, as for --tap); it waits as a tap does
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -31,22 +34,23 @@ static class Program
 	{
 		int frames = 600;
 		bool guest = false;
-		List<KeyValuePair<int, string>> taps = new List<KeyValuePair<int, string>>();
-		List<KeyValuePair<int, string>> reads = new List<KeyValuePair<int, string>>();
+		// Taps and reads in the order of their frames (those of one frame in the order given).
+		List<KeyValuePair<int, string>> actions = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string arg = args[i];
 			if (arg == "--guest")
 				guest = true;
 			else if (arg == "--tap" && i + 1 < args.Length)
-				taps.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else if (arg == "--seed" && i + 1 < args.Length)
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
 			else if (arg == "--read" && i + 1 < args.Length)
-				reads.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "read:" + args[i].Split('@')[0]));
 			else
 				frames = int.Parse(arg);
 		}
+		actions = actions.OrderBy(action => action.Key).ToList();
 		// A button's persistent calls (its onClick saved with the prefab) are printed as they are made.
 		UnityEngine.Engine.PersistentCallMade = (target, method) =>
 			Console.WriteLine("host: frame {0}: {1} called on {2}", Time.frameCount, method, target.name);
@@ -72,12 +76,10 @@ static class Program
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
-			foreach (KeyValuePair<int, string> tap in taps)
-				if (tap.Key == ran)
-					Tap(tap.Value);
-			foreach (KeyValuePair<int, string> read in reads)
-				if (read.Key == ran)
-					Read(read.Value);
+			// A player waits for what they mean to touch: a due tap or read waits until its object is there, and
+			// those after it wait behind it.
+			while (actions.Count > 0 && actions[0].Key <= ran && (actions[0].Value.StartsWith("read:") ? Read(actions[0].Value.Substring(5)) : Tap(actions[0].Value)))
+				actions.RemoveAt(0);
 			UnityEngine.Engine.RunFrame();
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
@@ -111,6 +113,9 @@ static class Program
 					loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 			}
 		}
+		foreach (KeyValuePair<int, string> action in actions)
+			Console.WriteLine(action.Value.StartsWith("read:") ? "host: read {0}@{1}: no such text" : "host: tap {0}@{1}: nothing to press",
+				action.Value.StartsWith("read:") ? action.Value.Substring(5) : action.Value, action.Key);
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
 	}
@@ -187,7 +192,7 @@ static class Program
 	/// <summary>
 	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button.
 	/// </summary>
-	static void Tap(string what)
+	static bool Tap(string what)
 	{
 		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		GameObject target = null;
@@ -217,25 +222,23 @@ static class Program
 			target = GameObject.Find(what);
 		}
 		if (target == null)
-		{
-			Console.WriteLine("host: tap {0} at frame {1}: nothing to press", what, Time.frameCount);
-			return;
-		}
+			return false;
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
 		Press(target);
+		return true;
 	}
 
 	/// <summary>
 	/// Prints the text of the named object's Text component.
 	/// </summary>
-	static void Read(string what)
+	static bool Read(string what)
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
 		if (label == null)
-			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
-		else
-			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+			return false;
+		Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+		return true;
 	}
 
 	/// <summary>
