@@ -49,7 +49,7 @@ namespace RENNOTIA.Foundation
     };
 
     [Serializable]
-    public abstract class AssetMap : ITimeAccessor
+    public abstract partial class AssetMap : ITimeAccessor
     {
 
         /// <summary>

@@ -18,11 +18,12 @@ namespace RENNOTIA.Foundation.Slot
         /// A money amount given in pennies as text. As cash it reads "$1,234.56" (no cents when
         /// bWholeDollars is set and the amount is whole dollars); otherwise as credits, one credit
         /// a penny ("123,456"). Abbreviated, amounts from a thousand read "1.2K", "3.4M", "5.6B"
-        /// with the given decimals.
+        /// with the given decimals; with abbreviateIfOverOneMillion, only amounts over a million are.
         /// </summary>
         public static string GetFormattedNumberStringFromPennies(long lPennies, bool bUseCommas = true, bool bWholeDollars = false,
-            bool bAbbreviate = false, int iAbbreviationDecimals = 1, bool bShowAsCash = true)
+            bool bAbbreviate = false, int iAbbreviationDecimals = 1, bool bShowAsCash = true, bool abbreviateIfOverOneMillion = false)
         {
+            bAbbreviate |= abbreviateIfOverOneMillion && System.Math.Abs(bShowAsCash ? lPennies / 100 : lPennies) > 1000000;
             if (!bShowAsCash)
             {
                 return bAbbreviate ? Abbreviate(lPennies, iAbbreviationDecimals) : Group(lPennies, bUseCommas);

@@ -4184,6 +4184,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             return totalBet;
         }
 
+        /// <summary>
+        /// With multiplyByPaylinesBetCount false, the bet of one line (and the feature bet when
+        /// bIsBonus) instead of that of all lines bet.
+        /// </summary>
+        public long GetTotalBetAmount(bool multiplyByPaylinesBetCount, bool bIsBonus = true)
+        {
+            long lLinesBet = multiplyByPaylinesBetCount ? m_iPaylinesBetCount : 1;
+            return (bIsBonus ? GetTotalFeatureBet() : 0) + lLinesBet * m_iBetPerLine / m_iLinesPerBet;
+        }
+
         public override long GetTotalBetAmountGivenLineBet(long lineBet)
         {
             // This temporarily applies the trial bet per line through SetBetPerLine, then restores

@@ -35,4 +35,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn
 	{
 		public const int NUM_SYMBOL = AztecDawnSlotEnums.SYMBOL_COUNT;
 	}
+
+	/// <summary>
+	/// Coordinates the asset map reads by name through its coordinate loader (Coords.STAGE …):
+	/// the entries of AztecDawnSlotEnums' coordinate list that hold the same rectangles.
+	/// </summary>
+	public static class AztecDawnCoordNames
+	{
+		extension(CoordLoader coords)
+		{
+			public int STAGE => AztecDawnSlotEnums.COORDS_CenterScreen;
+			public int SYMBOL_REVEAL => AztecDawnSlotEnums.COORDS_SampleSymSize;
+			public int SYMBOL_REEL_2 => AztecDawnSlotEnums.COORDS_Sample_FGSym;
+		}
+	}
 }

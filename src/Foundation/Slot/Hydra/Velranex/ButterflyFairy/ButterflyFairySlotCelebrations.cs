@@ -70,8 +70,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflyFairy
             // leaves its text unchanged.
             if ( m_bDoingFreeSpins && _sprite_FSBonusWinTally != null && iCurrentWinAmount != 0 )
             {
-                // Two decimal digits are forced when the bet per line is 100 pennies or more.
-                _sprite_FSBonusWinTally.SetText( ((object) HydraUtil.GetFormattedNumberStringFromPennies( iCurrentWinAmount, showSymbol: true, forceTwoDecimalDigits: m_iBetPerLine>=100, abbreviateIfOverOneMillion: true, numDecimalDigits: 1, showAsCash: _bShowAsCash )).ToString() );
+                _sprite_FSBonusWinTally.SetText( ((object) HydraUtil.GetFormattedNumberStringFromPennies( iCurrentWinAmount, abbreviateIfOverOneMillion: true, iAbbreviationDecimals: 1, bShowAsCash: _bShowAsCash )).ToString() );
             }
         }
 

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class DeviliciousMathModel : HydraPhantomMathModel
+    public partial class DeviliciousMathModel : HydraPhantomMathModel
     {
         const string _STR_CONST_MAIN = "Main";
         const string _STR_CONST_HOTZONE = "HotZone";

@@ -300,4 +300,83 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 		public const string _06_SCR1_UP = "06_SCR1_UP";
 		public const string _10_SCR1_DoorSlamToPickFG = "10_SCR1_DoorSlamToPickFG";
 	}
+
+	/// <summary>
+	/// Entries of the coordinate file (DragonSpinScreenCoords) the game reads by name, at numbers
+	/// that the entries it reads by number leave free. The five reel frames follow ReelFrame_1,
+	/// the clips of the five jackpot meters JackpotMeterClip_1.
+	/// </summary>
+	public enum GameCoordinateOptions
+	{
+		ReelPlate = 1,
+		LinesInPlay = 2,
+		BonusRound_Jackpot_Pearl = 4,
+		LogoPosition = 5,
+		SkillStop = 7,
+		Payglass = 12,
+		DragonWheelInPlayText = 13,
+		ReelFrame_1 = 80,
+		JackpotMeterClip_1 = 85
+	}
+
+	/// <summary>
+	/// Coordinate entries of the symbol sizes and of the reels of the regular reel sets (five,
+	/// from Reel1 on).
+	/// </summary>
+	public enum SymbolCoordsRectsDragonSpin
+	{
+		RegularReelSets_All = 15,
+		WheelLandingSymbols_All = 16,
+		Reel1 = 67
+	}
+
+	/// <summary>
+	/// Layers of the wheel overlay composition that show its spin text, unflipped and flipped.
+	/// </summary>
+	public enum DragonSpinAECompSources
+	{
+		SpinText_Unflipped = 0,
+		SpinText_Flipped = 1
+	}
+
+	/// <summary>
+	/// The reel blast: three 5-reel sets (reel sets 4 to 6, one payline set each, in the order
+	/// the tall reel's rows 1 to 3 hand their symbols on) and the tall middle reel (set 7).
+	/// </summary>
+	public static class DragonSpinSlotEnums
+	{
+		public static readonly int[] REEL_SETS_BLAST = { SlotReelSetDragonSpin.ReelBlast_1x_SetID, SlotReelSetDragonSpin.ReelBlast_2x_SetID, SlotReelSetDragonSpin.ReelBlast_3x_SetID };
+		public static readonly int[] REEL_SET_PAYLINE_ORDER = REEL_SETS_BLAST;
+
+		/// <summary>
+		/// Coordinate entries of the reels, by reel set minus 4: the three 5-reel sets, then the
+		/// tall reel.
+		/// </summary>
+		public static readonly int[][] iReelRects = {
+			new int[] { 107, 108, 109, 110, 111 },
+			new int[] { 112, 113, 114, 115, 116 },
+			new int[] { 117, 118, 119, 120, 121 },
+			new int[] { 122 }
+		};
+
+		/// <summary>
+		/// Where the anticipation shows: the first and the last reel of each 5-reel set.
+		/// </summary>
+		public static readonly int[] iAnticipationRects = { 107, 111, 112, 116, 117, 121 };
+
+		/// <summary>
+		/// The six reel frames of the reel blast's last layout.
+		/// </summary>
+		public static readonly int[] iRBEndReelRects = { 123, 124, 125, 126, 127, 128 };
+
+		/// <summary>
+		/// Milliseconds between a reel landing and the next reel's stop, by reel set minus 4 and reel.
+		/// </summary>
+		public static readonly float[][] iNextReelStopDelays = {
+			new float[] { 250f, 250f, 250f, 250f, 250f },
+			new float[] { 250f, 250f, 250f, 250f, 250f },
+			new float[] { 250f, 250f, 250f, 250f, 250f },
+			new float[] { 250f }
+		};
+	}
 }

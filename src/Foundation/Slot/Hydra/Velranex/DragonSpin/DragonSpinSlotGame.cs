@@ -240,8 +240,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
                         pPaylineConfigData.GetPaylineShapes(),
                         pPaylineConfigData.GetPaylineColors(),
                         (mathModel as HydraPhantomMathModel).
-                            GetReelProbsForSet(i), numPaylines)
-                            as DragonSpinReelSet);
+                            GetReelProbsForSet(i), numPaylines));
 
                     numPaylines += 30;
                 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using RENNOTIA.Foundation.Assets;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Error;
 using RENNOTIA.Foundation.Slot.EventSystem;
@@ -14,7 +13,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano {
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
-    public class QuickHitVolcanoSlotGame : HydraReelSlotGame {
+    public partial class QuickHitVolcanoSlotGame : HydraReelSlotGame {
         public override PhantomSample GetIntroMusic()
         {
             return assetMapQHVolcano.pSample_QHV_Intro;

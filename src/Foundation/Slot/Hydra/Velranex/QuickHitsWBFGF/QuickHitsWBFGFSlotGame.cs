@@ -804,7 +804,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				HydraSymbol hydraSymbolImage = hydraReelSet.GetHydraSymbolImage(reel, row);
 				hydraSymbolImage.ClearListOfAECompsAsSymbolsAnimations();
 				hydraSymbolImage.SetAECompAsSymbolAnimation(pAssetMap.pArray_LockingBlueAnimationLanded[i]);
-				hydraSymbolImage.SetRenderBehavior(canRenderIfWin: true, canRenderIfLoss: true);
+				hydraSymbolImage.SetRenderBehavior(rendersOnSecondLayer: true, animatesOnSecondLayer: true);
 			}
 		}
 
@@ -1408,7 +1408,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				tallyScreenLoop.QueueStartAnimation(num);
 				tallyScreenEnter.QueueFade(num, 1f, 0f, 0f);
 				tallyFontSprite.QueueFade(num, 0f, 1f, 0f);
-				tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(0L, useCurrency: true, useCommas: false, isBankNumber: true, 1, usesAbbr: true));
+				tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(0L, bUseCommas: false, bAbbreviate: true, iAbbreviationDecimals: 1, bShowAsCash: true));
 				pSlotCelebrationManager.StopFreeSpinMusic(50f);
 				dummyTimerSprite.QueueDummyAction(num, 500f);
 			}
@@ -1418,7 +1418,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		{
 			float num = PhantomUtil.PhantomGetTimeMS();
 			tallyAccumulator.Update((SlotMachineDenominations)m_eCurrentDenomination, ShowAsCash, m_iBetPerLine);
-			tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(tallyAccumulator.GetCurrentValue(), useCurrency: true, useCommas: false, isBankNumber: true, 1, usesAbbr: true));
+			tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(tallyAccumulator.GetCurrentValue(), bUseCommas: false, bAbbreviate: true, iAbbreviationDecimals: 1, bShowAsCash: true));
 			tallyFontSprite.Update();
 			if (m_eSubGameState == 0)
 			{
@@ -1728,9 +1728,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			{
 				pCheatWindow.AddPickemCheatButton(sCheatText[i], PickemAdd, 0);
 			}
-			pCheatWindow.AddPickemCheatButton("Remove", Remove, -1, activateSurroundingButtons: true);
-			pCheatWindow.AddPickemCheatButton("Set", Set, -1, activateSurroundingButtons: true);
-			pCheatWindow.AddPickemCheatButton("Go", Go, -1, activateSurroundingButtons: true);
+			pCheatWindow.AddPickemCheatButton("Remove", Remove, -1, bGreen: true);
+			pCheatWindow.AddPickemCheatButton("Set", Set, -1, bGreen: true);
+			pCheatWindow.AddPickemCheatButton("Go", Go, -1, bGreen: true);
 			// Fixed base-set stops for the free-spin cheat. ResetSpinBasedVariables replaces them
 			// with random bonus-landing stops on each spin.
 			int[][][] array = HydraUtil.CreateActiveReelStops(2, 5);

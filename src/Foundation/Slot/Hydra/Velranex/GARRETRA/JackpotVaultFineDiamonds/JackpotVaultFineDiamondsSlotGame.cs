@@ -264,21 +264,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			pSymbols_Main[0].SetWildBehavior(true);
 			pSymbols_Main[0].SetIsBonusSymbol(true);
 			pSymbols_Main[0].SetIsScatterSymbol(true);
-			pSymbols_Main[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
+			pSymbols_Main[0].SetRenderBehavior(rendersOnSecondLayer: true, animatesOnSecondLayer: true);
 			pSymbols_Main[0].SetScattersMustBeAdjacentBehavior(true);
 			pSymbols_Main[13].SetIsBonusSymbol(true);
-			pSymbols_Main[13].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
+			pSymbols_Main[13].SetRenderBehavior(rendersOnSecondLayer: true, animatesOnSecondLayer: true);
 			pSymbols_Main[13].SetIsScatterSymbol(true);
 			pSymbols_Main[13].SetScattersMustBeAdjacentBehavior(true);
 			pSymbols_Free[0].SetWildBehavior(true);
 			pSymbols_Free[0].SetIsBonusSymbol(false);
 			pSymbols_Free[0].SetIsScatterSymbol(false);
-			pSymbols_Free[0].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
+			pSymbols_Free[0].SetRenderBehavior(rendersOnSecondLayer: true, animatesOnSecondLayer: true);
 			pSymbols_Free[0].SetScattersMustBeAdjacentBehavior(false);
 			pSymbols_Free[12].SetWildBehavior(false);
 			pSymbols_Free[12].SetIsBonusSymbol(true);
 			pSymbols_Free[12].SetIsScatterSymbol(true);
-			pSymbols_Free[12].SetRenderBehavior(bRenderOnPayingLayer: true, bRenderOnSymbolOverlayLayer: true);
+			pSymbols_Free[12].SetRenderBehavior(rendersOnSecondLayer: true, animatesOnSecondLayer: true);
 			pSymbols_Free[12].SetScattersMustBeAdjacentBehavior(true);
 		}
 
@@ -425,7 +425,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			particleSys.SetLoopFlag(bLoop: true);
 			pSlotCelebrationManager.AddMainParticleSystem(particleSys, 1);
 			pSlotCelebrationManager.SetMainAreaParticleSystemToLoopWithDelay(1, true, 2500f);
-			pSlotCelebrationManager.SetForceStopLoopingParticleSample(bForceStopLoopingParticlesOnEndCycle: true);
+			pSlotCelebrationManager.SetForceStopLoopingParticleSample(bForceStop: true, 1);
 			(pSlotCelebrationManager as JackpotVaultFineDiamondsCelebration).SetBangups(assetMap_JackpotVault.pSamples_Bangups);
 			(pSlotCelebrationManager as JackpotVaultFineDiamondsCelebration).SetBigWinSample(assetMap_JackpotVault.pSamples_Bangups[17]);
 		}
