@@ -103,8 +103,9 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Runs the game one frame: update, input (when the interface lets input through), draw
-        /// (when visible). Nothing runs before the interface has finished loading the game.
+        /// Runs the game one frame: the frame's mouse and keys handed to PhantomUtil, update, input
+        /// (when the interface lets input through), draw (when visible). Nothing runs before the
+        /// interface has finished loading the game.
         /// </summary>
         protected virtual void Update()
         {
@@ -115,6 +116,7 @@ namespace RENNOTIA.Foundation.Slot
 
             try
             {
+                PhantomUtil.SetInputInformation();
                 Slot.UpdateGame();
                 if (SlotInterface.InputEnabled && SlotInterface.ShouldSlotHandleInput())
                 {

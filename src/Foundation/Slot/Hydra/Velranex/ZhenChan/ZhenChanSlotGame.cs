@@ -2255,6 +2255,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ZhenChan
 			pBonusInfo.fTimeToTransitionOutOf = 1f;
 			pBonusInfo.iUniqueID = (int)BonusIDs.ID_FREESPIN_BONUS;
 			pBonusInfo.m_bUsePayoutTaskQueue = true;
+			// The first free spin queues its own payout tasks (the triggering spin's bonus symbols
+			// must not count as a retrigger).
+			pBonusInfo.m_bSetPayoutTasks = true;
 			// Each trigger awards 8 free spins. This matches the "8" shown on the remaining
 			// counter at calibration.
 			pBonusInfo.iFreeSpinCount = 8;
