@@ -66,20 +66,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 		}
 
 		/// <summary>
-		/// Visible rows, top to bottom.
+		/// Visible rows, top to bottom, numbered as the reels number their rows (the first visible
+		/// one is DEFAULT_FIRST_VISIBLE_ROW, the first rendered row of a reel of six rows).
 		/// </summary>
 		public enum ROW_ID
 		{
-			FIRST = 0,
-			CENTER = 1,
-			LAST = NUM_OF_VISIBLE_ROWS - 1
+			FIRST = DEFAULT_FIRST_VISIBLE_ROW,
+			CENTER = DEFAULT_FIRST_VISIBLE_ROW + 1,
+			LAST = DEFAULT_FIRST_VISIBLE_ROW + NUM_OF_VISIBLE_ROWS - 1
 		}
 
 		public enum FREE_GAME_TYPE
 		{
 			LEAVE_ME_ALONE = FREE_GAMES_TYPE_LEAVE_ME_ALONE,
 			BOOM_BOX = FREE_GAMES_TYPE_BOOM_BOX,
-			NUMBER_FREE_GAME_TYPES = 2
+			// The free-games cheat table (GenerateFreeSpinsCheatingTrigger) holds a third
+			// trigger after the two kinds, at index 2.
+			NUMBER_FREE_GAME_TYPES = 3
 		}
 
 		public enum BONUS_ID

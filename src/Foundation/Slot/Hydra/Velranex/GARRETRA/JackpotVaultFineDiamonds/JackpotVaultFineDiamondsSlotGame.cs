@@ -1382,6 +1382,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			bonusInformation.fTimeToShowTriggered = 0f;
 			bonusInformation.fTimeToTransitionOutOf = (bInstaSpinsEnabled ? 5f : 800f);
 			bonusInformation.m_bUsePayoutTaskQueue = true;
+			// The first free game queues its own payout tasks (the triggering spin's flags must not
+			// trigger free games again).
+			bonusInformation.m_bSetPayoutTasks = true;
 			bonusInformation.iFreeSpinCount = GetNumberOfFreeSpinsAwarded(GetAppropriateReelSetID());
 			bonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 			SetWinningLinesForBonus(bonusInformation, GetAppropriateReelSetID());
