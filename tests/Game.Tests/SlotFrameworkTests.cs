@@ -7,8 +7,10 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The slot framework's rules the games rest on: the controller runs its game every frame, a
-	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for.
+	/// The slot framework's rules the games rest on: the controller runs its game every frame and
+	/// hands it the frame's mouse, a pick'em object is picked by a click over it, a pick'em reveals
+	/// the picked prize and then the others, a timer calls its handler, a wheel lands on the wedge
+	/// asked for.
 	/// </summary>
 	public class SlotFrameworkTests
 	{
@@ -20,8 +22,9 @@ namespace Game.Tests
 			public int iUpdates;
 			public int iInputs;
 			public int iDraws;
+			public int iMouseReleases;
 
-			public override void UpdateGame() { iUpdates++; }
+			public override void UpdateGame() { iUpdates++; iMouseReleases += PhantomUtil.IsMouseButtonUp() ? 1 : 0; }
 			public override void HandleInput() { base.HandleInput(); iInputs++; }
 			public override void Draw() { iDraws++; }
 
@@ -67,6 +70,69 @@ namespace Game.Tests
 			UnityEngine.Engine.RunFrame();
 			Assert.Equal(4, game.iUpdates);
 			Assert.Equal(3, game.iDraws);
+		}
+
+		[Fact]
+		public void ControllerHandsTheGameEachMouseReleaseForOneFrame()
+		{
+			UnityEngine.Engine.Reset();
+			GameObject go = new GameObject("Slot");
+			CountingSlotGame game = go.AddComponent<CountingSlotGame>();
+			CountingGameController controller = go.AddComponent<CountingGameController>();
+			SGSlotGameInterface slotInterface = new SGSlotGameInterface(game);
+			controller.SlotInterface = slotInterface;
+			slotInterface.Enabled = true;
+			try
+			{
+				Input.SetMouseButton(0, true);
+				UnityEngine.Engine.RunFrame();
+				Input.SetMouseButton(0, false);
+				UnityEngine.Engine.RunFrame();
+				UnityEngine.Engine.RunFrame();
+				UnityEngine.Engine.RunFrame();
+				Assert.Equal(1, game.iMouseReleases);
+			}
+			finally
+			{
+				Input.ResetInput();
+				PhantomUtil.ResetInputData();
+			}
+		}
+
+		[Fact]
+		public void PickemObjectIsPickedByAReleaseOverIt()
+		{
+			int iPicked = -1;
+			HydraPickemObject pickem = new HydraPickemObject(new PhantomRect(0f, 0f, 1f, 1f), (iID, iValue, fDuration) => iPicked = iID, 5, 2);
+			pickem.SetButtonEnabled(true);
+			try
+			{
+				Input.SetMousePosition(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
+				PhantomUtil.SetMouseButtonIsUp();
+				pickem.Update();
+				Assert.Equal(2, iPicked);
+			}
+			finally
+			{
+				Input.ResetInput();
+				PhantomUtil.ResetInputData();
+			}
+		}
+
+		[Fact]
+		public void TimerStartedWithoutAHandlerCallsTheOneItWasMadeWith()
+		{
+			UnityEngine.Engine.Reset();
+			int iCalls = 0;
+			int iTimer = HydraTime.InitializeTimer(-1, () => iCalls++);
+			HydraTime.StartTimer(100f, false, iTimer, null);
+			for (int i = 0; i < 20; i++)
+			{
+				UnityEngine.Engine.RunFrame();
+				HydraTime.Update();
+			}
+			HydraTime.StopTimer(iTimer);
+			Assert.Equal(1, iCalls);
 		}
 
 		/// <summary>

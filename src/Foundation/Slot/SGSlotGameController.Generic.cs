@@ -104,8 +104,8 @@ namespace RENNOTIA.Foundation.Slot
 
         /// <summary>
         /// Runs the game one frame: the frame's mouse and keys handed to PhantomUtil, update, input
-        /// (when the interface lets input through), draw (when visible). Nothing runs before the
-        /// interface has finished loading the game.
+        /// (when the interface lets input through), draw (when visible), then the frame's clicks
+        /// and releases cleared. Nothing runs before the interface has finished loading the game.
         /// </summary>
         protected virtual void Update()
         {
@@ -126,6 +126,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
                     Slot.Draw();
                 }
+                PhantomUtil.ResetInputData();
             }
             catch (Exception e)
             {
