@@ -157,11 +157,13 @@ namespace RENNOTIA.Foundation.Slot
 
 		private SlotReelInterpreter _slotReelInterpreter;
 
-		public HydraSlotReel( int id, HydraSymbol[] pListSymbolsIn, int[] reelProbs, int visibleRowCount, PhantomRect clipRectIn, bool bClipReel = true)
+		public HydraSlotReel( int id, HydraSymbol[] pListSymbolsIn, int[] reelProbs, int visibleRowCount, PhantomRect clipRectIn, bool bClipReel = true, bool bRenderSymOrderOrig = true)
 		{
 			// Init runs first because RandomizePosition needs the row arrays and strip it builds.
 			Init( id, pListSymbolsIn, reelProbs, visibleRowCount, clipRectIn );
 			_bClipReel = bClipReel;
+			// The original order is top-down; false draws the symbols bottom-up.
+			bRenderSymbolsTopDown = bRenderSymOrderOrig;
 
 			bDoesReelWindUpBeforeSpinning = true;
 			bAlwaysAdjustWhenStopping = true;

@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 	/// the total bet was won, then stages meter flash, glow, award, fade and beam actions on one
 	/// running timeline.
 	/// </summary>
-	public class HydraBladeSlotCelebrationsHD : HydraSlotCelebrations
+	public partial class HydraBladeSlotCelebrationsHD : HydraSlotCelebrations
 	{
 		public HydraBladeSlotCelebrationsHD (bool showingCash, bool countupFreeSpinsInstantly ) : base(showingCash) 
 		{

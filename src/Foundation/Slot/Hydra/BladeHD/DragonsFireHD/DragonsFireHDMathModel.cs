@@ -292,7 +292,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
 				return 0;
 
 			// Index numDragons - 1, so one dragon reads the first entry of the table.
-			int[] arrPaylines = GetArrayList("MixedPay");
+			int[] arrPaylines = GetArrayList("MixedPay").ToArray();
 			return arrPaylines[numDragons - 1];
 		}
 
@@ -304,13 +304,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
 
 		public int GetFreeSpinBonusCredits(int numPurpleDragons)
 		{
-			int[] arrPaylines = GetArrayList("CreditAward");
+			int[] arrPaylines = GetArrayList("CreditAward").ToArray();
 			return arrPaylines[numPurpleDragons];
 		}
 
 		public int GetFreeSpinMultiplier(int numOrangeDragons)
 		{
-			int[] arrPaylines = GetArrayList("Multiplier");
+			int[] arrPaylines = GetArrayList("Multiplier").ToArray();
 			return arrPaylines[numOrangeDragons];
 		}
 

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
 	[IL2CPP.Il2CppSetOptionAttribute(IL2CPP.Option.NullChecks, false)]
 	[IL2CPP.Il2CppSetOptionAttribute(IL2CPP.Option.ArrayBoundsChecks, false)]
 	[IL2CPP.Il2CppSetOptionAttribute(IL2CPP.Option.DivideByZeroChecks, false)]
-	public class DragonsFireHDSlotCelebrations : HydraBladeSlotCelebrationsHD
+	public partial class DragonsFireHDSlotCelebrations : HydraBladeSlotCelebrationsHD
 	{
 		private PhantomSample pSample_DragonsFire_FSBangup;
 		private PhantomSample pSample_DragonsFire_FreeSpinStingers;

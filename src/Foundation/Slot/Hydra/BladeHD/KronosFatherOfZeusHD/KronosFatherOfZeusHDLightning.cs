@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 	/// One lightning bolt made of a bottom and a top sprite. Almost every call is forwarded to both
 	/// so they stay in step.
 	/// </summary>
-	public class KronosFatherOfZeusHDLightning
+	public partial class KronosFatherOfZeusHDLightning
 	{
 		private const float _FLOAT0 = 0f;
 		private const float _FLOAT1 = 1f;

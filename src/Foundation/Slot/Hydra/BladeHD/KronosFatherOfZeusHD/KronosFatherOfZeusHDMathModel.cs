@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 	/// <summary>
 	/// Draws respin outcomes and bonus wheel stops from named weight tables and value lists.
 	/// </summary>
-	public class KronosFatherOfZeusHDMathModel : HydraPhantomMathModel
+	public partial class KronosFatherOfZeusHDMathModel : HydraPhantomMathModel
 	{
 		private const string STR_MAIN = "Main";
 		private const string STR_FREE = "Free";

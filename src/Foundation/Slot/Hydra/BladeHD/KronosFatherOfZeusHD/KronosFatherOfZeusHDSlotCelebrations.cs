@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
-    public class KronosFatherOfZeusHDSlotCelebrations : HydraBladeSlotCelebrationsHD
+    public partial class KronosFatherOfZeusHDSlotCelebrations : HydraBladeSlotCelebrationsHD
     {
         public KronosFatherOfZeusHDSlotCelebrations(bool bShowingCash, bool countupFreeSpinsInstantly) : base(bShowingCash, countupFreeSpinsInstantly)
         {

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD {
     [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
     // NOTE: main class for Kronos & Father of Zeus HD game
-    public class KronosFatherOfZeusHDSlotGame : HydraBladeSlotGameHD {
+    public partial class KronosFatherOfZeusHDSlotGame : HydraBladeSlotGameHD {
         #region Constant value declaration
         private const float _FLOAT0                             = 0.0f;
         private const float _FLOAT1                             = 1.0f;
@@ -841,7 +841,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD {
                                         // The next respin is started only when no respin sub-reel
                                         // is still moving.
                                         for (int index = 0; index < _reelset.GetNumberOfReels(); index++) {
-                                            isSpinning = isSpinning || _reelset.GetReel(index).IsSpinning;
+                                            isSpinning = isSpinning || _reelset.GetReel(index).IsSpinning();
                                         }
 
                                         if (!isSpinning) {

@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.LavishLiving
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption (Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
-	public class LavishLivingAssetMap : AssetMap
+	public partial class LavishLivingAssetMap : AssetMap
 	{
 		/// <summary>
 		/// Index order matters: aeCompAnims is filled in this order, so code reading aeCompAnims by

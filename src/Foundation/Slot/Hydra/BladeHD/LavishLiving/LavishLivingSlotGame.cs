@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Unity.IL2CPP.CompilerServices;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
-using SGS = RENNOTIA.Foundation.Slot.SymbolScaling;
 using RENNOTIA.Foundation.Slot.Hydra;
-using Symbol = RENNOTIA.Foundation.Slot.SlotSymbol;
 using Line = RENNOTIA.Foundation.Slot.WinningLineInfo;
 
 
@@ -13,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.LavishLiving
 	[Il2CppSetOption (Option.NullChecks, false)]
 	[Il2CppSetOption (Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption (Option.DivideByZeroChecks, false)]
-	public class LavishLivingSlotGame : HydraBladeSlotGameHD
+	public partial class LavishLivingSlotGame : HydraBladeSlotGameHD
 	{
 		#region CONSTANTS
 		private const float _FLOAT0 = 0.0f;

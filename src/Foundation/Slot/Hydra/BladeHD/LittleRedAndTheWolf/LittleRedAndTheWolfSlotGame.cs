@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.LittleRedAndTheWolf
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
 	[Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
 	
-	public class LittleRedAndTheWolfSlotGame : HydraBladeSlotGameHD
+	public partial class LittleRedAndTheWolfSlotGame : HydraBladeSlotGameHD
 	{
 		/// <summary>
 		/// Every time constant below is in milliseconds, the unit PhantomUtil.PhantomGetTimeMS()

@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
-	public class MuGuiyingSlotGame : HydraBladeSlotGameHD
+	public partial class MuGuiyingSlotGame : HydraBladeSlotGameHD
 	{
 		private MuGuiyingAssetMap _assetMap_DH; //DH for Diamond Hunt
 		private MuGuiyingWinStack _winStack_DH;

@@ -481,7 +481,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				m_pPaychartObject.AddPaychartPage(assetMap_OMGKittens.pList_PayChartTextures.At(0)[0]);
 				for (int j = 0; j < assetMap_OMGKittens.pList_PayChartTextures.At(i).Length; j++)
 				{
-					m_pPaychartObject.AddElementTexture(assetMap_OMGKittens.pList_PayChartTextures.At(i)[j], assetMap_OMGKittens.pList_PayChart_Rects.At(i)[j], i, bSelectable: false, 1);
+					m_pPaychartObject.AddElementTexture(assetMap_OMGKittens.pList_PayChartTextures.At(i)[j], assetMap_OMGKittens.pList_PayChart_Rects.At(i)[j], i, false, 1);
 				}
 			}
 		}
@@ -926,15 +926,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			{
 				if (iFifthCatMultiplier > 0 && bAddCatMultiplier)
 				{
-					return "Scatter Paid at " + iFifthCatMultiplier * iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bShowAsCash: true, m_iBetPerLine >= 100);
+					return "Scatter Paid at " + iFifthCatMultiplier * iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100);
 				}
-				return "Scatter Paid at " + iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bShowAsCash: true, m_iBetPerLine >= 100);
+				return "Scatter Paid at " + iFreeSpinMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100);
 			}
 			if (iFifthCatMultiplier > 0 && bAddCatMultiplier)
 			{
-				return "Scatter Paid at " + iFifthCatMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bShowAsCash: true, m_iBetPerLine >= 100);
+				return "Scatter Paid at " + iFifthCatMultiplier + "X: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100);
 			}
-			return "Scatter Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, bShowAsCash: true, m_iBetPerLine >= 100);
+			return "Scatter Paid: " + HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100);
 		}
 
 		private bool AreCatsSame(int iCurReel, int iLastReel)
@@ -1476,7 +1476,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			pSprite_FeatureFont[0].SetText(text);
 			if (bThereIsWhiskers)
 			{
-				pSprite_FeatureFont[2].SetText(HydraUtil.GetFormattedNumberStringFromPennies(array2[0], bShowAsCash: true, m_iBetPerLine >= 100, bAppendCurrency: true));
+				pSprite_FeatureFont[2].SetText(HydraUtil.GetFormattedNumberStringFromPennies(array2[0], true, m_iBetPerLine >= 100));
 			}
 			pSprite_FeatureFont[1].SetText(array3[num4].ToString());
 			fTime += 500f;
@@ -1514,7 +1514,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				else if (num5 == 2)
 				{
 					num3++;
-					pSprite_FeatureFont[num5].QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(array2[num3], bShowAsCash: true, m_iBetPerLine >= 100));
+					pSprite_FeatureFont[num5].QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(array2[num3], true, m_iBetPerLine >= 100));
 				}
 				else if (num5 == 1)
 				{
@@ -1995,7 +1995,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (m_CurrentBonusStack.Last() != null && m_CurrentBonusStack.Last().iUniqueID == 4)
 			{
 				string arg = string.Empty;
-				arg = ((!ShowAsCash) ? PhantomSlotUtil.GetCreditsString(credits, SlotMachineDenominations.PENNY, ShowAsCash, bRemoveLastCharacter: false, !SlotGame.CONFIG_usingCredits, m_iBetPerLine) : HydraUtil.GetFormattedNumberStringFromPennies(credits, bShowAsCash: true, m_iBetPerLine >= 100));
+				arg = ((!ShowAsCash) ? PhantomSlotUtil.GetCreditsString(credits, SlotMachineDenominations.PENNY, ShowAsCash, false, !SlotGame.CONFIG_usingCredits, m_iBetPerLine) : HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100));
 				return "Whiskers Scatter Pay: " + arg;
 			}
 			return base.GetBonusPaidText(credits);

@@ -1,7 +1,7 @@
 using UnityEngine;
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRichesFortuneAge
 {
-	public class ReelRichesFortuneAgeAssetMap : AssetMap
+	public partial class ReelRichesFortuneAgeAssetMap : AssetMap
 	{
 		#region Constants
 		private const string _DOC_COORDS = "RR_FortuneAge_Coords";

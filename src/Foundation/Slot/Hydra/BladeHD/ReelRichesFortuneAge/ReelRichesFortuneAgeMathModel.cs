@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRichesFortuneAge
 	/// ReelRiches Fortune Age Math Model
 	/// </summary> 
 	//--------------------------------------------------------------------------
-	public class ReelRichesFortuneAgeMathModel : HydraPhantomMathModel
+	public partial class ReelRichesFortuneAgeMathModel : HydraPhantomMathModel
 	{
 		private const string STR_MAIN = "Main";
         private const string STR_FREE = "Free";

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRichesFortuneAge
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.NullChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.ArrayBoundsChecks, false)]
     [Unity.IL2CPP.CompilerServices.Il2CppSetOption(Unity.IL2CPP.CompilerServices.Option.DivideByZeroChecks, false)]
-    public class ReelRichesFortuneAgeSlotGame : HydraBladeSlotGameHD
+    public partial class ReelRichesFortuneAgeSlotGame : HydraBladeSlotGameHD
     {
         private const float _FLOAT0 = 0f;
         private const float _FLOAT1 = 1f;

@@ -124,8 +124,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 			HydraBladeSlotCelebrationsHD slotCelebrationManager = new HydraBladeSlotCelebrationsHD(ShowAsCash, bCountupFreeSpinsInstantly);
 			slotCelebrationManager.SetBangups(pAssetMap_Blade.pSamples_BladeBangUps);
 			slotCelebrationManager.SetStingers(pAssetMap_Blade.pSamples_BladeStingers);
-			slotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_CoinSpray, SlotEventTypes.WIN_TALLY_MEDIUM);
-			slotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_Jewels, SlotEventTypes.WIN_TALLY_HIGH);
+			slotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_CoinSpray, 3);
+			slotCelebrationManager.AddMainParticleSystem(pAssetMap_Blade.pParticle_Jewels, 4);
 			slotCelebrationManager.SetUsingWinMeter(true);
 			slotCelebrationManager.InitBigWinBeams(pAssetMap_Blade.pParticle_BladeHoG);
 			slotCelebrationManager.InitBigWinFaderSprite(assetMap_HydraBase.pTexture_coloredBox, 0.75f);

@@ -1203,7 +1203,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels {
     protected override void InitCheatWindow() {
       base.InitCheatWindow();
 
-      pCheatWindow.AddCustomCheat("Kill Free Spins", CheatKillFreeSpins, enableInDevMode: true);
+      pCheatWindow.AddCustomCheat("Kill Free Spins", CheatKillFreeSpins, applyToAllFreeSpins: true);
       pCheatWindow.AddCustomCheat("Kill Bank Roll", CheatKillBankRoll);
     }
 
