@@ -473,9 +473,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 			else{
 				// Bonus and scatter-style lines ask the search object which symbols to show, and
-				// show all of them.
+				// show as many of them as there are mini-symbol places.
 				PhantomArrayList<HydraSymbol> relevantSymbolsForWinstackMiniSymbols = this.bonusPaylineSymbolSearch.GetRelevantSymbolsForWinstackMiniSymbols(winningLine);
-				this.PopulateMiniSymbols(relevantSymbolsForWinstackMiniSymbols, relevantSymbolsForWinstackMiniSymbols.Size());
+				this.PopulateMiniSymbols(relevantSymbolsForWinstackMiniSymbols, System.Math.Min(relevantSymbolsForWinstackMiniSymbols.Size(), this.pSprite_MiniSymbols.Length));
 			}
 			// The line type and number appear only when the grid is shown, so aggregation lines
 			// and lines with no symbols get neither.
