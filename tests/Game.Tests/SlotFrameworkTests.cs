@@ -8,7 +8,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The slot framework's rules the games rest on: the controller runs its game every frame, a
-	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for.
+	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for,
+	/// the win panel shows a bonus line's symbols in the places it has.
 	/// </summary>
 	public class SlotFrameworkTests
 	{
@@ -178,6 +179,83 @@ namespace Game.Tests
 			{
 				// Ramp up, top speed and slow down take their time (about 1.5 s at 60 frames a second).
 				Assert.True(iFrames > 60);
+			}
+		}
+
+		/// <summary>
+		/// A win panel of five mini-symbol places, its cells on five reels of four rows.
+		/// </summary>
+		private class FivePlaceWinstackAssets : RENNOTIA.Foundation.Slot.Hydra.IWinstackAssets
+		{
+			public readonly PhantomSprite[] pSprites_MiniSymbols = { new PhantomSprite(), new PhantomSprite(), new PhantomSprite(), new PhantomSprite(), new PhantomSprite() };
+
+			private static PhantomSprite Textured() { return new PhantomSprite(new PhantomTexture(new Texture2D(1, 1))); }
+			public PhantomSprite GetWinstackLogo() { return new PhantomSprite(); }
+			public PhantomSprite GetWinstackPanel() { return new PhantomSprite(); }
+			public PhantomSprite GetWinstackCellBackground() { return new PhantomSprite(); }
+			public PhantomSprite GetWinstackPaysGraphic() { return new PhantomSprite(); }
+			public PhantomSprite GetWinstackPaysFont() { return new PhantomSprite(); }
+			public PhantomSprite GetWinstackLineIndexFont() { return new PhantomSprite(); }
+			public PhantomSprite[] GetWinstackLineType() { return new[] { new PhantomSprite(), new PhantomSprite(), new PhantomSprite() }; }
+			public PhantomSprite[] GetWinstackMiniSymbols() { return pSprites_MiniSymbols; }
+			public PhantomRect GetWinstackMiniSymbolOriginRect() { return new PhantomRect(0.1f, 0.1f, 0.05f, 0.05f); }
+			public RENNOTIA.Foundation.Slot.Hydra.WinstackGridCell[][] GetWinstackCells()
+			{
+				var cells = new RENNOTIA.Foundation.Slot.Hydra.WinstackGridCell[5][];
+				for (int reel = 0; reel < 5; reel++)
+				{
+					cells[reel] = new RENNOTIA.Foundation.Slot.Hydra.WinstackGridCell[4];
+					for (int row = 0; row < 4; row++)
+					{
+						cells[reel][row] = new RENNOTIA.Foundation.Slot.Hydra.WinstackGridCell(Textured(), Textured());
+					}
+				}
+				return cells;
+			}
+		}
+
+		private class ShowingWinstack : RENNOTIA.Foundation.Slot.Hydra.NewWinstack
+		{
+			public ShowingWinstack(RENNOTIA.Foundation.Slot.Hydra.IWinstackAssets assets) : base(assets) { }
+			public void Show(WinningLineInfo line)
+			{
+				PhantomArrayList<WinningLineInfo> lines = new PhantomArrayList<WinningLineInfo>();
+				lines.Add(line);
+				HandleShowWinningLine(new SlotEventShowWinningLine(lines, 0));
+			}
+		}
+
+		[Fact]
+		public void BonusLineShowsAsManyMiniSymbolsAsThePanelHasPlaces()
+		{
+			// A scatter line of three four-row symbols (twelve symbols, as Dragon's Fire pays its
+			// dragons) on a panel of five places: the first five fill them, the rest are left out.
+			FivePlaceWinstackAssets assets = new FivePlaceWinstackAssets();
+			ShowingWinstack winstack = new ShowingWinstack(assets);
+			winstack.BonusPaylineSymbolSearch = new RENNOTIA.Foundation.Slot.Hydra.SymbolsInPaylineSearch();
+			PhantomArrayList<HydraSymbol> symbols = new PhantomArrayList<HydraSymbol>();
+			for (int i = 0; i < 12; i++)
+			{
+				symbols.Add(new HydraSymbol(i, new AnimatingTileMap(), 0.1f, 0.1f));
+			}
+			WinningLineInfo line = new WinningLineInfo();
+			line.winningLineType = WinningLineTypes.SCATTER;
+			line.SetSymbolsInPayline(symbols);
+			line.SetWinningHydraSymbol(symbols.At(0));
+			line.winningSymbolCount = symbols.Size();
+
+			try
+			{
+				winstack.Show(line);
+				for (int i = 0; i < 5; i++)
+				{
+					assets.pSprites_MiniSymbols[i].Update();
+					Assert.Equal(1f, assets.pSprites_MiniSymbols[i].GetFadeLevel());
+				}
+			}
+			finally
+			{
+				winstack.Destroy();
 			}
 		}
 	}
