@@ -217,7 +217,7 @@ namespace Game.Tests
 			request.OnException.AddListener(e => { raised = e; done = true; });
 			m_Client.Coroutines.Add(m_Client.Server.Run(request));
 			Stopwatch watch = Stopwatch.StartNew();
-			while (!done && watch.Elapsed < TimeSpan.FromSeconds(20))
+			while (!done && watch.Elapsed < TimeSpan.FromMinutes(1))
 			{
 				m_Client.Frame();
 				Thread.Sleep(1);

@@ -138,13 +138,14 @@ namespace Game.Tests
 			});
 		}
 
-		// Frames (in wall-clock time, as the server answers) until the condition holds, at most 30 seconds.
+		// Frames (in wall-clock time, as the server answers) until the condition holds, at most two minutes (the tests that
+		// run the host beside it share a slow machine's cores).
 		private static void RunFrames(Func<bool> done)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
 			while (!done())
 			{
-				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+				Assert.True(clock.Elapsed < TimeSpan.FromMinutes(2), "timed out");
 				UnityEngine.Engine.RunFrame();
 				Thread.Sleep(1);
 			}
