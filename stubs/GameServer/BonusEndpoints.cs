@@ -1,10 +1,9 @@
 // Stand-in of the game's server: bonuses and claims — daily and hourly bonus (F88DailyCollectRequest/-Response,
 // F88HourlyCollectRequest/-Response), level-up gifts (F88LevelupGiftModel, F88LevelupGiftsController: the
-// level_up_gifts feature, F88LevelupGiftsFeatureData), challenges (F88ChallengesClaimRequest), milestones
-// (F88MilestoneClaimRequest), featured-slot previews (F88ClaimPreviewPopupRequest), in-app message actions
-// (IAMRequest/IAMResponse) and social gifts (F88SocialZoneRequest). A claim is answered from what the stand-in offered
-// the player: the level-up gifts of www/world.json from the player's first level gained, while their time lasts; it
-// offers no challenges, milestones, previews, messages or friends' gifts, so claiming one is refused ("not_offered").
+// level_up_gifts feature, F88LevelupGiftsFeatureData) and social gifts (F88SocialZoneRequest). A claim is answered from
+// what the stand-in offered the player: the level-up gifts of www/world.json from the player's first level gained, while
+// their time lasts; it offers no friends' gifts, so claiming one is refused ("not_offered"). The claims of the features
+// of world.json's "features" (challenges, milestones, previews, in-app messages) are FeatureEndpoints'.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,11 +23,6 @@ namespace GameServer
 
 			app.Answer(state, "/level_up_gifts/claim/gift/{player_id}/{set_id}/{gift_id}", f => ClaimGift(state, f));
 			app.Answer(state, "/level_up_gifts/claim/all_gifts/{player_id}", f => Nothing(state, f, "player_id"));
-			app.Answer(state, "/challenges/claim/challenge/{player_id}/{challenge_set_id}/{challenge_id}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/milestone/claim/{player_id}/{milestone_id}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/featured_slots/preview/claim/{game_id}/{phase}/{player_id}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/message/action/{player_id}/{message_id}/{button_id}", f => NotOffered(state, f, "player_id"));
 
 			app.Answer(state, "/social/gift/collect/{player_id}/{gift_index}", f => NotOffered(state, f, "player_id"));
 			app.Answer(state, "/social/gift/send_and_collect/{player_id}/{gift_index}/{gifted}", f => NotOffered(state, f, "player_id"));

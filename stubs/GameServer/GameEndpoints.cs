@@ -150,6 +150,10 @@ namespace GameServer
 
 			JsonObject reply = Reply.Ok(p);
 			reply["spin"] = spin;
+			if (!bad)
+			{
+				FeatureEndpoints.Spun(state, p, g.Id, bet, reply);
+			}
 			if (gained > 0)
 			{
 				reply.Feature("level_up", LevelUp(p, gained));

@@ -3,6 +3,7 @@
 // the player state it keeps in memory.
 //   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
+//     --feature=NAME: switches on a feature of www/world.json's "features" that is off there (e.g. soft_update), any number of times
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -24,6 +25,7 @@ namespace GameServer
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
+			System.Collections.Generic.List<string> features = new System.Collections.Generic.List<string>();
 			foreach (string arg in args)
 			{
 				int p;
@@ -39,9 +41,13 @@ namespace GameServer
 				{
 					startCredits = long.Parse(arg.Substring("--start-credits=".Length));
 				}
+				else if (arg.StartsWith("--feature="))
+				{
+					features.Add(arg.Substring("--feature=".Length));
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--feature=NAME …]");
 					return 2;
 				}
 			}
@@ -49,6 +55,7 @@ namespace GameServer
 			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
 				server.State.StartCredits = startCredits;
+				server.State.FeaturesSwitchedOn.UnionWith(features);
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.
 				server.WaitForShutdown();
@@ -91,6 +98,7 @@ namespace GameServer
 			ShopEndpoints.Map(app, state);
 			BonusEndpoints.Map(app, state);
 			PlayerEndpoints.Map(app, state);
+			FeatureEndpoints.Map(app, state);
 			AssetEndpoints.Map(app, state);
 			app.MapFallback(ctx => Reply.Send(ctx, Reply.Error("unknown_endpoint")));
 

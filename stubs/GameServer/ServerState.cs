@@ -41,6 +41,9 @@ namespace GameServer
 
 		public AssetStore Assets { get; private set; }
 
+		/// <summary>The features of world.json that are off there ("on": false) and switched on for this server (--feature=NAME).</summary>
+		public HashSet<string> FeaturesSwitchedOn { get; private set; } = new HashSet<string>();
+
 		public World World { get; private set; }
 
 		public DateTime Now { get { return DateTime.UtcNow; } }
@@ -223,6 +226,9 @@ namespace GameServer
 			float multiplier;
 			return SecondsLeftFromStart(m_State.World.XpBoostSeconds) > 0 && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
 		}
+
+		/// <summary>The player's own copy of each feature of world.json's "features" (its progress and claims), by name (see FeatureEndpoints).</summary>
+		public JsonObject Features { get; private set; } = new JsonObject();
 
 		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
 		public HashSet<int> ClaimedGifts { get; private set; }
@@ -426,6 +432,8 @@ namespace GameServer
 		public int XpBoostSeconds;
 		/// <summary>The promo slot offered, or null.</summary>
 		public PromoSlot Promo;
+		/// <summary>The features of world.json's "features" (challenges, tournaments …), as written there (see FeatureEndpoints).</summary>
+		public JsonObject Features = new JsonObject();
 
 		public Game FindGame(int id)
 		{
@@ -507,6 +515,7 @@ namespace GameServer
 			{
 				w.Promo = new PromoSlot { GameId = (int)promo["game_id"], Text = (string)promo["text"], Seconds = (int)promo["seconds"] };
 			}
+			w.Features = doc["features"] as JsonObject ?? w.Features;
 			JsonNode gifts = doc["level_up_gifts"];
 			if (gifts != null)
 			{

@@ -137,6 +137,7 @@ namespace GameServer
 			layout["right_bar"] = new JsonArray();
 			layout["bottom_bar"] = new JsonArray();
 			layout["top_bar"] = new JsonArray();
+			FeatureEndpoints.AddLayout(state, layout);
 			reply["layout_config"] = layout;
 			JsonObject connection = new JsonObject();
 			connection["safe_mode"] = false;
@@ -145,6 +146,7 @@ namespace GameServer
 			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
+			FeatureEndpoints.AddLogin(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;
@@ -165,6 +167,7 @@ namespace GameServer
 			c["analytics"] = new JsonObject { ["redshift"] = new JsonObject { ["enabled"] = false }, ["upsight"] = new JsonObject { ["enabled"] = false } };
 			c["adjust_tracking"] = new JsonObject { ["enabled"] = true };
 			c["delete_asset_bundles"] = false;
+			FeatureEndpoints.AddConfig(state, c);
 			return c;
 		}
 

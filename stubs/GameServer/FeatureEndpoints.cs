@@ -1,0 +1,206 @@
+// Stand-in of the game's server: the features of www/world.json's "features", each sent in the plainest form the
+// client's own classes read, and their claims. A feature is on while its "on" is not false, or when the server is told
+// to switch it on (--feature=NAME, ServerState.FeaturesSwitchedOn); its "config" goes into login's config under its
+// config key. Each player keeps a copy of a feature's data (Player.Features) in which progress moves and claims are
+// marked, so a claim pays what was offered to that player, once.
+//   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
+//     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
+//     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+
+namespace GameServer
+{
+	public static class FeatureEndpoints
+	{
+		public const string CHALLENGES = "challenges";
+
+		public static void Map(WebApplication app, ServerState state)
+		{
+			app.Answer(state, "/challenges/claim/challenge/{player_id}/{challenge_set_id}/{challenge_id}", f => ClaimChallenge(state, f));
+			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => ClaimChallengeSet(state, f));
+		}
+
+		/// <summary>The feature of world.json while it is on, else null.</summary>
+		public static JsonObject Feature(ServerState state, string name)
+		{
+			JsonObject feature = state.World.Features[name] as JsonObject;
+			if (feature == null || ((bool?)feature["on"] == false && !state.FeaturesSwitchedOn.Contains(name)))
+			{
+				return null;
+			}
+			return feature;
+		}
+
+		/// <summary>The player's copy of a part of a feature that is on, made from world.json the first time.</summary>
+		private static JsonObject Own(ServerState state, Player p, string name, string part)
+		{
+			JsonObject feature = Feature(state, name);
+			if (feature == null || feature[part] == null)
+			{
+				return null;
+			}
+			if (p.Features[name] == null)
+			{
+				p.Features[name] = feature[part].DeepClone();
+			}
+			return (JsonObject)p.Features[name];
+		}
+
+		/// <summary>Login's config: each feature that is on gives its "config" under its "config_key" (else its name).</summary>
+		public static void AddConfig(ServerState state, JsonObject config)
+		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				if (Feature(state, f.Key) != null && f.Value["config"] != null)
+				{
+					config[(string)f.Value["config_key"] ?? f.Key] = f.Value["config"].DeepClone();
+				}
+			}
+		}
+
+		/// <summary>Login's layout_config: each feature that is on places its "widget" (object_name, priority) on its "bar".</summary>
+		public static void AddLayout(ServerState state, JsonObject layout)
+		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				JsonNode widget = f.Value["widget"];
+				if (Feature(state, f.Key) != null && widget != null)
+				{
+					((JsonArray)layout[(string)widget["bar"]]).Add(new JsonObject { ["object_name"] = widget["object_name"].DeepClone(), ["priority"] = widget["priority"].DeepClone() });
+				}
+			}
+		}
+
+		/// <summary>Login's features.</summary>
+		public static void AddLogin(ServerState state, Player p, JsonObject reply)
+		{
+			JsonObject set = ChallengeSet(state, p);
+			if (set != null)
+			{
+				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
+			}
+		}
+
+		/// <summary>A spin of the game given, its bet: the features' progress.</summary>
+		public static void Spun(ServerState state, Player p, int gameId, long bet, JsonObject reply)
+		{
+			JsonObject set = ChallengeSet(state, p);
+			if (set != null)
+			{
+				JsonArray moved = new JsonArray();
+				foreach (JsonNode c in (JsonArray)set["challenges"])
+				{
+					if ((string)c["state"] == "started" && (int)c["action"]["value"][0] == gameId)
+					{
+						c["current_value"] = (long)c["current_value"] + 1;
+						if ((long)c["current_value"] >= (long)c["objective_value"])
+						{
+							c["state"] = "completed";
+						}
+						moved.Add(c.DeepClone());
+					}
+				}
+				if (moved.Count > 0)
+				{
+					reply.Feature(CHALLENGES, ChallengeProgress(set, moved, null));
+				}
+			}
+		}
+
+		/// <summary>A progress update (F88ChallengesFeatureData.ProgressUpdate): the set's id and seconds left, and only the challenges and rewards that changed.</summary>
+		private static JsonObject ChallengeProgress(JsonObject set, JsonArray challenges, JsonArray rewards)
+		{
+			JsonObject progress = new JsonObject { ["id"] = set["id"].DeepClone(), ["seconds_left"] = set["seconds_left"].DeepClone(), ["challenges"] = challenges };
+			if (rewards != null)
+			{
+				progress["rewards"] = rewards;
+			}
+			return new JsonObject { ["progress"] = progress };
+		}
+
+		/// <summary>The player's challenge set while it runs, its seconds_left counted from the first login.</summary>
+		private static JsonObject ChallengeSet(ServerState state, Player p)
+		{
+			JsonObject set = Own(state, p, CHALLENGES, "challenge_set");
+			if (set == null)
+			{
+				return null;
+			}
+			long secondsLeft = p.SecondsLeftFromStart((int)Feature(state, CHALLENGES)["seconds"]);
+			set["seconds_left"] = secondsLeft;
+			return secondsLeft > 0 ? set : null;
+		}
+
+		/// <summary>A completed challenge of the set offered: its reward is paid and it is claimed; all claimed, the set's reward unlocks.</summary>
+		private static JsonObject ClaimChallenge(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject set = ChallengeSet(state, p);
+			JsonNode challenge = null;
+			if (set != null && (int)set["id"] == f.Int("challenge_set_id"))
+			{
+				foreach (JsonNode c in (JsonArray)set["challenges"])
+				{
+					challenge = (int)c["id"] == f.Int("challenge_id") ? c : challenge;
+				}
+			}
+			if (challenge == null)
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			if ((string)challenge["state"] != "completed")
+			{
+				return Reply.Error("challenge_" + (string)challenge["state"]);
+			}
+			challenge["state"] = "claimed";
+			p.Credits += (long)challenge["rewards"][0]["value"];
+			bool allClaimed = true;
+			foreach (JsonNode c in (JsonArray)set["challenges"])
+			{
+				allClaimed &= (string)c["state"] == "claimed";
+			}
+			JsonArray rewards = null;
+			if (allClaimed && (string)set["rewards"][0]["state"] == "locked")
+			{
+				set["rewards"][0]["state"] = "unlocked";
+				rewards = new JsonArray(set["rewards"][0].DeepClone());
+			}
+			JsonObject reply = Reply.Ok(p);
+			reply.Feature(CHALLENGES, ChallengeProgress(set, new JsonArray(challenge.DeepClone()), rewards));
+			return reply;
+		}
+
+		/// <summary>The set's reward once unlocked: paid and claimed.</summary>
+		private static JsonObject ClaimChallengeSet(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject set = ChallengeSet(state, p);
+			if (set == null || (int)set["id"] != f.Int("challenge_set_id"))
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			JsonNode reward = set["rewards"][0];
+			if ((string)reward["state"] != "unlocked")
+			{
+				return Reply.Error("reward_" + (string)reward["state"]);
+			}
+			reward["state"] = "claimed";
+			p.Credits += (long)reward["value"];
+			JsonObject reply = Reply.Ok(p);
+			reply.Feature(CHALLENGES, ChallengeProgress(set, new JsonArray(), new JsonArray(reward.DeepClone())));
+			return reply;
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The features' jobs from the start (issue 20): challenges, tournaments, jackpots, slot events, single mission, quest
+	/// map, collectibles and milestones, featured-slot preview, in-app messages, soft update, spin tutorial. Each runs the
+	/// program from its start with its taps, the feature sent by the server stand-in from www/world.json's "features",
+	/// and looks at what the client shows and what the server stand-in holds.
+	/// </summary>
+	public class FeatureJobTests
+	{
+		/// <summary>The balances the host printed in the state given, in order.</summary>
+		private static List<long> Balances(List<string> output, string state)
+		{
+			return output.Select(line => Regex.Match(line, @"^host: frame \d+: state " + state + @", player \d+ balance (\d+)")).Where(m => m.Success)
+				.Select(m => long.Parse(m.Groups[1].Value)).ToList();
+		}
+
+		private static long Coins(JsonNode feature, string path)
+		{
+			JsonNode n = feature;
+			foreach (string part in path.Split('/'))
+			{
+				n = int.TryParse(part, out int i) ? n[i] : n[part];
+			}
+			return (long)n;
+		}
+
+		/// <summary>
+		/// Login's challenges feature: the lobby's challenges widget opens the challenges popup; a spin in the game the
+		/// challenge names completes it (the slot widget's bar reads COMPLETED) and opens the completed popup, whose card
+		/// claims its reward; the set's reward, unlocked then, is claimed from the popup the slot widget opens. Both pay
+		/// on the client and the server.
+		/// </summary>
+		[Fact]
+		public void Challenges_SpinCompletesTheChallenge_AndItsClaimsPay()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(960, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "ChallengesButton@240", "--tap", "CloseButton@270",
+					"--tap", "lobby-slot:4@300", "--tap", "spin@390", "--tap", "spin@680", "--read", "Bars/Challenge0/Amount@750", "--tap", "SelectionAreaButton@760",
+					"--tap", "InfoButton@800", "--tap", "RewardButton@860");
+
+				Assert.Contains("host: frame 240: F88ChallengeLobbyIndicatorVC.OnIndicatorClick called on ChallengeLobbyIndicator", output);
+				Assert.Contains(output, line => line.EndsWith("popup ChallengesPopup shown"));
+				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup shown"));
+				Assert.Contains("host: frame 750: Bars/Challenge0/Amount reads COMPLETED", output);
+				Assert.Contains("host: frame 760: F88ChallengeCardVC.OnClick called on ChallengeCard", output);
+				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup closed"));
+				Assert.Contains("host: frame 860: F88ChallengeRewardCardVC.OnClick called on RewardCard(Clone)", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				JsonNode set = run.Server.State.World.Features["challenges"]["challenge_set"];
+				List<long> balances = Balances(output, "SlotGameState");
+				Assert.Equal(balances[balances.Count - 3] + Coins(set, "challenges/0/rewards/0/value"), balances[balances.Count - 2]);
+				Assert.Equal(balances[balances.Count - 2] + Coins(set, "rewards/0/value"), balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.Equal("claimed", (string)player.Features["challenges"]["challenges"][0]["state"]);
+				Assert.Equal("claimed", (string)player.Features["challenges"]["rewards"][0]["state"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+	}
+}
