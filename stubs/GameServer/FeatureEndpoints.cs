@@ -6,6 +6,8 @@
 //   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
 //     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
 //     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+//   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
+//     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -73,13 +75,40 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Login's features.</summary>
+		/// <summary>Login's features: each feature's "login" features as they are (merged into one the stand-in sends already), and the challenges.</summary>
 		public static void AddLogin(ServerState state, Player p, JsonObject reply)
 		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				if (Feature(state, f.Key) != null && f.Value["login"] != null)
+				{
+					Merge(reply, (JsonObject)f.Value["login"]);
+				}
+			}
 			JsonObject set = ChallengeSet(state, p);
 			if (set != null)
 			{
 				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
+			}
+		}
+
+		/// <summary>Adds the features given to the reply's, each field of one the reply has already added to it.</summary>
+		private static void Merge(JsonObject reply, JsonObject features)
+		{
+			JsonObject to = (JsonObject)reply["features"];
+			foreach (KeyValuePair<string, JsonNode> f in features)
+			{
+				if (to[f.Key] is JsonObject existing)
+				{
+					foreach (KeyValuePair<string, JsonNode> field in (JsonObject)f.Value)
+					{
+						existing[field.Key] = field.Value.DeepClone();
+					}
+				}
+				else
+				{
+					to[f.Key] = f.Value.DeepClone();
+				}
 			}
 		}
 

@@ -64,5 +64,44 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With soft_update switched on, login's soft_update feature names a version above the client's: the SoftUpdate
+		/// popup comes up beside the daily bonus; its update button goes to the store's page and closes it.
+		/// </summary>
+		[Fact]
+		public void SoftUpdate_PopupShownAtLogin_AndItsUpdateButtonClosesIt()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("soft_update");
+				List<string> output = run.Run(260, "--guest", "--tap", "UpdateButton@200");
+
+				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup shown"));
+				Assert.Contains("host: frame 200: F88SoftUpdateViewController.OnUpdateButtonPress called on SoftUpdatePopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup closed"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With spin_tutorial switched on, the SpinTutorial popup comes up as a slot finishes loading; its spin button
+		/// closes it and spins (the spin button skips the win's count-up): the server holds the spin.
+		/// </summary>
+		[Fact]
+		public void SpinTutorial_PopupShownInTheSlot_AndItsButtonSpins()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("spin_tutorial");
+				List<string> output = run.Run(800, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:4@240", "--tap", "TutorialSpinButton@400", "--tap", "spin@700");
+
+				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup shown"));
+				Assert.Contains("host: frame 400: SpinTutorialView.OnSpinButtonClicked called on SpinTutorialPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup closed"));
+				Assert.Equal(1, run.Server.State.Players.Single().TotalLifetimeSpins);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
