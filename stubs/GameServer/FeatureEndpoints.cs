@@ -6,6 +6,11 @@
 //   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
 //     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
 //     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+//   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
+//     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
+//   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
+//     collectibles and milestones, by lobby id; an unclaimed milestone pays its credits when claimed; off unless switched
+//     on (a milestone's popup comes up at every lobby load until it is claimed).
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System.Collections.Generic;
@@ -17,11 +22,15 @@ namespace GameServer
 	public static class FeatureEndpoints
 	{
 		public const string CHALLENGES = "challenges";
+		public const string PREVIEW_SLOT = "preview_slot";
+		public const string COLLECTIBLES = "collectibles";
 
 		public static void Map(WebApplication app, ServerState state)
 		{
 			app.Answer(state, "/challenges/claim/challenge/{player_id}/{challenge_set_id}/{challenge_id}", f => ClaimChallenge(state, f));
 			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => ClaimChallengeSet(state, f));
+			app.Answer(state, "/featured_slots/preview/claim/{game_id}/{phase}/{player_id}", f => ClaimPreview(state, f));
+			app.Answer(state, "/milestone/claim/{player_id}/{milestone_id}", f => ClaimMilestone(state, f));
 		}
 
 		/// <summary>The feature of world.json while it is on, else null.</summary>
@@ -90,6 +99,71 @@ namespace GameServer
 			{
 				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
 			}
+			JsonObject preview = Own(state, p, PREVIEW_SLOT, PREVIEW_SLOT);
+			if (preview != null)
+			{
+				Merge(reply, new JsonObject { ["featured_slots"] = new JsonObject { [PREVIEW_SLOT] = preview.DeepClone() } });
+			}
+		}
+
+		/// <summary>The lobby's collectibles and milestones (F88LobbyData), the player's copy of those of world.json's feature for that lobby.</summary>
+		public static void AddLobby(ServerState state, Player p, int lobbyId, JsonObject lobby)
+		{
+			JsonObject lobbies = Own(state, p, COLLECTIBLES, "lobbies");
+			JsonNode own = lobbies != null ? lobbies[lobbyId.ToString()] : null;
+			if (own != null)
+			{
+				lobby["collectibles"] = own["collectibles"].DeepClone();
+				lobby["milestones"] = own["milestones"].DeepClone();
+			}
+		}
+
+		/// <summary>An unclaimed milestone of the player's lobbies: its credits are paid and it is claimed.</summary>
+		private static JsonObject ClaimMilestone(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonNode milestone = null;
+			foreach (KeyValuePair<string, JsonNode> lobby in Own(state, p, COLLECTIBLES, "lobbies") ?? new JsonObject())
+			{
+				foreach (JsonNode m in (JsonArray)lobby.Value["milestones"])
+				{
+					milestone = (int)m["id"] == f.Int("milestone_id") ? m : milestone;
+				}
+			}
+			if (milestone == null)
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			if ((bool)milestone["claimed"])
+			{
+				return Reply.Error("milestone_claimed");
+			}
+			milestone["claimed"] = true;
+			p.Credits += (long)milestone["credits"];
+			return Reply.Ok(p);
+		}
+
+		/// <summary>The preview popup of the player's preview slot, its game and phase: claimed (it is not offered again).</summary>
+		private static JsonObject ClaimPreview(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject preview = Own(state, p, PREVIEW_SLOT, PREVIEW_SLOT);
+			if (preview == null || (int)preview["game_id"] != f.Int("game_id") || (string)preview["game_phase"] != f["phase"])
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			preview["claimed"] = true;
+			return Reply.Ok(p);
 		}
 
 		/// <summary>Adds the features given to the reply's, each field of one the reply has already added to it.</summary>

@@ -50,6 +50,7 @@ namespace GameServer
 			data["games"] = games;
 			data["collectibles"] = new JsonArray();
 			data["milestones"] = new JsonArray();
+			FeatureEndpoints.AddLobby(state, p, lobby.Id, data);
 
 			JsonObject reply = Reply.Ok(p);
 			reply["lobby"] = data;

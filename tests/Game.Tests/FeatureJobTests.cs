@@ -103,5 +103,54 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With preview_slot switched on, login's featured_slots preview_slot opens the PreviewSlot popup after the daily
+		/// bonus, with its title; its close button claims it (/featured_slots/preview/claim), which the server holds.
+		/// </summary>
+		[Fact]
+		public void PreviewSlot_PopupShownAtLogin_AndItsClaimAnswersOk()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("preview_slot");
+				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--read", "Title@250", "--tap", "CloseButton@260");
+
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup shown"));
+				Assert.Contains("host: frame 250: Title reads " + (string)run.Server.State.World.Features["preview_slot"]["preview_slot"]["text"]["title"], output);
+				Assert.Contains("host: frame 260: PreviewSlotPopupController.OnCloseButtonClicked called on PreviewSlotPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
+				Assert.True((bool)run.Server.State.Players.Single().Features["preview_slot"]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With collectibles switched on, the lobby's milestones open lobby 1's milestone popup, whose claim button pays the
+		/// quest start's credits, then the collectibles done popup, which claims its milestone as it opens; both pay on the
+		/// client and the server.
+		/// </summary>
+		[Fact]
+		public void Milestones_PopupsClaimTheLobbysMilestones_AndPay()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("collectibles");
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "Credits@330", "--tap", "CloseButton@340");
+
+				Assert.Contains(output, line => line.EndsWith("popup HermitMilestonePopup shown"));
+				Assert.Contains("host: frame 260: F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup shown"));
+				Assert.Contains("host: frame 330: Credits reads 5,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				JsonNode milestones = run.Server.State.World.Features["collectibles"]["lobbies"]["1"]["milestones"];
+				List<long> balances = Balances(output, "LobbyGameState");
+				Assert.Equal(balances[balances.Count - 3] + Coins(milestones, "0/credits") + Coins(milestones, "1/credits"), balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.True((bool)player.Features["collectibles"]["1"]["milestones"][1]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
