@@ -11,6 +11,9 @@
 //   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
 //     collectibles and milestones, by lobby id; an unclaimed milestone pays its credits when claimed; off unless switched
 //     on (a milestone's popup comes up at every lobby load until it is claimed).
+//   in_app_messages (MessagesQueueSystemData: messages.messages_queue; IAMRequest): the player's queue of messages, sent
+//     at login; a button's action takes its message out of the queue and pays its collect_coins; off unless switched on
+//     (its popup comes up at every start). Its images are served from www/streaming.
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System.Collections.Generic;
@@ -24,6 +27,7 @@ namespace GameServer
 		public const string CHALLENGES = "challenges";
 		public const string PREVIEW_SLOT = "preview_slot";
 		public const string COLLECTIBLES = "collectibles";
+		public const string IN_APP_MESSAGES = "in_app_messages";
 
 		public static void Map(WebApplication app, ServerState state)
 		{
@@ -31,6 +35,7 @@ namespace GameServer
 			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => ClaimChallengeSet(state, f));
 			app.Answer(state, "/featured_slots/preview/claim/{game_id}/{phase}/{player_id}", f => ClaimPreview(state, f));
 			app.Answer(state, "/milestone/claim/{player_id}/{milestone_id}", f => ClaimMilestone(state, f));
+			app.Answer(state, "/message/action/{player_id}/{message_id}/{button_id}", f => MessageAction(state, f));
 		}
 
 		/// <summary>The feature of world.json while it is on, else null.</summary>
@@ -99,6 +104,11 @@ namespace GameServer
 			{
 				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
 			}
+			JsonObject messages = Own(state, p, IN_APP_MESSAGES, "messages");
+			if (messages != null && ((JsonArray)messages["messages_queue"]).Count > 0)
+			{
+				reply.Feature("messages", messages.DeepClone());
+			}
 			JsonObject preview = Own(state, p, PREVIEW_SLOT, PREVIEW_SLOT);
 			if (preview != null)
 			{
@@ -146,6 +156,46 @@ namespace GameServer
 			milestone["claimed"] = true;
 			p.Credits += (long)milestone["credits"];
 			return Reply.Ok(p);
+		}
+
+		/// <summary>
+		/// A button of a message in the player's queue (button 0: the layout's own dismiss): the message leaves the queue,
+		/// and the button's collect_coins actions pay their value (MessageClaimReponse: message_response).
+		/// </summary>
+		private static JsonObject MessageAction(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonArray queue = (JsonArray)Own(state, p, IN_APP_MESSAGES, "messages")?["messages_queue"];
+			JsonNode message = null;
+			foreach (JsonNode m in queue ?? new JsonArray())
+			{
+				message = (int)m["id"] == f.Int("message_id") ? m : message;
+			}
+			JsonNode button = null;
+			foreach (JsonNode b in (JsonArray)message?["content"]["buttons"] ?? new JsonArray())
+			{
+				button = (int)b["id"] == f.Int("button_id") ? b : button;
+			}
+			if (message == null || (button == null && f.Int("button_id") != 0))
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			queue.Remove(message);
+			foreach (JsonNode action in (JsonArray)button?["actions"] ?? new JsonArray())
+			{
+				if ((string)action["type"] == "collect_coins")
+				{
+					p.Credits += long.Parse((string)action["value"]);
+				}
+			}
+			JsonObject reply = Reply.Ok(p);
+			reply["message_response"] = new JsonObject { ["message_id"] = (int)message["id"] };
+			return reply;
 		}
 
 		/// <summary>The preview popup of the player's preview slot, its game and phase: claimed (it is not offered again).</summary>

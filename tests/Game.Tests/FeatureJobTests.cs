@@ -152,5 +152,30 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With in_app_messages switched on, login's messages queue brings its message up in the High_IAM popup, in the
+		/// layout its asset_name names, with the image its relative_asset_url serves; its button's collect_coins action
+		/// (/message/action) pays on the client and the server, takes the message out of the queue and closes the popup.
+		/// </summary>
+		[Fact]
+		public void InAppMessage_ShownAtLogin_AndItsButtonCollectsTheCoins()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("in_app_messages");
+				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--read", "Layout/IAMLayout_Basic/Title@260", "--tap", "ActionButton0@280");
+
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup shown"));
+				Assert.Contains("host: frame 260: Layout/IAMLayout_Basic/Title reads Welcome!", output);
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				List<long> balances = Balances(output, "LobbyGameState");
+				Assert.Equal(balances[balances.Count - 2] + 500000, balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.Empty((JsonArray)player.Features["in_app_messages"]["messages_queue"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
