@@ -14,6 +14,7 @@
 //   in_app_messages (MessagesQueueSystemData: messages.messages_queue; IAMRequest): the player's queue of messages, sent
 //     at login; a button's action takes its message out of the queue and pays its collect_coins; off unless switched on
 //     (its popup comes up at every start). Its images are served from www/streaming.
+//   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System.Collections.Generic;

@@ -177,5 +177,23 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// Login's quest_map config turns the lobby bar's quest map button on; it opens the QuestMap popup (preloaded at
+		/// login), which holds a card for each lobby of the main lobby (the first: Episode 1).
+		/// </summary>
+		[Fact]
+		public void QuestMap_ButtonOpensTheMap_WithACardForEachLobby()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--read", "Cards/QuestMapCard/BannerText@320");
+
+				Assert.Contains("host: frame 250: F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
+				Assert.Contains("host: frame 320: Cards/QuestMapCard/BannerText reads Episode 1", output);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
