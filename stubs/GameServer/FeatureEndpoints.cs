@@ -6,6 +6,9 @@
 //   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
 //     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
 //     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+//   slot_events (SlotEventsFeatureData: slot_event_feature; config slot_event_feature): the slot events, for "seconds"
+//     from the first login; a locked one's task counts the spins (or the bets, bet_driven) in the slots its location
+//     names, and opens it at its target.
 //   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
 //     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
 //   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
@@ -18,6 +21,7 @@
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 
@@ -29,6 +33,7 @@ namespace GameServer
 		public const string PREVIEW_SLOT = "preview_slot";
 		public const string COLLECTIBLES = "collectibles";
 		public const string IN_APP_MESSAGES = "in_app_messages";
+		public const string SLOT_EVENTS = "slot_events";
 
 		public static void Map(WebApplication app, ServerState state)
 		{
@@ -105,6 +110,11 @@ namespace GameServer
 			{
 				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
 			}
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				reply.Feature("slot_event_feature", slotEvents.DeepClone());
+			}
 			JsonObject messages = Own(state, p, IN_APP_MESSAGES, "messages");
 			if (messages != null && ((JsonArray)messages["messages_queue"]).Count > 0)
 			{
@@ -117,9 +127,17 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>The lobby's collectibles and milestones (F88LobbyData), the player's copy of those of world.json's feature for that lobby.</summary>
-		public static void AddLobby(ServerState state, Player p, int lobbyId, JsonObject lobby)
+		/// <summary>
+		/// The lobby's collectibles and milestones (F88LobbyData), the player's copy of those of world.json's feature for that
+		/// lobby; the slot events (their lobby button is made in the lobby).
+		/// </summary>
+		public static void AddLobby(ServerState state, Player p, int lobbyId, JsonObject lobby, JsonObject reply)
 		{
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				reply.Feature("slot_event_feature", slotEvents.DeepClone());
+			}
 			JsonObject lobbies = Own(state, p, COLLECTIBLES, "lobbies");
 			JsonNode own = lobbies != null ? lobbies[lobbyId.ToString()] : null;
 			if (own != null)
@@ -261,6 +279,44 @@ namespace GameServer
 					reply.Feature(CHALLENGES, ChallengeProgress(set, moved, null));
 				}
 			}
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				bool progressed = false;
+				foreach (JsonNode e in (JsonArray)slotEvents["slots"])
+				{
+					JsonNode task = e["task"];
+					if ((string)e["status"] == "Locked" && (string)task["location"]["type"] == "slot" && ((JsonArray)task["location"]["value"]).Any(v => (string)v == gameId.ToString()))
+					{
+						task["progress"] = (long)task["progress"] + ((bool)task["bet_driven"] ? bet : 1);
+						if ((long)task["progress"] >= (long)task["target"])
+						{
+							e["status"] = "Open";
+						}
+						progressed = true;
+					}
+				}
+				if (progressed)
+				{
+					reply.Feature("slot_event_feature", slotEvents.DeepClone());
+				}
+			}
+		}
+
+		/// <summary>The player's slot events while they run, each one's seconds_left counted from the first login.</summary>
+		private static JsonObject SlotEvents(ServerState state, Player p)
+		{
+			JsonObject events = Own(state, p, SLOT_EVENTS, "slot_event_feature");
+			if (events == null)
+			{
+				return null;
+			}
+			long secondsLeft = p.SecondsLeftFromStart((int)Feature(state, SLOT_EVENTS)["seconds"]);
+			foreach (JsonNode e in (JsonArray)events["slots"])
+			{
+				e["seconds_left"] = secondsLeft;
+			}
+			return secondsLeft > 0 ? events : null;
 		}
 
 		/// <summary>A progress update (F88ChallengesFeatureData.ProgressUpdate): the set's id and seconds left, and only the challenges and rewards that changed.</summary>

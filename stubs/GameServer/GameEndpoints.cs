@@ -50,9 +50,9 @@ namespace GameServer
 			data["games"] = games;
 			data["collectibles"] = new JsonArray();
 			data["milestones"] = new JsonArray();
-			FeatureEndpoints.AddLobby(state, p, lobby.Id, data);
 
 			JsonObject reply = Reply.Ok(p);
+			FeatureEndpoints.AddLobby(state, p, lobby.Id, data, reply);
 			reply["lobby"] = data;
 			reply["main_lobby"] = SessionEndpoints.MainLobby(state, p);
 			if (lobby.HiddenSlot != null)

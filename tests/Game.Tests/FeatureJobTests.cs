@@ -195,5 +195,31 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// Login's and the lobby's slot_event_feature: the lobby button (under the bar's BottomBarRightButton) shows the event;
+		/// in the slot its task names, the mission widget counts the spins (0%, then 100%); the second opens the event's slot
+		/// on the server, which opens the SlotEvents popup, whose play button goes to that slot.
+		/// </summary>
+		[Fact]
+		public void SlotEvents_SpinsOpenTheEventsSlot_AndItsPopupGoesThere()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "RightButtonHolder/SlotEventsLobbyButton/ScrollText@230",
+					"--tap", "lobby-slot:15@240", "--read", "Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "Progress/Label@900", "--tap", "PlayButton@910");
+
+				JsonNode slotEvent = run.Server.State.World.Features["slot_events"]["slot_event_feature"]["slots"][0];
+				Assert.Contains("host: frame 230: RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"], output);
+				Assert.Contains("host: frame 330: Progress/Label reads 0%", output);
+				Assert.Contains(output, line => line.EndsWith("popup SlotEventsPopup shown"));
+				Assert.Contains("host: frame 900: Progress/Label reads 100%", output);
+				Assert.Contains("host: frame 910: SlotEventsInfoPopup.OnButtonClicked called on SlotEventsPopup", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal("Open", (string)player.Features["slot_events"]["slots"][0]["status"]);
+				Assert.Equal((int)slotEvent["slot_id"], player.LastGameId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
