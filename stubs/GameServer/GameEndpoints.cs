@@ -53,6 +53,7 @@ namespace GameServer
 
 			JsonObject reply = Reply.Ok(p);
 			FeatureEndpoints.AddLobby(state, p, lobby.Id, data, reply);
+			JackpotEndpoints.AddLobby(state, reply);
 			reply["lobby"] = data;
 			reply["main_lobby"] = SessionEndpoints.MainLobby(state, p);
 			if (lobby.HiddenSlot != null)
@@ -106,6 +107,7 @@ namespace GameServer
 			JsonObject reply = Reply.Ok(p);
 			reply["player"]["lines"] = g.Lines;
 			reply["game"] = game;
+			JackpotEndpoints.AddGameLoad(state, g.Id, reply);
 			return reply;
 		}
 
@@ -154,6 +156,7 @@ namespace GameServer
 			if (!bad)
 			{
 				FeatureEndpoints.Spun(state, p, g.Id, bet, reply);
+				JackpotEndpoints.Spun(state, p, g.Id, bet, f.Long("lineBet"), reply);
 			}
 			if (gained > 0)
 			{

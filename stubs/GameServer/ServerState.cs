@@ -46,6 +46,9 @@ namespace GameServer
 
 		public World World { get; private set; }
 
+		/// <summary>The jackpot set of world.json's feature "jackpots" as its pools stand now (JackpotEndpoints), made at first use.</summary>
+		public JsonObject Jackpots { get; set; }
+
 		public DateTime Now { get { return DateTime.UtcNow; } }
 
 		public IEnumerable<Player> Players { get { return m_ById.Values; } }
