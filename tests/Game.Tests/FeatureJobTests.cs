@@ -221,5 +221,40 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// The lobby's jackpot.ongoing: the lobby drawer shows the set's pools (Mini, 50,000 coins); its slot widget goes to
+		/// the slot, whose jackpot.gameLoad opens the bet selector; its second bet's button sets that bet (the Major's). The
+		/// spin grows the pools the bet reaches (jackpot.updated: the slot's Major reads 501,000) and takes the Mini to its
+		/// must_hit_by: the player wins it (jackpot.selfWin), paid on the server and the client; the pool starts again.
+		/// </summary>
+		[Fact]
+		public void Jackpots_BetSelectorSetsTheBet_AndASpinWinsThePool()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(820, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "Pool0/PoolWidget/Amount@230",
+					"--tap", "JackpotLobbyWidget/ClickArea@240", "--read", "Bets/Bet1/Amount@390", "--tap", "Bets/Bet1@400", "--tap", "spin@450", "--tap", "spin@740",
+					"--read", "WinPanel/Amount@790", "--read", "Pool1/PoolWidget/Amount@800");
+
+				JsonNode world = run.Server.State.World.Features["jackpots"]["slots"][0];
+				JsonNode pools = run.Server.State.Jackpots["slots"][0]["jackpot_pools"];
+				Assert.Contains("host: frame 230: Pool0/PoolWidget/Amount reads 50,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup shown"));
+				Assert.Contains("host: frame 390: Bets/Bet1/Amount reads 10,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup closed"));
+				Assert.Contains("host: frame 800: Pool1/PoolWidget/Amount reads 501,000", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal((int)world["slot_id"], player.LastGameId);
+				Assert.Equal(Coins(world, "jackpot_pools/0/seed"), (long)pools[0]["current_payout"]);
+				List<long> balances = Balances(output, "SlotGameState");
+				long bet = 1000000;
+				long payout = Coins(world, "jackpot_pools/0/current_payout") + bet * Coins(world, "jackpot_pools/0/contribution_percent") / 100;
+				long won = 100 * long.Parse(output.Single(line => line.StartsWith("host: frame 790: WinPanel/Amount reads ")).Split(' ').Last());
+				Assert.Equal(balances[balances.Count - 2] + won + (player.Level - 1) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS + payout, balances.Last());
+				Assert.Equal(player.Credits, balances.Last());
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
