@@ -1,0 +1,416 @@
+// Stand-in of the game's server: the features of www/world.json's "features", each sent in the plainest form the
+// client's own classes read, and their claims. A feature is on while its "on" is not false, or when the server is told
+// to switch it on (--feature=NAME, ServerState.FeaturesSwitchedOn); its "config" goes into login's config under its
+// config key. Each player keeps a copy of a feature's data (Player.Features) in which progress moves and claims are
+// marked, so a claim pays what was offered to that player, once.
+//   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
+//     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
+//     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+//   slot_events (SlotEventsFeatureData: slot_event_feature; config slot_event_feature): the slot events, for "seconds"
+//     from the first login; a locked one's task counts the spins (or the bets, bet_driven) in the slots its location
+//     names, and opens it at its target.
+//   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
+//     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
+//   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
+//     collectibles and milestones, by lobby id; an unclaimed milestone pays its credits when claimed; off unless switched
+//     on (a milestone's popup comes up at every lobby load until it is claimed).
+//   in_app_messages (MessagesQueueSystemData: messages.messages_queue; IAMRequest): the player's queue of messages, sent
+//     at login; a button's action takes its message out of the queue and pays its collect_coins; off unless switched on
+//     (its popup comes up at every start). Its images are served from www/streaming.
+//   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
+//   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
+//     they are; off unless switched on, since their popups come up at every start (a slot's load).
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+
+namespace GameServer
+{
+	public static class FeatureEndpoints
+	{
+		public const string CHALLENGES = "challenges";
+		public const string PREVIEW_SLOT = "preview_slot";
+		public const string COLLECTIBLES = "collectibles";
+		public const string IN_APP_MESSAGES = "in_app_messages";
+		public const string SLOT_EVENTS = "slot_events";
+
+		public static void Map(WebApplication app, ServerState state)
+		{
+			app.Answer(state, "/challenges/claim/challenge/{player_id}/{challenge_set_id}/{challenge_id}", f => ClaimChallenge(state, f));
+			app.Answer(state, "/challenges/claim/challenge_set/{player_id}/{challenge_set_id}", f => ClaimChallengeSet(state, f));
+			app.Answer(state, "/featured_slots/preview/claim/{game_id}/{phase}/{player_id}", f => ClaimPreview(state, f));
+			app.Answer(state, "/milestone/claim/{player_id}/{milestone_id}", f => ClaimMilestone(state, f));
+			app.Answer(state, "/message/action/{player_id}/{message_id}/{button_id}", f => MessageAction(state, f));
+		}
+
+		/// <summary>The feature of world.json while it is on, else null.</summary>
+		public static JsonObject Feature(ServerState state, string name)
+		{
+			JsonObject feature = state.World.Features[name] as JsonObject;
+			if (feature == null || ((bool?)feature["on"] == false && !state.FeaturesSwitchedOn.Contains(name)))
+			{
+				return null;
+			}
+			return feature;
+		}
+
+		/// <summary>The player's copy of a part of a feature that is on, made from world.json the first time.</summary>
+		private static JsonObject Own(ServerState state, Player p, string name, string part)
+		{
+			JsonObject feature = Feature(state, name);
+			if (feature == null || feature[part] == null)
+			{
+				return null;
+			}
+			if (p.Features[name] == null)
+			{
+				p.Features[name] = feature[part].DeepClone();
+			}
+			return (JsonObject)p.Features[name];
+		}
+
+		/// <summary>Login's config: each feature that is on gives its "config" under its "config_key" (else its name).</summary>
+		public static void AddConfig(ServerState state, JsonObject config)
+		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				if (Feature(state, f.Key) != null && f.Value["config"] != null)
+				{
+					config[(string)f.Value["config_key"] ?? f.Key] = f.Value["config"].DeepClone();
+				}
+			}
+		}
+
+		/// <summary>Login's layout_config: each feature that is on places its "widget" (object_name, priority) on its "bar".</summary>
+		public static void AddLayout(ServerState state, JsonObject layout)
+		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				JsonNode widget = f.Value["widget"];
+				if (Feature(state, f.Key) != null && widget != null)
+				{
+					((JsonArray)layout[(string)widget["bar"]]).Add(new JsonObject { ["object_name"] = widget["object_name"].DeepClone(), ["priority"] = widget["priority"].DeepClone() });
+				}
+			}
+		}
+
+		/// <summary>Login's features: each feature's "login" features as they are (merged into one the stand-in sends already), and the challenges.</summary>
+		public static void AddLogin(ServerState state, Player p, JsonObject reply)
+		{
+			foreach (KeyValuePair<string, JsonNode> f in state.World.Features)
+			{
+				if (Feature(state, f.Key) != null && f.Value["login"] != null)
+				{
+					Merge(reply, (JsonObject)f.Value["login"]);
+				}
+			}
+			JsonObject set = ChallengeSet(state, p);
+			if (set != null)
+			{
+				reply.Feature(CHALLENGES, new JsonObject { ["challenge_set"] = set.DeepClone() });
+			}
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				reply.Feature("slot_event_feature", slotEvents.DeepClone());
+			}
+			JsonObject messages = Own(state, p, IN_APP_MESSAGES, "messages");
+			if (messages != null && ((JsonArray)messages["messages_queue"]).Count > 0)
+			{
+				reply.Feature("messages", messages.DeepClone());
+			}
+			JsonObject preview = Own(state, p, PREVIEW_SLOT, PREVIEW_SLOT);
+			if (preview != null)
+			{
+				Merge(reply, new JsonObject { ["featured_slots"] = new JsonObject { [PREVIEW_SLOT] = preview.DeepClone() } });
+			}
+		}
+
+		/// <summary>
+		/// The lobby's collectibles and milestones (F88LobbyData), the player's copy of those of world.json's feature for that
+		/// lobby; the slot events (their lobby button is made in the lobby).
+		/// </summary>
+		public static void AddLobby(ServerState state, Player p, int lobbyId, JsonObject lobby, JsonObject reply)
+		{
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				reply.Feature("slot_event_feature", slotEvents.DeepClone());
+			}
+			JsonObject lobbies = Own(state, p, COLLECTIBLES, "lobbies");
+			JsonNode own = lobbies != null ? lobbies[lobbyId.ToString()] : null;
+			if (own != null)
+			{
+				lobby["collectibles"] = own["collectibles"].DeepClone();
+				lobby["milestones"] = own["milestones"].DeepClone();
+			}
+		}
+
+		/// <summary>An unclaimed milestone of the player's lobbies: its credits are paid and it is claimed.</summary>
+		private static JsonObject ClaimMilestone(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonNode milestone = null;
+			foreach (KeyValuePair<string, JsonNode> lobby in Own(state, p, COLLECTIBLES, "lobbies") ?? new JsonObject())
+			{
+				foreach (JsonNode m in (JsonArray)lobby.Value["milestones"])
+				{
+					milestone = (int)m["id"] == f.Int("milestone_id") ? m : milestone;
+				}
+			}
+			if (milestone == null)
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			if ((bool)milestone["claimed"])
+			{
+				return Reply.Error("milestone_claimed");
+			}
+			milestone["claimed"] = true;
+			p.Credits += (long)milestone["credits"];
+			return Reply.Ok(p);
+		}
+
+		/// <summary>
+		/// A button of a message in the player's queue (button 0: the layout's own dismiss): the message leaves the queue,
+		/// and the button's collect_coins actions pay their value (MessageClaimReponse: message_response).
+		/// </summary>
+		private static JsonObject MessageAction(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonArray queue = (JsonArray)Own(state, p, IN_APP_MESSAGES, "messages")?["messages_queue"];
+			JsonNode message = null;
+			foreach (JsonNode m in queue ?? new JsonArray())
+			{
+				message = (int)m["id"] == f.Int("message_id") ? m : message;
+			}
+			JsonNode button = null;
+			foreach (JsonNode b in (JsonArray)message?["content"]["buttons"] ?? new JsonArray())
+			{
+				button = (int)b["id"] == f.Int("button_id") ? b : button;
+			}
+			if (message == null || (button == null && f.Int("button_id") != 0))
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			queue.Remove(message);
+			foreach (JsonNode action in (JsonArray)button?["actions"] ?? new JsonArray())
+			{
+				if ((string)action["type"] == "collect_coins")
+				{
+					p.Credits += long.Parse((string)action["value"]);
+				}
+			}
+			JsonObject reply = Reply.Ok(p);
+			reply["message_response"] = new JsonObject { ["message_id"] = (int)message["id"] };
+			return reply;
+		}
+
+		/// <summary>The preview popup of the player's preview slot, its game and phase: claimed (it is not offered again).</summary>
+		private static JsonObject ClaimPreview(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject preview = Own(state, p, PREVIEW_SLOT, PREVIEW_SLOT);
+			if (preview == null || (int)preview["game_id"] != f.Int("game_id") || (string)preview["game_phase"] != f["phase"])
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			preview["claimed"] = true;
+			return Reply.Ok(p);
+		}
+
+		/// <summary>Adds the features given to the reply's, each field of one the reply has already added to it.</summary>
+		private static void Merge(JsonObject reply, JsonObject features)
+		{
+			JsonObject to = (JsonObject)reply["features"];
+			foreach (KeyValuePair<string, JsonNode> f in features)
+			{
+				if (to[f.Key] is JsonObject existing)
+				{
+					foreach (KeyValuePair<string, JsonNode> field in (JsonObject)f.Value)
+					{
+						existing[field.Key] = field.Value.DeepClone();
+					}
+				}
+				else
+				{
+					to[f.Key] = f.Value.DeepClone();
+				}
+			}
+		}
+
+		/// <summary>A spin of the game given, its bet: the features' progress.</summary>
+		public static void Spun(ServerState state, Player p, int gameId, long bet, JsonObject reply)
+		{
+			JsonObject set = ChallengeSet(state, p);
+			if (set != null)
+			{
+				JsonArray moved = new JsonArray();
+				foreach (JsonNode c in (JsonArray)set["challenges"])
+				{
+					if ((string)c["state"] == "started" && (int)c["action"]["value"][0] == gameId)
+					{
+						c["current_value"] = (long)c["current_value"] + 1;
+						if ((long)c["current_value"] >= (long)c["objective_value"])
+						{
+							c["state"] = "completed";
+						}
+						moved.Add(c.DeepClone());
+					}
+				}
+				if (moved.Count > 0)
+				{
+					reply.Feature(CHALLENGES, ChallengeProgress(set, moved, null));
+				}
+			}
+			JsonObject slotEvents = SlotEvents(state, p);
+			if (slotEvents != null)
+			{
+				bool progressed = false;
+				foreach (JsonNode e in (JsonArray)slotEvents["slots"])
+				{
+					JsonNode task = e["task"];
+					if ((string)e["status"] == "Locked" && (string)task["location"]["type"] == "slot" && ((JsonArray)task["location"]["value"]).Any(v => (string)v == gameId.ToString()))
+					{
+						task["progress"] = (long)task["progress"] + ((bool)task["bet_driven"] ? bet : 1);
+						if ((long)task["progress"] >= (long)task["target"])
+						{
+							e["status"] = "Open";
+						}
+						progressed = true;
+					}
+				}
+				if (progressed)
+				{
+					reply.Feature("slot_event_feature", slotEvents.DeepClone());
+				}
+			}
+		}
+
+		/// <summary>The player's slot events while they run, each one's seconds_left counted from the first login.</summary>
+		private static JsonObject SlotEvents(ServerState state, Player p)
+		{
+			JsonObject events = Own(state, p, SLOT_EVENTS, "slot_event_feature");
+			if (events == null)
+			{
+				return null;
+			}
+			long secondsLeft = p.SecondsLeftFromStart((int)Feature(state, SLOT_EVENTS)["seconds"]);
+			foreach (JsonNode e in (JsonArray)events["slots"])
+			{
+				e["seconds_left"] = secondsLeft;
+			}
+			return secondsLeft > 0 ? events : null;
+		}
+
+		/// <summary>A progress update (F88ChallengesFeatureData.ProgressUpdate): the set's id and seconds left, and only the challenges and rewards that changed.</summary>
+		private static JsonObject ChallengeProgress(JsonObject set, JsonArray challenges, JsonArray rewards)
+		{
+			JsonObject progress = new JsonObject { ["id"] = set["id"].DeepClone(), ["seconds_left"] = set["seconds_left"].DeepClone(), ["challenges"] = challenges };
+			if (rewards != null)
+			{
+				progress["rewards"] = rewards;
+			}
+			return new JsonObject { ["progress"] = progress };
+		}
+
+		/// <summary>The player's challenge set while it runs, its seconds_left counted from the first login.</summary>
+		private static JsonObject ChallengeSet(ServerState state, Player p)
+		{
+			JsonObject set = Own(state, p, CHALLENGES, "challenge_set");
+			if (set == null)
+			{
+				return null;
+			}
+			long secondsLeft = p.SecondsLeftFromStart((int)Feature(state, CHALLENGES)["seconds"]);
+			set["seconds_left"] = secondsLeft;
+			return secondsLeft > 0 ? set : null;
+		}
+
+		/// <summary>A completed challenge of the set offered: its reward is paid and it is claimed; all claimed, the set's reward unlocks.</summary>
+		private static JsonObject ClaimChallenge(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject set = ChallengeSet(state, p);
+			JsonNode challenge = null;
+			if (set != null && (int)set["id"] == f.Int("challenge_set_id"))
+			{
+				foreach (JsonNode c in (JsonArray)set["challenges"])
+				{
+					challenge = (int)c["id"] == f.Int("challenge_id") ? c : challenge;
+				}
+			}
+			if (challenge == null)
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			if ((string)challenge["state"] != "completed")
+			{
+				return Reply.Error("challenge_" + (string)challenge["state"]);
+			}
+			challenge["state"] = "claimed";
+			p.Credits += (long)challenge["rewards"][0]["value"];
+			bool allClaimed = true;
+			foreach (JsonNode c in (JsonArray)set["challenges"])
+			{
+				allClaimed &= (string)c["state"] == "claimed";
+			}
+			JsonArray rewards = null;
+			if (allClaimed && (string)set["rewards"][0]["state"] == "locked")
+			{
+				set["rewards"][0]["state"] = "unlocked";
+				rewards = new JsonArray(set["rewards"][0].DeepClone());
+			}
+			JsonObject reply = Reply.Ok(p);
+			reply.Feature(CHALLENGES, ChallengeProgress(set, new JsonArray(challenge.DeepClone()), rewards));
+			return reply;
+		}
+
+		/// <summary>The set's reward once unlocked: paid and claimed.</summary>
+		private static JsonObject ClaimChallengeSet(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			JsonObject set = ChallengeSet(state, p);
+			if (set == null || (int)set["id"] != f.Int("challenge_set_id"))
+			{
+				return Reply.Error(BonusEndpoints.NOT_OFFERED);
+			}
+			JsonNode reward = set["rewards"][0];
+			if ((string)reward["state"] != "unlocked")
+			{
+				return Reply.Error("reward_" + (string)reward["state"]);
+			}
+			reward["state"] = "claimed";
+			p.Credits += (long)reward["value"];
+			JsonObject reply = Reply.Ok(p);
+			reply.Feature(CHALLENGES, ChallengeProgress(set, new JsonArray(), new JsonArray(reward.DeepClone())));
+			return reply;
+		}
+	}
+}

@@ -1,0 +1,260 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The features' jobs from the start (issue 20): challenges, tournaments, jackpots, slot events, single mission, quest
+	/// map, collectibles and milestones, featured-slot preview, in-app messages, soft update, spin tutorial. Each runs the
+	/// program from its start with its taps, the feature sent by the server stand-in from www/world.json's "features",
+	/// and looks at what the client shows and what the server stand-in holds.
+	/// </summary>
+	public class FeatureJobTests
+	{
+		/// <summary>The balances the host printed in the state given, in order.</summary>
+		private static List<long> Balances(List<string> output, string state)
+		{
+			return output.Select(line => Regex.Match(line, @"^host: frame \d+: state " + state + @", player \d+ balance (\d+)")).Where(m => m.Success)
+				.Select(m => long.Parse(m.Groups[1].Value)).ToList();
+		}
+
+		private static long Coins(JsonNode feature, string path)
+		{
+			JsonNode n = feature;
+			foreach (string part in path.Split('/'))
+			{
+				n = int.TryParse(part, out int i) ? n[i] : n[part];
+			}
+			return (long)n;
+		}
+
+		/// <summary>
+		/// Login's challenges feature: the lobby's challenges widget opens the challenges popup; a spin in the game the
+		/// challenge names completes it (the slot widget's bar reads COMPLETED) and opens the completed popup, whose card
+		/// claims its reward; the set's reward, unlocked then, is claimed from the popup the slot widget opens. Both pay
+		/// on the client and the server.
+		/// </summary>
+		[Fact]
+		public void Challenges_SpinCompletesTheChallenge_AndItsClaimsPay()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(960, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "ChallengesButton@240", "--tap", "CloseButton@270",
+					"--tap", "lobby-slot:4@300", "--tap", "spin@390", "--tap", "spin@680", "--read", "Bars/Challenge0/Amount@750", "--tap", "SelectionAreaButton@760",
+					"--tap", "InfoButton@800", "--tap", "RewardButton@860");
+
+				Assert.Contains("host: frame 240: F88ChallengeLobbyIndicatorVC.OnIndicatorClick called on ChallengeLobbyIndicator", output);
+				Assert.Contains(output, line => line.EndsWith("popup ChallengesPopup shown"));
+				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup shown"));
+				Assert.Contains("host: frame 750: Bars/Challenge0/Amount reads COMPLETED", output);
+				Assert.Contains("host: frame 760: F88ChallengeCardVC.OnClick called on ChallengeCard", output);
+				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup closed"));
+				Assert.Contains("host: frame 860: F88ChallengeRewardCardVC.OnClick called on RewardCard(Clone)", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				JsonNode set = run.Server.State.World.Features["challenges"]["challenge_set"];
+				List<long> balances = Balances(output, "SlotGameState");
+				Assert.Equal(balances[balances.Count - 3] + Coins(set, "challenges/0/rewards/0/value"), balances[balances.Count - 2]);
+				Assert.Equal(balances[balances.Count - 2] + Coins(set, "rewards/0/value"), balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.Equal("claimed", (string)player.Features["challenges"]["challenges"][0]["state"]);
+				Assert.Equal("claimed", (string)player.Features["challenges"]["rewards"][0]["state"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With soft_update switched on, login's soft_update feature names a version above the client's: the SoftUpdate
+		/// popup comes up beside the daily bonus; its update button goes to the store's page and closes it.
+		/// </summary>
+		[Fact]
+		public void SoftUpdate_PopupShownAtLogin_AndItsUpdateButtonClosesIt()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("soft_update");
+				List<string> output = run.Run(260, "--guest", "--tap", "UpdateButton@200");
+
+				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup shown"));
+				Assert.Contains("host: frame 200: F88SoftUpdateViewController.OnUpdateButtonPress called on SoftUpdatePopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup closed"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With spin_tutorial switched on, the SpinTutorial popup comes up as a slot finishes loading; its spin button
+		/// closes it and spins (the spin button skips the win's count-up): the server holds the spin.
+		/// </summary>
+		[Fact]
+		public void SpinTutorial_PopupShownInTheSlot_AndItsButtonSpins()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("spin_tutorial");
+				List<string> output = run.Run(800, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:4@240", "--tap", "TutorialSpinButton@400", "--tap", "spin@700");
+
+				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup shown"));
+				Assert.Contains("host: frame 400: SpinTutorialView.OnSpinButtonClicked called on SpinTutorialPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup closed"));
+				Assert.Equal(1, run.Server.State.Players.Single().TotalLifetimeSpins);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With preview_slot switched on, login's featured_slots preview_slot opens the PreviewSlot popup after the daily
+		/// bonus, with its title; its close button claims it (/featured_slots/preview/claim), which the server holds.
+		/// </summary>
+		[Fact]
+		public void PreviewSlot_PopupShownAtLogin_AndItsClaimAnswersOk()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("preview_slot");
+				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--read", "Title@250", "--tap", "CloseButton@260");
+
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup shown"));
+				Assert.Contains("host: frame 250: Title reads " + (string)run.Server.State.World.Features["preview_slot"]["preview_slot"]["text"]["title"], output);
+				Assert.Contains("host: frame 260: PreviewSlotPopupController.OnCloseButtonClicked called on PreviewSlotPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
+				Assert.True((bool)run.Server.State.Players.Single().Features["preview_slot"]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With collectibles switched on, the lobby's milestones open lobby 1's milestone popup, whose claim button pays the
+		/// quest start's credits, then the collectibles done popup, which claims its milestone as it opens; both pay on the
+		/// client and the server.
+		/// </summary>
+		[Fact]
+		public void Milestones_PopupsClaimTheLobbysMilestones_AndPay()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("collectibles");
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "Credits@330", "--tap", "CloseButton@340");
+
+				Assert.Contains(output, line => line.EndsWith("popup HermitMilestonePopup shown"));
+				Assert.Contains("host: frame 260: F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup shown"));
+				Assert.Contains("host: frame 330: Credits reads 5,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				JsonNode milestones = run.Server.State.World.Features["collectibles"]["lobbies"]["1"]["milestones"];
+				List<long> balances = Balances(output, "LobbyGameState");
+				Assert.Equal(balances[balances.Count - 3] + Coins(milestones, "0/credits") + Coins(milestones, "1/credits"), balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.True((bool)player.Features["collectibles"]["1"]["milestones"][1]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With in_app_messages switched on, login's messages queue brings its message up in the High_IAM popup, in the
+		/// layout its asset_name names, with the image its relative_asset_url serves; its button's collect_coins action
+		/// (/message/action) pays on the client and the server, takes the message out of the queue and closes the popup.
+		/// </summary>
+		[Fact]
+		public void InAppMessage_ShownAtLogin_AndItsButtonCollectsTheCoins()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("in_app_messages");
+				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--read", "Layout/IAMLayout_Basic/Title@260", "--tap", "ActionButton0@280");
+
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup shown"));
+				Assert.Contains("host: frame 260: Layout/IAMLayout_Basic/Title reads Welcome!", output);
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				List<long> balances = Balances(output, "LobbyGameState");
+				Assert.Equal(balances[balances.Count - 2] + 500000, balances.Last());
+				Assert.Equal(balances.Last(), player.Credits);
+				Assert.Empty((JsonArray)player.Features["in_app_messages"]["messages_queue"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// Login's quest_map config turns the lobby bar's quest map button on; it opens the QuestMap popup (preloaded at
+		/// login), which holds a card for each lobby of the main lobby (the first: Episode 1).
+		/// </summary>
+		[Fact]
+		public void QuestMap_ButtonOpensTheMap_WithACardForEachLobby()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--read", "Cards/QuestMapCard/BannerText@320");
+
+				Assert.Contains("host: frame 250: F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
+				Assert.Contains("host: frame 320: Cards/QuestMapCard/BannerText reads Episode 1", output);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// Login's and the lobby's slot_event_feature: the lobby button (under the bar's BottomBarRightButton) shows the event;
+		/// in the slot its task names, the mission widget counts the spins (0%, then 100%); the second opens the event's slot
+		/// on the server, which opens the SlotEvents popup, whose play button goes to that slot.
+		/// </summary>
+		[Fact]
+		public void SlotEvents_SpinsOpenTheEventsSlot_AndItsPopupGoesThere()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "RightButtonHolder/SlotEventsLobbyButton/ScrollText@230",
+					"--tap", "lobby-slot:15@240", "--read", "Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "Progress/Label@900", "--tap", "PlayButton@910");
+
+				JsonNode slotEvent = run.Server.State.World.Features["slot_events"]["slot_event_feature"]["slots"][0];
+				Assert.Contains("host: frame 230: RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"], output);
+				Assert.Contains("host: frame 330: Progress/Label reads 0%", output);
+				Assert.Contains(output, line => line.EndsWith("popup SlotEventsPopup shown"));
+				Assert.Contains("host: frame 900: Progress/Label reads 100%", output);
+				Assert.Contains("host: frame 910: SlotEventsInfoPopup.OnButtonClicked called on SlotEventsPopup", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal("Open", (string)player.Features["slot_events"]["slots"][0]["status"]);
+				Assert.Equal((int)slotEvent["slot_id"], player.LastGameId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The lobby's jackpot.ongoing: the lobby drawer shows the set's pools (Mini, 50,000 coins); its slot widget goes to
+		/// the slot, whose jackpot.gameLoad opens the bet selector; its second bet's button sets that bet (the Major's). The
+		/// spin grows the pools the bet reaches (jackpot.updated: the slot's Major reads 501,000) and takes the Mini to its
+		/// must_hit_by: the player wins it (jackpot.selfWin), paid on the server and the client; the pool starts again.
+		/// </summary>
+		[Fact]
+		public void Jackpots_BetSelectorSetsTheBet_AndASpinWinsThePool()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(820, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "Pool0/PoolWidget/Amount@230",
+					"--tap", "JackpotLobbyWidget/ClickArea@240", "--read", "Bets/Bet1/Amount@390", "--tap", "Bets/Bet1@400", "--tap", "spin@450", "--tap", "spin@740",
+					"--read", "WinPanel/Amount@790", "--read", "Pool1/PoolWidget/Amount@800");
+
+				JsonNode world = run.Server.State.World.Features["jackpots"]["slots"][0];
+				JsonNode pools = run.Server.State.Jackpots["slots"][0]["jackpot_pools"];
+				Assert.Contains("host: frame 230: Pool0/PoolWidget/Amount reads 50,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup shown"));
+				Assert.Contains("host: frame 390: Bets/Bet1/Amount reads 10,000", output);
+				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup closed"));
+				Assert.Contains("host: frame 800: Pool1/PoolWidget/Amount reads 501,000", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal((int)world["slot_id"], player.LastGameId);
+				Assert.Equal(Coins(world, "jackpot_pools/0/seed"), (long)pools[0]["current_payout"]);
+				List<long> balances = Balances(output, "SlotGameState");
+				long bet = 1000000;
+				long payout = Coins(world, "jackpot_pools/0/current_payout") + bet * Coins(world, "jackpot_pools/0/contribution_percent") / 100;
+				long won = 100 * long.Parse(output.Single(line => line.StartsWith("host: frame 790: WinPanel/Amount reads ")).Split(' ').Last());
+				Assert.Equal(balances[balances.Count - 2] + won + (player.Level - 1) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS + payout, balances.Last());
+				Assert.Equal(player.Credits, balances.Last());
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+	}
+}
