@@ -9,6 +9,10 @@
 //   slot_events (SlotEventsFeatureData: slot_event_feature; config slot_event_feature): the slot events, for "seconds"
 //     from the first login; a locked one's task counts the spins (or the bets, bet_driven) in the slots its location
 //     names, and opens it at its target.
+//   single_mission (SingleMissionFeatureData: single_mission_feature's event_queue; config single_mission_feature): the
+//     mission, for "seconds" from the first login: sent at login (mission_started, or mission_ongoing once it moved); a
+//     spin in the slot its task_location names moves its progress (by the bet if bet_driven_mission), sent as
+//     mission_progress_updated; at its target it pays its reward (mission_completed) and is not sent again.
 //   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
 //     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
 //   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
@@ -20,6 +24,7 @@
 //   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -34,6 +39,7 @@ namespace GameServer
 		public const string COLLECTIBLES = "collectibles";
 		public const string IN_APP_MESSAGES = "in_app_messages";
 		public const string SLOT_EVENTS = "slot_events";
+		public const string SINGLE_MISSION = "single_mission";
 
 		public static void Map(WebApplication app, ServerState state)
 		{
@@ -114,6 +120,11 @@ namespace GameServer
 			if (slotEvents != null)
 			{
 				reply.Feature("slot_event_feature", slotEvents.DeepClone());
+			}
+			JsonObject mission = SingleMission(state, p);
+			if (mission != null)
+			{
+				reply.Feature("single_mission_feature", EventQueue(QueueEvent((long)mission["progress"] > 0 ? "mission_ongoing" : "mission_started", mission.DeepClone())));
 			}
 			JsonObject messages = Own(state, p, IN_APP_MESSAGES, "messages");
 			if (messages != null && ((JsonArray)messages["messages_queue"]).Count > 0)
@@ -286,7 +297,7 @@ namespace GameServer
 				foreach (JsonNode e in (JsonArray)slotEvents["slots"])
 				{
 					JsonNode task = e["task"];
-					if ((string)e["status"] == "Locked" && (string)task["location"]["type"] == "slot" && ((JsonArray)task["location"]["value"]).Any(v => (string)v == gameId.ToString()))
+					if ((string)e["status"] == "Locked" && InSlot(task["location"], gameId))
 					{
 						task["progress"] = (long)task["progress"] + ((bool)task["bet_driven"] ? bet : 1);
 						if ((long)task["progress"] >= (long)task["target"])
@@ -301,6 +312,48 @@ namespace GameServer
 					reply.Feature("slot_event_feature", slotEvents.DeepClone());
 				}
 			}
+			JsonObject mission = SingleMission(state, p);
+			if (mission != null && InSlot(mission["task_location"], gameId))
+			{
+				mission["progress"] = Math.Min((long)mission["target"], (long)mission["progress"] + ((bool)mission["bet_driven_mission"] ? bet : 1));
+				JsonObject events = EventQueue(QueueEvent("mission_progress_updated", new JsonObject { ["seconds_left"] = mission["seconds_left"].DeepClone(), ["progress"] = mission["progress"].DeepClone() }));
+				if ((long)mission["progress"] >= (long)mission["target"])
+				{
+					p.Credits += (long)mission["rewards"][0]["value"];
+					reply["player"] = p.ToJson();
+					((JsonArray)events["event_queue"]).Add(QueueEvent("mission_completed", new JsonObject { ["rewards"] = mission["rewards"].DeepClone() }));
+				}
+				reply.Feature("single_mission_feature", events);
+			}
+		}
+
+		/// <summary>Whether a task's location (type "slot", its values the slots' ids) names the game given.</summary>
+		private static bool InSlot(JsonNode location, int gameId)
+		{
+			return (string)location["type"] == "slot" && ((JsonArray)location["value"]).Any(v => (string)v == gameId.ToString());
+		}
+
+		/// <summary>The player's single mission while it runs and is not completed, its seconds_left counted from the first login.</summary>
+		private static JsonObject SingleMission(ServerState state, Player p)
+		{
+			JsonObject mission = Own(state, p, SINGLE_MISSION, "mission");
+			if (mission == null)
+			{
+				return null;
+			}
+			mission["seconds_left"] = p.SecondsLeftFromStart((int)Feature(state, SINGLE_MISSION)["seconds"]);
+			return (long)mission["seconds_left"] > 0 && (long)mission["progress"] < (long)mission["target"] ? mission : null;
+		}
+
+		/// <summary>An event of a feature's event_queue (FeatureEvent), and the feature holding a queue of it.</summary>
+		private static JsonObject QueueEvent(string type, JsonNode payload)
+		{
+			return new JsonObject { ["type"] = type, ["payload"] = payload };
+		}
+
+		private static JsonObject EventQueue(JsonObject first)
+		{
+			return new JsonObject { ["event_queue"] = new JsonArray(first) };
 		}
 
 		/// <summary>The player's slot events while they run, each one's seconds_left counted from the first login.</summary>

@@ -207,17 +207,47 @@ namespace Game.Tests
 			using (HostRun run = new HostRun())
 			{
 				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "RightButtonHolder/SlotEventsLobbyButton/ScrollText@230",
-					"--tap", "lobby-slot:15@240", "--read", "Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "Progress/Label@900", "--tap", "PlayButton@910");
+					"--tap", "lobby-slot:15@240", "--read", "SlotEventsMissionWidget/Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "SlotEventsMissionWidget/Progress/Label@900",
+					"--tap", "PlayButton@910");
 
 				JsonNode slotEvent = run.Server.State.World.Features["slot_events"]["slot_event_feature"]["slots"][0];
 				Assert.Contains("host: frame 230: RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"], output);
-				Assert.Contains("host: frame 330: Progress/Label reads 0%", output);
+				Assert.Contains("host: frame 330: SlotEventsMissionWidget/Progress/Label reads 0%", output);
 				Assert.Contains(output, line => line.EndsWith("popup SlotEventsPopup shown"));
-				Assert.Contains("host: frame 900: Progress/Label reads 100%", output);
+				Assert.Contains("host: frame 900: SlotEventsMissionWidget/Progress/Label reads 100%", output);
 				Assert.Contains("host: frame 910: SlotEventsInfoPopup.OnButtonClicked called on SlotEventsPopup", output);
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("Open", (string)player.Features["slot_events"]["slots"][0]["status"]);
 				Assert.Equal((int)slotEvent["slot_id"], player.LastGameId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// Login's single_mission_feature (mission_started): in the slot its task_location names, the SingleMissionWidget in the
+		/// layout, whose button opens its tooltip, counts the spins (0%, 50%); the second completes it (mission_completed): the
+		/// timer reads COMPLETED, the reward counts up and is paid on the server and the client.
+		/// </summary>
+		[Fact]
+		public void SingleMission_SpinsCompleteTheMission_AndItsRewardIsPaid()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(910, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:15@240",
+					"--read", "SingleMissionWidget/Progress/Label@330", "--tap", "TooltipButton@330", "--tap", "spin@340", "--read", "SingleMissionWidget/Progress/Label@620",
+					"--tap", "spin@630", "--read", "SingleMissionWidget/Timer@900", "--read", "SingleMissionWidget/Reward@905");
+
+				JsonNode mission = run.Server.State.World.Features["single_mission"]["mission"];
+				Assert.Contains("host: frame 330: SingleMissionWidget/Progress/Label reads 0%", output);
+				Assert.Contains("host: frame 330: SingleMissionWidget.WidgetClickedEvent called on SingleMissionWidget", output);
+				Assert.Contains("host: frame 620: SingleMissionWidget/Progress/Label reads 50%", output);
+				Assert.Contains("host: frame 900: SingleMissionWidget/Timer reads COMPLETED", output);
+				Assert.Contains("host: frame 905: SingleMissionWidget/Reward reads " + (Coins(mission, "rewards/0/value") / 100).ToString("N0"), output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(Coins(mission, "target"), (long)player.Features["single_mission"]["progress"]);
+				List<long> balances = Balances(output, "SlotGameState");
+				Assert.Equal(player.Credits, balances.Last());
+				Assert.True(balances.Last() - balances[balances.Count - 2] >= Coins(mission, "rewards/0/value"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
