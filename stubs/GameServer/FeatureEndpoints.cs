@@ -13,6 +13,14 @@
 //     mission, for "seconds" from the first login: sent at login (mission_started, or mission_ongoing once it moved); a
 //     spin in the slot its task_location names moves its progress (by the bet if bet_driven_mission), sent as
 //     mission_progress_updated; at its target it pays its reward (mission_completed) and is not sent again.
+//   tournaments (TournamentsFeatureData: tournament's event_queue; config tournament): the tournament, for "seconds" from
+//     the first login, in every slot: a slot's load sends it (tournament.start until the player joins, then
+//     tournament.ongoing); a spin adds its bet to the player's score (tournament.join at the first, then
+//     tournament.ongoing), with the leaders and players, the world's players and the player by score. Once its time is
+//     over, the next answer (the client polls as its timer ends) sends tournament.ended and tournament.winner, and, to a
+//     player ranked within prize_pool_distribution, its winner_message (an in-app message: messages.messages_queue)
+//     with the winners and the player's prize, which its button's collect_coins pays (/message/action). Off unless
+//     switched on: it runs for seconds only, so that a run sees it end.
 //   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
 //     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
 //   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
@@ -21,6 +29,8 @@
 //   in_app_messages (MessagesQueueSystemData: messages.messages_queue; IAMRequest): the player's queue of messages, sent
 //     at login; a button's action takes its message out of the queue and pays its collect_coins; off unless switched on
 //     (its popup comes up at every start). Its images are served from www/streaming.
+//   in_app_message_config: the in-app messages' config alone (in_app_message_feature: the service on), so that a
+//     message other features send (the tournament's winners) comes up without the welcome queue.
 //   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
@@ -40,6 +50,7 @@ namespace GameServer
 		public const string IN_APP_MESSAGES = "in_app_messages";
 		public const string SLOT_EVENTS = "slot_events";
 		public const string SINGLE_MISSION = "single_mission";
+		public const string TOURNAMENTS = "tournaments";
 
 		public static void Map(WebApplication app, ServerState state)
 		{
@@ -201,8 +212,9 @@ namespace GameServer
 				return Reply.Error(reason);
 			}
 			JsonArray queue = (JsonArray)Own(state, p, IN_APP_MESSAGES, "messages")?["messages_queue"];
+			JsonArray won = (JsonArray)Own(state, p, TOURNAMENTS, "tournament")?["messages_queue"];
 			JsonNode message = null;
-			foreach (JsonNode m in queue ?? new JsonArray())
+			foreach (JsonNode m in (queue ?? new JsonArray()).Concat(won ?? new JsonArray()))
 			{
 				message = (int)m["id"] == f.Int("message_id") ? m : message;
 			}
@@ -215,7 +227,7 @@ namespace GameServer
 			{
 				return Reply.Error(BonusEndpoints.NOT_OFFERED);
 			}
-			queue.Remove(message);
+			((JsonArray)message.Parent).Remove(message);
 			foreach (JsonNode action in (JsonArray)button?["actions"] ?? new JsonArray())
 			{
 				if ((string)action["type"] == "collect_coins")
@@ -325,6 +337,68 @@ namespace GameServer
 				}
 				reply.Feature("single_mission_feature", events);
 			}
+			AddTournament(state, p, reply, bet);
+		}
+
+		/// <summary>
+		/// The tournament's events for an answer: while it runs, start (or ongoing once joined), or for a spin (its bet
+		/// given) join or ongoing with the bet added to the score; once over, ended and winner, the first time.
+		/// </summary>
+		public static void AddTournament(ServerState state, Player p, JsonObject reply, long bet = 0)
+		{
+			JsonObject t = Own(state, p, TOURNAMENTS, "tournament");
+			if (t == null || (bool)t["ended"])
+			{
+				return;
+			}
+			t["seconds_left"] = p.SecondsLeftFromStart((int)Feature(state, TOURNAMENTS)["seconds"]);
+			JsonArray events = new JsonArray();
+			if ((long)t["seconds_left"] > 0)
+			{
+				string type = (bool)t["joined"] ? "tournament.ongoing" : bet > 0 ? "tournament.join" : "tournament.start";
+				t["joined"] = (bool)t["joined"] || bet > 0;
+				t["contribution"] = (long)t["contribution"] + bet;
+				events.Add(QueueEvent(type, TournamentPayload(state, p, t)));
+			}
+			else
+			{
+				t["ended"] = true;
+				JsonObject payload = TournamentPayload(state, p, t);
+				events.Add(QueueEvent("tournament.ended", payload));
+				events.Add(QueueEvent("tournament.winner", new JsonObject { ["id"] = t["id"].DeepClone(), ["theme"] = t["theme"].DeepClone() }));
+				JsonArray leaders = (JsonArray)payload["leaders"];
+				JsonArray prizes = (JsonArray)t["prize_pool_distribution"];
+				int rank = leaders.Select(l => (int)l["player_id"]).ToList().IndexOf(p.Id) + 1;
+				if ((bool)t["joined"] && rank > 0 && rank <= prizes.Count)
+				{
+					JsonNode message = Feature(state, TOURNAMENTS)["winner_message"].DeepClone();
+					JsonArray winners = new JsonArray(leaders.Take(prizes.Count).Select(l => l.DeepClone()).ToArray());
+					message["content"]["payload"] = new JsonObject { ["tournament_id"] = t["id"].DeepClone(), ["bracket_id"] = t["bracket_id"].DeepClone(), ["prize"] = prizes[rank - 1].DeepClone(), ["winners"] = winners };
+					message["content"]["buttons"][0]["actions"][0]["value"] = ((long)prizes[rank - 1]).ToString();
+					t["messages_queue"] = new JsonArray(message);
+					reply.Feature("messages", new JsonObject { ["messages_queue"] = new JsonArray(message.DeepClone()) });
+				}
+			}
+			reply.Feature("tournament", new JsonObject { ["event_queue"] = events });
+		}
+
+		/// <summary>The payload of the tournament's events: the tournament, the player's contribution, its leaders and players (the world's players and the player, by score).</summary>
+		private static JsonObject TournamentPayload(ServerState state, Player p, JsonObject t)
+		{
+			JsonObject payload = (JsonObject)t.DeepClone();
+			List<JsonNode> players = ((JsonArray)Feature(state, TOURNAMENTS)["players"]).Select(o => o.DeepClone()).ToList();
+			if ((bool)t["joined"])
+			{
+				players.Add(new JsonObject { ["player_id"] = p.Id, ["first_name"] = "You", ["score"] = t["contribution"].DeepClone() });
+			}
+			JsonArray board = new JsonArray(players.OrderByDescending(o => (long)o["score"]).ToArray());
+			for (int i = 0; i < board.Count; i++)
+			{
+				board[i]["position"] = i + 1;
+			}
+			payload["leaders"] = board;
+			payload["players"] = board.DeepClone();
+			return payload;
 		}
 
 		/// <summary>Whether a task's location (type "slot", its values the slots' ids) names the game given.</summary>

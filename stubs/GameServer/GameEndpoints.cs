@@ -105,6 +105,7 @@ namespace GameServer
 
 			JsonObject reply = Reply.Ok(p);
 			reply["player"]["lines"] = g.Lines;
+			FeatureEndpoints.AddTournament(state, p, reply);
 			reply["game"] = game;
 			return reply;
 		}

@@ -292,6 +292,7 @@ namespace GameServer
 			JsonObject reply = Reply.Ok(p);
 			reply["poll_settings"] = new JsonObject { ["interval"] = ServerState.POLL_INTERVAL_SECONDS };
 			reply.Feature("hourly_bonus", HourlyFeature(p));
+			FeatureEndpoints.AddTournament(state, p, reply);
 			return reply;
 		}
 

@@ -251,5 +251,40 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// The tournament (switched on: it runs for seconds from the first login): a slot's load brings its widget into the
+		/// layout (tournament.start, rank 0); a spin joins it (tournament.join: the player second of the leaders, the
+		/// leaderboard's first row the best score); as its time ends the client polls and gets tournament.ended and winner
+		/// and the winner message, whose High_IAM popup shows the player's prize and whose button pays it on the client and
+		/// the server.
+		/// </summary>
+		[Fact]
+		public void Tournament_SpinJoinsTheLeaderboard_AndTheWinnerMessagePaysThePrize()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("tournaments");
+				List<string> output = run.Run(1500, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:15@240", "--read", "OpenTabButton/Rank@330",
+					"--tap", "spin@340", "--read", "OpenTabButton/Rank@620", "--tap", "LeaderboardButton@630", "--read", "Leaderboard/Players/TournamentPlayer_default/Score@640",
+					"--read", "TournamentsWinnersLayout/Prize@1000", "--tap", "ActionButton0@1000");
+
+				JsonNode tournament = run.Server.State.World.Features["tournaments"];
+				long prize = Coins(tournament, "tournament/prize_pool_distribution/1");
+				Assert.Contains("host: frame 330: OpenTabButton/Rank reads 0", output);
+				Assert.Contains("host: frame 620: OpenTabButton/Rank reads #2", output);
+				Assert.Contains("host: frame 630: TournamentsWidget.OnButtonClicked called on TournamentSlotWidget_default", output);
+				Assert.Contains("host: frame 640: Leaderboard/Players/TournamentPlayer_default/Score reads " + (Coins(tournament, "players/0/score") / 100).ToString("N0"), output);
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup shown"));
+				Assert.Contains(output, line => line.EndsWith("TournamentsWinnersLayout/Prize reads " + (prize / 100).ToString("N0")));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.True((bool)player.Features["tournaments"]["ended"]);
+				Assert.Empty((JsonArray)player.Features["tournaments"]["messages_queue"]);
+				List<long> balances = Balances(output, "SlotGameState");
+				Assert.Equal(balances[balances.Count - 2] + prize, balances.Last());
+				Assert.Equal(player.Credits, balances.Last());
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
