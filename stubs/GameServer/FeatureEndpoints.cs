@@ -369,7 +369,7 @@ namespace GameServer
 				JsonArray leaders = (JsonArray)payload["leaders"];
 				JsonArray prizes = (JsonArray)t["prize_pool_distribution"];
 				int rank = leaders.Select(l => (int)l["player_id"]).ToList().IndexOf(p.Id) + 1;
-				if ((bool)t["joined"] && rank > 0 && rank <= prizes.Count)
+				if (rank > 0 && rank <= prizes.Count)
 				{
 					JsonNode message = Feature(state, TOURNAMENTS)["winner_message"].DeepClone();
 					JsonArray winners = new JsonArray(leaders.Take(prizes.Count).Select(l => l.DeepClone()).ToArray());
