@@ -106,6 +106,7 @@ namespace GameServer
 
 			JsonObject reply = Reply.Ok(p);
 			reply["player"]["lines"] = g.Lines;
+			FeatureEndpoints.AddTournament(state, p, reply);
 			reply["game"] = game;
 			JackpotEndpoints.AddGameLoad(state, g.Id, reply);
 			return reply;
