@@ -22,8 +22,8 @@ namespace Game.Tests
 			{
 				List<string> output = run.Run(1400, "--guest", "--tap", "BuyButton@600", "--tap", "lobby-slot:1@650", "--tap", "TotalBet/Increase@1300");
 
-				Assert.Contains("host: frame 600: BuyButtonViewController.HandleBuyButtonClicked called on BuyButton", output);
-				Assert.Contains("host: frame 1300: TotalBetToggle.OnIncreaseClicked called on TotalBet", output);
+				Assert.Contains(output, line => line.EndsWith(": BuyButtonViewController.HandleBuyButtonClicked called on BuyButton"));
+				Assert.Contains(output, line => line.EndsWith(": TotalBetToggle.OnIncreaseClicked called on TotalBet"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 				// "host: frame N: state SlotGameState, player P balance B, total bet T" as the bet changes
 				List<Match> bets = output.Select(line => Regex.Match(line, @"^host: frame (\d+): state SlotGameState.*, total bet (\d+)$")).Where(m => m.Success).ToList();

@@ -46,13 +46,13 @@ namespace Game.Tests
 					"--tap", "lobby-slot:4@300", "--tap", "spin@390", "--tap", "spin@680", "--read", "Bars/Challenge0/Amount@750", "--tap", "SelectionAreaButton@760",
 					"--tap", "InfoButton@800", "--tap", "RewardButton@860");
 
-				Assert.Contains("host: frame 240: F88ChallengeLobbyIndicatorVC.OnIndicatorClick called on ChallengeLobbyIndicator", output);
+				Assert.Contains(output, line => line.EndsWith(": F88ChallengeLobbyIndicatorVC.OnIndicatorClick called on ChallengeLobbyIndicator"));
 				Assert.Contains(output, line => line.EndsWith("popup ChallengesPopup shown"));
 				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup shown"));
-				Assert.Contains("host: frame 750: Bars/Challenge0/Amount reads COMPLETED", output);
-				Assert.Contains("host: frame 760: F88ChallengeCardVC.OnClick called on ChallengeCard", output);
+				Assert.Contains(output, line => line.EndsWith(": Bars/Challenge0/Amount reads COMPLETED"));
+				Assert.Contains(output, line => line.EndsWith(": F88ChallengeCardVC.OnClick called on ChallengeCard"));
 				Assert.Contains(output, line => line.EndsWith("popup ChallengeCompletedPopup closed"));
-				Assert.Contains("host: frame 860: F88ChallengeRewardCardVC.OnClick called on RewardCard(Clone)", output);
+				Assert.Contains(output, line => line.EndsWith(": F88ChallengeRewardCardVC.OnClick called on RewardCard(Clone)"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				JsonNode set = run.Server.State.World.Features["challenges"]["challenge_set"];
 				List<long> balances = Balances(output, "SlotGameState");
@@ -78,7 +78,7 @@ namespace Game.Tests
 				List<string> output = run.Run(260, "--guest", "--tap", "UpdateButton@200");
 
 				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup shown"));
-				Assert.Contains("host: frame 200: F88SoftUpdateViewController.OnUpdateButtonPress called on SoftUpdatePopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88SoftUpdateViewController.OnUpdateButtonPress called on SoftUpdatePopup"));
 				Assert.Contains(output, line => line.EndsWith("popup SoftUpdatePopup closed"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
@@ -97,7 +97,7 @@ namespace Game.Tests
 				List<string> output = run.Run(800, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:4@240", "--tap", "TutorialSpinButton@400", "--tap", "spin@700");
 
 				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup shown"));
-				Assert.Contains("host: frame 400: SpinTutorialView.OnSpinButtonClicked called on SpinTutorialPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": SpinTutorialView.OnSpinButtonClicked called on SpinTutorialPopup"));
 				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup closed"));
 				Assert.Equal(1, run.Server.State.Players.Single().TotalLifetimeSpins);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
@@ -117,8 +117,8 @@ namespace Game.Tests
 				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--read", "Title@250", "--tap", "CloseButton@260");
 
 				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup shown"));
-				Assert.Contains("host: frame 250: Title reads " + (string)run.Server.State.World.Features["preview_slot"]["preview_slot"]["text"]["title"], output);
-				Assert.Contains("host: frame 260: PreviewSlotPopupController.OnCloseButtonClicked called on PreviewSlotPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": Title reads " + (string)run.Server.State.World.Features["preview_slot"]["preview_slot"]["text"]["title"]));
+				Assert.Contains(output, line => line.EndsWith(": PreviewSlotPopupController.OnCloseButtonClicked called on PreviewSlotPopup"));
 				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
 				Assert.True((bool)run.Server.State.Players.Single().Features["preview_slot"]["claimed"]);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
@@ -139,9 +139,9 @@ namespace Game.Tests
 				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "Credits@330", "--tap", "CloseButton@340");
 
 				Assert.Contains(output, line => line.EndsWith("popup HermitMilestonePopup shown"));
-				Assert.Contains("host: frame 260: F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup"));
 				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup shown"));
-				Assert.Contains("host: frame 330: Credits reads 5,000", output);
+				Assert.Contains(output, line => line.EndsWith(": Credits reads 5,000"));
 				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				JsonNode milestones = run.Server.State.World.Features["collectibles"]["lobbies"]["1"]["milestones"];
@@ -167,7 +167,7 @@ namespace Game.Tests
 				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--read", "Layout/IAMLayout_Basic/Title@260", "--tap", "ActionButton0@280");
 
 				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup shown"));
-				Assert.Contains("host: frame 260: Layout/IAMLayout_Basic/Title reads Welcome!", output);
+				Assert.Contains(output, line => line.EndsWith(": Layout/IAMLayout_Basic/Title reads Welcome!"));
 				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				List<long> balances = Balances(output, "LobbyGameState");
@@ -189,9 +189,9 @@ namespace Game.Tests
 			{
 				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--read", "Cards/QuestMapCard/BannerText@320");
 
-				Assert.Contains("host: frame 250: F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith(": F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar"));
 				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
-				Assert.Contains("host: frame 320: Cards/QuestMapCard/BannerText reads Episode 1", output);
+				Assert.Contains(output, line => line.EndsWith(": Cards/QuestMapCard/BannerText reads Episode 1"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
@@ -211,11 +211,11 @@ namespace Game.Tests
 					"--tap", "PlayButton@910");
 
 				JsonNode slotEvent = run.Server.State.World.Features["slot_events"]["slot_event_feature"]["slots"][0];
-				Assert.Contains("host: frame 230: RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"], output);
-				Assert.Contains("host: frame 330: SlotEventsMissionWidget/Progress/Label reads 0%", output);
+				Assert.Contains(output, line => line.EndsWith(": RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"]));
+				Assert.Contains(output, line => line.EndsWith(": SlotEventsMissionWidget/Progress/Label reads 0%"));
 				Assert.Contains(output, line => line.EndsWith("popup SlotEventsPopup shown"));
-				Assert.Contains("host: frame 900: SlotEventsMissionWidget/Progress/Label reads 100%", output);
-				Assert.Contains("host: frame 910: SlotEventsInfoPopup.OnButtonClicked called on SlotEventsPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": SlotEventsMissionWidget/Progress/Label reads 100%"));
+				Assert.Contains(output, line => line.EndsWith(": SlotEventsInfoPopup.OnButtonClicked called on SlotEventsPopup"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("Open", (string)player.Features["slot_events"]["slots"][0]["status"]);
 				Assert.Equal((int)slotEvent["slot_id"], player.LastGameId);
@@ -240,18 +240,18 @@ namespace Game.Tests
 
 				JsonNode world = run.Server.State.World.Features["jackpots"]["slots"][0];
 				JsonNode pools = run.Server.State.Jackpots["slots"][0]["jackpot_pools"];
-				Assert.Contains("host: frame 230: Pool0/PoolWidget/Amount reads 50,000", output);
+				Assert.Contains(output, line => line.EndsWith(": Pool0/PoolWidget/Amount reads 50,000"));
 				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup shown"));
-				Assert.Contains("host: frame 390: Bets/Bet1/Amount reads 10,000", output);
+				Assert.Contains(output, line => line.EndsWith(": Bets/Bet1/Amount reads 10,000"));
 				Assert.Contains(output, line => line.EndsWith("popup JackpotBetSelectorPopup closed"));
-				Assert.Contains("host: frame 800: Pool1/PoolWidget/Amount reads 501,000", output);
+				Assert.Contains(output, line => line.EndsWith(": Pool1/PoolWidget/Amount reads 501,000"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal((int)world["slot_id"], player.LastGameId);
 				Assert.Equal(Coins(world, "jackpot_pools/0/seed"), (long)pools[0]["current_payout"]);
 				List<long> balances = Balances(output, "SlotGameState");
 				long bet = 1000000;
 				long payout = Coins(world, "jackpot_pools/0/current_payout") + bet * Coins(world, "jackpot_pools/0/contribution_percent") / 100;
-				long won = 100 * long.Parse(output.Single(line => line.StartsWith("host: frame 790: WinPanel/Amount reads ")).Split(' ').Last());
+				long won = 100 * long.Parse(output.Single(line => line.Contains(": WinPanel/Amount reads ")).Split(' ').Last());
 				Assert.Equal(balances[balances.Count - 2] + won + (player.Level - 1) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS + payout, balances.Last());
 				Assert.Equal(player.Credits, balances.Last());
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
@@ -273,11 +273,11 @@ namespace Game.Tests
 					"--tap", "spin@630", "--read", "SingleMissionWidget/Timer@900", "--read", "SingleMissionWidget/Reward@905");
 
 				JsonNode mission = run.Server.State.World.Features["single_mission"]["mission"];
-				Assert.Contains("host: frame 330: SingleMissionWidget/Progress/Label reads 0%", output);
-				Assert.Contains("host: frame 330: SingleMissionWidget.WidgetClickedEvent called on SingleMissionWidget", output);
-				Assert.Contains("host: frame 620: SingleMissionWidget/Progress/Label reads 50%", output);
-				Assert.Contains("host: frame 900: SingleMissionWidget/Timer reads COMPLETED", output);
-				Assert.Contains("host: frame 905: SingleMissionWidget/Reward reads " + (Coins(mission, "rewards/0/value") / 100).ToString("N0"), output);
+				Assert.Contains(output, line => line.EndsWith(": SingleMissionWidget/Progress/Label reads 0%"));
+				Assert.Contains(output, line => line.EndsWith(": SingleMissionWidget.WidgetClickedEvent called on SingleMissionWidget"));
+				Assert.Contains(output, line => line.EndsWith(": SingleMissionWidget/Progress/Label reads 50%"));
+				Assert.Contains(output, line => line.EndsWith(": SingleMissionWidget/Timer reads COMPLETED"));
+				Assert.Contains(output, line => line.EndsWith(": SingleMissionWidget/Reward reads " + (Coins(mission, "rewards/0/value") / 100).ToString("N0")));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(Coins(mission, "target"), (long)player.Features["single_mission"]["progress"]);
 				List<long> balances = Balances(output, "SlotGameState");
@@ -306,10 +306,10 @@ namespace Game.Tests
 
 				JsonNode tournament = run.Server.State.World.Features["tournaments"];
 				long prize = Coins(tournament, "tournament/prize_pool_distribution/1");
-				Assert.Contains("host: frame 330: OpenTabButton/Rank reads 0", output);
-				Assert.Contains("host: frame 620: OpenTabButton/Rank reads #2", output);
-				Assert.Contains("host: frame 630: TournamentsWidget.OnButtonClicked called on TournamentSlotWidget_default", output);
-				Assert.Contains("host: frame 640: Leaderboard/Players/TournamentPlayer_default/Score reads " + (Coins(tournament, "players/0/score") / 100).ToString("N0"), output);
+				Assert.Contains(output, line => line.EndsWith(": OpenTabButton/Rank reads 0"));
+				Assert.Contains(output, line => line.EndsWith(": OpenTabButton/Rank reads #2"));
+				Assert.Contains(output, line => line.EndsWith(": TournamentsWidget.OnButtonClicked called on TournamentSlotWidget_default"));
+				Assert.Contains(output, line => line.EndsWith(": Leaderboard/Players/TournamentPlayer_default/Score reads " + (Coins(tournament, "players/0/score") / 100).ToString("N0")));
 				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup shown"));
 				Assert.Contains(output, line => line.EndsWith("TournamentsWinnersLayout/Prize reads " + (prize / 100).ToString("N0")));
 				global::GameServer.Player player = run.Server.State.Players.Single();

@@ -16,7 +16,7 @@ namespace Game.Tests
 	///     using (HostRun run = new HostRun())
 	///     {
 	///         List&lt;string&gt; output = run.Run(900, "--guest", "--tap", "BuyButton@300");
-	///         Assert.Contains("host: frame 300: BuyButtonViewController.HandleBuyButtonClicked called on BuyButton", output);
+	///         Assert.Contains(output, line => line.EndsWith(": BuyButtonViewController.HandleBuyButtonClicked called on BuyButton"));
 	///     }
 	/// </code>
 	/// </summary>

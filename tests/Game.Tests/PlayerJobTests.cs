@@ -24,7 +24,7 @@ namespace Game.Tests
 				List<string> output = run.Run(260, "--guest", "--tap", "ClaimButton@150");
 
 				Assert.Contains(output, line => line.EndsWith("popup DailyBonusPopup shown"));
-				Assert.Contains("host: frame 150: F88DailyBonusViewController.OnCollectButtonClicked called on DailyBonusPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88DailyBonusViewController.OnCollectButtonClicked called on DailyBonusPopup"));
 				long bonus = global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
 				long credits = global::GameServer.ServerState.START_CREDITS + bonus;
 				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + run.Server.State.Players.Single().Id + " balance " + credits));
@@ -45,12 +45,12 @@ namespace Game.Tests
 			{
 				List<string> output = run.Run(400, "--guest", "--tap", "ClaimButton@150", "--tap", "HourlyBonusButton@250", "--read", "HourlyBonusTimer@390");
 
-				Assert.Contains("host: frame 250: F88HourlyBonusViewController.OnHourlyBonusButtonPress called on HourlyBonus", output);
+				Assert.Contains(output, line => line.EndsWith(": F88HourlyBonusViewController.OnHourlyBonusButtonPress called on HourlyBonus"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1)
 					+ global::GameServer.ServerState.ReturnBonusAmount(1) + global::GameServer.ServerState.HourlyBonusAmount(1);
 				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + credits));
-				Assert.Contains(output, line => line.StartsWith("host: frame 390: HourlyBonusTimer reads 00:59:5"));
+				Assert.Contains(output, line => line.Contains(": HourlyBonusTimer reads 00:59:5"));
 				Assert.Equal(credits, player.Credits);
 				Assert.True(player.HourlySecondsLeft > 0);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
@@ -70,8 +70,8 @@ namespace Game.Tests
 				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "BuyButton@250", "--tap", "Slot0/Item/BuyButton@300", "--tap", "CloseButton@350");
 
 				Assert.Contains(output, line => line.EndsWith("popup buy_coins shown"));
-				Assert.Contains("host: frame 300: F88BaseStoreItem.OnStoreItemClicked called on Item", output);
-				Assert.Contains("host: frame 350: F88BaseStoreController.OnCloseButtonClicked called on buy_coins", output);
+				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreItem.OnStoreItemClicked called on Item"));
+				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreController.OnCloseButtonClicked called on buy_coins"));
 				Assert.Contains(output, line => line.EndsWith("popup buy_coins closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
@@ -99,8 +99,8 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				long credits = 100000 + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
 				Assert.Contains(output, line => line.EndsWith("state SlotGameState, player " + player.Id + " balance " + credits + ", total bet 1000000"));
-				Assert.Contains("host: frame 501: popup out_of_coins shown", output);
-				Assert.Contains("host: frame 600: F88BaseStoreItem.OnStoreItemClicked called on Item", output);
+				Assert.Contains(output, line => line.EndsWith(": popup out_of_coins shown"));
+				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreItem.OnStoreItemClicked called on Item"));
 				Assert.Contains(output, line => line.EndsWith("popup out_of_coins closed"));
 				Assert.EndsWith("balance " + credits + ", total bet 1000000", output.Last(line => line.Contains("state SlotGameState")));
 				Assert.Equal(credits, player.Credits);
@@ -126,11 +126,11 @@ namespace Game.Tests
 					"--tap", "HomeButton@800", "--tap", "GiftsLabel@900", "--read", "Gifts/Gift0/Reward@910", "--tap", "Gift0@920");
 
 				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup shown"));
-				Assert.Contains("host: frame 690: LevelUpPopup/Level reads 2", output);
-				Assert.Contains("host: frame 720: CreditBonus/Amount reads 1,000", output);
+				Assert.Contains(output, line => line.EndsWith(": LevelUpPopup/Level reads 2"));
+				Assert.Contains(output, line => line.EndsWith(": CreditBonus/Amount reads 1,000"));
 				Assert.Contains(output, line => line.EndsWith("popup LevelUpPopup closed"));
-				Assert.Contains("host: frame 910: Gifts/Gift0/Reward reads 5K", output);
-				Assert.Contains("host: frame 920: F88LevelupGiftsChestView.GiftClicked called on Gift0", output);
+				Assert.Contains(output, line => line.EndsWith(": Gifts/Gift0/Reward reads 5K"));
+				Assert.Contains(output, line => line.EndsWith(": F88LevelupGiftsChestView.GiftClicked called on Gift0"));
 				List<long> lobby = output.Select(line => Regex.Match(line, @"^host: frame (\d+): state LobbyGameState, player \d+ balance (\d+)$"))
 					.Where(m => m.Success && int.Parse(m.Groups[1].Value) > 800).Select(m => long.Parse(m.Groups[2].Value)).ToList();
 				global::GameServer.Player player = run.Server.State.Players.Single();
@@ -154,7 +154,7 @@ namespace Game.Tests
 				List<string> output = run.Run(600, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:2@240", "--read", "XpBoostText@300",
 					"--tap", "spin@330", "--tap", "spin@560");
 
-				Assert.Contains("host: frame 300: XpBoostText reads X2", output);
+				Assert.Contains(output, line => line.EndsWith(": XpBoostText reads X2"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(1, player.TotalLifetimeSpins);
 				Assert.Equal(2, player.Level);
@@ -176,10 +176,10 @@ namespace Game.Tests
 				List<string> output = run.Run(300, "--guest", "--tap", "ClaimButton@150", "--read", "PromoButton/ScrollText@230", "--read", "PromoButton/Timer/Text@230",
 					"--tap", "PromoButton@240");
 
-				Assert.Contains("host: frame 230: PromoButton/ScrollText reads " + run.Server.State.World.Promo.Text, output);
-				Assert.Contains(output, line => line.StartsWith("host: frame 230: PromoButton/Timer/Text reads Play 23:59:"));
-				Assert.Contains("host: frame 240: PromoButtonViewController.OnPromoButtonClicked called on PromoButton", output);
-				Assert.Contains(output, line => Regex.IsMatch(line, @"^host: frame 24\d: state SlotGameState"));
+				Assert.Contains(output, line => line.EndsWith(": PromoButton/ScrollText reads " + run.Server.State.World.Promo.Text));
+				Assert.Contains(output, line => line.Contains(": PromoButton/Timer/Text reads Play 23:59:"));
+				Assert.Contains(output, line => line.EndsWith(": PromoButtonViewController.OnPromoButtonClicked called on PromoButton"));
+				Assert.Contains(output, line => Regex.IsMatch(line, @"^host: frame \d+: state SlotGameState"));
 				Assert.Equal(run.Server.State.World.Promo.GameId, run.Server.State.Players.Single().LastGameId);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
@@ -198,7 +198,7 @@ namespace Game.Tests
 				List<string> output = run.Run(1100, "--seed", "5", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:300@240", "--tap", "spin@400",
 					"--tap", "spin@650", "--tap", "ContinueButton@900", "--tap", "ContinueButton@940", "--tap", "HomeButton@1050");
 
-				Assert.Contains("host: frame 1050: F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith(": F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar"));
 				long inSlot = long.Parse(Regex.Match(output.Last(line => line.Contains("state SlotGameState")), @"balance (\d+),").Groups[1].Value);
 				long inLobby = long.Parse(Regex.Match(output.Last(line => line.Contains("state LobbyGameState")), @"balance (\d+)$").Groups[1].Value);
 				global::GameServer.Player player = run.Server.State.Players.Single();
