@@ -61,6 +61,7 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool bIsActive = true;
 		protected bool bIsVisible = true;
 		protected bool bOKToStopSpinning;
+		protected bool bRenderSymbolCellHighlights;
 		protected bool bIsAnyWayPay;
 		private bool bIgnoreOneXMultipliersInAdditive;
 		protected bool bUseConstantPaylineCycleRate = true;
@@ -157,8 +158,9 @@ namespace RENNOTIA.Foundation.Slot
 		/// The text and multiplier-rule delegates get defaults here so payouts can build text
 		/// without setup. The multiplier-for-payout delegate has no default.
 		/// </summary>
-		public HydraReelSet(bool bShowAsCash = true)
+		public HydraReelSet(bool bShowAsCash = true, bool renderSymbolCellHighlights = true)
 		{
+			bRenderSymbolCellHighlights = renderSymbolCellHighlights;
 			//use the default rules for showing the payout multiplier for payouts.
 			AttachPaylineUsesMultiplierForPayoutDelegate(new DelegatePaylineUsesMultiplierForPayout(DefaultUsesMultiplierForPayout));
 
@@ -3058,6 +3060,11 @@ namespace RENNOTIA.Foundation.Slot
 		public void AttachPaylineRenderer(HydraPaylineRenderer renderer)
 		{
 			paylineRenderer = renderer;
+			// A reel set made without symbol cell highlights keeps its renderer from boxing the winning cells.
+			if (renderer != null && !bRenderSymbolCellHighlights)
+			{
+				renderer.SetDisplayPayboxes(false);
+			}
 		}
 
 		public virtual void RenderPreSymbolLayer()

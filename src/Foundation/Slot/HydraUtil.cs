@@ -18,16 +18,16 @@ namespace RENNOTIA.Foundation.Slot
         /// A money amount given in pennies as text. As cash it reads "$1,234.56" (no cents when
         /// bWholeDollars is set and the amount is whole dollars); otherwise as credits, one credit
         /// a penny ("123,456"). Abbreviated, amounts from a thousand read "1.2K", "3.4M", "5.6B"
-        /// with the given decimals.
+        /// with the given decimals. Asked, cash has a space before its dollar sign.
         /// </summary>
         public static string GetFormattedNumberStringFromPennies(long lPennies, bool bUseCommas = true, bool bWholeDollars = false,
-            bool bAbbreviate = false, int iAbbreviationDecimals = 1, bool bShowAsCash = true)
+            bool bAbbreviate = false, int iAbbreviationDecimals = 1, bool bShowAsCash = true, bool bAddDenomSpaceBeforeDollarSign = false)
         {
             if (!bShowAsCash)
             {
                 return bAbbreviate ? Abbreviate(lPennies, iAbbreviationDecimals) : Group(lPennies, bUseCommas);
             }
-            string sSign = lPennies < 0 ? "-" : string.Empty;
+            string sSign = (lPennies < 0 ? "-" : string.Empty) + (bAddDenomSpaceBeforeDollarSign ? " " : string.Empty);
             long lAbs = System.Math.Abs(lPennies);
             long lDollars = lAbs / 100;
             long lCents = lAbs % 100;

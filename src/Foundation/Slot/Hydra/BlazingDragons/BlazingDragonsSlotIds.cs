@@ -33,4 +33,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		SYM_SAPPHIRE = BlazingDragonsSlotEnums.SYMBOL_FEATURE_REEL5,
 		SYM_MULTIDRAGON = BlazingDragonsSlotEnums.SYMBOL_FEATURE_MIXED
 	}
+
+	/// <summary>
+	/// Worked out from its one use: the collectables set info of the main and free-spin sets gives
+	/// LOSING_SYMBOLS + 3 as the number of symbols the set shows, the 15 of five reels of three rows.
+	/// </summary>
+	public enum BDAnimTileMaps
+	{
+		LOSING_SYMBOLS = 12
+	}
+
+	/// <summary>
+	/// Collectables filter ids: MONEY is the sub-reel id of a reel with no parent reel (255, as
+	/// HydraSlotReel.SetupReelForCollectables builds it), so the filter covers each whole GIG reel.
+	/// </summary>
+	public enum Element
+	{
+		MONEY = 255
+	}
 }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
     /// Loads the artwork, fonts, particles and sounds for the pick bonus round and holds them in
     /// public fields for the media controller and celebrations to read.
     /// </summary>
-    public class HydraDashingDollarsAssetMap : AssetMap
+    public partial class HydraDashingDollarsAssetMap : AssetMap
     {
         private const string _DOC_COORDS = "DashingDollars_Base_Coords";
 

@@ -388,7 +388,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
         private string GetStringFromPennies(long winAmount)
         {
             // Cents are shown only when the bet per line is at least 100 pennies.
-            return HydraUtil.GetFormattedNumberStringFromPennies(winAmount, bAddDenomSpaceBeforeDollarSign: true, bAddCentsIfNecessary: (_lBetPerLine >= 100), bAddCommaSeparators:true, iMinimumPaddingLength: 0, bShowAsCash: _bShowAsCash);
+            return HydraUtil.GetFormattedNumberStringFromPennies(winAmount, bAddDenomSpaceBeforeDollarSign: true, bWholeDollars: (_lBetPerLine >= 100), bUseCommas:true, bShowAsCash: _bShowAsCash);
         }
 
         //  CHANGE_STATE

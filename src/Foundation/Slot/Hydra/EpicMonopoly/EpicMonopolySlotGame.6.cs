@@ -966,7 +966,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
             {
                 // Credit prizes are shown already scaled by the wheel multiplier and the bet per
                 // line, the same as the pending win, except that the card multiplier is left out.
-                return HydraUtil.GetFormattedNumberStringFromPennies(iPrizeValueFromMath * iWheelMultiplier * m_iBetPerLine, true, m_iBetPerLine >= 100, enableGCBalancePointsStyling: true, customFormatID: 1, displayAsCash: ShowAsCash);
+                return HydraUtil.GetFormattedNumberStringFromPennies(iPrizeValueFromMath * iWheelMultiplier * m_iBetPerLine, true, m_iBetPerLine >= 100, bAbbreviate: true, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash);
             }
 
             return string.Empty;

@@ -48,6 +48,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		protected const int CONST_NUM_VISIBLE_ROWS_PER_REEL = 4;
 
 		/// <summary>
+		/// The free-spin retrigger scans the visible rows as the other row loops do (from row 1 up
+		/// to this bound) for the symbol that retriggers: the bonus symbol, which
+		/// GetNumberOfRetriggerSpinsAwarded counts.
+		/// </summary>
+		protected const int iBottomReelIndex = CONST_NUM_VISIBLE_ROWS_PER_REEL;
+
+		protected virtual int GetMultiplierSymbolIndex()
+		{
+			return HydraIDs.BONUS_SYMBOL;
+		}
+
+		/// <summary>
 		/// The two slots of a board prize pair of EpicMonopolyMathModel: the value, then its
 		/// modifier, which is the prize type.
 		/// </summary>

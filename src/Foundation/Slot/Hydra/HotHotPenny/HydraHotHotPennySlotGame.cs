@@ -5,7 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 	/// purpose:
 	///     A wrapper class for Progressive Hot Hot Penny
 	/// </summary>
-	public abstract class HydraHotHotPennySlotGame : HydraReelSlotGame
+	public abstract partial class HydraHotHotPennySlotGame : HydraReelSlotGame
 	{
 		//
 		// public variables
