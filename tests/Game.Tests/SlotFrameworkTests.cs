@@ -8,7 +8,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The slot framework's rules the games rest on: the controller runs its game every frame, a
-	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for.
+	/// pick'em reveals the picked prize and then the others, a wheel lands on the wedge asked for,
+	/// celebrations stopped before their first count-up look up no bangup.
 	/// </summary>
 	public class SlotFrameworkTests
 	{
@@ -178,6 +179,32 @@ namespace Game.Tests
 			{
 				// Ramp up, top speed and slow down take their time (about 1.5 s at 60 frames a second).
 				Assert.True(iFrames > 60);
+			}
+		}
+
+		/// <summary>
+		/// A payout finished before any count-up (as a game's start brings) stops the celebrations
+		/// without a bangup: the bangup index is not worked out yet. Kronos Unleashed's setup, one
+		/// bangup and one stinger for each of its 21 win bands.
+		/// </summary>
+		[Fact]
+		public void CelebrationsStoppedBeforeAnyCountupLookUpNoBangup()
+		{
+			HydraSlotCelebrations celebrations = new HydraSlotCelebrations(false);
+			PhantomSample[] samples = new PhantomSample[21];
+			for (int i = 0; i < samples.Length; i++)
+			{
+				samples[i] = new PhantomSample();
+			}
+			celebrations.InitBaseSamples(samples, samples);
+			celebrations.SetWinAmountsAndCountupDurations(new int[21], new float[21]);
+			try
+			{
+				SlotEventDispatcher.Broadcast(new SlotEventFinishedPayout(-1, 0, 100, 1, false, false, true, string.Empty));
+			}
+			finally
+			{
+				celebrations.RemoveSlotEventListeners();
 			}
 		}
 	}

@@ -1243,12 +1243,12 @@ namespace RENNOTIA.Foundation.Slot
 
         protected virtual PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
-            if (pSamples_BaseCounters != null)
+            // iBangupSampleIndex starts at -1 and is only set by GetCountupDuration: before the
+            // first count-up there is no bangup sample.
+            if (pSamples_BaseCounters != null && iBangupSampleIndex >= 0)
             {
                 // Scales the bangup index onto the sample array by proportion. With the default 18
-                // win bands and 9 samples, index 12 maps to 12 / 18 * 9 = 6. iBangupSampleIndex
-                // starts at -1 and is only set by GetCountupDuration, so call this only after a
-                // payout has computed it.
+                // win bands and 9 samples, index 12 maps to 12 / 18 * 9 = 6.
                 int index = (int)((float)iBangupSampleIndex / ((float)iWinAmounts.Length * 1f) * (float)pSamples_BaseCounters.Length);
                 if (pSamples_BaseCounters[index] != null)
                 {
@@ -1260,7 +1260,7 @@ namespace RENNOTIA.Foundation.Slot
 
         protected virtual PhantomSample GetCelebrationStinger(int iCelebrationLevel)
         {
-            if (pSamples_BaseStingers != null)
+            if (pSamples_BaseStingers != null && iBangupSampleIndex >= 0)
             {
                 // Uses the same proportional mapping as GetCelebrationSample, so a bangup sample
                 // and its stinger always come from the same slot of their own arrays.
