@@ -104,7 +104,8 @@ namespace RENNOTIA.Foundation.Slot
 
         /// <summary>
         /// Runs the game one frame: update, input (when the interface lets input through), draw
-        /// (when visible). Nothing runs before the interface has finished loading the game.
+        /// (when visible), with the frame's mouse and key state read into PhantomUtil for the game
+        /// and cleared after it. Nothing runs before the interface has finished loading the game.
         /// </summary>
         protected virtual void Update()
         {
@@ -115,6 +116,7 @@ namespace RENNOTIA.Foundation.Slot
 
             try
             {
+                PhantomUtil.SetInputInformation();
                 Slot.UpdateGame();
                 if (SlotInterface.InputEnabled && SlotInterface.ShouldSlotHandleInput())
                 {
@@ -124,6 +126,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
                     Slot.Draw();
                 }
+                PhantomUtil.ResetInputData();
             }
             catch (Exception e)
             {

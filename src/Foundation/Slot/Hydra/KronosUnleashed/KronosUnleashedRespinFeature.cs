@@ -1192,9 +1192,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
             // 2 jackpot, 3 pay upgrade, matching the branches in UpdateBonusStates.
             int[] iCHEATPowerupTypeSequence = { 0, 0, 3, 1, 2, 0 };
             int  iMathPowerupOutcomeIndex = 0;
-            // After four row increases the set is 12 rows tall and the math lookup is skipped.
+            // After four row increases the set is 12 rows tall and the math lookup is skipped, as
+            // it is for a power-up landed by a random stop once the math's sequence has run out.
             // Outcome index 0 then gives an expand.
-            if ( _iNumberOfUpgradedRowsIndex != 4 )
+            if ( _iNumberOfUpgradedRowsIndex != 4 && _iCurrentRespinNum <= _mathModel.iRespinSequence.Count )
             {
                 // _iCurrentRespinNum is already incremented for this spin when the reveal runs, so
                 // it is at least 1. Subtracting 1 gives the zero-based spin index.
