@@ -37,13 +37,17 @@ namespace RENNOTIA.Foundation.Slot
         public IPickemBonusMediaController PickemMediaController { get; private set; }
 
         /// <summary>
-        /// Back to the start: the next UpdateBonus plays the intro.
+        /// Back to the start: the next UpdateBonus plays the intro, with every button to pick again.
         /// </summary>
         public void ResetState()
         {
             iState = HydraPickemBonusEnums.STATE_INITIAL;
             iPickedID = -1;
             fNextStateTime = 0f;
+            for (int i = 0; pPalette_Buttons != null && i < pPalette_Buttons.GetNumberOfChildren(); i++)
+            {
+                pPalette_Buttons.SetChildActive(i, true);
+            }
             SetButtonsActive(false);
             PickemMediaController.ResetGFX();
         }

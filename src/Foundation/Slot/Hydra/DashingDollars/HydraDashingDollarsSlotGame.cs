@@ -395,11 +395,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
         }
 
         /// <summary>
-        /// A main-game reel showing a Dashing Dollar symbol adds a coin to the meter.
+        /// Each landed reel stops the next one, so the reels stop in order. A main-game reel
+        /// showing a Dashing Dollar symbol adds a coin to the meter.
         /// </summary>
         public override void HandleReelLandedEvent(int reelSetID, int reelID)
         {
             base.HandleReelLandedEvent(reelSetID, reelID);
+            if (reelID + 1 < pListReelSets[reelSetID].GetNumberOfReels())
+            {
+                pListReelSets[reelSetID].StopReel(reelID + 1);
+            }
 
             if (reelSetID != _DEFAULT_REEL_SET || IsDoingFreeSpins || _iNumCoinsLanded >= _iNUM_COINS)
             {
@@ -544,9 +549,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
             }
         }
 
+        /// <summary>
+        /// The bonuses play over the reels, so the game's layers (their sprites and the dummy
+        /// timer) keep updating, and drawing, while one runs.
+        /// </summary>
         public override void UpdateBonus()
         {
-            base.UpdateBonus();
+            UpdateGameLayers();
             switch (GetCurrentBonusID())
             {
                 case _BONUS_DUMMY_PAYOUT: UpdateDummyPayoutBonus(); break;
@@ -654,8 +663,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
         /// </summary>
         private void UpdatePickemBonus()
         {
+            // Each pick's prize counts up on the win meter as it is won; credits take each step.
+            long lCountedBefore = pSlotCelebrationManager.GetCurrentValue();
+            pSlotCelebrationManager.UpdateAccumulator();
             _pickemBonus.UpdateBonus();
             _pickemBonus.Update();
+            m_iCredits += pSlotCelebrationManager.GetCurrentValue() - lCountedBefore;
             if (!_pickemBonus.IsFinished())
             {
                 return;
@@ -670,12 +683,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars
 
             _pickemBonus.DeInit();
             m_i64BonusWinAmount += _pickemMediaController.TotalWinAmount;
+            // The picks' win joins the spin's winning lines, which the payout after the bonus pays.
+            WinningLineInfo pickemLine = m_CurrentBonusStack.Last().line.Clone();
+            pickemLine.creditsWon = m_i64BonusWinAmount;
+            pickemLine.text = GetBonusPaidText(m_i64BonusWinAmount);
+            GetReelSet(_DEFAULT_REEL_SET).AddWinningLine(pickemLine);
             CheckPayoutStatus();
         }
 
         public override void RenderBonusRound()
         {
-            base.RenderBonusRound();
+            RenderGameLayers();
             if (GetCurrentBonusID() == _BONUS_PICKEM)
             {
                 _pickemBonus.Draw();
