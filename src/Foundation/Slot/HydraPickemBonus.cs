@@ -5,7 +5,8 @@ namespace RENNOTIA.Foundation.Slot
     /// class runs the steps in order (HydraPickemBonusEnums): intro, buttons activated, wait for a
     /// pick, show the picked prize (again from the wait while the controller wants another pick),
     /// show the prizes not picked, outro, pay and leave. Each button of the palette is one pick,
-    /// its index being the pick's id. A timed bonus picks for the player (insta-spins play).
+    /// its index being the pick's id; a new bonus offers every button, and a picked one goes
+    /// inactive, so the buttons still active are the unpicked ones. A timed bonus picks for the player (insta-spins play).
     /// </summary>
     public class HydraPickemBonus
     {
@@ -29,6 +30,7 @@ namespace RENNOTIA.Foundation.Slot
                 for (int i = 0; i < pPalette_Buttons.GetNumberOfChildren(); i++)
                 {
                     int iButtonID = i;
+                    pPalette_Buttons.SetChildActive(i, true);
                     pPalette_Buttons.SetChildButtonEventHandler(i, e => Pick(iButtonID));
                 }
             }
@@ -72,6 +74,11 @@ namespace RENNOTIA.Foundation.Slot
                 if (iPickedID >= 0)
                 {
                     SetButtonsActive(false);
+                    // The picked button is out of play: the unpicked ones still active show theirs.
+                    if (pPalette_Buttons != null && iPickedID < pPalette_Buttons.GetNumberOfChildren())
+                    {
+                        pPalette_Buttons.SetChildActive(iPickedID, false);
+                    }
                     Enter(HydraPickemBonusEnums.STATE_SHOW_PICKED, PickemMediaController.PlayShowPicked(fTime, iPickedID), fTime);
                 }
                 return;
@@ -96,10 +103,6 @@ namespace RENNOTIA.Foundation.Slot
                 case HydraPickemBonusEnums.STATE_SHOW_PICKED:
                     if (PickemMediaController.ShouldPickAgain(iPickedID))
                     {
-                        if (pPalette_Buttons != null && iPickedID < pPalette_Buttons.GetNumberOfChildren())
-                        {
-                            pPalette_Buttons.SetChildActive(iPickedID, false);
-                        }
                         if (bHasMultipleRounds)
                         {
                             Enter(HydraPickemBonusEnums.STATE_ACTIVATE_BUTTONS, PickemMediaController.PlayActivateButtons(fTime), fTime);

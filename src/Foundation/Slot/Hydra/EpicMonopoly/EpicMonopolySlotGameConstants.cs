@@ -70,12 +70,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		}
 
 		/// <summary>
-		/// Community chest card types, as the card modifiers of EpicMonopolySlotEnums.
+		/// Community chest card types, as the card modifiers of EpicMonopolySlotEnums: the card
+		/// that wins all cards is the award-all one (the board adds up every card for it).
 		/// </summary>
 		public enum EEndGamePrizeType
 		{
-			EndCredits = EpicMonopolySlotEnums.CARD_MODIFIER_NONE,
-			Win = EpicMonopolySlotEnums.CARD_MODIFIER_AWARD_ALL,
+			EndCredits = EpicMonopolySlotEnums.CARD_MODIFIER_AWARD_ALL,
+			Win = EpicMonopolySlotEnums.CARD_MODIFIER_NONE,
 			Advance = EpicMonopolySlotEnums.CARD_MODIFIER_EXTRA_ROLL
 		}
 	}
