@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -33,10 +32,7 @@ namespace Game.Tests
 			m_Server = global::GameServer.StandInServer.Start(0);
 			m_Base = Path.Combine(Path.GetTempPath(), "starttolobby_" + Guid.NewGuid().ToString("N"));
 			string root = Path.Combine(m_Base, "Assets", "Resources");
-			CopyFolder(FindProjectResources(), root);
-			File.WriteAllText(Path.Combine(root, "Configuration", "InitialConfig.txt"),
-				"[Startup]\nuniqueId=test\nversion=1.0.0\nbuild=1\n[Server]\nUrl=" + m_Server.Url +
-				"\nServerPurchaseKey=" + global::GameServer.ServerState.DEFAULT_PURCHASE_KEY + "\n[Adjust]\nEnvironment=Sandbox\n");
+			HostRun.CopyResources(root, m_Server.Url);
 			m_PreviousRoot = Resources.RootPath;
 			Resources.RootPath = root;
 			// A fresh install: no player prefs, so the login screen offers its choice.
@@ -66,10 +62,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// From the start to the lobby, then "lobby → slot → spin": the lobby's play button of slot 1, then the slot
-		/// screen's spin button, each pressed through its own pointer handlers; the server's balance moves by the bet,
-		/// the win the game's pays evaluated and the credits of a level gained, and the client shows it. (One test: a
-		/// process makes one client.)
+		/// From the start to the lobby, where a new player's daily bonus popup is claimed, then "lobby → slot → spin": the
+		/// lobby's play button of slot 1, then the slot screen's spin button, each pressed through its own pointer handlers;
+		/// the level the spin gains comes up as the LevelUp popup, stepped through to its end; the server's balance moves
+		/// by the bet, the win the game's pays evaluated and the credits of a level gained, and the client shows it. (One
+		/// test: a process makes one client.)
 		/// </summary>
 		[Fact]
 		public void GuestLoginReachesTheLobby_ThenTheSlotButtonOpensTheSlot_AndItsSpinButtonSpins()
@@ -81,9 +78,14 @@ namespace Game.Tests
 			Assert.NotNull(player);
 			Assert.Equal(player.Credits, F88Client.Instance.F88Player.Credits.ValueLong);
 
+			// A new player's daily bonus comes up first and is claimed.
+			PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+			RunFrames(() => UnityEngine.Object.FindObjectOfType<F88DailyBonusViewController>() != null);
+			ExecuteEvents.Execute(GameObject.Find("ClaimButton"), pointer, ExecuteEvents.pointerClickHandler);
+			RunFrames(() => UnityEngine.Object.FindObjectOfType<F88DailyBonusViewController>() == null && F88Client.Instance.F88Player.Credits.ValueLong == player.Credits);
+
 			long credits = player.Credits;
 			int level = player.Level;
-			PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
 			BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
 			PropertyInfo slotData = typeof(BaseSlotGateViewController).GetProperty("SlotData", all);
 			BaseSlotGateViewController gate = null;
@@ -99,7 +101,12 @@ namespace Game.Tests
 			slot.OnPayout.AddListener(payout => paid += payout.Credits);
 			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerDownHandler);
 			ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerUpHandler);
-			RunFrames(() => player.TotalLifetimeSpins > 0 && slot.SpinState == SGSlotGameSpinState.Idle);
+			// The spin's level gained (its experience passes level 1) comes up as the LevelUp popup, stepped through to its
+			// end; the spin ends once it is closed.
+			RunFrames(() => player.TotalLifetimeSpins > 0 && GameObject.Find("LevelUpPopup/Level") != null && GameObject.Find("LevelUpPopup/Level").GetComponent<UnityEngine.UI.Text>().text.Length > 0);
+			ExecuteEvents.Execute(GameObject.Find("ContinueButton"), pointer, ExecuteEvents.pointerClickHandler);
+			ExecuteEvents.Execute(GameObject.Find("ContinueButton"), pointer, ExecuteEvents.pointerClickHandler);
+			RunFrames(() => slot.SpinState == SGSlotGameSpinState.Idle);
 
 			Assert.True(slot.TotalBet > 0);
 			Assert.Equal(credits - slot.TotalBet + paid + (player.Level - level) * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS, player.Credits);
@@ -131,13 +138,14 @@ namespace Game.Tests
 			});
 		}
 
-		// Frames (in wall-clock time, as the server answers) until the condition holds, at most 30 seconds.
+		// Frames (in wall-clock time, as the server answers) until the condition holds, at most two minutes (the tests that
+		// run the host beside it share a slow machine's cores).
 		private static void RunFrames(Func<bool> done)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
 			while (!done())
 			{
-				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+				Assert.True(clock.Elapsed < TimeSpan.FromMinutes(2), "timed out");
 				UnityEngine.Engine.RunFrame();
 				Thread.Sleep(1);
 			}
@@ -159,33 +167,6 @@ namespace Game.Tests
 				return false;
 			}
 			return state is LobbyGameState;
-		}
-
-		// The project's Assets/Resources, found upward from this source file (the build may be elsewhere).
-		private static string FindProjectResources([CallerFilePath] string sourceFile = "")
-		{
-			for (DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); d != null; d = d.Parent)
-			{
-				string candidate = Path.Combine(d.FullName, "Assets", "Resources");
-				if (Directory.Exists(candidate))
-				{
-					return candidate;
-				}
-			}
-			throw new DirectoryNotFoundException("Assets/Resources");
-		}
-
-		private static void CopyFolder(string from, string to)
-		{
-			Directory.CreateDirectory(to);
-			foreach (string file in Directory.GetFiles(from))
-			{
-				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-			}
-			foreach (string dir in Directory.GetDirectories(from))
-			{
-				CopyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
-			}
 		}
 	}
 }
