@@ -60,7 +60,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
         private void IncrementBankRoll()
         {
+            long lCountedBefore = pSlotCelebrationManager.GetCurrentValue();
             pSlotCelebrationManager.UpdateAccumulator();
+            m_iCredits += pSlotCelebrationManager.GetCurrentValue() - lCountedBefore;
         }
 
         #region Battleboard_ApplyEnhancementsMove
