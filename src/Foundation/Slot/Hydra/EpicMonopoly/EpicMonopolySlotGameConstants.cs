@@ -48,6 +48,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		protected const int CONST_NUM_VISIBLE_ROWS_PER_REEL = 4;
 
 		/// <summary>
+		/// The free-spin retrigger scans the visible rows as the other row loops do (from row 1 up
+		/// to this bound) for the symbol that retriggers: the bonus symbol, which
+		/// GetNumberOfRetriggerSpinsAwarded counts.
+		/// </summary>
+		protected const int iBottomReelIndex = CONST_NUM_VISIBLE_ROWS_PER_REEL;
+
+		protected virtual int GetMultiplierSymbolIndex()
+		{
+			return HydraIDs.BONUS_SYMBOL;
+		}
+
+		/// <summary>
 		/// The two slots of a board prize pair of EpicMonopolyMathModel: the value, then its
 		/// modifier, which is the prize type.
 		/// </summary>
@@ -58,12 +70,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		}
 
 		/// <summary>
-		/// Community chest card types, as the card modifiers of EpicMonopolySlotEnums.
+		/// Community chest card types, as the card modifiers of EpicMonopolySlotEnums: the card
+		/// that wins all cards is the award-all one (the board adds up every card for it).
 		/// </summary>
 		public enum EEndGamePrizeType
 		{
-			EndCredits = EpicMonopolySlotEnums.CARD_MODIFIER_NONE,
-			Win = EpicMonopolySlotEnums.CARD_MODIFIER_AWARD_ALL,
+			EndCredits = EpicMonopolySlotEnums.CARD_MODIFIER_AWARD_ALL,
+			Win = EpicMonopolySlotEnums.CARD_MODIFIER_NONE,
 			Advance = EpicMonopolySlotEnums.CARD_MODIFIER_EXTRA_ROLL
 		}
 	}
