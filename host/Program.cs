@@ -4,8 +4,9 @@
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
 // console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
 // in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
-// comes up ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
-// ("<Class>.<Method> called on <object>").
+// comes up ("popup <name> shown") and goes ("popup <name> closed"), one each time the login screen waits for the player
+// to choose a login ("login screen shown"), and one for each persistent call a button makes ("<Class>.<Method> called on
+// <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -18,7 +19,7 @@
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
-//       of the Text component of the active object WHAT (a name or path, as for --tap)
+//       of the Text component of the active object WHAT (a name or path, as for --tap), or "on"/"off" for a Toggle
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -66,6 +67,7 @@ static class Program
 		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
 		string shownState = null;
 		string shownPopup = null;
+		bool shownChoice = false;
 		HashSet<string> shownPopups = new HashSet<string>();
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
@@ -104,12 +106,14 @@ static class Program
 				if (!popups.Contains(name))
 					Console.WriteLine("host: frame {0}: popup {1} closed", ran, name);
 			shownPopups.IntersectWith(popups);
-			if (guest)
-			{
-				Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
-				if (screen != null)
-					loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
-			}
+			Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
+			// The login choice waits for the player while the login screen's guest button has a listener.
+			bool choice = screen != null && loadingScreenType.GetField("OnGuestConnectClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen) != null;
+			if (choice && !shownChoice)
+				Console.WriteLine("host: frame {0}: login screen shown", ran);
+			shownChoice = choice;
+			if (guest && screen != null)
+				loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 		}
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
@@ -226,16 +230,19 @@ static class Program
 	}
 
 	/// <summary>
-	/// Prints the text of the named object's Text component.
+	/// Prints the text of the named object's Text component, or whether its Toggle is on.
 	/// </summary>
 	static void Read(string what)
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
-		if (label == null)
-			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
-		else
+		UnityEngine.UI.Toggle toggle = target != null ? target.GetComponent<UnityEngine.UI.Toggle>() : null;
+		if (label != null)
 			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+		else if (toggle != null)
+			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, toggle.isOn ? "on" : "off");
+		else
+			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
 	}
 
 	/// <summary>

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The account's jobs from the start, as a new player meets them: settings and logout, Facebook connect, friends'
+	/// gifts and invites, GDPR, email collection, rate-us, support ticket, notifications opt-in, reconnect after an
+	/// error and analytics sending. Each runs the program from its start with its taps and looks at what the client
+	/// shows and what the server stand-in holds.
+	/// </summary>
+	public class AccountJobTests
+	{
+		/// <summary>
+		/// The bottom bar's settings button opens the Settings popup; its music and sound toggles switch off, and after a
+		/// restart the popup shows them off, and they switch on again.
+		/// </summary>
+		[Fact]
+		public void Settings_MusicAndSoundSwitchOff_AndStaySoAfterARestart()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--tap", "MusicToggle@320",
+					"--tap", "SoundToggle@330", "--read", "MusicToggle@340", "--read", "SoundToggle@340");
+
+				Assert.Contains("host: frame 250: F88BaseBottomBarViewController.OnSettingsButtonClicked called on LobbyBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith("popup SettingsPopup shown"));
+				Assert.Contains("host: frame 340: MusicToggle reads off", output);
+				Assert.Contains("host: frame 340: SoundToggle reads off", output);
+
+				output = run.Run(260, "--guest", "--tap", "SettingsButton@150", "--read", "MusicToggle@210", "--read", "SoundToggle@210",
+					"--tap", "MusicToggle@220", "--tap", "SoundToggle@230", "--read", "MusicToggle@240", "--read", "SoundToggle@240");
+
+				Assert.Contains("host: frame 210: MusicToggle reads off", output);
+				Assert.Contains("host: frame 210: SoundToggle reads off", output);
+				Assert.Contains("host: frame 240: MusicToggle reads on", output);
+				Assert.Contains("host: frame 240: SoundToggle reads on", output);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The settings popup's logout restarts the game into configuration and the login screen, which waits for the
+		/// player; its guest button logs the device's player in again.
+		/// </summary>
+		[Fact]
+		public void Logout_ReturnsToTheLoginScreen()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(560, "--tap", "GuestButton@100", "--tap", "ClaimButton@200", "--tap", "SettingsButton@300",
+					"--tap", "LogoutButton@370", "--tap", "GuestButton@500");
+
+				int logout = output.IndexOf("host: frame 370: F88SettingsPopupViewController.LogoutClicked called on SettingsPopup");
+				Assert.True(logout > 0);
+				List<string> after = output.Skip(logout).ToList();
+				int player = run.Server.State.Players.Single().Id;
+				Assert.Contains(after, line => line.StartsWith("host: frame 37") && line.Contains("state ConfigurationState"));
+				int screen = after.FindIndex(line => line.EndsWith("login screen shown"));
+				Assert.True(screen > 0);
+				Assert.Contains(after.Skip(screen), line => line.Contains("state LobbyGameState, player " + player));
+				Assert.True(after.FindIndex(line => line.Contains("state LobbyGameState")) > after.IndexOf("host: frame 500: F88ClientLoadingScreen.OnGuestButtonClicked called on ClientLoadingScreen(Clone)"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+	}
+}
