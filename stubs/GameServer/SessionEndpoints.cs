@@ -327,6 +327,8 @@ namespace GameServer
 			{
 				p.FacebookToken = token;
 				merge["is_switch"] = false;
+				// The client keeps the merged account's uuid as its device's.
+				merge["new_uuid"] = p.Uuid;
 			}
 			JsonObject reply = Reply.Ok(p);
 			reply["switch_account"] = merge;

@@ -64,5 +64,28 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// The settings popup's Facebook button signs the stand-in user in and connects the guest's account to it
+		/// (/connect/facebook): the popup closes on the merge, the server holds the run's token, and the settings popup
+		/// no longer offers the connection.
+		/// </summary>
+		[Fact]
+		public void FacebookConnect_FromSettings_ConnectsThePlayer()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(460, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--tap", "FacebookConnectButton@320",
+					"--tap", "SettingsButton@400", "--tap", "FacebookConnectButton@440");
+
+				Assert.Contains("host: frame 320: F88SettingsPopupViewController.FacebookIncentiveClicked called on SettingsPopup", output);
+				Assert.Contains(output, line => line.StartsWith("host: frame 3") && line.EndsWith("popup SettingsPopup closed"));
+				Assert.Contains("host: tap FacebookConnectButton at frame 440: nothing to press", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.StartsWith("stand-in-token-", player.FacebookToken);
+				Assert.Equal("facebook", (string)player.ToJson()["user_attributes"]["login_type"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
