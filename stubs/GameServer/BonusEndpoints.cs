@@ -2,9 +2,9 @@
 // F88HourlyCollectRequest/-Response), level-up gifts (F88LevelupGiftModel, F88LevelupGiftsController: the
 // level_up_gifts feature, F88LevelupGiftsFeatureData), challenges (F88ChallengesClaimRequest), milestones
 // (F88MilestoneClaimRequest), featured-slot previews (F88ClaimPreviewPopupRequest), in-app message actions
-// (IAMRequest/IAMResponse) and social gifts (F88SocialZoneRequest). A claim is answered from what the stand-in offered
-// the player: the level-up gifts of www/world.json from the player's first level gained, while their time lasts; it
-// offers no challenges, milestones, previews, messages or friends' gifts, so claiming one is refused ("not_offered").
+// (IAMRequest/IAMResponse). A claim is answered from what the stand-in offered the player: the level-up gifts of
+// www/world.json from the player's first level gained, while their time lasts; it offers no challenges, milestones,
+// previews or messages, so claiming one is refused ("not_offered"). Friends' gifts: SocialEndpoints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -29,16 +29,6 @@ namespace GameServer
 			app.Answer(state, "/milestone/claim/{player_id}/{milestone_id}", f => NotOffered(state, f, "player_id"));
 			app.Answer(state, "/featured_slots/preview/claim/{game_id}/{phase}/{player_id}", f => NotOffered(state, f, "player_id"));
 			app.Answer(state, "/message/action/{player_id}/{message_id}/{button_id}", f => NotOffered(state, f, "player_id"));
-
-			app.Answer(state, "/social/gift/collect/{player_id}/{gift_index}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/social/gift/send_and_collect/{player_id}/{gift_index}/{gifted}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/social/hermit/collect/{player_id}/{gift_index}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/social/system/collect/{player_id}/{gift_index}", f => NotOffered(state, f, "player_id"));
-			app.Answer(state, "/social/gift/send/{player_id}", f => Remember(state, f, "gifts_sent", "gifted"));
-			app.Answer(state, "/social/invite/send/{player_id}", f => Remember(state, f, "invites_sent", "invites"));
-			app.Answer(state, "/social/send_and_collect_all/{player_id}", f => Remember(state, f, "gifts_sent", "gifted"));
-			app.Answer(state, "/social/invite/collect/{player_id}", f => Nothing(state, f, "player_id"));
-			app.Answer(state, "/social/tab/collect/{player_id}", f => Nothing(state, f, "player_id"));
 		}
 
 		/// <summary>
@@ -184,7 +174,7 @@ namespace GameServer
 			return o;
 		}
 
-		private static JsonObject NotOffered(ServerState state, Fields f, string idField)
+		public static JsonObject NotOffered(ServerState state, Fields f, string idField)
 		{
 			string reason;
 			Player p = state.Authorize(f, idField, out reason);
@@ -194,32 +184,11 @@ namespace GameServer
 		/// <summary>
 		/// "Collect all" of something never offered: nothing to collect, nothing changes.
 		/// </summary>
-		private static JsonObject Nothing(ServerState state, Fields f, string idField)
+		public static JsonObject Nothing(ServerState state, Fields f, string idField)
 		{
 			string reason;
 			Player p = state.Authorize(f, idField, out reason);
 			return p == null ? Reply.Error(reason) : Reply.Ok(p);
-		}
-
-		/// <summary>
-		/// Keeps the comma-separated ids the player sent something to.
-		/// </summary>
-		private static JsonObject Remember(ServerState state, Fields f, string flag, string field)
-		{
-			string reason;
-			Player p = state.Authorize(f, "player_id", out reason);
-			if (p == null)
-			{
-				return Reply.Error(reason);
-			}
-			if (string.IsNullOrEmpty(f[field]))
-			{
-				return Reply.Error("missing_" + field);
-			}
-			string before;
-			p.Flags.TryGetValue(flag, out before);
-			p.Flags[flag] = string.IsNullOrEmpty(before) ? f[field] : before + "," + f[field];
-			return Reply.Ok(p);
 		}
 	}
 }

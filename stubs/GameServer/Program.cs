@@ -1,6 +1,6 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
-// the player state it keeps in memory.
+// the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
 //   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
 using System;
@@ -49,6 +49,7 @@ namespace GameServer
 			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
 				server.State.StartCredits = startCredits;
+				server.State.Log = Console.WriteLine;
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.
 				server.WaitForShutdown();
@@ -91,6 +92,7 @@ namespace GameServer
 			ShopEndpoints.Map(app, state);
 			BonusEndpoints.Map(app, state);
 			PlayerEndpoints.Map(app, state);
+			SocialEndpoints.Map(app, state);
 			AssetEndpoints.Map(app, state);
 			app.MapFallback(ctx => Reply.Send(ctx, Reply.Error("unknown_endpoint")));
 

@@ -65,6 +65,10 @@ namespace GameServer
 				{
 					reply = handler(fields);
 				}
+				if (state.Log != null)
+				{
+					state.Log(ctx.Request.Method + " " + ctx.Request.Path + " -> " + (string)reply["status"] + (reply["reason"] != null ? " " + (string)reply["reason"] : ""));
+				}
 				await Send(ctx, reply);
 			});
 		}

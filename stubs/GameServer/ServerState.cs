@@ -36,6 +36,9 @@ namespace GameServer
 
 		public string PurchaseKey { get; private set; }
 
+		/// <summary>Where each request answered is logged (method, path, status), or null: the command line logs to the console.</summary>
+		public Action<string> Log { get; set; }
+
 		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
 		public long StartCredits { get; set; } = START_CREDITS;
 
@@ -178,7 +181,27 @@ namespace GameServer
 			Flags = new Dictionary<string, string>();
 			ExcludedFriends = new Dictionary<string, HashSet<string>>();
 			ClaimedGifts = new HashSet<int>();
+			SocialGifts = new List<SocialGift>();
+			foreach (string friend in state.World.Social != null ? state.World.Social.Gifts : new List<string>())
+			{
+				SocialGifts.Add(new SocialGift { FriendId = friend });
+			}
+			GiftedFriends = new List<string>();
+			InvitedFriends = new List<string>();
 		}
+
+		/// <summary>A gift a friend sent the player (the friend's Facebook id), and when the player collected it.</summary>
+		public sealed class SocialGift
+		{
+			public string FriendId;
+			public DateTime? CollectedAt;
+		}
+
+		/// <summary>The friends' gifts the player has received (www/world.json's social_zone gifts, from the start).</summary>
+		public List<SocialGift> SocialGifts { get; private set; }
+		/// <summary>The friends the player has sent a gift to, and those invited (Facebook ids).</summary>
+		public List<string> GiftedFriends { get; private set; }
+		public List<string> InvitedFriends { get; private set; }
 
 		public int Id { get; private set; }
 		public string Uuid { get; private set; }
@@ -416,6 +439,19 @@ namespace GameServer
 			public int Priority;
 		}
 
+		/// <summary>
+		/// The social zone: the cards shown (card type, how many; -1 all), the gifts a new player has waiting (the
+		/// senders' Facebook ids), each gift's coins, the gifts collectable a day and the bonus of an accepted invite.
+		/// </summary>
+		public sealed class SocialZone
+		{
+			public List<KeyValuePair<int, int>> Display = new List<KeyValuePair<int, int>>();
+			public List<string> Gifts = new List<string>();
+			public long GiftCoins;
+			public int GiftCollectsADay;
+			public long AcceptedInvitesBonus;
+		}
+
 		public List<Popup> Popups = new List<Popup>();
 		public List<Lobby> Lobbies = new List<Lobby>();
 		public List<Store> Stores = new List<Store>();
@@ -426,6 +462,8 @@ namespace GameServer
 		public int XpBoostSeconds;
 		/// <summary>The promo slot offered, or null.</summary>
 		public PromoSlot Promo;
+		/// <summary>The social zone offered, or null.</summary>
+		public SocialZone Social;
 
 		public Game FindGame(int id)
 		{
@@ -514,6 +552,19 @@ namespace GameServer
 				foreach (JsonNode g in (JsonArray)gifts["gifts"] ?? new JsonArray())
 				{
 					w.LevelUpGifts.Gifts.Add(new Gift { Id = (int)g["id"], UnlockLevel = (int)g["unlock_level"], Coins = (long)g["coins"] });
+				}
+			}
+			JsonNode social = doc["social_zone"];
+			if (social != null)
+			{
+				w.Social = new SocialZone { GiftCoins = (long)social["gift_coins"], GiftCollectsADay = (int)social["gift_collects_a_day"], AcceptedInvitesBonus = (long?)social["accepted_invites_bonus"] ?? 0 };
+				foreach (JsonNode card in (JsonArray)social["display_configuration"])
+				{
+					w.Social.Display.Add(new KeyValuePair<int, int>((int)card["type"], (int)card["amount"]));
+				}
+				foreach (JsonNode g in (JsonArray)social["gifts"] ?? new JsonArray())
+				{
+					w.Social.Gifts.Add((string)g["friend_id"]);
 				}
 			}
 			return w;

@@ -145,6 +145,7 @@ namespace GameServer
 			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
+			SocialEndpoints.AddSocialZone(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;

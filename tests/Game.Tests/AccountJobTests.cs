@@ -87,5 +87,35 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// A player logged in with Facebook opens the social zone from the lobby bar's gift button: the first friend's
+		/// gift card collects and sends a gift back through the Facebook request dialog (/social/gift/send_and_collect),
+		/// the same friend's second gift, that friend gifted already, is collected alone (/social/gift/collect), each
+		/// raising the balance; the invite button invites the friends the dialog offers (/social/invite/send).
+		/// </summary>
+		[Fact]
+		public void SocialZone_FriendsGiftsCollected_AndFriendsInvited()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(600, "--tap", "FacebookButton@100", "--tap", "ClaimButton@200", "--tap", "GiftButton@300",
+					"--tap", "Cards/SocialCard(Clone)/ActionButton@360", "--tap", "Cards/SocialCard(Clone)/ActionButton@450", "--tap", "InvitePanel/InviteButton@520");
+
+				Assert.Contains(output, line => line.EndsWith("popup SocialZonePopup shown"));
+				Assert.Contains("host: frame 450: F88SocialCardViewController.OnActionButtonPressed called on SocialCard(Clone)", output);
+				Assert.Contains("host: frame 520: F88SocialZoneViewController.OnInviteButtonClicked called on SocialZonePopup", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long daily = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
+				long gift = run.Server.State.World.Social.GiftCoins;
+				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + (daily + gift)));
+				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + (daily + 2 * gift)));
+				Assert.Equal(daily + 2 * gift, player.Credits);
+				Assert.Equal(new[] { true, true, false }, player.SocialGifts.Select(g => g.CollectedAt != null));
+				Assert.Equal(new[] { Facebook.Unity.FB.FRIENDS[0, 0] }, player.GiftedFriends);
+				Assert.Equal(new[] { Facebook.Unity.FB.INVITABLE_FRIENDS[0, 0] }, player.InvitedFriends);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
