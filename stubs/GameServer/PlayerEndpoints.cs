@@ -27,6 +27,38 @@ namespace GameServer
 			app.Answer(state, "/facebook_post/info/{id}/{type}", f => Reply.Ok(null));
 		}
 
+		/// <summary>
+		/// The features of world.json's offers named, each when the server offers it (ServerState.Offered) and the player
+		/// has not answered it yet: GDPR consent accepted, an email given, a rating given, notifications accepted.
+		/// </summary>
+		public static void AddOffers(ServerState state, Player p, JsonObject reply, params string[] names)
+		{
+			foreach (string name in names)
+			{
+				JsonObject feature;
+				if (state.Offered.Contains(name) && state.World.Offers.TryGetValue(name, out feature) && !Answered(p, name))
+				{
+					reply.Feature(name, feature.DeepClone());
+				}
+			}
+		}
+
+		private static bool Answered(Player p, string offer)
+		{
+			switch (offer)
+			{
+				case "gdpr_privacy_policy":
+					return p.Flags.ContainsKey("gdpr_accepted");
+				case "email_collection":
+					return p.Email != null;
+				case "rate_us":
+					return p.Flags.ContainsKey("rating");
+				case "notifications_request":
+					return p.Flags.ContainsKey("notifications");
+			}
+			return false;
+		}
+
 		private static JsonObject Flag(ServerState state, Fields f, string flag, string value)
 		{
 			string reason;

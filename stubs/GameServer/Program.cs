@@ -1,9 +1,12 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
+//     --offer: features of www/world.json's offers to send (gdpr_privacy_policy, notifications_request, email_collection,
+//       rate_us), each until the player answers it; without, none is sent (each opens a popup in front of the player)
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -24,6 +27,7 @@ namespace GameServer
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
+			List<string> offers = new List<string>();
 			foreach (string arg in args)
 			{
 				int p;
@@ -39,9 +43,13 @@ namespace GameServer
 				{
 					startCredits = long.Parse(arg.Substring("--start-credits=".Length));
 				}
+				else if (arg.StartsWith("--offer="))
+				{
+					offers.AddRange(arg.Substring("--offer=".Length).Split(','));
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…]");
 					return 2;
 				}
 			}
@@ -49,6 +57,7 @@ namespace GameServer
 			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
 				server.State.StartCredits = startCredits;
+				server.State.Offered.UnionWith(offers);
 				server.State.Log = Console.WriteLine;
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.

@@ -36,6 +36,12 @@ namespace GameServer
 
 		public string PurchaseKey { get; private set; }
 
+		/// <summary>
+		/// The features of world.json's offers the server sends (its option --offer): each opens a popup in front of
+		/// the player, so none is sent unless asked for.
+		/// </summary>
+		public HashSet<string> Offered { get; private set; } = new HashSet<string>();
+
 		/// <summary>Where each request answered is logged (method, path, status), or null: the command line logs to the console.</summary>
 		public Action<string> Log { get; set; }
 
@@ -464,6 +470,8 @@ namespace GameServer
 		public PromoSlot Promo;
 		/// <summary>The social zone offered, or null.</summary>
 		public SocialZone Social;
+		/// <summary>The features the server sends when asked to (ServerState.Offered), by name: the feature as sent.</summary>
+		public Dictionary<string, JsonObject> Offers = new Dictionary<string, JsonObject>();
 
 		public Game FindGame(int id)
 		{
@@ -553,6 +561,10 @@ namespace GameServer
 				{
 					w.LevelUpGifts.Gifts.Add(new Gift { Id = (int)g["id"], UnlockLevel = (int)g["unlock_level"], Coins = (long)g["coins"] });
 				}
+			}
+			foreach (KeyValuePair<string, JsonNode> offer in (JsonObject)doc["offers"] ?? new JsonObject())
+			{
+				w.Offers[offer.Key] = (JsonObject)offer.Value;
 			}
 			JsonNode social = doc["social_zone"];
 			if (social != null)

@@ -146,6 +146,7 @@ namespace GameServer
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
 			SocialEndpoints.AddSocialZone(state, p, reply);
+			PlayerEndpoints.AddOffers(state, p, reply, "gdpr_privacy_policy");
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;

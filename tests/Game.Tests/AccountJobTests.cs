@@ -117,5 +117,31 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With the server offering GDPR consent, login's gdpr_privacy_policy feature opens the Gdpr popup with its text;
+		/// accept sends the consent (/gdpr_privacy_policy/accept) and closes it, and the next start asks no more.
+		/// </summary>
+		[Fact]
+		public void Gdpr_ConsentAccepted_IsAskedNoMore()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.Offered.Add("gdpr_privacy_policy");
+				List<string> output = run.Run(200, "--guest", "--read", "GdprPopup/Body@140", "--tap", "AcceptButton@150");
+
+				Assert.Contains(output, line => line.EndsWith("popup GdprPopup shown"));
+				Assert.Contains("host: frame 140: GdprPopup/Body reads " + (string)run.Server.State.World.Offers["gdpr_privacy_policy"]["body_text"], output);
+				Assert.Contains("host: frame 150: F88GdprPopupViewController.OnAcceptClicked called on GdprPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup GdprPopup closed"));
+				Assert.True(run.Server.State.Players.Single().Flags.ContainsKey("gdpr_accepted"));
+
+				output = run.Run(150, "--guest");
+
+				Assert.Contains(output, line => line.Contains("state LobbyGameState"));
+				Assert.DoesNotContain(output, line => line.EndsWith("popup GdprPopup shown"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
