@@ -18,6 +18,8 @@
 //       spin            the slot's spin button
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
+//     --type WHAT@FRAME=TEXT: types TEXT into the InputField of the active object WHAT before that frame, as a player does
+//       (the field takes the text and ends its edit)
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
 //       of the Text component of the active object WHAT (a name or path, as for --tap), or "on"/"off" for a Toggle
 using System;
@@ -34,6 +36,7 @@ static class Program
 		bool guest = false;
 		List<KeyValuePair<int, string>> taps = new List<KeyValuePair<int, string>>();
 		List<KeyValuePair<int, string>> reads = new List<KeyValuePair<int, string>>();
+		List<KeyValuePair<int, string[]>> types = new List<KeyValuePair<int, string[]>>();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string arg = args[i];
@@ -45,6 +48,13 @@ static class Program
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
 			else if (arg == "--read" && i + 1 < args.Length)
 				reads.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+			else if (arg == "--type" && i + 1 < args.Length)
+			{
+				// WHAT@FRAME=TEXT: the text may hold '@' and '='; WHAT and FRAME don't.
+				string what = args[++i].Substring(0, args[i].IndexOf('@'));
+				string rest = args[i].Substring(what.Length + 1);
+				types.Add(new KeyValuePair<int, string[]>(int.Parse(rest.Substring(0, rest.IndexOf('='))), new[] { what, rest.Substring(rest.IndexOf('=') + 1) }));
+			}
 			else
 				frames = int.Parse(arg);
 		}
@@ -77,6 +87,9 @@ static class Program
 			foreach (KeyValuePair<int, string> tap in taps)
 				if (tap.Key == ran)
 					Tap(tap.Value);
+			foreach (KeyValuePair<int, string[]> type in types)
+				if (type.Key == ran)
+					TypeText(type.Value[0], type.Value[1]);
 			foreach (KeyValuePair<int, string> read in reads)
 				if (read.Key == ran)
 					Read(read.Value);
@@ -243,6 +256,25 @@ static class Program
 			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, toggle.isOn ? "on" : "off");
 		else
 			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
+	}
+
+	/// <summary>
+	/// Types the text into the named object's InputField as a player does: the field is focused, takes the text and
+	/// ends its edit (onValueChanged, then onEndEdit).
+	/// </summary>
+	static void TypeText(string what, string text)
+	{
+		GameObject target = GameObject.Find(what);
+		UnityEngine.UI.InputField field = target != null ? target.GetComponent<UnityEngine.UI.InputField>() : null;
+		if (field == null)
+		{
+			Console.WriteLine("host: type {0} at frame {1}: no such input field", what, Time.frameCount);
+			return;
+		}
+		Console.WriteLine("host: type {0} at frame {1}: {2}", what, Time.frameCount, text);
+		field.ActivateInputField();
+		field.text = text;
+		field.DeactivateInputField();
 	}
 
 	/// <summary>

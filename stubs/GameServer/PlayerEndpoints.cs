@@ -84,6 +84,12 @@ namespace GameServer
 			{
 				return Reply.Error("invalid_email");
 			}
+			// The first address given earns the reward the email_collection feature offered.
+			JsonObject offer;
+			if (p.Email == null && state.Offered.Contains("email_collection") && state.World.Offers.TryGetValue("email_collection", out offer))
+			{
+				p.Credits += (long)offer["reward"];
+			}
 			p.Email = email;
 			return Reply.Ok(p);
 		}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -140,6 +141,35 @@ namespace Game.Tests
 
 				Assert.Contains(output, line => line.Contains("state LobbyGameState"));
 				Assert.DoesNotContain(output, line => line.EndsWith("popup GdprPopup shown"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// With the server offering email collection, slot 1's winning spin (the seed fixes it) opens the EmailCollection
+		/// popup once the level-up popup is gone; a malformed address is refused on the client, a good one is submitted
+		/// (/email_collection/submit), earns the offered reward and closes the popup.
+		/// </summary>
+		[Fact]
+		public void EmailCollection_AfterAWin_MalformedRefused_GoodOneRewarded()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.Offered.Add("email_collection");
+				List<string> output = run.Run(820, "--seed", "6", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
+					"--tap", "ContinueButton@580", "--tap", "ContinueButton@620", "--type", "EmailInput@700=not-an-email", "--tap", "SubmitButton@710",
+					"--read", "EmailInput/Placeholder@720", "--type", "EmailInput@760=player@example.com", "--tap", "SubmitButton@770");
+
+				Assert.Contains(output, line => line.EndsWith("popup EmailCollectionPopup shown"));
+				Assert.Contains("host: frame 720: EmailInput/Placeholder reads * Invalid email address", output);
+				Assert.Contains(output, line => line.EndsWith("popup EmailCollectionPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal("player@example.com", player.Email);
+				long reward = (long)run.Server.State.World.Offers["email_collection"]["reward"];
+				string won = output.Take(output.IndexOf("host: tap SubmitButton at frame 770")).Last(line => line.Contains("state SlotGameState"));
+				long beforeSubmit = long.Parse(Regex.Match(won, @"balance (\d+)").Groups[1].Value);
+				Assert.Contains(output, line => line.EndsWith("balance " + (beforeSubmit + reward) + ", total bet 200000"));
+				Assert.Equal(beforeSubmit + reward, player.Credits);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
