@@ -107,6 +107,13 @@ namespace GameServer
 			{
 				return Reply.Error("invalid_rating");
 			}
+			// The first rating earns what the rate_us feature offered: the rate reward from the rating screen (five stars),
+			// the feedback reward from the feedback screen.
+			JsonObject offer;
+			if (!p.Flags.ContainsKey("rating") && state.Offered.Contains("rate_us") && state.World.Offers.TryGetValue("rate_us", out offer))
+			{
+				p.Credits += (long)offer[f["UserInput"] == "rate_us" ? "rate_us_reward_value" : "feedback_reward_value"];
+			}
 			p.Flags["rating"] = rating.ToString();
 			p.Flags["rating_input"] = f["UserInput"];
 			return Reply.Ok(p);

@@ -173,5 +173,34 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With the server offering rate-us, slot 1's big win (the seed fixes it: over three times the bet) opens the
+		/// RateUs popup once the level-up popup is gone; five stars lead to the rating screen, whose rate button closes
+		/// the popup, which claims (/rate_us/clicked/rate_us/…/5) the offered rate reward and opens the store's page.
+		/// </summary>
+		[Fact]
+		public void RateUs_AfterABigWin_FiveStarsClaimTheRateReward()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.Offered.Add("rate_us");
+				List<string> output = run.Run(860, "--seed", "29", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
+					"--tap", "ContinueButton@600", "--tap", "ContinueButton@640", "--tap", "Stars/Star4@720", "--tap", "RateButton@800");
+
+				Assert.Contains(output, line => line.EndsWith("popup RateUsPopup shown"));
+				Assert.Contains("host: frame 720: F88RateUsViewController.OnStarClicked called on RateUsPopup", output);
+				Assert.Contains("host: frame 800: F88RateUsViewController.OnRateButtonPress called on RateUsPopup", output);
+				Assert.Contains(output, line => line.EndsWith("popup RateUsPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal("5", player.Flags["rating"]);
+				Assert.Equal("rate_us", player.Flags["rating_input"]);
+				string won = output.Take(output.IndexOf("host: tap RateButton at frame 800")).Last(line => line.Contains("state SlotGameState"));
+				long reward = (long)run.Server.State.World.Offers["rate_us"]["rate_us_reward_value"];
+				Assert.Equal(long.Parse(Regex.Match(won, @"balance (\d+)").Groups[1].Value) + reward, player.Credits);
+				Assert.Contains(output, line => line.EndsWith("balance " + player.Credits + ", total bet 200000"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
