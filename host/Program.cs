@@ -11,7 +11,9 @@
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
 //     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
-//       down, up, click; see Press); "nothing to press" is printed when there is no such active object. WHAT is
+//       down, up, click; see Press). As a player waits for a button to show, a tap whose object is not there yet is
+//       made as soon as it is, and the taps and reads after it wait behind it; "nothing to press" is printed for a tap
+//       whose object never came up before the run ended. WHAT is
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
@@ -19,11 +21,13 @@
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
 //     --type WHAT@FRAME=TEXT: types TEXT into the InputField of the active object WHAT before that frame, as a player does
-//       (the field takes the text and ends its edit)
+//       (the field takes the text and ends its edit); it waits as a tap does
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
-//       of the Text component of the active object WHAT (a name or path, as for --tap), or "on"/"off" for a Toggle
+//       of the Text component of the active object WHAT (a name or path, as for --tap), or "on"/"off" for a Toggle; it
+//       waits as a tap does
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -34,30 +38,30 @@ static class Program
 	{
 		int frames = 600;
 		bool guest = false;
-		List<KeyValuePair<int, string>> taps = new List<KeyValuePair<int, string>>();
-		List<KeyValuePair<int, string>> reads = new List<KeyValuePair<int, string>>();
-		List<KeyValuePair<int, string[]>> types = new List<KeyValuePair<int, string[]>>();
+		// Taps, reads and typing in the order of their frames (those of one frame in the order given).
+		List<KeyValuePair<int, string>> actions = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string arg = args[i];
 			if (arg == "--guest")
 				guest = true;
 			else if (arg == "--tap" && i + 1 < args.Length)
-				taps.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else if (arg == "--seed" && i + 1 < args.Length)
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
 			else if (arg == "--read" && i + 1 < args.Length)
-				reads.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "read:" + args[i].Split('@')[0]));
 			else if (arg == "--type" && i + 1 < args.Length)
 			{
 				// WHAT@FRAME=TEXT: the text may hold '@' and '='; WHAT and FRAME don't.
 				string what = args[++i].Substring(0, args[i].IndexOf('@'));
 				string rest = args[i].Substring(what.Length + 1);
-				types.Add(new KeyValuePair<int, string[]>(int.Parse(rest.Substring(0, rest.IndexOf('='))), new[] { what, rest.Substring(rest.IndexOf('=') + 1) }));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(rest.Substring(0, rest.IndexOf('='))), "type:" + what + "=" + rest.Substring(rest.IndexOf('=') + 1)));
 			}
 			else
 				frames = int.Parse(arg);
 		}
+		actions = actions.OrderBy(action => action.Key).ToList();
 		// A button's persistent calls (its onClick saved with the prefab) are printed as they are made.
 		UnityEngine.Engine.PersistentCallMade = (target, method) =>
 			Console.WriteLine("host: frame {0}: {1} called on {2}", Time.frameCount, method, target.name);
@@ -84,15 +88,10 @@ static class Program
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
-			foreach (KeyValuePair<int, string> tap in taps)
-				if (tap.Key == ran)
-					Tap(tap.Value);
-			foreach (KeyValuePair<int, string[]> type in types)
-				if (type.Key == ran)
-					TypeText(type.Value[0], type.Value[1]);
-			foreach (KeyValuePair<int, string> read in reads)
-				if (read.Key == ran)
-					Read(read.Value);
+			// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
+			// those after it wait behind it.
+			while (actions.Count > 0 && actions[0].Key <= ran && Act(actions[0].Value))
+				actions.RemoveAt(0);
 			UnityEngine.Engine.RunFrame();
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
@@ -128,6 +127,13 @@ static class Program
 			if (guest && screen != null)
 				loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 		}
+		foreach (KeyValuePair<int, string> action in actions)
+			if (action.Value.StartsWith("read:"))
+				Console.WriteLine("host: read {0}@{1}: no such text", action.Value.Substring(5), action.Key);
+			else if (action.Value.StartsWith("type:"))
+				Console.WriteLine("host: type {0}@{1}: no such input field", action.Value.Substring(5, action.Value.IndexOf('=') - 5), action.Key);
+			else
+				Console.WriteLine("host: tap {0}@{1}: nothing to press", action.Value, action.Key);
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
 	}
@@ -204,7 +210,7 @@ static class Program
 	/// <summary>
 	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button.
 	/// </summary>
-	static void Tap(string what)
+	static bool Tap(string what)
 	{
 		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		GameObject target = null;
@@ -234,18 +240,28 @@ static class Program
 			target = GameObject.Find(what);
 		}
 		if (target == null)
-		{
-			Console.WriteLine("host: tap {0} at frame {1}: nothing to press", what, Time.frameCount);
-			return;
-		}
+			return false;
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
 		Press(target);
+		return true;
+	}
+
+	/// <summary>
+	/// Makes a due tap, read ("read:WHAT") or typing ("type:WHAT=TEXT") if its object is there.
+	/// </summary>
+	static bool Act(string action)
+	{
+		if (action.StartsWith("read:"))
+			return Read(action.Substring(5));
+		if (action.StartsWith("type:"))
+			return TypeText(action.Substring(5, action.IndexOf('=') - 5), action.Substring(action.IndexOf('=') + 1));
+		return Tap(action);
 	}
 
 	/// <summary>
 	/// Prints the text of the named object's Text component, or whether its Toggle is on.
 	/// </summary>
-	static void Read(string what)
+	static bool Read(string what)
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
@@ -254,27 +270,24 @@ static class Program
 			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
 		else if (toggle != null)
 			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, toggle.isOn ? "on" : "off");
-		else
-			Console.WriteLine("host: read {0} at frame {1}: no such text", what, Time.frameCount);
+		return label != null || toggle != null;
 	}
 
 	/// <summary>
 	/// Types the text into the named object's InputField as a player does: the field is focused, takes the text and
 	/// ends its edit (onValueChanged, then onEndEdit).
 	/// </summary>
-	static void TypeText(string what, string text)
+	static bool TypeText(string what, string text)
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.InputField field = target != null ? target.GetComponent<UnityEngine.UI.InputField>() : null;
 		if (field == null)
-		{
-			Console.WriteLine("host: type {0} at frame {1}: no such input field", what, Time.frameCount);
-			return;
-		}
+			return false;
 		Console.WriteLine("host: type {0} at frame {1}: {2}", what, Time.frameCount, text);
 		field.ActivateInputField();
 		field.text = text;
 		field.DeactivateInputField();
+		return true;
 	}
 
 	/// <summary>

@@ -81,7 +81,7 @@ namespace Game.Tests
 
 				Assert.Contains("host: frame 320: F88SettingsPopupViewController.FacebookIncentiveClicked called on SettingsPopup", output);
 				Assert.Contains(output, line => line.StartsWith("host: frame 3") && line.EndsWith("popup SettingsPopup closed"));
-				Assert.Contains("host: tap FacebookConnectButton at frame 440: nothing to press", output);
+				Assert.Contains("host: tap FacebookConnectButton@440: nothing to press", output);
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.StartsWith("stand-in-token-", player.FacebookToken);
 				Assert.Equal("facebook", (string)player.ToJson()["user_attributes"]["login_type"]);
