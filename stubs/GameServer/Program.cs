@@ -1,8 +1,10 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
+//     --start-purchases: the purchases a new player has made before (default 0), e.g. 1 for a paying player, whom the
+//       settings popup offers the support ticket form; no purchase is made paid
 //     --offer: features of www/world.json's offers to send (gdpr_privacy_policy, notifications_request, email_collection,
 //       rate_us), each until the player answers it; without, none is sent (each opens a popup in front of the player)
 using System;
@@ -27,6 +29,7 @@ namespace GameServer
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
+			int startPurchases = 0;
 			List<string> offers = new List<string>();
 			foreach (string arg in args)
 			{
@@ -43,13 +46,17 @@ namespace GameServer
 				{
 					startCredits = long.Parse(arg.Substring("--start-credits=".Length));
 				}
+				else if (arg.StartsWith("--start-purchases="))
+				{
+					startPurchases = int.Parse(arg.Substring("--start-purchases=".Length));
+				}
 				else if (arg.StartsWith("--offer="))
 				{
 					offers.AddRange(arg.Substring("--offer=".Length).Split(','));
 				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…]");
 					return 2;
 				}
 			}
@@ -58,6 +65,7 @@ namespace GameServer
 			{
 				server.State.StartCredits = startCredits;
 				server.State.Offered.UnionWith(offers);
+				server.State.StartPurchases = startPurchases;
 				server.State.Log = Console.WriteLine;
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.

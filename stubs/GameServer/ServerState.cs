@@ -48,6 +48,9 @@ namespace GameServer
 		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
 		public long StartCredits { get; set; } = START_CREDITS;
 
+		/// <summary>The purchases a new player has made before (0 unless the server was started with another count).</summary>
+		public int StartPurchases { get; set; }
+
 		public AssetStore Assets { get; private set; }
 
 		public World World { get; private set; }
@@ -175,6 +178,7 @@ namespace GameServer
 			Id = id;
 			Uuid = uuid;
 			Credits = state.StartCredits;
+			TotalPurchaseCount = state.StartPurchases;
 			Level = 1;
 			MaxLevel = 1;
 			IsNew = true;

@@ -202,5 +202,32 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// A paying player's settings popup offers "Contact Support": its contact button asks for the Support popup, which
+		/// comes up once the settings popup is closed; the form with a malformed email is not sent, with a good one it
+		/// sends the ticket (/zendesk/add_ticket) and shows the ticket's number.
+		/// </summary>
+		[Fact]
+		public void SupportTicket_PayingPlayerSendsATicket_AndSeesItsNumber()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.StartPurchases = 1;
+				List<string> output = run.Run(560, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--read", "ContactButton/Label@300",
+					"--tap", "ContactButton@310", "--tap", "CloseButton@330", "--type", "SubjectInput@420=Coins", "--type", "DetailsInput@425=My coins are gone",
+					"--type", "NameInput@430=Player", "--type", "EmailInput@435=not-an-email", "--tap", "SubmitButton@440",
+					"--type", "EmailInput@460=player@example.com", "--tap", "SubmitButton@470", "--read", "TicketNumber@540");
+
+				Assert.Contains("host: frame 300: ContactButton/Label reads Contact Support", output);
+				Assert.Contains(output, line => line.EndsWith("popup SupportPopup shown"));
+				Assert.Contains("host: frame 470: F88SupportPopupViewController.OnSubmitClicked called on SupportPopup", output);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(new[] { "ticket_1" }, player.Flags.Keys.Where(k => k.StartsWith("ticket_")));
+				Assert.Equal("Coins\nMy coins are gone", player.Flags["ticket_1"]);
+				Assert.Contains("host: frame 540: TicketNumber reads 1", output);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
