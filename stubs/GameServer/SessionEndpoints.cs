@@ -146,7 +146,7 @@ namespace GameServer
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
 			SocialEndpoints.AddSocialZone(state, p, reply);
-			PlayerEndpoints.AddOffers(state, p, reply, "gdpr_privacy_policy", "email_collection", "rate_us");
+			PlayerEndpoints.AddOffers(state, p, reply, "gdpr_privacy_policy", "email_collection", "rate_us", "notifications_request");
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;

@@ -229,5 +229,29 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With the server offering the notifications prompt, login's notifications_request feature opens the
+		/// PromoNotifications popup; yes accepts (/notifications_request/accepted), registers the player for push
+		/// notifications with Teak and closes it.
+		/// </summary>
+		[Fact]
+		public void Notifications_PromptAccepted_RegistersForPush()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.Offered.Add("notifications_request");
+				List<string> output = run.Run(300, "--guest", "--tap", "ClaimButton@150", "--tap", "YesButton@250");
+
+				Assert.Contains(output, line => line.EndsWith("popup PromoNotificationsPopup shown"));
+				int yes = output.IndexOf("host: frame 250: F88PromoNotificationsPopupViewController.OnYesButtonClicked called on PromoNotificationsPopup");
+				Assert.True(yes > 0);
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Contains("Teak: user " + player.Id + " identified", output.Skip(yes));
+				Assert.Contains(output, line => line.EndsWith("popup PromoNotificationsPopup closed"));
+				Assert.Equal("accepted", player.Flags["notifications"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in of the Teak SDK for Unity (global namespace: Teak, TeakNotification, TeakReward): push
 // notifications and rewards. Nothing is delivered: attributes, the user id and routes are kept where a
 // caller can read them back, notifications are reported as not enabled, and no reward or launch from a
-// notification ever arrives.
+// notification ever arrives. A user identified (as a registration for push notifications does) is logged.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,6 +46,7 @@ public class Teak
 	public void IdentifyUser(string userIdentifier)
 	{
 		UserId = userIdentifier;
+		UnityEngine.Debug.Log("Teak: user " + userIdentifier + " identified");
 	}
 
 	public void SetNumericAttribute(string key, double value)
