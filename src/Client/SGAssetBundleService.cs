@@ -154,6 +154,8 @@ namespace RENNOTIA.Client
             if (bundle == null || Queue.Contains(bundle) || bundle.IsCached || InstallIncludeInBuild(bundle))
                 return;
 
+            // A bundle queued again (a retry after a failed download) starts without its earlier error.
+            bundle.Reset();
             Queue.Enqueue(bundle);
             mDownloadQueue.Enqueue(bundle);
             // Keeps the device awake while downloads are pending. The first completion clears it

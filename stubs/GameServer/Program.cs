@@ -7,9 +7,13 @@
 //       settings popup offers the support ticket form; no purchase is made paid
 //     --offer: features of www/world.json's offers to send (gdpr_privacy_policy, notifications_request, email_collection,
 //       rate_us), each until the player answers it; without, none is sent (each opens a popup in front of the player)
+//   kill -TSTP PID stops it (connections to its port are refused) and kill -CONT PID starts it again on its port with the
+//   players it had, as a server restarted; Ctrl+C or SIGTERM ends it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Server;
@@ -61,15 +65,42 @@ namespace GameServer
 				}
 			}
 
-			using (StandInServer server = StandInServer.Start(port, purchaseKey))
+			StandInServer server = StandInServer.Start(port, purchaseKey);
+			ServerState state = server.State;
+			state.StartCredits = startCredits;
+			state.Offered.UnionWith(offers);
+			state.StartPurchases = startPurchases;
+			state.Log = Console.WriteLine;
+			Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + state.Assets.Root + ")");
+			// Stopped and started again by signals (see the top).
+			object gate = new object();
+			using (ManualResetEventSlim end = new ManualResetEventSlim())
+			using (PosixSignalRegistration.Create(PosixSignal.SIGINT, c => end.Set()))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => end.Set()))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGTSTP, c =>
 			{
-				server.State.StartCredits = startCredits;
-				server.State.Offered.UnionWith(offers);
-				server.State.StartPurchases = startPurchases;
-				server.State.Log = Console.WriteLine;
-				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
-				// Ctrl+C or SIGTERM stops it.
-				server.WaitForShutdown();
+				c.Cancel = true;
+				lock (gate)
+				{
+					server?.Dispose();
+					server = null;
+					Console.WriteLine("Game server stand-in stopped");
+				}
+			}))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGCONT, c =>
+			{
+				lock (gate)
+				{
+					server = server ?? StandInServer.Start(port, state);
+					Console.WriteLine("Game server stand-in listening on " + server.Url + " again");
+				}
+			}))
+			{
+				end.Wait();
+				lock (gate)
+				{
+					server?.Dispose();
+				}
 			}
 			return 0;
 		}
@@ -97,8 +128,14 @@ namespace GameServer
 		/// </summary>
 		public static StandInServer Start(int port, string purchaseKey = null)
 		{
-			ServerState state = new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(AssetStore.FindDefaultRoot()));
+			return Start(port, new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(AssetStore.FindDefaultRoot())));
+		}
 
+		/// <summary>
+		/// A server on the port given that answers from the state given (the players of a server run before).
+		/// </summary>
+		public static StandInServer Start(int port, ServerState state)
+		{
 			WebApplicationBuilder builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
 			builder.Logging.ClearProviders();
 			builder.WebHost.UseUrls("http://127.0.0.1:" + port);
@@ -119,11 +156,6 @@ namespace GameServer
 			IServerAddressesFeature addresses = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>();
 			server.Url = addresses.Addresses.First().Replace("[::1]", "127.0.0.1").TrimEnd('/');
 			return server;
-		}
-
-		public void WaitForShutdown()
-		{
-			m_App.WaitForShutdown();
 		}
 
 		public void Dispose()

@@ -253,5 +253,41 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// The server stops after the daily bonus, so slot 1's bundle download fails and the error popup shows; once the
+		/// server is back its Retry downloads the bundle again and opens the slot (/game/load), which spins.
+		/// </summary>
+		[Fact]
+		public void Reconnect_RetryOnceTheServerIsBack_OpensTheSlot()
+		{
+			using (HostRun run = new HostRun())
+			{
+				bool stopped = false;
+				run.OnLine = line =>
+				{
+					if (line.EndsWith("popup DailyBonusPopup closed"))
+					{
+						run.StopServer();
+						stopped = true;
+					}
+					else if (stopped && line.Contains("error popup shown"))
+					{
+						run.StartServer();
+						stopped = false;
+					}
+				};
+				List<string> output = run.Run(520, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@300", "--tap", "Button0@450", "--tap", "spin@500");
+
+				Assert.Contains(output, line => line.Contains("error popup shown: Error ID: 9 - Oh No!"));
+				List<string> retried = output.Skip(output.IndexOf("host: tap Button0 at frame 450")).ToList();
+				Assert.DoesNotContain(retried, line => line.Contains("error popup shown"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(1, player.LastGameId);
+				long daily = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
+				Assert.Contains(retried, line => line.EndsWith("balance " + (daily - 200000) + ", total bet 200000"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }

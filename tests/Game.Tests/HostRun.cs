@@ -33,6 +33,9 @@ namespace Game.Tests
 
 		public global::GameServer.StandInServer Server { get; private set; }
 
+		/// <summary>Called with each line the host prints as it prints it, so a test may act meanwhile (stop the server …).</summary>
+		public Action<string> OnLine { get; set; }
+
 		/// <summary>
 		/// Runs the host for the frames given (60 a second) with its other arguments (--guest, --tap WHAT@FRAME …) and
 		/// returns what it printed, a line each (its own "host:" lines and the client's log).
@@ -67,6 +70,7 @@ namespace Game.Tests
 						{
 							lines.Add(e.Data);
 						}
+						OnLine?.Invoke(e.Data);
 					}
 				};
 				host.OutputDataReceived += add;
@@ -83,6 +87,18 @@ namespace Game.Tests
 				host.WaitForExit();
 			}
 			return lines;
+		}
+
+		/// <summary>Stops the server stand-in: connections to its port are refused.</summary>
+		public void StopServer()
+		{
+			Server.Dispose();
+		}
+
+		/// <summary>Starts the server stand-in again on its port with its players, as a server restarted.</summary>
+		public void StartServer()
+		{
+			Server = global::GameServer.StandInServer.Start(new Uri(Server.Url).Port, Server.State);
 		}
 
 		public void Dispose()
