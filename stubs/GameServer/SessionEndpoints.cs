@@ -54,7 +54,7 @@ namespace GameServer
 			s["request_settings"] = timeouts;
 			s["asset_lifetime_in_hours"] = 24;
 			s["loading_analytics_enabled"] = false;
-			s["redshift_analytics_enabled"] = false;
+			s["redshift_analytics_enabled"] = true;
 			s["upsight_analytics_enabled"] = false;
 
 			// No player here: the player and its session come with login.
@@ -164,7 +164,7 @@ namespace GameServer
 			c["gdpr_privacy_policy"] = new JsonObject { ["enabled"] = true, ["version"] = 1 };
 			c["zendesk"] = new JsonObject { ["enabled"] = true, ["support_url"] = f.BaseUrl + "/support" };
 			c["relogin"] = new JsonObject { ["enabled"] = false, ["timeout"] = 0 };
-			c["analytics"] = new JsonObject { ["redshift"] = new JsonObject { ["enabled"] = false }, ["upsight"] = new JsonObject { ["enabled"] = false } };
+			c["analytics"] = new JsonObject { ["redshift"] = new JsonObject { ["enabled"] = true }, ["upsight"] = new JsonObject { ["enabled"] = false } };
 			c["adjust_tracking"] = new JsonObject { ["enabled"] = true };
 			c["delete_asset_bundles"] = false;
 			return c;

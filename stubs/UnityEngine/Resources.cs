@@ -33,6 +33,7 @@
 //         "mode": "Fast",                    // enums by name or number
 //         "offset": [1, 2, 0],               // structs/classes: [values in field order] or { "x": 1, "y": 2 }
 //         "names": ["a", "b"],               // arrays and List<T>
+//         "byId": { "Spin": 1 },             // Dictionary<K, V> and its subclasses: keys as text (enums by name)
 //         "target": { "ref": "Child/Sub" },  // an object of this prefab by path from the root ("" = the root);
 //         "button": { "ref": "Child", "component": "UnityEngine.UI.Button" },  // the field's type (or "component")
 //                                            //   picks GameObject, Transform or a component of that object
@@ -766,6 +767,22 @@ namespace UnityEngine
 					list.Add(Convert(item, et, ctx));
 				}
 				return list;
+			}
+			Type dictionary = t;
+			while (dictionary != null && !(dictionary.IsGenericType && dictionary.GetGenericTypeDefinition() == typeof(Dictionary<,>)))
+			{
+				dictionary = dictionary.BaseType;
+			}
+			if (dictionary != null && v.ValueKind == JsonValueKind.Object)
+			{
+				Type kt = dictionary.GetGenericArguments()[0];
+				IDictionary map = (IDictionary)Activator.CreateInstance(t);
+				foreach (JsonProperty item in v.EnumerateObject())
+				{
+					object key = kt.IsEnum ? Enum.Parse(kt, item.Name, true) : System.Convert.ChangeType(item.Name, kt, CultureInfo.InvariantCulture);
+					map[key] = Convert(item.Value, dictionary.GetGenericArguments()[1], ctx);
+				}
+				return map;
 			}
 			if (v.ValueKind == JsonValueKind.Object)
 			{

@@ -289,5 +289,27 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// With Redshift enabled by the server, the client's events reach the Kinesis Firehose stand-in as records laid out
+		/// by the event configuration (the session start and the lobby's, with the player's fields); the Adjust stand-in's
+		/// organic attribution is sent at login (/analytic/adjust).
+		/// </summary>
+		[Fact]
+		public void Analytics_EventsReachFirehose_AndAdjustAttributionIsSent()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(150, "--guest");
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				List<string> records = output.Where(line => line.StartsWith("Kinesis Firehose: record ")).ToList();
+				Assert.StartsWith("Kinesis Firehose: record {\"call_type\":\"SessionStart\"", records[0]);
+				Assert.Contains(",\"player_id\":" + player.Id + ",", records[0]);
+				Assert.Contains(records, line => line.Contains("\"call_type\":\"LobbyImpression\"") && line.Contains("\"event_data\":{\"lobby_phase\":"));
+				Assert.Equal("Organic", player.Flags["adjust_network"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }

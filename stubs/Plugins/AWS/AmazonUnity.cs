@@ -1,7 +1,7 @@
 // Stand-in of the AWS SDK for Unity as the project packages it (namespaces AmazonUnity.Runtime,
 // AmazonUnity.CognitoIdentity, AmazonUnity.KinesisFirehose, AmazonUnity.KinesisFirehose.Model): Cognito
 // credentials and a Kinesis Firehose client whose puts succeed at once. Nothing leaves the machine: each
-// delivered record's text is kept on the client (DeliveredRecords) where a caller can read it back.
+// delivered record's text is kept on the client (DeliveredRecords) where a caller can read it back, and logged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -177,6 +177,7 @@ namespace AmazonUnity.KinesisFirehose
 			if (record != null && record.Data != null)
 			{
 				DeliveredRecords.Add(Encoding.UTF8.GetString(record.Data.ToArray()));
+				Debug.Log("Kinesis Firehose: record " + DeliveredRecords[DeliveredRecords.Count - 1].TrimEnd('\n'));
 			}
 		}
 	}

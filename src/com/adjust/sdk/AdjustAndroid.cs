@@ -1,7 +1,8 @@
 // Stand-in of the Adjust SDK's Android bridge (the SDK itself is not here). It sits beside the project's part
 // of com.adjust.sdk instead of stubs/Plugins/Adjust because it implements IAdjust, which this folder declares.
-// Nothing is sent: the state and the tracked events are kept, and no attribution, adid or advertising id is
-// known (null), as on a device where the SDK has not heard back from its server.
+// Nothing is sent: the state and the tracked events are kept. Once started it answers as the SDK does after its server
+// has attributed the install: an organic install (tracker and network "Organic", no campaign) with an adid made for the
+// install; no advertising id is known (null).
 using System;
 using System.Collections.Generic;
 
@@ -10,6 +11,8 @@ namespace com.adjust.sdk
 	public class AdjustAndroid : IAdjust
 	{
 		private bool _enabled = true;
+		private string _adid;
+		private AdjustAttribution _attribution;
 
 		public AdjustConfig Config { get; private set; }
 		public bool IsPaused { get; private set; }
@@ -30,12 +33,12 @@ namespace com.adjust.sdk
 
 		public string getAdid()
 		{
-			return null;
+			return _adid;
 		}
 
 		public AdjustAttribution getAttribution()
 		{
-			return null;
+			return _attribution;
 		}
 
 		public void onPause()
@@ -70,6 +73,8 @@ namespace com.adjust.sdk
 		public void start(AdjustConfig adjustConfig)
 		{
 			Config = adjustConfig;
+			_adid = Guid.NewGuid().ToString("N");
+			_attribution = new AdjustAttribution { trackerName = "Organic", network = "Organic" };
 		}
 
 		public void trackEvent(AdjustEvent adjustEvent)
