@@ -4,8 +4,9 @@
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
 // console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
 // in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
-// comes up ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
-// ("<Class>.<Method> called on <object>").
+// comes up ("popup <name> shown") and goes ("popup <name> closed"), one each time the login screen waits for the player
+// to choose a login ("login screen shown"), and one for each persistent call a button makes ("<Class>.<Method> called on
+// <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -19,8 +20,11 @@
 //       spin            the slot's spin button
 //     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
 //       can be repeated; without it they differ from run to run, as in Unity
+//     --type WHAT@FRAME=TEXT: types TEXT into the InputField of the active object WHAT before that frame, as a player does
+//       (the field takes the text and ends its edit); it waits as a tap does
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
-//       of the Text component of the active object WHAT (a name or path, as for --tap); it waits as a tap does
+//       of the Text component of the active object WHAT (a name or path, as for --tap), or "on"/"off" for a Toggle; it
+//       waits as a tap does
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +38,7 @@ static class Program
 	{
 		int frames = 600;
 		bool guest = false;
-		// Taps and reads in the order of their frames (those of one frame in the order given).
+		// Taps, reads and typing in the order of their frames (those of one frame in the order given).
 		List<KeyValuePair<int, string>> actions = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -47,6 +51,13 @@ static class Program
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
 			else if (arg == "--read" && i + 1 < args.Length)
 				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "read:" + args[i].Split('@')[0]));
+			else if (arg == "--type" && i + 1 < args.Length)
+			{
+				// WHAT@FRAME=TEXT: the text may hold '@' and '='; WHAT and FRAME don't.
+				string what = args[++i].Substring(0, args[i].IndexOf('@'));
+				string rest = args[i].Substring(what.Length + 1);
+				actions.Add(new KeyValuePair<int, string>(int.Parse(rest.Substring(0, rest.IndexOf('='))), "type:" + what + "=" + rest.Substring(rest.IndexOf('=') + 1)));
+			}
 			else
 				frames = int.Parse(arg);
 		}
@@ -70,15 +81,16 @@ static class Program
 		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
 		string shownState = null;
 		string shownPopup = null;
+		bool shownChoice = false;
 		HashSet<string> shownPopups = new HashSet<string>();
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
-			// A player waits for what they mean to touch: a due tap or read waits until its object is there, and
+			// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
 			// those after it wait behind it.
-			while (actions.Count > 0 && actions[0].Key <= ran && (actions[0].Value.StartsWith("read:") ? Read(actions[0].Value.Substring(5)) : Tap(actions[0].Value)))
+			while (actions.Count > 0 && actions[0].Key <= ran && Act(actions[0].Value))
 				actions.RemoveAt(0);
 			UnityEngine.Engine.RunFrame();
 			ran++;
@@ -106,16 +118,22 @@ static class Program
 				if (!popups.Contains(name))
 					Console.WriteLine("host: frame {0}: popup {1} closed", ran, name);
 			shownPopups.IntersectWith(popups);
-			if (guest)
-			{
-				Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
-				if (screen != null)
-					loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
-			}
+			Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
+			// The login choice waits for the player while the login screen's guest button has a listener.
+			bool choice = screen != null && loadingScreenType.GetField("OnGuestConnectClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen) != null;
+			if (choice && !shownChoice)
+				Console.WriteLine("host: frame {0}: login screen shown", ran);
+			shownChoice = choice;
+			if (guest && screen != null)
+				loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 		}
 		foreach (KeyValuePair<int, string> action in actions)
-			Console.WriteLine(action.Value.StartsWith("read:") ? "host: read {0}@{1}: no such text" : "host: tap {0}@{1}: nothing to press",
-				action.Value.StartsWith("read:") ? action.Value.Substring(5) : action.Value, action.Key);
+			if (action.Value.StartsWith("read:"))
+				Console.WriteLine("host: read {0}@{1}: no such text", action.Value.Substring(5), action.Key);
+			else if (action.Value.StartsWith("type:"))
+				Console.WriteLine("host: type {0}@{1}: no such input field", action.Value.Substring(5, action.Value.IndexOf('=') - 5), action.Key);
+			else
+				Console.WriteLine("host: tap {0}@{1}: nothing to press", action.Value, action.Key);
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
 	}
@@ -229,15 +247,46 @@ static class Program
 	}
 
 	/// <summary>
-	/// Prints the text of the named object's Text component.
+	/// Makes a due tap, read ("read:WHAT") or typing ("type:WHAT=TEXT") if its object is there.
+	/// </summary>
+	static bool Act(string action)
+	{
+		if (action.StartsWith("read:"))
+			return Read(action.Substring(5));
+		if (action.StartsWith("type:"))
+			return TypeText(action.Substring(5, action.IndexOf('=') - 5), action.Substring(action.IndexOf('=') + 1));
+		return Tap(action);
+	}
+
+	/// <summary>
+	/// Prints the text of the named object's Text component, or whether its Toggle is on.
 	/// </summary>
 	static bool Read(string what)
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
-		if (label == null)
+		UnityEngine.UI.Toggle toggle = target != null ? target.GetComponent<UnityEngine.UI.Toggle>() : null;
+		if (label != null)
+			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+		else if (toggle != null)
+			Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, toggle.isOn ? "on" : "off");
+		return label != null || toggle != null;
+	}
+
+	/// <summary>
+	/// Types the text into the named object's InputField as a player does: the field is focused, takes the text and
+	/// ends its edit (onValueChanged, then onEndEdit).
+	/// </summary>
+	static bool TypeText(string what, string text)
+	{
+		GameObject target = GameObject.Find(what);
+		UnityEngine.UI.InputField field = target != null ? target.GetComponent<UnityEngine.UI.InputField>() : null;
+		if (field == null)
 			return false;
-		Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+		Console.WriteLine("host: type {0} at frame {1}: {2}", what, Time.frameCount, text);
+		field.ActivateInputField();
+		field.text = text;
+		field.DeactivateInputField();
 		return true;
 	}
 

@@ -27,6 +27,38 @@ namespace GameServer
 			app.Answer(state, "/facebook_post/info/{id}/{type}", f => Reply.Ok(null));
 		}
 
+		/// <summary>
+		/// The features of world.json's offers named, each when the server offers it (ServerState.Offered) and the player
+		/// has not answered it yet: GDPR consent accepted, an email given, a rating given, notifications accepted.
+		/// </summary>
+		public static void AddOffers(ServerState state, Player p, JsonObject reply, params string[] names)
+		{
+			foreach (string name in names)
+			{
+				JsonObject feature;
+				if (state.Offered.Contains(name) && state.World.Offers.TryGetValue(name, out feature) && !Answered(p, name))
+				{
+					reply.Feature(name, feature.DeepClone());
+				}
+			}
+		}
+
+		private static bool Answered(Player p, string offer)
+		{
+			switch (offer)
+			{
+				case "gdpr_privacy_policy":
+					return p.Flags.ContainsKey("gdpr_accepted");
+				case "email_collection":
+					return p.Email != null;
+				case "rate_us":
+					return p.Flags.ContainsKey("rating");
+				case "notifications_request":
+					return p.Flags.ContainsKey("notifications");
+			}
+			return false;
+		}
+
 		private static JsonObject Flag(ServerState state, Fields f, string flag, string value)
 		{
 			string reason;
@@ -52,6 +84,12 @@ namespace GameServer
 			{
 				return Reply.Error("invalid_email");
 			}
+			// The first address given earns the reward the email_collection feature offered.
+			JsonObject offer;
+			if (p.Email == null && state.Offered.Contains("email_collection") && state.World.Offers.TryGetValue("email_collection", out offer))
+			{
+				p.Credits += (long)offer["reward"];
+			}
 			p.Email = email;
 			return Reply.Ok(p);
 		}
@@ -68,6 +106,13 @@ namespace GameServer
 			if (rating < 1 || rating > 5)
 			{
 				return Reply.Error("invalid_rating");
+			}
+			// The first rating earns what the rate_us feature offered: the rate reward from the rating screen (five stars),
+			// the feedback reward from the feedback screen.
+			JsonObject offer;
+			if (!p.Flags.ContainsKey("rating") && state.Offered.Contains("rate_us") && state.World.Offers.TryGetValue("rate_us", out offer))
+			{
+				p.Credits += (long)offer[f["UserInput"] == "rate_us" ? "rate_us_reward_value" : "feedback_reward_value"];
 			}
 			p.Flags["rating"] = rating.ToString();
 			p.Flags["rating_input"] = f["UserInput"];

@@ -1,11 +1,20 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
-// the player state it keeps in memory.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
+// the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
 //     --feature=NAME: switches on a feature of www/world.json's "features" that is off there (e.g. soft_update), any number of times
+//     --start-purchases: the purchases a new player has made before (default 0), e.g. 1 for a paying player, whom the
+//       settings popup offers the support ticket form; no purchase is made paid
+//     --offer: features of www/world.json's offers to send (gdpr_privacy_policy, notifications_request, email_collection,
+//       rate_us), each until the player answers it; without, none is sent (each opens a popup in front of the player)
+//   kill -TSTP PID stops it (connections to its port are refused) and kill -CONT PID starts it again on its port with the
+//   players it had, as a server restarted; Ctrl+C or SIGTERM ends it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Server;
@@ -25,7 +34,9 @@ namespace GameServer
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
-			System.Collections.Generic.List<string> features = new System.Collections.Generic.List<string>();
+			List<string> features = new List<string>();
+			int startPurchases = 0;
+			List<string> offers = new List<string>();
 			foreach (string arg in args)
 			{
 				int p;
@@ -45,20 +56,58 @@ namespace GameServer
 				{
 					features.Add(arg.Substring("--feature=".Length));
 				}
+				else if (arg.StartsWith("--start-purchases="))
+				{
+					startPurchases = int.Parse(arg.Substring("--start-purchases=".Length));
+				}
+				else if (arg.StartsWith("--offer="))
+				{
+					offers.AddRange(arg.Substring("--offer=".Length).Split(','));
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--feature=NAME …]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …]");
 					return 2;
 				}
 			}
 
-			using (StandInServer server = StandInServer.Start(port, purchaseKey))
+			StandInServer server = StandInServer.Start(port, purchaseKey);
+			ServerState state = server.State;
+			state.StartCredits = startCredits;
+			state.Offered.UnionWith(offers);
+			state.StartPurchases = startPurchases;
+			state.FeaturesSwitchedOn.UnionWith(features);
+			state.Log = Console.WriteLine;
+			Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + state.Assets.Root + ")");
+			// Stopped and started again by signals (see the top).
+			object gate = new object();
+			using (ManualResetEventSlim end = new ManualResetEventSlim())
+			using (PosixSignalRegistration.Create(PosixSignal.SIGINT, c => end.Set()))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => end.Set()))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGTSTP, c =>
 			{
-				server.State.StartCredits = startCredits;
-				server.State.FeaturesSwitchedOn.UnionWith(features);
-				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
-				// Ctrl+C or SIGTERM stops it.
-				server.WaitForShutdown();
+				c.Cancel = true;
+				lock (gate)
+				{
+					server?.Dispose();
+					server = null;
+					Console.WriteLine("Game server stand-in stopped");
+				}
+			}))
+			using (PosixSignalRegistration.Create(PosixSignal.SIGCONT, c =>
+			{
+				lock (gate)
+				{
+					server = server ?? StandInServer.Start(port, state);
+					Console.WriteLine("Game server stand-in listening on " + server.Url + " again");
+				}
+			}))
+			{
+				end.Wait();
+				lock (gate)
+				{
+					server?.Dispose();
+				}
 			}
 			return 0;
 		}
@@ -86,8 +135,14 @@ namespace GameServer
 		/// </summary>
 		public static StandInServer Start(int port, string purchaseKey = null)
 		{
-			ServerState state = new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(AssetStore.FindDefaultRoot()));
+			return Start(port, new ServerState(purchaseKey ?? ServerState.DEFAULT_PURCHASE_KEY, new AssetStore(AssetStore.FindDefaultRoot())));
+		}
 
+		/// <summary>
+		/// A server on the port given that answers from the state given (the players of a server run before).
+		/// </summary>
+		public static StandInServer Start(int port, ServerState state)
+		{
 			WebApplicationBuilder builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
 			builder.Logging.ClearProviders();
 			builder.WebHost.UseUrls("http://127.0.0.1:" + port);
@@ -99,6 +154,7 @@ namespace GameServer
 			BonusEndpoints.Map(app, state);
 			PlayerEndpoints.Map(app, state);
 			FeatureEndpoints.Map(app, state);
+			SocialEndpoints.Map(app, state);
 			AssetEndpoints.Map(app, state);
 			app.MapFallback(ctx => Reply.Send(ctx, Reply.Error("unknown_endpoint")));
 
@@ -108,11 +164,6 @@ namespace GameServer
 			IServerAddressesFeature addresses = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>();
 			server.Url = addresses.Addresses.First().Replace("[::1]", "127.0.0.1").TrimEnd('/');
 			return server;
-		}
-
-		public void WaitForShutdown()
-		{
-			m_App.WaitForShutdown();
 		}
 
 		public void Dispose()

@@ -54,7 +54,7 @@ namespace GameServer
 			s["request_settings"] = timeouts;
 			s["asset_lifetime_in_hours"] = 24;
 			s["loading_analytics_enabled"] = false;
-			s["redshift_analytics_enabled"] = false;
+			s["redshift_analytics_enabled"] = true;
 			s["upsight_analytics_enabled"] = false;
 
 			// No player here: the player and its session come with login.
@@ -147,6 +147,8 @@ namespace GameServer
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
 			FeatureEndpoints.AddLogin(state, p, reply);
+			SocialEndpoints.AddSocialZone(state, p, reply);
+			PlayerEndpoints.AddOffers(state, p, reply, "gdpr_privacy_policy", "email_collection", "rate_us", "notifications_request");
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;
@@ -164,7 +166,7 @@ namespace GameServer
 			c["gdpr_privacy_policy"] = new JsonObject { ["enabled"] = true, ["version"] = 1 };
 			c["zendesk"] = new JsonObject { ["enabled"] = true, ["support_url"] = f.BaseUrl + "/support" };
 			c["relogin"] = new JsonObject { ["enabled"] = false, ["timeout"] = 0 };
-			c["analytics"] = new JsonObject { ["redshift"] = new JsonObject { ["enabled"] = false }, ["upsight"] = new JsonObject { ["enabled"] = false } };
+			c["analytics"] = new JsonObject { ["redshift"] = new JsonObject { ["enabled"] = true }, ["upsight"] = new JsonObject { ["enabled"] = false } };
 			c["adjust_tracking"] = new JsonObject { ["enabled"] = true };
 			c["delete_asset_bundles"] = false;
 			FeatureEndpoints.AddConfig(state, c);
@@ -331,6 +333,8 @@ namespace GameServer
 			{
 				p.FacebookToken = token;
 				merge["is_switch"] = false;
+				// The client keeps the merged account's uuid as its device's.
+				merge["new_uuid"] = p.Uuid;
 			}
 			JsonObject reply = Reply.Ok(p);
 			reply["switch_account"] = merge;
