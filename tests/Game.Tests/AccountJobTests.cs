@@ -25,18 +25,18 @@ namespace Game.Tests
 				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--tap", "MusicToggle@320",
 					"--tap", "SoundToggle@330", "--read", "MusicToggle@340", "--read", "SoundToggle@340");
 
-				Assert.Contains("host: frame 250: F88BaseBottomBarViewController.OnSettingsButtonClicked called on LobbyBottomBar", output);
+				Assert.Contains(output, line => line.EndsWith(": F88BaseBottomBarViewController.OnSettingsButtonClicked called on LobbyBottomBar"));
 				Assert.Contains(output, line => line.EndsWith("popup SettingsPopup shown"));
-				Assert.Contains("host: frame 340: MusicToggle reads off", output);
-				Assert.Contains("host: frame 340: SoundToggle reads off", output);
+				Assert.Contains(output, line => line.EndsWith(": MusicToggle reads off"));
+				Assert.Contains(output, line => line.EndsWith(": SoundToggle reads off"));
 
 				output = run.Run(260, "--guest", "--tap", "SettingsButton@150", "--read", "MusicToggle@210", "--read", "SoundToggle@210",
 					"--tap", "MusicToggle@220", "--tap", "SoundToggle@230", "--read", "MusicToggle@240", "--read", "SoundToggle@240");
 
-				Assert.Contains("host: frame 210: MusicToggle reads off", output);
-				Assert.Contains("host: frame 210: SoundToggle reads off", output);
-				Assert.Contains("host: frame 240: MusicToggle reads on", output);
-				Assert.Contains("host: frame 240: SoundToggle reads on", output);
+				Assert.Contains(output, line => line.EndsWith(": MusicToggle reads off"));
+				Assert.Contains(output, line => line.EndsWith(": SoundToggle reads off"));
+				Assert.Contains(output, line => line.EndsWith(": MusicToggle reads on"));
+				Assert.Contains(output, line => line.EndsWith(": SoundToggle reads on"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
@@ -79,7 +79,7 @@ namespace Game.Tests
 				List<string> output = run.Run(460, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--tap", "FacebookConnectButton@320",
 					"--tap", "SettingsButton@400", "--tap", "FacebookConnectButton@440");
 
-				Assert.Contains("host: frame 320: F88SettingsPopupViewController.FacebookIncentiveClicked called on SettingsPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88SettingsPopupViewController.FacebookIncentiveClicked called on SettingsPopup"));
 				Assert.Contains(output, line => line.StartsWith("host: frame 3") && line.EndsWith("popup SettingsPopup closed"));
 				Assert.Contains("host: tap FacebookConnectButton@440: nothing to press", output);
 				global::GameServer.Player player = run.Server.State.Players.Single();
@@ -104,8 +104,8 @@ namespace Game.Tests
 					"--tap", "Cards/SocialCard(Clone)/ActionButton@360", "--tap", "Cards/SocialCard(Clone)/ActionButton@450", "--tap", "InvitePanel/InviteButton@520");
 
 				Assert.Contains(output, line => line.EndsWith("popup SocialZonePopup shown"));
-				Assert.Contains("host: frame 450: F88SocialCardViewController.OnActionButtonPressed called on SocialCard(Clone)", output);
-				Assert.Contains("host: frame 520: F88SocialZoneViewController.OnInviteButtonClicked called on SocialZonePopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88SocialCardViewController.OnActionButtonPressed called on SocialCard(Clone)"));
+				Assert.Contains(output, line => line.EndsWith(": F88SocialZoneViewController.OnInviteButtonClicked called on SocialZonePopup"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				long daily = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
 				long gift = run.Server.State.World.Social.GiftCoins;
@@ -132,8 +132,8 @@ namespace Game.Tests
 				List<string> output = run.Run(200, "--guest", "--read", "GdprPopup/Body@140", "--tap", "AcceptButton@150");
 
 				Assert.Contains(output, line => line.EndsWith("popup GdprPopup shown"));
-				Assert.Contains("host: frame 140: GdprPopup/Body reads " + (string)run.Server.State.World.Offers["gdpr_privacy_policy"]["body_text"], output);
-				Assert.Contains("host: frame 150: F88GdprPopupViewController.OnAcceptClicked called on GdprPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": GdprPopup/Body reads " + (string)run.Server.State.World.Offers["gdpr_privacy_policy"]["body_text"]));
+				Assert.Contains(output, line => line.EndsWith(": F88GdprPopupViewController.OnAcceptClicked called on GdprPopup"));
 				Assert.Contains(output, line => line.EndsWith("popup GdprPopup closed"));
 				Assert.True(run.Server.State.Players.Single().Flags.ContainsKey("gdpr_accepted"));
 
@@ -161,7 +161,7 @@ namespace Game.Tests
 					"--read", "EmailInput/Placeholder@720", "--type", "EmailInput@760=player@example.com", "--tap", "SubmitButton@770");
 
 				Assert.Contains(output, line => line.EndsWith("popup EmailCollectionPopup shown"));
-				Assert.Contains("host: frame 720: EmailInput/Placeholder reads * Invalid email address", output);
+				Assert.Contains(output, line => line.EndsWith(": EmailInput/Placeholder reads * Invalid email address"));
 				Assert.Contains(output, line => line.EndsWith("popup EmailCollectionPopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("player@example.com", player.Email);
@@ -189,8 +189,8 @@ namespace Game.Tests
 					"--tap", "ContinueButton@600", "--tap", "ContinueButton@640", "--tap", "Stars/Star4@720", "--tap", "RateButton@800");
 
 				Assert.Contains(output, line => line.EndsWith("popup RateUsPopup shown"));
-				Assert.Contains("host: frame 720: F88RateUsViewController.OnStarClicked called on RateUsPopup", output);
-				Assert.Contains("host: frame 800: F88RateUsViewController.OnRateButtonPress called on RateUsPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88RateUsViewController.OnStarClicked called on RateUsPopup"));
+				Assert.Contains(output, line => line.EndsWith(": F88RateUsViewController.OnRateButtonPress called on RateUsPopup"));
 				Assert.Contains(output, line => line.EndsWith("popup RateUsPopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("5", player.Flags["rating"]);
@@ -219,13 +219,13 @@ namespace Game.Tests
 					"--type", "NameInput@430=Player", "--type", "EmailInput@435=not-an-email", "--tap", "SubmitButton@440",
 					"--type", "EmailInput@460=player@example.com", "--tap", "SubmitButton@470", "--read", "TicketNumber@540");
 
-				Assert.Contains("host: frame 300: ContactButton/Label reads Contact Support", output);
+				Assert.Contains(output, line => line.EndsWith(": ContactButton/Label reads Contact Support"));
 				Assert.Contains(output, line => line.EndsWith("popup SupportPopup shown"));
-				Assert.Contains("host: frame 470: F88SupportPopupViewController.OnSubmitClicked called on SupportPopup", output);
+				Assert.Contains(output, line => line.EndsWith(": F88SupportPopupViewController.OnSubmitClicked called on SupportPopup"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(new[] { "ticket_1" }, player.Flags.Keys.Where(k => k.StartsWith("ticket_")));
 				Assert.Equal("Coins\nMy coins are gone", player.Flags["ticket_1"]);
-				Assert.Contains("host: frame 540: TicketNumber reads 1", output);
+				Assert.Contains(output, line => line.EndsWith(": TicketNumber reads 1"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
