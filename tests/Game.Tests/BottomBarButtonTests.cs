@@ -6,30 +6,69 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The bottom bars' buttons pressed from the start, as a player's touch reaches them: each calls the handler its
-	/// prefab wires it to.
+	/// The slot bottom bar's buttons pressed from the start, as a player's touch reaches them: the bet buttons change
+	/// the bet the next spin charges, and the home button leads back to the lobby, from where another slot opens.
 	/// </summary>
 	public class BottomBarButtonTests
 	{
 		/// <summary>
-		/// In the lobby the buy button reaches BuyButtonViewController.HandleBuyButtonClicked (the bar is on); in slot 1
-		/// the bet-up button raises the slot's total bet.
+		/// In slot 1 the bet-up button raises the total bet up to the last bet the player's level allows (a press
+		/// there does nothing); the spin then charges that bet on the client and on the server (its experience is the
+		/// bet's), and the level it gains allows higher bets, which the bet-up button reaches (seeded: a spin of a
+		/// quick win, for the long count-up of a big one runs past the run).
 		/// </summary>
 		[Fact]
-		public void LobbyBuyButtonReachesItsHandler_AndSlotBetUpRaisesTheTotalBet()
+		public void BetUp_IsChargedOnTheNextSpin_WithinTheLevelsBets()
 		{
 			using (HostRun run = new HostRun())
 			{
-				List<string> output = run.Run(1400, "--guest", "--tap", "BuyButton@600", "--tap", "lobby-slot:1@650", "--tap", "TotalBet/Increase@1300");
+				List<string> output = run.Run(760, "--seed", "3", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240",
+					"--tap", "TotalBet/Increase@330", "--tap", "TotalBet/Increase@335", "--tap", "TotalBet/Increase@340", "--tap", "spin@350",
+					"--tap", "ContinueButton@600", "--tap", "ContinueButton@640", "--tap", "TotalBet/Increase@700");
 
-				Assert.Contains("host: frame 600: BuyButtonViewController.HandleBuyButtonClicked called on BuyButton", output);
-				Assert.Contains("host: frame 1300: TotalBetToggle.OnIncreaseClicked called on TotalBet", output);
+				Assert.Equal(3, output.Count(line => line.EndsWith("TotalBetToggle.OnIncreaseClicked called on TotalBet")));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
-				// "host: frame N: state SlotGameState, player P balance B, total bet T" as the bet changes
-				List<Match> bets = output.Select(line => Regex.Match(line, @"^host: frame (\d+): state SlotGameState.*, total bet (\d+)$")).Where(m => m.Success).ToList();
-				long before = long.Parse(bets.Last(m => int.Parse(m.Groups[1].Value) <= 1300).Groups[2].Value);
-				long after = long.Parse(bets.Last().Groups[2].Value);
-				Assert.True(before > 0 && after > before, "total bet " + before + " then " + after);
+				// "host: frame N: state SlotGameState, player P balance B, total bet T" as the balance and the bet change
+				List<Match> slot = output.Select(line => Regex.Match(line, @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet (\d+)$")).Where(m => m.Success).ToList();
+				List<long> bets = slot.Select(m => long.Parse(m.Groups[2].Value)).Distinct().ToList();
+				// Level 1 allows three line bets: slot 1's 20 lines at 10000, 20000 and 50000; level 5 allows 100000.
+				Assert.Equal(new long[] { 0, 200000, 400000, 1000000, 2000000 }, bets);
+				long before = long.Parse(slot.First(m => m.Groups[2].Value == "1000000").Groups[1].Value);
+				Match charged = slot.First(m => m.Groups[2].Value == "1000000" && long.Parse(m.Groups[1].Value) != before);
+				Assert.Equal(before - 1000000, long.Parse(charged.Groups[1].Value));
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(1, player.TotalLifetimeSpins);
+				// One point of experience a coin bet: 10000 points take a new player from level 1 to level 5.
+				Assert.Equal(5, player.Level);
+				Assert.Equal(0, player.Xp);
+				Assert.Equal(player.Credits, long.Parse(slot.Last().Groups[1].Value));
+			}
+		}
+
+		/// <summary>
+		/// The home button leaves slot 1 (its game is destroyed) for the lobby, from where slot 2 opens (the server loads it)
+		/// and its spin charges its bet.
+		/// </summary>
+		[Fact]
+		public void HomeButton_LeadsBackToTheLobby_WhereAnotherSlotOpens()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(500, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "HomeButton@330",
+					"--tap", "lobby-slot:2@400", "--tap", "spin@480");
+
+				Assert.Contains("host: frame 330: F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar", output);
+				int home = output.IndexOf("host: frame 330: F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar");
+				int lobby = output.FindIndex(home, line => line.Contains("state LobbyGameState"));
+				Assert.True(lobby > home);
+				Assert.Contains("Destroying Game:  Winning Times", output.Skip(home));
+				Assert.Contains(output.Skip(lobby), line => line.StartsWith("host: frame ") && line.EndsWith(", total bet 90000"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(2, player.LastGameId);
+				Assert.Contains(output, line => line.EndsWith("balance " + (player.Credits - 90000) + ", total bet 90000"));
 			}
 		}
 	}
