@@ -1,11 +1,12 @@
 // The start: does the engine's part and nothing more. It builds the boot scene as Unity's scene loader would —
 // a GameObject holding RENNOTIA.Client.F88.F88ClientInitiator, whose serialized _coroutinePrefab points at the
-// CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines) — then runs the frame loop of the Unity
-// stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
-// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
-// in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
-// comes up ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
-// ("<Class>.<Method> called on <object>").
+// CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines), and the scene's Main Camera — then runs the frame
+// loop of the Unity stand-in until Application.Quit or the frame limit given on the command line. What the client logs
+// goes to the console (Debug.Log); the host adds one line for each game state the client enters, with the player's
+// balance (and in a slot its total bet, and its round while free spins or a bonus play: ", FreeSpin", ", Bonus") as
+// they change, one for each error popup the client shows, one for each other popup that comes up ("popup <name>
+// shown") and goes ("popup <name> closed"), and one for each persistent call a button makes ("<Class>.<Method> called
+// on <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -21,6 +22,12 @@
 //       can be repeated; without it they differ from run to run, as in Unity
 //     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
 //       of the Text component of the active object WHAT (a name or path, as for --tap); it waits as a tap does
+//     --touch X,Y@FRAME: a touch at a screen point (pixels from the bottom left, as Input.mousePosition gives them): the
+//       engine's input sees the mouse button go down there in that frame and up in the next (what the Phantom games and
+//       their bonus rounds read)
+//     cheat:TEXT as a tap's WHAT (a slot's cheats granted by the server, --can-cheat, and turned on with the bottom
+//       bar's CheatButton): a touch on the slot's cheat window button of that text, as soon as it shows ("Cheats" opens
+//       the window; then e.g. "Start Free Spins" or one of the game's own cheats, "Hide Cheats")
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +52,8 @@ static class Program
 				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else if (arg == "--seed" && i + 1 < args.Length)
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
+			else if (arg == "--touch" && i + 1 < args.Length)
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "touch:" + args[i].Split('@')[0]));
 			else if (arg == "--read" && i + 1 < args.Length)
 				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "read:" + args[i].Split('@')[0]));
 			else
@@ -63,6 +72,10 @@ static class Program
 		initiatorType.GetField("_coroutinePrefab", BindingFlags.Instance | BindingFlags.NonPublic)
 			.SetValue(initiator, coroutinePrefab.GetComponent("CoroutineRunner"));
 		boot.SetActive(true);
+		// The scene's camera, as a new scene has one: orthographic, tagged MainCamera.
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
 
 		Type clientType = Type.GetType("RENNOTIA.Client.F88Client, Game", true);
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
@@ -81,6 +94,8 @@ static class Program
 			while (actions.Count > 0 && actions[0].Key <= ran && (actions[0].Value.StartsWith("read:") ? Read(actions[0].Value.Substring(5)) : Tap(actions[0].Value)))
 				actions.RemoveAt(0);
 			UnityEngine.Engine.RunFrame();
+			// A touch lasts one frame: the button goes up for the next.
+			Input.SetMouseButton(0, false);
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
 			if (ahead > 0)
@@ -147,7 +162,13 @@ static class Program
 		{
 			object slot = Property(Property(client, "Slots"), "Interface");
 			if (slot != null && (bool)Property(slot, "Enabled"))
+			{
 				text += ", total bet " + Property(slot, "TotalBet");
+				// The slot's round while it is not the base game's (FreeSpin, Bonus).
+				string round = Property(slot, "State").ToString();
+				if (round == "FreeSpin" || round == "Bonus")
+					text += ", " + round;
+			}
 		}
 		return text;
 	}
@@ -212,6 +233,22 @@ static class Program
 				}
 			}
 		}
+		else if (what.StartsWith("touch:"))
+		{
+			string[] point = what.Substring("touch:".Length).Split(',');
+			Touch(new Vector3(float.Parse(point[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(point[1], System.Globalization.CultureInfo.InvariantCulture), 0f));
+			Console.WriteLine("host: touch {0} at frame {1}", what.Substring("touch:".Length), Time.frameCount);
+			return true;
+		}
+		else if (what.StartsWith("cheat:"))
+		{
+			Vector3? point = CheatButtonPoint(what.Substring("cheat:".Length));
+			if (point == null)
+				return false;
+			Touch(point.Value);
+			Console.WriteLine("host: tap {0} at frame {1} (touch {2:0},{3:0})", what, Time.frameCount, point.Value.x, point.Value.y);
+			return true;
+		}
 		else if (what == "spin")
 		{
 			Component spin = (Component)UnityEngine.Object.FindObjectOfType(Type.GetType("RENNOTIA.Client.F88.SpinButtonViewController, Game", true));
@@ -226,6 +263,49 @@ static class Program
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
 		Press(target);
 		return true;
+	}
+
+	/// <summary>
+	/// The mouse button goes down at the point for the coming frame (and up after it, see the frame loop).
+	/// </summary>
+	static void Touch(Vector3 point)
+	{
+		Input.SetMousePosition(point);
+		Input.SetMouseButton(0, true);
+	}
+
+	/// <summary>
+	/// The screen point of the middle of the running slot's cheat button of that text, while the cheat window shows
+	/// it, else null: the button's rectangle is taken from the window, and the Phantom coordinates the window reads in
+	/// its region (the game's cheat subregion) are mapped back to the screen (that mapping is linear in each axis).
+	/// </summary>
+	static Vector3? CheatButtonPoint(string text)
+	{
+		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		Type gameType = typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame);
+		object game = UnityEngine.Object.FindObjectOfType(gameType);
+		object window = game != null ? gameType.GetField("pCheatWindow", all).GetValue(game) : null;
+		if (window == null || !RENNOTIA.Foundation.Slot.PhantomGame.CONFIG_IsCheatingEnabled)
+			return null;
+		System.Collections.IEnumerable shown = (System.Collections.IEnumerable)window.GetType().GetMethod("GetShownButtons", all).Invoke(window, null);
+		foreach (object pair in shown)
+		{
+			object button = pair.GetType().GetProperty("Key").GetValue(pair);
+			if ((string)button.GetType().GetField("sText").GetValue(button) != text)
+				continue;
+			RENNOTIA.Foundation.PhantomPoint middle = ((RENNOTIA.Foundation.PhantomRect)pair.GetType().GetProperty("Value").GetValue(pair)).Center();
+			RENNOTIA.Foundation.PhantomRect before = RENNOTIA.Foundation.DrawUtils.GetUnscaledDrawRegionRect();
+			Vector3 mouse = Input.mousePosition;
+			RENNOTIA.Foundation.DrawUtils.SetDrawRegion((RENNOTIA.Foundation.PhantomRect)gameType.GetField("pRect_CheatSubregion", all).GetValue(game));
+			Input.SetMousePosition(new Vector3(0f, 0f, 0f));
+			RENNOTIA.Foundation.PhantomPoint origin = RENNOTIA.Foundation.PhantomUtil.GetCurrentMouseCoord();
+			Input.SetMousePosition(new Vector3(Screen.width, Screen.height, 0f));
+			RENNOTIA.Foundation.PhantomPoint corner = RENNOTIA.Foundation.PhantomUtil.GetCurrentMouseCoord();
+			Input.SetMousePosition(mouse);
+			RENNOTIA.Foundation.DrawUtils.SetDrawRegion(before);
+			return new Vector3((middle.x - origin.x) / (corner.x - origin.x) * Screen.width, (middle.y - origin.y) / (corner.y - origin.y) * Screen.height, 0f);
+		}
+		return null;
 	}
 
 	/// <summary>

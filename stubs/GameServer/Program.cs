@@ -1,8 +1,9 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--can-cheat]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
+//     --can-cheat: login grants the client's cheats (config.can_cheat: a slot's cheat window and reel cheat); off by default
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -24,6 +25,7 @@ namespace GameServer
 			int port = DEFAULT_PORT;
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
+			bool canCheat = false;
 			foreach (string arg in args)
 			{
 				int p;
@@ -39,9 +41,13 @@ namespace GameServer
 				{
 					startCredits = long.Parse(arg.Substring("--start-credits=".Length));
 				}
+				else if (arg == "--can-cheat")
+				{
+					canCheat = true;
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--can-cheat]");
 					return 2;
 				}
 			}
@@ -49,6 +55,7 @@ namespace GameServer
 			using (StandInServer server = StandInServer.Start(port, purchaseKey))
 			{
 				server.State.StartCredits = startCredits;
+				server.State.CanCheat = canCheat;
 				Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + server.State.Assets.Root + ")");
 				// Ctrl+C or SIGTERM stops it.
 				server.WaitForShutdown();

@@ -39,6 +39,9 @@ namespace GameServer
 		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
 		public long StartCredits { get; set; } = START_CREDITS;
 
+		/// <summary>Whether login grants the client's cheats (config.can_cheat); off unless the server was started with --can-cheat.</summary>
+		public bool CanCheat { get; set; }
+
 		public AssetStore Assets { get; private set; }
 
 		public World World { get; private set; }

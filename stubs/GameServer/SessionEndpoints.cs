@@ -156,7 +156,7 @@ namespace GameServer
 		private static JsonObject Config(ServerState state, Fields f)
 		{
 			JsonObject c = new JsonObject();
-			c["can_cheat"] = false;
+			c["can_cheat"] = state.CanCheat;
 			c["poll_settings"] = new JsonObject { ["enabled"] = true, ["interval"] = ServerState.POLL_INTERVAL_SECONDS };
 			c["daily_bonus"] = new JsonObject { ["enabled"] = true, ["play_with_friends"] = false };
 			c["gdpr_privacy_policy"] = new JsonObject { ["enabled"] = true, ["version"] = 1 };

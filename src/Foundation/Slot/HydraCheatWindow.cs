@@ -20,6 +20,7 @@ namespace RENNOTIA.Foundation.Slot
             public HydraPhantomButton.HandleButtonEvent handler;
             public bool bActive = true;
             public bool bGreen;
+            public int iIndex;
         }
 
         protected readonly HydraBaseAssetMap pAssetMap;
@@ -66,9 +67,27 @@ namespace RENNOTIA.Foundation.Slot
             get { return Screen.height; }
         }
 
+        /// <summary>
+        /// The landscape layout, authored in the 2048x1536 target: the window's own button near the top left corner (below the client's top bar), the
+        /// main window's buttons in columns from the upper left, the pick'em window's buttons in a column on the right.
+        /// </summary>
         protected virtual void InitCheatCoords()
         {
+            Vector2 targetScreenSize = new Vector2(TARGET_SCREEN_WIDTH, TARGET_SCREEN_HEIGHT);
+            Vector2 stageSize = new Vector2(STAGE_SCREEN_WIDTH, STAGE_SCREEN_HEIGHT);
+            Vector2 buttonSize = new Vector2(156, 42);
+
             pRect_CheatCoords = new PhantomRect[HydraCheatWindowEnums.RECT_COUNT];
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_ButtonSize] = GetStageDimensionAdjustedRect(new Rect(0, 0, buttonSize.x, buttonSize.y), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_ActivateWindowButton] = GetStageDimensionAdjustedRect(new Rect(8, 200, buttonSize.x, buttonSize.y), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_HideCheatsButton] = GetStageDimensionAdjustedRect(new Rect(172, 200, buttonSize.x, buttonSize.y), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_ButtonUpperLeft] = GetStageDimensionAdjustedRect(new Rect(150, 300, buttonSize.x + 16, buttonSize.y + 8), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_CheatButtonDistance] = GetStageDimensionAdjustedRect(new Rect(0, 0, 16, 8), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_HistoryTextLineOne] = GetStageDimensionAdjustedRect(new Rect(1300, 300, 576, 24), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemTextLineOne] = GetStageDimensionAdjustedRect(new Rect(1300, 1200, 345, 24), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemPickButton] = GetStageDimensionAdjustedRect(new Rect(1800, 300, buttonSize.x, buttonSize.y), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemNavButton] = GetStageDimensionAdjustedRect(new Rect(1800, 1300, buttonSize.x, buttonSize.y), targetScreenSize, stageSize);
+            pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemButtonDistance] = GetStageDimensionAdjustedRect(new Rect(0, 0, 0, 8), targetScreenSize, stageSize);
         }
 
         /// <summary>
@@ -247,8 +266,29 @@ namespace RENNOTIA.Foundation.Slot
             bFreeSpinsPaused = bPaused;
         }
 
+        /// <summary>
+        /// Forces the next spin to the free-spin cheat's stops ([reel set][reel][sub-reel]) and hides the window.
+        /// </summary>
         public void HandleStartFreeSpins(ButtonEvent e)
         {
+            SlotEventForceReelStops forceStops = null;
+            foreach (int[][] reelSet in iFreeSpinCheatReelStops)
+            {
+                PhantomArrayList<int> stops = new PhantomArrayList<int>();
+                foreach (int[] reel in reelSet)
+                {
+                    stops.Add(reel[0]);
+                }
+                if (forceStops == null)
+                {
+                    forceStops = new SlotEventForceReelStops(stops);
+                }
+                else
+                {
+                    forceStops.reelStops.Add(stops);
+                }
+            }
+            SlotEventDispatcher.Broadcast(forceStops);
             bVisible = false;
         }
 
@@ -274,8 +314,74 @@ namespace RENNOTIA.Foundation.Slot
 
         #endregion
 
+        /// <summary>
+        /// A mouse release over a shown button calls its handler (its index in its window as the event id).
+        /// </summary>
         public void Update()
         {
+            if (!PhantomUtil.IsMouseButtonUp())
+            {
+                return;
+            }
+            PhantomPoint mouseCoord = PhantomUtil.GetCurrentMouseCoord();
+            foreach (KeyValuePair<CheatButton, PhantomRect> shown in GetShownButtons())
+            {
+                if (shown.Key.bActive && shown.Key.handler != null && PhantomUtil.IsPointInRect(mouseCoord, shown.Value))
+                {
+                    shown.Key.handler(new ButtonEvent { eventID = shown.Key.iIndex, p = mouseCoord, controlName = shown.Key.sText });
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The buttons shown now with their rectangles: the window's own button; while the window is open, the hide
+        /// button, the free-spin cheats and the custom cheats in columns from the upper left, and the buttons of the
+        /// active pick'em window in a column from the pick button's place.
+        /// </summary>
+        protected List<KeyValuePair<CheatButton, PhantomRect>> GetShownButtons()
+        {
+            List<KeyValuePair<CheatButton, PhantomRect>> shown = new List<KeyValuePair<CheatButton, PhantomRect>>();
+            shown.Add(new KeyValuePair<CheatButton, PhantomRect>(new CheatButton { sText = "Cheats", handler = HandleActivateInterface }, pRect_CheatCoords[HydraCheatWindowEnums.RECT_ActivateWindowButton]));
+            if (!bVisible)
+            {
+                return shown;
+            }
+            shown.Add(new KeyValuePair<CheatButton, PhantomRect>(new CheatButton { sText = "Hide Cheats", handler = e => HidePickemCheatMenu() }, pRect_CheatCoords[HydraCheatWindowEnums.RECT_HideCheatsButton]));
+            List<CheatButton> main = new List<CheatButton>();
+            if (iFreeSpinCheatReelStops != null)
+            {
+                main.Add(new CheatButton { sText = "Start Free Spins", handler = HandleStartFreeSpins });
+            }
+            if (pauseFreeSpinsHandler != null)
+            {
+                main.Add(new CheatButton { sText = "Pause Free Spins", handler = pauseFreeSpinsHandler, bGreen = bFreeSpinsPaused });
+            }
+            for (int i = 0; i < pList_CustomCheats.Count; i++)
+            {
+                pList_CustomCheats[i].iIndex = i;
+                main.Add(pList_CustomCheats[i]);
+            }
+            PhantomRect upperLeft = pRect_CheatCoords[HydraCheatWindowEnums.RECT_ButtonUpperLeft];
+            PhantomRect size = pRect_CheatCoords[HydraCheatWindowEnums.RECT_ButtonSize];
+            PhantomRect distance = pRect_CheatCoords[HydraCheatWindowEnums.RECT_CheatButtonDistance];
+            int iRows = Mathf.Max(1, (int)((0.9f - upperLeft.y) / (upperLeft.h + distance.h)));
+            for (int i = 0; i < main.Count; i++)
+            {
+                shown.Add(new KeyValuePair<CheatButton, PhantomRect>(main[i], new PhantomRect(upperLeft.x + (i / iRows) * (upperLeft.w + distance.w), upperLeft.y + (i % iRows) * (upperLeft.h + distance.h), size.w, size.h)));
+            }
+            if (pList_PickemWindows.Count > 0)
+            {
+                List<CheatButton> window = GetPickemWindow(iActiveWindow);
+                PhantomRect pick = pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemPickButton];
+                PhantomRect pickDistance = pRect_CheatCoords[HydraCheatWindowEnums.RECT_PickemButtonDistance];
+                for (int i = 0; i < window.Count; i++)
+                {
+                    window[i].iIndex = i;
+                    shown.Add(new KeyValuePair<CheatButton, PhantomRect>(window[i], new PhantomRect(pick.x, pick.y + i * (pick.h + pickDistance.h), pick.w, pick.h)));
+                }
+            }
+            return shown;
         }
 
         public void Draw()
