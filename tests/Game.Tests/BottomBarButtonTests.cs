@@ -7,7 +7,9 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The slot bottom bar's buttons pressed from the start, as a player's touch reaches them: the bet buttons change
-	/// the bet the next spin charges, and the home button leads back to the lobby, from where another slot opens.
+	/// the bet the next spin charges, the home button leads back to the lobby, from where another slot opens, and the
+	/// cheat button (with the cheats the server grants) opens the game's cheat window, through which a bonus round is
+	/// reached and paid.
 	/// </summary>
 	public class BottomBarButtonTests
 	{
@@ -69,6 +71,38 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(2, player.LastGameId);
 				Assert.Contains(output, line => line.EndsWith("balance " + (player.Credits - 90000) + ", total bet 90000"));
+			}
+		}
+
+		/// <summary>
+		/// With the server's can_cheat, the cheat button turns Kronos's cheats on; its cheat window's free-spin cheat
+		/// forces the next spin's stops, the spin triggers the free spins (started by a touch on their screen), the
+		/// window's Kill Free Spins ends them after the spin running, and the game returns to its base game having paid
+		/// the round: the client's balance is the server's, and more than after the bet.
+		/// </summary>
+		[Fact]
+		public void CheatWindow_ForcesFreeSpins_WhichArePaid()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.CanCheat = true;
+				List<string> output = run.Run(2150, "--seed", "1", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:404@250",
+					"--tap", "CheatButton@500", "--tap", "cheat:Cheats@510", "--tap", "cheat:Start Free Spins@520", "--tap", "spin@600",
+					"--touch", "640,360@1600", "--tap", "cheat:Cheats@1800", "--tap", "cheat:Kill Free Spins@1810");
+
+				Assert.Contains("host: frame 500: F88SlotBottomBarViewController.HandleCheatButtonPressed called on SlotBottomBar", output);
+				Assert.Contains(output, line => line.StartsWith("host: tap cheat:Start Free Spins at frame 520"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception:") || line.Contains("nothing to press"));
+				List<Match> slot = output.Select(line => Regex.Match(line, @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet 750000(, FreeSpin)?$")).Where(m => m.Success).ToList();
+				int freeSpins = slot.FindIndex(m => m.Groups[2].Success);
+				Assert.True(freeSpins > 0);
+				Assert.False(slot.Last().Groups[2].Success);
+				long charged = long.Parse(slot[freeSpins].Groups[1].Value);
+				Assert.True(long.Parse(slot.Last().Groups[1].Value) > charged);
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(1, player.TotalLifetimeSpins);
+				Assert.Equal(player.Credits, long.Parse(slot.Last().Groups[1].Value));
 			}
 		}
 	}
