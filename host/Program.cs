@@ -3,10 +3,10 @@
 // CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines), and the scene's Main Camera — then runs the frame
 // loop of the Unity stand-in until Application.Quit or the frame limit given on the command line. What the client logs
 // goes to the console (Debug.Log); the host adds one line for each game state the client enters, with the player's
-// balance (and in a slot its total bet, and its round while free spins or a bonus play: ", FreeSpin", ", Bonus") as
-// they change, one for each error popup the client shows, one for each other popup that comes up ("popup <name>
-// shown") and goes ("popup <name> closed"), and one for each persistent call a button makes ("<Class>.<Method> called
-// on <object>").
+// balance (and in a slot its total bet, and its round while free spins or a bonus play: ", FreeSpin", ", Bonus",
+// ", bonus round") as they change, one for each error popup the client shows, one for each other popup that comes up
+// ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
+// ("<Class>.<Method> called on <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -164,10 +164,12 @@ static class Program
 			if (slot != null && (bool)Property(slot, "Enabled"))
 			{
 				text += ", total bet " + Property(slot, "TotalBet");
-				// The slot's round while it is not the base game's (FreeSpin, Bonus).
+				// The slot's round while it is not the base game's (FreeSpin, Bonus), and a bonus the game started.
 				string round = Property(slot, "State").ToString();
 				if (round == "FreeSpin" || round == "Bonus")
 					text += ", " + round;
+				if (true.Equals(Property(Property(client, "Slots"), "IsBonusRound")))
+					text += ", bonus round";
 			}
 		}
 		return text;

@@ -93,10 +93,10 @@ namespace Game.Tests
 				Assert.Contains("host: frame 500: F88SlotBottomBarViewController.HandleCheatButtonPressed called on SlotBottomBar", output);
 				Assert.Contains(output, line => line.StartsWith("host: tap cheat:Start Free Spins at frame 520"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception:") || line.Contains("nothing to press"));
-				List<Match> slot = output.Select(line => Regex.Match(line, @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet 750000(, FreeSpin)?$")).Where(m => m.Success).ToList();
+				List<Match> slot = output.Select(line => Regex.Match(line, @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet 750000(, FreeSpin)?(, bonus round)?$")).Where(m => m.Success).ToList();
 				int freeSpins = slot.FindIndex(m => m.Groups[2].Success);
 				Assert.True(freeSpins > 0);
-				Assert.False(slot.Last().Groups[2].Success);
+				Assert.False(slot.Last().Groups[2].Success || slot.Last().Groups[3].Success);
 				long charged = long.Parse(slot[freeSpins].Groups[1].Value);
 				Assert.True(long.Parse(slot.Last().Groups[1].Value) > charged);
 
