@@ -267,17 +267,19 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Forces the next spin to the free-spin cheat's stops ([reel set][reel][sub-reel]) and hides the window.
+        /// Forces the next spin to the free-spin cheat's stops ([reel set][reel][sub-reel]; a null set is left as it is) and hides
+        /// the window.
         /// </summary>
         public void HandleStartFreeSpins(ButtonEvent e)
         {
             SlotEventForceReelStops forceStops = null;
             foreach (int[][] reelSet in iFreeSpinCheatReelStops)
             {
-                PhantomArrayList<int> stops = new PhantomArrayList<int>();
-                foreach (int[] reel in reelSet)
+                // A reel set the cheat gives no stops for keeps its own.
+                PhantomArrayList<int> stops = reelSet != null ? new PhantomArrayList<int>() : null;
+                for (int i = 0; reelSet != null && i < reelSet.Length; i++)
                 {
-                    stops.Add(reel[0]);
+                    stops.Add(reelSet[i][0]);
                 }
                 if (forceStops == null)
                 {
