@@ -1,8 +1,9 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
+//     --can-cheat: login grants the client's cheats (config.can_cheat: a slot's cheat window and reel cheat); off by default
 //     --feature=NAME: switches on a feature of www/world.json's "features" that is off there (e.g. soft_update), any number of times
 //     --start-purchases: the purchases a new player has made before (default 0), e.g. 1 for a paying player, whom the
 //       settings popup offers the support ticket form; no purchase is made paid
@@ -37,6 +38,7 @@ namespace GameServer
 			List<string> features = new List<string>();
 			int startPurchases = 0;
 			List<string> offers = new List<string>();
+			bool canCheat = false;
 			foreach (string arg in args)
 			{
 				int p;
@@ -64,9 +66,13 @@ namespace GameServer
 				{
 					offers.AddRange(arg.Substring("--offer=".Length).Split(','));
 				}
+				else if (arg == "--can-cheat")
+				{
+					canCheat = true;
+				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]");
 					return 2;
 				}
 			}
@@ -76,6 +82,7 @@ namespace GameServer
 			state.StartCredits = startCredits;
 			state.Offered.UnionWith(offers);
 			state.StartPurchases = startPurchases;
+			state.CanCheat = canCheat;
 			state.FeaturesSwitchedOn.UnionWith(features);
 			state.Log = Console.WriteLine;
 			Console.WriteLine("Game server stand-in listening on " + server.Url + " (assets from " + state.Assets.Root + ")");

@@ -51,6 +51,9 @@ namespace GameServer
 		/// <summary>The purchases a new player has made before (0 unless the server was started with another count).</summary>
 		public int StartPurchases { get; set; }
 
+		/// <summary>Whether login grants the client's cheats (config.can_cheat); off unless the server was started with --can-cheat.</summary>
+		public bool CanCheat { get; set; }
+
 		public AssetStore Assets { get; private set; }
 
 		/// <summary>The features of world.json that are off there ("on": false) and switched on for this server (--feature=NAME).</summary>
