@@ -4,9 +4,9 @@
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
 // console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
 // in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
-// comes up ("popup <name> shown") and goes ("popup <name> closed"), one each time the login screen waits for the player
-// to choose a login ("login screen shown"), and one for each persistent call a button makes ("<Class>.<Method> called on
-// <object>").
+// comes up ("popup <name> shown") and goes ("popup <name> closed"), one for each lobby view that comes up ("lobby <name>
+// shown", e.g. Lobby_1), one each time the login screen waits for the player to choose a login ("login screen shown"),
+// and one for each persistent call a button makes ("<Class>.<Method> called on <object>").
 //   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
@@ -79,7 +79,9 @@ static class Program
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
 		Type errorPopupType = Type.GetType("RENNOTIA.Client.F88.F88ErrorPopup, Game", true);
 		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
+		Type lobbyViewType = Type.GetType("RENNOTIA.Client.F88.F88LobbyViewController, Game", true);
 		string shownState = null;
+		string shownLobby = null;
 		string shownPopup = null;
 		bool shownChoice = false;
 		HashSet<string> shownPopups = new HashSet<string>();
@@ -118,6 +120,14 @@ static class Program
 				if (!popups.Contains(name))
 					Console.WriteLine("host: frame {0}: popup {1} closed", ran, name);
 			shownPopups.IntersectWith(popups);
+			Component lobbyView = (Component)UnityEngine.Object.FindObjectOfType(lobbyViewType);
+			string lobby = lobbyView != null ? lobbyView.name.Replace("(Clone)", "") : null;
+			if (lobby != shownLobby)
+			{
+				shownLobby = lobby;
+				if (lobby != null)
+					Console.WriteLine("host: frame {0}: lobby {1} shown", ran, lobby);
+			}
 			Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
 			// The login choice waits for the player while the login screen's guest button has a listener.
 			bool choice = screen != null && loadingScreenType.GetField("OnGuestConnectClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen) != null;
