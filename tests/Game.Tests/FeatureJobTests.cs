@@ -321,5 +321,28 @@ namespace Game.Tests
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
+
+		/// <summary>
+		/// The quest map's card of lobby 2 (the second lobby of world.json, open to a new player) goes to that lobby: the
+		/// lobby state loads lobby 2's view (Lobby_2_Phase_0, as LobbyDefinitions names it) with its slot gates, from which
+		/// its slot 50 opens; the server keeps lobby 2 as the player's last lobby.
+		/// </summary>
+		[Fact]
+		public void QuestMap_CardGoesToTheNextLobby_WhoseSlotOpens()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--tap", "QuestMapCard/GoToLobbyButton@320", "--tap", "lobby-slot:50@340");
+
+				Assert.Contains(output, line => line.EndsWith(": lobby Lobby_1 shown"));
+				Assert.Contains(output, line => line.EndsWith(": popup QuestMapPopup closed"));
+				int lobby2 = output.FindIndex(line => line.EndsWith(": lobby Lobby_2_Phase_0 shown"));
+				Assert.True(lobby2 >= 0);
+				Assert.Contains(output.Skip(lobby2), line => line.StartsWith("host: tap lobby-slot:50 at frame"));
+				Assert.Contains(output.Skip(lobby2), line => line.Contains(": state SlotGameState"));
+				Assert.Equal(2, run.Server.State.Players.Single().LastLobbyId);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
 	}
 }
