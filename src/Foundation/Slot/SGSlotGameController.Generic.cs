@@ -38,7 +38,8 @@ namespace RENNOTIA.Foundation.Slot
     /// <summary>
     /// The component that runs one slot game: it sits beside the game's <see cref="SlotGame"/>
     /// component and, once the interface has loaded the game, drives its UpdateGame, HandleInput
-    /// and Draw each frame (the game has no Unity Update of its own).
+    /// and Draw each frame (the game has no Unity Update of its own), with the frame's touch read
+    /// into PhantomUtil before them.
     /// </summary>
     [RequireComponent(typeof(SlotGame))]
     public abstract class SGSlotGameController<T> : MonoBehaviour, ISGSlotGameController where T : SlotGame
@@ -115,6 +116,7 @@ namespace RENNOTIA.Foundation.Slot
 
             try
             {
+                PhantomUtil.SetInputInformation();
                 Slot.UpdateGame();
                 if (SlotInterface.InputEnabled && SlotInterface.ShouldSlotHandleInput())
                 {
@@ -124,6 +126,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
                     Slot.Draw();
                 }
+                PhantomUtil.ResetInputData();
             }
             catch (Exception e)
             {
