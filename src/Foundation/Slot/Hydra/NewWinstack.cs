@@ -473,9 +473,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 			else{
 				// Bonus and scatter-style lines ask the search object which symbols to show, and
-				// show all of them.
+				// show all of them, as many as there are mini-symbol sprites (an any-way line can
+				// hold several symbols of one reel).
 				PhantomArrayList<HydraSymbol> relevantSymbolsForWinstackMiniSymbols = this.bonusPaylineSymbolSearch.GetRelevantSymbolsForWinstackMiniSymbols(winningLine);
-				this.PopulateMiniSymbols(relevantSymbolsForWinstackMiniSymbols, relevantSymbolsForWinstackMiniSymbols.Size());
+				this.PopulateMiniSymbols(relevantSymbolsForWinstackMiniSymbols, Math.Min(relevantSymbolsForWinstackMiniSymbols.Size(), this.pSprite_MiniSymbols.Length));
 			}
 			// The line type and number appear only when the grid is shown, so aggregation lines
 			// and lines with no symbols get neither.
