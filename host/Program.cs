@@ -2,15 +2,28 @@
 // a GameObject holding RENNOTIA.Client.F88.F88ClientInitiator, whose serialized _coroutinePrefab points at the
 // CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines) — then runs the frame loop of the Unity
 // stand-in until Application.Quit or the frame limit given on the command line. What the client logs goes to the
-// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance, and
-// one for each error popup the client shows.
-//   dotnet run --project host -- [frames] [--guest]
+// console (Debug.Log); the host adds one line for each game state the client enters, with the player's balance (and
+// in a slot its total bet) as they change, one for each error popup the client shows, one for each other popup that
+// comes up ("popup <name> shown") and goes ("popup <name> closed"), and one for each persistent call a button makes
+// ("<Class>.<Method> called on <object>").
+//   dotnet run --project host -- [frames] [--guest] [--tap WHAT@FRAME …]
 //     frames: default 600, 60 frames a second (of game time and of wall-clock time)
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
-//     --tap WHAT@FRAME: a press delivered before that frame as the engine's event system would (see Tap):
-//       lobby-slot:<id>   the lobby's play button of slot <id>;  spin   the slot's spin button
+//     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
+//       down, up, click; see Press). As a player waits for a button to show, a tap whose object is not there yet is
+//       made as soon as it is, and the taps and reads after it wait behind it; "nothing to press" is printed for a tap
+//       whose object never came up before the run ended. WHAT is
+//       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
+//                       e.g. BuyButton, TotalBet/Increase, SettingsButton
+//       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
+//       spin            the slot's spin button
+//     --seed N: seeds the engine's random numbers (UnityEngine.Random, from which a slot draws its spins' seeds), so a run
+//       can be repeated; without it they differ from run to run, as in Unity
+//     --read WHAT@FRAME: prints the text an object shows before that frame ("host: frame N: WHAT reads TEXT"): the text
+//       of the Text component of the active object WHAT (a name or path, as for --tap); it waits as a tap does
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -21,17 +34,26 @@ static class Program
 	{
 		int frames = 600;
 		bool guest = false;
-		List<KeyValuePair<int, string>> taps = new List<KeyValuePair<int, string>>();
+		// Taps and reads in the order of their frames (those of one frame in the order given).
+		List<KeyValuePair<int, string>> actions = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string arg = args[i];
 			if (arg == "--guest")
 				guest = true;
 			else if (arg == "--tap" && i + 1 < args.Length)
-				taps.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
+			else if (arg == "--seed" && i + 1 < args.Length)
+				UnityEngine.Random.InitState(int.Parse(args[++i]));
+			else if (arg == "--read" && i + 1 < args.Length)
+				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "read:" + args[i].Split('@')[0]));
 			else
 				frames = int.Parse(arg);
 		}
+		actions = actions.OrderBy(action => action.Key).ToList();
+		// A button's persistent calls (its onClick saved with the prefab) are printed as they are made.
+		UnityEngine.Engine.PersistentCallMade = (target, method) =>
+			Console.WriteLine("host: frame {0}: {1} called on {2}", Time.frameCount, method, target.name);
 		// The scene names its scripts by type, as a scene file does.
 		Type initiatorType = Type.GetType("RENNOTIA.Client.F88.F88ClientInitiator, Game", true);
 		GameObject coroutinePrefab = Resources.Load<GameObject>("ScenePrefabs/Coroutines");
@@ -45,16 +67,19 @@ static class Program
 		Type clientType = Type.GetType("RENNOTIA.Client.F88Client, Game", true);
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
 		Type errorPopupType = Type.GetType("RENNOTIA.Client.F88.F88ErrorPopup, Game", true);
+		Type basePopupType = Type.GetType("RENNOTIA.Client.F88.F88BasePopupController, Game", true);
 		string shownState = null;
 		string shownPopup = null;
+		HashSet<string> shownPopups = new HashSet<string>();
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
-			foreach (KeyValuePair<int, string> tap in taps)
-				if (tap.Key == ran)
-					Tap(tap.Value);
+			// A player waits for what they mean to touch: a due tap or read waits until its object is there, and
+			// those after it wait behind it.
+			while (actions.Count > 0 && actions[0].Key <= ran && (actions[0].Value.StartsWith("read:") ? Read(actions[0].Value.Substring(5)) : Tap(actions[0].Value)))
+				actions.RemoveAt(0);
 			UnityEngine.Engine.RunFrame();
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);
@@ -73,6 +98,14 @@ static class Program
 				if (popup != null)
 					Console.WriteLine("host: frame {0}: error popup shown: {1}", ran, popup);
 			}
+			List<string> popups = ShownPopups(basePopupType);
+			foreach (string name in popups)
+				if (shownPopups.Add(name))
+					Console.WriteLine("host: frame {0}: popup {1} shown", ran, name);
+			foreach (string name in new List<string>(shownPopups))
+				if (!popups.Contains(name))
+					Console.WriteLine("host: frame {0}: popup {1} closed", ran, name);
+			shownPopups.IntersectWith(popups);
 			if (guest)
 			{
 				Component screen = (Component)UnityEngine.Object.FindObjectOfType(loadingScreenType);
@@ -80,6 +113,9 @@ static class Program
 					loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 			}
 		}
+		foreach (KeyValuePair<int, string> action in actions)
+			Console.WriteLine(action.Value.StartsWith("read:") ? "host: read {0}@{1}: no such text" : "host: tap {0}@{1}: nothing to press",
+				action.Value.StartsWith("read:") ? action.Value.Substring(5) : action.Value, action.Key);
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
 	}
@@ -106,7 +142,35 @@ static class Program
 		object credits = player != null ? player.GetType().GetProperty("Credits").GetValue(player) : null;
 		if (credits != null)
 			credits = credits.GetType().GetProperty("Value").GetValue(credits);
-		return string.Format("state {0}, player {1} balance {2}", state.GetType().Name, id, credits);
+		string text = string.Format("state {0}, player {1} balance {2}", state.GetType().Name, id, credits);
+		if (state.GetType().Name == "SlotGameState")
+		{
+			object slot = Property(Property(client, "Slots"), "Interface");
+			if (slot != null && (bool)Property(slot, "Enabled"))
+				text += ", total bet " + Property(slot, "TotalBet");
+		}
+		return text;
+	}
+
+	// The value of a property, as the most derived class that declares it gives it (some hide a base's); null on null.
+	static object Property(object o, string name)
+	{
+		for (Type t = o != null ? o.GetType() : null; t != null; t = t.BaseType)
+		{
+			PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+			if (p != null)
+				return p.GetValue(o);
+		}
+		return null;
+	}
+
+	// The names of the popups up now: the active objects of the client's popup controllers, without "(Clone)".
+	static List<string> ShownPopups(Type basePopupType)
+	{
+		List<string> names = new List<string>();
+		foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(basePopupType))
+			names.Add(popup.name.Replace("(Clone)", ""));
+		return names;
 	}
 
 	// "Error ID: 1 - Oh No! We're experiencing …" while the client's error popup is shown, else null.
@@ -126,12 +190,12 @@ static class Program
 	}
 
 	/// <summary>
-	/// Presses what the tap names on the objects of the scene, through the components' own pointer handlers.
+	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button.
 	/// </summary>
-	static void Tap(string what)
+	static bool Tap(string what)
 	{
 		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		PointerEventData pointer = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+		GameObject target = null;
 		if (what.StartsWith("lobby-slot:"))
 		{
 			int id = int.Parse(what.Substring("lobby-slot:".Length));
@@ -142,26 +206,61 @@ static class Program
 				if (slotData != null && (int)slotData.GetType().GetProperty("ID").GetValue(slotData) == id)
 				{
 					Component enter = (Component)gateType.GetProperty("EnterSlotButton", all).GetValue(gate);
-					Component button = (Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter);
-					Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
-					ExecuteEvents.Execute(button.gameObject, pointer, ExecuteEvents.pointerClickHandler);
-					return;
+					if (!enter.gameObject.activeInHierarchy)
+						enter = (Component)gateType.GetField("_boostButton", all).GetValue(gate);
+					target = ((Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter)).gameObject;
 				}
 			}
 		}
 		else if (what == "spin")
 		{
-			Type spinType = Type.GetType("RENNOTIA.Client.F88.SpinButtonViewController, Game", true);
-			Component spin = (Component)UnityEngine.Object.FindObjectOfType(spinType);
-			if (spin != null)
-			{
-				Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
-				pointer.pressPosition = pointer.position;
-				ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerDownHandler);
-				ExecuteEvents.Execute(spin.gameObject, pointer, ExecuteEvents.pointerUpHandler);
-				return;
-			}
+			Component spin = (Component)UnityEngine.Object.FindObjectOfType(Type.GetType("RENNOTIA.Client.F88.SpinButtonViewController, Game", true));
+			target = spin != null ? spin.gameObject : null;
 		}
-		Console.WriteLine("host: tap {0} at frame {1}: nothing to press", what, Time.frameCount);
+		else
+		{
+			target = GameObject.Find(what);
+		}
+		if (target == null)
+			return false;
+		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
+		Press(target);
+		return true;
+	}
+
+	/// <summary>
+	/// Prints the text of the named object's Text component.
+	/// </summary>
+	static bool Read(string what)
+	{
+		GameObject target = GameObject.Find(what);
+		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
+		if (label == null)
+			return false;
+		Console.WriteLine("host: frame {0}: {1} reads {2}", Time.frameCount, what, label.text.Replace("\n", " "));
+		return true;
+	}
+
+	/// <summary>
+	/// A touch on the object, as the engine's input module delivers one: pointer down to the first object upward that
+	/// takes it, pointer up to that object, then a click when it is also the first upward that takes clicks.
+	/// </summary>
+	static void Press(GameObject target)
+	{
+		PointerEventData pointer = new PointerEventData(EventSystem.current)
+		{
+			button = PointerEventData.InputButton.Left,
+			eligibleForClick = true,
+			clickCount = 1,
+			clickTime = Time.unscaledTime,
+			rawPointerPress = target,
+			pointerPressRaycast = new RaycastResult { gameObject = target },
+			pointerCurrentRaycast = new RaycastResult { gameObject = target }
+		};
+		GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+		pointer.pointerPress = ExecuteEvents.ExecuteHierarchy(target, pointer, ExecuteEvents.pointerDownHandler) ?? click;
+		ExecuteEvents.Execute(pointer.pointerPress, pointer, ExecuteEvents.pointerUpHandler);
+		if (pointer.pointerPress != null && pointer.pointerPress == click && pointer.eligibleForClick)
+			ExecuteEvents.Execute(click, pointer, ExecuteEvents.pointerClickHandler);
 	}
 }

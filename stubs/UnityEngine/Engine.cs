@@ -8,11 +8,13 @@
 //                                                          true: deltaTime = the wall-clock time since the last frame.
 //              UnityEngine.Engine.SendApplicationPause(bool) / SendApplicationFocus(bool) -- OnApplicationPause/Focus to all scripts.
 //              UnityEngine.Engine.Reset()               -- destroy every scene object and restart the clock (tests).
+//              UnityEngine.Engine.PersistentCallMade    -- told of each persistent call a UnityEvent makes (its target and
+//                                                          method name), just before it runs: a host may print them.
 //
 // One frame, in Unity's order:
 //   1. Time advances (frameCount+1; time += deltaTime, except in the first frame where time stays 0).
 //   2. Start for every enabled script on an active object that has not started yet (repeated while Start creates new ones).
-//   3. Update on every started, enabled script on an active object.
+//   3. Update on every started, enabled script on an active object; then the animators playing a clip step (Animation.cs).
 //   4. Invoke/InvokeRepeating that are due; coroutines waiting on null, WaitForSeconds(+Realtime), WaitForFixedUpdate,
 //      WaitUntil/WaitWhile/CustomYieldInstruction, another Coroutine, an AsyncOperation (isDone).
 //   5. LateUpdate.
@@ -32,6 +34,7 @@ namespace UnityEngine
 	{
 		public static float FrameDuration = 1f / 60f;
 		public static bool UseRealTime;
+		public static Action<Object, string> PersistentCallMade;
 
 		static readonly List<GameObject> s_Objects = new List<GameObject>();
 		static readonly List<Component> s_StartPending = new List<Component>();
@@ -57,6 +60,7 @@ namespace UnityEngine
 			AdvanceTime();
 			RunStarts();
 			RunMessage("Update");
+			Animator.StepAll(Time.deltaTime);
 			RunInvokes();
 			RunCoroutines(false);
 			RunMessage("LateUpdate");

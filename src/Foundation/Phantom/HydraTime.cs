@@ -52,8 +52,8 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// Starts timer iTimerID (made if needed; -1 makes a new one) and returns its id. A null
-		/// callback keeps the one the timer was initialized with.
+		/// Starts timer iTimerID (made if needed; -1 makes a new one) and returns its id; a null
+		/// callback keeps the one the timer was made with.
 		/// </summary>
 		public static int StartTimer(float fDurationMS, bool bLoops, int iTimerID, Action callback)
 		{

@@ -38,8 +38,7 @@ namespace RENNOTIA.Foundation.Slot
     /// <summary>
     /// The component that runs one slot game: it sits beside the game's <see cref="SlotGame"/>
     /// component and, once the interface has loaded the game, drives its UpdateGame, HandleInput
-    /// and Draw each frame (the game has no Unity Update of its own), with the frame's touch read
-    /// into PhantomUtil before them.
+    /// and Draw each frame (the game has no Unity Update of its own).
     /// </summary>
     [RequireComponent(typeof(SlotGame))]
     public abstract class SGSlotGameController<T> : MonoBehaviour, ISGSlotGameController where T : SlotGame
@@ -104,8 +103,9 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Runs the game one frame: update, input (when the interface lets input through), draw
-        /// (when visible). Nothing runs before the interface has finished loading the game.
+        /// Runs the game one frame: the frame's mouse and keys handed to PhantomUtil, update, input
+        /// (when the interface lets input through), draw (when visible), then the frame's clicks
+        /// and releases cleared. Nothing runs before the interface has finished loading the game.
         /// </summary>
         protected virtual void Update()
         {
