@@ -1262,6 +1262,9 @@ namespace RENNOTIA.Foundation.Slot
 			
 			slotSymbols[row] = pListSymbols[slotSymbolTypes[row]].Clone(false);
 			slotSymbols[row].SetMidPosition( GetSymbolMidPosition(row) );
+			// Like SetSymbolType, the symbol takes its reel and row (a pooled clone comes back at -1).
+			slotSymbols[row].SymbolPosition.reel = iSlotReelID;
+			slotSymbols[row].SymbolPosition.row = row;
 			
 			// Stays at 255 unless stripIndex lies 1..rows stops after the final stop. Then it
 			// holds that distance, the row the symbol will land on.
