@@ -153,9 +153,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
             int weightedRandomID = base.GetWeightTable(key).GetWeightedRandomID();
             this.iTempClump[0] = bDoingFreeSpins ? base.GetArrayListValueAt("FSSmallArray_Symbol", weightedRandomID) : base.GetArrayListValueAt("SmallArray_Symbol", weightedRandomID);
             this.iTempClump[1] = bDoingFreeSpins ? base.GetArrayListValueAt("FSLargeArray_Symbol", weightedRandomID) : base.GetArrayListValueAt("LargeArray_Symbol", weightedRandomID);
-            // Returns null. The picks are kept in iTempClump and read per symbol by
-            // GetMysteryReplacementSymbol.
-            return null;
+            // The picks are kept in iTempClump and read per symbol by GetMysteryReplacementSymbol
+            // as the base rebuilds the strips.
+            return base.SetMysteryReplacementSymbols(bDoingFreeSpins);
         }
     }
 }
