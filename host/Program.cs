@@ -41,6 +41,10 @@ static class Program
 		initiatorType.GetField("_coroutinePrefab", BindingFlags.Instance | BindingFlags.NonPublic)
 			.SetValue(initiator, coroutinePrefab.GetComponent("CoroutineRunner"));
 		boot.SetActive(true);
+		// The scene's main camera, as a Unity scene has one (the client's screen effects read Camera.main).
+		GameObject mainCamera = new GameObject("Main Camera");
+		mainCamera.tag = "MainCamera";
+		mainCamera.AddComponent<Camera>();
 
 		Type clientType = Type.GetType("RENNOTIA.Client.F88Client, Game", true);
 		Type loadingScreenType = Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true);
@@ -52,9 +56,15 @@ static class Program
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		while (ran < frames && !Application.QuitRequested)
 		{
+			bool pressed = false;
 			foreach (KeyValuePair<int, string> tap in taps)
 				if (tap.Key == ran)
+				{
 					Tap(tap.Value);
+					pressed = true;
+				}
+			// Unity's Input sees a tap too: the pointer is down for the frame of the tap and up the next.
+			Input.SetMouseButton(0, pressed);
 			UnityEngine.Engine.RunFrame();
 			ran++;
 			int ahead = (int)(ran * UnityEngine.Engine.FrameDuration * 1000 - clock.ElapsedMilliseconds);

@@ -115,6 +115,7 @@ namespace RENNOTIA.Foundation.Slot
 
             try
             {
+                PhantomUtil.SetInputInformation();
                 Slot.UpdateGame();
                 if (SlotInterface.InputEnabled && SlotInterface.ShouldSlotHandleInput())
                 {
@@ -124,6 +125,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
                     Slot.Draw();
                 }
+                PhantomUtil.ResetInputData();
             }
             catch (Exception e)
             {
