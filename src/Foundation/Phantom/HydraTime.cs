@@ -52,10 +52,15 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// Starts timer iTimerID (made if needed; -1 makes a new one) and returns its id.
+		/// Starts timer iTimerID (made if needed; -1 makes a new one) and returns its id; a null
+		/// callback keeps the one the timer was initialized with.
 		/// </summary>
 		public static int StartTimer(float fDurationMS, bool bLoops, int iTimerID, Action callback)
 		{
+			if (callback == null)
+			{
+				return StartTimer(fDurationMS, bLoops, iTimerID);
+			}
 			iTimerID = InitializeTimer(iTimerID, callback);
 			s_Timers[iTimerID].StartTimer(fDurationMS, bLoops);
 			return iTimerID;

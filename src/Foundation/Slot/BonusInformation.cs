@@ -29,9 +29,10 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bAddBonusOnlyPayoutEvent;
 		public bool m_bUsePayoutTaskQueue;
 		/// <summary>
-		/// True once the round queued the payout tasks of its current spin.
+		/// True once the round queued the payout tasks of its current spin. A round starts with the
+		/// spin that triggered it, whose payout tasks are already queued.
 		/// </summary>
-		public bool m_bSetPayoutTasks;
+		public bool m_bSetPayoutTasks = true;
 		/// <summary>
 		/// True when triggering the round plays the next frames of the spin's frame sequence.
 		/// </summary>

@@ -45,6 +45,11 @@ namespace RENNOTIA.Foundation.Slot
             iPickedID = -1;
             fNextStateTime = 0f;
             SetButtonsActive(false);
+            if (pPalette_Buttons != null)
+            {
+                // A new round starts with every button pickable again.
+                pPalette_Buttons.SetAllChildrenActive(true);
+            }
             PickemMediaController.ResetGFX();
         }
 
