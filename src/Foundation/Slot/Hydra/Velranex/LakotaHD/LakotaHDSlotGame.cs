@@ -1312,9 +1312,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LakotaHD
 						}
 					}
 				}
-				// A prize is added for any line holding an animal, even when no position passed
-				// the test above, so its winningLine can stay null.
-				tomHawkPrizeList.Add(prize);
+				// Only a line with a position that passed the test above has a prize to pay.
+				if(status)
+				{
+					tomHawkPrizeList.Add(prize);
+				}
 			}
 			return status;
 		}
