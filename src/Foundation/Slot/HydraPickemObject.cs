@@ -58,6 +58,7 @@ namespace RENNOTIA.Foundation.Slot
             this.iPrize = iPrize;
             this.iIndex = iIndex;
             DrawCenter = rect.Center();
+            InitializePickemObject();
         }
 
         /// <summary>
@@ -66,7 +67,8 @@ namespace RENNOTIA.Foundation.Slot
         public PhantomPoint DrawCenter { get; set; }
 
         /// <summary>
-        /// Makes the object's button; until then it cannot be clicked.
+        /// Makes the object's button anew (the constructor makes the first) and makes it
+        /// pickable again.
         /// </summary>
         public void InitializePickemObject()
         {

@@ -63,7 +63,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 		FUDAOLE_BONUS_ENVELOPE_FEATURE = FuDaoLeSlotEnums.BONUS_RED_ENVELOPE,
 		FUDAOLE_BONUS_FREE_SPINS_RETRIGGER = FuDaoLeSlotEnums.BONUS_RETRIGGER,
 		FUDAOLE_BONUS_FREE_SPINS_INTRO = FuDaoLeSlotEnums.BONUS_TRANS_IN,
-		FUDAOLE_BONUS_FREE_SPINS_TALLY_INTRO = FuDaoLeSlotEnums.BONUS_TALLY
+		// The tally that opens the free spins' way out: the game queues it as the trans-out bonus (id 7).
+		FUDAOLE_BONUS_FREE_SPINS_TALLY_INTRO = FuDaoLeSlotEnums.BONUS_TRANS_OUT
 	}
 
 	public static class FuDaoLeSlotCoords
