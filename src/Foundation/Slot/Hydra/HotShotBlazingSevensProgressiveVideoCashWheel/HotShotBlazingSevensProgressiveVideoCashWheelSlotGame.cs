@@ -291,6 +291,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotShotBlazingSevensProgressiveVideoCas
             this.pStateManager.AddStateToOrder(STATE_TALLY);
             this.pStateManager.AddStateToOrder(STATE_TRANS_OUT);
             this.pStateManager.AddStateToOrder(STATE_END);
+            // The wheel waits in its first state, as after each wheel (InitBonus advances from it).
+            this.pStateManager.ResetStateToFirst(false);
             // One timer is reused for every state advance. Each Perform step arms it for its own
             // duration.
             iTimer_AdvanceState = HydraTime.InitializeTimer(iTimer_AdvanceState, pStateManager.AdvanceState);
@@ -710,8 +712,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotShotBlazingSevensProgressiveVideoCas
             int iTotalReels = reelSetID == 0 ? 5 : 3;
             int iCurrentReel = reelID + 1;
             // bIsLastReel is read by PlayGigLandingSounds, which runs during
-            // PlaySymbolRelatedSoundsAndGraphics below, so it must be set first.
-            bIsLastReel = iCurrentReel == iTotalReels;
+            // PlaySymbolRelatedSoundsAndGraphics below, so it must be set first. Only the main
+            // reels' last reel starts the GIGs; a GIG's own reels land here too.
+            bIsLastReel = iCurrentReel == iTotalReels && reelSetID == 0;
 
             // A skill stop, or the last reel landing, cuts off any wind-up still playing.
             if (m_bDoingSkillStop || (_pAssetsMap.pSample_Wind_up.IsPlaying() && iCurrentReel == iTotalReels))

@@ -407,8 +407,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 			}
 
 			// A run still open at the end of the reel is closed here. nRow is then one past the
-			// last row.
-			if (!bPlacedStack)
+			// last row. A reel whose rows 1 to 4 hold none of the symbol (a payline can pass
+			// through row 0) gets no stack.
+			if (!bPlacedStack && stackAmount > 0)
 			{
 				FinishStackSetup(pSet, reelId, pNeededStack, stackAmount, nRow);
 			}

@@ -868,7 +868,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex {
 					_reelSet_Active.GetHydraSymbolImage(winningPosition.reel, winningPosition.row + 1).SetVisibility(false);
 				}
 
-				if (CheckIfBottomTallSymbol(currentSymbol.GetIndex())) {
+				// A line through row 0 (the row above the window) has no row above it to hide.
+				if (CheckIfBottomTallSymbol(currentSymbol.GetIndex()) && winningPosition.row > 0) {
 					currentSymbol.SetVisibility(true);
 					_reelSet_Active.GetHydraSymbolImage(winningPosition.reel, winningPosition.row - 1).SetVisibility(false);
 				}
@@ -1480,6 +1481,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex {
 					if (iWinningSymbolTypes[j] == reelIterator.pSymbol.GetIndex()) {
 						line.winningLineType = WinningLineTypes.BONUS;
 						line.AddSymbolOfInterest(reelIterator.iReelID, reelIterator.iRowID);
+						line.AddSlotSymbolPositionForWinningSymbol(new SlotSymbolPosition(reelIterator.iReelID, reelIterator.iRowID));
 						line.SetWinningHydraSymbol(reelIterator.pSymbol);
 						line.GetSymbolsInPayline().Add(reelIterator.pSymbol);
 						line.winningSymbolCount++;
@@ -1734,9 +1736,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex {
 				_fDurationOfVal += 500;
 
 				// The movie sprite is rebuilt on every run so that it always starts from its first
-				// frame.
+				// frame, from the clip the asset map made it from.
 				_assetMap_Game.sprite_Val_Movie.nullPointers();
-				_assetMap_Game.sprite_Val_Movie = PhantomSpriteFactory.CreateMovieSprite(SlotInfo.AssetBundleNames[7],
+				_assetMap_Game.sprite_Val_Movie = PhantomSpriteFactory.CreateMovieSprite("EvraRex_VAL_BNS_Movie",
 																						_assetMap_Game.Coords.GetMidPoint(2),
 																						0,
 																						-1,

@@ -257,17 +257,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex
 
             for (int asset = 0; asset < _sprites_Wheels.Length; asset++)
             {
-                PhantomAfterEffectsLayer[] layers = _sprites_Wheels[asset].GetAEComp().GetLayers();
+                // GetLayer, as SetFadeOnWheelWedges reads the wedges: it holds every layer asked for.
+                AnimatingAEComposition layers = _sprites_Wheels[asset].GetAEComp();
                 for (int wedge = 6; wedge <= 13; wedge++)
                 {
                     if(asset ==1)
                     {
-                        layers[wedge].SetColorForLayer(_colors_CW_Wedges[wedge - 6].Clone());
-                        layers[wedge + 8].SetColorForLayer(_color_NormalWedge.Clone()); //This will be the Wheel Number layers in the Wheel AE file
+                        layers.GetLayer(wedge).SetColorForLayer(_colors_CW_Wedges[wedge - 6].Clone());
+                        layers.GetLayer(wedge + 8).SetColorForLayer(_color_NormalWedge.Clone()); //This will be the Wheel Number layers in the Wheel AE file
                     }
                     else
                     {
-                        layers[wedge].SetColorForLayer(_color_NormalWedge.Clone());
+                        layers.GetLayer(wedge).SetColorForLayer(_color_NormalWedge.Clone());
                     }
                 }
                 _sprites_Wheels[asset].SetFadeLevel(0);

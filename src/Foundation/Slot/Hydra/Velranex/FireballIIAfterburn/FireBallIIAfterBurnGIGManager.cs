@@ -470,6 +470,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 
             _sprite_DummyTimer.Update();
             _sprite_DummySound.Update();
+            // The game-in-game's reels, and its reel-landed and spin-complete callbacks once they stop.
+            GetAppropriateGIG().UpdateReelSetOwnedByGameInGame();
             switch (_iGIG_SubState)
             {
                 case STATE_GIG_INTIAL:

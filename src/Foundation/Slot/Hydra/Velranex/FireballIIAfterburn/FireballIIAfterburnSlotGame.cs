@@ -756,7 +756,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 				// choice never carries over from the last spin.
 				this._fReelStopDuration = 500.0f;
 			}
-			if ((iReelID < 4))
+			// The next reel of this set stops (a game-in-game's three reels land here too).
+			if ((iReelID < this.pListReelSets.At(iReelSetID).GetNumberOfReels() - 1))
 			{
 				// Anticipation runs only while the FireBall count is exactly 4, so the next reel
 				// is slowed. The first reel that hits this sets the longer delay; later reels keep

@@ -776,6 +776,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
 		{
 			this.pSprite_DummyTimer.Update();
 			this.pSprite_PayFire.Update();
+			// Each machine's reels, and its spin-complete callback once they stop.
+			for (int i = 0; i < this.mGIG_Reels.Length; i++)
+				this.mGIG_Reels[i].UpdateReelSetOwnedByGameInGame();
 
 			for (int i = 0; i < this.pAccum_WinTxt.Length; i++)
 				this.pAccum_WinTxt[i].Update(SlotMachineDenominations.PENNY, false, lBetAmount);

@@ -220,6 +220,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
 
 			// FS clump
 			iClumpSymbols.Add (GetWeightTable (FS_MS_SYMBOL_SELECT_TABLE).GetWeightedRandomID ());
+			// The wedge the wheel of free games lands on if this spin starts it (GetWinningWheelWedge).
+			iWheelIndex = GetWeightTable (FS_WHEEL_WEIGHT_TABLE).GetWeightedRandomID ();
 
 			// cheat mystery symbol stack if present
 			if ( IsCheatingEnabled && GameState == GAME_STATE_MAIN )

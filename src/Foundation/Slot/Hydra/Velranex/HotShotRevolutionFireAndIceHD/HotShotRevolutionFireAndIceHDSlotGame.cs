@@ -1489,6 +1489,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
             // The wheel must already have set _iSelectedFreeSpin (1-3) before this transition
             // runs.
             _iCurrentGameMode = _iSelectedFreeSpin;
+            // The free games spin the reel set of the mode the wheel chose.
+            ((HotShotRevolutionFireAndIceHDMathModel)mathModel).GameState = _iSelectedFreeSpin;
             switch (_iCurrentGameMode)
             {
                 case _INT1:

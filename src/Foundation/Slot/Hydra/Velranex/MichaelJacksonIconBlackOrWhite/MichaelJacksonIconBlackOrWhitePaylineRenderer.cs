@@ -173,7 +173,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
                             }
                         }
 
-                        if ((mTileIndex != (int)HydraSymbolID.WILD) && (_aeComps_BasePaylineAnimations[mTileIndex].Count < _symbolList_SymbolPositions[mTileIndex].Count))
+                        // Wilds too: Update and the draws read a clone for every listed instance.
+                        if (_aeComps_BasePaylineAnimations[mTileIndex].Count < _symbolList_SymbolPositions[mTileIndex].Count)
                         {
                             _aeComps_BasePaylineAnimations[mTileIndex].Add(_animatingTileMaps_BaseSymbols[mTileIndex].Clone());
                             _aeComps_BasePaylineAnimations[mTileIndex][_aeComps_BasePaylineAnimations[mTileIndex].Count - 1].SetFrameRate(30.0f);
