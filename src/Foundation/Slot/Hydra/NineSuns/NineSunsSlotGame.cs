@@ -522,7 +522,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
             float time = PhantomUtil.PhantomGetTimeMS();
 
             HydraReelSet pSet = GetAppropriteReelSet();
-            WinningLineInfo line = pSet.GetCurrentWinningLines().At(pSet.GetCurrentWinningLineIndex());
+            // The line the event shows (the reel set showing it may not be the one for this spin's mode).
+            SlotEventShowWinningLine pEvent = e as SlotEventShowWinningLine;
+            WinningLineInfo line = pEvent.winningLines.At(pEvent.currentShowingIndex);
             PhantomArrayList<HydraSymbol> symbols = line.GetPayingSymbolsInPayline();
 
             if( line.ContainsAPayingWildSymbol() && !bIsWildSoundPlayed )
