@@ -36,6 +36,9 @@ namespace GameServer
 
 		public string PurchaseKey { get; private set; }
 
+		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
+		public long StartCredits { get; set; } = START_CREDITS;
+
 		public AssetStore Assets { get; private set; }
 
 		public World World { get; private set; }
@@ -162,17 +165,19 @@ namespace GameServer
 			m_State = state;
 			Id = id;
 			Uuid = uuid;
-			Credits = ServerState.START_CREDITS;
+			Credits = state.StartCredits;
 			Level = 1;
 			MaxLevel = 1;
 			IsNew = true;
 			StoreLevel = 1;
 			// A new player starts in the world's first lobby (the client asks for its last lobby by id).
 			LastLobbyId = state.World.Lobbies.Count > 0 ? state.World.Lobbies[0].Id : 0;
+			Created = state.Now;
 			// The hourly bonus is there at once for a new player.
 			LastCollectHourly = state.Now.AddSeconds(-ServerState.HOURLY_BONUS_SECONDS);
 			Flags = new Dictionary<string, string>();
 			ExcludedFriends = new Dictionary<string, HashSet<string>>();
+			ClaimedGifts = new HashSet<int>();
 		}
 
 		public int Id { get; private set; }
@@ -201,6 +206,31 @@ namespace GameServer
 		/// <summary>What the player told the server once: gdpr version, rating, notifications, adjust fields …</summary>
 		public Dictionary<string, string> Flags { get; private set; }
 		public Dictionary<string, HashSet<string>> ExcludedFriends { get; private set; }
+		/// <summary>Until when the world's level-up gifts are offered to the player (from the first level gained); null: never.</summary>
+		public DateTime? LevelUpGiftsUntil { get; set; }
+		/// <summary>When the player was made (the first login): the world's XP boost and promo slot run from then.</summary>
+		public DateTime Created { get; private set; }
+
+		/// <summary>The seconds left of something that runs for the seconds given from the player's first login (0: over).</summary>
+		public long SecondsLeftFromStart(int seconds)
+		{
+			return Math.Max(0, (long)Math.Ceiling((Created.AddSeconds(seconds) - m_State.Now).TotalSeconds));
+		}
+
+		/// <summary>The XP multiplier of a game while the player's XP boost runs; 1 otherwise.</summary>
+		public float XpMultiplier(int gameId)
+		{
+			float multiplier;
+			return SecondsLeftFromStart(m_State.World.XpBoostSeconds) > 0 && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
+		}
+
+		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
+		public HashSet<int> ClaimedGifts { get; private set; }
+
+		public bool LevelUpGiftsOffered
+		{
+			get { return LevelUpGiftsUntil != null && LevelUpGiftsUntil.Value > m_State.Now; }
+		}
 
 		public long DefaultBet { get { return ServerState.BetAmountsForLevel(Level)[0]; } }
 
@@ -353,6 +383,32 @@ namespace GameServer
 			public List<Item> Items = new List<Item>();
 		}
 
+		/// <summary>
+		/// The level-up gifts: offered for Seconds from a player's first level gained; a gift opens at its level and
+		/// pays its coins (pennies) once claimed.
+		/// </summary>
+		public sealed class GiftSet
+		{
+			public int Id;
+			public int Seconds;
+			public List<Gift> Gifts = new List<Gift>();
+		}
+
+		public sealed class Gift
+		{
+			public int Id;
+			public int UnlockLevel;
+			public long Coins;
+		}
+
+		/// <summary>The game the lobby's promo button offers each player for Seconds from the first login.</summary>
+		public sealed class PromoSlot
+		{
+			public int GameId;
+			public string Text;
+			public int Seconds;
+		}
+
 		public sealed class Popup
 		{
 			public string Name;
@@ -363,6 +419,13 @@ namespace GameServer
 		public List<Popup> Popups = new List<Popup>();
 		public List<Lobby> Lobbies = new List<Lobby>();
 		public List<Store> Stores = new List<Store>();
+		/// <summary>The level-up gifts offered, or null.</summary>
+		public GiftSet LevelUpGifts;
+		/// <summary>The XP boost each player gets for XpBoostSeconds from the first login: game id, XP multiplier.</summary>
+		public Dictionary<int, float> XpBoostGames = new Dictionary<int, float>();
+		public int XpBoostSeconds;
+		/// <summary>The promo slot offered, or null.</summary>
+		public PromoSlot Promo;
 
 		public Game FindGame(int id)
 		{
@@ -429,6 +492,29 @@ namespace GameServer
 					store.Items.Add(new Item { Id = (int)i["id"], ProductId = (string)i["product_id"], Token = (string)i["token"], Cost = (float)i["cost"], Credits = (long)i["credits"] });
 				}
 				w.Stores.Add(store);
+			}
+			JsonNode boost = doc["xp_boost"];
+			if (boost != null)
+			{
+				w.XpBoostSeconds = (int)boost["seconds"];
+				foreach (KeyValuePair<string, JsonNode> g in (JsonObject)boost["games"])
+				{
+					w.XpBoostGames[int.Parse(g.Key)] = (float)g.Value;
+				}
+			}
+			JsonNode promo = doc["promo_slot"];
+			if (promo != null)
+			{
+				w.Promo = new PromoSlot { GameId = (int)promo["game_id"], Text = (string)promo["text"], Seconds = (int)promo["seconds"] };
+			}
+			JsonNode gifts = doc["level_up_gifts"];
+			if (gifts != null)
+			{
+				w.LevelUpGifts = new GiftSet { Id = (int)gifts["id"], Seconds = (int)gifts["seconds"] };
+				foreach (JsonNode g in (JsonArray)gifts["gifts"] ?? new JsonArray())
+				{
+					w.LevelUpGifts.Gifts.Add(new Gift { Id = (int)g["id"], UnlockLevel = (int)g["unlock_level"], Coins = (long)g["coins"] });
+				}
 			}
 			return w;
 		}

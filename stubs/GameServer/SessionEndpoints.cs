@@ -60,19 +60,19 @@ namespace GameServer
 			// No player here: the player and its session come with login.
 			JsonObject reply = Reply.Ok(null);
 			reply["game_settings"] = s;
-			reply.Feature("registration_incentive", RegistrationIncentive(state.FindByUuid(uuid)));
+			reply.Feature("registration_incentive", RegistrationIncentive(state, state.FindByUuid(uuid)));
 			return reply;
 		}
 
 		/// <summary>
 		/// F88RegistrationIncentiveData (in cents): what a guest and a Facebook registration give — a new player's
-		/// credits and facebook_reg_coins_amount (0) — and whether the device's player has received it already.
+		/// credits (StartCredits) and facebook_reg_coins_amount (0) — and whether the device's player has received it already.
 		/// </summary>
-		private static JsonObject RegistrationIncentive(Player p)
+		private static JsonObject RegistrationIncentive(ServerState state, Player p)
 		{
 			JsonObject bonuses = new JsonObject();
 			bonuses["facebook"] = 0;
-			bonuses["guest"] = ServerState.START_CREDITS;
+			bonuses["guest"] = state.StartCredits;
 			JsonObject o = new JsonObject();
 			o["bonus_received"] = p != null ? 1 : 0;
 			o["bonuses"] = bonuses;
@@ -142,6 +142,9 @@ namespace GameServer
 			connection["safe_mode"] = false;
 			reply["connection_data"] = connection;
 			AddBonusFeatures(reply, p);
+			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
+			AddXpBoost(state, p, reply);
+			AddPromoSlot(state, p, reply);
 			// The first login's answer says "new"; every later one does not.
 			p.IsNew = false;
 			return reply;
@@ -230,6 +233,41 @@ namespace GameServer
 				reply.Feature("daily_bonus", daily);
 			}
 			reply.Feature("hourly_bonus", HourlyFeature(p));
+		}
+
+		/// <summary>
+		/// F88XpBoostFeatureData while the player's XP boost runs: its seconds left and each boosted game's multiplier.
+		/// </summary>
+		private static void AddXpBoost(ServerState state, Player p, JsonObject reply)
+		{
+			long secondsLeft = p.SecondsLeftFromStart(state.World.XpBoostSeconds);
+			if (state.World.XpBoostGames.Count == 0 || secondsLeft == 0)
+			{
+				return;
+			}
+			JsonObject games = new JsonObject();
+			foreach (System.Collections.Generic.KeyValuePair<int, float> g in state.World.XpBoostGames)
+			{
+				games[g.Key.ToString()] = new JsonObject { ["multiplier"] = g.Value };
+			}
+			JsonObject boost = new JsonObject { ["seconds_left"] = secondsLeft, ["games"] = games };
+			reply.Feature("xp_boost", new JsonObject { ["boost"] = boost, ["tutorial"] = false });
+		}
+
+		/// <summary>
+		/// F88SlotFeatureData's promo slot while it runs for the player: the game the lobby bar's promo button opens, its
+		/// banner text and seconds left.
+		/// </summary>
+		private static void AddPromoSlot(ServerState state, Player p, JsonObject reply)
+		{
+			World.PromoSlot promo = state.World.Promo;
+			long secondsLeft = promo != null ? p.SecondsLeftFromStart(promo.Seconds) : 0;
+			if (secondsLeft == 0)
+			{
+				return;
+			}
+			JsonObject slot = new JsonObject { ["game_id"] = promo.GameId, ["text"] = promo.Text, ["seconds_left"] = secondsLeft, ["tutorial"] = false };
+			reply.Feature("featured_slots", new JsonObject { ["promo_slot"] = slot });
 		}
 
 		public static JsonObject HourlyFeature(Player p)

@@ -53,7 +53,7 @@ namespace RENNOTIA.Foundation
 
 		/// <summary>
 		/// Starts timer iTimerID (made if needed; -1 makes a new one) and returns its id; a null
-		/// callback keeps the one the timer was initialized with.
+		/// callback keeps the one the timer was made with.
 		/// </summary>
 		public static int StartTimer(float fDurationMS, bool bLoops, int iTimerID, Action callback)
 		{

@@ -67,8 +67,7 @@ namespace RENNOTIA.Foundation.Slot
         public PhantomPoint DrawCenter { get; set; }
 
         /// <summary>
-        /// Makes the object's button anew (the constructor makes the first) and makes it
-        /// pickable again.
+        /// Makes the object's button afresh, not picked (the constructor makes the first one).
         /// </summary>
         public void InitializePickemObject()
         {
