@@ -516,6 +516,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveDualWheelHD 
         /// </summary>
         public void Update() {
             this.pSprite_DummyTimer.Update();
+            // Each machine's reels, and its spin-complete callback once they stop.
+            for (int i = 0; i < this.mGIG_Reels.Length; i++) {
+                this.mGIG_Reels[i].UpdateReelSetOwnedByGameInGame();
+            }
             for (int i = 0; i < this.pAccum_WinTxt.Length; i++) {
                 this.pAccum_WinTxt[i].Update(SlotMachineDenominations.PENNY, false, lBetAmount);
             }
