@@ -24,7 +24,7 @@ namespace Game.Tests
 	/// F88SlotGameService does. The balance moves by the bet and the evaluated win, on the client and the server.
 	/// </summary>
 	[Collection("Resources")]
-	public class SpinTests : IDisposable
+	public partial class SpinTests : IDisposable
 	{
 		private const int GAME_ID = 1;
 
@@ -83,29 +83,8 @@ namespace Game.Tests
 		{
 			F88LoginResponse login = Login();
 			long credits = login.Player.Credits.ValueLong;
-			Send<F88GameLoadResponse>(Enabled(new F88GameLoadServerRequest(GAME_ID)));
-
-			// The slot's bundles, downloaded as SGAssetService keeps them (named as the manifest names them).
-			string bundles = Path.Combine(m_Base, "bundles");
-			Directory.CreateDirectory(bundles);
-			foreach (string dir in Directory.GetDirectories(Path.Combine(RepoRoot(), "stubs", "GameServer", "www", "slots")))
-			{
-				ZipFile.CreateFromDirectory(dir, Path.Combine(bundles, Path.GetFileName(dir).ToLowerInvariant()));
-			}
-			Func<string, string> file = name => Path.Combine(bundles, name.ToLowerInvariant().Replace(".unity3d", string.Empty));
-			PhantomAssetBundle.HasAssetBundleNamed = name => File.Exists(file(name));
-			PhantomAssetBundle.GetAssetBundlePath = file;
-			PhantomAssetBundle.GetAssetBundleSizeFunc = name => new FileInfo(file(name)).Length;
-			PhantomAssetBundle.IsAssetBundleCachedFunc = null;
-
-			UnityEngine.Engine.Reset();
-			SGSlotGameInterface slot = m_Slot = new SGSlotGameInterface();
-			slot.SlotSeedProvider = new FixedSeedProvider();
 			Exception failed = null;
-			slot.OnLoadException.AddListener(e => failed = e);
-			slot.OnPlayingException.AddListener(e => failed = e);
-			long bet = login.Player.BetAmounts[0];
-			Run(slot.DoLoad(GAME_ID, credits, bet, login.Player.BetAmounts));
+			SGSlotGameInterface slot = Open(GAME_ID, login, new FixedSeedProvider(), e => failed = e);
 			Assert.Null(failed);
 			Assert.True(slot.Enabled);
 			UnityEngine.Engine.RunFrame();
@@ -148,6 +127,36 @@ namespace Game.Tests
 			F88LevelupFeatureData levelUp = submitted.Feature != null ? submitted.Feature.Get<F88LevelupFeatureData>() : null;
 			long levelUpCredits = levelUp != null ? levelUp.GainedLevels * global::GameServer.GameEndpoints.LEVEL_UP_CREDITS : 0;
 			Assert.Equal(credits - totalBet + won + levelUpCredits, submitted.Player.Credits.ValueLong);
+		}
+
+		/// <summary>
+		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
+		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
+		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.
+		/// </summary>
+		private SGSlotGameInterface Open(int gameId, F88LoginResponse login, ISlotMathSeedProvider seeds, Action<Exception> onException)
+		{
+			Send<F88GameLoadResponse>(Enabled(new F88GameLoadServerRequest(gameId)));
+
+			string bundles = Path.Combine(m_Base, "bundles");
+			Directory.CreateDirectory(bundles);
+			foreach (string dir in Directory.GetDirectories(Path.Combine(RepoRoot(), "stubs", "GameServer", "www", "slots")))
+			{
+				ZipFile.CreateFromDirectory(dir, Path.Combine(bundles, Path.GetFileName(dir).ToLowerInvariant()));
+			}
+			Func<string, string> file = name => Path.Combine(bundles, name.ToLowerInvariant().Replace(".unity3d", string.Empty));
+			PhantomAssetBundle.HasAssetBundleNamed = name => File.Exists(file(name));
+			PhantomAssetBundle.GetAssetBundlePath = file;
+			PhantomAssetBundle.GetAssetBundleSizeFunc = name => new FileInfo(file(name)).Length;
+			PhantomAssetBundle.IsAssetBundleCachedFunc = null;
+
+			UnityEngine.Engine.Reset();
+			SGSlotGameInterface slot = m_Slot = new SGSlotGameInterface();
+			slot.SlotSeedProvider = seeds;
+			slot.OnLoadException.AddListener(e => onException(e));
+			slot.OnPlayingException.AddListener(e => onException(e));
+			Run(slot.DoLoad(gameId, login.Player.Credits.ValueLong, login.Player.BetAmounts[0], login.Player.BetAmounts));
+			return slot;
 		}
 
 		/// <summary>
@@ -201,6 +210,7 @@ namespace Game.Tests
 			F88GameSettingsResponse settings = Send<F88GameSettingsResponse>(ScriptableObject.CreateInstance<F88GameSettingsRequest>());
 			Device.SaveUUID(settings.GameSettingsData.UUID);
 			m_Client.GameSettings = settings.GameSettingsData;
+			HydraOnDemandPaychart.CONFIG_StreamingAssetServer = settings.GameSettingsData.SlotStreamingAssetUri;
 			F88LoginResponse login = Send<F88LoginResponse>(ScriptableObject.CreateInstance<F88GuestLoginRequest>());
 			m_Client.Player = login.Player;
 			return login;
