@@ -106,7 +106,9 @@ static class Program
 			// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
 			// those after it wait behind it.
 			while (actions.Count > 0 && actions[0].Key <= ran && Act(actions[0].Value))
+			{
 				actions.RemoveAt(0);
+			}
 			UnityEngine.Engine.RunFrame();
 			// A touch lasts one frame: the button goes up for the next.
 			Input.SetMouseButton(0, false);

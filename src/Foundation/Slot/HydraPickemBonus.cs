@@ -51,6 +51,11 @@ namespace RENNOTIA.Foundation.Slot
                 pPalette_Buttons.SetChildActive(i, true);
             }
             SetButtonsActive(false);
+            if (pPalette_Buttons != null)
+            {
+                // A new round starts with every button pickable again.
+                pPalette_Buttons.SetAllChildrenActive(true);
+            }
             PickemMediaController.ResetGFX();
         }
 
