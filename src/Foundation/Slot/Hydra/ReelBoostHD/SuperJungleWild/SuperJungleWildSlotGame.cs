@@ -45,6 +45,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild
 		
 		//a collection of positions that have wilds on them
 		private Dictionary<string, SlotSymbolPosition>	pDict_WildPositions;
+		//the reel set those wilds landed on (a heat meter bonus may start after the free spins came in)
+		private int							iWildPositionsReelSetIndex;
 		
 		//sprite used to only play sounds for the game
 		private PhantomSprite				pSprite_TriggerSound;
@@ -446,6 +448,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild
 			
 			//collect the wilds on the winning lines
 			int iReelSetIndex = (IsDoingFreeSpins ? FREE_SPIN_REELSET_INDEX : BASE_REELSET_INDEX);
+			iWildPositionsReelSetIndex = iReelSetIndex;
 			HydraReelSet pReelSet = pListReelSets.At(iReelSetIndex);
 			
 			PhantomArrayList<WinningLineInfo> pWinningLines = pReelSet.GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, IsDoingFreeSpins);
@@ -711,8 +714,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild
 		private void CreateWildOverlaySprites()
 		{
 			//get the wilds we've landed
-			int iReelSetIndex = (IsDoingFreeSpins ? FREE_SPIN_REELSET_INDEX : BASE_REELSET_INDEX);
-			HydraReelSet pReelSet = pListReelSets.At(iReelSetIndex);
+			HydraReelSet pReelSet = pListReelSets.At(iWildPositionsReelSetIndex);
 			float fCurrentTime = PhantomUtil.PhantomGetTimeMS();
 			
 			//create wild animations for all wilds present
