@@ -258,20 +258,16 @@ namespace RENNOTIA.Foundation.Slot
 
 		#region Reel probabilities and mystery symbols
 
+		/// <summary>
+		/// Lets the model choose this spin's mystery symbols (SetMysteryReplacementSymbols), then
+		/// rebuilds ReelProbs from SavedReelProbs through GetMysteryReplacementSymbol.
+		/// </summary>
 		protected override void SetReelProbs(bool bDoingFreeSpins)
 		{
 			SetMysteryReplacementSymbols(bDoingFreeSpins);
-		}
-
-		/// <summary>
-		/// Rebuilds ReelProbs from SavedReelProbs through GetMysteryReplacementSymbol and returns
-		/// it.
-		/// </summary>
-		protected virtual int[][][] SetMysteryReplacementSymbols(bool bDoingFreeSpins)
-		{
 			if (SavedReelProbs == null || ReelProbs == null)
 			{
-				return ReelProbs;
+				return;
 			}
 			for (int set = 0; set < SavedReelProbs.Length && set < ReelProbs.Length; set++)
 			{
@@ -293,6 +289,14 @@ namespace RENNOTIA.Foundation.Slot
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Where a model chooses this spin's mystery symbols, before SetReelProbs passes the strips
+		/// through GetMysteryReplacementSymbol; returns ReelProbs.
+		/// </summary>
+		protected virtual int[][][] SetMysteryReplacementSymbols(bool bDoingFreeSpins)
+		{
 			return ReelProbs;
 		}
 
