@@ -185,7 +185,7 @@ namespace Game.Tests
 			using (HostRun run = new HostRun())
 			{
 				run.Server.State.Offered.Add("rate_us");
-				List<string> output = run.Run(860, "--seed", "29", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
+				List<string> output = run.Run(860, "--seed", "10", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
 					"--tap", "ContinueButton@600", "--tap", "ContinueButton@640", "--tap", "Stars/Star4@720", "--tap", "RateButton@800");
 
 				Assert.Contains(output, line => line.EndsWith("popup RateUsPopup shown"));

@@ -24,7 +24,7 @@ namespace Game.Tests
 		{
 			using (HostRun run = new HostRun())
 			{
-				List<string> output = run.Run(760, "--seed", "3", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240",
+				List<string> output = run.Run(760, "--seed", "1", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240",
 					"--tap", "TotalBet/Increase@330", "--tap", "TotalBet/Increase@335", "--tap", "TotalBet/Increase@340", "--tap", "spin@350",
 					"--tap", "ContinueButton@600", "--tap", "ContinueButton@640", "--tap", "TotalBet/Increase@700");
 
