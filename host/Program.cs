@@ -13,8 +13,8 @@
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
 //     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
 //       down, up, click; see Press). As a player waits for a button to show, a tap whose object is not there yet is
-//       made as soon as it is, and the taps and reads after it wait behind it; "nothing to press" is printed for a tap
-//       whose object never came up before the run ended. WHAT is
+//       made as soon as it is, and the taps and reads after it, and the run's end, come as many frames later as it
+//       waited; "nothing to press" is printed for a tap whose object never came up before the run ended. WHAT is
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
@@ -101,12 +101,14 @@ static class Program
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-		while (ran < frames && !Application.QuitRequested)
+		// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
+		// those after it, and the run's end, come as many frames later as it waited.
+		int late = 0;
+		while (ran < frames + late && !Application.QuitRequested)
 		{
-			// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
-			// those after it wait behind it.
-			while (actions.Count > 0 && actions[0].Key <= ran && Act(actions[0].Value))
+			while (actions.Count > 0 && actions[0].Key + late <= ran && Act(actions[0].Value))
 			{
+				late = ran - actions[0].Key;
 				actions.RemoveAt(0);
 			}
 			UnityEngine.Engine.RunFrame();
@@ -290,11 +292,25 @@ static class Program
 		{
 			target = GameObject.Find(what);
 		}
-		if (target == null)
+		if (!Shown(target))
 			return false;
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
 		Press(target);
 		return true;
+	}
+
+	static GameObject s_Shown;
+
+	/// <summary>
+	/// A player touches or reads what the screen has shown: an object that came up since the last frame (its Start not
+	/// run yet) is there for the next.
+	/// </summary>
+	static bool Shown(GameObject target)
+	{
+		if (target != null && target == s_Shown)
+			return true;
+		s_Shown = target;
+		return false;
 	}
 
 	/// <summary>
@@ -358,6 +374,8 @@ static class Program
 	static bool Read(string what)
 	{
 		GameObject target = GameObject.Find(what);
+		if (!Shown(target))
+			return false;
 		UnityEngine.UI.Text label = target != null ? target.GetComponent<UnityEngine.UI.Text>() : null;
 		UnityEngine.UI.Toggle toggle = target != null ? target.GetComponent<UnityEngine.UI.Toggle>() : null;
 		if (label != null)
@@ -375,7 +393,7 @@ static class Program
 	{
 		GameObject target = GameObject.Find(what);
 		UnityEngine.UI.InputField field = target != null ? target.GetComponent<UnityEngine.UI.InputField>() : null;
-		if (field == null)
+		if (field == null || !Shown(target))
 			return false;
 		Console.WriteLine("host: type {0} at frame {1}: {2}", what, Time.frameCount, text);
 		field.ActivateInputField();

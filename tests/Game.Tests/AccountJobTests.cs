@@ -53,15 +53,15 @@ namespace Game.Tests
 				List<string> output = run.Run(560, "--tap", "GuestButton@100", "--tap", "ClaimButton@200", "--tap", "SettingsButton@300",
 					"--tap", "LogoutButton@370", "--tap", "GuestButton@500");
 
-				int logout = output.IndexOf("host: frame 370: F88SettingsPopupViewController.LogoutClicked called on SettingsPopup");
+				int logout = output.FindIndex(line => line.EndsWith(": F88SettingsPopupViewController.LogoutClicked called on SettingsPopup"));
 				Assert.True(logout > 0);
 				List<string> after = output.Skip(logout).ToList();
 				int player = run.Server.State.Players.Single().Id;
-				Assert.Contains(after, line => line.StartsWith("host: frame 37") && line.Contains("state ConfigurationState"));
+				Assert.Contains(after, line => line.Contains("state ConfigurationState"));
 				int screen = after.FindIndex(line => line.EndsWith("login screen shown"));
 				Assert.True(screen > 0);
 				Assert.Contains(after.Skip(screen), line => line.Contains("state LobbyGameState, player " + player));
-				Assert.True(after.FindIndex(line => line.Contains("state LobbyGameState")) > after.IndexOf("host: frame 500: F88ClientLoadingScreen.OnGuestButtonClicked called on ClientLoadingScreen(Clone)"));
+				Assert.True(after.FindIndex(line => line.Contains("state LobbyGameState")) > after.FindIndex(line => line.EndsWith(": F88ClientLoadingScreen.OnGuestButtonClicked called on ClientLoadingScreen(Clone)")));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
@@ -80,7 +80,7 @@ namespace Game.Tests
 					"--tap", "SettingsButton@400", "--tap", "FacebookConnectButton@440");
 
 				Assert.Contains(output, line => line.EndsWith(": F88SettingsPopupViewController.FacebookIncentiveClicked called on SettingsPopup"));
-				Assert.Contains(output, line => line.StartsWith("host: frame 3") && line.EndsWith("popup SettingsPopup closed"));
+				Assert.Contains(output, line => line.EndsWith("popup SettingsPopup closed"));
 				Assert.Contains("host: tap FacebookConnectButton@440: nothing to press", output);
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.StartsWith("stand-in-token-", player.FacebookToken);
@@ -166,7 +166,7 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("player@example.com", player.Email);
 				long reward = (long)run.Server.State.World.Offers["email_collection"]["reward"];
-				string won = output.Take(output.IndexOf("host: tap SubmitButton at frame 770")).Last(line => line.Contains("state SlotGameState"));
+				string won = output.Take(output.FindLastIndex(line => line.StartsWith("host: tap SubmitButton at frame "))).Last(line => line.Contains("state SlotGameState"));
 				long beforeSubmit = long.Parse(Regex.Match(won, @"balance (\d+)").Groups[1].Value);
 				Assert.Contains(output, line => line.EndsWith("balance " + (beforeSubmit + reward) + ", total bet 200000"));
 				Assert.Equal(beforeSubmit + reward, player.Credits);
@@ -195,7 +195,7 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal("5", player.Flags["rating"]);
 				Assert.Equal("rate_us", player.Flags["rating_input"]);
-				string won = output.Take(output.IndexOf("host: tap RateButton at frame 800")).Last(line => line.Contains("state SlotGameState"));
+				string won = output.Take(output.FindIndex(line => line.StartsWith("host: tap RateButton at frame "))).Last(line => line.Contains("state SlotGameState"));
 				long reward = (long)run.Server.State.World.Offers["rate_us"]["rate_us_reward_value"];
 				Assert.Equal(long.Parse(Regex.Match(won, @"balance (\d+)").Groups[1].Value) + reward, player.Credits);
 				Assert.Contains(output, line => line.EndsWith("balance " + player.Credits + ", total bet 200000"));
@@ -244,7 +244,7 @@ namespace Game.Tests
 				List<string> output = run.Run(300, "--guest", "--tap", "ClaimButton@150", "--tap", "YesButton@250");
 
 				Assert.Contains(output, line => line.EndsWith("popup PromoNotificationsPopup shown"));
-				int yes = output.IndexOf("host: frame 250: F88PromoNotificationsPopupViewController.OnYesButtonClicked called on PromoNotificationsPopup");
+				int yes = output.FindIndex(line => line.EndsWith(": F88PromoNotificationsPopupViewController.OnYesButtonClicked called on PromoNotificationsPopup"));
 				Assert.True(yes > 0);
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Contains("Teak: user " + player.Id + " identified", output.Skip(yes));
@@ -280,7 +280,7 @@ namespace Game.Tests
 				List<string> output = run.Run(520, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@300", "--tap", "Button0@450", "--tap", "spin@500");
 
 				Assert.Contains(output, line => line.Contains("error popup shown: Error ID: 9 - Oh No!"));
-				List<string> retried = output.Skip(output.IndexOf("host: tap Button0 at frame 450")).ToList();
+				List<string> retried = output.Skip(output.FindIndex(line => line.StartsWith("host: tap Button0 at frame "))).ToList();
 				Assert.DoesNotContain(retried, line => line.Contains("error popup shown"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(1, player.LastGameId);
@@ -300,7 +300,7 @@ namespace Game.Tests
 		{
 			using (HostRun run = new HostRun())
 			{
-				List<string> output = run.Run(150, "--guest");
+				List<string> output = run.Run(300, "--guest");
 
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				List<string> records = output.Where(line => line.StartsWith("Kinesis Firehose: record ")).ToList();

@@ -61,7 +61,7 @@ namespace Game.Tests
 					"--tap", "lobby-slot:2@400", "--tap", "spin@480");
 
 				Assert.Contains(output, line => line.EndsWith(": F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar"));
-				int home = output.IndexOf("host: frame 330: F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar");
+				int home = output.FindIndex(line => line.EndsWith(": F88SlotBottomBarViewController.HandleHomeButtonPressed called on SlotBottomBar"));
 				int lobby = output.FindIndex(home, line => line.Contains("state LobbyGameState"));
 				Assert.True(lobby > home);
 				Assert.Contains("Destroying Game:  Winning Times", output.Skip(home));
@@ -91,7 +91,7 @@ namespace Game.Tests
 					"--touch", "640,360@1600", "--tap", "cheat:Cheats@1800", "--tap", "cheat:Kill Free Spins@1810");
 
 				Assert.Contains(output, line => line.EndsWith(": F88SlotBottomBarViewController.HandleCheatButtonPressed called on SlotBottomBar"));
-				Assert.Contains(output, line => line.StartsWith("host: tap cheat:Start Free Spins at frame 520"));
+				Assert.Contains(output, line => line.StartsWith("host: tap cheat:Start Free Spins at frame "));
 				Assert.DoesNotContain(output, line => line.Contains("Exception:") || line.Contains("nothing to press"));
 				List<Match> slot = output.Select(line => Regex.Match(line, @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet 750000(, FreeSpin)?(, bonus round)?$")).Where(m => m.Success).ToList();
 				int freeSpins = slot.FindIndex(m => m.Groups[2].Success);
