@@ -13,8 +13,8 @@
 //     --guest: the player taps the login screen's guest button (a tap while no login choice is shown does nothing)
 //     --tap WHAT@FRAME: a touch on an object before that frame, delivered as the engine's event system does (pointer
 //       down, up, click; see Press). As a player waits for a button to show, a tap whose object is not there yet is
-//       made as soon as it is, and the taps and reads after it, and the run's end, come as many frames later as it
-//       waited; "nothing to press" is printed for a tap whose object never came up before the run ended. WHAT is
+//       made as soon as it is (up to 600 frames past the run's end), and the taps and reads after it, and the run's
+//       end, come as many frames later as it waited; "nothing to press" is printed for a tap whose object never came up before the run ended. WHAT is
 //       NAME            the active object of that name, or a path Parent/Child (as GameObject.Find takes it),
 //                       e.g. BuyButton, TotalBet/Increase, SettingsButton
 //       lobby-slot:<id> the lobby's play button of slot <id> (its boost button while an XP boost shows that one instead)
@@ -101,10 +101,12 @@ static class Program
 		int ran = 0;
 		// Frames are paced at the frame rate, so the game's clock (its request timeouts) keeps step with the server.
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-		// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there, and
-		// those after it, and the run's end, come as many frames later as it waited.
+		// A player waits for what they mean to touch: a due tap, read or typing waits until its object is there (the run
+		// goes on for it up to MAX_WAIT frames past its end), and those after it, and the run's end, come as many frames
+		// later as it waited.
+		const int MAX_WAIT = 600;
 		int late = 0;
-		while (ran < frames + late && !Application.QuitRequested)
+		while ((ran < frames + late || (actions.Count > 0 && actions[0].Key + late <= ran && ran < frames + late + MAX_WAIT)) && !Application.QuitRequested)
 		{
 			while (actions.Count > 0 && actions[0].Key + late <= ran && Act(actions[0].Value))
 			{
@@ -153,6 +155,7 @@ static class Program
 			if (choice && !shownChoice)
 				Console.WriteLine("host: frame {0}: login screen shown", ran);
 			shownChoice = choice;
+			s_LoginChoice = choice;
 			if (guest && screen != null)
 				loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 		}
@@ -292,6 +295,11 @@ static class Program
 		{
 			target = GameObject.Find(what);
 		}
+		// The login screen's Login buttons show in its Login state, once it offers the choice (the stand-in's Animator
+		// switches no objects on), and are touched from then.
+		Component screen = target != null && !s_LoginChoice ? target.GetComponentInParent(Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true)) : null;
+		if (screen != null && screen.transform.Find("Login") != null && target.transform.IsChildOf(screen.transform.Find("Login")))
+			target = null;
 		if (!Shown(target))
 			return false;
 		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
@@ -300,6 +308,7 @@ static class Program
 	}
 
 	static GameObject s_Shown;
+	static bool s_LoginChoice;
 
 	/// <summary>
 	/// A player touches or reads what the screen has shown: an object that came up since the last frame (its Start not
