@@ -912,7 +912,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
                 {
                     iBonusAnt += 1;
                 }
-                if (theSet.GetNumberOfSymbolsOnReel(reelID, 15) > 0)
+                if (theSet.GetNumberOfSymbolsOnReel(reelID, 15) > 0 && iBonusAnt < assetMap_SRP.pSamples_BonusAnt.Length)
                 {
                     // The sample index is the counter value before the increment, so a chain of
                     // scatters plays samples 0, 1 and so on in order.
