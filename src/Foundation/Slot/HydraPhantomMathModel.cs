@@ -318,6 +318,12 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
+			return DrawNextStop(iReelSetId, iReel);
+		}
+
+		// SetReelStops draws here too: a model that keeps the stops it set returns them from its GetNextReelStop.
+		private int DrawNextStop(int iReelSetId, int iReel)
+		{
 			if (SpinIsCheated && CheatedReels != null && iReelSetId < CheatedReels.Length && CheatedReels[iReelSetId] != null && iReel < CheatedReels[iReelSetId].Length)
 			{
 				return CheatedReels[iReelSetId][iReel][0];
@@ -367,7 +373,7 @@ namespace RENNOTIA.Foundation.Slot
 			int[] iReelStops = new int[iReelCount];
 			for (int reel = 0; reel < iReelCount; reel++)
 			{
-				iReelStops[reel] = GetNextReelStop(iReelSet, reel);
+				iReelStops[reel] = DrawNextStop(iReelSet, reel);
 			}
 			return iReelStops;
 		}
