@@ -22,7 +22,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.GoldGears
             // The bonus trigger sound only advances when bonus symbols land on consecutive reels
             // from reel 1 on; the sound index equals the count already played, so a gap stops the
             // sequence for the rest of the spin.
-            if (IsABonusSymbolOnTheReelSet(reelSetID, reelID) && m_nBonusTriggerSoundsPlayed == (reelID - 1))
+            if (IsABonusSymbolOnTheReelSet(reelSetID, reelID) && m_nBonusTriggerSoundsPlayed == (reelID - 1) && reelID <= _assetMap_GoldGears.sample_GGBonusTrig.Length)
             {
 				_sprite_Sounds.QueuePlaySound(currentTime + 350.0f, _assetMap_GoldGears.sample_GGBonusTrig[m_nBonusTriggerSoundsPlayed]);
                 // This counter also gates the trigger animation below, where three or more
