@@ -1826,7 +1826,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
 			if (!(pListReelSets[iSetID] is HydraStackedReelsReelSet))
 			{
 				//++++++ SCATTER SYMBOL LANDINGS FOR BONUS HANDLING ++++++
-				if (GetNumberOfSymbolsOnReel(iSetID, iReelID, FREE_SPIN_SYMBOL) > 0)
+				if (GetNumberOfSymbolsOnReel(iSetID, iReelID, FREE_SPIN_SYMBOL) > 0 && m_nBonusTriggerSoundsPlayed < assetMap_Game.samples_fx_scatters.Length)
 				{
 					HandlePossibilityOfBonusSymbolLanding(iSetID, iReelID);
 				}
