@@ -148,11 +148,7 @@ namespace RENNOTIA.Foundation.Slot
                 symBase.SetVisibility(false);
                 pSprites_SymbolShadows.Add(CreateShadowSprite(symBase));
                 pSprites_SymbolOutlines.Add(CreateOutlineSprite(symBase));
-                PhantomSprite symVoid = CreateVoidSprite(symBase);
-                if (symVoid != null)
-                {
-                    pSprites_SymbolVoids.Add(symVoid);
-                }
+                pSprites_SymbolVoids.Add(CreateVoidSprite(symBase));
             }
             BeginWinningSymbolScaling(0f);
         }
