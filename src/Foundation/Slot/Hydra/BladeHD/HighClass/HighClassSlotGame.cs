@@ -522,10 +522,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.HighClass
 			base.InitCheatWindow ();
 			int[][][] anActiveStops			= HydraUtil.CreateActiveReelStops(3, 5);
 			anActiveStops[0][0][0]			= CheatGetRandomStopForSymbol( 0, 0, 0x11 );
-			anActiveStops[0][1][0] 			= CheatGetRandomStopForSymbol( 0, 0, -1 );
-			anActiveStops[0][2][0] 			= CheatGetRandomStopForSymbol( 0, 0, 0x11 );
-			anActiveStops[0][3][0] 			= CheatGetRandomStopForSymbol( 0, 0, -1 );
-			anActiveStops[0][4][0] 			= CheatGetRandomStopForSymbol( 0, 0, 0x11 );
+			anActiveStops[0][1][0] 			= CheatGetRandomStopForSymbol( 0, 1, -1 );
+			anActiveStops[0][2][0] 			= CheatGetRandomStopForSymbol( 0, 2, 0x11 );
+			anActiveStops[0][3][0] 			= CheatGetRandomStopForSymbol( 0, 3, -1 );
+			anActiveStops[0][4][0] 			= CheatGetRandomStopForSymbol( 0, 4, 0x11 );
 			
 			pCheatWindow.ActivateFreeSpinCheat ( anActiveStops );
 			pCheatWindow.AddCustomCheat("Coin Clumps: Cheat Inactive", new HydraPhantomButton.HandleButtonEvent(this.CheatCoinClumps), true);

@@ -1301,10 +1301,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRichesFortuneAge
             int[][][] reelStops = HydraUtil.CreateActiveReelStops(3, 5);
 
             reelStops[0][0][0] = CheatGetRandomStopForSymbol(0, 0, ReelRichesFortuneAgeMathModel.iSYM_COIN);
-            reelStops[0][1][0] = CheatGetRandomStopForSymbol(0, 0, -1);
-            reelStops[0][2][0] = CheatGetRandomStopForSymbol(0, 0, ReelRichesFortuneAgeMathModel.iSYM_COIN);
-            reelStops[0][3][0] = CheatGetRandomStopForSymbol(0, 0, -1);
-            reelStops[0][4][0] = CheatGetRandomStopForSymbol(0, 0, ReelRichesFortuneAgeMathModel.iSYM_COIN);
+            reelStops[0][1][0] = CheatGetRandomStopForSymbol(0, 1, -1);
+            reelStops[0][2][0] = CheatGetRandomStopForSymbol(0, 2, ReelRichesFortuneAgeMathModel.iSYM_COIN);
+            reelStops[0][3][0] = CheatGetRandomStopForSymbol(0, 3, -1);
+            reelStops[0][4][0] = CheatGetRandomStopForSymbol(0, 4, ReelRichesFortuneAgeMathModel.iSYM_COIN);
             
 
             pCheatWindow.ActivateFreeSpinCheat(reelStops);
