@@ -155,7 +155,9 @@ static class Program
 			if (choice && !shownChoice)
 				Console.WriteLine("host: frame {0}: login screen shown", ran);
 			shownChoice = choice;
-			s_LoginChoice = choice;
+			// The login screen's Login buttons show in its Login state, once it offers the choice (the stand-in's Animator
+			// switches no objects on): until then a tap doesn't find them.
+			s_HiddenLogin = screen != null && !choice ? screen.transform.Find("Login") : null;
 			if (guest && screen != null)
 				loadingScreenType.GetMethod("OnGuestButtonClicked").Invoke(screen, null);
 		}
@@ -295,10 +297,7 @@ static class Program
 		{
 			target = GameObject.Find(what);
 		}
-		// The login screen's Login buttons show in its Login state, once it offers the choice (the stand-in's Animator
-		// switches no objects on), and are touched from then.
-		Component screen = target != null && !s_LoginChoice ? target.GetComponentInParent(Type.GetType("RENNOTIA.Client.F88.F88ClientLoadingScreen, Game", true)) : null;
-		if (screen != null && screen.transform.Find("Login") != null && target.transform.IsChildOf(screen.transform.Find("Login")))
+		if (target != null && s_HiddenLogin != null && target.transform.IsChildOf(s_HiddenLogin))
 			target = null;
 		if (!Shown(target))
 			return false;
@@ -308,7 +307,7 @@ static class Program
 	}
 
 	static GameObject s_Shown;
-	static bool s_LoginChoice;
+	static Transform s_HiddenLogin;
 
 	/// <summary>
 	/// A player touches or reads what the screen has shown: an object that came up since the last frame (its Start not
