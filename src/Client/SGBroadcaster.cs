@@ -7,7 +7,7 @@ namespace RENNOTIA.Client
 	/// <summary>
 	/// Message bus keyed by the receiver's parameter type. A broadcast reaches every receiver whose
 	/// type the message is assignable to, lowest priority number first; receivers of equal priority
-	/// are called in the order they were added. A receiver may cancel the message, which stops it
+	/// are called newest first. A receiver may cancel the message, which stops it
 	/// from reaching the receivers after it.
 	/// </summary>
 	public class SGBroadcaster : ISGBroadcaster
@@ -39,8 +39,8 @@ namespace RENNOTIA.Client
 				Priority = innerPriority
 			};
 
-			// Kept sorted by priority, then by the order of adding.
-			int index = m_receivers.FindIndex(r => r.Priority > innerPriority);
+			// Kept sorted by priority; of equal priority the one added last comes first.
+			int index = m_receivers.FindIndex(r => r.Priority >= innerPriority);
 			if (index < 0)
 			{
 				m_receivers.Add(entry);

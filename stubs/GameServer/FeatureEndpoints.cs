@@ -32,6 +32,7 @@
 //   in_app_message_config: the in-app messages' config alone (in_app_message_feature: the service on), so that a
 //     message other features send (the tournament's winners) comes up without the welcome queue.
 //   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
+//   quest_map_tutorial: the same config asking for the quest map's tutorial at the first login; off unless switched on.
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
 //     they are; off unless switched on, since their popups come up at every start (a slot's load).
 using System;

@@ -19,18 +19,19 @@ namespace Game.Tests
 	public class ClientCoreTests
 	{
 		[Fact]
-		public void Broadcaster_CallsLowerPriorityFirst_AndMatchesBaseTypes()
+		public void Broadcaster_CallsLowerPriorityFirst_NewestFirstOfEqual_AndMatchesBaseTypes()
 		{
 			SGBroadcaster broadcaster = new SGBroadcaster();
 			List<string> calls = new List<string>();
 			broadcaster.Add<string>(s => calls.Add("last " + s), uint.MaxValue);
+			broadcaster.Add<string>(s => calls.Add("newer " + s), uint.MaxValue);
 			broadcaster.Add<string>(s => calls.Add("first " + s), 1);
 			broadcaster.Add<object>(o => calls.Add("object " + o), 5);
 			broadcaster.Add<int>(i => calls.Add("int"), 0);
 
 			Assert.True(broadcaster.Broadcast("x"));
 
-			Assert.Equal(new[] { "first x", "object x", "last x" }, calls);
+			Assert.Equal(new[] { "first x", "object x", "newer x", "last x" }, calls);
 		}
 
 		[Fact]

@@ -197,6 +197,24 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Login's quest_map config asking for its tutorial: the TutorialPopup comes up at the first login, and its button
+		/// opens the quest map.
+		/// </summary>
+		[Fact]
+		public void QuestMap_TutorialAtFirstLogin_OpensTheMap()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("quest_map_tutorial");
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "SelectionButton@320");
+
+				Assert.Contains(output, line => line.EndsWith("popup TutorialPopup shown"));
+				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Login's and the lobby's slot_event_feature: the lobby button (under the bar's BottomBarRightButton) shows the event;
 		/// in the slot its task names, the mission widget counts the spins (0%, then 100%); the second opens the event's slot
 		/// on the server, which opens the SlotEvents popup, whose play button goes to that slot.

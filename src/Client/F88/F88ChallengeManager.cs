@@ -766,6 +766,8 @@ namespace RENNOTIA.Client.F88
             if (eventType == ANALYTICS_EVENT_TYPE_IMPRESSION)
             {
                 analyticsEvent = new F88AnalyticsEvent("ChallengesPopupImpression");
+                // The challenge actions read this impression when they leave the popup for a slot or lobby.
+                F88.Analytics.AnalyticsService.CreateImpression(CHALLENGE_POPUP_IMPRESSION_KEY_CHALLENGE_SET);
             }
             else
             {
