@@ -5,7 +5,8 @@
 // marked, so a claim pays what was offered to that player, once.
 //   challenges (F88ChallengesFeatureData, F88ChallengeSetData; F88ChallengesClaimRequest): the challenge_set, for
 //     "seconds" from the player's first login; a challenge counts the spins in the game its enter_slot action names,
-//     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks.
+//     is completed at its objective_value and pays its reward when claimed; all claimed, the set's reward unlocks. Once
+//     that is claimed, the bonus_challenge counts the spins in its game and pays its reward at each objective_value.
 //   slot_events (SlotEventsFeatureData: slot_event_feature; config slot_event_feature): the slot events, for "seconds"
 //     from the first login; a locked one's task counts the spins (or the bets, bet_driven) in the slots its location
 //     names, and opens it at its target.
@@ -298,9 +299,12 @@ namespace GameServer
 						moved.Add(c.DeepClone());
 					}
 				}
-				if (moved.Count > 0)
+				JsonObject bonus = BonusProgress(set, p, gameId);
+				if (moved.Count > 0 || bonus != null)
 				{
-					reply.Feature(CHALLENGES, ChallengeProgress(set, moved, null));
+					JsonObject progress = ChallengeProgress(set, moved, null);
+					progress["progress"]["bonus_challenge"] = bonus;
+					reply.Feature(CHALLENGES, progress);
 				}
 			}
 			JsonObject slotEvents = SlotEvents(state, p);
@@ -456,6 +460,30 @@ namespace GameServer
 				progress["rewards"] = rewards;
 			}
 			return new JsonObject { ["progress"] = progress };
+		}
+
+		/// <summary>
+		/// A spin of the game given, while the set's reward is claimed: the bonus challenge counts it; at its objective it
+		/// pays its reward and starts again (sent with its state, which the client takes as the objective reached). Null
+		/// when it doesn't count the spin.
+		/// </summary>
+		private static JsonObject BonusProgress(JsonObject set, Player p, int gameId)
+		{
+			JsonNode bonus = set["bonus_challenge"];
+			if (bonus == null || (string)set["rewards"][0]["state"] != "claimed" || (int)bonus["action"]["value"][0] != gameId)
+			{
+				return null;
+			}
+			bonus["current_value"] = (long)bonus["current_value"] + 1;
+			JsonObject update = new JsonObject { ["id"] = bonus["id"].DeepClone(), ["current_value"] = bonus["current_value"].DeepClone() };
+			if ((long)bonus["current_value"] >= (long)bonus["objective_value"])
+			{
+				p.Credits += (long)bonus["rewards"][0]["value"];
+				bonus["current_value"] = 0L;
+				bonus["state"] = "started";
+				update["state"] = "started";
+			}
+			return update;
 		}
 
 		/// <summary>The player's challenge set while it runs, its seconds_left counted from the first login.</summary>
