@@ -128,6 +128,7 @@ namespace RENNOTIA.Foundation.Slot
 				//       cheat mode via the physical button.
 				SlotGame.CONFIG_handleCheatInputWithoutAltKey = value;
 				PhantomGame.CONFIG_IsCheatingEnabled = value;
+				SlotEventDispatcher.Broadcast(new SlotEventToggleCheating(value));
 			}
 		}
 
