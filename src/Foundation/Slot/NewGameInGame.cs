@@ -4,9 +4,9 @@ namespace RENNOTIA.Foundation.Slot
 {
     /// <summary>
     /// A game in the game: a small reel set of its own inside a slot. Spin starts its reels with
-    /// the slot's math; each reel that lands is reported to the reel-landed callback (which returns
-    /// how long that reel's landing plays), and once every reel has stopped the winning lines are
-    /// paid and the spin-complete callback runs.
+    /// the slot's math; each reel that lands is reported to the reel-landed callback, which returns
+    /// how long before the next reel stops (fStopDelay without a callback), and once every reel has
+    /// stopped the winning lines are paid and the spin-complete callback runs.
     /// </summary>
     public class NewGameInGame
     {
@@ -23,6 +23,7 @@ namespace RENNOTIA.Foundation.Slot
         public bool bBroadcastWinningLines;
 
         private bool bSpinning;
+        private int iReelsLanded;
         private float fActivationTime = -1f;
         private PhantomPoint pCenter;
 
@@ -46,6 +47,7 @@ namespace RENNOTIA.Foundation.Slot
             ReelSetForGameInGame.ClearWinningLines();
             ReelSetForGameInGame.SpinAllReels(bInstaSpinsEnabled ? 0f : fFirstReelSpinDuration, pMathModel);
             bSpinning = true;
+            iReelsLanded = 0;
         }
 
         /// <summary>
@@ -77,16 +79,19 @@ namespace RENNOTIA.Foundation.Slot
 
             ReelSetForGameInGame.Update();
 
+            // The reels land in turn: the next one is stopped, unless the slot has stopped it already.
+            for (; bSpinning && iReelsLanded < ReelSetForGameInGame.GetNumberOfReels() && ReelSetForGameInGame.IsReelDoneSpinning(iReelsLanded); iReelsLanded++)
+            {
+                float fDelay = reelLandedCallBack != null ? reelLandedCallBack(ReelSetForGameInGame.GetReel(iReelsLanded)) : fStopDelay;
+                if (iReelsLanded + 1 < ReelSetForGameInGame.GetNumberOfReels() && !ReelSetForGameInGame.GetReel(iReelsLanded + 1).GetOKToStopSpinning())
+                {
+                    ReelSetForGameInGame.StopReel(iReelsLanded + 1, fDelay);
+                }
+            }
+
             if (bSpinning && ReelSetForGameInGame.AllReelsAreDoneSpinning())
             {
                 bSpinning = false;
-                if (reelLandedCallBack != null)
-                {
-                    for (int i = 0; i < ReelSetForGameInGame.GetNumberOfReels(); i++)
-                    {
-                        reelLandedCallBack(ReelSetForGameInGame.GetReel(i));
-                    }
-                }
                 ReelSetForGameInGame.DoPaylinePayouts();
                 if (spinCompleteCallback != null)
                 {

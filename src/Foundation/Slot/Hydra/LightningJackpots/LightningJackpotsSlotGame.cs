@@ -893,6 +893,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
 		public override void UpdateGame ()
 		{
 			base.UpdateGame ();
+			gameInGameManager.Update ();
 			
 			// Jackpot labels are rebuilt only when the total bet changes, not on every frame. The
 			// stored value starts at 0, so the first non-zero bet triggers a rebuild.
