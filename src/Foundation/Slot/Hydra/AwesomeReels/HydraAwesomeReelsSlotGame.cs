@@ -961,7 +961,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels
 				pSprite_BonusTimer.QueueDummyAction(fCurrentTime, 1);
 			}
 			iNextBurstToPlay = 0;
-			CreateAwesomeBurstAnimation();
+			if (list_BurstLocations.Count > 0)
+				CreateAwesomeBurstAnimation();
 		}
 		
 		protected void UpdateAwesomeBurstBonus()
@@ -1109,8 +1110,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels
 			PhantomPoint pPoint_Mid = GetSymbolMidPosition(GetAppropriateReelSet(), iNumberOfReels - 1, iBurstSymbolToTigger);
 			float fCurrentTime = PhantomUtil.PhantomGetTimeMS();
 			
-			// Reads the first pending target. list_BurstLocations must not be empty when this is
-			// called.
+			// Reads the first pending target (the caller makes one only while a target is left).
 			SlotSymbolPosition pSymbolPosition = list_BurstLocations[0];
 			iReelID = pSymbolPosition.reel;
 			iRowID = pSymbolPosition.row;
