@@ -1510,7 +1510,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
             pSprite_ReelStrips.QueueFade(HydraTime.Time, pSprite_ReelStrips.GetFadeLevel(), 0, 100);
             pSprite_ReelStripsFG.QueueFade(HydraTime.Time, pSprite_ReelStripsFG.GetFadeLevel(), 1f, 100);
             pSprite_AttachFGOrnates.QueueFade(HydraTime.Time, pSprite_AttachFGOrnates.GetFadeLevel(), 1f, 100);
-            FinishBonus();
+            if (GetCurrentBonusID() == (int)BonusType._Trans)
+                FinishBonus();
         }
 
         public override void CalibrateNormalSpins()
