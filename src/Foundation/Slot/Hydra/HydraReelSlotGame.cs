@@ -3799,10 +3799,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
                 }
             }
 
-            // The warning shows only when an override asks for it and the interface exists. The
-            // original request is always denied, and the player's decision comes back as a
-            // WARNING_DECISION event.
-            if (WarnOnBetChangeTypeRequest(changeType, changeValue) && pSlotChangeBetWarningInterface != null)
+            // The warning shows only for a bet change (a repeat bet changes nothing), when an override
+            // asks for it and the interface exists. The original request is always denied, and the
+            // player's decision comes back as a WARNING_DECISION event.
+            if (changeType != SlotBetChangeTypes.NONE && WarnOnBetChangeTypeRequest(changeType, changeValue) && pSlotChangeBetWarningInterface != null)
             {
                 ShowChangeBetWarningInterface(changeType, changeValue);
                 return VetoVote.DENY;
