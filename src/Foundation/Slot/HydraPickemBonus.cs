@@ -46,10 +46,6 @@ namespace RENNOTIA.Foundation.Slot
             iState = HydraPickemBonusEnums.STATE_INITIAL;
             iPickedID = -1;
             fNextStateTime = 0f;
-            for (int i = 0; pPalette_Buttons != null && i < pPalette_Buttons.GetNumberOfChildren(); i++)
-            {
-                pPalette_Buttons.SetChildActive(i, true);
-            }
             SetButtonsActive(false);
             if (pPalette_Buttons != null)
             {
