@@ -156,7 +156,7 @@ namespace Game.Tests
 			using (HostRun run = new HostRun())
 			{
 				run.Server.State.Offered.Add("email_collection");
-				List<string> output = run.Run(820, "--seed", "6", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
+				List<string> output = run.Run(820, "--seed", "4", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
 					"--tap", "ContinueButton@580", "--tap", "ContinueButton@620", "--type", "EmailInput@700=not-an-email", "--tap", "SubmitButton@710",
 					"--read", "EmailInput/Placeholder@720", "--type", "EmailInput@760=player@example.com", "--tap", "SubmitButton@770");
 

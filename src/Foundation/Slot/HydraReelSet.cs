@@ -2309,16 +2309,12 @@ namespace RENNOTIA.Foundation.Slot
 									// makes it 4.
 									countOfnormalPaylineSymbol = i + 1;
 									normalLineSymbol = paylineSymbols.At(i);
-
-									// This continue skips the wild-only and any-pay checks for the
-									// position that starts the normal run. Those trackers are next
-									// examined on the following symbol.
-									continue;
 								}
 							}
-						}
 
-						normalLineSymbolChecked = false;
+							// Leading wilds leave the run open; a symbol that does not start it ends it.
+							normalLineSymbolChecked = normalLineSymbol.GetIndex() != -1;
+						}
 					}
 				}
 
@@ -2396,9 +2392,9 @@ namespace RENNOTIA.Foundation.Slot
 									continue;
 								}
 							}
-						}
 
-						anyLineSymbolChecked = false;
+							anyLineSymbolChecked = false;
+						}
 					}
 				}
 
