@@ -1,12 +1,14 @@
 // Stand-in of the game's server: bonuses and claims — daily and hourly bonus (F88DailyCollectRequest/-Response,
 // F88HourlyCollectRequest/-Response), level-up gifts (F88LevelupGiftModel, F88LevelupGiftsController: the
 // level_up_gifts feature, F88LevelupGiftsFeatureData). A claim is answered from what the stand-in offered the player:
-// the level-up gifts of www/world.json from the player's first level gained, while their time lasts. The claims of the
+// the level-up gifts of www/world.json from the player's first level gained, while their time lasts; once it is over,
+// the gifts left open and unclaimed are offered at login to be claimed all at once (claim). The claims of the
 // features of world.json's "features" (challenges, milestones, previews, in-app messages) are FeatureEndpoints'; friends'
 // gifts: SocialEndpoints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 
@@ -22,7 +24,7 @@ namespace GameServer
 			app.Answer(state, "/hourly_bonus/collect/{player_id}", f => Hourly(state, f));
 
 			app.Answer(state, "/level_up_gifts/claim/gift/{player_id}/{set_id}/{gift_id}", f => ClaimGift(state, f));
-			app.Answer(state, "/level_up_gifts/claim/all_gifts/{player_id}", f => Nothing(state, f, "player_id"));
+			app.Answer(state, "/level_up_gifts/claim/all_gifts/{player_id}", f => ClaimAllGifts(state, f));
 		}
 
 		/// <summary>
@@ -104,6 +106,56 @@ namespace GameServer
 			return reply;
 		}
 
+		/// <summary>
+		/// The gifts of a set that is over, left open and unclaimed (F88LevelupGiftsController's claim-all popup): their
+		/// coins are added to the credits and they are claimed. The reply leaves the player out: the client adds the
+		/// reward itself once it is answered (F88LevelupGiftsController.OnClaimAllResponse).
+		/// </summary>
+		private static JsonObject ClaimAllGifts(ServerState state, Fields f)
+		{
+			string reason;
+			Player p = state.Authorize(f, "player_id", out reason);
+			if (p == null)
+			{
+				return Reply.Error(reason);
+			}
+			List<World.Gift> unclaimed = UnclaimedGifts(state, p);
+			if (unclaimed.Count == 0)
+			{
+				return Reply.Error(NOT_OFFERED);
+			}
+			foreach (World.Gift gift in unclaimed)
+			{
+				p.Credits += gift.Coins;
+				p.ClaimedGifts.Add(gift.Id);
+			}
+			return Reply.Ok(null);
+		}
+
+		/// <summary>
+		/// The gifts of the set offered to the player once its time is over, that were open then (the level the player
+		/// reached while it was offered) and are not claimed.
+		/// </summary>
+		private static List<World.Gift> UnclaimedGifts(ServerState state, Player p)
+		{
+			World.GiftSet set = state.World.LevelUpGifts;
+			if (set == null || p.LevelUpGiftsUntil == null || p.LevelUpGiftsOffered)
+			{
+				return new List<World.Gift>();
+			}
+			return set.Gifts.FindAll(g => !p.ClaimedGifts.Contains(g.Id) && p.LevelUpGiftsLevel >= g.UnlockLevel);
+		}
+
+		/// <summary>
+		/// How long the level-up gifts are offered: the set's seconds, or those of www/world.json's feature
+		/// level_up_gifts_claim while it is switched on (a set that ends within a run).
+		/// </summary>
+		private static int GiftSetSeconds(ServerState state)
+		{
+			JsonObject shortSet = FeatureEndpoints.Feature(state, "level_up_gifts_claim");
+			return shortSet != null ? (int)shortSet["seconds"] : state.World.LevelUpGifts.Seconds;
+		}
+
 		public const string GIFT_CLOSED = "closed";
 		public const string GIFT_OPEN = "open";
 		public const string GIFT_CLAIMED = "claimed";
@@ -126,17 +178,19 @@ namespace GameServer
 			string section = "progress";
 			if (p.LevelUpGiftsUntil == null)
 			{
-				p.LevelUpGiftsUntil = state.Now.AddSeconds(state.World.LevelUpGifts.Seconds);
+				p.LevelUpGiftsUntil = state.Now.AddSeconds(GiftSetSeconds(state));
 				section = "gift_set";
 			}
 			if (p.LevelUpGiftsOffered)
 			{
+				p.LevelUpGiftsLevel = p.Level;
 				reply.Feature("level_up_gifts", new JsonObject { [section] = GiftSetJson(state, p) });
 			}
 		}
 
 		/// <summary>
-		/// At login: the gifts still offered, while one is left to claim.
+		/// At login: the gifts still offered, while one is left to claim; once their time is over, those left open and
+		/// unclaimed, to be claimed all at once (F88LevelupGiftsUnclaimedData).
 		/// </summary>
 		public static void AddOfferedLevelUpGifts(ServerState state, Player p, JsonObject reply)
 		{
@@ -145,6 +199,22 @@ namespace GameServer
 			{
 				reply.Feature("level_up_gifts", new JsonObject { ["gift_set"] = GiftSetJson(state, p) });
 			}
+			List<World.Gift> unclaimed = UnclaimedGifts(state, p);
+			if (unclaimed.Count > 0)
+			{
+				JsonObject claim = new JsonObject();
+				claim["event_timestamp"] = EventTimestamp(state, p);
+				claim["total_reward"] = unclaimed.Sum(g => g.Coins);
+				claim["total_gifts"] = set.Gifts.Count;
+				claim["total_unclaimed_gifts"] = unclaimed.Count;
+				reply.Feature("level_up_gifts", new JsonObject { ["claim"] = claim });
+			}
+		}
+
+		/// <summary>When the set was offered to the player (its first level gained).</summary>
+		private static string EventTimestamp(ServerState state, Player p)
+		{
+			return p.LevelUpGiftsUntil.Value.AddSeconds(-GiftSetSeconds(state)).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -163,7 +233,7 @@ namespace GameServer
 			JsonObject o = new JsonObject();
 			o["id"] = set.Id;
 			o["seconds_left"] = (long)Math.Ceiling((p.LevelUpGiftsUntil.Value - state.Now).TotalSeconds);
-			o["event_timestamp"] = p.LevelUpGiftsUntil.Value.AddSeconds(-set.Seconds).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			o["event_timestamp"] = EventTimestamp(state, p);
 			o["gifts"] = gifts;
 			return o;
 		}

@@ -250,6 +250,8 @@ namespace GameServer
 		public Dictionary<string, HashSet<string>> ExcludedFriends { get; private set; }
 		/// <summary>Until when the world's level-up gifts are offered to the player (from the first level gained); null: never.</summary>
 		public DateTime? LevelUpGiftsUntil { get; set; }
+		/// <summary>The level the player reached while the level-up gifts were offered: the gifts it opened.</summary>
+		public int LevelUpGiftsLevel { get; set; }
 		/// <summary>When the player was made (the first login): the world's XP boost and promo slot run from then.</summary>
 		public DateTime Created { get; private set; }
 

@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
 {
 	/// <summary>
-	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus, the store (bought
-	/// unpaid), out of credits, the level-up and its gifts, the XP boost, the promo slot and redeemed credits. Each runs
+	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus, the
+	/// store (bought unpaid), out of credits, the level-up, its gifts and their claim-all, the XP boost,
+	/// the promo slot and redeemed credits. Each runs
 	/// the program from its start with its taps and looks at what the client shows and what the server stand-in holds.
 	/// </summary>
 	public class PlayerJobTests
@@ -137,6 +139,37 @@ namespace Game.Tests
 				Assert.Equal(lobby.First() + run.Server.State.World.LevelUpGifts.Gifts[0].Coins, lobby.Last());
 				Assert.Equal(lobby.Last(), player.Credits);
 				Assert.Equal(2, player.Level);
+				Assert.Equal(new[] { 1 }, player.ClaimedGifts);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// A set of level-up gifts that ends (world.json's level_up_gifts_claim: 10 seconds) with its level-2 gift open and
+		/// unclaimed: the next login offers it to be claimed all at once, in the LevelUpGiftsClaim popup, whose claim pays it
+		/// on the client and the server.
+		/// </summary>
+		[Fact]
+		public void LevelUpGifts_SetEndsWithAGiftLeft_TheNextLoginsClaimAllPaysIt()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("level_up_gifts_claim");
+				run.Run(700, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330");
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(2, player.Level);
+				while (player.LevelUpGiftsOffered)
+				{
+					Thread.Sleep(100);
+				}
+				long credits = player.Credits + run.Server.State.World.LevelUpGifts.Gifts[0].Coins;
+				List<string> output = run.Run(300, "--guest", "--read", "LevelUpGiftsClaimPopup/Reward@200", "--tap", "ClaimButton@210");
+
+				Assert.Contains(output, line => line.EndsWith("popup LevelUpGiftsClaimPopup shown"));
+				Assert.Contains(output, line => line.EndsWith(": LevelUpGiftsClaimPopup/Reward reads 5,000"));
+				Assert.Contains(output, line => line.EndsWith("popup LevelUpGiftsClaimPopup closed"));
+				Assert.EndsWith("balance " + credits, output.Last(line => line.Contains("state LobbyGameState")));
+				Assert.Equal(credits, player.Credits);
 				Assert.Equal(new[] { 1 }, player.ClaimedGifts);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
