@@ -49,8 +49,12 @@ namespace GameServer
 			return reply;
 		}
 
+		/// <summary>The hourly bonus boost of www/world.json's features (see Player.Boost).</summary>
+		public const string HOURLY_BONUS_BOOST = "hourly_bonus_boost";
+
 		/// <summary>
-		/// Once the hour since the last collect has passed: the level's hourly bonus is added to the credits.
+		/// Once the hour since the last collect has passed: the level's hourly bonus is added to the credits, times the
+		/// hourly bonus boost's multiplier while it runs.
 		/// </summary>
 		private static JsonObject Hourly(ServerState state, Fields f)
 		{
@@ -64,7 +68,7 @@ namespace GameServer
 			{
 				return Reply.Error("hourly_bonus_not_ready");
 			}
-			p.Credits += ServerState.HourlyBonusAmount(p.Level);
+			p.Credits += (long)(ServerState.HourlyBonusAmount(p.Level) * p.BoostMultiplier(HOURLY_BONUS_BOOST));
 			p.LastCollectHourly = state.Now;
 			JsonObject reply = Reply.Ok(p);
 			reply["hourly_bonus"] = new JsonObject

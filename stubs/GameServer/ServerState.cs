@@ -268,6 +268,25 @@ namespace GameServer
 			return SecondsLeftFromStart(m_State.World.XpBoostSeconds) > 0 && m_State.World.XpBoostGames.TryGetValue(gameId, out multiplier) ? multiplier : 1f;
 		}
 
+		/// <summary>
+		/// A boost of www/world.json's features (hourly_bonus_boost, level_up_boost) while it runs for the player: switched
+		/// on (--feature=NAME), for its "seconds" from the first login; null otherwise, or once it is over.
+		/// </summary>
+		public JsonObject Boost(string name, out long secondsLeft)
+		{
+			JsonObject boost = FeatureEndpoints.Feature(m_State, name);
+			secondsLeft = boost != null ? SecondsLeftFromStart((int)boost["seconds"]) : 0;
+			return secondsLeft > 0 ? boost : null;
+		}
+
+		/// <summary>The multiplier of a boost while it runs for the player (see Boost); 1 otherwise.</summary>
+		public float BoostMultiplier(string name)
+		{
+			long secondsLeft;
+			JsonObject boost = Boost(name, out secondsLeft);
+			return boost != null ? (float)boost["multiplier"] : 1f;
+		}
+
 		/// <summary>The player's own copy of each feature of world.json's "features" (its progress and claims), by name (see FeatureEndpoints).</summary>
 		public JsonObject Features { get; private set; } = new JsonObject();
 

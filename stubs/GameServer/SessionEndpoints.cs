@@ -275,11 +275,22 @@ namespace GameServer
 			reply.Feature("featured_slots", new JsonObject { ["promo_slot"] = slot });
 		}
 
+		/// <summary>
+		/// F88HourlyBonusFeatureData: the seconds until the bonus can be collected, its amount and, while the hourly bonus
+		/// boost runs, its multiplier and seconds left, with its tutorial until the player's first collect since it began
+		/// (the tutorial collects the bonus).
+		/// </summary>
 		public static JsonObject HourlyFeature(Player p)
 		{
 			JsonObject hourly = new JsonObject();
 			hourly["seconds_remaining"] = Math.Ceiling(p.HourlySecondsLeft);
 			hourly["bonus_amount"] = ServerState.HourlyBonusAmount(p.Level);
+			long boostSeconds;
+			JsonObject boost = p.Boost(BonusEndpoints.HOURLY_BONUS_BOOST, out boostSeconds);
+			if (boost != null)
+			{
+				hourly["boost"] = new JsonObject { ["multiplier"] = boost["multiplier"].DeepClone(), ["seconds_left"] = boostSeconds, ["tutorial"] = p.LastCollectHourly < p.Created };
+			}
 			return hourly;
 		}
 

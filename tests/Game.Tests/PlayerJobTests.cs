@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus, the
+	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus and its boost, the
 	/// store (bought unpaid), out of credits, the level-up, its gifts and their claim-all, the XP boost,
 	/// the promo slot and redeemed credits. Each runs
 	/// the program from its start with its taps and looks at what the client shows and what the server stand-in holds.
@@ -171,6 +171,33 @@ namespace Game.Tests
 				Assert.EndsWith("balance " + credits, output.Last(line => line.Contains("state LobbyGameState")));
 				Assert.Equal(credits, player.Credits);
 				Assert.Equal(new[] { 1 }, player.ClaimedGifts);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The hourly bonus boost (world.json's hourly_bonus_boost, X2): the lobby's hourly bonus shows the boosted amount,
+		/// and its tutorial, at the first start, collects it: twice the level's bonus on the client and the server; the bar's
+		/// timer then shows the boost.
+		/// </summary>
+		[Fact]
+		public void HourlyBonusBoost_TutorialCollectsTheBonusTimesTheBoost()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add(global::GameServer.BonusEndpoints.HOURLY_BONUS_BOOST);
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--read", "HourlyBonus/CollectPanel/Amount@250",
+					"--read", "HourlyBonusButton/Label@250", "--tap", "SelectionButton@300", "--read", "FreeCoinsText@400");
+
+				Assert.Contains(output, line => line.EndsWith(": HourlyBonus/CollectPanel/Amount reads 2,200"));
+				Assert.Contains(output, line => line.EndsWith(": HourlyBonusButton/Label reads COLLECT X2 BONUS"));
+				Assert.Contains(output, line => line.EndsWith(": F88BasePopupController.Hide called on TutorialPopup"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1)
+					+ global::GameServer.ServerState.ReturnBonusAmount(1) + 2 * global::GameServer.ServerState.HourlyBonusAmount(1);
+				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + credits));
+				Assert.Equal(credits, player.Credits);
+				Assert.Contains(output, line => line.EndsWith(": FreeCoinsText reads X2 FREE COINS!"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
