@@ -115,8 +115,9 @@ namespace GameServer
 		/// <summary>
 		/// The outcome is the client's: the balance moves by creditsWon - creditsBet. A spin with a wrong key, a bet
 		/// the player cannot cover or a negative win is a bad spin and moves nothing. The bet gives experience
-		/// (one point per coin, times the game's XP boost while it runs); a level gained is sent as the level_up feature with its credit reward, and with the
-		/// level-up gifts (offered from the first level gained, see BonusEndpoints).
+		/// (one point per coin, times the game's XP boost while it runs); a level gained is sent as the level_up feature with its credit reward
+		/// (times the level-up boost's multiplier while it runs), and with the level-up gifts (offered from the first level gained, see
+		/// BonusEndpoints).
 		/// </summary>
 		private static JsonObject Spin(ServerState state, Fields f)
 		{
@@ -149,7 +150,7 @@ namespace GameServer
 				p.SessionSpins++;
 				p.LastGameId = g.Id;
 				gained = p.AddXp((long)(bet / 100 * p.XpMultiplier(g.Id)));
-				p.Credits += gained * LEVEL_UP_CREDITS;
+				p.Credits += LevelUpCredits(p, gained);
 			}
 
 			JsonObject reply = Reply.Ok(p);
@@ -167,6 +168,40 @@ namespace GameServer
 			return reply;
 		}
 
+		/// <summary>The level-up boost of www/world.json's features (see Player.Boost).</summary>
+		public const string LEVEL_UP_BOOST = "level_up_boost";
+
+		/// <summary>The credits of the levels gained, times the level-up boost's multiplier while it runs.</summary>
+		private static long LevelUpCredits(Player p, int gained)
+		{
+			return (long)(gained * LEVEL_UP_CREDITS * p.BoostMultiplier(LEVEL_UP_BOOST));
+		}
+
+		/// <summary>
+		/// F88LevelUpBoostData while the level-up boost runs for the player: its multiplier, seconds left and the bars'
+		/// tooltip, with its tutorial until the player's first level gained (the boost runs from the first login); else null.
+		/// </summary>
+		private static JsonObject LevelUpBoost(Player p)
+		{
+			long secondsLeft;
+			JsonObject boost = p.Boost(LEVEL_UP_BOOST, out secondsLeft);
+			if (boost == null)
+			{
+				return null;
+			}
+			return new JsonObject { ["multiplier"] = boost["multiplier"].DeepClone(), ["seconds_left"] = secondsLeft, ["tooltip"] = boost["tooltip"].DeepClone(), ["tutorial"] = p.MaxLevel == 1 };
+		}
+
+		/// <summary>At login, while the level-up boost runs: the level_up feature with its boost alone (no level gained).</summary>
+		public static void AddLevelUpBoost(Player p, JsonObject reply)
+		{
+			JsonObject boost = LevelUpBoost(p);
+			if (boost != null)
+			{
+				reply.Feature("level_up", new JsonObject { ["boost"] = boost });
+			}
+		}
+
 		private static JsonObject LevelUp(Player p, int gained)
 		{
 			JsonArray bets = new JsonArray();
@@ -175,13 +210,18 @@ namespace GameServer
 				bets.Add(b);
 			}
 			JsonObject rewards = new JsonObject();
-			rewards["credits"] = new JsonObject { ["priority"] = 1, ["value"] = gained * LEVEL_UP_CREDITS };
+			rewards["credits"] = new JsonObject { ["priority"] = 1, ["value"] = LevelUpCredits(p, gained) };
 			JsonObject o = new JsonObject();
 			o["level"] = p.Level;
 			o["gained_levels"] = gained;
 			o["bet_amounts"] = bets;
 			o["rewards"] = rewards;
-			o["boosted"] = false;
+			JsonObject boost = LevelUpBoost(p);
+			if (boost != null)
+			{
+				o["boost"] = boost;
+			}
+			o["boosted"] = boost != null;
 			return o;
 		}
 

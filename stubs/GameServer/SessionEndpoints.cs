@@ -144,6 +144,7 @@ namespace GameServer
 			reply["connection_data"] = connection;
 			AddBonusFeatures(reply, p);
 			BonusEndpoints.AddOfferedLevelUpGifts(state, p, reply);
+			GameEndpoints.AddLevelUpBoost(p, reply);
 			AddXpBoost(state, p, reply);
 			AddPromoSlot(state, p, reply);
 			FeatureEndpoints.AddLogin(state, p, reply);

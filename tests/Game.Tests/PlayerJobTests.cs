@@ -8,7 +8,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus and its boost, the
-	/// store (bought unpaid), out of credits, the level-up, its gifts and their claim-all, the XP boost,
+	/// store (bought unpaid), out of credits, the level-up, its gifts and their claim-all, the level-up boost, the XP boost,
 	/// the promo slot and redeemed credits. Each runs
 	/// the program from its start with its taps and looks at what the client shows and what the server stand-in holds.
 	/// </summary>
@@ -198,6 +198,33 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.EndsWith("state LobbyGameState, player " + player.Id + " balance " + credits));
 				Assert.Equal(credits, player.Credits);
 				Assert.Contains(output, line => line.EndsWith(": FreeCoinsText reads X2 FREE COINS!"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The level-up boost (world.json's level_up_boost, X2): its tutorial, at the first start, opens the lobby bar's
+		/// boost tooltip, and in the slot the bar's boost button opens its own; the spin's level-up pays twice its credits,
+		/// which the level-up popup shows under its boosted prize title, and the server holds what the client shows.
+		/// </summary>
+		[Fact]
+		public void LevelUpBoost_BarsShowItsTooltip_AndTheLevelUpPaysItsCreditsTimesTheBoost()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add(global::GameServer.GameEndpoints.LEVEL_UP_BOOST);
+				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "SelectionButton@300",
+					"--read", "LevelUpBoostText@330", "--tap", "lobby-slot:1@340", "--tap", "LevelUpBoostButton@420", "--read", "LevelUpBoostText@425",
+					"--tap", "spin@430", "--tap", "spin@720", "--tap", "ContinueButton@800", "--read", "LevelUpPopup/Title@820", "--read", "CreditBonus/Amount@820");
+
+				string tooltip = (string)run.Server.State.World.Features["level_up_boost"]["tooltip"];
+				Assert.Equal(2, output.Count(line => line.EndsWith(": LevelUpBoostText reads " + tooltip)));
+				Assert.Contains(output, line => line.EndsWith(": F88BaseBottomBarViewController.OnLevelUpTooltipButtonPress called on SlotBottomBar"));
+				Assert.Contains(output, line => line.EndsWith(": LevelUpPopup/Title reads YOUR PRIZE X2"));
+				Assert.Contains(output, line => line.EndsWith(": CreditBonus/Amount reads 2,000"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(2, player.Level);
+				Assert.EndsWith("balance " + player.Credits + ", total bet 200000", output.Last(line => line.Contains("state SlotGameState")));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
