@@ -3,8 +3,8 @@
 // CoroutineRunner prefab (Assets/Resources/ScenePrefabs/Coroutines), and the scene's Main Camera — then runs the frame
 // loop of the Unity stand-in until Application.Quit or the frame limit given on the command line. What the client logs
 // goes to the console (Debug.Log); the host adds one line for each game state the client enters, with the player's
-// balance (and in a slot its total bet, and its round while free spins or a bonus play: ", FreeSpin", ", Bonus",
-// ", bonus round") as they change, one for each error popup the client shows, one for each other popup that comes up
+// balance (and in a slot its total bet, and its round while free spins, a bonus or auto-spins play: ", FreeSpin",
+// ", Bonus", ", AutoSpin", ", bonus round") as they change, one for each error popup the client shows, one for each other popup that comes up
 // ("popup <name> shown") and goes ("popup <name> closed"), one for each lobby view that comes up ("lobby <name> shown",
 // e.g. Lobby_1), one each time the login screen waits for the player to choose a login ("login screen shown"), and one
 // for each persistent call a button makes ("<Class>.<Method> called on <object>").
@@ -29,6 +29,8 @@
 //     --touch X,Y@FRAME: a touch at a screen point (pixels from the bottom left, as Input.mousePosition gives them): the
 //       engine's input sees the mouse button go down there in that frame and up in the next (what the Phantom games and
 //       their bonus rounds read)
+//     --hold WHAT@FRAME-FRAME: a finger held on an object (WHAT as for --tap): pointer down at the first frame (it waits
+//       as a tap does), pointer up (and the click, as for a tap) at the second
 //     cheat:TEXT as a tap's WHAT (a slot's cheats granted by the server, --can-cheat, and turned on with the bottom
 //       bar's CheatButton): a touch on the slot's cheat window button of that text, as soon as it shows ("Cheats" opens
 //       the window; then e.g. "Start Free Spins" or one of the game's own cheats, "Hide Cheats")
@@ -56,6 +58,14 @@ static class Program
 				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), args[i].Split('@')[0]));
 			else if (arg == "--seed" && i + 1 < args.Length)
 				UnityEngine.Random.InitState(int.Parse(args[++i]));
+			else if (arg == "--hold" && i + 1 < args.Length)
+			{
+				// WHAT@DOWN-UP: the pointer goes down at DOWN and up at UP.
+				string what = args[++i].Substring(0, args[i].LastIndexOf('@'));
+				string[] downUp = args[i].Substring(what.Length + 1).Split('-');
+				actions.Add(new KeyValuePair<int, string>(int.Parse(downUp[0]), "hold:" + what));
+				actions.Add(new KeyValuePair<int, string>(int.Parse(downUp[1]), "release:" + what));
+			}
 			else if (arg == "--touch" && i + 1 < args.Length)
 				actions.Add(new KeyValuePair<int, string>(int.Parse(args[++i].Split('@')[1]), "touch:" + args[i].Split('@')[0]));
 			else if (arg == "--read" && i + 1 < args.Length)
@@ -166,7 +176,7 @@ static class Program
 				Console.WriteLine("host: read {0}@{1}: no such text", action.Value.Substring(5), action.Key);
 			else if (action.Value.StartsWith("type:"))
 				Console.WriteLine("host: type {0}@{1}: no such input field", action.Value.Substring(5, action.Value.IndexOf('=') - 5), action.Key);
-			else
+			else if (!action.Value.StartsWith("release:"))
 				Console.WriteLine("host: tap {0}@{1}: nothing to press", action.Value, action.Key);
 		Console.WriteLine("host: ran {0} frames{1}", ran, Application.QuitRequested ? ", the game quit" : "");
 		return 0;
@@ -201,9 +211,9 @@ static class Program
 			if (slot != null && (bool)Property(slot, "Enabled"))
 			{
 				text += ", total bet " + Property(slot, "TotalBet");
-				// The slot's round while it is not the base game's (FreeSpin, Bonus), and a bonus the game started.
+				// The slot's round while it is not the base game's (FreeSpin, Bonus), auto-spins, and a bonus the game started.
 				string round = Property(slot, "State").ToString();
-				if (round == "FreeSpin" || round == "Bonus")
+				if (round == "FreeSpin" || round == "Bonus" || round == "AutoSpin")
 					text += ", " + round;
 				if (true.Equals(Property(Property(client, "Slots"), "IsBonusRound")))
 					text += ", bonus round";
@@ -250,10 +260,14 @@ static class Program
 	}
 
 	/// <summary>
-	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button.
+	/// Presses what the tap names: an object by name or path, a slot gate's play button, or the spin button; a hold
+	/// ("hold:WHAT") only puts the pointer down on it.
 	/// </summary>
 	static bool Tap(string what)
 	{
+		bool hold = what.StartsWith("hold:");
+		if (hold)
+			what = what.Substring("hold:".Length);
 		BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		GameObject target = null;
 		if (what.StartsWith("lobby-slot:"))
@@ -301,10 +315,16 @@ static class Program
 			target = null;
 		if (!Shown(target))
 			return false;
-		Console.WriteLine("host: tap {0} at frame {1}", what, Time.frameCount);
-		Press(target);
+		Console.WriteLine("host: {0} {1} at frame {2}", hold ? "hold" : "tap", what, Time.frameCount);
+		if (hold)
+			s_Held = PointerDown(target);
+		else
+			PointerUp(PointerDown(target));
 		return true;
 	}
+
+	// The pointer a hold keeps down until its release.
+	static PointerEventData s_Held;
 
 	static GameObject s_Shown;
 	static Transform s_HiddenLogin;
@@ -328,6 +348,12 @@ static class Program
 	{
 		if (action.StartsWith("read:"))
 			return Read(action.Substring(5));
+		if (action.StartsWith("release:"))
+		{
+			Console.WriteLine("host: release {0} at frame {1}", action.Substring(8), Time.frameCount);
+			PointerUp(s_Held);
+			return true;
+		}
 		if (action.StartsWith("type:"))
 			return TypeText(action.Substring(5, action.IndexOf('=') - 5), action.Substring(action.IndexOf('=') + 1));
 		return Tap(action);
@@ -412,9 +438,10 @@ static class Program
 
 	/// <summary>
 	/// A touch on the object, as the engine's input module delivers one: pointer down to the first object upward that
-	/// takes it, pointer up to that object, then a click when it is also the first upward that takes clicks.
+	/// takes it (PointerDown), later pointer up to that object, then a click when it is also the first upward that takes
+	/// clicks (PointerUp).
 	/// </summary>
-	static void Press(GameObject target)
+	static PointerEventData PointerDown(GameObject target)
 	{
 		PointerEventData pointer = new PointerEventData(EventSystem.current)
 		{
@@ -426,8 +453,13 @@ static class Program
 			pointerPressRaycast = new RaycastResult { gameObject = target },
 			pointerCurrentRaycast = new RaycastResult { gameObject = target }
 		};
-		GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-		pointer.pointerPress = ExecuteEvents.ExecuteHierarchy(target, pointer, ExecuteEvents.pointerDownHandler) ?? click;
+		pointer.pointerPress = ExecuteEvents.ExecuteHierarchy(target, pointer, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+		return pointer;
+	}
+
+	static void PointerUp(PointerEventData pointer)
+	{
+		GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(pointer.rawPointerPress);
 		ExecuteEvents.Execute(pointer.pointerPress, pointer, ExecuteEvents.pointerUpHandler);
 		if (pointer.pointerPress != null && pointer.pointerPress == click && pointer.eligibleForClick)
 			ExecuteEvents.Execute(click, pointer, ExecuteEvents.pointerClickHandler);

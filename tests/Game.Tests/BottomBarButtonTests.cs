@@ -7,9 +7,9 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The slot bottom bar's buttons pressed from the start, as a player's touch reaches them: the bet buttons change
-	/// the bet the next spin charges, the home button leads back to the lobby, from where another slot opens, and the
-	/// cheat button (with the cheats the server grants) opens the game's cheat window, through which a bonus round is
-	/// reached and paid.
+	/// the bet the next spin charges, the spin button held auto-spins, the home button leads back to the lobby, from
+	/// where another slot opens, and the cheat button (with the cheats the server grants) opens the game's cheat window,
+	/// through which a bonus round is reached and paid.
 	/// </summary>
 	public class BottomBarButtonTests
 	{
@@ -71,6 +71,56 @@ namespace Game.Tests
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(2, player.LastGameId);
 				Assert.Contains(output, line => line.EndsWith("balance " + (player.Credits - 90000) + ", total bet 90000"));
+			}
+		}
+
+		/// <summary>
+		/// A hold on slot 20's spin button starts auto-spinning: its spins are charged and answered one after another
+		/// with no tap, the level-up popup holds them until it is closed, and a tap on the spin button stops them (the
+		/// spin running ends, no other follows). The client's balance is the server's.
+		/// </summary>
+		[Fact]
+		public void SpinButtonHeld_AutoSpins_UntilATapStopsThem()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(1500, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:20@240",
+					"--hold", "spin@340-420", "--tap", "ContinueButton@760", "--tap", "ContinueButton@800", "--tap", "spin@1100");
+
+				Assert.DoesNotContain(output, line => line.Contains("Exception") || line.Contains("nothing to press"));
+				int hold = output.FindIndex(line => line.StartsWith("host: hold spin at frame "));
+				int popup = output.FindIndex(line => line.StartsWith("host: tap ContinueButton at frame "));
+				int stop = output.FindIndex(line => line.StartsWith("host: tap spin at frame "));
+				Assert.True(hold >= 0 && popup > hold && stop > popup);
+				// A spin charges 50000: the balance drops by it from one state line to the next.
+				List<int> charges = new List<int>();
+				long? last = null;
+				for (int i = 0; i < output.Count; i++)
+				{
+					Match m = Regex.Match(output[i], @"^host: frame \d+: state SlotGameState, player \d+ balance (\d+), total bet 50000(, AutoSpin)?$");
+					if (!m.Success)
+					{
+						continue;
+					}
+					long balance = long.Parse(m.Groups[1].Value);
+					if (last - 50000 == balance)
+					{
+						charges.Add(i);
+						Assert.True(m.Groups[2].Success, "each spin is an auto-spin: " + output[i]);
+					}
+					else if (i > stop)
+					{
+						Assert.False(m.Groups[2].Success, "the tap stops the auto-spins: " + output[i]);
+					}
+					last = balance;
+				}
+				Assert.True(charges.Count(i => i > hold && i < popup) >= 2);
+				Assert.True(charges.Count >= 3);
+				Assert.True(charges.Last() < stop);
+
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(charges.Count, player.TotalLifetimeSpins);
+				Assert.Equal(player.Credits, last);
 			}
 		}
 
