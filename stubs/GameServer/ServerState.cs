@@ -425,6 +425,8 @@ namespace GameServer
 			public string ShopKey;
 			/// <summary>The store's look, "Structure_Skin" (F88StoreModel.Theme): the structure names its prefab.</summary>
 			public string Theme;
+			/// <summary>How long the store is offered from a player's first login (a special offer's timer); 0: always.</summary>
+			public int Seconds;
 			public List<Item> Items = new List<Item>();
 		}
 
@@ -550,7 +552,7 @@ namespace GameServer
 			}
 			foreach (JsonNode s in (JsonArray)doc["stores"] ?? new JsonArray())
 			{
-				Store store = new Store { Id = (int)s["id"], Type = (string)s["type"], ShopKey = (string)s["shop_key"], Theme = (string)s["theme_name"] };
+				Store store = new Store { Id = (int)s["id"], Type = (string)s["type"], ShopKey = (string)s["shop_key"], Theme = (string)s["theme_name"], Seconds = (int?)s["seconds"] ?? 0 };
 				foreach (JsonNode i in (JsonArray)s["items"] ?? new JsonArray())
 				{
 					store.Items.Add(new Item { Id = (int)i["id"], ProductId = (string)i["product_id"], Token = (string)i["token"], Cost = (float)i["cost"], Credits = (long)i["credits"] });

@@ -43,16 +43,25 @@ namespace GameServer
 				return Reply.Error(reason);
 			}
 			JsonObject reply = Reply.Ok(p);
-			reply["shop"] = Stores(state);
-			reply["previous_shop"] = Stores(state);
+			reply["shop"] = Stores(state, p);
+			reply["previous_shop"] = Stores(state, p);
 			return reply;
 		}
 
-		private static JsonArray Stores(ServerState state)
+		/// <summary>
+		/// The stores offered to the player: a store that runs for some seconds from the first login (a special offer)
+		/// comes with its timer while it runs, and no more once it is over.
+		/// </summary>
+		private static JsonArray Stores(ServerState state, Player p)
 		{
 			JsonArray stores = new JsonArray();
 			foreach (World.Store s in state.World.Stores)
 			{
+				long secondsLeft = s.Seconds > 0 ? p.SecondsLeftFromStart(s.Seconds) : 0;
+				if (s.Seconds > 0 && secondsLeft == 0)
+				{
+					continue;
+				}
 				JsonArray items = new JsonArray();
 				foreach (World.Item i in s.Items)
 				{
@@ -74,6 +83,8 @@ namespace GameServer
 				store["type"] = s.Type;
 				store["multiplier"] = 1;
 				store["is_sale"] = false;
+				store["is_timer_on"] = s.Seconds > 0;
+				store["seconds_left"] = secondsLeft;
 				store["items"] = items;
 				stores.Add(store);
 			}

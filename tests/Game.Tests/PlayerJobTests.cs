@@ -6,9 +6,10 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus, the store (bought
-	/// unpaid), out of credits, the level-up and its gifts, the XP boost, the promo slot and redeemed credits. Each runs
-	/// the program from its start with its taps and looks at what the client shows and what the server stand-in holds.
+	/// The player's jobs from the start, as a new player meets them: the daily bonus, the hourly bonus, the store and its
+	/// special offer (bought unpaid), out of credits, the level-up and its gifts, the XP boost, the promo slot and redeemed
+	/// credits. Each runs the program from its start with its taps and looks at what the client shows and what the server
+	/// stand-in holds.
 	/// </summary>
 	public class PlayerJobTests
 	{
@@ -73,6 +74,33 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreItem.OnStoreItemClicked called on Item"));
 				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreController.OnCloseButtonClicked called on buy_coins"));
 				Assert.Contains(output, line => line.EndsWith("popup buy_coins closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
+				Assert.EndsWith("balance " + credits, output.Last(line => line.Contains("state LobbyGameState")));
+				Assert.Equal(credits, player.Credits);
+				Assert.Equal(0, player.TotalPurchaseCount);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The special offer (world.json's special_offer store, for a day from the first login) shows the buy button's
+		/// special offer button, which opens its store with the offer's timer; its offer bought ends unpaid (the billing
+		/// stand-in), the balance unchanged.
+		/// </summary>
+		[Fact]
+		public void SpecialOffer_ButtonOpensItsStore_PurchaseUnpaid()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "BuyButton/SpecialOffer@250", "--read", "special_offer/Timer@290",
+					"--tap", "Slot0/Item/BuyButton@300", "--tap", "CloseButton@350");
+
+				Assert.Contains(output, line => line.EndsWith(": BuyButtonViewController.HandleSpecialOfferButtonClicked called on BuyButton"));
+				Assert.Contains(output, line => line.EndsWith("popup special_offer shown"));
+				Assert.Contains(output, line => Regex.IsMatch(line, @": special_offer/Timer reads 23:59:5\d$"));
+				Assert.Contains(output, line => line.EndsWith(": F88BaseStoreItem.OnStoreItemClicked called on Item"));
+				Assert.Contains(output, line => line.EndsWith("popup special_offer closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				long credits = global::GameServer.ServerState.START_CREDITS + global::GameServer.ServerState.DailyBonusAmount(1) + global::GameServer.ServerState.ReturnBonusAmount(1);
 				Assert.EndsWith("balance " + credits, output.Last(line => line.Contains("state LobbyGameState")));
