@@ -58,10 +58,10 @@ namespace GameServer
 			reply["main_lobby"] = SessionEndpoints.MainLobby(state, p);
 			if (lobby.HiddenSlot != null)
 			{
-				// The hidden gate stays invisible until the player's level opens its game.
+				// The hidden gate stays locked (its info button and tooltip show) until the player's level opens its game.
 				JsonObject hidden = new JsonObject();
 				hidden["id"] = lobby.HiddenSlot.Id;
-				hidden["status"] = p.Level >= lobby.HiddenSlot.MinRank ? "Open" : "Invisible";
+				hidden["status"] = p.Level >= lobby.HiddenSlot.MinRank ? "Open" : "Locked";
 				hidden["name"] = lobby.HiddenSlot.Name;
 				hidden["scroll_tooltip_text"] = "Reach level " + lobby.HiddenSlot.MinRank + " to find " + lobby.HiddenSlot.Name;
 				reply.Feature("hidden_slot", hidden);

@@ -8,9 +8,10 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The features' jobs from the start (issue 20): challenges, tournaments, jackpots, slot events, single mission, quest
-	/// map, collectibles and milestones, featured-slot preview, in-app messages, soft update, spin tutorial. Each runs the
-	/// program from its start with its taps, the feature sent by the server stand-in from www/world.json's "features",
-	/// and looks at what the client shows and what the server stand-in holds.
+	/// map, collectibles and milestones, featured-slot preview, in-app messages, soft update, spin tutorial, and the
+	/// lobby's hidden gate. Each runs the program from its start with its taps, the feature sent by the server stand-in
+	/// from www/world.json's "features" (the hidden gate from its lobby's), and looks at what the client shows and what
+	/// the server stand-in holds.
 	/// </summary>
 	public class FeatureJobTests
 	{
@@ -192,6 +193,25 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.EndsWith(": F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar"));
 				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
 				Assert.Contains(output, line => line.EndsWith(": Cards/QuestMapCard/BannerText reads Episode 1"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// Lobby 1's hidden gate (world.json's hidden_slot: a game of lobby 2) is locked below its level: it shows its info
+		/// button with the level and the game it leads to, and the button reaches its handler.
+		/// </summary>
+		[Fact]
+		public void HiddenGate_LockedBelowItsLevel_ItsInfoButtonShowsWhatOpensIt()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(300, "--guest", "--tap", "ClaimButton@150", "--read", "InfoButton/ScrollText@240", "--tap", "InfoButton@250");
+
+				global::GameServer.World.Game hidden = run.Server.State.World.Lobbies[0].HiddenSlot;
+				Assert.True(run.Server.State.Players.Single().Level < hidden.MinRank);
+				Assert.Contains(output, line => line.EndsWith(": InfoButton/ScrollText reads Reach level " + hidden.MinRank + " to find " + hidden.Name));
+				Assert.Contains(output, line => line.EndsWith(": HiddenSlotGateViewController.OnToolTipButtonPress called on Slot_" + hidden.Id));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
