@@ -11,7 +11,7 @@ namespace RENNOTIA.Client.F88
     public class F88QuestMapCardViewController : F88MonoBehaviour
     {
         private const string CARD_EPISODE_TEXT_FROMAT = "Episode {0}";
-        private const string QUESTMAP_IMPRESSION_KEY = "questMapImpressionKey";
+        public const string QUESTMAP_IMPRESSION_KEY = "questMapImpressionKey";
 
         [SerializeField]
         private GameObject _bannerGreen;

@@ -119,6 +119,8 @@ namespace RENNOTIA.Client.F88
             F88AnalyticsEvent popupMapImpressionEvent = new F88AnalyticsEvent("MapImpression");
             popupMapImpressionEvent.SetProperty("origin", "map_icon");
             popupMapImpressionEvent.SetProperty("lobby_type", (object)this.Client.LobbyManager.GetLobbyID());
+            // The cards' go-to-lobby buttons read this impression when they leave the map for a lobby.
+            RENNOTIA.Client.F88.Analytics.AnalyticsService.CreateImpression(F88QuestMapCardViewController.QUESTMAP_IMPRESSION_KEY);
             this.Client.Broadcast(popupMapImpressionEvent);
         }
     }

@@ -40,7 +40,7 @@ namespace RENNOTIA.Client.F88
             base.OnPopupClosed();
 
             // Tells the data owner the popup closed; depends on SetupUI having stored the data.
-            PopupServerData.OnCloseAction?.Invoke(PopupServerData, true);
+            PopupServerData.OnCloseAction.Invoke(PopupServerData, true);
         }
 
 
@@ -95,7 +95,7 @@ namespace RENNOTIA.Client.F88
                 {
                     _buttons[0].onClick.AddListener(() =>
                     {
-                        popupServerData.MainButtonData.OnAction?.Invoke(null);
+                        popupServerData.MainButtonData.OnAction.Invoke(null);
                         Hide();
                     });
                 }
@@ -126,7 +126,7 @@ namespace RENNOTIA.Client.F88
                 {
                     _buttons[1].onClick.AddListener(() =>
                     {
-                        popupServerData.OptionalButtonData.OnAction?.Invoke(null);
+                        popupServerData.OptionalButtonData.OnAction.Invoke(null);
                         Hide();
                     });
                 }

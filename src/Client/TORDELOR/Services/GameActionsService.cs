@@ -182,11 +182,10 @@ namespace RENNOTIA.Client.F88.Services
             if (additionEventPairs != null)
             {
                 // A missing dictionary or key leaves the field null; values of any type are
-                // converted with ToString. An impression that was never created (GetImpression gives
-                // null) leaves impressionId null too.
+                // converted with ToString.
                 button = additionEventPairs.ContainsKey("button") ? additionEventPairs["button"].ToString() : null;
                 origin = additionEventPairs.ContainsKey("origin") ? additionEventPairs["origin"].ToString() : null;
-                impressionId = additionEventPairs.ContainsKey("impression_id") ? additionEventPairs["impression_id"]?.ToString() : null;
+                impressionId = additionEventPairs.ContainsKey("impression_id") ? additionEventPairs["impression_id"].ToString() : null;
                 // The "popup" entry must hold a boxed bool; any other type there throws an
                 // InvalidCastException.
                 popup = additionEventPairs.ContainsKey("popup") && ((bool)additionEventPairs["popup"] == true);
