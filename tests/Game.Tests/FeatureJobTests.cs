@@ -154,6 +154,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The preview popup's Play button (phase "preview") claims it and opens the previewed slot, with the impression
+		/// the popup's impression event made.
+		/// </summary>
+		[Fact]
+		public void PreviewSlot_PlayButtonOpensThePreviewedSlot()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("preview_slot");
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ActionButton@260");
+
+				Assert.Contains(output, line => line.EndsWith(": PreviewSlotPopupController.OnActionButtonClicked called on PreviewSlotPopup"));
+				Assert.Contains(output, line => line.Contains(": state SlotGameState"));
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal((int)run.Server.State.World.Features["preview_slot"]["preview_slot"]["game_id"], player.LastGameId);
+				Assert.True((bool)player.Features["preview_slot"]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// With in_app_messages switched on, login's messages queue brings its message up in the High_IAM popup, in the
 		/// layout its asset_name names, with the image its relative_asset_url serves; its button's collect_coins action
 		/// (/message/action) pays on the client and the server, takes the message out of the queue and closes the popup.

@@ -154,8 +154,8 @@ namespace RENNOTIA.Client.F88
             {
                 Client.GameActionsService.GoToSlot(FeatureData.PreviewSlot.GameID
                                                    , POPUP_IMPRESSION_KEY
-                                                   , RENNOTIA.Client.F88.Analytics.AnalyticsService.GetImpression(POPUP_IMPRESSION_KEY)
-                                                   , new Dictionary<string, object>() { { "slot_origin_unique_id", RENNOTIA.Client.F88.Analytics.AnalyticsService.GetImpression(POPUP_IMPRESSION_KEY) } });
+                                                   , RENNOTIA.Client.F88.Analytics.AnalyticsService.GetImpression(PREVIEW_SLOT_POPUP_IMPRESSION_KEY)
+                                                   , new Dictionary<string, object>() { { "slot_origin_unique_id", RENNOTIA.Client.F88.Analytics.AnalyticsService.GetImpression(PREVIEW_SLOT_POPUP_IMPRESSION_KEY) } });
             }
             else
             {
@@ -163,8 +163,7 @@ namespace RENNOTIA.Client.F88
                 extraData.Add("popup", true);
                 extraData.Add("origin", POPUP_IMPRESSION_KEY);
                 extraData.Add("button", _actionButton.gameObject.name);
-                // The lobby path reads the impression created by ReportImpressionEvent, while the
-                // slot path reads POPUP_IMPRESSION_KEY.
+                // Both paths read the impression created by ReportImpressionEvent.
                 extraData.Add("impression_id", RENNOTIA.Client.F88.Analytics.AnalyticsService.GetImpression(PREVIEW_SLOT_POPUP_IMPRESSION_KEY));
                 Client.GameActionsService.GoToLobby(FeatureData.PreviewSlot.LobbyID, FeatureData.PreviewSlot.GameID, extraData);
             }
