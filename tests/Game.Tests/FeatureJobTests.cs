@@ -219,6 +219,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The in-app message's X button (the layout's own close, button 0) reaches /message/action: the message leaves the
+		/// player's queue, so the next start doesn't bring it up again.
+		/// </summary>
+		[Fact]
+		public void InAppMessage_CloseButtonTakesItOutOfTheQueue_SoTheNextStartHasNone()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("in_app_messages");
+				List<string> output = run.Run(360, "--guest", "--tap", "ClaimButton@150", "--tap", "XButton@280");
+				List<string> again = run.Run(300, "--guest");
+
+				Assert.Contains(output, line => line.EndsWith(": MessageLayout.OnCloseAction called on IAMLayout_Basic"));
+				Assert.Contains(output, line => line.EndsWith("popup High_IAMPopup closed"));
+				Assert.Empty((JsonArray)run.Server.State.Players.Single().Features["in_app_messages"]["messages_queue"]);
+				Assert.Contains(again, line => line.EndsWith(": lobby Lobby_1 shown"));
+				Assert.DoesNotContain(again, line => line.EndsWith("popup High_IAMPopup shown"));
+				Assert.DoesNotContain(output.Concat(again), line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Login's quest_map config asking for its tutorial: the TutorialPopup comes up at the first login, and its button
 		/// opens the quest map.
 		/// </summary>

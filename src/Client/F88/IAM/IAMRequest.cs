@@ -21,7 +21,8 @@ namespace RENNOTIA.Client.F88.IAM
         [JsonProperty("message_id")]
         public int MessageID { get; set; }
 
-        [JsonProperty("button_id")]
+        // Written when 0 too (a layout's own close, MessageLayout.DismissPopup), which the endpoint's path needs.
+        [JsonProperty("button_id", DefaultValueHandling = DefaultValueHandling.Include)]
         public int ButtonID { get; set; }
     }
 }
