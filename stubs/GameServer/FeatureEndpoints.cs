@@ -9,7 +9,7 @@
 //     that is claimed, the bonus_challenge counts the spins in its game and pays its reward at each objective_value.
 //   slot_events (SlotEventsFeatureData: slot_event_feature; config slot_event_feature): the slot events, for "seconds"
 //     from the first login; a locked one's task counts the spins (or the bets, bet_driven) in the slots its location
-//     names, and opens it at its target.
+//     names, and opens it at its target (till then its slot is locked: its lobby gate, its load and spins).
 //   single_mission (SingleMissionFeatureData: single_mission_feature's event_queue; config single_mission_feature): the
 //     mission, for "seconds" from the first login: sent at login (mission_started, or mission_ongoing once it moved); a
 //     spin in the slot its task_location names moves its progress (by the bet if bet_driven_mission), sent as
@@ -35,7 +35,8 @@
 //   quest_map (F88QuestMapConfig): only its config (the lobby bar's quest map button; no tutorial at login).
 //   quest_map_tutorial: the same config asking for the quest map's tutorial at the first login; off unless switched on.
 //   soft_update (F88SoftUpdateFeatureData), spin_tutorial (SpinTutorialFeatureData): their "login" features, sent as
-//     they are; off unless switched on, since their popups come up at every start (a slot's load).
+//     they are (the spin tutorial's show while the player has not spun); off unless switched on, since their popups
+//     come up at every start (a slot's load).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -123,6 +124,11 @@ namespace GameServer
 				{
 					Merge(reply, (JsonObject)f.Value["login"]);
 				}
+			}
+			if (reply["features"]["spin_button_tutorial"] is JsonObject tutorial)
+			{
+				// The spin tutorial is shown until the player's first spin.
+				tutorial["show"] = p.TotalLifetimeSpins == 0;
 			}
 			JsonObject set = ChallengeSet(state, p);
 			if (set != null)
@@ -305,6 +311,8 @@ namespace GameServer
 					JsonObject progress = ChallengeProgress(set, moved, null);
 					progress["progress"]["bonus_challenge"] = bonus;
 					reply.Feature(CHALLENGES, progress);
+					// The bonus challenge's pay at its objective is in this answer's balance.
+					reply["player"] = p.ToJson();
 				}
 			}
 			JsonObject slotEvents = SlotEvents(state, p);
@@ -433,6 +441,13 @@ namespace GameServer
 		private static JsonObject EventQueue(JsonObject first)
 		{
 			return new JsonObject { ["event_queue"] = new JsonArray(first) };
+		}
+
+		/// <summary>Whether a slot event of the player's that runs holds the game given locked (until its task opens it).</summary>
+		public static bool EventLocked(ServerState state, Player p, int gameId)
+		{
+			JsonObject events = SlotEvents(state, p);
+			return events != null && ((JsonArray)events["slots"]).Any(e => (int)e["slot_id"] == gameId && (string)e["status"] == "Locked");
 		}
 
 		/// <summary>The player's slot events while they run, each one's seconds_left counted from the first login.</summary>

@@ -43,7 +43,7 @@ namespace GameServer
 				JsonObject game = new JsonObject();
 				game["name"] = g.Name;
 				game["id"] = g.Id;
-				game["status"] = p.Level >= g.MinRank ? "Open" : "Locked";
+				game["status"] = p.Level >= g.MinRank && !FeatureEndpoints.EventLocked(state, p, g.Id) ? "Open" : "Locked";
 				game["min_rank"] = g.MinRank;
 				games.Add(game);
 			}
@@ -70,12 +70,12 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A game the world offers and the player's level has opened.
+		/// A game the world offers and the player's level has opened, and no slot event holds locked.
 		/// </summary>
 		private static World.Game OpenGame(ServerState state, Player p, Fields f, out string reason)
 		{
 			World.Game g = state.World.FindGame(f.Int("game"));
-			reason = g == null ? "unknown_game" : p.Level < g.MinRank ? "game_locked" : null;
+			reason = g == null ? "unknown_game" : p.Level < g.MinRank || FeatureEndpoints.EventLocked(state, p, g.Id) ? "game_locked" : null;
 			return reason == null ? g : null;
 		}
 

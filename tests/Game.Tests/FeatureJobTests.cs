@@ -66,6 +66,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The set's bonus challenge (spins in its game once the set's reward is claimed): the spin that reaches its
+		/// objective opens the completed popup (its card reads 2/2), and that spin's answer carries its pay, so the client's
+		/// balance is the server's.
+		/// </summary>
+		[Fact]
+		public void Challenges_BonusChallengePaysWithTheSpinThatReachesIt()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(2000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "ChallengesButton@240", "--tap", "CloseButton@270",
+					"--tap", "lobby-slot:4@300", "--tap", "spin@390", "--tap", "spin@680", "--tap", "SelectionAreaButton@760", "--tap", "InfoButton@800",
+					"--tap", "RewardButton@860", "--tap", "CloseButton@950", "--tap", "spin@1000", "--tap", "ContinueButton@1250", "--tap", "ContinueButton@1260",
+					"--tap", "spin@1400", "--read", "BonusCard/Progress/Amount@1750");
+
+				Assert.Contains(output, line => line.EndsWith(": BonusCard/Progress/Amount reads 2/2"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal(Balances(output, "SlotGameState").Last(), player.Credits);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// With soft_update switched on, login's soft_update feature names a version above the client's: the SoftUpdate
 		/// popup comes up beside the daily bonus; its update button goes to the store's page and closes it.
 		/// </summary>
@@ -86,7 +108,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// With spin_tutorial switched on, the SpinTutorial popup comes up as a slot finishes loading; its spin button
-		/// closes it and spins (the spin button skips the win's count-up): the server holds the spin.
+		/// closes it and spins (the spin button skips the win's count-up): the server holds the spin. The next start, the
+		/// player having spun, shows it no more.
 		/// </summary>
 		[Fact]
 		public void SpinTutorial_PopupShownInTheSlot_AndItsButtonSpins()
@@ -101,6 +124,9 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.EndsWith("popup SpinTutorialPopup closed"));
 				Assert.Equal(1, run.Server.State.Players.Single().TotalLifetimeSpins);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+				List<string> again = run.Run(400, "--guest", "--tap", "lobby-slot:4@150");
+				Assert.Contains(again, line => line.Contains(": state SlotGameState"));
+				Assert.DoesNotContain(again, line => line.EndsWith("popup SpinTutorialPopup shown"));
 			}
 		}
 
@@ -121,6 +147,28 @@ namespace Game.Tests
 				Assert.Contains(output, line => line.EndsWith(": PreviewSlotPopupController.OnCloseButtonClicked called on PreviewSlotPopup"));
 				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
 				Assert.True((bool)run.Server.State.Players.Single().Features["preview_slot"]["claimed"]);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The preview popup's Play button (phase "preview") claims it and opens the previewed slot, with the impression
+		/// the popup's impression event made.
+		/// </summary>
+		[Fact]
+		public void PreviewSlot_PlayButtonOpensThePreviewedSlot()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.Server.State.FeaturesSwitchedOn.Add("preview_slot");
+				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ActionButton@260");
+
+				Assert.Contains(output, line => line.EndsWith(": PreviewSlotPopupController.OnActionButtonClicked called on PreviewSlotPopup"));
+				Assert.Contains(output, line => line.Contains(": state SlotGameState"));
+				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				Assert.Equal((int)run.Server.State.World.Features["preview_slot"]["preview_slot"]["game_id"], player.LastGameId);
+				Assert.True((bool)player.Features["preview_slot"]["claimed"]);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
@@ -154,28 +202,6 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The preview popup's Play button (phase "preview") claims it and opens the previewed slot, with the impression
-		/// the popup's impression event made.
-		/// </summary>
-		[Fact]
-		public void PreviewSlot_PlayButtonOpensThePreviewedSlot()
-		{
-			using (HostRun run = new HostRun())
-			{
-				run.Server.State.FeaturesSwitchedOn.Add("preview_slot");
-				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ActionButton@260");
-
-				Assert.Contains(output, line => line.EndsWith(": PreviewSlotPopupController.OnActionButtonClicked called on PreviewSlotPopup"));
-				Assert.Contains(output, line => line.Contains(": state SlotGameState"));
-				Assert.Contains(output, line => line.EndsWith("popup PreviewSlotPopup closed"));
-				global::GameServer.Player player = run.Server.State.Players.Single();
-				Assert.Equal((int)run.Server.State.World.Features["preview_slot"]["preview_slot"]["game_id"], player.LastGameId);
-				Assert.True((bool)player.Features["preview_slot"]["claimed"]);
-				Assert.DoesNotContain(output, line => line.Contains("Exception"));
-			}
-		}
-
-		/// <summary>
 		/// With in_app_messages switched on, login's messages queue brings its message up in the High_IAM popup, in the
 		/// layout its asset_name names, with the image its relative_asset_url serves; its button's collect_coins action
 		/// (/message/action) pays on the client and the server, takes the message out of the queue and closes the popup.
@@ -196,24 +222,6 @@ namespace Game.Tests
 				Assert.Equal(balances[balances.Count - 2] + 500000, balances.Last());
 				Assert.Equal(balances.Last(), player.Credits);
 				Assert.Empty((JsonArray)player.Features["in_app_messages"]["messages_queue"]);
-				Assert.DoesNotContain(output, line => line.Contains("Exception"));
-			}
-		}
-
-		/// <summary>
-		/// Login's quest_map config turns the lobby bar's quest map button on; it opens the QuestMap popup (preloaded at
-		/// login), which holds a card for each lobby of the main lobby (the first: Episode 1).
-		/// </summary>
-		[Fact]
-		public void QuestMap_ButtonOpensTheMap_WithACardForEachLobby()
-		{
-			using (HostRun run = new HostRun())
-			{
-				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--read", "Cards/QuestMapCard/BannerText@320");
-
-				Assert.Contains(output, line => line.EndsWith(": F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar"));
-				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
-				Assert.Contains(output, line => line.EndsWith(": Cards/QuestMapCard/BannerText reads Episode 1"));
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
 		}
@@ -241,6 +249,24 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Login's quest_map config turns the lobby bar's quest map button on; it opens the QuestMap popup (preloaded at
+		/// login), which holds a card for each lobby of the main lobby (the first: Episode 1).
+		/// </summary>
+		[Fact]
+		public void QuestMap_ButtonOpensTheMap_WithACardForEachLobby()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> output = run.Run(340, "--guest", "--tap", "ClaimButton@150", "--tap", "QuestMapButton@250", "--read", "Cards/QuestMapCard/BannerText@320");
+
+				Assert.Contains(output, line => line.EndsWith(": F88LobbyBottomBarViewController.HandleQuestMapButtonClicked called on LobbyBottomBar"));
+				Assert.Contains(output, line => line.EndsWith("popup QuestMapPopup shown"));
+				Assert.Contains(output, line => line.EndsWith(": Cards/QuestMapCard/BannerText reads Episode 1"));
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Login's quest_map config asking for its tutorial: the TutorialPopup comes up at the first login, and its button
 		/// opens the quest map.
 		/// </summary>
@@ -261,7 +287,8 @@ namespace Game.Tests
 		/// <summary>
 		/// Login's and the lobby's slot_event_feature: the lobby button (under the bar's BottomBarRightButton) shows the event;
 		/// in the slot its task names, the mission widget counts the spins (0%, then 100%); the second opens the event's slot
-		/// on the server, which opens the SlotEvents popup, whose play button goes to that slot.
+		/// on the server, which opens the SlotEvents popup, whose play button goes to that slot. Till then the lobby's gate
+		/// of that slot is locked: its tap opens nothing.
 		/// </summary>
 		[Fact]
 		public void SlotEvents_SpinsOpenTheEventsSlot_AndItsPopupGoesThere()
@@ -269,11 +296,14 @@ namespace Game.Tests
 			using (HostRun run = new HostRun())
 			{
 				List<string> output = run.Run(1000, "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--read", "RightButtonHolder/SlotEventsLobbyButton/ScrollText@230",
-					"--tap", "lobby-slot:15@240", "--read", "SlotEventsMissionWidget/Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "SlotEventsMissionWidget/Progress/Label@900",
+					"--tap", "lobby-slot:6@235", "--tap", "lobby-slot:15@240", "--read", "SlotEventsMissionWidget/Progress/Label@330", "--tap", "spin@340", "--tap", "spin@630", "--read", "SlotEventsMissionWidget/Progress/Label@900",
 					"--tap", "PlayButton@910");
 
 				JsonNode slotEvent = run.Server.State.World.Features["slot_events"]["slot_event_feature"]["slots"][0];
 				Assert.Contains(output, line => line.EndsWith(": RightButtonHolder/SlotEventsLobbyButton/ScrollText reads " + (string)slotEvent["title_text"]));
+				int slot15 = output.FindIndex(line => line.StartsWith("host: tap lobby-slot:15 at frame"));
+				Assert.Contains(output.Take(slot15), line => line.StartsWith("host: tap lobby-slot:6 at frame"));
+				Assert.DoesNotContain(output.Take(slot15), line => line.Contains(": state SlotGameState"));
 				Assert.Contains(output, line => line.EndsWith(": SlotEventsMissionWidget/Progress/Label reads 0%"));
 				Assert.Contains(output, line => line.EndsWith("popup SlotEventsPopup shown"));
 				Assert.Contains(output, line => line.EndsWith(": SlotEventsMissionWidget/Progress/Label reads 100%"));
