@@ -1014,9 +1014,9 @@ namespace RENNOTIA.Foundation.Slot
 		/// Sets the behavior for the scatter paylines.
 		/// </summary>
 		/// <param name="bScattersAdjacent">If set to <c>true</c> b scatters adjacent.</param>
-		public void SetScattersMustBeAdjacentBehavior( bool bScattersMustBeAdjacent )
+		public void SetScattersMustBeAdjacentBehavior( bool bScattersAdjacent )
 		{
-			bScattersMustBeAdjacent = bScattersMustBeAdjacent;
+			bScattersMustBeAdjacent = bScattersAdjacent;
 		}
 		/// <summary>
 		/// Determines whether scatter payouts for this symbol must be adjacent on the reels.
