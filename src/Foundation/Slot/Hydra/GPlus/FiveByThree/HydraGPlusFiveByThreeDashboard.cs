@@ -39,9 +39,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 				
 				// Button 3 is null-checked but button 2 is not, so both buttons must exist once
 				// this sprite is set.
-				if( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 3 ] != null && pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 3 ].IsBeingMousedOver() )
+				if( pButtons[ HydraUISlotEnums.BASEGAME ][ 3 ] != null && pButtons[ HydraUISlotEnums.BASEGAME ][ 3 ].IsBeingMousedOver() )
 				{
-					pSprite_MenuDenomMO.SetMidPosition( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 3 ].GetDrawMidPosition() );
+					pSprite_MenuDenomMO.SetMidPosition( pButtons[ HydraUISlotEnums.BASEGAME ][ 3 ].GetDrawMidPosition() );
 					// A new start is queued only after the earlier actions finish, so a long hover
 					// does not pile up restart actions every frame.
 					if( pSprite_MenuDenomMO.ActionsComplete() ) 
@@ -50,9 +50,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 						pSprite_MenuDenomMO.QueueStartAnimation( currentTime );
 					}					
 				}
-				else if( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 2 ].IsBeingMousedOver() )
+				else if( pButtons[ HydraUISlotEnums.BASEGAME ][ 2 ].IsBeingMousedOver() )
 				{
-					pSprite_MenuDenomMO.SetMidPosition( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 2 ].GetDrawMidPosition() );
+					pSprite_MenuDenomMO.SetMidPosition( pButtons[ HydraUISlotEnums.BASEGAME ][ 2 ].GetDrawMidPosition() );
 					if( pSprite_MenuDenomMO.ActionsComplete() ) 
 					{
 						pSprite_MenuDenomMO.SetFadeLevel( 1.0f );
@@ -74,18 +74,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 				pSprite_BetUpDownMO.Update();
 				// Buttons 5 and 6 are the bet down and up arrows (COORDS_BetDownArrow and
 				// COORDS_BetUpArrow); they share one highlight sprite.
-				if( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 5 ].IsBeingMousedOver() )
+				if( pButtons[ HydraUISlotEnums.BASEGAME ][ 5 ].IsBeingMousedOver() )
 				{
-					pSprite_BetUpDownMO.SetMidPosition( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 5 ].GetDrawMidPosition() );
+					pSprite_BetUpDownMO.SetMidPosition( pButtons[ HydraUISlotEnums.BASEGAME ][ 5 ].GetDrawMidPosition() );
 					if( pSprite_BetUpDownMO.ActionsComplete() )					
 					{
 						pSprite_BetUpDownMO.SetFadeLevel( 1.0f );
 						pSprite_BetUpDownMO.QueueStartAnimation( currentTime );
 					}					
 				}
-				else if( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 6 ].IsBeingMousedOver() )
+				else if( pButtons[ HydraUISlotEnums.BASEGAME ][ 6 ].IsBeingMousedOver() )
 				{
-					pSprite_BetUpDownMO.SetMidPosition( pButtons[ (int)HydraPhantomButton.ButtonMode.BASE ][ 6 ].GetDrawMidPosition() );
+					pSprite_BetUpDownMO.SetMidPosition( pButtons[ HydraUISlotEnums.BASEGAME ][ 6 ].GetDrawMidPosition() );
 					if( pSprite_BetUpDownMO.ActionsComplete() )					
 					{
 						pSprite_BetUpDownMO.SetFadeLevel( 1.0f );
