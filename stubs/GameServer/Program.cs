@@ -1,12 +1,10 @@
 // Stand-in of the game's server: the start. Listens on 127.0.0.1 at the port given on the command line
 // (default 5088) and answers the endpoints the client's request classes name, from the request's fields and
 // the player state it keeps in memory. Each request answered is logged: method, path and the answer's status.
-//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]
+//   dotnet run --project stubs/GameServer -- [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]
 //     --start-credits: a new player's credits (default ServerState.START_CREDITS), e.g. few enough that a spin can't be covered
 //     --can-cheat: login grants the client's cheats (config.can_cheat: a slot's cheat window and reel cheat); off by default
 //     --feature=NAME: switches on a feature of www/world.json's "features" that is off there (e.g. soft_update), any number of times
-//     --start-purchases: the purchases a new player has made before (default 0), e.g. 1 for a paying player, whom the
-//       settings popup offers the support ticket form; no purchase is made paid
 //     --offer: features of www/world.json's offers to send (gdpr_privacy_policy, notifications_request, email_collection,
 //       rate_us), each until the player answers it; without, none is sent (each opens a popup in front of the player)
 //   kill -TSTP PID stops it (connections to its port are refused) and kill -CONT PID starts it again on its port with the
@@ -36,7 +34,6 @@ namespace GameServer
 			string purchaseKey = ServerState.DEFAULT_PURCHASE_KEY;
 			long startCredits = ServerState.START_CREDITS;
 			List<string> features = new List<string>();
-			int startPurchases = 0;
 			List<string> offers = new List<string>();
 			bool canCheat = false;
 			foreach (string arg in args)
@@ -58,10 +55,6 @@ namespace GameServer
 				{
 					features.Add(arg.Substring("--feature=".Length));
 				}
-				else if (arg.StartsWith("--start-purchases="))
-				{
-					startPurchases = int.Parse(arg.Substring("--start-purchases=".Length));
-				}
 				else if (arg.StartsWith("--offer="))
 				{
 					offers.AddRange(arg.Substring("--offer=".Length).Split(','));
@@ -72,7 +65,7 @@ namespace GameServer
 				}
 				else
 				{
-					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--start-purchases=N] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]");
+					Console.Error.WriteLine("usage: GameServer [port] [--purchase-key=KEY] [--start-credits=PENNIES] [--offer=FEATURE,…] [--feature=NAME …] [--can-cheat]");
 					return 2;
 				}
 			}
@@ -81,7 +74,6 @@ namespace GameServer
 			ServerState state = server.State;
 			state.StartCredits = startCredits;
 			state.Offered.UnionWith(offers);
-			state.StartPurchases = startPurchases;
 			state.CanCheat = canCheat;
 			state.FeaturesSwitchedOn.UnionWith(features);
 			state.Log = Console.WriteLine;

@@ -48,9 +48,6 @@ namespace GameServer
 		/// <summary>A new player's credits (START_CREDITS unless the server was started with another amount).</summary>
 		public long StartCredits { get; set; } = START_CREDITS;
 
-		/// <summary>The purchases a new player has made before (0 unless the server was started with another count).</summary>
-		public int StartPurchases { get; set; }
-
 		/// <summary>Whether login grants the client's cheats (config.can_cheat); off unless the server was started with --can-cheat.</summary>
 		public bool CanCheat { get; set; }
 
@@ -187,7 +184,6 @@ namespace GameServer
 			Id = id;
 			Uuid = uuid;
 			Credits = state.StartCredits;
-			TotalPurchaseCount = state.StartPurchases;
 			Level = 1;
 			MaxLevel = 1;
 			IsNew = true;

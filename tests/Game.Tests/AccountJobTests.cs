@@ -204,25 +204,33 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A paying player's settings popup offers "Contact Support": its contact button asks for the Support popup, which
-		/// comes up once the settings popup is closed; the form with a malformed email is not sent, with a good one it
-		/// sends the ticket (/zendesk/add_ticket) and shows the ticket's number.
+		/// A player who never paid gets "Help" from the settings popup's contact button, which opens the support page. Once
+		/// the test's own call makes the player a payer (as a paid purchase's verification counts it), the popup offers
+		/// "Contact Support": its contact button asks for the Support popup, which comes up once the settings popup is
+		/// closed; the form with a malformed email is not sent, with a good one it sends the ticket (/zendesk/add_ticket)
+		/// and shows the ticket's number.
 		/// </summary>
 		[Fact]
-		public void SupportTicket_PayingPlayerSendsATicket_AndSeesItsNumber()
+		public void SupportTicket_OnlyAPayerSendsATicket_AndSeesItsNumber()
 		{
 			using (HostRun run = new HostRun())
 			{
-				run.Server.State.StartPurchases = 1;
-				List<string> output = run.Run(560, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--read", "ContactButton/Label@300",
-					"--tap", "ContactButton@310", "--tap", "CloseButton@330", "--type", "SubjectInput@420=Coins", "--type", "DetailsInput@425=My coins are gone",
-					"--type", "NameInput@430=Player", "--type", "EmailInput@435=not-an-email", "--tap", "SubmitButton@440",
-					"--type", "EmailInput@460=player@example.com", "--tap", "SubmitButton@470", "--read", "TicketNumber@540");
+				List<string> output = run.Run(400, "--guest", "--tap", "ClaimButton@150", "--tap", "SettingsButton@250", "--read", "ContactButton/Label@300",
+					"--tap", "ContactButton@310");
+
+				Assert.Contains(output, line => line.EndsWith(": ContactButton/Label reads Help"));
+				Assert.Contains("Application.OpenURL: " + run.Server.Url + "/support", output);
+				Assert.DoesNotContain(output, line => line.EndsWith("popup SupportPopup shown"));
+				global::GameServer.Player player = run.Server.State.Players.Single();
+				player.TotalPurchaseCount++;
+				output = run.Run(460, "--guest", "--tap", "SettingsButton@150", "--read", "ContactButton/Label@200",
+					"--tap", "ContactButton@210", "--tap", "CloseButton@230", "--type", "SubjectInput@320=Coins", "--type", "DetailsInput@325=My coins are gone",
+					"--type", "NameInput@330=Player", "--type", "EmailInput@335=not-an-email", "--tap", "SubmitButton@340",
+					"--type", "EmailInput@360=player@example.com", "--tap", "SubmitButton@370", "--read", "TicketNumber@440");
 
 				Assert.Contains(output, line => line.EndsWith(": ContactButton/Label reads Contact Support"));
 				Assert.Contains(output, line => line.EndsWith("popup SupportPopup shown"));
 				Assert.Contains(output, line => line.EndsWith(": F88SupportPopupViewController.OnSubmitClicked called on SupportPopup"));
-				global::GameServer.Player player = run.Server.State.Players.Single();
 				Assert.Equal(new[] { "ticket_1" }, player.Flags.Keys.Where(k => k.StartsWith("ticket_")));
 				Assert.Equal("Coins\nMy coins are gone", player.Flags["ticket_1"]);
 				Assert.Contains(output, line => line.EndsWith(": TicketNumber reads 1"));
