@@ -267,7 +267,9 @@ namespace Game.Tests
 			celebrations.SetWinAmountsAndCountupDurations(new int[21], new float[21]);
 			try
 			{
-				SlotEventDispatcher.Broadcast(new SlotEventFinishedPayout(-1, 0, 100, 1, false, false, true, string.Empty));
+				VetoResult heard = VetoResult.NO_LISTENERS;
+				Assert.Null(Record.Exception(() => heard = SlotEventDispatcher.Broadcast(new SlotEventFinishedPayout(-1, 0, 100, 1, false, false, true, string.Empty))));
+				Assert.Equal(VetoResult.ALLOWED, heard);
 			}
 			finally
 			{
