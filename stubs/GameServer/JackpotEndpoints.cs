@@ -8,9 +8,12 @@
 //   jackpot.gameLoad (JackpotGameLoadEventData): with the load of a slot of the set: the theme, that slot and its
 //     qualifying_bets_data (the bet selector popup's bets);
 //   jackpot.updated (JackpotsUpdateEventData): with a spin that moved the slot's pools: the slot and its pools;
-//   jackpot.selfWin (JackpotSelfWinEventData): with the spin that won a pool: the pool, its payout and how long it ran.
+//   jackpot.selfWin (JackpotSelfWinEventData): with the spin that won a pool: the pool, its payout and how long it ran;
+//   jackpot.otherWin (JackpotsOtherWinEventData): to each other player, with its next poll: the win's text (win_text,
+//     the winner's name, the pool and its payout), which the slot's jackpot panel shows.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -95,6 +98,16 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>A poll: the jackpot events that wait for the player (another player's win), sent once.</summary>
+		public static void AddPoll(Player p, JsonObject reply)
+		{
+			if (p.JackpotEvents.Count > 0)
+			{
+				Send(reply, p.JackpotEvents.ToArray());
+				p.JackpotEvents.Clear();
+			}
+		}
+
 		/// <summary>
 		/// A spin in a slot of the set: the pools its line bet reaches grow by their share of its (total) bet; one at its
 		/// must_hit_by is won (paid to the player, started again from its seed). The reply's player is the one after the win.
@@ -123,6 +136,11 @@ namespace GameServer
 					events.Add(Event("jackpot.selfWin", new JsonObject { ["pool_id"] = (int)pool["pool_id"], ["set_id"] = (int)state.Jackpots["set_id"],
 						["pool_duration"] = Seconds(state) - (long)pool["started"],
 						["jackpot_type"] = (string)slot["jackpot_type"], ["payout"] = payout, ["pool_name"] = (string)pool["name"] }));
+					string text = (string)p.ToJson()["first_name"] + " won the " + (string)pool["name"] + ": " + (payout / 100).ToString("#,##0", CultureInfo.InvariantCulture) + " coins!";
+					foreach (Player other in state.Players.Where(o => o != p))
+					{
+						other.JackpotEvents.Add(Event("jackpot.otherWin", new JsonObject { ["win_text"] = text }));
+					}
 					pool["current_payout"] = (long)pool["seed"];
 					pool["started"] = Seconds(state);
 				}

@@ -269,6 +269,9 @@ namespace GameServer
 		/// <summary>The player's own copy of each feature of world.json's "features" (its progress and claims), by name (see FeatureEndpoints).</summary>
 		public JsonObject Features { get; private set; } = new JsonObject();
 
+		/// <summary>The jackpot events that wait for the player's next poll (JackpotEndpoints: another player's win).</summary>
+		public List<JsonObject> JackpotEvents { get; private set; } = new List<JsonObject>();
+
 		/// <summary>The ids of the level-up gifts the player has claimed.</summary>
 		public HashSet<int> ClaimedGifts { get; private set; }
 

@@ -295,6 +295,7 @@ namespace GameServer
 			reply["poll_settings"] = new JsonObject { ["interval"] = ServerState.POLL_INTERVAL_SECONDS };
 			reply.Feature("hourly_bonus", HourlyFeature(p));
 			FeatureEndpoints.AddTournament(state, p, reply);
+			JackpotEndpoints.AddPoll(p, reply);
 			return reply;
 		}
 

@@ -8,6 +8,8 @@
 // controller inline:
 //   "runtimeAnimatorController": { "animationClips": [ { "name": "Popup_Enter", "length": 0.5, "events": [
 //       { "time": 0, "functionName": "SetAnimationEvent", "intParameter": 0 } ] } ] }
+// A controller's "defaultState" (its layer's default state, which Unity's editor keeps) names the state the animator
+// enters, and whose clip plays, each time it is enabled.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,6 +19,7 @@ namespace UnityEngine
 	public class RuntimeAnimatorController : Object
 	{
 		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+		public string defaultState { get; set; }
 	}
 
 	public class AnimationClip : Object
@@ -201,6 +204,15 @@ namespace UnityEngine
 		public void Update(float deltaTime) { }
 
 		// ---- clips played for their events (see the top of this file)
+
+		// The animator is enabled: it enters its controller's default state.
+		internal void EnterDefaultState()
+		{
+			if (runtimeAnimatorController != null && !string.IsNullOrEmpty(runtimeAnimatorController.defaultState))
+			{
+				Play(runtimeAnimatorController.defaultState);
+			}
+		}
 
 		static readonly List<Animator> s_Playing = new List<Animator>();
 		AnimationClip m_Clip;

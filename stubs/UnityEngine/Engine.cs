@@ -231,6 +231,7 @@ namespace UnityEngine
 			if (!(c is MonoBehaviour))
 			{
 				c.m_Awoken = true;
+				(c as Animator)?.EnterDefaultState();
 				return;
 			}
 			if (!c.m_Awoken)

@@ -277,6 +277,29 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Two players of one server, each from its own folder: while the first sits in Aloha Island, the second's spin there
+		/// wins the Mini; the first's next poll brings jackpot.otherWin, and the slot's jackpot panel shows its win_text.
+		/// </summary>
+		[Fact]
+		public void Jackpots_AnotherPlayersWin_ShowsInTheSlotAtThePoll()
+		{
+			using (HostRun run = new HostRun())
+			{
+				System.Threading.Tasks.Task<List<string>> first = System.Threading.Tasks.Task.Run(() =>
+					run.Run(4200, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:7@240", "--read", "WinnerText@4100"));
+				List<string> second = run.RunIn("second", 1000, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:7@240", "--tap", "Bets/Bet1@400", "--tap", "spin@450");
+				List<string> output = first.Result;
+
+				JsonNode world = run.Server.State.World.Features["jackpots"]["slots"][0];
+				string winner = Regex.Match(second.First(line => line.Contains("state LobbyGameState, player ")), @"player (\d+)").Groups[1].Value;
+				long payout = Coins(world, "jackpot_pools/0/current_payout") + 1000000 * Coins(world, "jackpot_pools/0/contribution_percent") / 100;
+				Assert.Contains(second, line => line.EndsWith("total bet 1000000"));
+				Assert.Contains(output, line => line.EndsWith(": WinnerText reads Guest " + winner + " won the Mini: " + (payout / 100).ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture) + " coins!"));
+				Assert.DoesNotContain(output.Concat(second), line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Login's single_mission_feature (mission_started): in the slot its task_location names, the SingleMissionWidget in the
 		/// layout, whose button opens its tooltip, counts the spins (0%, 50%); the second completes it (mission_completed): the
 		/// timer reads COMPLETED, the reward counts up and is paid on the server and the client.

@@ -11,7 +11,8 @@ namespace Game.Tests
 	/// started in this process on a free port (a test may read and set Server.State), the project's Assets/Resources
 	/// copied to the run's own folder with a config pointing at that server, and the built host (Host.dll, built beside
 	/// the tests) run as a child process in a fresh data folder, so the player is a fresh guest. Each run has its own
-	/// server, port and folders: runs may go in parallel. A second Run of the same HostRun keeps the player's saved data.
+	/// server, port and folders: runs may go in parallel. A second Run of the same HostRun keeps the player's saved data;
+	/// RunIn another folder is another player (a fresh guest) of the same server, and may run beside it.
 	/// <code>
 	///     using (HostRun run = new HostRun())
 	///     {
@@ -42,7 +43,13 @@ namespace Game.Tests
 		/// </summary>
 		public List<string> Run(int frames, params string[] args)
 		{
-			string run = Path.Combine(m_Base, "run");
+			return RunIn("run", frames, args);
+		}
+
+		/// <summary>Run with the working and data folder given (under the run's own folder): each folder keeps its own player.</summary>
+		public List<string> RunIn(string folder, int frames, params string[] args)
+		{
+			string run = Path.Combine(m_Base, folder);
 			Directory.CreateDirectory(run);
 			ProcessStartInfo start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
 			{
