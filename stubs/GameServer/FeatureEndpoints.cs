@@ -24,9 +24,13 @@
 //     switched on: it runs for seconds only, so that a run sees it end.
 //   preview_slot (F88SlotFeatureData's preview_slot; F88ClaimPreviewPopupRequest): the featured slot whose preview popup
 //     comes at login until it is claimed; off unless switched on (it takes the place of the promo slot).
-//   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88MilestoneClaimRequest): each lobby's
-//     collectibles and milestones, by lobby id; an unclaimed milestone pays its credits when claimed; off unless switched
-//     on (a milestone's popup comes up at every lobby load until it is claimed).
+//   collectibles (F88LobbyData's collectibles and milestones, F88MilestonesData; F88CollectibleGameData of a slot's load;
+//     the spin's collectiblesWon and milestones; F88MilestoneClaimRequest): each lobby's collectibles and milestones, by
+//     lobby id. A game of the lobby's collectibles collects its collectible on spins (the client rolls for each reel
+//     symbol by the collectible_chances its load sends; the spin adds what it collected, up to the total); a milestone of
+//     AllGameCollectiblesCollected is offered (sent, claimable) only once its game's (event_value) are all collected. An
+//     unclaimed milestone offered pays its credits when claimed; off unless switched on (a milestone's popup comes up at
+//     every lobby load until it is claimed).
 //   in_app_messages (MessagesQueueSystemData: messages.messages_queue; IAMRequest): the player's queue of messages, sent
 //     at login; a button's action takes its message out of the queue and pays its collect_coins; off unless switched on
 //     (its popup comes up at every start). Its images are served from www/streaming.
@@ -167,11 +171,80 @@ namespace GameServer
 			if (own != null)
 			{
 				lobby["collectibles"] = own["collectibles"].DeepClone();
-				lobby["milestones"] = own["milestones"].DeepClone();
+				lobby["milestones"] = Milestones(own);
 			}
 		}
 
-		/// <summary>An unclaimed milestone of the player's lobbies: its credits are paid and it is claimed.</summary>
+		/// <summary>The player's copy of the collectibles' lobby that holds the game given, while collectibles are on; else null.</summary>
+		private static JsonNode GameLobby(ServerState state, Player p, int gameId)
+		{
+			JsonObject lobbies = Own(state, p, COLLECTIBLES, "lobbies");
+			World.Lobby lobby = state.World.Lobbies.FirstOrDefault(l => l.Games.Any(g => g.Id == gameId));
+			return lobbies != null && lobby != null ? lobbies[lobby.Id.ToString()] : null;
+		}
+
+		private static JsonNode Collectible(JsonNode lobby, int gameId)
+		{
+			return ((JsonArray)lobby["collectibles"]).FirstOrDefault(c => (int)c["slot_id"] == gameId);
+		}
+
+		/// <summary>The lobby's milestones as offered: one of AllGameCollectiblesCollected only once its game's (event_value) collectibles are all collected.</summary>
+		private static IEnumerable<JsonNode> Offered(JsonNode lobby)
+		{
+			return ((JsonArray)lobby["milestones"]).Where(m => (string)m["event_type"] != "AllGameCollectiblesCollected"
+				|| Collectible(lobby, (int)m["event_value"]) is JsonNode c && (long)c["current_amount"] >= (long)c["total_amount"]);
+		}
+
+		private static JsonArray Milestones(JsonNode lobby)
+		{
+			return new JsonArray(Offered(lobby).Select(m => m.DeepClone()).ToArray());
+		}
+
+		/// <summary>
+		/// A slot's load (F88CollectibleGameData) while collectibles are on: the offered milestones of the game's lobby, and for
+		/// a game of that lobby's collectibles, its collectible with the player's amount and its chances by total bet
+		/// (collectible_chances of the lobby, by game id: about the items a spin lands).
+		/// </summary>
+		public static void AddCollectibles(ServerState state, Player p, int gameId, JsonObject game)
+		{
+			JsonNode lobby = GameLobby(state, p, gameId);
+			if (lobby == null)
+			{
+				return;
+			}
+			game["milestones"] = Milestones(lobby);
+			JsonNode collectible = Collectible(lobby, gameId);
+			if (collectible != null)
+			{
+				game["collectibles_enabled"] = true;
+				game["is_collectibles_enabled"] = true;
+				game["collectible_id"] = collectible["id"].DeepClone();
+				game["collectible_name"] = collectible["name"].DeepClone();
+				game["collectible_current_amount"] = collectible["current_amount"].DeepClone();
+				game["collectible_total_amount"] = collectible["total_amount"].DeepClone();
+				game["collectible_chances"] = lobby["collectible_chances"][gameId.ToString()].DeepClone();
+			}
+		}
+
+		/// <summary>
+		/// A spin's collectiblesWon (the client's outcome, as its creditsWon) while collectibles are on: added to the game's
+		/// collectible up to its total; the spin carries the milestones of the game's lobby as offered after it.
+		/// </summary>
+		public static void Collected(ServerState state, Player p, int gameId, long won, JsonObject spin)
+		{
+			JsonNode lobby = GameLobby(state, p, gameId);
+			JsonNode collectible = lobby != null ? Collectible(lobby, gameId) : null;
+			if (collectible != null && won > 0)
+			{
+				collectible["current_amount"] = Math.Min((long)collectible["total_amount"], (long)collectible["current_amount"] + won);
+			}
+			if (lobby != null)
+			{
+				spin["milestones"] = Milestones(lobby);
+			}
+		}
+
+		/// <summary>An unclaimed milestone the player's lobbies offer: its credits are paid and it is claimed.</summary>
 		private static JsonObject ClaimMilestone(ServerState state, Fields f)
 		{
 			string reason;
@@ -183,7 +256,7 @@ namespace GameServer
 			JsonNode milestone = null;
 			foreach (KeyValuePair<string, JsonNode> lobby in Own(state, p, COLLECTIBLES, "lobbies") ?? new JsonObject())
 			{
-				foreach (JsonNode m in (JsonArray)lobby.Value["milestones"])
+				foreach (JsonNode m in Offered(lobby.Value))
 				{
 					milestone = (int)m["id"] == f.Int("milestone_id") ? m : milestone;
 				}

@@ -103,6 +103,7 @@ namespace GameServer
 			game["collectible_total_amount"] = 0;
 			game["collectible_chances"] = new JsonObject();
 			game["milestones"] = new JsonArray();
+			FeatureEndpoints.AddCollectibles(state, p, g.Id, game);
 
 			JsonObject reply = Reply.Ok(p);
 			reply["player"]["lines"] = g.Lines;
@@ -158,6 +159,7 @@ namespace GameServer
 			{
 				FeatureEndpoints.Spun(state, p, g.Id, bet, reply);
 				JackpotEndpoints.Spun(state, p, g.Id, bet, f.Long("lineBet"), reply);
+				FeatureEndpoints.Collected(state, p, g.Id, collectibles, spin);
 			}
 			if (gained > 0)
 			{

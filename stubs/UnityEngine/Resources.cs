@@ -37,7 +37,8 @@
 //         "target": { "ref": "Child/Sub" },  // an object of this prefab by path from the root ("" = the root);
 //         "button": { "ref": "Child", "component": "UnityEngine.UI.Button" },  // the field's type (or "component")
 //                                            //   picks GameObject, Transform or a component of that object
-//         "prefab": { "asset": "Prefabs/Other" },  // another asset loaded through Resources
+//         "prefab": { "asset": "Prefabs/Other" },  // another asset loaded through Resources (in a bundle: the bundle's
+//                                            //   asset of that name first)
 //         "onClick": [                       // a UnityEvent: its persistent calls (see below)
 //           { "target": "Child", "component": "Namespace.Type", "method": "HandleClicked" },
 //           { "target": "", "component": "Namespace.Type", "method": "SetLevel", "argument": 3 } ]
@@ -346,7 +347,7 @@ namespace UnityEngine
 				Object cached;
 				if (!m_Loaded.TryGetValue(entry, out cached))
 				{
-					cached = PrefabReader.Read(Encoding.UTF8.GetString(Read(entry)), assetName);
+					cached = PrefabReader.Read(Encoding.UTF8.GetString(Read(entry)), assetName, this);
 					m_Loaded[entry] = cached;
 				}
 				GameObject go = (GameObject)cached;
@@ -358,7 +359,7 @@ namespace UnityEngine
 			}
 			if (entry.EndsWith(".asset.json", StringComparison.OrdinalIgnoreCase) && (type == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(type)))
 			{
-				Object so = Cache(entry + "|asset", () => PrefabReader.ReadScriptableObject(Encoding.UTF8.GetString(Read(entry)), assetName, type));
+				Object so = Cache(entry + "|asset", () => PrefabReader.ReadScriptableObject(Encoding.UTF8.GetString(Read(entry)), assetName, type, this));
 				return type.IsInstanceOfType(so) ? so : null;
 			}
 			if (type == typeof(AssetBundleManifest))
@@ -532,17 +533,19 @@ namespace UnityEngine
 		sealed class Context
 		{
 			public GameObject Root;
+			// The store read from: a bundle's asset names its other assets first, as a bundle holds its assets' dependencies.
+			public AssetStore Store;
 			public readonly List<KeyValuePair<object, JsonElement>> Members = new List<KeyValuePair<object, JsonElement>>();
 		}
 
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		internal static GameObject Read(string json, string defaultName)
+		internal static GameObject Read(string json, string defaultName, AssetStore store = null)
 		{
 			JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
 			using (JsonDocument doc = JsonDocument.Parse(json, options))
 			{
-				Context ctx = new Context();
+				Context ctx = new Context { Store = store is FolderStore ? null : store };
 				ctx.Root = ReadObject(doc.RootElement, defaultName, null, ctx);
 				foreach (KeyValuePair<object, JsonElement> m in ctx.Members)
 				{
@@ -552,7 +555,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static ScriptableObject ReadScriptableObject(string json, string defaultName, Type asked)
+		internal static ScriptableObject ReadScriptableObject(string json, string defaultName, Type asked, AssetStore store = null)
 		{
 			JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
 			using (JsonDocument doc = JsonDocument.Parse(json, options))
@@ -571,7 +574,7 @@ namespace UnityEngine
 				so.name = defaultName;
 				if (doc.RootElement.TryGetProperty("fields", out v) && v.ValueKind == JsonValueKind.Object)
 				{
-					SetMembers(so, v, new Context());
+					SetMembers(so, v, new Context { Store = store is FolderStore ? null : store });
 				}
 				Engine.CallMessage(so, "Awake");
 				Engine.CallMessage(so, "OnEnable");
@@ -719,7 +722,7 @@ namespace UnityEngine
 			if (v.ValueKind == JsonValueKind.Object && v.TryGetProperty("asset", out r))
 			{
 				Type load = typeof(Component).IsAssignableFrom(t) || t.IsInterface ? typeof(GameObject) : t;
-				Object asset = Resources.Load(r.GetString(), load);
+				Object asset = ctx.Store?.FindEntry(r.GetString(), load, true) != null ? ctx.Store.Load(r.GetString(), load, true) : Resources.Load(r.GetString(), load);
 				if (asset is GameObject g && t != typeof(GameObject) && t != typeof(Object))
 				{
 					return g.GetComponent(t);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -127,27 +128,48 @@ namespace Game.Tests
 
 		/// <summary>
 		/// With collectibles switched on, the lobby's milestones open lobby 1's milestone popup, whose claim button pays the
-		/// quest start's credits, then the collectibles done popup, which claims its milestone as it opens; both pay on the
-		/// client and the server.
+		/// quest start's credits. Winning Times' spins collect the lobby's collectible (the slot's counter and the lobby's gate
+		/// count them); its done milestone is not offered before they are all collected (a claim is refused), then the spin
+		/// that completes them brings it and its popup claims it as it opens. Both claims pay on the client and the server.
 		/// </summary>
 		[Fact]
-		public void Milestones_PopupsClaimTheLobbysMilestones_AndPay()
+		public void Milestones_SpinsCollectTheCollectibles_AndOnlyThenTheDoneMilestonePays()
 		{
 			using (HostRun run = new HostRun())
 			{
 				run.Server.State.FeaturesSwitchedOn.Add("collectibles");
-				List<string> output = run.Run(420, "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "Credits@330", "--tap", "CloseButton@340");
+				string early = null;
+				run.OnLine = line =>
+				{
+					if (early == null && line.Contains("tap lobby-slot:1 at frame"))
+					{
+						global::GameServer.Player p = run.Server.State.Players.Single();
+						using (HttpClient http = new HttpClient())
+						{
+							early = http.GetStringAsync(run.Server.Url + "/milestone/claim/" + p.Id + "/2?session_token=" + p.SessionToken).Result;
+						}
+					}
+				};
+				List<string> output = run.Run(2600, "--seed", "3", "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "CollectibleHolder_1/Counter@380",
+					"--tap", "lobby-slot:1@400", "--tap", "spin@600", "--tap", "ContinueButton@1200", "--tap", "ContinueButton@1240", "--read", "CollectibleBar/Counter@1300",
+					"--tap", "HomeButton@1350", "--read", "CollectibleHolder_1/Counter@1450", "--tap", "lobby-slot:1@1500", "--tap", "spin@1700", "--tap", "ContinueButton@2100",
+					"--tap", "ContinueButton@2140", "--read", "Credits@2200", "--tap", "CloseButton@2250");
 
-				Assert.Contains(output, line => line.EndsWith("popup HermitMilestonePopup shown"));
+				Assert.Contains("not_offered", early);
 				Assert.Contains(output, line => line.EndsWith(": F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup"));
-				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup shown"));
+				Assert.Contains(output, line => line.EndsWith(": CollectibleHolder_1/Counter reads 0/3"));
+				Assert.Contains(output, line => line.EndsWith(": CollectibleBar/Counter reads 2"));
+				Assert.Contains(output, line => line.EndsWith(": CollectibleHolder_1/Counter reads 2/3"));
 				Assert.Contains(output, line => line.EndsWith(": Credits reads 5,000"));
 				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
 				JsonNode milestones = run.Server.State.World.Features["collectibles"]["lobbies"]["1"]["milestones"];
-				List<long> balances = Balances(output, "LobbyGameState");
-				Assert.Equal(balances[balances.Count - 3] + Coins(milestones, "0/credits") + Coins(milestones, "1/credits"), balances.Last());
-				Assert.Equal(balances.Last(), player.Credits);
+				List<long> lobby = Balances(output, "LobbyGameState");
+				Assert.Equal(lobby[1] + Coins(milestones, "0/credits"), lobby[2]);
+				List<long> slot = Balances(output, "SlotGameState");
+				Assert.Equal(slot[slot.Count - 2] + Coins(milestones, "1/credits"), slot.Last());
+				Assert.Equal(slot.Last(), player.Credits);
+				Assert.Equal(3L, (long)player.Features["collectibles"]["1"]["collectibles"][0]["current_amount"]);
 				Assert.True((bool)player.Features["collectibles"]["1"]["milestones"][1]["claimed"]);
 				Assert.DoesNotContain(output, line => line.Contains("Exception"));
 			}
