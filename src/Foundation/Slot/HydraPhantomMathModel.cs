@@ -78,11 +78,15 @@ namespace RENNOTIA.Foundation.Slot
 
 		#region Initialisation
 
-		protected override void CreateReelProbs()
+		/// <summary>
+		/// The registered strips are loaded before the base's steps, so a model's own
+		/// CreateReelProbs (which need not call the base) finds them and may draw stops from them.
+		/// </summary>
+		public override void InitMathVars()
 		{
-			base.CreateReelProbs();
 			CreateHydraReelProbs(ReelProbKeys);
 			InitCheatedReels();
+			base.InitMathVars();
 		}
 
 		/// <summary>
