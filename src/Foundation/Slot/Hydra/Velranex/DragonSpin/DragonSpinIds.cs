@@ -69,15 +69,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 	}
 
 	/// <summary>
-	/// Symbol kinds the game treats specially: after the wheel bonus come the blank and the pearl
-	/// overlay (watermark) symbol; the pearl reel set shows the overlay or the next symbol.
+	/// Symbol kinds the game treats specially: after the wheel bonus come the pearl overlay
+	/// (watermark) symbol, the 11 the math model writes into the main strips where a pearl lands
+	/// (the asset map's Sym_Pearl), and the blank; the pearl reel set shows the overlay or the
+	/// next symbol.
 	/// </summary>
 	public static class SymbolTypesDragonSpin
 	{
 		public const int WildSymbol = DrgonSpinSymbols.Wild;
 		public const int BonusWheelSymbol = DrgonSpinSymbols.Bonus;
-		public const int BlankSymbol = 11;
-		public const int OverlaySymbol = 12;
+		public const int BlankSymbol = 12;
+		public const int OverlaySymbol = 11;
 		public const int TotalSymbolTypes = DrgonSpinSymbols.TotalSymbolTypes;
 	}
 
@@ -129,8 +131,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 	/// Numbers the game passes both as a render layer (an index of the asset map's
 	/// sprites_Rendering) and as the asset kind of CreatePhantomSpriteFromAsset (0 composition,
 	/// 1 particles, 5 an empty sprite): the payline and particle layers, the empty timer sprites
-	/// (kind 5, drawn on layer 5), the pearl trail particles and the compositions of the pearl
-	/// bonus and the picture pay.
+	/// (kind 5, drawn on layer 5), the pearl trail and pearl bonus particles (the asset map's
+	/// Pearl_Burst and BG_Logo_Ambient particles) and the picture pay's composition.
 	/// </summary>
 	public static class DragonSpinRenderingLayers
 	{
@@ -138,28 +140,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 		public const int REEL_SYMBOL_ANIM_PARTICLE = SpriteLayersDragonSpin.SymbolOverlay;
 		public const int TRANSPARENT = 5;
 		public const int REEL_SYMBOL_ANIM_ADD = 1;
-		public const int PEARL_BONUS_OVERLAY = 0;
+		public const int PEARL_BONUS_OVERLAY = 1;
 		public const int TOP = 0;
 	}
 
 	/// <summary>
-	/// Asset kinds of CreatePhantomSpriteFromAsset for the logo and pearl sprites: a composition
-	/// and a texture (the kind the reel-blast reel frames, "Reel", are made with).
+	/// Asset kinds of CreatePhantomSpriteFromAsset for the logo and pearl sprites: particles (the
+	/// logo's Pearl_Trans_Blast, made as particles wherever else it is made) and a texture (the
+	/// kind the reel-blast reel frames, "Reel", are made with).
 	/// </summary>
 	public static class PhantomSpriteLayers
 	{
-		public const int Action1 = 0;
+		public const int Action1 = 1;
 		public const int Action2 = 2;
 	}
 
 	/// <summary>
-	/// Bonus ids of the bonus queue.
+	/// Bonus ids of the bonus queue; the jackpot pick'em's bonus (PearlLanding) is the 99 its
+	/// CreateBonusInformation gives it.
 	/// </summary>
 	public static class BonusRoundsDragonSpin
 	{
 		public const int PicturePay = 0;
 		public const int Pearl = 1;
-		public const int PearlLanding = 2;
+		public const int PearlLanding = 99;
 		public const int WheelLanding = 3;
 		public const int ScatterTally = 4;
 		public const int Delay = 5;
@@ -168,19 +172,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 	}
 
 	/// <summary>
-	/// States of the jackpot pick'em; FEATURE_INACTIVE (-1) runs no state.
+	/// States of the jackpot pick'em, the keys its substate functions are registered under (800
+	/// intro to 807 outro); FEATURE_INACTIVE (-1) runs no state.
 	/// </summary>
 	public static class DragonSpinJackpotPickemBonusRoundStates
 	{
 		public const int FEATURE_INACTIVE = -1;
-		public const int PEARLS_INTRO = 0;
-		public const int PEARLS_APPEAR = 1;
-		public const int WAIT_FOR_PICK = 2;
-		public const int REVEAL_PICK = 3;
-		public const int CHECK_FOR_END = 4;
-		public const int SHOW_WIN = 5;
-		public const int SHOW_TALLY = 6;
-		public const int FEATURE_DEMO_OUTRO = 7;
+		public const int PEARLS_INTRO = 800;
+		public const int PEARLS_APPEAR = 801;
+		public const int WAIT_FOR_PICK = 802;
+		public const int REVEAL_PICK = 803;
+		public const int CHECK_FOR_END = 804;
+		public const int SHOW_WIN = 805;
+		public const int SHOW_TALLY = 806;
+		public const int FEATURE_DEMO_OUTRO = 807;
 	}
 
 	/// <summary>

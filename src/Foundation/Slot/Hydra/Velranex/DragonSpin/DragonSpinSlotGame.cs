@@ -568,8 +568,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
                     ResortWinningLines);
             }
 
+            // The five reels the set was given above: GetNumberOfReels counts the reels added,
+            // none yet.
             for (int i = 0;
-                i < theNewReelSet.GetNumberOfReels();
+                i < 5;
                 ++i)
             {
                 HydraSlotReel hydraNewReel =
