@@ -17,6 +17,8 @@ namespace Game.Tests
 	{
 		private const int GAUCHOS_GOLD = 5;
 		private const int GAUCHOS_GOLD_BONUS = 10;
+		private const int DRAGON_SPIN = 510;
+		private const int DRAGON_SPIN_WHEEL_ICON = 10;
 
 		// Seeds whose stops land a line win, a losing window, and three bonus symbols.
 		private static readonly Seed WINNING_SEED = new Seed(24757, 314264);
@@ -109,6 +111,43 @@ namespace Game.Tests
 				}
 			}
 			Assert.True(bonus >= 3, "the bonus symbols landed");
+		}
+
+		/// <summary>
+		/// Dragon Spin (510) opens, though its math model draws its stops in its own CreateReelProbs (its document's
+		/// strips are loaded before it); the free-spin cheat its game gives the cheat window lands the three wheel icons
+		/// of its document's strips, and a touch on the wheel starts the free games the wheel picked.
+		/// </summary>
+		[Fact]
+		public void DragonSpinOpens_AndItsFreeSpinCheatLandsTheWheelsFreeGames()
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(DRAGON_SPIN, login, new SettableSeedProvider { Next = LOSING_SEED }, e => failed = e);
+			Assert.Null(failed);
+			HydraReelSlotGame game = (HydraReelSlotGame)slot.Slot;
+			int triggered = 0;
+			slot.OnFreeSpinsTriggered.AddListener(id => triggered++);
+
+			HydraCheatWindow cheats = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+			cheats.HandleStartFreeSpins(null);
+			slot.Spin();
+			// A touch (press, then release) every half second, as a player starts the wheel's free games.
+			for (int frame = 0; frame < 60 * 120 && triggered == 0 && failed == null; frame++)
+			{
+				UnityEngine.Input.SetMouseButton(0, frame % 30 == 0);
+				UnityEngine.Engine.RunFrame();
+			}
+			UnityEngine.Input.SetMouseButton(0, false);
+			Assert.Null(failed);
+			Assert.Equal(1, triggered);
+			HydraReelSet reels = game.GetReelSet(0);
+			int wheelIcons = 0;
+			for (int reel = 0; reel < reels.GetNumberOfReels(); reel++)
+			{
+				wheelIcons += reels.GetNumberOfSymbolsOnReel(reel, DRAGON_SPIN_WHEEL_ICON);
+			}
+			Assert.Equal(3, wheelIcons);
 		}
 
 		/// <summary>
