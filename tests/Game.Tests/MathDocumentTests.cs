@@ -116,7 +116,9 @@ namespace Game.Tests
 		/// <summary>
 		/// Dragon Spin (510) opens, though its math model draws its stops in its own CreateReelProbs (its document's
 		/// strips are loaded before it); the free-spin cheat its game gives the cheat window lands the three wheel icons
-		/// of its document's strips, and a touch on the wheel starts the free games the wheel picked.
+		/// of its document's strips, and a touch on the wheel starts the free games the wheel picked. Its Cycle Wheel Prize
+		/// cheat, tapped twice, forces Raining Wilds, whose reels spin as long as its roar (its composition's length) and
+		/// stop: the free games end.
 		/// </summary>
 		[Fact]
 		public void DragonSpinOpens_AndItsFreeSpinCheatLandsTheWheelsFreeGames()
@@ -130,10 +132,14 @@ namespace Game.Tests
 			slot.OnFreeSpinsTriggered.AddListener(id => triggered++);
 
 			HydraCheatWindow cheats = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+			System.Reflection.MethodInfo cycleWheelPrize = game.GetType().GetMethod("CycleWheelPrize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			cycleWheelPrize.Invoke(game, new object[] { null });
+			cycleWheelPrize.Invoke(game, new object[] { null });
 			cheats.HandleStartFreeSpins(null);
 			slot.Spin();
 			// A touch (press, then release) every half second, as a player starts the wheel's free games.
-			for (int frame = 0; frame < 60 * 120 && triggered == 0 && failed == null; frame++)
+			int frame = 0;
+			for (; frame < 60 * 120 && triggered == 0 && failed == null; frame++)
 			{
 				UnityEngine.Input.SetMouseButton(0, frame % 30 == 0);
 				UnityEngine.Engine.RunFrame();
@@ -148,6 +154,16 @@ namespace Game.Tests
 				wheelIcons += reels.GetNumberOfSymbolsOnReel(reel, DRAGON_SPIN_WHEEL_ICON);
 			}
 			Assert.Equal(3, wheelIcons);
+			Assert.True(slot.IsDoingFreeSpins);
+
+			for (; frame < 60 * 300 && slot.IsDoingFreeSpins && failed == null; frame++)
+			{
+				UnityEngine.Input.SetMouseButton(0, frame % 30 == 0);
+				UnityEngine.Engine.RunFrame();
+			}
+			UnityEngine.Input.SetMouseButton(0, false);
+			Assert.Null(failed);
+			Assert.False(slot.IsDoingFreeSpins, "the Raining Wilds free games end");
 		}
 
 		/// <summary>

@@ -4,7 +4,8 @@ namespace RENNOTIA.Foundation
 {
 	/// <summary>
 	/// A composition exported from After Effects, as stored in an asset bundle: its size, frame
-	/// rate and layers. The stored bytes are kept as read.
+	/// rate and layers. The stored bytes are kept as read; a blank one (no layers) may give its
+	/// frame count after the tag, as an Int32, and is one frame long without it.
 	/// </summary>
 	public class AnimatingAECompositionDef
 	{
@@ -21,6 +22,10 @@ namespace RENNOTIA.Foundation
 		{
 			m_sFilepath = filepath;
 			m_Bytes = bytes;
+			if (bytes != null && bytes.Length >= PhantomBinaryUtil.TAG_SIZE_IN_BYTES + 4)
+			{
+				frameCount = System.BitConverter.ToInt32(bytes, PhantomBinaryUtil.TAG_SIZE_IN_BYTES);
+			}
 		}
 
 		public string GetFilepath()
