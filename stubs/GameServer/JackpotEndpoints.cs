@@ -136,7 +136,7 @@ namespace GameServer
 					events.Add(Event("jackpot.selfWin", new JsonObject { ["pool_id"] = (int)pool["pool_id"], ["set_id"] = (int)state.Jackpots["set_id"],
 						["pool_duration"] = Seconds(state) - (long)pool["started"],
 						["jackpot_type"] = (string)slot["jackpot_type"], ["payout"] = payout, ["pool_name"] = (string)pool["name"] }));
-					string text = (string)p.ToJson()["first_name"] + " won the " + (string)pool["name"] + ": " + (payout / 100).ToString("#,##0", CultureInfo.InvariantCulture) + " coins!";
+					string text = p.FirstName + " won the " + (string)pool["name"] + ": " + (payout / 100).ToString("#,##0", CultureInfo.InvariantCulture) + " coins!";
 					foreach (Player other in state.Players.Where(o => o != p))
 					{
 						other.JackpotEvents.Add(Event("jackpot.otherWin", new JsonObject { ["win_text"] = text }));

@@ -357,6 +357,9 @@ namespace GameServer
 			return b;
 		}
 
+		/// <summary>The name other players see (first_name).</summary>
+		public string FirstName => "Guest " + Id;
+
 		/// <summary>
 		/// The player as F88Player reads it ([JsonProperty] names of F88BasePlayer and F88Player).
 		/// </summary>
@@ -374,7 +377,7 @@ namespace GameServer
 				bets.Add(b);
 			}
 			o["bet_amounts"] = bets;
-			o["first_name"] = "Guest " + Id;
+			o["first_name"] = FirstName;
 			if (Email != null)
 			{
 				o["email"] = Email;
