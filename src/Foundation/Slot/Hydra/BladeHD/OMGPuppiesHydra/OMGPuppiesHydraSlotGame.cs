@@ -605,6 +605,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
                 }
             }
             pListReelSets[GetAppropriateDogReelSet()].SetReelsToCheat();
+            ResetCheatButtons();
             for (int j = 0; j < pListReelSets.Size(); j++)
             {
                 pListReelSets[j].m_bInstaSpinsEnabled = bInstaSpinsEnabled;
