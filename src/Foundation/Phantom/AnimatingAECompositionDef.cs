@@ -22,7 +22,7 @@ namespace RENNOTIA.Foundation
 		{
 			m_sFilepath = filepath;
 			m_Bytes = bytes;
-			if (bytes != null && bytes.Length >= PhantomBinaryUtil.TAG_SIZE_IN_BYTES + 4)
+			if (bytes.Length >= PhantomBinaryUtil.TAG_SIZE_IN_BYTES + 4)
 			{
 				frameCount = System.BitConverter.ToInt32(bytes, PhantomBinaryUtil.TAG_SIZE_IN_BYTES);
 			}

@@ -16,8 +16,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         }
 
         /// <summary>
-        /// The duration comes from the most recent action added with the flag set (callers that
-        /// leave it out add an action that does not set it). Until one is added, the duration is 0.
+        /// The duration comes from the most recent action added with the flag set. Until one is
+        /// added, the duration is 0.
         /// </summary>
         public void AddAction(IQueuedAction _action, bool _shouldBeUsedToSetDelay = false)
         {
