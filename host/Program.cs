@@ -283,6 +283,8 @@ static class Program
 					if (!enter.gameObject.activeInHierarchy)
 						enter = (Component)gateType.GetField("_boostButton", all).GetValue(gate);
 					target = ((Component)enter.GetType().GetProperty("ButtonComponent").GetValue(enter)).gameObject;
+					if (!target.activeInHierarchy)
+						target = null;
 				}
 			}
 		}
