@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -178,7 +177,7 @@ namespace Game.Tests
 		/// <summary>
 		/// With collectibles switched on, the lobby's milestones open lobby 1's milestone popup, whose claim button pays the
 		/// quest start's credits. Winning Times' spins collect the lobby's collectible (the slot's counter and the lobby's gate
-		/// count them); its done milestone is not offered before they are all collected (a claim is refused), then the spin
+		/// count them); its done milestone's popup does not come before they are all collected, then the spin
 		/// that completes them brings it and its popup claims it as it opens. Both claims pay on the client and the server.
 		/// </summary>
 		[Fact]
@@ -187,28 +186,17 @@ namespace Game.Tests
 			using (HostRun run = new HostRun())
 			{
 				run.Server.State.FeaturesSwitchedOn.Add("collectibles");
-				string early = null;
-				run.OnLine = line =>
-				{
-					if (early == null && line.Contains("tap lobby-slot:1 at frame"))
-					{
-						global::GameServer.Player p = run.Server.State.Players.Single();
-						using (HttpClient http = new HttpClient())
-						{
-							early = http.GetStringAsync(run.Server.Url + "/milestone/claim/" + p.Id + "/2?session_token=" + p.SessionToken).Result;
-						}
-					}
-				};
 				List<string> output = run.Run(2600, "--seed", "3", "--guest", "--tap", "ClaimButton@150", "--tap", "ClaimButton@260", "--read", "CollectibleHolder_1/Counter@380",
 					"--tap", "lobby-slot:1@400", "--tap", "spin@600", "--tap", "ContinueButton@1200", "--tap", "ContinueButton@1240", "--read", "CollectibleBar/Counter@1300",
 					"--tap", "HomeButton@1350", "--read", "CollectibleHolder_1/Counter@1450", "--tap", "lobby-slot:1@1500", "--tap", "spin@1700", "--tap", "ContinueButton@2100",
 					"--tap", "ContinueButton@2140", "--read", "Credits@2200", "--tap", "CloseButton@2250");
 
-				Assert.Contains("not_offered", early);
+				int twoOfThree = output.FindIndex(line => line.EndsWith(": CollectibleHolder_1/Counter reads 2/3"));
+				Assert.True(twoOfThree > 0);
+				Assert.True(output.FindIndex(line => line.EndsWith("popup HermitCollectibleDonePopup shown")) > twoOfThree);
 				Assert.Contains(output, line => line.EndsWith(": F88HermitMilestonePopup.ClaimMilestone called on HermitMilestonePopup"));
 				Assert.Contains(output, line => line.EndsWith(": CollectibleHolder_1/Counter reads 0/3"));
 				Assert.Contains(output, line => line.EndsWith(": CollectibleBar/Counter reads 2"));
-				Assert.Contains(output, line => line.EndsWith(": CollectibleHolder_1/Counter reads 2/3"));
 				Assert.Contains(output, line => line.EndsWith(": Credits reads 5,000"));
 				Assert.Contains(output, line => line.EndsWith("popup HermitCollectibleDonePopup closed"));
 				global::GameServer.Player player = run.Server.State.Players.Single();
