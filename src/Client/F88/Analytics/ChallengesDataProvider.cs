@@ -11,7 +11,7 @@ namespace RENNOTIA.Client.F88.Analytics
 			{"challenges_unique_id", GetChallengesUniqueID},
 			{"challenges_set_id", () => GetChallengeSetID()},
 			{"big_reward_state", GetChallengeRewardState},
-			{"active_progress_bonus", () => GetChallengeActiveBonus()},
+			{"active_progress_bonus", () => F88Client.Instance.ChallengeManager != null ? (object)GetChallengeActiveBonus() : null},
 			{"challenge_1_state", () => GetChallengeState(1)},
 			{"challenge_2_state", () => GetChallengeState(2)},
 			{"challenge_3_state", () => GetChallengeState(3)},
@@ -38,9 +38,8 @@ namespace RENNOTIA.Client.F88.Analytics
 		#region private logic
 		private static string GetChallengesUniqueID()
 		{
-			// Unlike the other getters this one does not check ChallengesValid, so it relies on
-			// ChallengeManager being set.
-			return F88Client.Instance.ChallengeManager.UniqueID;
+			// UniqueID reads the current set, so both the manager and its set must be there.
+			return ChallengesValid() ? F88Client.Instance.ChallengeManager.UniqueID : null;
 		}
 		
 		private static int? GetChallengeSetID()
@@ -78,7 +77,8 @@ namespace RENNOTIA.Client.F88.Analytics
 		{
 			// Accepts 1 through Challenges.Length; 0 or a larger number gives false, so callers
 			// get null, not an index error.
-			return F88Client.Instance.ChallengeManager.CurrentChallengeSet != null && 
+			return F88Client.Instance.ChallengeManager != null &&
+				   F88Client.Instance.ChallengeManager.CurrentChallengeSet != null && 
 				   F88Client.Instance.ChallengeManager.CurrentChallengeSet.Challenges != null &&
 				   challengeNum > 0 &&
 				   (challengeNum < F88Client.Instance.ChallengeManager.CurrentChallengeSet.Challenges.Length + 1);
