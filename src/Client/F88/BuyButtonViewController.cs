@@ -95,9 +95,10 @@ namespace RENNOTIA.Client.F88
             _specialOfferButton.SetActive(true);
             _topText.SetActive(true);
             // The sale variants follow the buy_coins store's IsSale flag, not the special offer's.
-            _specialOfferSaleButton.SetActive(buyStoreModel.IsSale);
-            _saleBottomText.SetActive(buyStoreModel.IsSale);
-            _buyBottomText.SetActive(!buyStoreModel.IsSale);
+            bool isSale = buyStoreModel != null && buyStoreModel.IsSale;
+            _specialOfferSaleButton.SetActive(isSale);
+            _saleBottomText.SetActive(isSale);
+            _buyBottomText.SetActive(!isSale);
         }
     }
 }
