@@ -59,6 +59,7 @@ namespace RENNOTIA.Client.F88
             _managers = new List<BaseManager>();
             _isLoading = true;
             _isUnloading = false;
+            _shouldKillState = false;
             _retryCounter = 0;
 
             // Subscribed before any request goes out so a must-update message that arrives during
