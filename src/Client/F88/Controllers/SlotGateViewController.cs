@@ -150,7 +150,8 @@ namespace RENNOTIA.Client.F88.Controllers
             {
                 gate.color = in_IsComingSoon ? Color.gray : Color.white;
             }
-            _comingSoon.gameObject.SetActive(in_IsComingSoon);
+            if (_comingSoon != null)
+                _comingSoon.gameObject.SetActive(in_IsComingSoon);
             EnterSlotButton.gameObject.SetActive(!in_IsComingSoon);
         }
 
