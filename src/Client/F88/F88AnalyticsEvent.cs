@@ -356,9 +356,9 @@ namespace RENNOTIA.Client.F88 {
                 case "sound_state":
                     if (Client.SettingsManager != null)
                     {
-                        // The mapping is inverted compared with music_state below: a true SoundFX
-                        // setting reports "off".
-                        value = Client.SettingsManager.SoundFX.Value ? "off" : "on";
+                        // The mapping matches music_state below: a true SoundFX setting reports
+                        // "on".
+                        value = Client.SettingsManager.SoundFX.Value ? "on" : "off";
                     }
                     break;
 
