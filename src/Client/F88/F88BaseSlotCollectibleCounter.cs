@@ -95,8 +95,8 @@ namespace RENNOTIA.Client.F88
 
         #region Public Methods
         /// <summary>
-        /// Clears the initialized flag first, so popup and quest events are ignored until
-        /// Initialize completes again.
+        /// Clears the initialized flag first, so popup events are ignored and quest events retry
+        /// Initialize until it completes again.
         /// </summary>
         public void Setup()
         {
@@ -202,8 +202,8 @@ namespace RENNOTIA.Client.F88
             }
 
             _collectibleTexture = collectibleTexture;
-            // Stays hidden until the lobby quest starts. The claim-response handler cannot show
-            // it, because _initialized is still false at that point.
+            // Stays hidden until the lobby quest starts. The claim-response handler calls
+            // Initialize again while _initialized is still false.
             if (Client.LobbyManager.CurrentLobbyQuestStatus == F88LobbySubManager.CollectibleQuestStatus.NotStarted)
             {
                 ///start quest not finished
@@ -250,7 +250,10 @@ namespace RENNOTIA.Client.F88
         private void HandleQuestStartedResponseEvent(F88MilestoneClaimResponse eventData)
         {
             if (!_initialized)
+            {
+                Initialize();
                 return;
+            }
 
             // Reacts only while nothing has been collected yet, which reveals the counter once the
             // quest starts.
