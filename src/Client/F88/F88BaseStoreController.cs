@@ -282,6 +282,11 @@ namespace RENNOTIA.Client.F88
       // offers fill slots 0 to 2.
       for (int i = 0; i < StoreItems.Length && i < CurrentStoreData.Items.Length; ++i)
       {
+        if (StoreItems[i] == null)
+        {
+          continue;
+        }
+
         StoreItems[i].SetupItem(
           CurrentStoreData.Items[i],
           CurrentStoreData,
@@ -574,15 +579,11 @@ namespace RENNOTIA.Client.F88
     }
 
     /// <summary>
-    /// This also replaces StoreAnalyticProperties with a new list that holds the extra properties
-    /// and the trigger.
+    /// This sends the impression with the properties already held in StoreAnalyticProperties.
     /// </summary>
     private void ReportImpressionEvent()
     {
-      StoreAnalyticProperties = GetExtraAnalyticsProperties();
-
       F88StoreItemModel storeItem = CurrentStoreData.Items.Length == 1 ? CurrentStoreData.Items[0] : null;
-      StoreAnalyticProperties.Add(new Pair<string, object>("trigger", PopupExtraData["origin"] as string));
 
       Client.Store.SendPurchaseFunnelEvent("stores", "impression", CurrentStoreData, storeItem, SGAnalyticsEventIds.StoreImpression,
         StoreAnalyticProperties.ToArray());
