@@ -93,6 +93,7 @@ namespace RENNOTIA.Client.F88
 			m_PlayButton.gameObject.SetActive( false );
 			m_ProgressSlider.gameObject.SetActive( false );
 			m_ClaimButton.gameObject.SetActive( false );
+			m_RewardAmountLabel.gameObject.SetActive( true );
 			m_ClickableArea.interactable = true;
 		}
 
@@ -130,7 +131,7 @@ namespace RENNOTIA.Client.F88
 		void SetupStartedState( F88ChallengeData challengeData )
 		{
 			// it's a play button, if current == 0
-			if( challengeData.CurrentValue == 0 && challengeData.CurrentValue != null )
+			if( challengeData.CurrentValue == 0 || challengeData.CurrentValue == null )
 			{
 				m_PlayButton.gameObject.SetActive( true );
 			} else
