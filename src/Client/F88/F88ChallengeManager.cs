@@ -239,7 +239,7 @@ namespace RENNOTIA.Client.F88
                     // Without promo slot data the action is dropped.
                     if (!Client.LobbyManager.GameToLobbyID.TryGetValue(gameID, out int lobbyID))
                     {
-                        if (Client.SlotFeatureManager.FeatureData.PromoSlot != null) // the promo slot feature shares the promo slot id to be shown
+                        if (Client.SlotFeatureManager.FeatureData != null && Client.SlotFeatureManager.FeatureData.PromoSlot != null) // the promo slot feature shares the promo slot id to be shown
                         {
                             F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, LOGS_INVOKE_METHOD, CRITTERCISM_PROMO_SLOT_ID_FORMAT.Formato(gameID), null, "Challenges");
                             var infoDataPromoSlot1 = new Dictionary<string, object>();
