@@ -223,9 +223,9 @@ namespace RENNOTIA.Client.F88
             SlotCollectibleCounter.Initialize();
             SlotCollectibleCounter.SetupCounter(_levelUpCollectibleData.CurrentAmount,
                                                 _levelUpCollectibleData.TotalAmount);
-            // The indexer throws unless the chance table has an entry for the exact current total
-            // bet. HandleBetChange uses 0 in that case.
-            CurrentCollectableChance = _levelUpCollectibleData.CollectibleChances[Client.Slots.Interface.TotalBet];
+            // A current total bet with no entry in the chance table gives 0, as in HandleBetChange.
+            float chance;
+            CurrentCollectableChance = _levelUpCollectibleData.CollectibleChances.TryGetValue(Client.Slots.Interface.TotalBet, out chance) ? chance : 0f;
         }
 
         private void OnClearDataEvent(RestartGameState.ClearDataEvent eventData)
