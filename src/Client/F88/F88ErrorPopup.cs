@@ -115,8 +115,8 @@ namespace RENNOTIA.Client.F88
                 _errorPopup = CreateErrorPopup();
             }
 
-            // Setup adds button listeners, and a reused popup drops its old ones only through
-            // OnAnyActionTaken, so they can pile up if it is shown again first.
+            // Setup adds button listeners, so a reused popup drops its old ones first.
+            _errorPopup.ClearCallbacks();
             _errorPopup.Setup(errorData);
             _errorPopup.gameObject.SetActive(true);
 
@@ -243,8 +243,9 @@ namespace RENNOTIA.Client.F88
                 // Creates the impression id that the click event reads back with GetImpression.
                 parameters.Add("impression_id", AnalyticsService.CreateImpression(ERROR_POPUP_IMPRESSION_KEY));
                 parameters.Add("button", "_");
-                // Unlike the broadcast event, this does not check message for null.
-                parameters.Add("reason_data", message.StandardizeText());
+                // Like the broadcast event, reason_data is added only when message is set.
+                if (message != null)
+                    parameters.Add("reason_data", message.StandardizeText());
                 parameters.Add("popup_value", FORMAT_ERROR_CODE_BASE.Formato(errorCode));
                 parameters.Add(PROPERTY_ERROR_CODE, errorCode);
                 parameters.Add("loading_time", _popupLoadingTime);
@@ -276,7 +277,8 @@ namespace RENNOTIA.Client.F88
                 parameters.Add("action", "clicked");
                 parameters.Add("impression_id", AnalyticsService.GetImpression(ERROR_POPUP_IMPRESSION_KEY));
                 parameters.Add("button", buttonName);
-                parameters.Add("reason_data", message.StandardizeText());
+                if (message != null)
+                    parameters.Add("reason_data", message.StandardizeText());
                 parameters.Add("popup_value", FORMAT_ERROR_CODE_BASE.Formato(errorCode));
                 parameters.Add(PROPERTY_ERROR_CODE, errorCode);
                 parameters.Add("loading_time", _popupLoadingTime);
