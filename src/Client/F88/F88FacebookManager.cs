@@ -80,8 +80,8 @@ namespace RENNOTIA.Client.F88
 			if(!_isRunning) 
 			{
                 _isRunning = true;
-                // Relogin stays off until the server merge answers; OnServerMergeResponse turns it
-                // back on.
+                // Relogin stays off until the flow ends; the merge response, cancel and failure
+                // handlers turn it back on.
                 Client.Broadcast(new ToggleReloginEvent(false));
                 ClearLoginCoroutine();
                 // The same error handler is passed twice, so a login failure and a friends-fetch
@@ -125,6 +125,7 @@ namespace RENNOTIA.Client.F88
 		{
 			// A cancel is not sent as a LoginFailed event, unlike an error.
 			_isRunning = false;
+			Client.Broadcast(new ToggleReloginEvent(true));
 			Client.Broadcast(new F88FacebookCancelSignInEvent());
 			Client.Broadcast(new F88QuickLoaderEvent(false));
 		}
@@ -139,6 +140,7 @@ namespace RENNOTIA.Client.F88
             string failureCause = Client.Crittercism.CheckIfNetworkConnectionError(e) ? LOGIN_FAILED_CAUSE_CONNECTIVITY : LOGIN_FAILED_CAUSE_FACEBOOK;
 			FireLoginFailedAnalyticsEvent(failureCause, LOGIN_STATE_FB_CONNECT, _origin, e);
 			_isRunning = false;
+			Client.Broadcast(new ToggleReloginEvent(true));
 
 			//previously tied to Facebook related settings, now just a feature that if enabled will lead to safe mode login
 			if(Client.GameSettings.FacebookSafeModeEnabled)
@@ -216,6 +218,7 @@ namespace RENNOTIA.Client.F88
 		{
             string failureCause = Client.Crittercism.CheckIfNetworkConnectionError(ex) ? LOGIN_FAILED_CAUSE_CONNECTIVITY : LOGIN_FAILED_CAUSE_SERVER;
             FireLoginFailedAnalyticsEvent(failureCause, LOGIN_STATE_FB_CONNECT, _origin, ex);
+			Client.Broadcast(new ToggleReloginEvent(true));
 			Client.Broadcast(new F88QuickLoaderEvent(false));
 
 			// _isRunning is cleared only once the error popup is closed, which blocks new Facebook
