@@ -272,6 +272,8 @@ namespace RENNOTIA.Client.F88
                 }
                 else
                 {
+                    if (es != null)
+                        es.enabled = true;
                     throw _loginException;
                 }
 
@@ -305,7 +307,8 @@ namespace RENNOTIA.Client.F88
             }
             else
             {
-                onGetFriendsSuccess.Invoke();
+                if (onGetFriendsSuccess != null)
+                    onGetFriendsSuccess.Invoke();
             }
         }
 
