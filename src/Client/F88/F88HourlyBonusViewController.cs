@@ -76,8 +76,9 @@ namespace RENNOTIA.Client.F88
 			{
 				_boostMultipler = Client.HourlyBonusManager.HourlyBonusData.BoostData.Multiplier;
 				// Applied a second time so the amount is scaled by the boost multiplier; this call
-				// assumes HourlyBonusUpdateData is not null.
-				HandleHourlyBonusData(Client.HourlyBonusManager.HourlyBonusUpdateData);
+				// is skipped while HourlyBonusUpdateData is null.
+				if (Client.HourlyBonusManager.HourlyBonusUpdateData != null)
+					HandleHourlyBonusData(Client.HourlyBonusManager.HourlyBonusUpdateData);
 			}
 
 			Client.Add<F88HourlyCollectResponse>(HandleCollectResponse, uint.MaxValue);
