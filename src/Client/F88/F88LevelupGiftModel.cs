@@ -171,10 +171,11 @@ namespace RENNOTIA.Client.F88
 
         private void ProcessFeatureUnclaimedData(F88LevelupGiftsUnclaimedData claimData)
         {
-            // A stub set with no gifts; AreAllGiftsClaimed over it would dereference null Gifts.
+            // A stub set with an empty gift list.
             FeatureSet = new F88LevelupGiftsSetData()
             {
-                EventTimestamp = claimData.EventTimestamp
+                EventTimestamp = claimData.EventTimestamp,
+                Gifts = new F88LevelupGiftData[0]
             };
 
             if (_controller == null)
