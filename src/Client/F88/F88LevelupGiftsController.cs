@@ -124,6 +124,7 @@ namespace RENNOTIA.Client.F88
 			if (_featureWasKilled)
 			{
 				_currentView.DestroySelf();
+				_currentView = null;
 				return;
 			}
 
