@@ -322,6 +322,7 @@ namespace RENNOTIA.Client.F88
             }
 
             _giftAnimationEnded = null;
+            _isDrawerOpen = false;
 
             _animator.SetTrigger(ANIMATOR_TRIGGER_CLOSE_DRAWER);
             _animator.SetTrigger(ANIMATOR_TRIGGER_GIFT_TRANSITION);
