@@ -56,11 +56,12 @@ namespace RENNOTIA.Client.F88
 
         #endregion
 
-        // Only the slotIndex++ inside the load callbacks increments this counter. Gates are
-        // therefore placed in the order the loads complete, not the order they are listed.
+        // Each listed slot takes the next index as it is listed. Gates are therefore placed in
+        // the order they are listed, not the order the loads complete.
         var slotIndex = 0;
         foreach (var slotItem in Client.LobbyManager.CurrentSlotDataList)
         {
+          var gateIndex = slotIndex++;
           if (Client.Slots.IsSlotAvailable(slotItem.ID))
           {
             yield return new Item(
@@ -68,7 +69,7 @@ namespace RENNOTIA.Client.F88
               populateOnLoad: true,
               priority: 1,
               instantiate: true,
-              onLoadedAction: (instance, index) => PlaceSlotGate(instance, slotIndex++)
+              onLoadedAction: (instance, index) => PlaceSlotGate(instance, gateIndex)
             );
           }
           else
@@ -79,7 +80,7 @@ namespace RENNOTIA.Client.F88
               populateOnLoad: true,
               priority: 1,
               instantiate: true,
-              onLoadedAction: (instance, index) => PlaceSlotGate(instance, slotIndex++)
+              onLoadedAction: (instance, index) => PlaceSlotGate(instance, gateIndex)
             );
           }
         }

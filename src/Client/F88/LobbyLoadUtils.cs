@@ -74,12 +74,12 @@ namespace RENNOTIA.Client.F88
 			int slotParentIndex = 0;
 			foreach (F88SlotData slotData in client.LobbyManager.CurrentSlotDataList) 
 			{
-				// slotParentIndex is captured by the lambda and advanced only when a gate's setup
-				// callback runs, so gates receive tags Slot0, Slot1, ... in callback order rather
-				// than list order.
+				// Each listed slot takes the next tag as it is listed, so gates receive tags Slot0,
+				// Slot1, ... in list order whatever order their setup callbacks run in.
+				string slotParentTag = string.Format("Slot{0}", slotParentIndex++);
 				extraAsset.Add (new SGAssetServiceLoadRequest.Item ("GenericSlotGate", true, 1, true, 
 				                                                    (GameObject instance, int index) => 
-				                                                    SetupSlotGate(instance, slotData.ID, string.Format("Slot{0}", slotParentIndex++), onSetupSlotCallback)));
+				                                                    SetupSlotGate(instance, slotData.ID, slotParentTag, onSetupSlotCallback)));
 			}
 			
 			foreach (F88SlotData slotData in client.LobbyManager.CurrentSlotDataList) 
