@@ -128,7 +128,9 @@ namespace RENNOTIA.Client.F88
 			string prevLobbyGateName = FORMAT_LOBBY_GATE.Formato(currentLobbyID - 1); // for the prev world we need the one before
 			SGAsset prevLobbyGateAsset = Client.Assets.Manifest.GetClientAsset(prevLobbyGateName);
 
-			SetupWorldGate(prevLobbyGateAsset, _prevWorldGate);
+			if (prevLobbyGateAsset != null) {
+				SetupWorldGate(prevLobbyGateAsset, _prevWorldGate);
+			}
 		}
 
 		public void SetParallaxInput(bool enabled) {
