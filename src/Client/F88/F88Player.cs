@@ -211,6 +211,8 @@ namespace RENNOTIA.Client.F88
         public F88BasePlayer(F88BasePlayer other) : this()
         {
             ID = other.ID;
+            // Resets the copy's own held number to a new default object before the credits are copied.
+            BigNumberCredits = new SGBigNumberObj();
             Credits = other.Credits;
             DefaultBet = other.DefaultBet;
             BetAmounts = other.BetAmounts;
@@ -218,8 +220,6 @@ namespace RENNOTIA.Client.F88
             FirstName = other.FirstName;
             ProfileImage = other.ProfileImage;
             FacebookId = other.FacebookId;
-            // Resets the held number to a new default object after the credits were copied.
-            BigNumberCredits = new SGBigNumberObj();
             Level.Value = other.Level.Value;
         }
 
@@ -273,6 +273,8 @@ namespace RENNOTIA.Client.F88
             Xp.OnChanged.AddListener((xp) => OnXpUpdated(xp));
             NextLevelXp.OnChanged.AddListener((nextLevelXP) => OnNextLevelXPUpdate(nextLevelXP));
 
+            DefaultBet = data.DefaultBet;
+            BetAmounts = data.BetAmounts;
             MaxLevel = data.MaxLevel;
 
             LoginMethod = data.LoginMethod;
