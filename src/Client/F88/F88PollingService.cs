@@ -111,9 +111,10 @@ namespace RENNOTIA.Client.F88
 					pollRequest = ScriptableObject.CreateInstance<F88PollingSlotRequest>();
 					break;
 				default:
-					// Any other game state sends no request, which leaves relogin disabled and the
-					// block set until another path calls OnPollingResponse.
+					// Any other game state sends no request; polling is rescheduled as after a
+					// failed poll.
 					Client.Crittercism.LeaveBreadcrumb(F88Extensions.Formato(CRITTERSISM_COULDNT_SEND_REQUEST, Client.GetCurrentGameState()));
+					OnPollingResponse(null);
 					break;
 			}
 
