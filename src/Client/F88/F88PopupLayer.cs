@@ -137,7 +137,7 @@ namespace RENNOTIA.Client.F88
                     {
                         if( RequestQueue[i] == null ) continue;
                         var popupState = Client.PopupManager.GetPopupState(RequestQueue[i].PopupName);
-                        if( popupState != null )
+                        if( popupState != null && !( IsShowingPopup && popupState.PopupController == _currentlyShownPopup ) )
                             if (!popupState.Config.Pooled || destroyPooledAssets)
                                 popupState.DestroyAsset();
                     }
