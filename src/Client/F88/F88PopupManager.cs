@@ -198,7 +198,7 @@ namespace RENNOTIA.Client.F88
             F88LoggingUtil.DebugLog( "F88PopupManager", "ShowPopup", popupRequest.PopupName , null, "" );
 
             F88PopupState popupState;
-            if( !m_PopupStates.TryGetValue( popupRequest.PopupName, out popupState ) )
+            if( m_PopupStates == null || !m_PopupStates.TryGetValue( popupRequest.PopupName, out popupState ) )
                 return;
 
             if (popupRequest.PopupExtraData == null) 
