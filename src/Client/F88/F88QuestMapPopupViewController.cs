@@ -54,9 +54,9 @@ namespace RENNOTIA.Client.F88
             else if (lobbyCurrentIndex == _openLobbiesList.Count - 2)
                 lobbyCurrentIndex = _openLobbiesList.Count - 1;
 
-            // Fraction of the scroll width; with one lobby lobbyEnd is 0, and the clamp covers the
-            // out-of-range result.
-            float normalizedPos = Mathf.Clamp(( (float)lobbyCurrentIndex / (float)lobbyEnd ), 0, 1);
+            // Fraction of the scroll width; with one lobby lobbyEnd is 0, so the position is 0, and
+            // the clamp covers any out-of-range result.
+            float normalizedPos = lobbyEnd > 0 ? Mathf.Clamp(( (float)lobbyCurrentIndex / (float)lobbyEnd ), 0, 1) : 0f;
 
             _scroller.DOHorizontalNormalizedPos(normalizedPos, MOVE_X_DURATION);
         }
