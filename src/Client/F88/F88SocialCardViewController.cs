@@ -84,6 +84,8 @@ namespace RENNOTIA.Client.F88
 
         private Animator m_Animator;
 
+        private bool m_Claimed;
+
         /// <summary>
         /// Each view owns its event; the listener is added per profile-image request and removed
         /// once the image arrives.
@@ -148,6 +150,7 @@ namespace RENNOTIA.Client.F88
             m_NextDayBanner.SetActive(false);
 
             m_ActionButton.interactable = true;
+            m_Claimed = false;
             if (CardData != null)
             {
                 CardData.OnClaimAction = null;
@@ -172,6 +175,7 @@ namespace RENNOTIA.Client.F88
                 && CardData.Type != F88SocialCardType.FriendGift)
             {
                 m_ActionButton.interactable = false;
+                m_Claimed = true;
             }
         }
 
@@ -240,13 +244,14 @@ namespace RENNOTIA.Client.F88
         }
 
         /// <summary>
-        /// Every card locks while any card is being processed and unlocks afterwards, which also
-        /// clears locks set by other handlers.
+        /// Every card locks while any card is being processed and unlocks afterwards, unless it
+        /// is claimed, expired or showing the next-day banner.
         /// </summary>
         private void HandleProcessingCardEvent(F88SocialZoneManager.F88Event_ProcessingCard data)
         {
             // Always disable cards when processing
-            m_ActionButton.interactable = !data.IsProcessing;
+            m_ActionButton.interactable = !data.IsProcessing && !m_Claimed
+                                          && !m_ExpiredButton.activeSelf && !m_NextDayBanner.activeSelf;
         }
 
         /// <summary>
