@@ -117,11 +117,11 @@ namespace RENNOTIA.Client.F88
         /// </summary>
         protected override void OnPopupExitEnd()
         {
+            // Runs before ResetData empties the grid, so total_gifts_left and
+            // invite_accepted_left are counted from the cards still shown.
+            BroadcastExitAnalyticsEvent();
             ResetData();
             CurrentTab = SocialTabType.NONE;
-            // Runs after ResetData has emptied the grid, so total_gifts_left and
-            // invite_accepted_left are counted from an empty grid.
-            BroadcastExitAnalyticsEvent();
         }
 
         protected void OnDestroy()
@@ -291,10 +291,12 @@ namespace RENNOTIA.Client.F88
                 Client.AnalyticsService.SendEvent(SGAnalyticsEventIds.SocialZoneClickCollectSendAll, data);
             }
 
-            // On an empty list the loader shown above and the handler added above stay in place,
-            // as nothing here takes them off.
+            // On an empty list the loader shown above is hidden and the handler added above is
+            // taken off.
             if (claimList.Count == 0)
             {
+                Client.Broadcast(new F88QuickLoaderEvent(false));
+                Client.Remove<F88SocialZoneManager.F88Event_CollectTabCardUpdate>(HandleDataListUpdate);
                 return;
             }
 
