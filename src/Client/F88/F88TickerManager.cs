@@ -154,10 +154,12 @@ namespace RENNOTIA.Client.F88
 
                 if (theTicker.IsLinear) 
                 {
-                    // The per-frame increment is cut down to a whole number. For example, 20
-                    // ticks/s at 0.016 s gives 0.32, which becomes 0, so low rates can stall at
-                    // high frame rates.
-                    theTicker.CurrentValue += (long)(theTicker.TicksPerSeconds * Time.deltaTime);
+                    // The fractional part of each frame's increment is carried over, so low
+                    // rates still advance at high frame rates.
+                    double ticks = theTicker.PendingTicks + theTicker.TicksPerSeconds * (double)Time.deltaTime;
+                    long wholeTicks = (long)ticks;
+                    theTicker.CurrentValue += wholeTicks;
+                    theTicker.PendingTicks = ticks - wholeTicks;
                 } else {
                     // An eased ticker stays active but does nothing once it has reached its
                     // target. A later SetTickerTargetValue resumes it without calling StartTicker.
@@ -213,6 +215,7 @@ namespace RENNOTIA.Client.F88
             public AnimationCurve TransitionEase { get; set; }
             public float Duration { get; set; }
             public long TicksPerSeconds { get; set; }
+            public double PendingTicks { get; set; }
         }
     }
 }
