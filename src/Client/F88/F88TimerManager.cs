@@ -2,6 +2,7 @@ namespace RENNOTIA.Client.F88
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using RENNOTIA.Client.F88.Managers;
     using RENNOTIA.Client.F88;
 
@@ -121,7 +122,7 @@ namespace RENNOTIA.Client.F88
 
             // An unparseable string creates no timer and returns an empty token, so callers must
             // check for string.Empty.
-            if (DateTime.TryParse(endTimeUtc, out endTime))
+            if (DateTime.TryParse(endTimeUtc, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out endTime))
             {
                 fResult = this.CreateTimer(endTime, stringFormatType, updateCallback, killSignalCallback, timeSpanCallback);
             }
@@ -288,7 +289,7 @@ namespace RENNOTIA.Client.F88
         {
             DateTime endTime = DateTime.MinValue;
             // A string that fails to parse leaves the end time unchanged.
-            if (DateTime.TryParse(endTimeUtc, out endTime))
+            if (DateTime.TryParse(endTimeUtc, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out endTime))
             {
                 this.UpdateTimerEndTime(token, endTime);
             }
@@ -353,9 +354,9 @@ namespace RENNOTIA.Client.F88
 
         private void Update()
         {
-            foreach (F88Timer item in this.m_Timers.Values)
+            foreach (F88Timer item in new List<F88Timer>(this.m_Timers.Values))
             {
-                if (!item.IsActive || item.IsPaused)
+                if (!item.IsActive || item.IsPaused || !this.m_Timers.ContainsKey(item.Token))
                 {
                     continue;
                 }
