@@ -198,10 +198,9 @@ namespace RENNOTIA.Client.F88 {
                         }
 
                         if (impressionToken != null) {
-                            // Adds to the configured Data dictionary itself. Add throws if
-                            // "impression_id" is already present, for example on a repeat of the
-                            // same event.
-                            eventProperties.Add("impression_id", impressionToken.ToString());
+                            // Writes to the configured Data dictionary itself, replacing any
+                            // "impression_id" left from a repeat of the same event.
+                            eventProperties["impression_id"] = impressionToken.ToString();
                         }
                     }
                     
