@@ -117,7 +117,7 @@ namespace RENNOTIA.Client.F88
 
                 foreach (var item in StandardJsonProperties)
                 {
-                    if (Event.TryGetProperty(item, out value) && !data.ContainsKey(item))
+                    if (Event.TryGetProperty(item, out value) && value != null && !data.ContainsKey(item))
                     {
                         data.Add(item, value.ToString());
                     }
@@ -125,7 +125,7 @@ namespace RENNOTIA.Client.F88
 
                 foreach (var item in JsonData)
                 {
-                    // Unlike the standard properties, JsonData entries whose value is null are
+                    // As with the standard properties, JsonData entries whose value is null are
                     // skipped rather than stringified.
                     if (Event.TryGetProperty(item, out value) && value != null && !data.ContainsKey(item))
                     {
