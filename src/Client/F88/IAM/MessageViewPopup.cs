@@ -77,12 +77,12 @@ namespace RENNOTIA.Client.F88.IAM
         {
             long? value = null;
             // Action types are matched in lowercase against the enum name. A value that doesn't
-            // parse makes long.Parse throw before analytics or the callback run.
+            // parse is left out of the click analytics.
             MessageActionData actionData = buttonData.Actions.FirstOrDefault((MessageActionData a) => a.Type == GameActionsService.eActionType.Collect_Coins.ToString().ToLower());
 
-            if (actionData != null)
+            if (actionData != null && long.TryParse(actionData.Value, out long parsedValue))
             {
-                value = long.Parse(actionData.Value);
+                value = parsedValue;
             }
 
             SendClickAnalyticEvent(buttonData.Text, additionalEventData, value);
@@ -101,17 +101,17 @@ namespace RENNOTIA.Client.F88.IAM
             eventData.Add("message_id", _message.ID);
 
             // Only the first coin value found across the buttons is reported. Actions with empty
-            // values are skipped.
+            // or unparseable values are skipped.
             foreach(MessageButtonData buttonData in _message.Content.ButtonsData)
             {
                 MessageActionData actionData = buttonData.Actions.FirstOrDefault((MessageActionData a) => a.Type == GameActionsService.eActionType.Collect_Coins.ToString().ToLower());
 
-                if (actionData == null || actionData.Value.IsNothing())
+                if (actionData == null || !long.TryParse(actionData.Value, out long coinValue))
                 {
                     continue;
                 }
 
-                eventData.Add("value", long.Parse(actionData.Value).NoCents());
+                eventData.Add("value", coinValue.NoCents());
                 break;
             }
 

@@ -308,11 +308,16 @@ namespace RENNOTIA.Client.F88.IAM
                 case GameActionsService.eActionType.Dismiss:
                     break;
                 case GameActionsService.eActionType.Collect_Coins:
+                    // A value that is not an integer sends no coin-source analytics; the later
+                    // actions still run.
+                    if (!long.TryParse(actionData.Value, out long coinValue))
+                    {
+                        break;
+                    }
+
                     var analyticsEventData = new Dictionary<string, object>();
                     analyticsEventData.Add("message_id", message.ID);
-                    // A value that is not an integer throws FormatException here, which stops this
-                    // and the later actions.
-                    analyticsEventData.Add("value", long.Parse(actionData.Value).NoCents());
+                    analyticsEventData.Add("value", coinValue.NoCents());
                     analyticsEventData.Add("button", buttonText);
 
                     // Additional data overrides the base keys, such as button or value, when the
