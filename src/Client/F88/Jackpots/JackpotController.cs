@@ -135,6 +135,11 @@ namespace RENNOTIA.Client.F88.Jackpots
 		/// Reference to processing func
 		/// </summary>
 		private Coroutine _processQueueCoroutine;
+
+		/// <summary>
+		/// Flag indicating that the processing coroutine is running
+		/// </summary>
+		private bool _isProcessingQueue;
 		#endregion
 		/// <summary>
 		/// Constructor
@@ -305,9 +310,12 @@ namespace RENNOTIA.Client.F88.Jackpots
 				}
 			}
 
-			// A new coroutine is started per batch without stopping an earlier one, and only the
-			// latest is kept for stopping on dispose.
-			_processQueueCoroutine = Client.StartCoroutine(ProcessEventQueue());
+			// A coroutine is started only when none is running; a running one picks up the newly
+			// queued events.
+			if (!_isProcessingQueue)
+			{
+				_processQueueCoroutine = Client.StartCoroutine(ProcessEventQueue());
+			}
 		}
 
 		/// <summary>
@@ -328,6 +336,8 @@ namespace RENNOTIA.Client.F88.Jackpots
 			{
 				Client.StopCoroutine(_processQueueCoroutine);
 			}
+
+			_isProcessingQueue = false;
 
 			// Reset so the first widget created after the feature comes back reports the jackpot
 			// init analytics again.
@@ -565,6 +575,7 @@ namespace RENNOTIA.Client.F88.Jackpots
 		/// <returns>Coroutine</returns>
 		private IEnumerator ProcessEventQueue()
 		{
+			_isProcessingQueue = true;
 			if (_eventQueue == null)
 			{
 				yield return null;
@@ -601,6 +612,8 @@ namespace RENNOTIA.Client.F88.Jackpots
 				// wait until current event has finished running
 				yield return new WaitUntil(() => finished);
 			}
+
+			_isProcessingQueue = false;
 		}
 
 		/// <summary>
@@ -815,10 +828,15 @@ namespace RENNOTIA.Client.F88.Jackpots
 			F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, "OnLobbyWidgetCreationError", ex.Message, ex, "Jackpot");
 			Client.Crittercism.CallLogHandledException(ex);
 			_assetRequest = null;
-			// If even the default lobby container fails, the event callback is never invoked, so
-			// the queue waits on this event.
+			// If even the default lobby container fails, the event callback is still invoked, so
+			// the queue moves on.
 			if (prefabName == "JackpotLobbyContainer")
 			{
+				_isCreatingWidget = false;
+				if (callback != null)
+				{
+					callback();
+				}
 				return;
 			}
 
@@ -835,10 +853,15 @@ namespace RENNOTIA.Client.F88.Jackpots
 		{
 			F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, "OnSlotWidgetCreationError", ex.Message, ex, "Jackpot");
 			_assetRequest = null;
-			// Same as the lobby case: failure of the default slot container leaves the event
-			// callback uncalled.
+			// Same as the lobby case: failure of the default slot container still invokes the
+			// event callback.
 			if (prefabName == "JackpotSlotContainer")
 			{
+				_isCreatingWidget = false;
+				if (callback != null)
+				{
+					callback();
+				}
 				return;
 			}
 
