@@ -206,8 +206,7 @@ namespace RENNOTIA.Client.F88.Jackpots
 			// A non-null callback also tells each pool widget whether it is clickable; see the
 			// last argument of poolWidget.Setup.
 			_onSlotClickCallback = OnSlotClickCallback;
-			// Keyed by pool ID; Destroy reads the keys as 1 to Count, so it expects pool IDs to
-			// run 1, 2, 3 and so on.
+			// Keyed by pool ID; Destroy walks the stored values, so pool IDs may take any value.
 			_pools = new System.Collections.Generic.Dictionary<int, JackpotPoolWidget>();
 			//------------------------------------------------------------------
 			transform.SetParent(_parent, false);
@@ -258,16 +257,15 @@ namespace RENNOTIA.Client.F88.Jackpots
 			if (_pools != null)
 			{
 				//--------------------------------------------------------------
-				for (int i = 0; i < _pools.Count; i++)
+				foreach (JackpotPoolWidget pool in _pools.Values)
 				{
 					//----------------------------------------------------------
-					_pools[i + 1].DestroyGameObject();
+					pool.DestroyGameObject();
 					//----------------------------------------------------------
 				}
 				//--------------------------------------------------------------
 				_pools.Clear();
-				// The loop reads keys 1 to Count, so any pool whose ID falls outside that range is
-				// not destroyed here.
+				// The loop walks every stored value, so each pool is destroyed whatever its ID.
 				_pools = null;
 				//--------------------------------------------------------------
 			}
@@ -335,7 +333,7 @@ namespace RENNOTIA.Client.F88.Jackpots
 		private void RotatePoolsAnimation()
 		{
 			//------------------------------------------------------------------
-			if (_jackpotAnimator == null)
+			if (_jackpotAnimator == null || _model.JackpotPools == null || _model.JackpotPools.Length <= 0)
 			{
 				//--------------------------------------------------------------
 				return;
@@ -635,7 +633,7 @@ namespace RENNOTIA.Client.F88.Jackpots
 				//--------------------------------------------------------------
 			}
 			//------------------------------------------------------------------
-			if (_model.JackpotPools.Length < index)
+			if (_model.JackpotPools.Length <= index)
 			{
 				//--------------------------------------------------------------
 				System.Exception exception = new System.Exception(FORMAT_CRITTERCISM_MISSING_DATA_ERROR.Formato("JackpotPools", index));
@@ -644,9 +642,11 @@ namespace RENNOTIA.Client.F88.Jackpots
 				//--------------------------------------------------------------
 				F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, "DataValidation", actionDescription, exception, "Jackpot");
 				//--------------------------------------------------------------
+				success = false;
+				//--------------------------------------------------------------
 			}
 			//------------------------------------------------------------------
-			if (_poolContainers.Length < index)
+			if (_poolContainers.Length <= index)
 			{
 				//--------------------------------------------------------------
 				System.Exception exception = new System.Exception(FORMAT_CRITTERCISM_MISSING_DATA_ERROR.Formato("Pool containers", index));
@@ -654,6 +654,8 @@ namespace RENNOTIA.Client.F88.Jackpots
 				string actionDescription = exception.Message;
 				//--------------------------------------------------------------
 				F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, "DataValidation", actionDescription, exception, "Jackpot");
+				//--------------------------------------------------------------
+				success = false;
 				//--------------------------------------------------------------
 			}
 			//------------------------------------------------------------------
