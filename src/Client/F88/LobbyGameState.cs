@@ -383,13 +383,14 @@ namespace RENNOTIA.Client.F88
         }
 
         /// <summary>
-        /// After MAX_RETRY_COUNT (3) retries, further errors are dropped silently: no popup is
-        /// shown and loading stays stalled.
+        /// After MAX_RETRY_COUNT (3) retries, further errors are reported through the lobby
+        /// assets error path, which shows a restart prompt.
         /// </summary>
         private void OnStoreDataRequestError(Exception e)
         {
             if (_storeDataRetryCounter >= MAX_RETRY_COUNT)
             {
+                OnLoadLobbyAssetsError(e);
                 return;
             }
 
