@@ -217,6 +217,13 @@ namespace RENNOTIA.Client.F88
 		{
 			_isLoading = false;
 
+			// ExitState arrived while authenticating; finish the exit instead of showing an error.
+			if (_shouldKillState)
+			{
+				FinishExitState();
+				return;
+			}
+
 			// Wrong UUID error - save an empty UUID and do a hard reset.
 			if (e.Message.Contains(ERROR_TEXT_USED_UUID))
 			{
@@ -479,7 +486,7 @@ namespace RENNOTIA.Client.F88
 		{
 			// Error code 18 offers a retry of the submit, otherwise a crash error with the same
 			// message.
-			F88Errors.RetryMessage(18, e.Message, RetrySendAdjustData, (int ec) => Client.ShowCrashError(ec, e.Message));
+			F88ErrorPopup.Show(F88Errors.RetryMessage(18, e.Message, RetrySendAdjustData, (int ec) => Client.ShowCrashError(ec, e.Message)));
 		}
 
 		private void FireSlotResponseAnalytics(int slotID)
