@@ -32,6 +32,8 @@ namespace RENNOTIA.Client.F88 {
 
     private float m_XpTimeFillMultiplier = 1f;
 
+    private Coroutine m_FillCoroutine;
+
     /// <summary>
     /// Updates the bar with a new value
     /// </summary>
@@ -43,8 +45,11 @@ namespace RENNOTIA.Client.F88 {
       value = value <= 0.005f ? 0.0f: value - 0.005f;
       UpdateNumberLabel(value, time);
       // The current particle lifetime is passed in as currentValue but this override ignores it.
-      // Each call starts a new coroutine without stopping earlier ones.
-      StartCoroutine(UpdateFillDelayed(value, xpFireParticleSystem.startLifetime));
+      // Each call stops any earlier fill coroutine before starting a new one.
+      if (m_FillCoroutine != null) {
+        StopCoroutine(m_FillCoroutine);
+      }
+      m_FillCoroutine = StartCoroutine(UpdateFillDelayed(value, xpFireParticleSystem.startLifetime));
     }
 
     /// <summary>
@@ -92,10 +97,13 @@ namespace RENNOTIA.Client.F88 {
         xpFireParticleSystem.startSize = 0;
       }
 
-      // When the value wraps, 100 - value mixes a percent scale with 0 to 1 values, so the wait
-      // becomes very long, for example 0.2 gives 998 then ×10.
-      m_XpTimeFillMultiplier = (value > m_PreviousValue) ? (value - m_PreviousValue) : (100 - value);
+      // When the value wraps, the wait uses the remaining fill, 1 - value, on the same 0 to 1
+      // scale, for example 0.2 gives 0.8 then ×10.
+      m_XpTimeFillMultiplier = (value > m_PreviousValue) ? (value - m_PreviousValue) : (1 - value);
       m_XpTimeFillMultiplier = m_XpTimeFillMultiplier * 10;
+      // Stored before the waits, so a newer call that stops this coroutine still reads this target.
+      m_CurrentMaxValue = value;
+      m_PreviousValue = value;
 
       if (IsXpInClampedArea()) {
         xpFireParticleSystem.Play();
@@ -109,9 +117,6 @@ namespace RENNOTIA.Client.F88 {
         yield return new WaitForSeconds(didLevelUp ? 10: 0.5f * m_XpTimeFillMultiplier);
         xpFireParticleSystem.Pause();
       }
-
-      m_CurrentMaxValue = value;
-      m_PreviousValue = value;
 
       yield return null;
     }
