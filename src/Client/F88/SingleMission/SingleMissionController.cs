@@ -124,11 +124,11 @@ namespace RENNOTIA.Client.F88.SingleMission
                 _assetRequest = null;
             }
 
-            // The coroutine is stopped but the field keeps its old reference; a new batch always
-            // overwrites it.
+            // The coroutine is stopped and its reference cleared, so the next batch starts a new one.
             if (_processQueueCoroutine != null)
             {
                 Client.StopCoroutine(_processQueueCoroutine);
+                _processQueueCoroutine = null;
             }
 
             DestroyWidget();
@@ -202,8 +202,13 @@ namespace RENNOTIA.Client.F88.SingleMission
                 }
             }
 
-            // A coroutine starts for every batch; if the previous one is still waiting, both drain
-            // the same queue.
+            // A new batch replaces the running coroutine, so only one drains the queue and an event
+            // whose handler never calls back does not hold up the new ones.
+            if (_processQueueCoroutine != null)
+            {
+                Client.StopCoroutine(_processQueueCoroutine);
+            }
+
             _processQueueCoroutine = Client.StartCoroutine(ProcessEventQueue());
         }
 
@@ -276,6 +281,8 @@ namespace RENNOTIA.Client.F88.SingleMission
                 // Waits one frame at a time until the handler's callback sets the flag.
                 yield return new WaitUntil(() => finished);
             }
+
+            _processQueueCoroutine = null;
         }
 
         /// <summary>
@@ -529,11 +536,16 @@ namespace RENNOTIA.Client.F88.SingleMission
         {
             _assetRequest = null;
             _widget = widgetGO.GetComponent<SingleMissionWidget>();
-            // Returns without clearing _isCreatingWidget or running the callback, so no new widget
-            // can be made and the queued event never finishes.
+            // Clears _isCreatingWidget and runs the callback without a widget, so the queued event
+            // still finishes.
             if (_widget == null)
             {
                 Client.Crittercism.CallLogHandledException(new Exception(WIDGET_ERROR_MESSAGE));
+                _isCreatingWidget = false;
+                if (callback != null)
+                {
+                    callback();
+                }
                 return;
             }
 
@@ -554,8 +566,8 @@ namespace RENNOTIA.Client.F88.SingleMission
         }
 
         /// <summary>
-        /// Retries with the default prefab, so a failing default prefab retries again on each
-        /// error.
+        /// Retries once with the default prefab; if the default prefab fails, the callback runs
+        /// without a widget.
         /// </summary>
         private void OnWidgetCreationError(Exception e, string prefabName, Action callback)
         {
@@ -571,7 +583,14 @@ namespace RENNOTIA.Client.F88.SingleMission
                                         excForLog,
                                         string.Empty);
 
-            CreateWidget(ASSET_DEFAULT_WIDGET_PREFAB, callback);
+            if (prefabName != ASSET_DEFAULT_WIDGET_PREFAB)
+            {
+                CreateWidget(ASSET_DEFAULT_WIDGET_PREFAB, callback);
+            }
+            else if (callback != null)
+            {
+                callback();
+            }
         }
 
         #endregion // helpers
