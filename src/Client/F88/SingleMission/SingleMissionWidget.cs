@@ -53,6 +53,7 @@ namespace RENNOTIA.Client.F88.SingleMission
         private Action _animationCompleteEvent = null;
         private Coroutine _tooltipTimerCoroutine = null;
         private float _nextWiggleTime = 0f;
+        private bool _imageFallbackRequested = false;
         #endregion Private Variables
 
         #region ANIMATOR STATES
@@ -80,6 +81,7 @@ namespace RENNOTIA.Client.F88.SingleMission
         private void OnDestroy()
         {
             UnregisterEventHandlers();
+            Client.TimerManager.UnregisterTimer(_model.TimerToken, UpdateTimerLabel);
             if (_tooltipTimerCoroutine != null)
                 StopCoroutine(_tooltipTimerCoroutine);
         }
@@ -130,6 +132,7 @@ namespace RENNOTIA.Client.F88.SingleMission
         public void UpdateWidgetData()
         {
             SetEstimates(_model.BetDrivenMission && Client.IsCurrentState(eGameState.Slot));
+            _imageFallbackRequested = false;
             SetupImage(_model.ImageAsset);
             SetupTimer();
             UpdateProgress();
@@ -367,12 +370,15 @@ namespace RENNOTIA.Client.F88.SingleMission
         }
 
         /// <summary>
-        /// Falls back to the asset named after MissionType. If that one fails as well, it tries the
-        /// same name again.
+        /// Falls back to the asset named after MissionType. If that one fails as well, no further
+        /// load is made.
         /// </summary>
         private void OnImageLoadError(Exception e)
         {
             Client.Crittercism.CallLogHandledException(e);
+            if (_imageFallbackRequested)
+                return;
+            _imageFallbackRequested = true;
             SetupImage(_model.MissionType);
         }
 

@@ -116,6 +116,9 @@ namespace RENNOTIA.Client.F88.Tournaments {
 
         private void OnDestroy() {
             UnregisterEventHandlers();
+            if (_model.TimerToken != null) {
+                Client.TimerManager.UnregisterTimer(_model.TimerToken, UpdateTimerLabel);
+            }
         }
 
         private void RegisterEventHandlers() {
