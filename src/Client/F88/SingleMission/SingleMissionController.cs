@@ -122,6 +122,7 @@ namespace RENNOTIA.Client.F88.SingleMission
                 Client.Crittercism.CallLeaveBreadcrumb(LOGS_ASSET_REQUEST_CANCELLED_FORMAT.Formato(_assetRequest.name), eActionSourceType.Service);
                 _assetRequest.Cancel();
                 _assetRequest = null;
+                _isCreatingWidget = false;
             }
 
             // The coroutine is stopped and its reference cleared, so the next batch starts a new one.

@@ -88,12 +88,14 @@ namespace RENNOTIA.Client.F88.SlotEvents
 			{
 				_buttonAssetRequest.Cancel();
 				_buttonAssetRequest = null;
+				_isCreatingButton = false;
 			}
 
 			if(_widgetAssetRequest != null)
 			{
 				_widgetAssetRequest.Cancel();
 				_widgetAssetRequest = null;
+				_isCreatingWidget = false;
 			}
 
         }
@@ -181,9 +183,9 @@ namespace RENNOTIA.Client.F88.SlotEvents
 
         protected override void OnFeatureDataReceived(SlotEventsFeatureData eventData)
         {
-            // Throws if feature data arrives before a login response has set _configData, or if
+            // Ignored if feature data arrives before a login response has set _configData, or if
             // that response had no SlotEvents config.
-            if(!_configData.Enabled)
+            if(_configData == null || !_configData.Enabled)
             {
                 return;
             }
@@ -391,15 +393,15 @@ namespace RENNOTIA.Client.F88.SlotEvents
 
         private void HandleSlotUnlockedEvent(int slotID)
         {
-            // Assumes a widget exists whenever an unlock is reported.
-            _widget.UpdateWidgetData();
+            // The widget may not exist when an unlock is reported, for example in the lobby.
+            if(_widget != null) _widget.UpdateWidgetData();
             _analytics.ReportSlotEventMissionComplete(slotID);
             ShowInfoPopup(slotID);
         }
 
         private void HandleSlotUnlockedOnPathEvent(int slotID)
         {
-            _widget.UpdateWidgetData();
+            if(_widget != null) _widget.UpdateWidgetData();
         }
 
         private void HandleNewSlotEvent(int slotID)
@@ -486,6 +488,7 @@ namespace RENNOTIA.Client.F88.SlotEvents
             {
                 // Feature destroyed; widget still loaded since it uses an async call.
                 DestroyMissionWidget(-1, true);
+                GameObject.Destroy(go);
                 _isCreatingWidget = false;
                 return;
             }
@@ -578,6 +581,13 @@ namespace RENNOTIA.Client.F88.SlotEvents
             // Requires an object tagged BottomBarRightButton in the current scene, which only a
             // lobby provides; creation is gated on lobby state.
             var parent = GameObject.FindGameObjectWithTag(TAG_LOBBY_BUTTON_PARENT);
+            if (parent == null)
+            {
+                GameObject.Destroy(go);
+                _lobbyButton = null;
+                _isCreatingButton = false;
+                return;
+            }
             _lobbyButton.transform.SetParent(parent.transform);
             _lobbyButton.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
             _lobbyButton.transform.localScale = Vector3.one;
@@ -590,9 +600,12 @@ namespace RENNOTIA.Client.F88.SlotEvents
 			_buttonAssetRequest = null;
             Client.Crittercism.CallLogHandledException(e);
 			F88LoggingUtil.DebugLog(LOGS_CLASS_NAME, nameof(OnButtonCreationError), LOG_LOAD_DEFAULT_LOBBY_BUTTON_ASSET.Formato(assetName), null, LOGS_FEATURE_NAME);
-            // Unlike the widget, a failure always retries with the default, so a failing default
-            // prefab keeps retrying.
-            CreateLobbyButton(SlotEventButtonData.DEFAULT_PREFAB_NAME);
+            // Like the widget, a failure retries once with the default; if the default itself
+            // fails, no further retry follows.
+            if (assetName != SlotEventButtonData.DEFAULT_PREFAB_NAME)
+            {
+                CreateLobbyButton(SlotEventButtonData.DEFAULT_PREFAB_NAME);
+            }
         }
 
         private void ClearLobby()
