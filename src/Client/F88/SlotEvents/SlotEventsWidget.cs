@@ -53,6 +53,7 @@ namespace RENNOTIA.Client.F88.SlotEvents
         private Action<int> _widgetClicked;
         private float _nextWiggleTime = 0;
         private int _loadImageRetryCounter = 0;
+        private string _timerToken;
 
         #endregion
 
@@ -88,6 +89,12 @@ namespace RENNOTIA.Client.F88.SlotEvents
         private void OnDestroy()
         {
             UnregisterEventHandlers();
+            // The token kept by SetupTimer is used, since by now the model may have dropped the
+            // event or been disposed.
+            if (_timerToken != null)
+            {
+                Client.TimerManager.UnregisterTimer(_timerToken, UpdateTimerLabel);
+            }
         }
 
         private void HandleProgressUpdateEvent(int slotID)
@@ -211,7 +218,8 @@ namespace RENNOTIA.Client.F88.SlotEvents
             // Unregistering first prevents a duplicate label callback when UpdateWidgetData runs
             // more than once.
             Client.TimerManager.UnregisterTimer(_model.GetEventData(SlotID).TimerToken, UpdateTimerLabel);
-            Client.TimerManager.RegisterTimer(_model.GetEventData(SlotID).TimerToken, UpdateTimerLabel);
+            _timerToken = _model.GetEventData(SlotID).TimerToken;
+            Client.TimerManager.RegisterTimer(_timerToken, UpdateTimerLabel);
         }
 
         private void UpdateTimerLabel(string token, string time)
