@@ -299,6 +299,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// With the server left down, each Retry of slot 1's bundle download fails again: three retries are offered, and the
+		/// fourth failure offers a restart instead.
+		/// </summary>
+		[Fact]
+		public void Reconnect_ServerStaysDown_TheFourthFailureOffersARestart()
+		{
+			using (HostRun run = new HostRun())
+			{
+				run.OnLine = line =>
+				{
+					if (line.EndsWith("popup DailyBonusPopup closed"))
+					{
+						run.StopServer();
+					}
+				};
+				List<string> output = run.Run(700, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@300", "--tap", "Button0@450",
+					"--tap", "Button0@500", "--tap", "Button0@550");
+
+				List<string> popups = output.Where(line => line.Contains("error popup shown: Error ID: 9 - ")).ToList();
+				Assert.Equal(4, popups.Count);
+				Assert.All(popups.Take(3), line => Assert.EndsWith("Please try again shortly.", line));
+				Assert.EndsWith("Please restart and try again.", popups[3]);
+			}
+		}
+
+		/// <summary>
 		/// With Redshift enabled by the server, the client's events reach the Kinesis Firehose stand-in as records laid out
 		/// by the event configuration (the session start and the lobby's, with the player's fields); the Adjust stand-in's
 		/// organic attribution is sent at login (/analytic/adjust).

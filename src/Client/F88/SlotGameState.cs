@@ -83,7 +83,7 @@ namespace RENNOTIA.Client.F88
         private int _storeDataRetryCounter;
         /// <summary>
         /// This one counter is shared by the download, slot data and game load steps.
-        /// DownloadSlotAssets and GetSlotDataFromServer reset it, so each step gets its own
+        /// It is reset before the download and slot data steps start, so each step gets its own
         /// MAX_RETRY_COUNT retries.
         /// </summary>
         private int _retryCounter;
@@ -262,6 +262,7 @@ namespace RENNOTIA.Client.F88
                 return;
             }
 
+            _retryCounter = 0;
             DownloadSlotAssets();
         }
 
@@ -295,6 +296,7 @@ namespace RENNOTIA.Client.F88
         private void LoadLaunchToSlotAssets()
         {
             _storeDataRetryCounter = 0;
+            _retryCounter = 0;
 
             Client.FeatureControllers.LayoutController.CreateLayoutView();
 
@@ -339,13 +341,11 @@ namespace RENNOTIA.Client.F88
         }
 
         /// <summary>
-        /// Every download attempt, including retries from OnRetrySlotAssetDownload, resets
-        /// _retryCounter. The retry limit therefore applies per attempt sequence and is not
-        /// cumulative across this method's calls.
+        /// Retries from OnRetrySlotAssetDownload keep _retryCounter, so repeated failures
+        /// eventually reach MAX_RETRY_COUNT and show a restart popup.
         /// </summary>
         private void DownloadSlotAssets()
         {
-            _retryCounter = 0;
             SGSlotGameDownloadRequest loadRequest = SGSlotGameDownloadRequest.CreateInstance(SlotData.ID);
             loadRequest.OnComplete.AddListener(OnDownloadSlotAssetsSuccess);
             loadRequest.OnException.AddListener(OnDownloadSlotAssetsError);
@@ -371,12 +371,12 @@ namespace RENNOTIA.Client.F88
 
             _loadingScreen.UpdateLoadingBar(SLOT_DOWNLOAD_LOADING_FILL);
             Client.Broadcast(new F88SlotDownloadCompleted());
+            _retryCounter = 0;
             GetSlotDataFromServer();
         }
 
         private void GetSlotDataFromServer()
         {
-            _retryCounter = 0;
             // The bar animates toward SLOT_GET_LOADING_FILL (0.5) while the server request is
             // pending.
             _loadingScreen.UpdateLoadingBar(SLOT_GET_LOADING_FILL, SLOT_GET_LOADING_TIME, 0f, 1f);
