@@ -108,8 +108,10 @@ namespace RENNOTIA.Client.F88.Tournaments {
                     // The loop index is copied because the image callback runs later. Capturing i
                     // directly would give the final value.
                     var index = i;
-                    Client.Facebook.GetProfileImage(playerList[i].UserID, (texture) => {
-                        OnPlayerImageReady(texture, index);
+                    var userId = playerList[i].UserID;
+                    Client.Facebook.GetProfileImage(userId, (texture) => {
+                        if (index < _players.Count && _players[index].PlayerFacebookID == userId)
+                            OnPlayerImageReady(texture, index);
                     }, OnPlayerImageLoadError, 50, 50);
                 }
                 else{
