@@ -65,6 +65,7 @@ namespace RENNOTIA.Client.F88.Tournaments {
             GroupID = tournamentData.GroupID;
             SecondsLeft = tournamentData.SecondsLeft;
             PrizePool = tournamentData.PrizePool;
+            PrizePoolTitle = null;
 
             if (tournamentData.PrizepoolDestribution != null) {
                 PrizePoolDevisionByRank = new long[tournamentData.PrizepoolDestribution.Length];
@@ -168,7 +169,7 @@ namespace RENNOTIA.Client.F88.Tournaments {
 
         public long GetPrizePoolStartText() {
             // Once a cooldown has set a non-null title, its body wins over the pool. The title
-            // stays set across later tournaments, because nothing in the model clears it.
+            // is cleared when a new tournament starts.
             return PrizePoolTitle != null ? PrizePoolBody : PrizePool;
         }
 
