@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using RENNOTIA.Foundation;
@@ -169,10 +170,10 @@ namespace RENNOTIA.Client
                 try
                 {
                     // Deletes every cached file sharing the prefix up to and including '~', so
-                    // older versions of the bundle are removed. If there is no '~', index is -1
-                    // and the pattern becomes "*", which deletes the whole cache folder.
+                    // older versions of the bundle are removed. If there is no '~', only the
+                    // file with the bundle's own name is matched.
                     int index = bundle.FileName.IndexOf('~');
-                    string filenamePrefix = bundle.FileName.Substring(0, index + 1) + "*";
+                    string filenamePrefix = index < 0 ? bundle.FileName : bundle.FileName.Substring(0, index + 1) + "*";
 
                     string path;
                     if (bundle is SGSlotAssetBundle)
@@ -209,9 +210,8 @@ namespace RENNOTIA.Client
         }
         void HandleDownloadComplete(SGBaseAssetBundle bundle, byte[] bytes)
         {
-            // Dequeues the oldest entry, not necessarily this bundle. This assumes downloads
-            // complete in the order they were queued.
-            Queue.Dequeue();
+            // Removes this bundle from the queue, whatever order downloads complete in.
+            Queue = new Queue<SGBaseAssetBundle>(Queue.Where(b => b != bundle));
             this.Client.SuspendDeviceSleepTimer = false;
 
             // Fire off error!
