@@ -32,6 +32,7 @@ namespace RENNOTIA.Client
 
 		private float m_progress = 0.0f;
 		private Exception m_exception;
+		private Coroutine m_processCoroutine;
 
 		public bool IsDone { get; protected set; }
 
@@ -89,16 +90,19 @@ namespace RENNOTIA.Client
 			{
 				if (!this.Processing)
 				{
-					this.StartCoroutine(this.ProcessRequests());
+					this.m_processCoroutine = this.StartCoroutine(this.ProcessRequests());
 				}
 			}
 		}
 
 		public void ReTrigger()
 		{
-			// StopCoroutine with a fresh enumerator does not match the running instance, so any
-			// coroutine already running keeps going.
-			this.StopCoroutine(this.ProcessRequests());
+			// The stored handle matches the running instance, so any coroutine already running is
+			// stopped.
+			if (this.m_processCoroutine != null)
+			{
+				this.StopCoroutine(this.m_processCoroutine);
+			}
 			this.Processing = false;
 			this.Progress = 0;
 			this.Exception = null;
@@ -109,13 +113,14 @@ namespace RENNOTIA.Client
 		{
 			if (!this.Processing)
 			{
-				this.StartCoroutine(this.ProcessRequests());
+				this.m_processCoroutine = this.StartCoroutine(this.ProcessRequests());
 			}
 		}
 
 		public void RetryFromLastSuccessfulItem()
 		{
 			this.RetryingFromLastSuccessfulItem = true;
+			this.Exception = null;
 			this.Trigger();
 		}
 
@@ -154,9 +159,8 @@ namespace RENNOTIA.Client
 		{
 			foreach (SGAsyncRequestItem item in this.AllRequests)
 			{
-				// The test is whether the item's runtime type accepts T, not whether it is a T. An
-				// item of a base type therefore matches a more derived T, and the cast can throw.
-				if (item.AsyncRequest.GetType().IsAssignableFrom(typeof(T)))
+				// The test is whether the item's request is a T, so the cast cannot throw.
+				if (item.AsyncRequest is T)
 				{
 					return (T)item.AsyncRequest;
 				}
@@ -386,11 +390,11 @@ namespace RENNOTIA.Client
 		{
 			long weight = 0;
 
-			// This walks RequestItems, while processing walks AllRequests, so items added at run
-			// time, and GameObject items, add nothing to the total.
-			foreach (SGAsyncRequestItem requestItem in this.RequestItems)
+			// This walks AllRequests, as processing does, so items added at run time, and
+			// GameObject items, add to the total.
+			foreach (SGAsyncRequestItem requestItem in this.AllRequests)
 			{
-				ISGAsyncRequest asyncRequest = requestItem.Request as ISGAsyncRequest;
+				ISGAsyncRequest asyncRequest = requestItem.Request is GameObject ? (requestItem.Request as GameObject).GetIComponent<ISGAsyncRequest>() : requestItem.Request as ISGAsyncRequest;
 				if (asyncRequest != null)
 				{
 					if (!asyncRequest.IsDone)
