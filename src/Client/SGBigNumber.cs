@@ -159,7 +159,7 @@ namespace RENNOTIA.Client
 				{
 					decimal addTokens = ((decimal)pennies) / bigNumber._TokenValue;
 					// The cast truncates the fractional part of the quotient.
-					bigNumber._bigNumber.Token += (int)addTokens;
+					bigNumber._bigNumber.Token += (long)addTokens;
 					bigNumber._bigNumber.Pennies = (long)((decimal)pennies % bigNumber._TokenValue);
 				}
 				else
@@ -184,10 +184,11 @@ namespace RENNOTIA.Client
 				bigNumber._value = bigNumber._value - (decimal)value;
 
 				bigNumber._bigNumber.Pennies = bigNumber._bigNumber.Pennies - value;
-				if (bigNumber._bigNumber.Pennies <= 0)
+				if (bigNumber._bigNumber.Pennies < 0)
 				{
-					bigNumber._bigNumber.Token = bigNumber._bigNumber.Token - 1;
-					bigNumber._bigNumber.Pennies = bigNumber._bigNumber.Pennies + (long)bigNumber._TokenValue;
+					long borrowTokens = (long)Math.Ceiling(-(decimal)bigNumber._bigNumber.Pennies / bigNumber._TokenValue);
+					bigNumber._bigNumber.Token = bigNumber._bigNumber.Token - borrowTokens;
+					bigNumber._bigNumber.Pennies = bigNumber._bigNumber.Pennies + (long)(borrowTokens * bigNumber._TokenValue);
 				}
 			}
 			catch (System.OverflowException e)
