@@ -13,6 +13,8 @@ namespace RENNOTIA.Client
 
 		void Remove<T>(UnityAction<T> receiver);
 
+		void RemoveAll<T>();
+
 		void RemoveAll();
 
 		/// <summary>

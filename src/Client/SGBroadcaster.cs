@@ -70,6 +70,18 @@ namespace RENNOTIA.Client
 			}
 		}
 
+		public void RemoveAll<T>()
+		{
+			for (int i = m_receivers.Count - 1; i >= 0; i--)
+			{
+				if (m_receivers[i].Type == typeof(T))
+				{
+					m_receivers[i].Removed = true;
+					m_receivers.RemoveAt(i);
+				}
+			}
+		}
+
 		public void RemoveAll()
 		{
 			foreach (Receiver entry in m_receivers)

@@ -68,8 +68,8 @@ namespace RENNOTIA.Client
 
 		public void RemoveAll<T>()
 		{
-			// Clears every receiver, not only those for T.
-			Broadcaster.RemoveAll();
+			// Clears only the receivers for T.
+			Broadcaster.RemoveAll<T>();
 		}
 
 		public void RemoveAll()
