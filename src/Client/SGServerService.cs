@@ -100,6 +100,7 @@ namespace RENNOTIA.Client
         }
 
         private Queue<ISGServerRequest> m_queue = new Queue<ISGServerRequest>();
+        private bool m_requestInFlight = false;
         public string GetUrl(ISGServerRequest request)
         {
             string endpintkey = string.Empty;
@@ -128,7 +129,7 @@ namespace RENNOTIA.Client
             List<string> endpitkeyvalue = new List<string>();
             foreach (KeyValuePair<string, string> kv in endpointval)
             {
-                endpitkeyvalue.Add(kv.Key + "=" + kv.Value);
+                endpitkeyvalue.Add(kv.Key + "=" + Uri.EscapeDataString(kv.Value ?? string.Empty));
             }
             endpintkey = "?" + string.Join("&", endpitkeyvalue.ToArray());
 
@@ -137,7 +138,7 @@ namespace RENNOTIA.Client
                 List<string> getdata = new List<string>();
                 foreach (KeyValuePair<string, string> kv in request.GetData)
                 {
-                    getdata.Add(kv.Key + "=" + kv.Value);
+                    getdata.Add(kv.Key + "=" + Uri.EscapeDataString(kv.Value ?? string.Empty));
                 }
                 // GetData pairs come after the serialized properties and are joined the same way.
                 endpintkey += "&" + string.Join("&", getdata.ToArray());
@@ -156,10 +157,11 @@ namespace RENNOTIA.Client
             {
                 Queue.Enqueue(request);
 
-                // The request starts at once only when it is the single entry in the queue.
+                // The request starts at once only when no other request is in flight.
                 // Otherwise HandleRequestComplete dequeues the next one.
-                if (Queue.Count == 1)
+                if (!m_requestInFlight)
                 {
+                    m_requestInFlight = true;
                     Client.StartCoroutine(DoHandleServerRequest(Queue.Dequeue()));
                 }
             }
@@ -200,7 +202,10 @@ namespace RENNOTIA.Client
             // SGServerResponseCompleted is broadcast for it and the next queued request is not
             // started from here.
             if (request.HasBeenCancelled)
+            {
+                m_requestInFlight = false;
                 yield break;
+            }
 
             int tryIndex = 0;
             // There are at most Retries attempts, and the loop stops once a response or an error
@@ -252,7 +257,10 @@ namespace RENNOTIA.Client
                 {
                     yield return null;
                     if (request.HasBeenCancelled)
+                    {
+                        m_requestInFlight = false;
                         yield break;
+                    }
 
                     // The timeout counts from the last rise in progress, because the progress
                     // callback resets time. For example, with Timeout 10 and progress last rising
@@ -275,32 +283,38 @@ namespace RENNOTIA.Client
                 ++tryIndex;
             }
 
-            if (request.Response != null)
+            // The next queued request starts even when a response handler throws.
+            try
             {
-                // The order is the response itself, then each non-null Feature value, then each
-                // non-null System value, and finally OnComplete.
-                Client.Broadcast(request.Response);
+                if (request.Response != null)
+                {
+                    // The order is the response itself, then each non-null Feature value, then each
+                    // non-null System value, and finally OnComplete.
+                    Client.Broadcast(request.Response);
 
-                if (request.Response.Feature != null)
-                    foreach (var feature in request.Response.Feature.Values)
-                        if (feature != null)
-                            Client.Broadcast(feature);
+                    if (request.Response.Feature != null)
+                        foreach (var feature in request.Response.Feature.Values)
+                            if (feature != null)
+                                Client.Broadcast(feature);
 
-                if (request.Response.System != null)
-                    foreach (var system in request.Response.System.Values)
-                        if (system != null)
-                            Client.Broadcast(system);
+                    if (request.Response.System != null)
+                        foreach (var system in request.Response.System.Values)
+                            if (system != null)
+                                Client.Broadcast(system);
 
-                request.OnComplete.Invoke();
+                    request.OnComplete.Invoke();
+                }
+                else
+                {
+                    var reason = ex != null ? ex.Message : "no reason";
+                    FireAnalyticsExceptionEvent(request.GetEndPointType(), url, "missing", reason);
+                    request.OnException.Invoke(ex);
+                }
             }
-            else
+            finally
             {
-                var reason = ex != null ? ex.Message : "no reason";
-                FireAnalyticsExceptionEvent(request.GetEndPointType(), url, "missing", reason);
-                request.OnException.Invoke(ex);
+                HandleRequestComplete(request);
             }
-
-            HandleRequestComplete(request);
         }
 
         protected virtual void FireAnalyticsExceptionEvent( string endPointType, string url, string title, string message )
@@ -314,6 +328,10 @@ namespace RENNOTIA.Client
             if (QueueMode == Mode.Syncronous && Queue.Count > 0)
             {
                 Client.StartCoroutine(DoHandleServerRequest(Queue.Dequeue()));
+            }
+            else
+            {
+                m_requestInFlight = false;
             }
         }
 
