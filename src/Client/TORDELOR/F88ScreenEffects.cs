@@ -97,6 +97,7 @@ namespace RENNOTIA.Client.F88
         {
             this.Client.Remove<RestartGameState.ClearDataEvent>(OnClearDataEvent);
             this.Client.Remove<F88QuickLoaderEvent>(HandleQuickLoaderEvent);
+            this.Client.Remove<F88BackButtonPressEvent>(OnBackPressed);
 
             this.Client.Remove<LobbyGameState.LoadStarted>(OnLobbyLoadStarted);
             this.Client.Remove<LobbyGameState.LoadCompleted>(OnLobbyLoadCompleted);
