@@ -88,7 +88,7 @@ namespace RENNOTIA.Client.F88
             
             // This check has to run before the chance roll, because the pools and symbol list are
             // null when the feature is off.
-            if (!_isCollectiblesEnabled)
+            if (!_isCollectiblesEnabled || !_initialized)
             {
 	            return;
             }
@@ -115,7 +115,7 @@ namespace RENNOTIA.Client.F88
 		/// </summary>
 		public override void OnSymbolDeSpawn( SymbolInfo info )
 		{
-            if (!_isCollectiblesEnabled)
+            if (!_isCollectiblesEnabled || !_initialized)
             {
                 return;
             }
