@@ -492,12 +492,10 @@ namespace RENNOTIA.Client.F88
 					}
 
 
-					if(newItem != null && newItem.IsTimerOn)
+					string storeTimerToken;
+					if(newItem != null && newItem.IsTimerOn && m_StoreTimerToken.TryGetValue(newItem.Type, out storeTimerToken))
 					{
-						// Assumes a token exists for every timed store that already has a
-						// controller. If the server turns a timer on for an existing store, this
-						// lookup throws.
-						string storeTimerToken = m_StoreTimerToken[newItem.Type];
+						// Only timed stores that already have a token get their end time updated.
 						Client.TimerManager.UpdateTimerEndTime(storeTimerToken, newItem.SecondsLeft);
 					}
 					continue;
@@ -584,7 +582,6 @@ namespace RENNOTIA.Client.F88
 			// Clean up any old instances of asset requests.
 			if(currentAssetRequest != null)
             {
-                currentAssetRequest.OnException.RemoveAllListeners();
                 currentAssetRequest = null;
             }
             currentAssetRequest = ScriptableObject.CreateInstance<SGAssetServiceLoadRequest>();
@@ -637,8 +634,7 @@ namespace RENNOTIA.Client.F88
 		}
 
 		/// <summary>
-		/// Ignores the token it is given and clears the first controller that has any timer, which
-		/// may not belong to the expired timer.
+		/// Clears the controller whose timer token matches the expired token.
 		/// </summary>
 		private void onTimerKillSignal(string token)
 		{
@@ -651,8 +647,8 @@ namespace RENNOTIA.Client.F88
 				StoreTypes type = keyValuePair.Key;
 				F88BaseStoreController controller = keyValuePair.Value;
 
-				// Skip if controller isn't contained in the timer dictionary
-				if(!m_StoreTimerToken.ContainsKey(type.ToString()))
+				// Skip if controller isn't contained in the timer dictionary or has another token
+				if(!m_StoreTimerToken.ContainsKey(type.ToString()) || m_StoreTimerToken[type.ToString()] != token)
 				{
 					continue;
 				}
