@@ -343,11 +343,13 @@ namespace RENNOTIA.Client.F88.Services
                     return;
                 }
 
-                GoToSlot(_goToSlotData.SlotID, _goToSlotData.Origin, _goToSlotData.ImpressionId, _goToSlotData.AdditionEventPairs);
+                var goToSlotData = _goToSlotData;
 
-                // Cleared after the call; if GoToSlot deferred again, it has already stored a new
-                // GoToSlotData, which is then discarded here.
+                // Cleared before the call; if GoToSlot defers again, it stores a new GoToSlotData
+                // that is kept for the next submitted spin.
                 _goToSlotData = null;
+
+                GoToSlot(goToSlotData.SlotID, goToSlotData.Origin, goToSlotData.ImpressionId, goToSlotData.AdditionEventPairs);
             }
         }
 
