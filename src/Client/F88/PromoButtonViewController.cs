@@ -33,6 +33,12 @@ namespace RENNOTIA.Client.F88
             // Removes the icon listener in case setupPromoButton added it and no update has
             // arrived yet.
             Client.Remove<F88SlotFeatureManager.FeatureSlotIconUpdate>(UpdateFeatureSlotIcon);
+            // The timer outlives this button, so its callbacks are taken off it.
+            if (!string.IsNullOrEmpty(Client.SlotFeatureManager.TimerToken))
+            {
+                Client.TimerManager.UnregisterTimer(Client.SlotFeatureManager.TimerToken, onTimerUpdate);
+                Client.TimerManager.UnregisterTimer(Client.SlotFeatureManager.TimerToken, onTimerKillSignal);
+            }
         }
 
         public void ToggleInput(bool toggle) { /* Not Used */ }

@@ -122,9 +122,10 @@ namespace RENNOTIA.Client.F88.SlotEvents
         /// </summary>
         void OnDestroy()
         {
-            // OnDestroy only unregisters the model handlers; any registered timer stays
-            // registered.
+            // OnDestroy unregisters the model handlers and the current event's timer.
             UnregisterEventHandlers();
+            if (_currentSlotEventData != null)
+                Client.TimerManager.UnregisterTimer(_currentSlotEventData.TimerToken, UpdateTimerText);
         }
 
         /// <summary>
