@@ -87,7 +87,10 @@ public class F88HourlyBonusManager : BaseManager {
 
 		if (HourlyBonusData.BoostData != null) {
 			// A new token is created on every payload with boost data and replaces the stored one
-			// without stopping the earlier timer.
+			// after stopping the earlier timer.
+			if (!string.IsNullOrEmpty(TimerToken)) {
+				Client.TimerManager.StopTimer(TimerToken);
+			}
 			TimerToken = Client.TimerManager.CreateTimer(DateTime.UtcNow + TimeSpan.FromSeconds(HourlyBonusData.BoostData.SecondsLeft), eTimeFormatType.HoursMinutesSecondsPadded, null, onTimerKillSignal);
 			Client.TimerManager.StartTimer(TimerToken);
 			EnableBoost(HourlyBonusData.BoostData);
@@ -116,7 +119,10 @@ public class F88HourlyBonusManager : BaseManager {
 	}
 
 	private void onTimerKillSignal(string token) {
-		// Stops the stored token, not the token passed in, so it acts on the latest timer.
+		// Acts only when the signal comes from the latest stored timer.
+		if (token != TimerToken) {
+			return;
+		}
 		Client.TimerManager.StopTimer(TimerToken);
 		DisableBoost();
 	}
