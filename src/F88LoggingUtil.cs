@@ -44,6 +44,7 @@ public static class F88LoggingUtil
       {
         return;
       }
+      _isLoggingEnabled = flag;
       PlayerPrefs.SetInt(KEY_LOGGING_ENABLED_FLAG, flag);
       PlayerPrefs.Save();
     }
