@@ -153,9 +153,8 @@ public class F88XpBoostManager : BaseManager
 
     private void OnSlotLoadCompleted(SlotGameState.LoadCompleted eventData)
     {
-        // Dereferences XpBoostData.Boost without a null check; the data reset by clear-data must
-        // keep Boost set before a slot loads.
-        if (XpBoostData.IsTutorial && F88PlayerPrefs.GetInt(HAS_SEEN_XP_BOOST_TUTORIAL, 0) != 1 && XpBoostData.Boost.GamesBoostDictionary.ContainsKey(eventData.State.SlotData.ID))
+        // Starts the tutorial only when the loaded slot has a boost entry; Boost may be null.
+        if (XpBoostData.IsTutorial && F88PlayerPrefs.GetInt(HAS_SEEN_XP_BOOST_TUTORIAL, 0) != 1 && HasXpBoostData(eventData.State.SlotData.ID))
         {
             beginTutorial();
         }
