@@ -332,10 +332,8 @@ namespace RENNOTIA.Foundation
             // We need to create a new asset pool.
             AssetPool retPool = new AssetPool(FindIAsset(assetName), 1);
 
-            // Add it to the poolDictionary if it isn't there.
-            if (!assetPoolDictionary.ContainsKey(assetName)) {
-                assetPoolDictionary.Add(assetName, retPool);
-            }
+            // Store it in the poolDictionary, replacing any pool FindIAsset built under this name.
+            assetPoolDictionary[assetName] = retPool;
 
             return retPool;
         } // END GetAssetPool
