@@ -31,8 +31,10 @@ namespace RENNOTIA.Foundation
 			else
 			{
 			    // Bit 63 and bit 31 are masked off so each half fits a non-negative int. A half of
-			    // 0 still throws in Seed.
-			    seed = new Seed((int) ((l & 0x7FFFFFFF00000000) >> 32), (int) (l & 0x000000007FFFFFFF));
+			    // 0 would throw in Seed, so the default is used instead.
+			    int nHigh = (int) ((l & 0x7FFFFFFF00000000) >> 32);
+			    int nLow = (int) (l & 0x000000007FFFFFFF);
+			    seed = (nHigh == 0 || nLow == 0) ? Seed.DEFAULT : new Seed(nHigh, nLow);
 			}
 			return seed;
 		}

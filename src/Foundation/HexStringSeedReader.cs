@@ -27,7 +27,9 @@ namespace RENNOTIA.Foundation
 			}
 			else
 			{
-				seed = new Seed((int) ((l & 0x7FFFFFFF00000000) >> 32), (int) (l & 0x000000007FFFFFFF));
+				int nHigh = (int) ((l & 0x7FFFFFFF00000000) >> 32);
+				int nLow = (int) (l & 0x000000007FFFFFFF);
+				seed = (nHigh == 0 || nLow == 0) ? Seed.DEFAULT : new Seed(nHigh, nLow);
 			}
 			return seed;
 		}
