@@ -384,9 +384,6 @@ namespace RENNOTIA.Foundation
                             }
                         }
 
-                        // Besides the first free slot found above, bonus i is also written at slot
-                        // i, which can overwrite a restricted seed placed there.
-                        sortedStrips[i] = iBonusSymbols[i];
                     }
                 }
             } 
