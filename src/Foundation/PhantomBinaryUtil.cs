@@ -26,9 +26,9 @@ namespace RENNOTIA.Foundation
 
         public static bool IsValidTag( byte[] bytes )
         {
-            // Requires more than three bytes, so a bare three-byte tag with nothing after it does
-            // not count as valid.
-            return bytes != null && bytes.Length > TAG_SIZE_IN_BYTES && bytes[0] == S_BYTE && bytes[1] == G_BYTE;
+            // Requires at least three bytes, so a bare three-byte tag with nothing after it
+            // counts as valid.
+            return bytes != null && bytes.Length >= TAG_SIZE_IN_BYTES && bytes[0] == S_BYTE && bytes[1] == G_BYTE;
         }
 
         public static bool IsValidTag( byte[] bytes, BinaryFileType type )
@@ -59,7 +59,7 @@ namespace RENNOTIA.Foundation
         {
             // Consumes exactly three bytes, whatever they contain.
             byte[] bytes = reader.ReadBytes( TAG_SIZE_IN_BYTES );
-            if ( IsValidTag( bytes, type ) )
+            if ( !IsValidTag( bytes, type ) )
             {
                 throw new FileLoadException( string.Format( "Invalid file tag found \"{0}\", requires \"{1}\".", bytes, GetTag( type ) ) );
             }
