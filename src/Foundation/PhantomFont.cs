@@ -148,7 +148,7 @@ namespace RENNOTIA.Foundation
 
             int total = 0;
 
-            while (curChar < len)
+            while (curChar < len && linesLeft > 0)
             {
                 var curGlyph = this[text[curChar]];
                 // Spaces and newlines are left out of the visible character count.
@@ -329,7 +329,7 @@ namespace RENNOTIA.Foundation
             var uv = new Rect(
                 i * uniformCellSize.x / TextureScale.x,
                 row * uniformCellSize.y / TextureScale.y,
-                size.x / TextureScale.x,
+                width / TextureScale.x,
                 uniformCellSize.y / TextureScale.y);
 
             this[letter] = new Glyph(letter, uv, size, Vector2.zero, width, false);
