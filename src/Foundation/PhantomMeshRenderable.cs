@@ -49,7 +49,7 @@ namespace RENNOTIA.Foundation
                     // Only an alpha change forces a new material, because the material lookup
                     // takes the colour and opacity can change blending; RGB-only changes go
                     // through the property block.
-                    Rebatch = (m_color.a != value.a);
+                    Rebatch |= (m_color.a != value.a);
                     m_color = value;
                     m_propBlock.SetColor("_Color", Color);
                 }
