@@ -95,7 +95,7 @@ namespace RENNOTIA.Foundation
                 return;
             }
             // Buffers are reallocated only when they are too small; with fewer quads the tail
-            // keeps old data, but it is not referenced by the triangles written below.
+            // keeps old data, and its triangle indices are zeroed below so it draws nothing.
             if (NeedToRebuild())
             {
                 Mesh.Clear();
@@ -134,6 +134,7 @@ namespace RENNOTIA.Foundation
                 triangleData[triangleOffset + 4] = i + 2;
                 triangleData[triangleOffset + 5] = i + 3;
             }
+            System.Array.Clear(triangleData, VertexPoints.Length * 6, triangleData.Length - VertexPoints.Length * 6);
             Mesh.vertices = vertexData;
             Mesh.uv = uvData;
             Mesh.triangles = triangleData;
@@ -181,7 +182,7 @@ namespace RENNOTIA.Foundation
                 uvList[i][2] = new Vector2(uvrect.x + uvrect.width, 1 - uvrect.y);
                 uvList[i][3] = new Vector2(uvrect.x + uvrect.width, 1 - uvrect.y - uvrect.height);
             }
-            var mesh = CreateQuadArrayMeshRenderable(name, texture, quads, uvList, color, screenSize);
+            var mesh = CreateQuadArrayMeshRenderable(name, texture, quads, uvList, color, screenSize, center);
             return mesh;
         }
 
