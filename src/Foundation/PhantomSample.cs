@@ -607,7 +607,7 @@ namespace RENNOTIA.Foundation
             _bFadingIn = false;
             _fFadeOutDuration = fadeOutDuration;
             _fFadeOutStartTime = PhantomUtil.PhantomGetTimeMS();
-            _fOriginalFadeOutVolume = (startingVol == -1) ? GetVolume() : startingVol;
+            _fOriginalFadeOutVolume = (startingVol == -1) ? _currentVolume : startingVol;
             _iAfterFadeOutFlags = dwFinishFadeFlags;
         }
 
