@@ -2767,8 +2767,13 @@ namespace RENNOTIA.Foundation
                 retSprite.AddComponent(component.Clone(this));
             }
 
-            // The render transform is copied, and the modifier is deep-copied when present.
+            // The base and render transforms and the position are copied, and the modifier is deep-copied when present.
+            m_BaseRenderTransform.CopyTo(retSprite.m_BaseRenderTransform);
             m_RenderTransform.CopyTo(retSprite.m_RenderTransform);
+            retSprite.m_iBaseXPos = this.m_iBaseXPos;
+            retSprite.m_iBaseYPos = this.m_iBaseYPos;
+            retSprite.m_iXPos = this.m_iXPos;
+            retSprite.m_iYPos = this.m_iYPos;
             if (m_ModifierRenderTransform != null)
             {
                 retSprite.m_ModifierRenderTransform = new RenderTransform();
