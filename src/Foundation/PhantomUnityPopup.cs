@@ -75,6 +75,7 @@ namespace RENNOTIA.Foundation {
 		/// </summary>
 		public void Popup() {
 			m_state = PopupReponse.Waiting;
+			m_oldState = m_state;
 			m_visible = true;
 		}
 
@@ -109,12 +110,13 @@ namespace RENNOTIA.Foundation {
 			bool caughtButtonPressStateChange = false;
 			newState = PopupReponse.Invalid;
 
-			// A state change is reported once; resetting to Idle makes the old state Okay, so the
-			// next poll reports Idle too before going quiet.
+			// A state change is reported once; both states are reset to Idle so later polls
+			// stay quiet.
 			if( m_state != m_oldState ) {
 				caughtButtonPressStateChange = true;
 				newState = m_state;
-				ChangeState( PopupReponse.Idle );
+				m_state = PopupReponse.Idle;
+				m_oldState = m_state;
 			}
 			return caughtButtonPressStateChange;
 		}
