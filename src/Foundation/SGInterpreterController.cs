@@ -82,7 +82,7 @@ namespace RENNOTIA.Foundation
 
 			// Setting this to zero ends the Simulate loop after the current spin. The busy wait
 			// then blocks until the thread exits, so the report includes the final totals.
-			SpinCount = 0;
+			Interlocked.Exchange(ref SpinCount, 0);
 
 			while(_thread_Simulation.IsAlive)
 			{}
@@ -227,7 +227,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		private void Simulate()
 		{
-			while(SpinCount-- > 0)
+			while(Interlocked.Decrement(ref SpinCount) >= 0)
 			{
 				_lTotalCreditsBet += _lTotalBet;
 				_iTotalSpins++;
