@@ -19,22 +19,21 @@ namespace RENNOTIA.Foundation.Slot
 
 
 		/// <summary>
-		/// These getters read the entry at m_iRowID, which GetNext has already moved one past the
-		/// current symbol; after the last symbol they index past the end of the array.
+		/// These getters read the current symbol, the entry that GetNext last returned.
 		/// </summary>
 		public int iSetID
 		{
-			get { return m_pSymbolInfos[m_iRowID].iSetID; }
+			get { return m_targetInfo.iSetID; }
 		}
 
 		public int iReelID
 		{
-			get { return m_pSymbolInfos[m_iRowID].iReelID; }
+			get { return m_targetInfo.iReelID; }
 		}
 
 		public int iSubReelID
 		{
-			get { return m_pSymbolInfos[m_iRowID].iSubReelID; }
+			get { return m_targetInfo.iSubReelID; }
 		}
 
 		public int iRowID
@@ -44,7 +43,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		public int iSymbolID
 		{
-			get { return m_pSymbolInfos[m_iRowID].iSymbolID; }
+			get { return m_targetInfo.iSymbolID; }
 		}
 
 		/// <summary>
@@ -82,24 +81,23 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The row number is taken as one-based; after the decrement, index 0 is rejected by the
-		/// &gt; 0 test, so the first symbol can only be despawned through FilterCurrentSymbol.
+		/// The row number is taken as one-based and decremented to an array index.
 		/// </summary>
 		public void FilterTargetSymbol(int iRowID)
 		{
 			--iRowID;
-			if (iRowID > 0 && iRowID < m_infoLength)
+			if (iRowID >= 0 && iRowID < m_infoLength)
 			{
 				m_collectableManager.OnSymbolDeSpawn(m_pSymbolInfos[iRowID]);
 			}
 		}
 
 		/// <summary>
-		/// Reading element 0 throws on an empty array, so Setup needs at least one symbol.
+		/// Element 0 is read only when the array is not empty.
 		/// </summary>
 		private void Reset()
 		{
-			m_targetInfo = m_pSymbolInfos[0];
+			m_targetInfo = m_pSymbolInfos.Length > 0 ? m_pSymbolInfos[0] : null;
 			m_iRowID = 0;
 			m_infoLength = m_pSymbolInfos.Length;
 			m_targetInfo = null;
