@@ -441,8 +441,13 @@ namespace RENNOTIA.Foundation.Slot
          // cheat these for our next result
          SlotEventDispatcher.Broadcast( new SlotEventSetCheatForNextSpin( cheatListIndex ) );
 
-         // The log reads indexes 0 through 4, so this assumes at least five reels.
-         PhantomLog.Debug( "Set Reels for Symbol: " + symbol + ", reels: 0:" + cheatListIndex[ 0 ] + ",  1:" + cheatListIndex[ 1 ] + ",  2:" + cheatListIndex[ 2 ] + ",  3:" + cheatListIndex[ 3 ] + ",  4:" + cheatListIndex[ 4 ] );
+         // The log reads every index in the array, one per reel.
+         string strReels = "";
+         for ( int i = 0; i < cheatListIndex.Length; i++ )
+         {
+            strReels += ( ( i == 0 ) ? " " : ",  " ) + i + ":" + cheatListIndex[ i ];
+         }
+         PhantomLog.Debug( "Set Reels for Symbol: " + symbol + ", reels:" + strReels );
 
          // tell system to spin                  
          SlotEventDispatcher.Broadcast( new SlotEventRequestRepeatBetExternal() );
