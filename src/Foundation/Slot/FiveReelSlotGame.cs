@@ -551,30 +551,30 @@ namespace RENNOTIA.Foundation.Slot
 				
 				PhantomColor[] newPaylineColors = new PhantomColor[m_iNumberOfPaylines];	
 				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0xA6) / 255.0f,unchecked((float)0x08) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x64) / 255.0f,unchecked((float)0x23) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x22) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x00) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFA) / 255.0f,unchecked((float)0xF6) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFA) / 255.0f,unchecked((float)0x64) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xF6) / 255.0f,unchecked((float)0xA6) / 255.0f,unchecked((float)0x20) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xDC) / 255.0f,unchecked((float)0x15) / 255.0f,unchecked((float)0x05) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xDB) / 255.0f,unchecked((float)0xE6) / 255.0f,unchecked((float)0x25) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xA1) / 255.0f,unchecked((float)0x00) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xD2) / 255.0f,unchecked((float)0xE6) / 255.0f,unchecked((float)0x11) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xE1) / 255.0f,unchecked((float)0x7D) / 255.0f,unchecked((float)0x23) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xE8) / 255.0f,unchecked((float)0xB2) / 255.0f,unchecked((float)0x0E) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xE8) / 255.0f,unchecked((float)0x5C) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0xDA) / 255.0f,unchecked((float)0x0A) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0x4A) / 255.0f,unchecked((float)0xFA) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xC3) / 255.0f,unchecked((float)0x36) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xBD) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x1A) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x06) / 255.0f,unchecked((float)0xAD) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xEF) / 255.0f,unchecked((float)0x01) / 255.0f,unchecked((float)0xA5) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0x7A) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0x83) / 255.0f,unchecked((float)0xFC) / 255.0f,unchecked((float)0x47) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x32) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0x1F) / 255.0f,unchecked((float)0xD8) / 255.0f,unchecked((float)0xE2) / 255.0f, 1.0f);
-				newPaylineColors[0]  = new PhantomColor(unchecked((float)0x16) / 255.0f,unchecked((float)0x65) / 255.0f,unchecked((float)0xEB) / 255.0f, 1.0f);
+				newPaylineColors[1]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x64) / 255.0f,unchecked((float)0x23) / 255.0f, 1.0f);
+				newPaylineColors[2]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x22) / 255.0f, 1.0f);
+				newPaylineColors[3]  = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x00) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[4]  = new PhantomColor(unchecked((float)0xFA) / 255.0f,unchecked((float)0xF6) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[5]  = new PhantomColor(unchecked((float)0xFA) / 255.0f,unchecked((float)0x64) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[6]  = new PhantomColor(unchecked((float)0xF6) / 255.0f,unchecked((float)0xA6) / 255.0f,unchecked((float)0x20) / 255.0f, 1.0f);
+				newPaylineColors[7]  = new PhantomColor(unchecked((float)0xDC) / 255.0f,unchecked((float)0x15) / 255.0f,unchecked((float)0x05) / 255.0f, 1.0f);
+				newPaylineColors[8]  = new PhantomColor(unchecked((float)0xDB) / 255.0f,unchecked((float)0xE6) / 255.0f,unchecked((float)0x25) / 255.0f, 1.0f);
+				newPaylineColors[9]  = new PhantomColor(unchecked((float)0xA1) / 255.0f,unchecked((float)0x00) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[10] = new PhantomColor(unchecked((float)0xD2) / 255.0f,unchecked((float)0xE6) / 255.0f,unchecked((float)0x11) / 255.0f, 1.0f);
+				newPaylineColors[11] = new PhantomColor(unchecked((float)0xE1) / 255.0f,unchecked((float)0x7D) / 255.0f,unchecked((float)0x23) / 255.0f, 1.0f);
+				newPaylineColors[12] = new PhantomColor(unchecked((float)0xE8) / 255.0f,unchecked((float)0xB2) / 255.0f,unchecked((float)0x0E) / 255.0f, 1.0f);
+				newPaylineColors[13] = new PhantomColor(unchecked((float)0xE8) / 255.0f,unchecked((float)0x5C) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[14] = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0xDA) / 255.0f,unchecked((float)0x0A) / 255.0f, 1.0f);
+				newPaylineColors[15] = new PhantomColor(unchecked((float)0x4A) / 255.0f,unchecked((float)0xFA) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
+				newPaylineColors[16] = new PhantomColor(unchecked((float)0xC3) / 255.0f,unchecked((float)0x36) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
+				newPaylineColors[17] = new PhantomColor(unchecked((float)0xBD) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x1A) / 255.0f, 1.0f);
+				newPaylineColors[18] = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x06) / 255.0f,unchecked((float)0xAD) / 255.0f, 1.0f);
+				newPaylineColors[19] = new PhantomColor(unchecked((float)0xEF) / 255.0f,unchecked((float)0x01) / 255.0f,unchecked((float)0xA5) / 255.0f, 1.0f);
+				newPaylineColors[20] = new PhantomColor(unchecked((float)0x7A) / 255.0f,unchecked((float)0xFF) / 255.0f,unchecked((float)0x00) / 255.0f, 1.0f);
+				newPaylineColors[21] = new PhantomColor(unchecked((float)0x83) / 255.0f,unchecked((float)0xFC) / 255.0f,unchecked((float)0x47) / 255.0f, 1.0f);
+				newPaylineColors[22] = new PhantomColor(unchecked((float)0xFF) / 255.0f,unchecked((float)0x32) / 255.0f,unchecked((float)0xFF) / 255.0f, 1.0f);
+				newPaylineColors[23] = new PhantomColor(unchecked((float)0x1F) / 255.0f,unchecked((float)0xD8) / 255.0f,unchecked((float)0xE2) / 255.0f, 1.0f);
+				newPaylineColors[24] = new PhantomColor(unchecked((float)0x16) / 255.0f,unchecked((float)0x65) / 255.0f,unchecked((float)0xEB) / 255.0f, 1.0f);
 
 				SlotUtilityFunctions.SetCustomClassicPaylineColors(newPaylineColors); 
 			}
@@ -4124,15 +4124,15 @@ namespace RENNOTIA.Foundation.Slot
 					}
 				}
 				else if(bCheckScatteredLines && currentWinningLines[i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS) {
-					for(i = 0; !bFoundWinningPayline && i < m_iNumberOfReels; i++)
+					for(int r = 0; !bFoundWinningPayline && r < m_iNumberOfReels; r++)
 					{
 						for(int j = 1; !bFoundWinningPayline && j < SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1; j++)
 						{
 							for(int k = 0; !bFoundWinningPayline && k < currentWinningLines[i].GetWinningSymbolTypeCount(); k++)
 							{
-								if(currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex (i, j))
+								if(currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex (r, j))
 								{
-									if(i == reel && j == row) {
+									if(r == reel && j == row) {
 										bFoundWinningPayline = true;
 									}
 								}
