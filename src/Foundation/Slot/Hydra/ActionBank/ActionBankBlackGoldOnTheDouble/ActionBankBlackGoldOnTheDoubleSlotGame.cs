@@ -173,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			symbols_Main[9].SetWildBehavior(false, false);
 			symbols_Main[9].SetRenderBehavior(true, true);
 			symbols_Main[10].SetWildBehavior(true, false);
-			symbols_Main[9].SetWildBehavior(true, false);
+			symbols_Main[11].SetWildBehavior(true, false);
 
 			symbols_Main[5].AddAnyPaySymbol(4);
 			symbols_Main[5].AddAnyPaySymbol(3);
