@@ -78,8 +78,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             this.module_OnEnable.Reset();
             this.module_OnInteract.Reset();
 
-            // Once false, Update returns early, so the disable module itself is not advanced by
-            // this popup's Update.
+            // Once false, Update advances only the disable module.
             this.bIsEnabled = false;
         }
 
@@ -114,10 +113,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// </summary>
         public void Update()
         {
-            // Nothing is advanced or clickable while disabled, including mouseover tracking on the
-            // buttons.
+            // Only the disable module is advanced while disabled; nothing is clickable, including
+            // mouseover tracking on the buttons.
             if (!this.bIsEnabled)
             {
+                this.UpdateModule(this.module_OnDisable);
                 return;
             }
 
