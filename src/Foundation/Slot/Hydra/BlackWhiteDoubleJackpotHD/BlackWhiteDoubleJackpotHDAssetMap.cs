@@ -126,22 +126,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlackWhiteDoubleJackpotHD
             pAnimTileMap_Main[6] = new AnimatingTileMap(pTileMap_BlankSymbol, null, 0, 0, 0, 16.0f, false, 0.0f, 0, 0);//BlankSymbol
 
 
-            // Every sample is loaded as looping; anything that should play once must be stopped by
-            // its caller.
+            // Short one-shot effects play once; the other samples are loaded as looping and must be
+            // stopped by their caller.
             pSample_AlarmBell = GetPhantomSample("AlarmBell", loop: true);
 			pSample_Anticipation_generic = GetPhantomSample("Anticipation_generic", loop: true);
 			pSample_B7SizzlingCreditRack = GetPhantomSample("B7SizzlingCreditRack", loop: true);
 			pSample_bonus_times_short = GetPhantomSample("bonus_times_short", loop: true);
-			pSample_bt_short_fadein = GetPhantomSample("bt_short_fadein", loop: true);
-			pSample_bt_short_fadeout = GetPhantomSample("bt_short_fadeout", loop: true);
-			pSample_button_boit = GetPhantomSample("button_boit", loop: true);
-			pSample_coinin = GetPhantomSample("coinin", loop: true);
+			pSample_bt_short_fadein = GetPhantomSample("bt_short_fadein", loop: false);
+			pSample_bt_short_fadeout = GetPhantomSample("bt_short_fadeout", loop: false);
+			pSample_button_boit = GetPhantomSample("button_boit", loop: false);
+			pSample_coinin = GetPhantomSample("coinin", loop: false);
 			pSample_credit = GetPhantomSample("credit", loop: true);
-			pSample_credit_end = GetPhantomSample("credit_end", loop: true);
+			pSample_credit_end = GetPhantomSample("credit_end", loop: false);
 			pSample_credit_rack_2500_ms = GetPhantomSample("credit_rack_2500_ms", loop: true);
-			pSample_D7_LastReelStop_02 = GetPhantomSample("D7_LastReelStop_02", loop: true);
+			pSample_D7_LastReelStop_02 = GetPhantomSample("D7_LastReelStop_02", loop: false);
 			pSample_DJBW_Intro = GetPhantomSample("DJBW_Intro", loop: true);
-			pSample_EH_Nudge_01 = GetPhantomSample("EH_Nudge_01", loop: true);
+			pSample_EH_Nudge_01 = GetPhantomSample("EH_Nudge_01", loop: false);
 			pSample_FireAnticipation01 = GetPhantomSample("FireAnticipation01", loop: true);
 			pSample_FireAnticipation02 = GetPhantomSample("FireAnticipation02", loop: true);
 			pSample_FireAnticipationSpin = GetPhantomSample("FireAnticipationSpin", loop: true);
@@ -153,9 +153,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlackWhiteDoubleJackpotHD
 			pSample_reelspin2 = GetPhantomSample("reelspin2", loop: true);
 			pSample_reelspin3 = GetPhantomSample("reelspin3", loop: true);
 			pSample_reelspin4 = GetPhantomSample("reelspin4", loop: true);
-			pSample_ReelStop2 = GetPhantomSample("ReelStop2", loop: true);
-			pSample_select = GetPhantomSample("select", loop: true);
-			pSample_start = GetPhantomSample("start", loop: true);
+			pSample_ReelStop2 = GetPhantomSample("ReelStop2", loop: false);
+			pSample_select = GetPhantomSample("select", loop: false);
+			pSample_start = GetPhantomSample("start", loop: false);
 
             // Four spin sounds are grouped here, which is one more than the three reels.
             pSamples_ReelSpin = new PhantomSample[4];
