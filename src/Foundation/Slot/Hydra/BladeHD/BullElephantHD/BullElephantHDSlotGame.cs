@@ -1464,8 +1464,7 @@ public class BullElephantHDSlotGame : HydraBladeSlotGameHD
 	}
 
 	/// <summary>
-	/// Sums the x of all six reel rects and the widths of all six. The result depends on the
-	/// coordinate data and is used as the clip for landing animations.
+	/// Bounding box of all six reel rects, used as the clip for landing animations.
 	/// </summary>
 	private PhantomRect GetClipRectForAllReelRect()
 	{
@@ -1482,7 +1481,7 @@ public class BullElephantHDSlotGame : HydraBladeSlotGameHD
 						pAssetMap_BullElephantHD.coordLoader.GetRect(46).w +
 						pAssetMap_BullElephantHD.coordLoader.GetRect(45).w);
 
-		return pReelRect;
+		return GetRectForAllReels(iNumberOfReels);
 	}
 
 	private PhantomRect GetReelFrameDrawRect()
