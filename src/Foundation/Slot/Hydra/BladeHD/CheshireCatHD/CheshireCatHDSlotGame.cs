@@ -1053,8 +1053,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
             }
         }
         /// <summary>
-        /// 3, 4 or 5 bonus symbols award 5, 10 or 20 spins. Any other count gives 0, including
-        /// counts above 5, since one reel can hold several bonus symbols.
+        /// 3, 4 or 5 bonus symbols award 5, 10 or 20 spins. Counts above 5, possible since one
+        /// reel can hold several bonus symbols, also award 20. Any lower count gives 0.
         /// </summary>
         protected override int GetNumberOfFreeSpinsAwarded()
         {
@@ -1067,7 +1067,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
             {
                 return 10;
             }
-            else if (bonusSymbolCount == 5)
+            else if (bonusSymbolCount >= 5)
             {
                 return 20;
             }
@@ -1399,6 +1399,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
             float fSetReelTimer = (iNumOfArray == 1) ? 300.0f : 700.0f;
             if (sprite_FSUpdateTimer.ActionsComplete())
             {
+                // Sets are activated here, before any reveal runs, so each reveal finds an active
+                // hidden set to show.
+                ActivateReelSet(iNumOfArray);
                 for (int i = 0; i < iNumOfArray; ++i)
                 {
                     if (!bInstaSpinsEnabled)
@@ -1413,9 +1416,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
                 }
                 pSprite_SparkWheel.StopAnimation();
                 assetMap_CC.pSample_CheshireMusicIntroLoop.Stop();
-                // Sets are activated here, after the reveal timers start but before they fire, so
-                // each timer finds an active hidden set to show.
-                ActivateReelSet(iNumOfArray);
                 CheckPayoutStatus();
             }
         }
