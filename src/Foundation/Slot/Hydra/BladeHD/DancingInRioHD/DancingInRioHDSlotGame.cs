@@ -1618,6 +1618,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
 
             this.DIR_Jackpot.Draw();
 
+            this.pSprite_TransitionFSBack.Update();
+            this.pSprite_TransitionFSBack.Draw();
+
             this.pSprite_TransitionFS.Update();
             this.pSprite_TransitionFS.Draw();
 
