@@ -70,10 +70,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
 		public const int SUBSTATE_PICTURE_OR_MIXED_PAY_WAIT = 7;
 		public const int SUBSTATE_PICTURE_OR_MIXED_PAY_START = 8;
 		/// <summary>
-		/// DONE has the same value as START, so a switch on substates cannot hold both cases, and
-		/// an equality check on one also matches the other.
+		/// DONE has its own value, distinct from START, so a switch on substates can hold both cases,
+		/// and an equality check on one does not match the other.
 		/// </summary>
-		public const int SUBSTATE_PICTURE_OR_MIXED_PAY_DONE = 8;
+		public const int SUBSTATE_PICTURE_OR_MIXED_PAY_DONE = 9;
 
 		// --- Bonus Pays ---//
 		public const int PICTURE_DRAGON_ORANGE = 0;
