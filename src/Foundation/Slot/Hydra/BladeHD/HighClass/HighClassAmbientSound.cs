@@ -86,6 +86,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.HighClass
                     pAmbientSoundController.ClearActionsQueue();
                     pAmbientSoundController.QueueFadeFromCurrent(timestamp,
                         1.0f, fFadeInDuration);
+                    fFadeOutTimestamp = timestamp + fPlayDurationBeforeFadeOut;
                     iCurrentState = _STATE_FADE_IN;
                     break;
                 }

@@ -126,9 +126,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRichesFortuneAge
 					// Clears the pending fade-out first so the fade-in starts from the current
 					// level and doesn't fight it.
 					pAmbientSoundController.ClearActionsQueue();
-					// This path leaves the fade-out deadline as it was, so it may already be past
-					// once the fade-in ends.
 					pAmbientSoundController.QueueFadeFromCurrent(currentTimestamp, 1.0f, fFadeInDuration);
+					fFadeOutTimestamp = currentTimestamp + fPlayDurationBeforeFadeOut;
 					iCurrentState = _STATE_FADE_IN;
 					break;
 
