@@ -41,10 +41,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.HighClass
 
 		protected override float GetCountupDuration( long betAmount, long totalWinAmount )
 		{
-			// The base call runs for its side effects; its return value is replaced by the table
-			// below.
-			base.GetCountupDuration( betAmount, totalWinAmount );
+			// The base call runs for its side effects; its return value is kept only for an instant
+			// countup, otherwise the table below replaces it.
+			bool bInstant = this.bShouldNextCountupBeInstant;
+			float baseTime = base.GetCountupDuration( betAmount, totalWinAmount );
 			if ( m_bDoingFreeSpins ) { pAssetMap.pSample_HighClass_FSMusicLoop2.Pause(); }
+			if ( bInstant )
+			{
+				iBangupIndex = 0;
+				return baseTime;
+			}
 
 			// Integer division, so 9.9 times the bet counts as 9; betAmount must be nonzero, and
 			// divide-by-zero checks are off.
