@@ -596,7 +596,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		
 		public void AddBigWinMeterBackgroundTextureAndCountupRect( PhantomTexture pBackground, PhantomRect pRectBigWin, PhantomRect pRectCountup )
 		{
-			pSprite_BigWinMeterBackground = new PhantomSprite();
+			pSprite_BigWinMeterBackground = new PhantomSprite(pBackground);
 			pSprite_BigWinMeterBackground.SetMidPosition(pRectBigWin.Center());
 			pSprite_BigWinMeterBackground.SetFadeLevel(0.0f);
 			
