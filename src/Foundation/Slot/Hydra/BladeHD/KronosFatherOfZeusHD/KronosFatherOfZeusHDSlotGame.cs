@@ -1197,11 +1197,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD {
         /// <param name="time">Time</param>
         private void CheckBonusGuaranteeAfterRespinFeature(float time) {
             // After a respin, if line wins plus jackpots are below one total bet, a line tops the
-            // win up. The top-up is the total bet minus the line wins. For example, a total bet of
-            // 40 with 15 in line wins adds 25.
+            // win up. The top-up is the total bet minus the line wins and jackpots. For example, a
+            // total bet of 40 with 15 in line wins and no jackpots adds 25.
             if (GetDummyTotalWinAmount() + GetJackpotWinAmount() < GetTotalBetAmount(true)) {
                 WinningLineInfo _line = new WinningLineInfo();
-                _line.creditsWon = GetTotalBetAmount(true) - GetDummyTotalWinAmount();
+                _line.creditsWon = GetTotalBetAmount(true) - GetDummyTotalWinAmount() - GetJackpotWinAmount();
                 _line.text = "Bonus Guarantee Pays: " + HydraUtil.GetFormattedNumberStringFromPennies(_line.creditsWon, true, (int)m_iBetPerLine >= 100, false, 1, ShowAsCash);
 
                 (pListReelSets.At(GetAppropriateReelSetId())).AddWinningLine(_line);
