@@ -1596,11 +1596,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.LavishLiving
 		{
 			PhantomRect allReelRect = pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_00));
 			
-			allReelRect.x += pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_01)).x
-				+ pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_02)).x
-				+ pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_03)).x
-				+ pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_04)).x
-				+ pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_05)).x;
+			allReelRect.x = Mathf.Min(allReelRect.x, pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_01)).x,
+				pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_02)).x,
+				pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_03)).x,
+				pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_04)).x,
+				pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_05)).x);
 
 			allReelRect.w += pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_01)).w
 				+ pAssetMap_BullElephantHD.coordLoader.GetRect((int)(LavishLivingAssetMap.Coords.FRM_XX_02)).w
