@@ -1508,7 +1508,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.LittleRedAndTheWolf
 		
 		private float HideInfotext(PhantomSprite pSprite, float fStartTime, int iInfotextIndex)
 		{
-			float fTime = _FLOAT0;
+			float fTime = fStartTime;
 			pSprite.ClearActionsQueue();
 			pSprite.QueueFade(fTime, 1, 0, 400.0f);
 			fTime += 400.0f;
