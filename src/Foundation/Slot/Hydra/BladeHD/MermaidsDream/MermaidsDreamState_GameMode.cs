@@ -329,16 +329,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			int symbolIndex, i;
 			PhantomArrayList<int> symbolIndices = GetSymbolIndicesFromPayline(payline);
 			
-			// numSymbolsToUse only decides whether the feature pays text is shown. It does not
-			// limit the loop.
+			// numSymbolsToUse decides whether the feature pays text is shown, and caps how many
+			// sprites the loop creates.
 			int numSymbolsToUse = UnityEngine.Mathf.Min (symbolIndices.Size(), pRects_WinningSymbolCoords.Size());
 
 			int reelNumberOfPrevSymbol = -1;
 			int j = 0; // counts one sprite per reel, separately from i, since several symbols of interest may share a reel
 			// Only consecutive entries on the same reel are collapsed into one sprite. The j-th
-			// sprite uses the j-th symbol index and the j-th slot rectangle, so both lists need at
-			// least as many entries as there are reel changes.
-			for (i=0; i<payline.symbolsOfInterest.Size();i++) {
+			// sprite uses the j-th symbol index and the j-th slot rectangle, so the loop stops
+			// once either list runs out.
+			for (i=0; i<payline.symbolsOfInterest.Size() && j<numSymbolsToUse;i++) {
 				if (reelNumberOfPrevSymbol != payline.symbolsOfInterest.At(i).reel) {
 
 					reelNumberOfPrevSymbol = payline.symbolsOfInterest.At(i).reel;

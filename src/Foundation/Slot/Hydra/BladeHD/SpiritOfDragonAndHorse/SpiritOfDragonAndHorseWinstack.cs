@@ -95,7 +95,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 			int num3 = 0;
 			// One sprite per distinct reel, so several symbols of interest on the same consecutive
 			// reel produce a single sprite.
-			for (int i = 0; i < payline.symbolsOfInterest.Size(); i++)
+			for (int i = 0; i < payline.symbolsOfInterest.Size() && num3 < num; i++)
 			{
 				if (num2 != payline.symbolsOfInterest.At(i).reel)
 				{
