@@ -179,11 +179,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 				    
                     //create void for symbol, if it has it
                     sprite = CreateVoidSprite(symbolBase);
-                    // Voids are added only when present, so this list can be shorter than the
-                    // clone list while Draw still indexes it by the clone index.
+                    // Symbols without a void get a null entry, so this list stays the same length
+                    // as the clone list that Draw indexes it by.
                     if (sprite != null)
                     {
                         pSprites_SymbolVoids.Add(sprite);
+                    }
+                    else
+                    {
+                        pSprites_SymbolVoids.Add(null);
                     }
                 }
             }
