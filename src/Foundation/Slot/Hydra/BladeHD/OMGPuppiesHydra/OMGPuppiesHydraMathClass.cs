@@ -228,7 +228,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 iIndex = 0;
                 for (; iIndex < arrReelStripForReelSet[iReelID].Length; ++iIndex) {
-                     if (arrReelStripForReelSet[iReelID][iIndex] == iDogType) { iReturnSetTo = iIndex -  1; break; }
+                     if (arrReelStripForReelSet[iReelID][iIndex] == iDogType) { iReturnSetTo = (iIndex - 1 + arrReelStripForReelSet[iReelID].Length) % arrReelStripForReelSet[iReelID].Length; break; }
                 }
             }
             return iReturnSetTo;
