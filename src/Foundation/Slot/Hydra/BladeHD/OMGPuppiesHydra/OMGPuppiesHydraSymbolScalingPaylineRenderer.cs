@@ -111,9 +111,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
                     // Create symbol void, (used for simulating the removal of symbols from the backer so they don't render behind the clones).
                     pSprite = CreateVoidSprite(pBaseSymbol);
-                    // A void sprite is kept only when one is made, so Draw checks it for null
-                    // instead of counting on one per clone.
-                    if (pSprite != null) pSprites_SymbolVoids.Add(pSprite);
+                    // One entry is kept per clone, null when no void sprite is made, so Draw
+                    // checks it for null.
+                    pSprites_SymbolVoids.Add(pSprite);
                 }
             }
 
