@@ -742,6 +742,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
         /// </summary>
         void EnableBonusSymbolLayers(HydraSymbol symbol, PhantomSprite bonusHit, int bonusAddFSType)
         {
+            for (int layer = 48; layer <= 56; layer++)
+            {
+                symbol.GetAECompSymbolAnimations()[0].GetAEComp().SetLayerDisabled(layer, true);
+            }
+
             if (bonusAddFSType > 0)
             {
                 symbol.GetAECompSymbolAnimations()[0].GetAEComp().SetLayerDisabled(48, false);

@@ -600,6 +600,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD
 			// type 0 is no additional FS, and we just don't need to enable any layers
 			// type 1 is variation 1 and we need to enable layer 25, 26 on symbol and 11,12 on bonusHit
 			// type 2,3 are similar
+			for (int layer = 19; layer <= 26; layer++)
+			{
+				symbol.GetAECompSymbolAnimations().At(0).GetAEComp().SetLayerDisabled(layer, true);
+			}
+
 			switch (bonusAddFSType)
 			{
 				case 0:
