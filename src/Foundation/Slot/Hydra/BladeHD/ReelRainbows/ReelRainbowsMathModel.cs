@@ -50,7 +50,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		            pFSReelStops[iReel] = base.GetNextReelStop(iReelSetId, iReel);
 		            // Store the stop for the right half so its call returns the same value without
 		            // drawing again.
-		            pFSReelStops[iReel + 1] = pFSReelStops[iReel];
+		            if (iReel + 1 < pFSReelStops.Length)
+		                pFSReelStops[iReel + 1] = pFSReelStops[iReel];
 		            return pFSReelStops[iReel];
 		        }
 		        else if (bFSReelInRainbowState[iReel] && IsFSRainbowReelLeftOrRight(iReel) == 1)
