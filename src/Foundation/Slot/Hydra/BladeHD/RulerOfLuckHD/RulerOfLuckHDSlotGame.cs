@@ -1415,6 +1415,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RulerOfLuckHD
 	        {
 		        pList_FSWildMultipliersToReval.At(i).SetFadeLevel (_FLOAT0);
 	        }
+	        pList_FSWildMultipliersToReval.Clear();
 	        
 	        CheckPayoutStatus();
         }
