@@ -263,7 +263,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
             pTexture_BGSymOutLine = GetPhantomTextureFromJSON("SymbolOutline");
             pTexture_FGSymOutLine = GetPhantomTextureFromJSON("FSSymbolOutline");
             pTexture_BGSymBlack = GetPhantomTextureFromJSON("SymbolBlack");
-            pTexture_FGSymBlack = GetPhantomTextureFromJSON("FSSymbolOutline");
+            pTexture_FGSymBlack = GetPhantomTextureFromJSON("FSSymbolBlack");
             pTexture_WinStackReelFrame = GetPhantomTextureFromJSON("MiniReelFrame");
             
             pTexture_WinStackFreeSpinsAwarded = GetPhantomTextureFromJSON("FreeSpinsAwarded");
