@@ -1279,6 +1279,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
                     // entry is scaled by the total bet, so with a total bet of 80 and index 1
                     // equal to 25, the white jackpot pays 2000.
                     int[] jackpotPrizeValueArray = (mathModel as SpiritOfDragonAndHorseMathModel).GetJackpotPrizeValueArray();
+                    jackpotWon = jackpotPrizeValueArray[0] != 0 || jackpotPrizeValueArray[1] != 0 || jackpotPrizeValueArray[2] != 0;
                     if (jackpotPrizeValueArray[1] != 0)
                     {
                         AddWhiteProgressiveBonusToQueue(theQueue, jackpotPrizeValueArray[1] * GetTotalBetAmount(false));
