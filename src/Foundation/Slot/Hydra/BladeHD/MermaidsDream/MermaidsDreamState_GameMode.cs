@@ -167,7 +167,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
         /// </summary>
         public static string GetMoneyStringFromPennies(long number, bool bAbbreviate, bool showDecimal, int significantDigitsAfterDecimal, long m_iBetPerLine)
         {
-            float dollars = (float)number;
+            double dollars = (double)number;
 
             string str = string.Empty;
             // Rounds to whole dollars with no separators, so the string length counts the dollar

@@ -14,7 +14,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 		/// </summary>
 		public static string GetMoneyStringFromPennies(long number, bool bAbbreviate, bool showDecimal, int significantDigitsAfterDecimal, long m_iBetPerLine)
 		{
-			float num = (float)number;
+			double num = (double)number;
 			string result = string.Empty;
 			// Whole dollars with no decimals; "#" rounds, so 1234567 pennies gives "12346".
 			result = (num / 100f).ToString("#");
