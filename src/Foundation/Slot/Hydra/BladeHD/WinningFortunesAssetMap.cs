@@ -709,10 +709,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
             for (int i = 0; i < pSet_Base.GetNumberOfReels(); i++)
             {
 
-                // This loop uses <= with + 1, so it reads one row past the range that
-                // PlayProgressiveSymbolAnimation and GetNumberOfSymbolsLanded read. Any match in
-                // that extra row is added to the line as well.
-                for (int j = 1; j <= pSet_Base.GetNumberOfVisibleRowsForReel(i) + 1; j++)
+                // This loop reads the same visible rows that PlayProgressiveSymbolAnimation and
+                // GetNumberOfSymbolsLanded read.
+                for (int j = 1; j < pSet_Base.GetNumberOfVisibleRowsForReel(i) + 1; j++)
                 {
                     HydraSymbol pTargetSymbol = pSet_Base.GetHydraSymbolImage(i, j);
                     if (pTargetSymbol.GetIndex() == iSymbolIndex)
