@@ -1080,7 +1080,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 			for (int reelID = 0; reelID < pListReelSets[1].GetNumberOfReels(); reelID++)
 			{
 				// A reel counts only while every earlier reel held a fish or bonus wild. Each
-				// matching symbol increments the count, so two on reel 0 let reel 1 be skipped.
+				// reel increments the count at most once, however many it holds.
 				if (reelID == iCount)
 				{
 					HydraSlotReel Reel = pListReelSets[1].GetReel(reelID);
@@ -1090,6 +1090,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 						if (Reel.slotSymbols[row].GetIndex() == 12 || Reel.slotSymbols[row].GetIndex() == 17)
 						{ // 12 Free Spins & Bonus symbols can be placed anywhere // Blue Fish too
 							iCount++;
+							break;
 						}
 					}
 				}
