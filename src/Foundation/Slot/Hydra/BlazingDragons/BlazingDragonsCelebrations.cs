@@ -119,7 +119,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		public void StopBangupsForGIG()
 		{
 			PhantomSample celebrationSample = GetCelebrationSample(iCurrentCelebrationLevel);
-			celebrationSample.Stop();
+			if (celebrationSample != null)
+				celebrationSample.Stop();
 		}
 
 		public override void StopCreditCounterLoop()
