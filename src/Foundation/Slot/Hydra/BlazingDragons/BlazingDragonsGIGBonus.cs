@@ -674,9 +674,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				if (hSlotReel.GetSymbolImageIndex(i) == iFSSymbol[index])
 				{
 					m_iFSSymbolOnReels++;
-					// _pSpriteFSBlink has three slots, created in Reset, so a fourth sighting
-					// before the counter resets would run past its end.
-					_pSpriteFSBlink[_iFSBlink++] = hSlotReel.GetReelSymbol(i).pSprite_Controller;
+					// _pSpriteFSBlink has three slots, created in Reset, so sightings beyond
+					// three before the counter resets are not stored.
+					if (_iFSBlink < _pSpriteFSBlink.Length)
+					{
+						_pSpriteFSBlink[_iFSBlink++] = hSlotReel.GetReelSymbol(i).pSprite_Controller;
+					}
 					HydraSymbol reelSymbol = hSlotReel.GetReelSymbol(i);
 					list_pSpriteFSBlink.Add(reelSymbol);
 					// The count must equal reel id + 1, meaning every reel so far held exactly one
@@ -717,6 +720,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				HydraTime.StartTimer(1500f, false, _iStartAddFSTimerID, AddFS);
 				HydraTime.StartTimer(1000f, true, _iStartFSSymbolBlinkingTimerID, BlinkFSSymbol);
 				m_iFSSymbolOnReels = 0;
+				_iFSBlink = 0;
 				list_pSpriteFSBlink.Clear();
 			}
 			pSample_GIG[6].Play();
@@ -1660,7 +1664,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			{
 				if (_iCountJackpotDragonForDragonGIG == 2)
 				{
-					if (bDragonJackPotPresent[winningLineSymbolIndex])
+					if (winningLineSymbolIndex < bDragonJackPotPresent.Length && bDragonJackPotPresent[winningLineSymbolIndex])
 					{
 						phantomSprite = pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][winningLineSymbolIndex];
 					}
