@@ -266,6 +266,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
             {
                 HydraSymbol tempSymbol = new HydraSymbol(i, assetMap_BD.pAnimTilemaps_GIGSymbols[i], refRect.w, refRect.h);
                 pSymbols_Static_GIG[q] = tempSymbol;
+                q++;
             }
             pSymbols_Main[0].SetAnimationDuration(GetPaylineCycleInterval());
             pSymbols_Free[0].SetAnimationDuration(GetPaylineCycleInterval());
