@@ -1215,7 +1215,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays {
             if (iSymbolIndex < pList_UniqueIDToWildIndex.Size()){
                 pList_UniqueIDToWildIndex.ReplaceAt(iSymbolIndex, iCorrespondingWildIndex);
             } else {
-                for (int a = 0; a < iSymbolIndex; a++){
+                for (int a = pList_UniqueIDToWildIndex.Size(); a < iSymbolIndex; a++){
                     pList_UniqueIDToWildIndex.Add(-1);
                 }
                 pList_UniqueIDToWildIndex.Add(iCorrespondingWildIndex);
