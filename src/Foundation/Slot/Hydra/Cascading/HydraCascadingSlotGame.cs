@@ -529,10 +529,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 					bReturn = true;
 				}
 			} else if (bTriggersFreeSpinsThroughBonusSymbols) {
-				// In bonus-symbol mode the cascade count is compared with the symbol threshold,
-				// not the symbol count. For example, with the threshold at 3, a retrigger fires
-				// after 3 cascades.
-				if (iNumberOfCascades >= GetNumberOfBonusSymbolsToTriggerFreeSpins()) {
+				// In bonus-symbol mode the qualifying bonus symbols on the free spin reels are
+				// compared with the retrigger threshold.
+				if (GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(((int)EReelAreaEnum.FREE_SPIN_REEL_AREA)) >= GetNumberOfBonusSymbolsToRetriggerFreeSpins()) {
 					bReturn = true;
 				}
 			}
@@ -549,10 +548,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 					bReturn = true;
 				}
 			} else if (bTriggersFreeSpinsThroughBonusSymbols) {
-				// Note that this uses a strict greater-than. With a threshold of 3, at least 4
-				// qualifying bonus symbols are needed on the main reels. ShouldFireRetriggerBonus
-				// compares with >= instead.
-				if (GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(((int)EReelAreaEnum.MAIN_REEL_AREA)) > GetNumberOfBonusSymbolsToTriggerFreeSpins()) {
+				// With a threshold of 3, at least 3 qualifying bonus symbols are needed on the
+				// main reels. ShouldFireRetriggerBonus also compares with >=.
+				if (GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(((int)EReelAreaEnum.MAIN_REEL_AREA)) >= GetNumberOfBonusSymbolsToTriggerFreeSpins()) {
 					bReturn = true;
 				}
 			}
