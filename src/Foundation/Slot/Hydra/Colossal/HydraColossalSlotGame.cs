@@ -2714,7 +2714,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			{
 				if (bReelIsQueuedToNudge [j])
 				{
-					for (k = 0; k < nNumberOfNormalReels; k++)
+					for (k = 0; k < nNumberOfNormalRows; k++)
 					{
 						SetTransferredSymbolType (iReelSetID, j, k + 1, pNudgedSymbols [j].GetIndex ());
 					}

@@ -2465,9 +2465,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 			{
 				if (bReelIsQueuedToNudge[m])
 				{
-					// This loop runs over the number of normal reels but uses it as a row count.
-					// It sets rows 1 to nNumberOfNormalReels of reel m to the nudged symbol.
-					for (int n = 0; n < nNumberOfNormalReels; n++)
+					// Every visible row, 1 to nNumberOfNormalRows, of reel m becomes the nudged
+					// symbol.
+					for (int n = 0; n < nNumberOfNormalRows; n++)
 					{
 						SetTransferredSymbolType(appropriateReelSet, m, n + 1, pNudgedSymbols[m].GetIndex());
 					}

@@ -1671,7 +1671,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.TowersOfTheTemple
                     // their visible rows, starting at row 1, before the base reset runs.
                     if (bReelIsQueuedToNudge[iReelID])
                     {
-                        for (iRowID = 0; iRowID < nNumberOfNormalReels; iRowID++)
+                        for (iRowID = 0; iRowID < nNumberOfNormalRows; iRowID++)
                         {
                             SetSymbolType(GetAppropriateReelSet(), iReelID, iRowID + 1, 1 + iRowID);
                         }
