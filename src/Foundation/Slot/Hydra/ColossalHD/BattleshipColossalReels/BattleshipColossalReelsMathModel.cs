@@ -483,7 +483,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
                 // then removed from later shot draws.
                 if (subHitTracker[boatID] == SUB_SIZE)
                 {
-                    for (i = reelRow [0]; i < TOTAL_REEL_COUNT; i += 5)
+                    for (i = reelRow [0] % MAIN_REEL_SET_REEL_COUNT; i < TOTAL_REEL_COUNT; i += 5)
                     {
                         foreach (int nonCollided in GetIdsOnSameReel(i))
                         {
