@@ -717,7 +717,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
             {
                 if (bReelIsQueuedToNudge[i])
                 {
-                    for (j = 0; j < nNumberOfNormalReels; ++j)
+                    for (j = 0; j < nNumberOfNormalRows; ++j)
                     {
                         SetSymbolType(iAppropriateReelSet, i, j + 1, pNudgedSymbols[i].GetIndex());
                     }
