@@ -310,7 +310,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                 // of that list is the reel that receives coins in slot i.
                 iRandomCoins[i] = GetArrayListValueAt(STR_SELECT_COINS_NO_IDX + strCoinSelectKey, i);
 
-                if (_bCheatTriggerDashingDollars)
+                if (bCheatTriggerDashingDollars)
                 {
                     // The trigger cheat forces coins onto reels 0, 1 and 2, overriding the random
                     // reel choice.
@@ -318,7 +318,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                 }
             }
 
-            if (_bCheatDashingDollarsAndFreeSpins)
+            if (bCheatDashingDollarsAndFreeSpins)
             {
                 // This cheat forces reels 0, 1 and 4, and it overrides the trigger cheat above.
                 iRandomCoins[0] = 0;
@@ -376,11 +376,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                 for (int j = 1; j < iNumberOfCoinsToAdd[i]; j++)
                 {
                     iCoinIndex[j] = iCoinIndex[j - 1] + iIndexMultiplier;
-                    iSymbolIndex[j] = iCoinIndex[j - 1] + iIndexMultiplier;
+                    iSymbolIndex[j] = (iCoinIndex[j - 1] + iIndexMultiplier) % iNumberOfPossibleSymbolsForRandomCoin[i];
                     while ((SavedReelProbs[0][iRandomCoins[i]][iSymbolIndex[j]] < 5) ||
                         (SavedReelProbs[0][iRandomCoins[i]][iSymbolIndex[j]] > 12))
                     {
-                        iSymbolIndex[j]++;
+                        iSymbolIndex[j] = (iSymbolIndex[j] + 1) % iNumberOfPossibleSymbolsForRandomCoin[i];
                     }
                 }
 
@@ -433,13 +433,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                 iRandomNumberOfProgressives[i] = GetWeightTable(STR_WEIGHTS_NUMBER_OF_PROGRESSIVES).GetWeightedRandomID();
 
                 // Cheat Next Spin
-                if ((i == 0) && (_iCheatNumberOfProgressivesPickemOne != -1))
+                if ((i == 0) && (iCheatNumberOfProgressivesPickemOne != -1))
                 {
-                    iRandomNumberOfProgressives[i] = _iCheatNumberOfProgressivesPickemOne;
+                    iRandomNumberOfProgressives[i] = iCheatNumberOfProgressivesPickemOne;
                 }
-                if ((i == 1) && (_iCheatNumberOfProgressivesPickemTwo != -1))
+                if ((i == 1) && (iCheatNumberOfProgressivesPickemTwo != -1))
                 {
-                    iRandomNumberOfProgressives[i] = _iCheatNumberOfProgressivesPickemTwo;
+                    iRandomNumberOfProgressives[i] = iCheatNumberOfProgressivesPickemTwo;
                 }
 
                 strNumberOfProgressivesKey[i] = iRandomNumberOfProgressives[i].ToString();
@@ -463,34 +463,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                         // Cheats
                         if (i == 0)
                         {
-                            if ((j == 0) && (_iCheatProgressiveOnePickemOne != -1))
+                            if ((j == 0) && (iCheatProgressiveOnePickemOne != -1))
                             {
                                 // The weighted progressive IDs are 1-based, and Progressive_Values
                                 // is read at ID - 1. A cheat value of 0 therefore selects entry 0.
-                                iCurrenctProgressive = _iCheatProgressiveOnePickemOne + 1;
+                                iCurrenctProgressive = iCheatProgressiveOnePickemOne + 1;
                             }
-                            else if ((j == 1) && (_iCheatProgressiveTwoPickemOne != -1))
+                            else if ((j == 1) && (iCheatProgressiveTwoPickemOne != -1))
                             {
-                                iCurrenctProgressive = _iCheatProgressiveTwoPickemOne + 1;
+                                iCurrenctProgressive = iCheatProgressiveTwoPickemOne + 1;
                             }
-                            else if ((j == 2) && (_iCheatProgressiveThreePickemOne != -1))
+                            else if ((j == 2) && (iCheatProgressiveThreePickemOne != -1))
                             {
-                                iCurrenctProgressive = _iCheatProgressiveThreePickemOne + 1;
+                                iCurrenctProgressive = iCheatProgressiveThreePickemOne + 1;
                             }
                         }
                         if (i == 1)
                         {
-                            if ((j == 0) && (_iCheatProgressiveOnePickemTwo != -1))
+                            if ((j == 0) && (iCheatProgressiveOnePickemTwo != -1))
                             {
-                                iCurrenctProgressive = _iCheatProgressiveOnePickemTwo + 1;
+                                iCurrenctProgressive = iCheatProgressiveOnePickemTwo + 1;
                             }
-                            else if ((j == 1) && (_iCheatProgressiveTwoPickemTwo != -1))
+                            else if ((j == 1) && (iCheatProgressiveTwoPickemTwo != -1))
                             {
-                                iCurrenctProgressive = _iCheatProgressiveTwoPickemTwo + 1;
+                                iCurrenctProgressive = iCheatProgressiveTwoPickemTwo + 1;
                             }
-                            else if ((j == 2) && (_iCheatProgressiveThreePickemTwo != -1))
+                            else if ((j == 2) && (iCheatProgressiveThreePickemTwo != -1))
                             {
-                                iCurrenctProgressive = _iCheatProgressiveThreePickemTwo + 1;
+                                iCurrenctProgressive = iCheatProgressiveThreePickemTwo + 1;
                             }
                         }
 
@@ -567,11 +567,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
                 }
 
                 // Shuffle values
-                if ((i == 0) && (!_bCheatGuaranteeProgressivePickemOne))
+                if ((i == 0) && (!bCheatGuaranteeProgressivePickemOne))
                 {
                     pppPickemOneValues.Shuffle();
                 }
-                if ((i == 1) && (!_bCheatGuaranteeProgressivePickemTwo))
+                if ((i == 1) && (!bCheatGuaranteeProgressivePickemTwo))
                 {
                     pppPickemTwoValues.Shuffle();
                 }
@@ -612,7 +612,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.FrozenNorth
         public int GetCoinFlipResult()
         {
             // Either bonus cheat forces a coin-flip result of 1.
-            if (_bCheatTriggerDashingDollars || _bCheatDashingDollarsAndFreeSpins)
+            if (bCheatTriggerDashingDollars || bCheatDashingDollarsAndFreeSpins)
             {
                 return 1;
             }
