@@ -159,8 +159,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
     /// </summary>
     public bool bCheatTriggerDashingDollars
     {
-      // Every getter returns the override only while IsCheatingEnabled is set, but the math uses
-      // the backing fields directly.
+      // Every getter returns the override only while IsCheatingEnabled is set, and the math reads
+      // the overrides through these getters.
       get { return IsCheatingEnabled ? _bCheatTriggerDashingDollars : false; }
       set { _bCheatTriggerDashingDollars = value; }
     }
@@ -319,14 +319,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
         // Reads the reel index for coin reel i from the chosen Select_Coins row.
         iCoinOptionArray[i] = GetArrayListValueAt(STR_SELECT_COINS_NO_IDX + strOptionIndex, i);
 
-        if (_bCheatTriggerDashingDollars)
+        if (bCheatTriggerDashingDollars)
         {
           // Override puts coins on reels 0, 1 and 2.
           iCoinOptionArray[i] = i;
         }
       }
 
-      if (_bCheatDashingDollarsAndFreeSpins)
+      if (bCheatDashingDollarsAndFreeSpins)
       {
         // Override puts coins on reels 0, 1 and 4.
         iCoinOptionArray[0] = 0;
@@ -371,11 +371,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
         for (var j = 1; j < iNumberOfCoinPackagesPerReel[i]; j++)
         {
           iReelCoinReplacePosition[j] = iReelCoinReplacePosition[j - 1] + iCPDistanceFromLastCP;
-          iReelCoinRealPosition[j] = iReelCoinReplacePosition[j - 1] + iCPDistanceFromLastCP;
+          iReelCoinRealPosition[j] = (iReelCoinReplacePosition[j - 1] + iCPDistanceFromLastCP) % iNumberOfSymbolsOnReel[i];
           while (SavedReelProbs[0][iCoinOptionArray[i]][iReelCoinRealPosition[j]] < 6 ||
             SavedReelProbs[0][iCoinOptionArray[i]][iReelCoinRealPosition[j]] > 13)
           {
-            ++iReelCoinRealPosition[j];
+            iReelCoinRealPosition[j] = (iReelCoinRealPosition[j] + 1) % iNumberOfSymbolsOnReel[i];
           }
         }
 
@@ -452,14 +452,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
         // of 7 are split between high and low prizes.
         iNumberOfProgressivesInPickem[j] = GetWeightTable(STR_WEIGHTS_NUMBER_OF_PROGRESSIVES).GetWeightedRandomID();
 
-        if (j == 0 && _iCheatNumberOfProgressivesPickemOne != -1)
+        if (j == 0 && iCheatNumberOfProgressivesPickemOne != -1)
         {
-          iNumberOfProgressivesInPickem[j] = _iCheatNumberOfProgressivesPickemOne;
+          iNumberOfProgressivesInPickem[j] = iCheatNumberOfProgressivesPickemOne;
         }
 
-        if (j == 1 && _iCheatNumberOfProgressivesPickemTwo != -1)
+        if (j == 1 && iCheatNumberOfProgressivesPickemTwo != -1)
         {
-          iNumberOfProgressivesInPickem[j] = _iCheatNumberOfProgressivesPickemTwo;
+          iNumberOfProgressivesInPickem[j] = iCheatNumberOfProgressivesPickemTwo;
         }
 
         strNumberOfProgressivesInPickem[j] = iNumberOfProgressivesInPickem[j].ToString();
@@ -476,35 +476,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
             // Cheat for a specific progressive in a specific pickem.
             if (j == 0)
             {
-              if (k == 0 && _iCheatProgressiveOnePickemOne != -1)
+              if (k == 0 && iCheatProgressiveOnePickemOne != -1)
               {
                 // Cheat values are zero based; the weight table ids start at 1, hence +1. The
                 // prize value lookup subtracts 1 again.
-                iPickemProgressive = _iCheatProgressiveOnePickemOne + 1;
+                iPickemProgressive = iCheatProgressiveOnePickemOne + 1;
               }
-              else if (k == 1 && _iCheatProgressiveTwoPickemOne != -1)
+              else if (k == 1 && iCheatProgressiveTwoPickemOne != -1)
               {
-                iPickemProgressive = _iCheatProgressiveTwoPickemOne + 1;
+                iPickemProgressive = iCheatProgressiveTwoPickemOne + 1;
               }
-              else if (k == 2 && _iCheatProgressiveThreePickemOne != -1)
+              else if (k == 2 && iCheatProgressiveThreePickemOne != -1)
               {
-                iPickemProgressive = _iCheatProgressiveThreePickemOne + 1;
+                iPickemProgressive = iCheatProgressiveThreePickemOne + 1;
               }
             }
 
             if (j == 1)
             {
-              if (k == 0 && _iCheatProgressiveOnePickemTwo != -1)
+              if (k == 0 && iCheatProgressiveOnePickemTwo != -1)
               {
-                iPickemProgressive = _iCheatProgressiveOnePickemTwo + 1;
+                iPickemProgressive = iCheatProgressiveOnePickemTwo + 1;
               }
-              else if (k == 1 && _iCheatProgressiveTwoPickemTwo != -1)
+              else if (k == 1 && iCheatProgressiveTwoPickemTwo != -1)
               {
-                iPickemProgressive = _iCheatProgressiveTwoPickemTwo + 1;
+                iPickemProgressive = iCheatProgressiveTwoPickemTwo + 1;
               }
-              else if (k == 2 && _iCheatProgressiveThreePickemTwo != -1)
+              else if (k == 2 && iCheatProgressiveThreePickemTwo != -1)
               {
-                iPickemProgressive = _iCheatProgressiveThreePickemTwo + 1;
+                iPickemProgressive = iCheatProgressiveThreePickemTwo + 1;
               }
             }
 
@@ -580,12 +580,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
 
         // Guarantee cheats skip the shuffle, leaving progressives first, then high prizes, then
         // low prizes.
-        if (j == 0 && !_bCheatGuaranteeProgressivePickemOne)
+        if (j == 0 && !bCheatGuaranteeProgressivePickemOne)
         {
           pppPickemOneValues.Shuffle();
         }
 
-        if (j == 1 && !_bCheatGuaranteeProgressivePickemTwo)
+        if (j == 1 && !bCheatGuaranteeProgressivePickemTwo)
         {
           pppPickemTwoValues.Shuffle();
         }
@@ -627,7 +627,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DashingDollars.SouthernMagic
     /// </summary>
     public int GetCoinFlipResult()
     {
-      if (!_bCheatTriggerDashingDollars && !_bCheatDashingDollarsAndFreeSpins)
+      if (!bCheatTriggerDashingDollars && !bCheatDashingDollarsAndFreeSpins)
       {
         return GetWeightTable(STR_WEIGHTS_COIN_FLIP).GetWeightedRandomID();
       }
