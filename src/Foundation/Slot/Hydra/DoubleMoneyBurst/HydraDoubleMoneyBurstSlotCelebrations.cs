@@ -284,7 +284,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			pSprite_BigWinTally.QueueStopAnimation( fAccumTime );
 			pSprite_BigWinTally.QueueFade( fAccumTime, 1.0f, 0.0f, 1 );
 			if( pSprite_CelebrationCountup != null )
+			{
+				pSprite_CelebrationCountup.ClearActionsQueue();
 				pSprite_CelebrationCountup.QueueFade( fAccumTime, 1.0f, 0f, 250.0f );
+			}
 
 			bDisplayingBigWin = false;
 		}

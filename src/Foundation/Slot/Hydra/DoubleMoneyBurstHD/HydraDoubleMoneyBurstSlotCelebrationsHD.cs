@@ -217,6 +217,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD
             currentTime += 500f;
 			
             if( pSprite_CelebrationCountup != null) {
+                pSprite_CelebrationCountup.ClearActionsQueue();
                 pSprite_CelebrationCountup.QueueFade( currentTime, 1f, 0f, 250f);
             }
 			

@@ -297,6 +297,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
             
             if (pSprite_CelebrationCountup != null)
             {
+                pSprite_CelebrationCountup.ClearActionsQueue();
                 pSprite_CelebrationCountup.QueueFade(fTime, 1.0f, 0.0f, 250.0f);
             }
             

@@ -303,6 +303,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD
 
             if (pSprite_CelebrationCountup != null)
             {
+                pSprite_CelebrationCountup.ClearActionsQueue();
                 pSprite_CelebrationCountup.QueueFade(fNow + 0.00f, 1.000f, 0.000f, 250.000f);
             }
 
