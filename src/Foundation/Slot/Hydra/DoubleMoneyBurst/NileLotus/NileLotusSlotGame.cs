@@ -752,9 +752,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NileLotus
 				PhantomLog.Debug("Achievement Broadcast: #21 Complete 15 Bonus Rounds Special Event, ID = 0, Incr = 1");
 				SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(1, 1));
 				PhantomLog.Debug("Achievement Broadcast: #22 Complete 30 Bonus Rounds Special Event, ID = 1, Incr = 1");
-				// The 10000 threshold is compared against the raw free-spin win amount, in the
-				// same units as m_i64FreeSpinWinAmount.
-				if (m_i64FreeSpinWinAmount >= 10000L)
+				// The $10,000 threshold is compared against the free-spin win amount, which is
+				// kept in pennies like m_i64FreeSpinWinAmount.
+				if (m_i64FreeSpinWinAmount >= 1000000L)
 				{
 					SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(2, 1));
 					PhantomLog.Debug("Achievement Broadcast: #23 Earn $10,000 or More in a Bonus,  Special Event, ID = 2, Incr. = 1");
