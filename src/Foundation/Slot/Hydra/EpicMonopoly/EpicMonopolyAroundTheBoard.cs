@@ -262,6 +262,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					{
 						this.mc_Pickem.DeInit();
 						this.pb_Pickem.DeInit();
+						this.mc_Pickem = null;
+						this.pb_Pickem = null;
 					}
 					// A pending move prize moves the piece again before the next roll; the move
 					// sets state 3, so the new space is resolved in turn.
