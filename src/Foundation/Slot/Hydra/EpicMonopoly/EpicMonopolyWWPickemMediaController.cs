@@ -243,7 +243,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
             // Each step of the count-up adds between 1 and a fifth of the prize, so a prize ends
             // in about five or more steps; with a prize below 5 the range is at most 1, so every
             // step adds 1.
-            float MaxScorePlus = (float)iPrizeValue/5;
+            float MaxScorePlus = Mathf.Max( MinScorePlus, (float)iPrizeValue/5 );
 
 			long randomScorePlus = 0;
 			long currentVisibleScore = 0;
@@ -337,6 +337,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
             pSprite_WWMrMTurnBack.QueueFade( fTime, 1.0f, 1.0f, 0.0f );
             pSprite_WWMrMTurnBack.QueueStartAnimation( fTime );
             // Blinking resumes only once the turn-back animation has finished.
+            pSprite_WWMrMTurnBack.QueueFade( fTime + pSprite_WWMrMTurnBack.GetAnimatingComposition().GetAnimationDuration( -1, -1, -1 ), 0.0f, 0.0f, 0.0f );
             pSprite_WWMrMBlink.QueueFade( fTime + pSprite_WWMrMTurnBack.GetAnimatingComposition().GetAnimationDuration( -1, -1, -1 ), 1.0f, 1.0f, 0.0f );
 
             for( i = 0; i < 3; i ++ )
