@@ -21,6 +21,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
         private long rollupCreditAmt;
         private float rollupDuration;
 
+        private float[] _fCountupDurations_FreeSpins;
+
         /// <summary>
         /// Set from outside. It is reset to false after one meter roll, so each win has to set it
         /// again.
@@ -46,6 +48,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
         public FireMoonCelebrations(bool showingCash, FireMoonAssetMap assetMap_FireMoon) : base(showingCash)
         {
             _assetMap_FireMoon = assetMap_FireMoon;
+            _fCountupDurations_FreeSpins = (float[])_assetMap_FireMoon.fCountupDurations.Clone();
             InitPhantomSprites();
         }
 
@@ -294,7 +297,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
         protected override float GetCountupDuration(long betAmount, long totalWinAmount)
         {
             // Must run before the index is used. In free spins, GetPayoutThreshold also rewrites
-            // fCountupDurations.
+            // the free-spin durations.
             int payoutThreshold = GetPayoutThreshold(betAmount, totalWinAmount);
             iBangupSampleIndex = GetBangupSampleIndex(betAmount, totalWinAmount);
 
@@ -308,7 +311,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
             {
                 // Used directly as an index, so the threshold must be 0-2; a negative value would
                 // throw.
-                return _assetMap_FireMoon.fCountupDurations[payoutThreshold];
+                return _fCountupDurations_FreeSpins[payoutThreshold];
             }
         }
 
@@ -318,15 +321,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
 
             if (m_bDoingFreeSpins)
             {
-                // These writes to the shared asset map are permanent. The base-game path indexes
-                // the same array, so later base-game countups also see 15700 or 10623.
+                // These writes go to the free-spin copy only; the base-game path keeps the
+                // asset map durations.
                 if (payoutThreshold == 2)
                 {
-                    _assetMap_FireMoon.fCountupDurations[2] = 15700f;
+                    _fCountupDurations_FreeSpins[2] = 15700f;
                 }
                 if (payoutThreshold == 1)
                 {
-                    _assetMap_FireMoon.fCountupDurations[1] = 10623f;
+                    _fCountupDurations_FreeSpins[1] = 10623f;
                 }
             }
 
