@@ -226,8 +226,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.FireMoon
 				_sprites_WildOverLayTwoLandFlipped[i] 			      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack02_Land_AECompData.Clone(),  GetRectForReel(i).Center(), 0f);
 
 				_sprites_WildOverLayFourTall_pay_Flipped[i] 		      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack04_Pay_AECompData.Clone(), 	 GetRectForReel(i).Center(), 0f);
-				_sprites_WildOverLayThreeTall_pay_Flipped[i] 		      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack03_Land_AECompData.Clone(),  GetRectForReel(i).Center(), 0f);
-				_sprites_WildOverLayTwoTall_pay_Flipped[i] 			      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack02_Land_AECompData.Clone(),  GetRectForReel(i).Center(), 0f);
+				_sprites_WildOverLayThreeTall_pay_Flipped[i] 		      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack03_Pay_AECompData.Clone(),  GetRectForReel(i).Center(), 0f);
+				_sprites_WildOverLayTwoTall_pay_Flipped[i] 			      = PhantomSpriteFactory.CreateAnimatingAECompSprite(	_assetMap.aeComp_Sym_WildStack02_Pay_AECompData.Clone(),  GetRectForReel(i).Center(), 0f);
 
 				_sprites_WildOverLayFourLandFlipped[i].SetHorizontalFlip(true);
 				_sprites_WildOverLayThreeLandFlipped[i].SetHorizontalFlip(true);
