@@ -711,11 +711,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
                         bIsStackLockableSymbol = true;
                         bIsFilled = true;
                         // When bUsePreviousLockedSymbols is true, every stacked cell is faded in
-                        // again with its stored tile and nothing new is written. When it is false,
+                        // again with its stored tile, and newly landed cells are recorded first. When it is false,
                         // only newly landed cells are recorded and faded in.
                         if (iLockedSymbols[x][y] == -1 || bUsePreviousLockedSymbols)
                         {
-                            if (!bUsePreviousLockedSymbols)
+                            if (iLockedSymbols[x][y] == -1)
                                 iLockedSymbols[x][y] = pListReelSets.At(GetAppropriateReelSet()).GetHydraSymbolImage(x,
                                     y + 1).GetIndex();
                             pSpriteArray[x][y].SetCurrentTile(iLockedSymbols[x][y]);
