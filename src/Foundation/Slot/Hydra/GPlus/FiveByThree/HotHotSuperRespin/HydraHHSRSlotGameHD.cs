@@ -805,9 +805,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
 
                             pFireReelSprite = new PhantomSprite();
                             pFireReelBorderSprite = new PhantomSprite();
-                            // The particle system is chosen using row j - 1. For a run closed by a
-                            // non-lockable cell, this is the last row of the run in 0-based form.
-                            PhantomParticleSystem pParticleSystem = GetParticleSystemForNumberOfLockedSymbols(currentNumberOfLockedSymbols, i, j - 1);
+                            // The particle system is chosen using row iCorrectRow - 1, which is the
+                            // last row of the run in 0-based form.
+                            PhantomParticleSystem pParticleSystem = GetParticleSystemForNumberOfLockedSymbols(currentNumberOfLockedSymbols, i, iCorrectRow - 1);
                             PhantomTexture pBorderTexture = GetTextureForNumberOfLockedSymbols(currentNumberOfLockedSymbols);
                             pFireReelSprite.CreateFromParticleSystem(pParticleSystem);
                             pFireReelBorderSprite.CreateFromPhantomTexture(pBorderTexture);
