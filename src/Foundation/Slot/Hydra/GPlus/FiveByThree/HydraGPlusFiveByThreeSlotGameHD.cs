@@ -355,6 +355,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 				
 				bPlayingTouchToStart = true;
 				
+				pSprite_ClickToContinue.ClearActionsQueue();
+				pSprite_ClickToContinue.CreateFromParticleSystem(assetMap_GPlusFiveByThree.pParticleSystem_TouchToStart);
 				pSprite_ClickToContinue.QueueStartAnimation(fStartTime);
 				
 				fStartTime += 500f;
@@ -385,8 +387,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 
 				bPlayingTouchToStart = false;
 				
-				pSprite_ClickToContinue.QueueStopAnimation(fStartTime);
-				pSprite_ClickToContinue.QueueKillParticles(fStartTime);
+				pSprite_ClickToContinue.StopAnimation();
+				pSprite_ClickToContinue.KillParticles();
 				// Swaps the sprite to the exit particle system after killing the looping prompt
 				// particles, then plays the exit for 500 ms.
 				pSprite_ClickToContinue.CreateFromParticleSystem(assetMap_GPlusFiveByThree.pParticleSystem_TouchToStartExits);
