@@ -418,8 +418,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.FireIsland {
 			_sprite_BG_Background.SetFadeLevel(1f);
 			
 			_sprite_TransinText = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_FireIsland.aeComp_TransitionMultiplierText, new PhantomPoint(0.5f, 0.5f));
-			_sprite_FSMultiplierFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_FireIsland.font_FreeSpinCount, new PhantomPoint(), 1.0f);
-			_sprite_FSCountFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_FireIsland.font_MultiplierCount, new PhantomPoint(), 1.0f );
+			_sprite_FSMultiplierFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_FireIsland.font_MultiplierCount, new PhantomPoint(), 1.0f);
+			_sprite_FSCountFont = PhantomSpriteFactory.CreateFontSprite(_assetMap_FireIsland.font_FreeSpinCount, new PhantomPoint(), 1.0f );
 			
 			for(int i = 0; i < 5; i++) {
 				// Each slot gets its own Clone of the composition so the five reels can animate
