@@ -426,10 +426,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
 			pSprite_FiveOfAKindSoundTimer.ClearActionsQueue();
 			pSprite_FiveOfAKindNumber.ClearActionsQueue();
 			pSprite_FiveOfAKindSingular.ClearActionsQueue();
+			pSprite_FiveOfAKindPlural.ClearActionsQueue();
 			// Fade levels are forced to 0 because clearing the queue alone would leave them at
 			// their current level.
 			pSprite_FiveOfAKindNumber.SetFadeLevel(0);
 			pSprite_FiveOfAKindSingular.SetFadeLevel(0);
+			pSprite_FiveOfAKindPlural.SetFadeLevel(0);
 			assetMap_GPlusSounds.pSample_GPLUSSymbolTransition.SetFadeOut(150.0f);
 		}
 		
