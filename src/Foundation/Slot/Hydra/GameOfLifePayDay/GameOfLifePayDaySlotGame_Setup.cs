@@ -61,10 +61,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GameOfLifePayDay
 			// Set up things for each of the character types.
 			for (int i = 0; i < numBreakTimeCareers; ++i)
 			{
-				// Every small texture uses index 0, while the large textures below use index i.
+				// The small textures, like the large textures below, use index i.
 				// The coord ids step with i: 25+i for small, 13+i for large, 21+i for the font and
 				// sign, 29+i for the hit rect.
-				pSprites_BreakTimeSmTextures[i] = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_GOL.pTextures_BreakTime_SmallTexture[0], pAssetMap_GOL.coordLoader_Game.GetMidPoint(25 + i), 1.0f);
+				pSprites_BreakTimeSmTextures[i] = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_GOL.pTextures_BreakTime_SmallTexture[i], pAssetMap_GOL.coordLoader_Game.GetMidPoint(25 + i), 1.0f);
 				
 				pSprites_BreakTimeLgTextures[i] = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_GOL.pTextures_BreakTime_LargeTexture[i], pAssetMap_GOL.coordLoader_Game.GetMidPoint(13 + i), 1.0f);
 				pSprites_BreakTimeLgTextures[i].SetScale(0.5f);
