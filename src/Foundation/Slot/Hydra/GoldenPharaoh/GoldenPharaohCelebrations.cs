@@ -159,8 +159,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GoldenPharaoh
         {
             IsSoundGIGBangUpPlay = false;
             PhantomSample pSampleCelebration    = GetCelebrationSample(iCurrentCelebrationLevel);
-            // Assumes a celebration sample exists for the current level.
-            pSampleCelebration.Stop();
+            // A level may have no celebration sample, such as a counter-loop level.
+            if (pSampleCelebration != null)
+                pSampleCelebration.Stop();
             assetMapGP.pSample_BigWin.Stop();
         }
 
