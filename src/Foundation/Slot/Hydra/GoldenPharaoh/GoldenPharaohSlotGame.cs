@@ -1248,9 +1248,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GoldenPharaoh
 		public override void HandleReelLandedEvent(int iSetID, int iReelID)
 		{
 			base.HandleReelLandedEvent(iSetID, iReelID);
-			// Landing of reel 0 to 3 requests the stop of the next reel, chaining the stops from
-			// left to right. Reel 4 is the last of five and has nothing after it.
-			if( iReelID < 4 )
+			// Landing of any reel but the set's last requests the stop of the next reel, chaining
+			// the stops from left to right. The last reel has nothing after it.
+			if( iReelID < this.pListReelSets.At(iSetID).GetNumberOfReels() - 1 )
 			{
 				this.pListReelSets.At(iSetID).StopReel( iReelID + 1 , 100.0f );
 			}
@@ -1272,7 +1272,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GoldenPharaoh
 				}
 			}
 			assetMap_GP.pSample_ReelStop.Play();
-			if ( iReelID < 4 )
+			if ( iReelID < this.pListReelSets.At(iSetID).GetNumberOfReels() - 1 )
 			{
 				float fTime			= 50.0f;
 				this.pListReelSets[iSetID].StopReel( iReelID + 1 , fTime );
