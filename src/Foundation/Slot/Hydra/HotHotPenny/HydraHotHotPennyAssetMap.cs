@@ -418,9 +418,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			pTileMap_Explode						= GetPhantomTileMap(Explode_TileMapNames);
 
 			// Animating Tilemaps
-			pAnimTilemap_HotBetButtonFlame			= new AnimatingTileMap(pTileMap_HotBetButtonFlame, 0, 11, 16);
-			pAnimTilemap_HotBetReelFlame			= new AnimatingTileMap(pTileMap_HotBetReelFlame, 0, 11, 16);
-			pAnimTilemap_HotBetTitle				= new AnimatingTileMap(pTileMap_HotBetTitle, 0, 11, 16);
+			pAnimTilemap_HotBetButtonFlame			= new AnimatingTileMap(pTileMap_HotBetButtonFlame, 0, 3, 16);
+			pAnimTilemap_HotBetReelFlame			= new AnimatingTileMap(pTileMap_HotBetReelFlame, 0, 7, 16);
+			pAnimTilemap_HotBetTitle				= new AnimatingTileMap(pTileMap_HotBetTitle, 0, 10, 16);
 
 			// Each of the five reel-fire animators shares the single reel-fire tile map but keeps
 			// its own playback state, so the reels can animate independently.
