@@ -58,25 +58,23 @@ namespace RENNOTIA.Client
 				return;
 			}
 
-			for (int i = m_receivers.Count - 1; i >= 0; i--)
-			{
-				Receiver entry = m_receivers[i];
-				if (entry.Type == typeof(T) && entry.Handler.Equals(receiver))
-				{
-					// A broadcast under way skips it from now on.
-					entry.Removed = true;
-					m_receivers.RemoveAt(i);
-				}
-			}
+			RemoveWhere(entry => entry.Type == typeof(T) && entry.Handler.Equals(receiver));
 		}
 
 		public void RemoveAll<T>()
 		{
+			RemoveWhere(entry => entry.Type == typeof(T));
+		}
+
+		private void RemoveWhere(Predicate<Receiver> match)
+		{
 			for (int i = m_receivers.Count - 1; i >= 0; i--)
 			{
-				if (m_receivers[i].Type == typeof(T))
+				Receiver entry = m_receivers[i];
+				if (match(entry))
 				{
-					m_receivers[i].Removed = true;
+					// A broadcast under way skips it from now on.
+					entry.Removed = true;
 					m_receivers.RemoveAt(i);
 				}
 			}

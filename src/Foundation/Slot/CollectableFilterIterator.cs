@@ -93,11 +93,10 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Element 0 is read only when the array is not empty.
+		/// No element is read, so an empty array is fine.
 		/// </summary>
 		private void Reset()
 		{
-			m_targetInfo = m_pSymbolInfos.Length > 0 ? m_pSymbolInfos[0] : null;
 			m_iRowID = 0;
 			m_infoLength = m_pSymbolInfos.Length;
 			m_targetInfo = null;

@@ -11,7 +11,7 @@ namespace RENNOTIA.Client.F88.Analytics
 			{"challenges_unique_id", GetChallengesUniqueID},
 			{"challenges_set_id", () => GetChallengeSetID()},
 			{"big_reward_state", GetChallengeRewardState},
-			{"active_progress_bonus", () => F88Client.Instance.ChallengeManager != null ? (object)GetChallengeActiveBonus() : null},
+			{"active_progress_bonus", () => GetChallengeActiveBonus()},
 			{"challenge_1_state", () => GetChallengeState(1)},
 			{"challenge_2_state", () => GetChallengeState(2)},
 			{"challenge_3_state", () => GetChallengeState(3)},
@@ -63,8 +63,12 @@ namespace RENNOTIA.Client.F88.Analytics
 			return result;
 		}
 
-		private static bool GetChallengeActiveBonus()
+		private static bool? GetChallengeActiveBonus()
 		{
+			if (F88Client.Instance.ChallengeManager == null)
+			{
+				return null;
+			}
 			return F88Client.Instance.ChallengeManager.IsBonusChallengeActive;
 		}
 
@@ -77,8 +81,7 @@ namespace RENNOTIA.Client.F88.Analytics
 		{
 			// Accepts 1 through Challenges.Length; 0 or a larger number gives false, so callers
 			// get null, not an index error.
-			return F88Client.Instance.ChallengeManager != null &&
-				   F88Client.Instance.ChallengeManager.CurrentChallengeSet != null && 
+			return ChallengesValid() &&
 				   F88Client.Instance.ChallengeManager.CurrentChallengeSet.Challenges != null &&
 				   challengeNum > 0 &&
 				   (challengeNum < F88Client.Instance.ChallengeManager.CurrentChallengeSet.Challenges.Length + 1);

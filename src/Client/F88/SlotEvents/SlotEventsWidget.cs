@@ -217,8 +217,8 @@ namespace RENNOTIA.Client.F88.SlotEvents
         {
             // Unregistering first prevents a duplicate label callback when UpdateWidgetData runs
             // more than once.
-            Client.TimerManager.UnregisterTimer(_model.GetEventData(SlotID).TimerToken, UpdateTimerLabel);
             _timerToken = _model.GetEventData(SlotID).TimerToken;
+            Client.TimerManager.UnregisterTimer(_timerToken, UpdateTimerLabel);
             Client.TimerManager.RegisterTimer(_timerToken, UpdateTimerLabel);
         }
 

@@ -1468,19 +1468,6 @@ public class BullElephantHDSlotGame : HydraBladeSlotGameHD
 	/// </summary>
 	private PhantomRect GetClipRectForAllReelRect()
 	{
-		PhantomRect pReelRect = pAssetMap_BullElephantHD.coordLoader.GetRect(50);
-		pReelRect.x += (pAssetMap_BullElephantHD.coordLoader.GetRect(49).x +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(48).x +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(47).x +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(46).x +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(45).x);
-
-		pReelRect.w += (pAssetMap_BullElephantHD.coordLoader.GetRect(49).w +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(48).w +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(47).w +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(46).w +
-						pAssetMap_BullElephantHD.coordLoader.GetRect(45).w);
-
 		return GetRectForAllReels(iNumberOfReels);
 	}
 
