@@ -267,9 +267,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 				}
 
-				// This syncs the counter to the music's position. It runs even when
-				// pSample_FreeSpinsCounter is null, and then it throws.
-				if(pSample_FreeSpinsMusic != null)
+				// This syncs the counter to the music's position when both samples exist.
+				if(pSample_FreeSpinsMusic != null && pSample_FreeSpinsCounter != null)
 				{
 					pSample_FreeSpinsCounter.SetCurrentPosMS(pSample_FreeSpinsMusic.GetCurrentPosMS());
 				}
