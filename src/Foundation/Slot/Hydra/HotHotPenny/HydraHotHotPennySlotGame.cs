@@ -182,8 +182,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			// Call the base
 			base.HandleFreeSpinsPausedToggle(e);
 
-			// The paused-toggle input also flips the pickem prize cheat.
-			CONFIG_bCheatPickemPrizes = !CONFIG_bCheatPickemPrizes;
+			// While cheats are on, the paused-toggle input also flips the pickem prize cheat; with
+			// cheats off it clears it.
+			CONFIG_bCheatPickemPrizes = PhantomGame.CONFIG_IsCheatingEnabled && !CONFIG_bCheatPickemPrizes;
 		}
 
 		//
