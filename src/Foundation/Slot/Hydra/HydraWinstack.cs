@@ -394,7 +394,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// <summary>
         /// Each payline index can be added once per spin, because Dictionary.Add throws on a repeat
         /// until ResetForNewSpin clears it. Only NORMAL and SPECIFIC_SYMBOLS lines get symbol
-        /// indices, and SetPaylineToDisplay looks those up for every registered index.
+        /// indices, and SetPaylineToDisplay uses those when they were stored for the index.
         /// </summary>
         public void AddPaylineInformationForPaylineIndex(int iPaylineType, int iPaylineIndex, PhantomArrayList<SlotSymbolPosition> symbolPositions, WinningLineInfo payline, int iPaylineLength, long iBetPerLine)
         {
@@ -557,7 +557,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             if (IsPaylineIndexValidPayline(iPaylineIndex) && iPaylineIndex != -1)
             {
                 SetupGridForPayline(tempColor, pDict_PaylineSymbolPositions[iPaylineIndex], iLineMiniTextFrame);
-                CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices[iPaylineIndex]);
+                CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices.ContainsKey(iPaylineIndex) ? pDict_PaylineSymbolIndices[iPaylineIndex] : GetSymbolIndicesFromPayline(payline));
                 SetupLineTypeComponents(pDict_PaylineTypes[iPaylineIndex], iPaylineIndex);
             }
             else if (iPaylineIndex == -1)

@@ -294,7 +294,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
                 SetupGridForPayline(payboxColor, pDict_PaylineSymbolPositions[iPaylineIndex], iLineMiniTextFrame);
 
 
-                CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices[iPaylineIndex]);
+                CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices.ContainsKey(iPaylineIndex) ? pDict_PaylineSymbolIndices[iPaylineIndex] : GetSymbolIndicesFromPayline(payline));
 
                 SetupLineTypeComponents(pDict_PaylineTypes[iPaylineIndex], iPaylineIndex);
             }

@@ -69,7 +69,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 			if (IsPaylineIndexValidPayline(paylineIndex) && paylineIndex >= 0)
 			{
 				SetupGridForPayline(payboxColor, pDict_PaylineSymbolPositions[paylineIndex], iLineMiniTextFrame);
-				CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices[paylineIndex]);
+				CreateSymbolSpritesForPayline(pDict_PaylineSymbolIndices.ContainsKey(paylineIndex) ? pDict_PaylineSymbolIndices[paylineIndex] : GetSymbolIndicesFromPayline(payline));
 				SetupLineTypeComponents(pDict_PaylineTypes[paylineIndex], paylineIndex);
 			}
 			else if (paylineIndex < 0)
