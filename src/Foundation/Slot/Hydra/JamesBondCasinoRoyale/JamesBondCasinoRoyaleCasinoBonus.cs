@@ -308,7 +308,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale
                 if (_iState == _STATE_TRANSITION_OUT)
                 {
                     _sprite_BlackSquare_TransOut.QueueFade(fStateTime, 0, 1, 500);
-                    _sprite_SFXDummy.QueueFadeOutSound(fStateTime, 4000, _assetMap_Game.sample_FS_PICK_SCREEN_MUSIC2, false);
+                    _sprite_SFXDummy.QueueFadeOutSound(fStateTime, 4000, _assetMap_Game.sample_FS_PICK_SCREEN_MUSIC, false);
                     // The 600 ms timer lets the 500 ms fade to black finish before END starts
                     // fading it back out.
                     _sprite_StateDummyTimer.QueueDummyAction(fStateTime, 600);
