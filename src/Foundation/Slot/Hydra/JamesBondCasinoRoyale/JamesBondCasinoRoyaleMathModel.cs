@@ -610,7 +610,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JamesBondCasinoRoyale
             }
             else if (iReelSetId >= 1 && iReelSetId <= 3)        // Le Chaffe, Felix, Bond Reel Sets in Freespins
             {
-                wInfo = ReelWeights[_STR_REELSET_BOND];
+                wInfo = ReelWeights[sReelKey];
                 iSizeOfReel = ReelProbs[iReelSetId][iReel].Length;
                 iRowOffset = wInfo.RowOffset;
                 return (wInfo.Weights[iReelInSet].GetWeightedRandomID() + iRowOffset + iSizeOfReel) % iSizeOfReel;
