@@ -100,9 +100,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed {
             iReelRightMost = (symbolPosition.reel + 1 > _KRONOS_REEL_EXPAND_MAX) ? _KRONOS_REEL_EXPAND_MAX : (symbolPosition.reel + 1);
 
             iRowTopMost = (symbolPosition.row - 1 < 0) ? 0 : (symbolPosition.row - 1);
-            // The row range is clamped against the visible row count of reel 0 and is then applied
-            // to every reel in the range.
-            iRowBottomMost = (symbolPosition.row + 1 > _reelSet.GetNumberOfVisibleRowsForReel(0) - 1) ? _reelSet.GetNumberOfVisibleRowsForReel(0) - 1 : (symbolPosition.row + 1);
+            // The bottom of the row range is clamped against the visible row count of each reel
+            // inside the loop below.
+            iRowBottomMost = symbolPosition.row + 1;
 
             _bHasMovedKronosSymbols = false;
 
@@ -132,7 +132,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed {
             for(int reel = iReelLeftMost ; reel <= iReelRightMost ; reel++) {
                 reelStacked = _reelSet.GetReel(reel) as HydraStackedSlotReel;
 
-                for(int row = iRowTopMost; row <= iRowBottomMost ; row++) {
+                for(int row = iRowTopMost; row <= iRowBottomMost && row < _reelSet.GetNumberOfVisibleRowsForReel(reel) ; row++) {
                     reelDefault = reelStacked.GetSubReel(row);
 
                     // Only cells whose image index in slot 1 is the replaceable value receive a
