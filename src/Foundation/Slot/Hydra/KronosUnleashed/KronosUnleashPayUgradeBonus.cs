@@ -121,12 +121,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
 			HydraStackedSlotReel reel;
 			HydraSlotReel subReel;
 
-			// Assumes exactly 5 reels. The row count is taken from reel 0 for every reel.
+			// Assumes exactly 5 reels. The row count is taken from each reel itself.
 			for(int iReelNum = 0; iReelNum < 5; iReelNum++)
 			{
 				reel = reelSet.GetReel(iReelNum) as HydraStackedSlotReel;
 
-				for(int iSubReelNum = 0; iSubReelNum < reelSet.GetNumberOfVisibleRowsForReel(0); iSubReelNum++)
+				for(int iSubReelNum = 0; iSubReelNum < reelSet.GetNumberOfVisibleRowsForReel(iReelNum); iSubReelNum++)
 				{
 					subReel =  reel.GetSubReel(iSubReelNum);
 
