@@ -240,8 +240,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
         }
         public void OnBounceFinished(int iReelsetID, int iReelID)
         {
-            // Row 4 of the seven visible rows is read as the landed prize for this wheel.
-            KronosUnleashedRespinHydraSymbol symbol_TopReel = _reelset_Jackpot.GetHydraSymbolImage(iReelID, 4) as KronosUnleashedRespinHydraSymbol;
+            // Row 3 of the seven visible rows is read as the landed prize for this wheel.
+            KronosUnleashedRespinHydraSymbol symbol_TopReel = _reelset_Jackpot.GetHydraSymbolImage(iReelID, 3) as KronosUnleashedRespinHydraSymbol;
             float fCurrTime = PhantomUtil.PhantomGetTimeMS();
             _sprite_Sounds.QueuePlaySound(fCurrTime, _assetMap_Game.sample_PROG_WHEEL_1_STOP);
 
