@@ -592,16 +592,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
             _sprite_TallKronosForRespins.SetMidPosition( _point_TallKronosStartPos );
             _sprite_TallKronosForRespins.SetFadeLevel( 0.000f );
             _fTallKronosInitialScaleValue = _sprite_TallKronosForRespins.GetScale();
-            // Sets 2 to 5 are prepared here. Reel 0 is locked on all 8 rows (the tall Kronos
-            // column), and reels 1 to 4 start unlocked. Only set 2's reel 0 gets Kronos symbols
+            // Sets 2 to 6 are prepared here. Reel 0 is locked on its first 8 rows (the tall Kronos
+            // column), and every other cell starts unlocked. Only set 2's reel 0 gets Kronos symbols
             // set. Larger sets take their symbols from the row-increase copy.
-            for ( int j = 2; j < 6 ; j++ )
+            for ( int j = 2; j < 7 ; j++ )
             {
                 for ( int i = 0; i <= 4; i++ )
                 {
-                    for (int k = 0; k < 8; k++)
+                    for (int k = 0; k < _iRowCountByReelSet[ j ]; k++)
                     {
-                        if ( i == 0 )
+                        if ( i == 0 && k < 8 )
                         {
                             ( ( _reelSets.At( iCurrentRespinReelsetID ).GetReel( 0 ) as HydraStackedSlotReel ).GetSubReel( k ) ).SetSymbolType( 1, 1 );
                             SetSubReelLockedOnSet( j, i, k, true );
@@ -619,7 +619,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
                 _ReelsetMover_RespinReelSets[ i ] = null;
             }
 
-            // The loop above called SetSubReelLockedOnSet 160 times and bumped the counter each
+            // The loop above called SetSubReelLockedOnSet once per cell and bumped the counter each
             // time. The counter is reset here to the 8 locked cells of reel 0 on set 2.
             _iCurrentNumberOfLockedReels = 8;
 
