@@ -131,6 +131,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed {
 					reelStopValue = iCheatReelStops[i][0];
 				}
 				if (!IsReelStacked(i)) {
+					if (!bCheatNextSpin) {
+						reelStopValue = mathModel.GetNextReelStop(iReelSetID, i);
+					}
 					pListReels[i].SpinReel(presentTime, GetReelSpinDuration(i), reelStopValue, iSpinDirection);
 					continue;
 				}
