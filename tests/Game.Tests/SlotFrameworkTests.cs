@@ -278,6 +278,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Lock It Link's clumping: where two containers each share a cell with the pivot, the first is the anchor
+		/// and the other is pulled next to it, so every cell the report moves stands in the result; with no
+		/// containers at all the largest-container rule clumps nothing.
+		/// </summary>
+		[Fact]
+		public void LockItLinkClumpHoldsEveryCellItReportsMoved()
+		{
+			CellContainer pivot = new CellContainer();
+			pivot.AddCell(new Cell(1, 1));
+			pivot.AddCell(new Cell(2, 1));
+			CellContainer first = new CellContainer();
+			first.AddCell(new Cell(1, 1));
+			CellContainer second = new CellContainer();
+			second.AddCell(new Cell(2, 1));
+			second.AddCell(new Cell(3, 1));
+
+			var report = new RENNOTIA.Foundation.Slot.Hydra.LockItLink.ClumpTowardsCellContainerBehavior(pivot).ClumpCells(new List<CellContainer> { first, second });
+			Assert.NotNull(report.ResultContainer);
+			Assert.NotEmpty(report.NewPositions);
+			Assert.All(report.NewPositions, cell => Assert.True(report.ResultContainer.ContainsCell(cell), cell + " is in the result"));
+
+			var none = new RENNOTIA.Foundation.Slot.Hydra.LockItLink.ClumpTowardsLargestContainerBehavior().ClumpCells(new List<CellContainer>());
+			Assert.Null(none.ResultContainer);
+		}
+
+		/// <summary>
 		/// A win panel of five mini-symbol places, its cells on five reels of four rows.
 		/// </summary>
 		private class FivePlaceWinstackAssets : RENNOTIA.Foundation.Slot.Hydra.IWinstackAssets

@@ -29,7 +29,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 
             foreach (CellContainer container in cells){
                 foreach (Cell cell in clumpPivotContainer.Cells){
-                    if(container.ContainsCell(cell)){
+                    if(resultContainer == null && container.ContainsCell(cell)){
                         // The anchor keeps its positions, so each of its cells is reported as
                         // moving to itself.
                         resultContainer = container.Clone();
@@ -37,7 +37,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
                             report.AddMovedCell(resultCell, resultCell);
                         }
                         // Clearing the anchor's source is what makes the later loop skip it;
-                        // several overlapping containers would each replace the result.
+                        // only the first overlapping container becomes the anchor.
                         container.Clear();
                         break;
                     }
@@ -118,6 +118,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
         public ClumpingReport ClumpCells(List<CellContainer> cells)
         {
             int indexOfLargestContainer = 0;
+
+            if (cells.Count == 0)
+            {
+                return new ClumpingReport();
+            }
 
             //find the largest container, and if we have anything else that has the same amount we always quit without touching anything.
             for (int i = 1; i < cells.Count; i++)
