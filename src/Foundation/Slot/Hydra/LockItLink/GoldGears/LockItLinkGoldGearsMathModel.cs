@@ -57,6 +57,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.GoldGears
 
             this.ValueKeys.Add(HEART_PRIZE_VALUES);
             this.ValueKeys.Add(HEART_SYMBOL_IDS);
+            this.ValueKeys.Add(FS_MULTIPLIER);
             // The same key is added twice.
             this.FreeSpinKeys.Add("FSCount");
             this.FreeSpinKeys.Add("FSCount");
