@@ -55,13 +55,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
                             //go through the new cell arrays we've found. if there is already one present and is adjacent
                             //to a cell that we have found, add this cell to that container
                             if(!appendedCell){
-                                // A cell joins the first adjacent container only; two containers
-                                // it bridges stay separate, so one group can be split.
-                                foreach (CellContainer newContainer in valuesToReturn){
+                                // A cell joins the first adjacent container; any other container
+                                // it bridges is merged into that one.
+                                CellContainer joinedContainer = null;
+                                for (int k = 0; k < valuesToReturn.Count; k++){
+                                    CellContainer newContainer = valuesToReturn[k];
                                     if(newContainer.IsAdjacentToACell(tempCell)){
-                                        newContainer.AddCell(tempCell);
-                                        appendedCell = true;
-                                        break;
+                                        if (joinedContainer == null){
+                                            newContainer.AddCell(tempCell);
+                                            joinedContainer = newContainer;
+                                            appendedCell = true;
+                                        } else {
+                                            joinedContainer.Consume(newContainer);
+                                            valuesToReturn.RemoveAt(k);
+                                            k--;
+                                        }
                                     }
                                 }
 
