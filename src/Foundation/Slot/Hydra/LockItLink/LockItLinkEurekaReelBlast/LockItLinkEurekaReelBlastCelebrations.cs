@@ -144,7 +144,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 		{
 			// This uses the index stored by the last GetCountupDuration call, not the level passed
 			// in. The sound therefore matches the most recently computed count-up length.
-			if (samples_Bangups[iBangupIndex - 1] != null)
+			if (iBangupIndex > 0 && samples_Bangups[iBangupIndex - 1] != null)
 			{
 				return samples_Bangups[iBangupIndex - 1];
 			}
@@ -183,7 +183,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 			if (iCurrentCelebrationLevel < 1)
 			{
 				PhantomSample celebrationSample = GetCelebrationSample(iCurrentCelebrationLevel);
-				celebrationSample.Play();
+				if (celebrationSample != null)
+				{
+					celebrationSample.Play();
+				}
 			}
 			else
 			{

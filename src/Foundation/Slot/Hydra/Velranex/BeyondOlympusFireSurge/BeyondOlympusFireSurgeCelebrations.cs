@@ -113,11 +113,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BeyondOlympusFireSurge
 			}
 
 			// Levels below 1 play the bang-up sample for the win size. Larger levels play the big
-			// win sample instead. A null entry in the bang-up array would throw here.
+			// win sample instead.
 			if (iCurrentCelebrationLevel < 1)
 			{
 				PhantomSample sampleCelebration = GetCelebrationSample(iCurrentCelebrationLevel);
-				sampleCelebration.Play();
+				if (sampleCelebration != null)
+				{
+					sampleCelebration.Play();
+				}
 			}
 			else
 			{

@@ -176,8 +176,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity {
 		protected override void PlayPayingOutSound(bool m_bDoingFreeSpins) {
 			if (this.iCurrentCelebrationLevel < (int)CelebrationLevel.BIG) {
 				PhantomSample pPhantomSample = GetCelebrationSample(this.iCurrentCelebrationLevel);
-				// A null sample stored in the bangup array would throw here.
-				pPhantomSample.Play();
+				if (pPhantomSample != null) {
+					pPhantomSample.Play();
+				}
 			} else {
 				this.pSample_BigWin.Play();
 			}

@@ -226,7 +226,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			if (iCurrentCelebrationLevel < 1)
 			{
 				PhantomSample pSample = GetCelebrationSample(iCurrentCelebrationLevel);
-				pSample.Play();
+				if (pSample != null)
+				{
+					pSample.Play();
+				}
 			}
 			else
 			{
