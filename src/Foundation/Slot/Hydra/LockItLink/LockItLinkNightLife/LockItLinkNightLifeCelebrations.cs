@@ -51,9 +51,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 		{
 			// Base teardown only sees free spins for bonus 1; the real flag is put back straight
 			// after so later logic still sees the true state.
-			base.SetDoingFreeSpins(m_bDoingFreeSpins && iFreeSpinID == 1);
+			bool bDoingFreeSpins = m_bDoingFreeSpins;
+			base.SetDoingFreeSpins(bDoingFreeSpins && iFreeSpinID == 1);
 			base.StopCelebrations();
-			base.SetDoingFreeSpins(m_bDoingFreeSpins);
+			base.SetDoingFreeSpins(bDoingFreeSpins);
 		}//StopCelebrations()
 		
 		//-----------------------------------------
