@@ -15,8 +15,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 		//------------------------------------------------------------
 		public string[] sReelSets = new string[]{"Main", "Free", "LockItSelect", "Heart"};
 		/// <summary>
-		/// Index is the reel set id, plus 1 on reel 2. Main uses R1245 or R3, and Free uses
-		/// FS_Heart_Value on both.
+		/// Mystery hearts index this by twice the reel set id, plus 1 on reel 2: Main uses R1245 or
+		/// R3, and Free uses FS_Heart_Value on both. GetValueForHeartSymbol indexes it by the reel
+		/// set id, plus 1 on reel 2.
 		/// </summary>
 		public string[] sHeartIdWeights = new string[]{"Main_Heart_R1245", "Main_Heart_R3", "FS_Heart_Value", "FS_Heart_Value"};
 
@@ -133,7 +134,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
                 // Main and Free hearts take a weighted index into the HeartVals id list.
                 return (GetArrayListValueAt(HEART_SYMBOL_IDS,
-                    GetWeightTable(sHeartIdWeights[iReelSetId + (iReel == 2 ? 1 : 0)]).GetWeightedRandomID()));
+                    GetWeightTable(sHeartIdWeights[iReelSetId * 2 + (iReel == 2 ? 1 : 0)]).GetWeightedRandomID()));
             }
             
             return base.GetMysteryReplacementSymbol(iClumpIndex, iReelSetId, iReel);
