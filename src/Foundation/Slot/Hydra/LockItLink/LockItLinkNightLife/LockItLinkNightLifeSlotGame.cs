@@ -1978,7 +1978,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     {
                         PhantomSprite phantomSprite = aecompSymbolAnimations.At(0);
                         heartHitAnimationForLockItFeature = PhantomSpriteFactory.CreateAnimatingAECompSprite(phantomSprite.GetAEComp().Clone(), phantomPoint, FLOAT_ZERO);
-                        if (hydraHydraSymbolImage.GetIndex() != 12 && hydraHydraSymbolImage.GetIndex() != 13 && hydraHydraSymbolImage.GetIndex() != 15 && hydraHydraSymbolImage.GetIndex() != 14)
+                        if (IsJackpotHeartSymbol(hydraHydraSymbolImage.GetIndex()))
                         {
                             pSprites_GoldHeartBannerInitial[initialClumpReport.NewPositions[i].XIndex] = heartHitAnimationForLockItFeature;
                         }
