@@ -563,7 +563,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// <summary>
         /// Hands out the next unused landing sprite from the red pool for the red id, and from the
         /// gold pool for any other id. The counter only moves forward until ResetAntiLeakObjects.
-        /// Past the pool size it logs an error and pauses the editor before indexing.
+        /// Past the pool size it logs an error, pauses the editor and returns an empty sprite.
         /// </summary>
         public PhantomSprite GetHeartLandingAnimationFromSymbolIndex(int iSymbolEnum)
         {
@@ -575,6 +575,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 {
                     PhantomLog.Error(string.Concat("heart symbol sprite array is out of range. : Array size: ", this.sprite_HeartLandingAnimation_Red.Length, " :: counter : ", this.heartLandingAnimation_Red_Counter));
                     UnityEngine.Debug.Break();
+                    return heartSprite;
                 }
 
                 heartSprite = this.sprite_HeartLandingAnimation_Red[this.heartLandingAnimation_Red_Counter];
@@ -586,6 +587,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 {
                     PhantomLog.Error(string.Concat("heart symbol sprite array is out of range. : Array size: ", this.sprite_HeartLandingAnimation_Gold.Length, " :: counter : ", this.heartLandingAnimation_Gold_Counter));
                     UnityEngine.Debug.Break();
+                    return heartSprite;
                 }
 
                 heartSprite = this.sprite_HeartLandingAnimation_Gold[this.heartLandingAnimation_Gold_Counter];

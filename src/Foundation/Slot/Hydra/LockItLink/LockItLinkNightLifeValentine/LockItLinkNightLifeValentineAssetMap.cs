@@ -527,9 +527,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                 if (heartLandingAnimation_Red_Counter >= sprite_HeartLandingAnimation_Red.Length)
                 {
                     PhantomLog.Error("heart symbol sprite array is out of range. : Array size: " + sprite_HeartLandingAnimation_Red.Length + " :: counter : " + heartLandingAnimation_Red_Counter);
-                    // Debug.Break only pauses the Unity editor, and the array access below still
-                    // runs.
+                    // Debug.Break only pauses the Unity editor, so an empty sprite is returned
+                    // instead of reading past the pool.
                     Debug.Break();
+                    return heartLandingAnimation;
                 }
 
                 heartLandingAnimation = sprite_HeartLandingAnimation_Red[heartLandingAnimation_Red_Counter];
@@ -542,6 +543,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                 {
                     PhantomLog.Error("heart symbol sprite array is out of range. : Array size: " + sprite_HeartLandingAnimation_Gold.Length + " :: counter : " + heartLandingAnimation_Gold_Counter);
                     Debug.Break();
+                    return heartLandingAnimation;
                 }
 
                 heartLandingAnimation = sprite_HeartLandingAnimation_Gold[heartLandingAnimation_Gold_Counter];
