@@ -1520,10 +1520,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             }
             else
             {
-                // With no new cell in the main clump, zero respins are set. The meter code below
-                // then works with index -1.
                 INumInitialLockitSpin = 0;
             }
+            // Kept between 1 and the number of meter buttons, which are indexed by count - 1.
+            INumInitialLockitSpin = Mathf.Clamp(INumInitialLockitSpin, 1, pSprite_GamesRemain_Buttons.Length);
         }
 
         private void AddFreeSpinsBonusToQueue(PhantomArrayList<BonusInformation> theQueue)

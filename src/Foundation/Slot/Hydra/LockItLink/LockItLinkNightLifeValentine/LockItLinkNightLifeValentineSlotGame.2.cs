@@ -1770,7 +1770,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
 
         /// <summary>
         /// The respin count becomes the cell count of the first added container, or 0 if nothing
-        /// joined the main clump; it also sets the size of the games-remaining meter.
+        /// joined the main clump, then is kept between 1 and the number of meter buttons; it also
+        /// sets the size of the games-remaining meter.
         /// </summary>
         private void SetInitialNumberOfLockItSpin()
         {
@@ -1784,6 +1785,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
             {
                 INumInitialLockitSpin = 0;
             }
+            INumInitialLockitSpin = Mathf.Clamp(INumInitialLockitSpin, 1, pSprite_GamesRemain_Buttons.Length);
         }
 
         private void AddFreeSpinsBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -2111,8 +2113,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                 fTime += 900f;
                 sprite_LockItLinkMeterIntro.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
 
-                // The meter has 5 buttons indexed by count - 1; a count of 0 gives index -1 and
-                // the ActivateButton call below would be out of range.
+                // The meter has 5 buttons indexed by count - 1.
                 iPreviousGamesRemainButtonIndex = INumInitialLockitSpin - 1;
                 for (int i = 0; i < iPreviousGamesRemainButtonIndex; i++)
                 {
@@ -2261,9 +2262,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
                     {
                         PhantomSprite symSprite = aeCompSymbols.At(0);
                         heartBackgroundSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(symSprite.GetAEComp().Clone(), position, FLOAT_ZERO);
-                        // This condition is true only for indexes outside 12 to 15, but this
-                        // branch is reached only for jackpot hearts.
-                        if (tempSymbol.GetIndex() != 12 && tempSymbol.GetIndex() != 13 && tempSymbol.GetIndex() != 15 && tempSymbol.GetIndex() != 14)
+                        if (IsJackpotHeartSymbol(tempSymbol.GetIndex()))
                         {
                             pSprites_GoldHeartBannerInitial[initialClumpReport.NewPositions[i].XIndex] = heartBackgroundSprite;
                         }
