@@ -52,9 +52,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
 		{
 			// The first FS does not have a 'big win' bang, so encapsulate the camouflage_freespins to
 			// ensure that another isn't started.
+			bool bWasDoingFreeSpins = m_bDoingFreeSpins;
 			SetDoingFreeSpins(m_bDoingFreeSpins && iFreeSpinID == 1);
 			base.StopCelebrations();
-			SetDoingFreeSpins(m_bDoingFreeSpins);
+			SetDoingFreeSpins(bWasDoingFreeSpins);
 		}
 
 		override protected int GetPayoutThreshold(long betAmount, long winAmount)
@@ -889,9 +890,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLifeValentine
 					return CHEAT_iProgHeartToLand;
 				}
 
-				// Reel set 0 or 1 plus one on reel 2 picks the weight table. Example: set 0 reel 2
-				// uses index 1, "Main_Heart_R3", and set 1 on any other reel uses index 1 as well.
-				return GetArrayListValueAt(HEART_SYMBOL_IDS, GetWeightTable(sHeartIdWeights[(iReelSetId + ((iReel == 2 ? 1 : 0)))]).GetWeightedRandomID());
+				// Reel set 0 or 1 times two, plus one on reel 2, picks the weight table. Example: set 0 reel 2
+				// uses index 1, "Main_Heart_R3", and set 1 on any other reel uses index 2, "FS_Heart_Value".
+				return GetArrayListValueAt(HEART_SYMBOL_IDS, GetWeightTable(sHeartIdWeights[((iReelSetId * 2) + ((iReel == 2 ? 1 : 0)))]).GetWeightedRandomID());
 			}
 
 			return base.GetMysteryReplacementSymbol(iClumpIndex, iReelSetId, iReel);
