@@ -59,8 +59,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
             ValueKeys.Add(HEART_PRIZE_VALUES);
             ValueKeys.Add(HEART_SYMBOL_IDS);
             FreeSpinKeys.Add("FSCount");
-            // The same key is added twice.
-            FreeSpinKeys.Add("FSCount");
+            ValueKeys.Add(FS_MULTIPLIER);
 
             // One entry per bonus window cell, 5 reels by 3 rows.
             currentLockItReelState = new int[15];

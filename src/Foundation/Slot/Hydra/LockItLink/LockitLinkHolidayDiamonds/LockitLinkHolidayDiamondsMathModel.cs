@@ -49,7 +49,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 			ValueKeys.Add(HEART_SYMBOL_IDS);
 			FreeSpinKeys.Add("FSCount");
 
-            FreeSpinKeys.Add("FSCount");
+            ValueKeys.Add(FS_MULTIPLIER);
 			currentLockItReelState = new int[ROWS*5];
 			ValueKeys.Add(PATTERN_TO_WINDOW_MAP);
 			foreach(var i in LOCK_IT_REEL_INDICES){
