@@ -335,10 +335,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 						// division.
 						_fSaveDuration = Math.Min(20000.0f, 
 							(_iSaveCredits / (BonusGame.BounceCounter + 1) / 10f) * 1000);
-						// This can be negative when the capped save duration is still longer than
-						// the total duration; it is then passed as-is to the accumulator and the
-						// sound timers.
-						_fFlyingDuration = _fTotalAccumulatorDuration - _fSaveDuration;
+						// When the capped save duration is still longer than the total duration,
+						// this is held at zero before it goes to the accumulator and the sound
+						// timers.
+						_fFlyingDuration = Math.Max(0.0f, _fTotalAccumulatorDuration - _fSaveDuration);
 
 						PhantomLog.Debug(">>> FlyCredits: " + _iFlyCredits + " SaveCredits: " + _iSaveCredits + " TotalCredits: " + TotalCreditsWon);
 						PhantomLog.Debug("    FlyTime: " + _fFlyingDuration / 1000 + "s, SaveTime: " + _fSaveDuration / 1000 + "s, TotalTime: " + _fTotalAccumulatorDuration / 1000 + "s");
