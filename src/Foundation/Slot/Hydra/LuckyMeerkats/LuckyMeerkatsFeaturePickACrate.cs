@@ -291,7 +291,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				// the speed passed to QueueMoveAtSpeed: a distance of 0.2 gives 0.2 / 0.4 * 1000 =
 				// 500 ms.
 				float num4 = (midPoint.x - _point_BoxCenter.x) / 0.4f * 1000f;
-				_sprites_MeerkatWalk[i].QueueMoveAtSpeed(fTime + num, _sprites_MeerkatWalk[i].GetMidPosition(), new PhantomPoint(1f, 0.5f), 0.4f);
+				_sprites_MeerkatWalk[i].QueueMoveAtSpeed(fTime + num, _sprites_MeerkatWalk[i].GetMidPosition(), new PhantomPoint(midPoint.x, _sprites_MeerkatWalk[i].GetMidPosition().y), 0.4f);
 				// Ending the walk 60 ms early lets the branch jump take over a little before the
 				// walking sprite arrives, so there is no gap between the two animations.
 				num += num4 - 60f;
@@ -312,7 +312,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				if (i >= _iNumOfMeerkats - 1)
 				{
 					// Gather all animation "playing" time (continuous; no silence time between animations)
-					num -= num4;
+					// num already holds the full playing time of this meerkat, so nothing is added here.
 				}
 				else
 				{
