@@ -26,16 +26,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats {
         }
 
         /// <summary>
-        /// Walks the pick list with GetNext and always calls Reset afterwards, so printing leaves
-        /// the list back at its start for the next reader.
+        /// Walks a copy of the pick list with GetNext from its start, so printing leaves
+        /// the cursor of the shared list untouched.
         /// </summary>
         public override string ToString() {
             int count; 
 
             StringBuilder sb = new StringBuilder(" Credits:");
-            for (count = 0; count < prizes_WhalePickList.prizes.Count; count++) {
+            PhantomPickemPrizeList printList = prizes_WhalePickList.Clone();
+            for (count = 0; count < printList.prizes.Count; count++) {
 
-                PhantomPickemPrize nextPrize = prizes_WhalePickList.GetNext();
+                PhantomPickemPrize nextPrize = printList.GetNext();
                 sb.Append(" " + nextPrize.iPrizeValue);
 
                 // A prize with type 0 ends the listing early, so later entries are not printed.
@@ -43,7 +44,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats {
                     break;
                 }
             }
-            prizes_WhalePickList.Reset();
             return base.ToString() + sb;
 
         }
