@@ -66,6 +66,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
         protected override float ActionPlayIntro(float fTime)
         {
             _assetMap_MSGH.sample_TYCOON_BONUSLOOP.Stop();
+            _assetMap_MSGH.samples_TB_CC_CHANCE_LOOP[1].Stop();
             _assetMap_MSGH.sample_TYC_ELEC_COMP.Loop();
 
             _MSGH_Building.SetFadeLevel(_FLOAT1);

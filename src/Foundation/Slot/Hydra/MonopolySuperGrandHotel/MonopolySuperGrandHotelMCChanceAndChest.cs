@@ -192,11 +192,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolySuperGrandHotel
 
 				// These layer indices must match the ones replaced in PlayShowPicked and
 				// PlayShowUnpicked. For chance that is 7 (colour), 8 (name) and 0 (grey card).
-				// Layer 8 is not cleared here.
+				// Layer 8 is cleared here as well.
 				if (_bIsDoingChance)
 				{
 					aeComp.ReplaceLayerWithPhantomSprite(7, null, false);
-					aeComp.ReplaceLayerWithPhantomSprite(6, null, false);
+					aeComp.ReplaceLayerWithPhantomSprite(8, null, false);
 					aeComp.ReplaceLayerWithPhantomSprite(0, null, false);
 				}
 				else
