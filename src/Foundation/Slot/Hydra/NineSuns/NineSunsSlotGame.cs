@@ -3574,7 +3574,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.NineSuns
                 float fSlideDuration = 1500f;
                 float fDampTime = 300f;
 
-                PhantomPoint pMidPoint = pEndPoint;
+                PhantomPoint pMidPoint = pEndPoint.Clone();
                 // The text slides 0.008 past its end point over 1500 ms, then settles back over
                 // 300 ms.
                 pMidPoint.y += fOffset;
