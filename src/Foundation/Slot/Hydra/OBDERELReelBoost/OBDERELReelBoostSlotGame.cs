@@ -1530,7 +1530,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OBDERELReelBoost
                     currentWinningLinesFound = pListReelSets[REEL_SET_MAIN].GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, IsDoingFreeSpins);
                 }
 			    
-			    for(int i=0; i < currentWinningLinesFound.Size()-1; i++)
+			    for(int i=0; i < currentWinningLinesFound.Size(); i++)
                 {
                     if(currentWinningLinesFound[i].winningSymbolCount == 6)
                     {
