@@ -207,9 +207,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BillieJean
                 int iConWildIndex;
                 int iConWildReel;
                 int _sspWildCount = _sspWildList.Count;
-                // This reorders the list until no two neighbours in the first four entries share a
-                // reel.
-                while ((iConWildIndex = ConsecutiveWildPostition(_sspWildList)) != -1)
+                bool bSeparable = CanSeparateWildReels(_sspWildList);
+                // When such an order exists, this reorders the list until no two neighbours in the
+                // first four entries share a reel.
+                while (bSeparable && (iConWildIndex = ConsecutiveWildPostition(_sspWildList)) != -1)
                 {
                     iConWildReel = _sspWildList[iConWildIndex].reel;
 
@@ -235,13 +236,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BillieJean
         /// </summary>
         private int ConsecutiveWildPostition(List<SlotSymbolPosition> _sspWildList)
         {
-            for (int i = 1; i < 4; i++)
+            for (int i = 1; i < 4 && i < _sspWildList.Count; i++)
             {
                 if (_sspWildList[i-1].reel == _sspWildList[i].reel)
                     return i;
             }
 
             return -1;
+        }
+
+        private bool CanSeparateWildReels(List<SlotSymbolPosition> sspList)
+        {
+            int iSlots = Mathf.Min(4, sspList.Count);
+            int iCap = (iSlots + 1) / 2;
+            int[] iPerReel = new int[5];
+            foreach (SlotSymbolPosition ssp in sspList)
+            {
+                iPerReel[ssp.reel]++;
+            }
+            int iUsable = 0;
+            foreach (int iCount in iPerReel)
+            {
+                iUsable += Mathf.Min(iCount, iCap);
+            }
+            return iUsable >= iSlots;
         }
 
         protected void ShuffleWildPos()
