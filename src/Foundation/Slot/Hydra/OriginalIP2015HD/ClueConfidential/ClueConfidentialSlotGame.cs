@@ -1337,11 +1337,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.ClueConfidential
             m_bDoingAnticipation										        = true;
 
             // display anticipation on correct reel
-            pSprite_Anticipation.SetMidPosition(GetReelSet(0).GetClipRectForReel(iReel).Center());
+            pSprite_Anticipation.SetMidPosition(GetReelSet(GetAppropriateReelSetID()).GetClipRectForReel(iReel).Center());
             pSprite_Anticipation.QueueStartAnimation(									fTime);
 
             // start the anticipation spin immediately
-			GetReelSet(0).StopReel(iReel, GameConstants.REEL_ANTICIPATION_LENGTH);
+			GetReelSet(GetAppropriateReelSetID()).StopReel(iReel, GameConstants.REEL_ANTICIPATION_LENGTH);
 
 			// Slam the anticipation sound
 			pSprite_Sounds.QueuePlaySound(fTime, assetMap_ClueConfidential.pSample_CLAnticipation);
