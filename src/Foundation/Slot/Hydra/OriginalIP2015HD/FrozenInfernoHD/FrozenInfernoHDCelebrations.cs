@@ -35,11 +35,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD
                     {
                         if (pSprite_FreeSpinStingerController != null && pSprite_FreeSpinStingerController.ActionsComplete())
                         {
-                            // Backdated by the same 250 ms as the music fade, so the stinger
-                            // starts together with the fade-out. It is queued only when the
+                            // Delayed by the same 250 ms as the music fade, so the stinger
+                            // starts once the fade-out ends. It is queued only when the
                             // stinger controller has no pending actions, which keeps a second
                             // stinger from overlapping.
-                            pSprite_FreeSpinStingerController.QueuePlaySound(playTime - 250, pSample_FreeSpinsStinger, false);
+                            pSprite_FreeSpinStingerController.QueuePlaySound(playTime + 250, pSample_FreeSpinsStinger, false);
                         }
                     }
                 }
