@@ -488,7 +488,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD
 			// Filter out positions that the wild can't be added to
 			foreach (var add in possibleAdds)
 			{
-				if (add > 0 && add < NUM_SYMBOL_POSITIONS)
+				if (add >= 0 && add < NUM_SYMBOL_POSITIONS)
 				{
 					int weightForAdd = GetWeightTable(wildAddedPositionWeightKey).GetWeightForUniqueID(add);
 
