@@ -225,12 +225,12 @@ public class KISSDestroyerMathModel : HydraPhantomMathModel
         {
             // The stop is the position just before the first occurrence of the forbidden symbol.
             // If the symbol is missing, the default of 7 or 15 stays. If it sits at position 0,
-            // the result is -1.
+            // the stop wraps to the last position.
             for (iOccur = 0; iOccur < iKissReels[iReelID].Length; iOccur++)
             {
                 if (iKissReels[iReelID][iOccur] == iForbidden)
                 {
-                    iStop = iOccur - 1;
+                    iStop = (iOccur - 1 + iKissReels[iReelID].Length) % iKissReels[iReelID].Length;
                     break;
                 }
             }
