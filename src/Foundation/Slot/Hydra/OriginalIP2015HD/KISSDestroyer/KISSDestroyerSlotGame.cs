@@ -1717,7 +1717,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.KISSDestroyer
             if ((pLineToMake.winningSymbolCount == 5 && pKISS.GetReel(4).GetReelSymbol(4).GetPaylineMultiplier() > 1) || (GetMultiplierForPayout() > 1)) // Make sure to check for standard Multiplier usage too
             {
                 int iMult = GetMultiplierForPayout();
-                if (pKISS.GetReel(4).GetReelSymbol(4).GetPaylineMultiplier() > 1)
+                if (pLineToMake.winningSymbolCount == 5 && pKISS.GetReel(4).GetReelSymbol(4).GetPaylineMultiplier() > 1)
                 {
                     iMult *= iMultiplierForSymbol;
                 }
