@@ -141,10 +141,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MoonlitCarnival {
             }
         
             if ( _bCheatingNumberOfSwords ) {
-                // Redraws until the mask shows exactly _iSwordCount reels. With a count of 5 in
-                // base spins, where at most 4 are read, or with a table that cannot give the
-                // count, this loop never ends.
-                while ( iCounter != this._iSwordCount ) {
+                // Redraws until the mask shows exactly _iSwordCount reels, capped at the reels read
+                // in this mode. With a table that cannot give the count, this loop never ends.
+                while ( iCounter != System.Math.Min ( this._iSwordCount, iLen ) ) {
                     iCounter = 0;
                     this._iWildReelConfig = m_bDoingFreeSpins ? GetWeightTable ( _STR_WEIGHT_FREE_WILD_REEL_WEIGHTS ).GetWeightedRandomID() : GetWeightTable ( _STR_WEIGHT_BASE_WILD_REEL_WEIGHTS ).GetWeightedRandomID();
                     for ( iPos = 0; iPos < iLen; ++iPos) {
@@ -214,10 +213,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MoonlitCarnival {
             int r = 0;
             while ( r < this.SavedReelProbs[iReelProbsId].Length ) {
 
-              // This first assigns the saved array itself, then overwrites its entries, so the
-              // mapped symbols are also written into SavedReelProbs and a later respin would no
-              // longer find any clump index there.
-              this.ReelProbs[iReelProbsId][r] = this.SavedReelProbs[iSavedProbsId][r];
+              // This first assigns a copy of the saved array, then overwrites its entries, so
+              // SavedReelProbs keeps its clump indexes for later respins.
+              this.ReelProbs[iReelProbsId][r] = (int[]) this.SavedReelProbs[iSavedProbsId][r].Clone();
 
               int s = 0;
               while ( s < this.SavedReelProbs[iSavedProbsId][r].Length ) {
