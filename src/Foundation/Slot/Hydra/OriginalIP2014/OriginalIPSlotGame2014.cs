@@ -251,10 +251,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014
 
 			bool bFound = false;
 			for (int k = 0; k < pList_Lines.Size(); k++) {
-				// No null check here, unlike PlayWinningSymbolSound, so every line must have a
-				// winning symbol.
+				// Like PlayWinningSymbolSound, lines without a winning symbol are skipped.
 				HydraSymbol hydraLineSymbol = pList_Lines[k].GetWinningHydraSymbol();
-				if (hydraLineSymbol.GetWinningSymbolSound() != null) {
+				if (hydraLineSymbol != null && hydraLineSymbol.GetWinningSymbolSound() != null) {
 					pList_Lines.PushFront(pList_Lines[k]);
 					// After PushFront the original entry has moved to k + 1, so that is the copy
 					// removed.

@@ -264,8 +264,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015
             for (i = 0; i < pList_Lines.Size(); i++)
             {
                 pHydraWinSymb = pList_Lines[i].GetWinningHydraSymbol();
-                // GetWinningHydraSymbol isn't null-checked here, unlike in PlayWinningSymbolSound.
-                if (pHydraWinSymb.GetWinningSymbolSound() != null)
+                // Like in PlayWinningSymbolSound, lines without a winning symbol are skipped.
+                if (pHydraWinSymb != null && pHydraWinSymb.GetWinningSymbolSound() != null)
                 {
                     // Pushing to the front moves the old entry i to i+1, which is why that index
                     // is removed.

@@ -314,9 +314,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD
 			//Move the first line whose winning symbol has a sound to front
 			for(i = 0; i < pList_Lines.Size(); i++) {
 				pSymbolVar = pList_Lines[i].GetWinningHydraSymbol();
-				// Unlike the wild check below, this assumes GetWinningHydraSymbol never returns
-				// null here.
-				if(pSymbolVar.GetWinningSymbolSound() != null) {
+				// Like the wild check below, lines without a winning symbol are skipped.
+				if(pSymbolVar != null && pSymbolVar.GetWinningSymbolSound() != null) {
 					// PushFront shifts every element up by one, so the original entry now sits at
 					// i+1 and is removed from there.
 					pList_Lines.PushFront(pList_Lines[i]);
