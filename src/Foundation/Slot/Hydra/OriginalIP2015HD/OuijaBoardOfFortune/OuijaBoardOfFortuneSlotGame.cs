@@ -1785,8 +1785,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.OuijaBoardOfFortune
 
         public override void ResetSavedData()
 		{
+			base.ResetSavedData();
+
 			if(_bHasWarningInterruptedCashOut)
 			{
+				_bHasWarningInterruptedCashOut = false;
 				base.DoCashOut(true);
 			}
         }
