@@ -153,8 +153,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 		public int iNumberOfFreeSpinRounds { get { return _iNumberOfFreeSpinRounds; } }
 
 		/// <summary>
-		/// Cheat getters return -1 while cheats are disabled. The stored fields, however, are read
-		/// directly by the setup code.
+		/// Cheat getters return -1 while cheats are disabled. The setup code checks the getters
+		/// before applying a stored field.
 		/// </summary>
 		public int iCheatReelOneFeature { get { return IsCheatingEnabled ? _iCheatReelOneFeature : -1; } set { _iCheatReelOneFeature = value; } }
 		public int iCheatReelTwoFeature { get { return IsCheatingEnabled ? _iCheatReelTwoFeature : -1; } set { _iCheatReelTwoFeature = value; } }
@@ -248,20 +248,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 				_listGameTypesForEachReel[i] = rng;
 			}
 
-			// Cheat overrides win over the roll whenever set.
-			if (_iCheatReelOneFeature != -1)
+			// Cheat overrides win over the roll whenever set and enabled.
+			if (iCheatReelOneFeature != -1)
 				_listGameTypesForEachReel[0] = _iCheatReelOneFeature;
 			
-			if (_iCheatReelTwoFeature != -1)
+			if (iCheatReelTwoFeature != -1)
 				_listGameTypesForEachReel[1] = _iCheatReelTwoFeature;
 			
-			if (_iCheatReelThreeFeature != -1)
+			if (iCheatReelThreeFeature != -1)
 				_listGameTypesForEachReel[2] = _iCheatReelThreeFeature;
 			
-			if (_iCheatReelFourFeature != -1)
+			if (iCheatReelFourFeature != -1)
 				_listGameTypesForEachReel[3] = _iCheatReelFourFeature;
 
-			if (_iCheatReelFiveFeature != -1)
+			if (iCheatReelFiveFeature != -1)
 				_listGameTypesForEachReel[4] = _iCheatReelFiveFeature;
 		}
 
@@ -605,7 +605,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 			if (_iNumberOfFullReelWildRounds > 0 && !_bHaveSetUpFRW)
 				SetupFullReelWilds();
 				
-			if (_iCheatBottomReelRainingWilds != -1)
+			if (iCheatBottomReelRainingWilds != -1)
 				numberOfWilds = listWildNumberAdded[_iCheatBottomReelRainingWilds];
 			
 			if (_iNumberOfRandomWildRounds == 0)
@@ -657,7 +657,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 			if (_iNumberOfFullReelWildRounds > 0 && !_bHaveSetUpFRW)
 				SetupFullReelWilds();
 				
-			if (_iCheatTopReelRainingWilds != -1)
+			if (iCheatTopReelRainingWilds != -1)
 				numberOfWilds = listWildNumberAdded[_iCheatTopReelRainingWilds];
 			
 			if (_iNumberOfRandomWildRounds == 0)
