@@ -31,11 +31,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RocketBash
 		bool						_bDoingMultiplierBonus = false;
 		
 		/// <summary>
-		/// Totals start at 1 and each bonus adds to them, so a first bonus worth 2 gives a total of
-		/// 3 until ResetMultiplier sets it back to 0.
+		/// Totals start at 0 and each bonus adds to them, so a first bonus worth 2 gives a total of
+		/// 2, the same as after ResetMultiplier sets it back to 0.
 		/// </summary>
-		int							_iTotalMultiplierBaseGame = 1;
-		int							_iTotalMultiplierFreeGame = 1;
+		int							_iTotalMultiplierBaseGame = 0;
+		int							_iTotalMultiplierFreeGame = 0;
 		
 		public RocketBashMultiplierBonus (RocketBashAssetMap assetMap, RocketBashMathModel mathModel, PhantomPoint point, DelegateCheckPayoutStatus delegate_CheckPayoutStatus)
 		{
