@@ -189,6 +189,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
             _dict_SymbolIdToJackpotId[12] = 3;
 
             _bPlayingFreeGamesWaves = false;
+            _iCurrentSubstate = -1;
 
             bonusEnterFuncs = new Dictionary<int, System.Action<float>>();
             // Substates 100 to 102 are the free games intro (enter, idle, exit) and 200 to 202 the
@@ -1198,13 +1199,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
                         // bonus symbol and reel 4 needs two. The count rises only when the
                         // threshold is met, so a sound on reel 4 implies bonus symbols on reels 0
                         // to 3 in sequence.
-                        if (_iNumberOfBonusSymbolsLanded >= _dict_ReelIdToNumberOfBonusSymbolsToPlayLandingSound[col])
+                        if (!_bools_ShouldPlayBonusLandingSoundOnReel[col] && _iNumberOfBonusSymbolsLanded >= _dict_ReelIdToNumberOfBonusSymbolsToPlayLandingSound[col])
                         {
                             _bools_ShouldPlayBonusLandingSoundOnReel[col] = true;
                             _iNumberOfBonusSymbolsLanded += 1;
-                            // Only one bonus symbol per reel is counted, so the scan of that reel
-                            // stops here.
-                            break;
+                            // Only one bonus symbol per reel is counted, but the remaining rows
+                            // of that reel are still scanned.
+                            continue;
                         }
                     }
                     else if (iCurrentSymID >= SYM_11) //Ruby Link Feature Symbol.
