@@ -469,12 +469,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD
 		private PhantomWeightTable GenerateInfernoAddingTable(int nWildsOnReels, bool bDoingFreeSpins)
 		{
 			int i = 0;
-			int lastInfernoPosition = bDoingFreeSpins && list_InfernoWildPositions.Count == 0 ? -1 :
+			int lastInfernoPosition = list_InfernoWildPositions.Count == 0 ? -1 :
 				list_InfernoWildPositions[list_InfernoWildPositions.Count - 1];
 
-			// No inferno wild on the reels yet, use the plain free spin table
-			if (bDoingFreeSpins && lastInfernoPosition == -1)
-				return GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION);
+			// No inferno wild on the reels yet, use the plain free spin table (none in the base game)
+			if (lastInfernoPosition == -1)
+				return bDoingFreeSpins ? GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION) : new PhantomWeightTable(null);
 
 			PhantomWeightTable wildAddedPositionTable = new PhantomWeightTable(null);
 			// The base keys are indexed by nWildsOnReels - 1, so a base add needs 1 to 3 wilds

@@ -593,10 +593,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WannaBeStartinSomethin
 			// In free spins with no inferno wild yet, the inferno add uses the whole free-spin
 			// position table. Otherwise new wilds may only appear next to the most recently added
 			// inferno wild.
-			int iBasePosition = (bDoingFreeSpins == true && list_InfernoWildPositions.Count == 0) ? (-1) : list_InfernoWildPositions[list_InfernoWildPositions.Count - 1];
-			if (bDoingFreeSpins == true && iBasePosition == -1)
+			int iBasePosition = (list_InfernoWildPositions.Count == 0) ? (-1) : list_InfernoWildPositions[list_InfernoWildPositions.Count - 1];
+			if (iBasePosition == -1)
 			{
-				return GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION);
+				return (bDoingFreeSpins == true) ? GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION) : new PhantomWeightTable();
 			}
 			else
 			{
