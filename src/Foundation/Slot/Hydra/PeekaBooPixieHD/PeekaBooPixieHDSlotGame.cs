@@ -1367,10 +1367,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD {
             int i, j;
             PhantomArrayList<HydraSymbol> pWinningBonusSymbols = new PhantomArrayList<HydraSymbol>();
             HydraSymbol tBonusSymbol = null;
-            int basegame = 0;
+            int basegame = GetAppropriateReelSetID();
             WinningLineInfo pWinningLine = pBonusInfo.line;
-            // Always scans the base reel set (index 0), including for retriggers during free
-            // spins.
+            // Scans the reel set in play: the base set normally, the free-spin set for
+            // retriggers during free spins.
             for (i = 0; i < pListReelSets.At(basegame).GetNumberOfReels(); i++) {
                 for (j = 1; j < pListReelSets.At(basegame).GetNumberOfVisibleRowsForReel(i) + 1; j++) {
                     tBonusSymbol = pListReelSets.At(basegame).GetHydraSymbolImage(i, j);
