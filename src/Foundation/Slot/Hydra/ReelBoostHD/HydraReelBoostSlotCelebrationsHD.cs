@@ -668,7 +668,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		{
 			// Bounds-checks the index against the supplied array, since SetBangups can replace the
 			// default 8-entry array.
-			if (pSample_Bangups != null && iBangupIndex - 1 > -1 && iBangupIndex - 1 < pSample_Bangups.Length)
+			if (pSample_Bangups != null && iBangupIndex - 1 > -1 && iBangupIndex - 1 < pSample_Bangups.Length && pSample_Bangups[iBangupIndex - 1] != null)
 			{
 				pSample_Bangups[iBangupIndex - 1].Stop();
 				StopBangupFade();
@@ -847,7 +847,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			{
 				bHasFreeSpinsJustEnded = false;
 				fTimeToWaitForBangupToFadeInForBonusEnd = 0f;
-				pSample_BonusEnd.SetFadeOut(150f);
+				if (pSample_BonusEnd != null)
+				{
+					pSample_BonusEnd.SetFadeOut(150f);
+				}
 			}
 		}
 
