@@ -9,7 +9,6 @@ namespace Unity.IL2CPP.CompilerServices
 		ArrayBoundsChecks = 2,
 		DivideByZeroChecks = 3,
 		DivisionByZeroChecks = 3,
-		ArrayBoundsCheck = 2,
 		DivideByZeroCheck = 3
 	}
 

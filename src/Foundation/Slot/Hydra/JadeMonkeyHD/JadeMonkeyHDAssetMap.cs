@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JadeMonkeyHD
     /// asset here is not caught as a managed exception, so every index used below has to stay
     /// inside the arrays built in this file.
     /// </summary>
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
     public class JadeMonkeyHDAssetMap : AssetMap
     {
         public MathLoader ml_JadeMonkey;

@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JadeMonkeyHD
     /// Runtime checks are disabled, so pSample_Stinger and pSprite_TallyCredit must be set before
     /// they are used.
     /// </summary>
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
     public class JadeMonkeyHDCelebrations : HydraSlotCelebrations
     {
         protected PhantomSprite pSprite_TallyCredit;

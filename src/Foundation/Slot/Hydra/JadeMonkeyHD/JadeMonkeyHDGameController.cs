@@ -3,7 +3,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JadeMonkeyHD
     using Unity.IL2CPP.CompilerServices;
     using UnityEngine;
 
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false), RequireComponent(typeof(JadeMonkeyHDSlotGame))]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false), RequireComponent(typeof(JadeMonkeyHDSlotGame))]
     public class JadeMonkeyHDGameController : SGSlotGameController<JadeMonkeyHDSlotGame>
     {
         protected override void Awake()

@@ -2,7 +2,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JadeMonkeyHD
 {
     using Unity.IL2CPP.CompilerServices;
 
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false), Il2CppSetOption(Option.NullChecks, false), Il2CppSetOption(Option.DivisionByZeroChecks, false)]
     public class JadeMonkeyHDMathModel : HydraPhantomMathModel
     {
         private const string STR_CONST_ADDITIONAL_FREE_SPINS = "AdditionalPickedFreeSpins";

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.KronosUnleashed
     /// this class. Every member here is a compile-time constant, so callers in other assemblies
     /// keep the old value until they are rebuilt.
     /// </summary>
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroCheck, false)]
     [Il2CppSetOption(Option.NullChecks, false)]
 

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.PrincessTales
 	/// class. In IL2CPP builds, an index past the fixed array sizes below or a null asset is not
 	/// caught here as a managed exception, so keep every loop bound equal to its array length.
 	/// </summary>
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroCheck, false)]
 	[Il2CppSetOption(Option.NullChecks, false)]
 	public class PrincessTalesAssetMap : AssetMap

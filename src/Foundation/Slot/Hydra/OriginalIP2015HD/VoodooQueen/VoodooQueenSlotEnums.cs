@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
 	/// IL2CPP bounds, null and divide-by-zero checks are disabled for this class; it holds only
 	/// constants, so the attributes change nothing here but should go if logic is ever added.
 	/// </summary>
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	public class VoodooQueenSlotEnums

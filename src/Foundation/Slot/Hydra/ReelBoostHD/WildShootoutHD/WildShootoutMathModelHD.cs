@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 	/// IL2CPP runtime checks are switched off for this class, so out-of-range or null accesses in
 	/// its subclasses' data are not caught here.
 	/// </summary>
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.NullChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	public class WildShootoutMathModelHD : HydraReelBoostMathClassHD

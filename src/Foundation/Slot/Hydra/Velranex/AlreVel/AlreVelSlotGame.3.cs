@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 {
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroCheck, false)]
 	[Il2CppSetOption(Option.NullChecks, false)]
 	public partial class AlreVelSlotGame : HydraReelSlotGame

@@ -3,7 +3,7 @@ using Unity.IL2CPP.CompilerServices;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 {
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]	
 	public class FireBallIIAfterBurnFreeGameWheel : HydraWheelv2

@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 	/// wild textures over them.
 	/// </summary>
 	[Il2CppSetOption(Option.NullChecks, false)]
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
     public class MichaelJacksonIconLeaveMeAloneLMAWildPlacementBonus : MichaelJacksonIconLeaveMeAloneBonus
     {

@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 	/// test overrides that are cleared once they are used.
 	/// </summary>
 	[Il2CppSetOption(Option.NullChecks, false)]
-	[Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+	[Il2CppSetOption(Option.ArrayBoundsChecks, false)]
 	[Il2CppSetOption(Option.DivideByZeroChecks, false)]
 	public partial class MichaelJacksonIconLeaveMeAloneMathModel : HydraPhantomMathModel
 	{
