@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
     /// </summary>
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
     [Il2CppSetOption(Option.NullChecks, false)]
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     public class WildShootoutSlotEnumsHD
     {
         /// <summary>
