@@ -542,7 +542,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
             // are running. Any win amount switches the plate to the win meter.
             if (tempPayout == 0 && !IsDoingFreeSpins)
             {
-                if (bShouldDisplayProgressives)
+                if (bShouldDisplayProgressives && DoesGameHaveProgressivePayout())
                 {
                     for (int i = 0; i < (int)eProgressiveLevels.MAX; i++)
                     {

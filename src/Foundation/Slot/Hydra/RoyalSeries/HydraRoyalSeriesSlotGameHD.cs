@@ -748,7 +748,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 			if(currentValue==0L&&!this.IsDoingFreeSpins)
 			{
-				if(this.bShouldDisplayProgressives)
+				if(this.bShouldDisplayProgressives&&this.DoesGameHaveProgressivePayout())
 				{
 					for(int i=0;i<3;i++)
 					{
