@@ -1288,8 +1288,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
                                 pSprite_InitiatingSpin.SetFadeLevel(1.0f);
                                 pSprite_BonusPay.SetFadeLevel(0.0f);
                                 // For the free-spins total line after the tally, only the trigger
-                                // offset is shown in this progressive branch. The non-progressive
-                                // branch below keeps the line's own credits.
+                                // offset is shown.
                                 creditsWon = iFreeSpinWinOffset;
                             }
                             else if (tmpEvent.winningLines.At(tmpEvent.currentShowingIndex).winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
@@ -1331,6 +1330,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
                         {
                             pSprite_InitiatingSpin.SetFadeLevel(1.0f);
                             pSprite_BonusPay.SetFadeLevel(0.0f);
+                            creditsWon = iFreeSpinWinOffset;
                         }
                         else if (tmpEvent.winningLines.At(tmpEvent.currentShowingIndex).winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                         {

@@ -1559,6 +1559,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 						{
 							this.pSprite_InitiatingSpin.SetFadeLevel(1f);
 							this.pSprite_BonusPay.SetFadeLevel(0f);
+							creditsWon=this.iFreeSpinWinOffset;
 						} else if(winningLineInfo.winningLineType==WinningLineTypes.SPECIFIC_SYMBOLS)
 						{
 							this.pSprite_BonusPay.SetFadeLevel(1f);
