@@ -279,8 +279,8 @@ public class HydraSpinStreak5x3SlotGame : HydraReelSlotGame
 						if (!bInstaSpinsEnabled) {
 							pSprite.QueueFade(PhantomUtil.PhantomGetTimeMS() + 10.0f, 0.0f, 0.85f, 250.0f);
 							pSprite.QueueFade(PhantomUtil.PhantomGetTimeMS() + 250.0f, 0.85f, 0.0f, 400.0f);
-							// The list is never cleared in this class, so finished flash sprites
-							// stay in it and are updated and drawn every frame.
+							// The list is emptied at the start of each new spin, so flash sprites
+							// stay in it only for the current spin streak.
 							pList_WhiteFlash.Add(pSprite);
 						}
 					}
@@ -733,6 +733,7 @@ public class HydraSpinStreak5x3SlotGame : HydraReelSlotGame
 		iNumberOfSymbolsLockedLastSpin = 0;
 		iNumberOfSymbolsLockedThisSpin = 0;
 		iConsecutiveRespins = 0;
+		pList_WhiteFlash = new PhantomArrayList<PhantomSprite>();
 		UnlockAllSymbols();
 		
 		ResetReelCheckArray();
