@@ -534,10 +534,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpinStreak.Progressive
             pAnimTileMap_GemZoomAnims[3] = pAnimTileMap_GemZoomDiamond;
 
             // The spin strips have 16 frames, indexed 0 to 15.
-            pAnimTileMap_GemSpinRuby = new AnimatingTileMap(pTileMap_GemSpinRuby, pTileMap_GemSpinRuby, 0, 0, 6, 16, true, 0.0f, 6, 0);
-            pAnimTileMap_GemSpinEmerald = new AnimatingTileMap(pTileMap_GemSpinEmerald, pTileMap_GemSpinEmerald, 0, 0, 6, 16, true, 0.0f, 6, 0);
-            pAnimTileMap_GemSpinSapphire = new AnimatingTileMap(pTileMap_GemSpinSapphire, pTileMap_GemSpinSapphire, 0, 0, 6, 16, true, 0.0f, 6, 0);
-            pAnimTileMap_GemSpinDiamond = new AnimatingTileMap(pTileMap_GemSpinDiamond, pTileMap_GemSpinDiamond, 0, 0, 6, 16, true, 0.0f, 6, 0);
+            pAnimTileMap_GemSpinRuby = new AnimatingTileMap(pTileMap_GemSpinRuby, pTileMap_GemSpinRuby, 0, 0, 15, 16, true, 0.0f, 15, 0);
+            pAnimTileMap_GemSpinEmerald = new AnimatingTileMap(pTileMap_GemSpinEmerald, pTileMap_GemSpinEmerald, 0, 0, 15, 16, true, 0.0f, 15, 0);
+            pAnimTileMap_GemSpinSapphire = new AnimatingTileMap(pTileMap_GemSpinSapphire, pTileMap_GemSpinSapphire, 0, 0, 15, 16, true, 0.0f, 15, 0);
+            pAnimTileMap_GemSpinDiamond = new AnimatingTileMap(pTileMap_GemSpinDiamond, pTileMap_GemSpinDiamond, 0, 0, 15, 16, true, 0.0f, 15, 0);
 
             pAnimTileMap_GemSpinAnims = new AnimatingTileMap[4];
             pAnimTileMap_GemSpinAnims[0] = pAnimTileMap_GemSpinRuby;
