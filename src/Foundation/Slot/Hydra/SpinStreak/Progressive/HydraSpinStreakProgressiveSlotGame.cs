@@ -487,9 +487,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpinStreak.Progressive
 			PhantomArrayList<HydraSymbol> symbols = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol symbolToCheck = null;
 			int i, j;
-			// The bonus symbol count doubles as a reel index. Only bonus symbols on the reel whose
-			// index equals that count get highlighted.
-			int iScatterReel = iSpinStreakBonusCount;
+			// Every bonus symbol in view on the queried reel set gets highlighted.
 			int iReelSet = iSetIDToQuery;
 
 			WinningLineInfo line = new WinningLineInfo();
@@ -501,7 +499,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpinStreak.Progressive
 				for(j = 1; j < pListReelSets[iReelSet].GetNumberOfVisibleRowsForReel(i)+1; j++) {
 					symbolToCheck = pListReelSets[iReelSet].GetHydraSymbolImage(i, j);
 
-					if(symbolToCheck.IsBonusSymbol() && iScatterReel == i) {
+					if(symbolToCheck.IsBonusSymbol()) {
 						line.AddSymbolOfInterest(i, j);
 						line.SetWinningHydraSymbol(symbolToCheck);
 						symbols.Add(symbolToCheck);
