@@ -57,7 +57,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         {
             if (!DoesLayerExist(_layerId) && DoesLayerExist(_layerIdToPrecede))
             {
-                layers.Insert(_layerIdToPrecede, new SpriteLayer(_layerId));
+                layers.Insert(layers.FindIndex(l => l.ID == _layerIdToPrecede), new SpriteLayer(_layerId));
             }
         }
 
@@ -68,7 +68,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         {
             if (DoesLayerExist(_layerId))
             {
-                return this.layers[_layerId].PushSprite(_sprite, currentId++, this.managerId);
+                return this.layers.Find(l => l.ID == _layerId).PushSprite(_sprite, currentId++, this.managerId);
             }
 
             return null;
