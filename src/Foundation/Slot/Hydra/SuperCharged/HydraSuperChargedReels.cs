@@ -496,7 +496,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperCharged
                             {
                                 this.pListReelSets.At((iSetID + 1)).StopReel(0, this.fBaseReelStopTime + 500);
                             }
-                            else if (IsSuperChargedSetAvailableForSpinning(GetSetForThisMultiplier(iSetID + 2)))
+                            else if (IsThisSetASuperChargeSet(iSetID + 2) && IsSuperChargedSetAvailableForSpinning(GetSetForThisMultiplier(iSetID + 2)))
                             {
                                 this.pListReelSets.At((iSetID + 2)).StopReel(0, this.fBaseReelStopTime + 500);
                             }
@@ -1919,11 +1919,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperCharged
                 }
 
                 SlotEventDispatcher.Broadcast(new SlotEventEnableInput());
-                // IsDoingFreeSpins is true only for this CheckPayoutStatus call and is false
-                // afterwards, whatever it was before.
+                // IsDoingFreeSpins is true only for this CheckPayoutStatus call and is restored
+                // to its earlier value afterwards.
+                bool bWasDoingFreeSpins = this.IsDoingFreeSpins;
                 this.IsDoingFreeSpins = true;
                 CheckPayoutStatus();
-                this.IsDoingFreeSpins = false;
+                this.IsDoingFreeSpins = bWasDoingFreeSpins;
             }
         }
 
