@@ -457,7 +457,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 						
 						//this is kind of silly but this is the only place I found that had the same lenght of the win meter flash
 						//if this has to change we'll probably want to have our own sound triggers that are not attached to any sprite action
-						if (pSample_BigWinCoins != null)
+						if (pSample_BigWinCoins != null && pSprite_WinMeterFlash != null)
 						{
 							// The coin sound rides on the flash sprite's queue so it shares that
 							// sprite's timing; clearing that queue also drops the sound.

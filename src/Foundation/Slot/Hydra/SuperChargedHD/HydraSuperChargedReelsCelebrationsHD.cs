@@ -564,7 +564,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD
                         }
 
                         // Play Audio for Meter Countup
-                        if (pSample_BigWinCoins != null)
+                        if (pSample_BigWinCoins != null && pSprite_WinMeterFlash != null)
                             pSprite_WinMeterFlash.QueuePlaySound(currentTime, pSample_BigWinCoins);
 
                         currentTime += iCurrentCelebrationLevel >= 4 ? fHoldTime : 0;

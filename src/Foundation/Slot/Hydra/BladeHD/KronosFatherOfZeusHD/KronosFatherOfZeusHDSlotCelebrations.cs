@@ -433,7 +433,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
                         {
                             this.pMainAreaAward_Sprite[3].QueueStartAnimation(num);
                         }
-                        if (this.pSample_BigWinCoins != null)
+                        if (this.pSample_BigWinCoins != null && this.pSprite_WinMeterFlash != null)
                         {
                             this.pSprite_WinMeterFlash.QueuePlaySound(num, this.pSample_BigWinCoins);
                         }
