@@ -421,7 +421,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 						if(IsSuperChargedSetAvailableForSpinning(GetSetForThisMultiplier(iSetID + 1))) {
 							pListReelSets.At(iSetID + 1).StopReel(0, fBaseReelStopTime + 500f);
 						}
-						else if(IsSuperChargedSetAvailableForSpinning(GetSetForThisMultiplier(iSetID + 2))) {
+						else if(IsThisSetASuperChargeSet(iSetID + 2) && IsSuperChargedSetAvailableForSpinning(GetSetForThisMultiplier(iSetID + 2))) {
 							pListReelSets.At(iSetID + 2).StopReel(0, fBaseReelStopTime + 500f);
 						}
 					}
@@ -1612,11 +1612,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 				}
 				SlotEventDispatcher.Broadcast(new SlotEventEnableInput());
 				// CheckPayoutStatus reads IsDoingFreeSpins, so it is forced true for this one call
-				// and then always left false, even if free spins were running before. Anything
-				// that reads the flag after this line sees the base game.
+				// and then set back to the value it had before.
+				bool bWasDoingFreeSpins = IsDoingFreeSpins;
 				IsDoingFreeSpins = true;		// Set these two to true, so that we can check only the Free Spins sets for presence of bonus steps (like in teasers)
 				CheckPayoutStatus();
-				IsDoingFreeSpins = false;		// Set back to false, so that we can check only the Main Reel sets for presence of bonus steps (like in teasers)
+				IsDoingFreeSpins = bWasDoingFreeSpins;		// Set back to the previous value
 			}
 		}
 		
@@ -2561,6 +2561,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD {
 					iRedeemChargedReelsValue += GetRedeemCreditsAwardValueOnSet(2);
 					iRedeemChargedReelsValue += GetRedeemCreditsAwardValueOnSet(3);
 					SlotEventDispatcher.Broadcast(new SlotEventSpecialAward(iRedeemChargedReelsValue));
+					bRedeemChargeShouldBeActive = false;
+					ResetAndClearMultipliersForMiniSets();
 					base.DoCashOut(bForceCashOut);
 				}
 				else {

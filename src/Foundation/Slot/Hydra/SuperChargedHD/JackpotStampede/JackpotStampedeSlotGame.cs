@@ -1670,10 +1670,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 
 				SlotEventDispatcher.Broadcast(new SlotEventEnableInput());
 				// CheckPayoutStatus runs with the free-spin flag set, and afterwards the flag is
-				// left false whatever the mode was before.
+				// set back to the value it had before.
+				bool bWasDoingFreeSpins = IsDoingFreeSpins;
 				IsDoingFreeSpins = true;
 				CheckPayoutStatus();
-				IsDoingFreeSpins = false;
+				IsDoingFreeSpins = bWasDoingFreeSpins;
 			}
 		}
 
