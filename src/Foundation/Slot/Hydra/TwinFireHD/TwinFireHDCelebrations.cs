@@ -173,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD {
           this.pSprite_QHCredits != null &&
           this.pSprite_QHWinner != null) {
         // -> Play celebration sound, if Big Win sound is not playing.
-        if (!this.pSample_BigWin.IsPlaying()) {
+        if (this.pSample_BigWin == null || !this.pSample_BigWin.IsPlaying()) {
           this.pSample_QHCelebration.Play();
         }
         this.pSprite_QHBanner.SetFadeLevel (1f);
