@@ -2562,7 +2562,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
                     foreach (WinningLineInfo line in pList_WinningLines)
                     {
                         // fix bug where winning credits are represented as denom bets, should be total bets along paylines
-                        currentBonusReelWin = line.creditsWon * (GetTotalBetAmount(true) / GetTotalBetAmount(false));
+                        currentBonusReelWin += line.creditsWon * (GetTotalBetAmount(true) / GetTotalBetAmount(false));
                     }
 
                     // if a winning line occurs, animate
