@@ -170,7 +170,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits {
 		private float GetRandomRotationToIndex(float fStartRotation, int iIndex, int iNumExtraRevolutions){
 			float curRotation = Mathf.Abs((iIndex*(360f / iNumSlices))-360);
 
-			return ((iNumExtraRevolutions*360f) + curRotation) - (fStartRotation);
+			float fDelta = ((iNumExtraRevolutions*360f) + curRotation) - (fStartRotation % 360f);
+			if (fDelta <= 0f) {
+				fDelta += 360f;
+			}
+			return fDelta;
 		}
 	}
 
