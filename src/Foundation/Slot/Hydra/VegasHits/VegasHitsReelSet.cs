@@ -120,9 +120,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
 
                 if (scatterArray.Size() > 0)
                 {
-                    scatter = scatterArray.At(0);
-                    // Pay is taken from the first matched symbol, which can be a wild when wilds
-                    // count for the candidate.
+                    scatter = reelSymbols[i];
+                    // Pay is taken from the candidate symbol, even when wilds count for it.
                     nScatterWin = scatter.GetSymbolPay(scatterArray.Size()) * totalBet;    
                 }
 
