@@ -36,7 +36,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
         protected override float GetCountupDuration(long betAmount, long totalWinAmount)
         {
             fCurrentCountupDuration = base.GetCountupDuration(betAmount, totalWinAmount);
-            return Mathf.Min(GetCelebrationSample(iCurrentCelebrationLevel).GetSampleLength(),
+            PhantomSample pSample = GetCelebrationSample(iCurrentCelebrationLevel);
+            if (pSample == null)
+                return fCurrentCountupDuration;
+            return Mathf.Min(pSample.GetSampleLength(),
                 fCurrentCountupDuration);
         }
 
