@@ -1496,13 +1496,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.VegasHits
             if (pSprites_FSReelPlate != null)
             {
                 spriteReelPlate.QueueFade(fTime, 0, 1, 0);
-                // The base plate is faded back in, and the free spin plates are given the same 0
-                // to 1 fade as on entry.
-                spriteFreeSpinReelPlate.QueueFade(fTime, 0, 1, 0);
+                // The base plate is faded back in, and the free spin plates are faded from 1
+                // to 0.
+                spriteFreeSpinReelPlate.QueueFade(fTime, 1, 0, 0);
 
                 for (i = 0; i < pSprites_FSReelPlate.Length; ++i)
                 {
-                    pSprites_FSReelPlate[i].QueueFade(fTime, 0, 1, 0);
+                    pSprites_FSReelPlate[i].QueueFade(fTime, 1, 0, 0);
                 }
             }
         }
