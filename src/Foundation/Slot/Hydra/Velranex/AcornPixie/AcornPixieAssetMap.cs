@@ -257,7 +257,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie
 			{
 				// A null or empty name leaves the slot null instead of failing a lookup.
 				if (array_AECompNamesByIndex[i] != null && array_AECompNamesByIndex[i].Length > 0)
+				{
 					aeComps_Symbols[i] = GetAeComposition(array_AECompNamesByIndex[i]).Clone();
+					AttachSymbolEFX(i, aeComps_Symbols[i]);
+				}
 				else
 					aeComps_Symbols[i] = null;
 
