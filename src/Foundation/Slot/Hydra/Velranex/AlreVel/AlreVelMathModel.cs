@@ -371,6 +371,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 				case AlreVelSymbols.SYM_QUEST_9:
 					iUpgradeSymbol = GetWeightTable (STR_I_UPGRADE_WEIGHTS).GetWeightedRandomID();
 					break;
+				default:
+					return;
 			}
 			//Check for cheats.
 			} while (bCheatDoTricksterSymbolUpgrade && iUpgradeSymbol == iTricksterSymbol);
