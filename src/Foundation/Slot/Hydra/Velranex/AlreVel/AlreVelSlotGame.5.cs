@@ -506,11 +506,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
                     transOutGamesDelay = 7000;
                     pSlotCelebrationManager.StopFreeSpinMusic(1000);
                     pSprite_BonusDummySound.QueueFadeInSound(curTime, 1000, pAssetMap.pSample_Kooza_TFG_TransOut, false, (int)eAudioTrackIndex.ID_MUSIC_SPOT_1);
+                    tallyDelay = 500;
                     if(!bInstaSpinsEnabled)
                     {
                         // Bonus layers are swapped for the base reel frame once the kite
                         // transition fully covers the screen, so the change is hidden.
-                        float transistionStart = curTime + transOutGamesDelay + fKiteTransistionFullCoverageTime;
+                        float transistionStart = curTime + transOutGamesDelay + tallyDelay + fKiteTransistionFullCoverageTime;
                         pSprite_TricksterBackground.QueueFade(transistionStart, 1, 0, 0);
                         pSprite_TricksterReelLayout.QueueFade(transistionStart, 1, 0, 0);
                         pSprite_TricksterMainInfoText.QueueFade(transistionStart, 1, 0, 0);
@@ -520,7 +521,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 
                         // The timer delay matches transistionStart minus curTime, so normal spins
                         // are calibrated at the same moment the layers swap.
-                        HydraTime.StartTimer(transOutGamesDelay + fKiteTransistionFullCoverageTime, false, -1, CalibrateNormalSpins);
+                        HydraTime.StartTimer(transOutGamesDelay + tallyDelay + fKiteTransistionFullCoverageTime, false, -1, CalibrateNormalSpins);
                     }
                     else
                     {
@@ -534,14 +535,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
                         // into base play.
                         pDict_ReelIdToListOfStacks[iReelId].Clear();
                     }
-                    tallyDelay = 500;
                 }
                 else if(freeSpinsId == (int)eFreeSpinsMode.TRANSOUT_WHEEL_OF_DEATH)
                 {
                     transOutGamesDelay = 7000;
                     pSlotCelebrationManager.StopFreeSpinMusic(1000);
                     pSprite_BonusDummySound.QueueFadeInSound(curTime, 1000, pAssetMap.pSample_Kooza_WOFFG_TransOut, false, (int)eAudioTrackIndex.ID_MUSIC_SPOT_1);
-                    float transistionStart = curTime + transOutGamesDelay + fKiteTransistionFullCoverageTime;
+                    tallyDelay = 500;
+                    float transistionStart = curTime + transOutGamesDelay + tallyDelay + fKiteTransistionFullCoverageTime;
                     if(!bInstaSpinsEnabled)
                     {
                         pSprite_WheelOfDeathBackground.QueueFade(transistionStart, 1, 0, 0);
@@ -562,7 +563,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
                         }
                         pReel_frame.QueueFade(transistionStart, 0, 1, 0);
 
-                        HydraTime.StartTimer(transOutGamesDelay + fKiteTransistionFullCoverageTime, false, -1, CalibrateNormalSpins);
+                        HydraTime.StartTimer(transOutGamesDelay + tallyDelay + fKiteTransistionFullCoverageTime, false, -1, CalibrateNormalSpins);
                     }
                     else
                     {
@@ -584,7 +585,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
                     {
                         symbol.SetVisibility(true);
                     }
-                    tallyDelay = 500;
                 }
                 else if(iNumberBoxSymbols == iNumBoxSymsToTriggerBonus)
                 {
