@@ -78,13 +78,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 					{
 						bool bFindStack = false;
 						// On the bottom row (j == 3) only the row above is checked.
-						if (j == 3 && pSet.GetSymbolImageIndex(nReel, j) == iSymbolID) // New symbol is above
+						if (j == 3) // New symbol is above
 						{
-							bFindStack = true;
+							bFindStack = pSet.GetSymbolImageIndex(nReel, j) == iSymbolID;
 						}
-						else if (j == 0 && pSet.GetSymbolImageIndex(nReel, j + 2) == iSymbolID) // New symbol is below
+						else if (j == 0) // New symbol is below
 						{
-							bFindStack = true;
+							bFindStack = pSet.GetSymbolImageIndex(nReel, j + 2) == iSymbolID;
 						}
 						else if (pSet.GetSymbolImageIndex(nReel, j + 2) == iSymbolID || pSet.GetSymbolImageIndex(nReel, j) == iSymbolID)
 						{
@@ -194,6 +194,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlreVel
 					float fCurrentFadeLevel = pSprites_PreCogSyms[i][j].GetFadeLevel();
 					pSprites_PreCogSyms[i][j].QueueFade(fNowTimeMS, fCurrentFadeLevel, 0.0f, 0.0f);
 					// The background uses the symbol's fade level so the two stay in step.
+					pSprites_PreCogSymsBackground[i][j].ClearActionsQueue();
 					pSprites_PreCogSymsBackground[i][j].QueueFade(fNowTimeMS, fCurrentFadeLevel, 0.0f, 0.0f);
 				}
 			}
