@@ -147,7 +147,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 		}
 
 		public float GetTimeOffsetForAdjustment(int iOffset) {
-			return this.fSlotSymbolHeight * (float)iOffset * this.fStandardReelSpinSpeed;
+			return this.fSlotSymbolHeight * (float)iOffset / this.fStandardReelSpinSpeed;
 		}
 
 		private PhantomSprite _sprite_FadeLevel;
