@@ -91,10 +91,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BeyondOlympusFireSurge
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
 			// The sample depends on the last computed bang-up index, not on the level argument.
-			// GetCountupDuration must run first.
+			// Before GetCountupDuration has run there is none.
 			int iCelebrationIndex = _iBangUpIndex-1;
 
-			if (_samples_Bangups[iCelebrationIndex] != null)
+			if (iCelebrationIndex >= 0 && _samples_Bangups[iCelebrationIndex] != null)
 			{
 				return _samples_Bangups[iCelebrationIndex];
 			}
