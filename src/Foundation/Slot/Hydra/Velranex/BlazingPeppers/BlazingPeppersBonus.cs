@@ -161,7 +161,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
         }
         /// <summary>
         /// Hides every sprite and clears the counters for a new free-spins round. It then enters
-        /// the draw state, which leaves that state immediately if no reels can be locked.
+        /// the draw state, which leaves that state immediately if no bullseyes remain or no reels
+        /// can be locked.
         /// </summary>
         public void Reset()
         {
@@ -194,8 +195,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
             EnterState(STATE_DRAW_BULLSEYE);
         }
         /// <summary>
-        /// Call this once per spin with that spin's bullseye count. A count of zero still draws one
-        /// bullseye, because the draw step runs before the remaining count is checked.
+        /// Call this once per spin with that spin's bullseye count. A count of zero draws no
+        /// bullseye, because the remaining count is checked before the draw step runs.
         /// </summary>
         public void HandleLandedBullseyes(int iNumberLanded)
         {
@@ -223,7 +224,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BlazingPeppers
             switch (_iStateID)
             {
                 case STATE_DRAW_BULLSEYE:
-                    if (CanDrawBullseye() == false)
+                    if (_iBullseyesRemainingToDrawThisBonus <= 0 || CanDrawBullseye() == false)
                     {
                         EnterState(STATE_FINISHED);
                     }
