@@ -2,7 +2,7 @@ using Unity.IL2CPP.CompilerServices;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BonsaiGarden
 {
-    [Il2CppSetOption(Option.ArrayBoundsCheck, false)]
+    [Il2CppSetOption(Option.ArrayBoundsChecks, false)]
     [Il2CppSetOption(Option.NullChecks, false)]
     [Il2CppSetOption(Option.DivideByZeroChecks, false)]
     public class BonsaiGardenSlotCelebrations : HydraSlotCelebrations
