@@ -238,8 +238,8 @@ public partial class CashSpinHDAssetMap : AssetMap
 		pAnims_Main[1] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 1, 0, 0, 16f, false, 0f, 0, 0);
 		pAnims_Main[2] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 2, 0, 0, 16f, false, 0f, 0, 0);
 		pAnims_Main[3] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 3, 0, 0, 16f, false, 0f, 0, 0);
-		// Unlike its neighbours, this entry is built with no tile map.
-		pAnims_Main[4] = new AnimatingTileMap(null, null, 4, 0, 0, 16f, false, 0f, 0, 0);
+		// Like its neighbours, this entry is built from the main static tile map.
+		pAnims_Main[4] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 4, 0, 0, 16f, false, 0f, 0, 0);
 		// Entries 5 to 10 use the shorter constructor overload.
 		pAnims_Main[5] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 5, 0, 0, 16f);
 		pAnims_Main[6] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 6, 0, 0, 16f);
