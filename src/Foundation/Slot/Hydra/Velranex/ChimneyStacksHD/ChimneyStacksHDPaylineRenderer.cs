@@ -47,7 +47,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChimneyStacksHD
             {
                 PhantomParticleSystem _mParticleFromChaser0 = pSymbolWinBoxLayerOne.Clone();
 
-                PhantomParticleSystem _mParticleFromChaser3 = pSymbolWinBoxLayerOne.Clone();
+                PhantomParticleSystem _mParticleFromChaser3 = pSymbolWinBackChaser.Clone();
 
                 _pSymbolBoxSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.pSymbolWinBox.Clone(), _mCenteredPoint, 1);
 
