@@ -21,12 +21,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious
 			TransitionInSprite = assetMap.CreateSpriteTransitionParticle(false);
 			TransitionOutSprite = assetMap.CreateSpriteTransitionParticle(true);
 
-			TransitionIn.fTimeToTransitionOutOf = (_bInstaSpinsEnabled) ? 0.0f : assetMap.sample_reveal_up.GetSampleLength();
+			TransitionIn.fTimeToTransitionOutOf = (_bInstaSpinsEnabled) ? 0.0f : assetMap.sample_reveal_down.GetSampleLength();
 			TransitionIn.eTaskType = BonusRoundTasks.BONUS;
 			TransitionIn.line.winningLineType = WinningLineTypes.BONUS; // makes sure no borders are shown for this non payline
 			TransitionIn.bNeedsToShowPaylineInfo = true;
 
-			TransitionOut.fTimeToTransitionOutOf = (_bInstaSpinsEnabled) ? 0.0f : assetMap.sample_reveal_down.GetSampleLength();
+			TransitionOut.fTimeToTransitionOutOf = (_bInstaSpinsEnabled) ? 0.0f : assetMap.sample_reveal_up.GetSampleLength();
 			TransitionOut.eTaskType = BonusRoundTasks.BONUS;
 			TransitionOut.line.winningLineType = WinningLineTypes.BONUS;
 		}
