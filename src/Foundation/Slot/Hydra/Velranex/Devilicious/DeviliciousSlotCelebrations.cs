@@ -44,10 +44,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious
             for (int i = iWinAmounts.Length - 1; i >= 0; --i)
             {
                 // When the minimum time is longer than a tier's duration, the tier one step up is
-                // used so the countup lasts at least fMiniumTime.
+                // used, never beyond the top tier.
                 if (fMiniumTime > fCountupDurations[i])
                 {
-                    iBangupSampleIndex = ++i;
+                    iBangupSampleIndex = Mathf.Min(i + 1, fCountupDurations.Length - 1);
                     break;
                 }
                 //if the total win is greater or equal to the win amount for our cel; use that celebration.
