@@ -276,9 +276,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		{
 			// Offset the pot burst start time by the duration of the potClose anim
 			float potCloseDuration = pSprite_PotCloseIdle.GetAnimatingAEComp().GetAnimationDuration (-1, -1);
-			// Wait out one pass of the idle-close animation before bursting. The caller passes the
-			// same time it gave PlayPotCloseAnimation.
-			fTime += potCloseDuration;
+			// Wait out the closing animation and one pass of the idle-close animation before
+			// bursting. The caller passes the same time it gave PlayPotCloseAnimation.
+			fTime += pSprite_PotClose.GetAnimatingAEComp().GetAnimationDuration(-1, -1) + potCloseDuration;
 
 			// hide the idlePotClose
 			pSprite_PotCloseIdle.QueueFade(fTime, 1.0f, 0.0f);
