@@ -252,17 +252,22 @@ namespace Game.Tests
 		/// <summary>
 		/// A payout finished before any count-up (as a game's start brings) stops the celebrations
 		/// without a bangup: the bangup index is not worked out yet. Kronos Unleashed's setup, one
-		/// bangup and one stinger for each of its 21 win bands.
+		/// bangup and one stinger for each of its 21 win bands; Diamond Eternity's, which picks its
+		/// own bangup from its 18.
 		/// </summary>
-		[Fact]
-		public void CelebrationsStoppedBeforeAnyCountupLookUpNoBangup()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void CelebrationsStoppedBeforeAnyCountupLookUpNoBangup(bool bDiamondEternity)
 		{
-			HydraSlotCelebrations celebrations = new HydraSlotCelebrations(false);
 			PhantomSample[] samples = new PhantomSample[21];
 			for (int i = 0; i < samples.Length; i++)
 			{
 				samples[i] = new PhantomSample();
 			}
+			var diamondEternity = bDiamondEternity ? new RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity.DiamondEternityCelebrations(false) : null;
+			HydraSlotCelebrations celebrations = diamondEternity ?? new HydraSlotCelebrations(false);
+			diamondEternity?.SetBangups(samples);
 			celebrations.InitBaseSamples(samples, samples);
 			celebrations.SetWinAmountsAndCountupDurations(new int[21], new float[21]);
 			try

@@ -250,7 +250,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats
                 // The bangup index is 1-based and the array is 0-based, so index n reads slot n-1.
                 // The celebration level parameter is not used; only iBangupIndex decides the
                 // sample.
-                if(pSample_Bangups[iBangupIndex - 1] != null)
+                if(iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
                 {
                     return pSample_Bangups[iBangupIndex - 1];
                 }

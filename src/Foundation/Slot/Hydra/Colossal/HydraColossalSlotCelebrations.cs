@@ -86,9 +86,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
-			// iBangupIndex is 1-based and set by GetCountupDuration. Calling this before that
-			// method has run leaves it at 0 and reads index -1.
-			if(pSample_Bangups[iBangupIndex - 1] != null)
+			// iBangupIndex is 1-based and set by GetCountupDuration. Before that method has run
+			// it is 0, and there is no sample.
+			if(iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
 			{
 				return pSample_Bangups[iBangupIndex - 1];
 			}

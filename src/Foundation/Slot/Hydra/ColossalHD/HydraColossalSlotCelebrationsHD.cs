@@ -103,7 +103,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		///////////////////
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
-			if(pSample_Bangups[iBangupIndex - 1] != null)
+			if(iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
 				return pSample_Bangups[iBangupIndex - 1];
 
 			return null;

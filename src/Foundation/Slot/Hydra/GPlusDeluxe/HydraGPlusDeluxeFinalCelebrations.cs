@@ -176,9 +176,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe
         }
         protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
-            // Reads the band set by GetCountupDuration, which must run first; while iBangupIndex
-            // is still 0 this indexes -1 and throws.
-            if (pSamples_Bangups[iBangupIndex - 1] != null)
+            // Reads the band set by GetCountupDuration; while iBangupIndex is still 0 there is
+            // no sample.
+            if (iBangupIndex > 0 && pSamples_Bangups[iBangupIndex - 1] != null)
             {
                 return pSamples_Bangups[iBangupIndex - 1];
             }

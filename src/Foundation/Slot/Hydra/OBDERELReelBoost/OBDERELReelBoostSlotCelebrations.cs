@@ -598,9 +598,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OBDERELReelBoost
 		
 		protected	override PhantomSample GetCelebrationSample (int iCelebrationLevel)
 		{
-			// This relies on GetCountupDuration having run first, so that iBangupIndex is at least
-			// 1.
-			if (pSample_Bangups[iBangupIndex - 1] != null)
+			// iBangupIndex is set by GetCountupDuration; before that it is 0 and there is no
+			// sample.
+			if (iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
 			{
 				return pSample_Bangups[iBangupIndex - 1];
 			}

@@ -138,7 +138,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		{
 			// Reads the entry one below the tier, so the bangup array must hold at least six
 			// sounds.
-			if (pSample_Bangups[iBangupIndex - 1] != null)
+			if (iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
 			{
 				return pSample_Bangups[iBangupIndex - 1];
 			}

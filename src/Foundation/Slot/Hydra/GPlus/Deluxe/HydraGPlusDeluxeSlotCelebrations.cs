@@ -82,9 +82,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 
         protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
-            // iBangupIndex is 1-based and is set by GetCountupDuration. It must be at least 1
-            // before this is called, or the index becomes -1.
-            if (pSample_Bangups[iBangupIndex - 1] != null)
+            // iBangupIndex is 1-based and is set by GetCountupDuration. Until then it is 0 and
+            // there is no sample.
+            if (iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
             {
                 return pSample_Bangups[iBangupIndex - 1];
             }

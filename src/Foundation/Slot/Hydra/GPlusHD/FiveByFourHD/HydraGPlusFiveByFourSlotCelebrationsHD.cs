@@ -68,9 +68,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
 
         protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
-            // Needs GetCountupDuration to have run first; with iBangupIndex still 0 this reads
-            // index -1 and throws.
-            if (this.pSample_Bangups[this.iBangupIndex - 1] != null)
+            // Reads the band set by GetCountupDuration; with iBangupIndex still 0 there is no
+            // sample.
+            if (this.iBangupIndex > 0 && this.pSample_Bangups[this.iBangupIndex - 1] != null)
             {
                 return this.pSample_Bangups[this.iBangupIndex - 1];
             }

@@ -156,9 +156,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity {
 		}
 
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel) {
-			// iBangupIndex is 1-based, so GetCountupDuration must run first. With index 0 this
-			// would read index -1.
-			if (this.pSample_Bangups[this.iBangupIndex - 1] != null) {
+			// iBangupIndex is 1-based and stays 0 until GetCountupDuration has run: no sample then.
+			if (this.iBangupIndex > 0 && this.pSample_Bangups[this.iBangupIndex - 1] != null) {
 				return this.pSample_Bangups[this.iBangupIndex - 1];
 			} else {
 				return null;

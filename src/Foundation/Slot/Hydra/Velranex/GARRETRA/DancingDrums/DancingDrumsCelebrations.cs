@@ -159,7 +159,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DancingDrums
     /// </summary>
     protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
     {
-      if (this.pSample_Bangups[this.iBangupIndex - 1] == null)
+      if (this.iBangupIndex <= 0 || this.pSample_Bangups[this.iBangupIndex - 1] == null)
         return null;
       return this.pSample_Bangups[this.iBangupIndex - 1];
     }

@@ -177,7 +177,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunesHD
         protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
             // Index 16 maps to the big-win sample; indexes 1 to 15 map to pSample_Bangups entries
-            // 0 to 14. With index 0 this would read position -1.
+            // 0 to 14. Index 0 (no count-up yet) has no sample.
             if (iBangupIndex == 16)
             {
                 return pSample_BigWin;
@@ -185,7 +185,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunesHD
             else
             {
                 // SetBangups can replace the array, so it must still hold at least 15 entries.
-                if (pSample_Bangups[iBangupIndex - 1] != null)
+                if (iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
                 {
                     return pSample_Bangups[iBangupIndex - 1];
                 }

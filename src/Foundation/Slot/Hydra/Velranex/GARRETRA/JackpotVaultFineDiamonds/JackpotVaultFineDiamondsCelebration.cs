@@ -40,7 +40,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		/// </summary>
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
-			if(pSample_Bangups[iBangupIndex - 1] != null)
+			if(iBangupIndex > 0 && pSample_Bangups[iBangupIndex - 1] != null)
 				return pSample_Bangups[iBangupIndex - 1];
 			return null;
 		}
