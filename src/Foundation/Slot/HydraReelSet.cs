@@ -1983,11 +1983,10 @@ namespace RENNOTIA.Foundation.Slot
 			for(i = 0; i < pList_PayingHydraSymbols.Size(); i++)
 			{
 				HydraSymbol symbol = pList_PayingHydraSymbols[i];
-				// This is a return, not a continue, so once a scatter is reached in the paying
-				// symbol list, no later symbol in the list is evaluated either.
+				// Only this scatter is skipped; later paying symbols are still evaluated.
 				if(symbol.IsScatterSymbol() && !bScattersAreLinesAlso)
 				{
-					return;
+					continue;
 				}
 
 				// Ignore this symbol all together if there are tall symbols of this symbol

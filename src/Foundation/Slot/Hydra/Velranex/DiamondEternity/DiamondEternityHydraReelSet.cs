@@ -44,9 +44,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 					
 					if (pPayingSymbol.IsScatterSymbol () && !this.bScattersAreLinesAlso)
 					{
-						// Returns right away and skips any paying symbols still to come. It also
-						// skips RemoveAlterWithDiamondPayline.
-						return;
+						// Scatters are not scored here; move on to the next paying symbol.
+						continue;
 					}
 					
 					// See if there are any blockers.
