@@ -81,7 +81,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondHeat
             bIsBigWinTrriggered = false;
             _sprite_BlackBG.QueueFade(iTimenow, 0.0f, _iCelebrationdelay);
             // Sets the win amount straight back to full opacity, with zero duration.
-            pSprite_WinAmountControl.QueueFade(iTimenow, 1f, 0f, 0f);
+            pSprite_WinAmountControl.QueueFade(iTimenow, 1f, 1f, 0f);
 
             switch (iCurrentCelebrationLevel)
             {
