@@ -1668,13 +1668,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondHeat
                 for (distance = 0; distance < _sWaterMarkPos.Count; distance++)
                 {
                     _iMultiplierCount++;
-                    // Past the cap the count stays at 4 and only the top sprite is re-shown; no
-                    // fly animation plays.
-                    if (_iMultiplierCount > 4)
+                    // Past the cap, or past the last mark sprite, the count stays at 4 and the top
+                    // sprite is shown with the one below it hidden; no fly animation plays.
+                    if (_iMultiplierCount > 4 || distance >= _sprites_WaterMarks.Length)
                     {
                         _iMultiplierCount = 4;
 
+                        _sprites_MultiplierCount[_iMultiplierCount].SetMidPosition(_point_WheelMultiplierPos);
                         _sprites_MultiplierCount[_iMultiplierCount].QueueFade(fStartTime, 1, 0);
+                        _sprites_MultiplierCount[_iMultiplierCount - 1].QueueFade(fStartTime, 0, 0);
 
                     }
                     else
