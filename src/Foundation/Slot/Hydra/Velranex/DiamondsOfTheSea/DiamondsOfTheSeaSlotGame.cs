@@ -1988,6 +1988,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
             {
                 HydraSymbol hydraSymbol = winningSymbols.At(i);
                 hydraSymbol.StopAnimation();
+                AnimatingAEComposition originalAEComp = hydraSymbol.GetAECompSymbolAnimations().At(0).GetAEComp();
                 hydraSymbol.ClearListOfAECompsAsSymbolsAnimations();
                 int index = hydraSymbol.GetIndex();
                 int indexForAEComp = this.GetIndexForAEComp(index, true);
@@ -2012,7 +2013,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                         this.AddRoyalTextures(hydraSymbol, index);
                     }
                     this.ListOfWiningSymbols.Add(hydraSymbol);
-                    this.ListOfWiningSymbol_Aecomps.Add(hydraSymbol.GetAECompSymbolAnimations().At(0).GetAEComp());
+                    this.ListOfWiningSymbol_Aecomps.Add(originalAEComp);
                 }
             }
         }

@@ -2593,6 +2593,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                 HydraSymbol winningSymbol = winningSymbols.At(i);
 
                 winningSymbol.StopAnimation();
+                AnimatingAEComposition originalAEComp = winningSymbol.GetAECompSymbolAnimations().At(0).GetAEComp();
                 winningSymbol.ClearListOfAECompsAsSymbolsAnimations();
 
                 int symbolIndex = winningSymbol.GetIndex();
@@ -2618,9 +2619,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                     AddRoyalTextures(winningSymbol, symbolIndex);
 
                 ListOfWiningSymbols.Add(winningSymbol);
-                // The clone is recorded per symbol so ResetSymbolAeComps can handle the same
-                // symbol later.
-                ListOfWiningSymbol_Aecomps.Add(winningSymbol.GetAECompSymbolAnimations().At(0).GetAEComp());
+                // The composition the symbol had before is recorded so ResetSymbolAeComps can
+                // restore it.
+                ListOfWiningSymbol_Aecomps.Add(originalAEComp);
             }
         }
 
