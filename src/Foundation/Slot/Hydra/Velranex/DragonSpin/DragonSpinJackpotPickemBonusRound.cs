@@ -1189,6 +1189,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin {
             // With insta-spins, the round skips straight to the win. This works because BeginBonus
             // already picked the winning level.
             if (_bInstaSpinsEnabled) {
+                for (int i = 0; i < _list_PickemObjects.Count; ++i) {
+                    _list_PickemObjects[i].SetButtonEnabled(false);
+                }
                 int iState = DragonSpinJackpotPickemBonusRoundStates.SHOW_WIN;
                 TransitionToState(iState);
             }
