@@ -302,8 +302,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 			SetMysteryReplacementSymbols(bDoingFreeSpins);
 
 			if (!bDoingFreeSpins) {
-			    // The bonus check reads the main set while it still holds last spin's symbols,
-			    // because the loop below has not yet rewritten it.
+			    // The bonus check derives this spin's main-set symbols from the saved set,
+			    // because the loop below has not yet rewritten them.
 			    _bBonusTriggered = DidThreeBonusSymbolsLand();
 			}
 				
@@ -833,6 +833,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 			  		_iOverlayLandedInWindowPos_R5 = _iOverlayPosReelFive.At(0);
 			  		_bOverlayLandedOnReel5 = true; 
 				} else {
+			  		_bLandOneOverlaySymbol = false;
 			  		return;
 				}
 			} else {
@@ -916,7 +917,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 				var pos = (_iReelStops[0][iReel] + rows) % SavedReelProbs[0][iReel].Length;
 				for (iPos = 1; iPos <= 3; iPos++) {
 
-					if (ReelProbs[0][iReel][pos] == iBonusSymbol) {
+					if (GetMysteryReplacementSymbol(SavedReelProbs[0][iReel][pos], 0, iReel) == iBonusSymbol) {
 						numBonus++;
 					}
 
