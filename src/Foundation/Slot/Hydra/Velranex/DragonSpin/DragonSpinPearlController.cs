@@ -252,6 +252,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
             points_PearlEnd[1] = _assetMap_Game.Coords.GetMidPoint(77);
 
             _bIsFinished = false;
+            _bHasStarted = true;
             //Setting up the overlay over the symbol to show it's part of the trail.
             for (int i = 0; i < symbolPositions_Pearls.Count; i++)
             {

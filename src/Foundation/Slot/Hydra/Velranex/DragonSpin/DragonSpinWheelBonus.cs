@@ -265,8 +265,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
         /// <param name="fTime">Time to begin the bonus round</param> 
         public void BeginBonus(float fTime)
         {
-            // Only IsFinished is set here; HasStarted is never set to true by this class.
             _bIsFinished = false;
+            _bHasStarted = true;
             // The overlay is parked on its last frame and played flipped so its intro runs in
             // reverse; it is unflipped again when the player presses start.
             _sprite_WheelOverlay.SetAnimationFlipped(true);
