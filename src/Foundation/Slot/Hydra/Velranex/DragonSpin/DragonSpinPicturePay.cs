@@ -71,6 +71,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
         public void BeginBonus(float fTime)
         {
             _bIsFinished = false;
+            _bHasStarted = true;
             _sprite_PicturePay.QueueFade(fTime, 0f, 1f, 0f);
             _sprite_PicturePay.QueueStartAnimation(fTime);
             // Sound index follows the symbol found by ShouldTriggerPicturePay, which must run
