@@ -171,7 +171,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin {
         }
 
         public float GetTimeOffsetForAdjustment(int iOffset) {
-            return ((this.fSlotSymbolHeight * iOffset) * this.fStandardReelSpinSpeed);
+            return ((this.fSlotSymbolHeight * iOffset) / this.fStandardReelSpinSpeed);
         }
 	}
 
