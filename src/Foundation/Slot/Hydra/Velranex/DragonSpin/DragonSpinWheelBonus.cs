@@ -400,7 +400,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
             // The moving wheel's own texture is unloaded and replaced with the texture of
             // transformable pool entry 1, so this sprite shows that wheel graphic while sliding
             // in.
-            _sprite_MovingWheel.GetPhantomTexture().Unload();
+            if (_sprite_MovingWheel.GetPhantomTexture() != _assetMap_Game.list_TransformablePool[1].GetPhantomTexture())
+            {
+                _sprite_MovingWheel.GetPhantomTexture().Unload();
+            }
             _sprite_MovingWheel.SetPhantomTexture(_assetMap_Game.list_TransformablePool[1].GetPhantomTexture());
             _sprite_MovingWheel.SetScale(1.43f);
             point_End = _assetMap_Game.Coords.GetMidPoint(6);
