@@ -209,10 +209,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
                         layerID = 11;
                         layerFont = 13;
                     }
-                    // This multiplies by TotalBetAmount, while the TotalBetAmount setter
-                    // multiplies by BetPerLine. SetPaysForFonts must be called before this,
-                    // because iJackpotPays is never set anywhere else.
-                    tempString = HydraUtil.GetFormattedNumberStringFromPennies(this.iJackpotPays[i][j] * TotalBetAmount, true, this.BetPerLine >= 100, false, 1, _ShowAsCash);
+                    // Like the TotalBetAmount setter, this multiplies by BetPerLine, as the jackpot
+                    // payout does. SetPaysForFonts must be called before this, because
+                    // iJackpotPays is never set anywhere else.
+                    tempString = HydraUtil.GetFormattedNumberStringFromPennies(this.iJackpotPays[i][j] * this.BetPerLine, true, this.BetPerLine >= 100, false, 1, _ShowAsCash);
                     sprite_Fonts[i][j] = PhantomSpriteFactory.CreateFontSprite(this._assetMap_DuanWu.font_JackpotFont, this._assetMap_DuanWu.coordLoader_DuanWu.GetMidPoint(layerFont), 0f, tempString, this._assetMap_DuanWu.coordLoader_DuanWu.GetRect(11).w);
                     infoText = this._assetMap_DuanWu.aeComps_Progressive_ProgQH59[i][j];
                     sprites[i][j] = PhantomSpriteFactory.CreateAnimatingAECompSprite(infoText, _assetMap_DuanWu.coordLoader_DuanWu.GetMidPoint(layerID), 0f);
