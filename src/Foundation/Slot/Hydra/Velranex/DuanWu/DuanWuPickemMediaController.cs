@@ -234,7 +234,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
             // of 1 gives 2 here, and PlayShowUnpicked then moves on to 0.
             _iLosingID = (iWinningID + 1) % 3;
 
-            return _assetMap_DuanWu.aeComp_JadeCaseBoxReveal.GetAnimationDuration();
+            return _sprites_PickemRevealIntro[0].GetAEComp().GetAnimationDuration() + _assetMap_DuanWu.aeComp_JadeCaseBoxReveal.GetAnimationDuration();
         }
 
         public float PlayShowUnpicked(float fTime)
