@@ -370,17 +370,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex
         }
         void SpinCreditWheel()
         {
-            // This tests the raw flag, not bCheatForceCreditsWheelWedge, so a credit wedge set
-            // earlier is forced even when IsCheatingEnabled is false.
-            _iCreditWheelWedge = _bShouldForceCreditsWheelWedge ? iCheatCreditsWheelWedge : GetWeightTable(_STR_WEIGHT_CREDIT_WHEEL_STOPS).GetWeightedRandomID();
+            // This tests bCheatForceCreditsWheelWedge, so a credit wedge is forced only when
+            // IsCheatingEnabled is true.
+            _iCreditWheelWedge = bCheatForceCreditsWheelWedge ? iCheatCreditsWheelWedge : GetWeightTable(_STR_WEIGHT_CREDIT_WHEEL_STOPS).GetWeightedRandomID();
 
             _iCreditWheelAmount = GetArrayListValueAt(_STR_VALUE_CREDIT_WHEEL_CREDITS_BPL, _iCreditWheelWedge);
         }
         void SpinRespinAndWinWheel()
         {
-            // This tests the raw flag as well, so the feature wedge is forced even when
-            // IsCheatingEnabled is false.
-            _iRespinAndWinWheelWedge = _bShouldForceFeatureWheelWedge ? iCheatFeatureWheelWedge : GetWeightTable(_STR_WEIGHT_MYSTERY_WHEEL_STOPS).GetWeightedRandomID();
+            // This tests the gated flag as well, so the feature wedge is forced only when
+            // IsCheatingEnabled is true.
+            _iRespinAndWinWheelWedge = bCheatForceFeaturesWheelWedge ? iCheatFeatureWheelWedge : GetWeightTable(_STR_WEIGHT_MYSTERY_WHEEL_STOPS).GetWeightedRandomID();
 
             _iRespinAndWinWheelAward =
                 GetArrayListValueAt(_STR_VALUE_MYSTERY_WHEEL_VALUES, _iRespinAndWinWheelWedge);
