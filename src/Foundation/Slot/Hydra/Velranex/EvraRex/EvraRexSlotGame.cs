@@ -1456,6 +1456,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex {
 
 					_prize_list = (mathModel as EvraRexMathModel).GetAllWheelStopsAndAwards();
 
+					_winningLine_Wheel = new WinningLineInfo();
 					newInfo.line = SetupBonusWinningLine(_reelSet_Active, _winningLine_Wheel, new int[] { 6, 9, 12, 14, 17, 20 });
 					_reelSet_Active.AddWinningLine(_winningLine_Wheel);
 
