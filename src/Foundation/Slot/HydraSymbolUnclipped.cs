@@ -44,7 +44,10 @@ namespace RENNOTIA.Foundation.Slot
             if ((bIsAnimating && bIsClipping) ||
                 bClipToSpecialClipRect)
             {
-                DrawUtils.SetClipRect(oldClipRect);
+                if (bIsClipping)
+                    DrawUtils.SetClipRect(oldClipRect);
+                else
+                    DrawUtils.UnSetClipRect();
             }
         }
 

@@ -100,7 +100,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex
             // reset clip area
             if ((bIsAnimating && wasUsingClipRect) || bClipToSpecialClipRect)
             {
-                DrawUtils.SetClipRect(originalClipRectPx);
+                if (wasUsingClipRect)
+                    DrawUtils.SetClipRect(originalClipRectPx);
+                else
+                    DrawUtils.UnSetClipRect();
             }
         }
 
