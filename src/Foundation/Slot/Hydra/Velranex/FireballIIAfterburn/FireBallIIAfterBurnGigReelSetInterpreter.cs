@@ -86,6 +86,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 
                 if (spinFrame.ReelSetId == this.ReelSetId)
                 {
+                    // Once the cheated spin is queued, stops are kept in step with the queued pays.
+                    if (_bHasAddedCheatedValue && this._reelStops.Count >= this._linePays.Count)
+                    {
+                        return;
+                    }
+
                     //Add Reel Stops
                     this._reelStops.Enqueue(spinFrame.ReelStops);
                 }
@@ -119,7 +125,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 
         public override void ClearFrameSequenceData(bool bClearFrameSequenceGenerator = true)
         {
-            base.ClearFrameSequenceData(true);
+            base.ClearFrameSequenceData(bClearFrameSequenceGenerator);
+
+            _bHasAddedCheatedValue = false;
 
             this._reelStops.Clear();
             this._linePays.Clear();
@@ -129,8 +137,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 
         private void SetCheatedGigPayForNextSpin(ref Queue<List<HydraPhantomPay>> hpp_PayQueue)
         {
-            // Throws when the queue is empty. With one entry, the result is an empty queue, and
-            // the Dequeue that follows throws.
+            // With one entry or none, the queue is left as it is.
+            if (hpp_PayQueue.Count <= 1)
+            {
+                return;
+            }
             var testArray = hpp_PayQueue.ToArray();
             testArray[0] = testArray[testArray.Length - 1];
             var queueCopy = new Queue<List<HydraPhantomPay>>();
@@ -144,6 +155,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
 
         private void SetCheatedGigStopsForNextSpin()
         {
+            if (_reelStops.Count <= 1)
+            {
+                return;
+            }
             var testArray = _reelStops.ToArray();
             testArray[0] = testArray[testArray.Length - 1];
             var queueCopy = new Queue<int[]>();
