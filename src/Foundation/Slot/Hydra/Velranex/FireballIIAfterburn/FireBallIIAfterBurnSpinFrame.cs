@@ -8,14 +8,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FireballIIAfterburn
     public class FireBallIIAfterBurnSpinFrame : SpinFrame
     {
         public FireBallIIAfterBurnSpinFrame (int iReelSetId, int[] iReelStops, int[] iPayWindowSize, int iFrameType, int iPaylineCount = 0, long lFeatureBet = 0, bool bScatterUsesFeature = false)
-        :   base(iReelSetId, iReelStops, iPayWindowSize, iFrameType, iPaylineCount = 0, lFeatureBet = 0, bScatterUsesFeature = false)
+        :   base(iReelSetId, iReelStops, iPayWindowSize, iFrameType, iPaylineCount, lFeatureBet, bScatterUsesFeature)
         {
             GiGSpinIndex = 0;
             IsCheatedGigSpin = false;
         }
 
         public FireBallIIAfterBurnSpinFrame (int iReelSetId, int[] iReelStops, int iFrameType, int iPaylineCount = 0, long lFeatureBet = 0, bool bScatterUsesFeature = false)
-        :   base(iReelSetId, iReelStops, iFrameType, iPaylineCount = 0, lFeatureBet = 0, bScatterUsesFeature = false)
+        :   base(iReelSetId, iReelStops, iFrameType, iPaylineCount, lFeatureBet, bScatterUsesFeature)
         {
             GiGSpinIndex = 0;
             IsCheatedGigSpin = false;
