@@ -387,8 +387,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 				
 				// store our prize on the pushed spite lists
 				pSpriteList_Prizes.Add( pSprite );
-				// The same sprite instance is added to the list a second time.
-				pSpriteList_Prizes.Add( pSprite );
 			}
 			
 			// store our final prize val
