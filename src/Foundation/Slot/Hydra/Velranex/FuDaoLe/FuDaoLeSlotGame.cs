@@ -1273,10 +1273,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
                 }
                 else // if the bonus triggered during free spins, then add the retrigger to the queue
                 {
-                    // A full trigger during free spins only queues the retrigger presentation and
-                    // sets bRetriggered. That flag keeps TransOut from being queued this spin.
+                    // A full trigger during free spins queues the retrigger presentation, adds the
+                    // final-reel spins and sets bRetriggered only when spins were added.
                     theQueue.Add(pBonusInfo_FuDaoLeRetrigger);
-                    bRetriggered = true;
+                    m_iNumberOfFreeSpins = m_iNumberOfFreeSpins + numRetriggerSpins;
+                    bRetriggered = numRetriggerSpins > 0;
                 }
             }
             else if (numRetriggerSpins > 0 && IsDoingFreeSpins == true)  // If retriggered on Last Reel.
