@@ -959,7 +959,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuYang
                      _iPickemSymbolCount++;
                      // _sprites_Symbol_JackpotTrigger has three slots indexed by count - 1. This
                      // test keeps that index at 0 to 2, for reels 1 to 3.
-                     if (reel == _iPickemSymbolCount)
+                     if (reel == _iPickemSymbolCount && _iPickemSymbolCount <= 3)
                      {
                          _symbols_PickFadedList.Add(symbol);
                          // Layer 4 shows the plain partner of the landed variant (see
