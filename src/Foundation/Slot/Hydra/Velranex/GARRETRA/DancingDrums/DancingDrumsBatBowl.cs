@@ -325,9 +325,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DancingDrums
 
                 Single fBatRandomX = UnityEngine.Random.Range(-0.4f, 0.35f);
                 Single fTimeOffset = UnityEngine.Random.Range(startTime, (startTime + 500));
-                // The sum of every bat's random offset is returned as the "duration", so it ranges
-                // from 0 to about 2500 ms for five bats. It is not the length of a single flight.
-                fDelayTime        += fTimeOffset - startTime;
+                // The latest arrival of any bat, measured from startTime, is returned as the
+                // "duration": its random offset plus the length of a single flight.
+                fDelayTime         = Mathf.Max(fDelayTime, fTimeOffset - startTime + fDuration);
 
                 pSprite_FUBatFlyToPot[iSpriteStart].QueueScale(fTimeOffset,                                                       fScaleMinimal,  fScaleMaximal,  fSpeedDivider);
                 pSprite_FUBatFlyToPot[iSpriteStart].QueueScale(fTimeOffset + fSpeedDivider * 3,                                   fScaleMaximal,  _FLOAT_ZERO,    fSpeedDivider);
@@ -337,7 +337,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DancingDrums
                 pSprite_FUBatFlyToPot[iSpriteStart].QueueSkewedParabolaHorizontal(fTimeOffset,                                    startPosition,  pPointBowlSkewed, fBatRandomX, fDuration);
             }
 
-            // The caller uses this summed delay both to time the star fade-in and as the length of
+            // The caller uses this delay both to time the star fade-in and as the length of
             // the dummy action that counts one arrival.
             return fDelayTime;
         }

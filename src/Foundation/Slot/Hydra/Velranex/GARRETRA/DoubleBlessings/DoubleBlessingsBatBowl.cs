@@ -124,7 +124,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
 
         /// <summary>
         /// Launches the five bats that belong to _reelId (1-based) along a skewed arc to the bowl
-        /// of _iSetId, and returns the sum of their random start delays.
+        /// of _iSetId, and returns the time from _startTime until the last of them reaches the bowl.
         /// </summary>
         private float MoveBatFlyingToPot(int _reelId, float _startTime, PhantomPoint _startPosition, float _fSpeed, int _iSetId)
         {
@@ -137,7 +137,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
             float fHighScale = 0.75f;
             float fskewHeight = 0.0f;
             float fBatRotationAngle = 60.0f;
-            float fTotalBatStartTimes = 0.0f;
+            float fLastBatArrival = 0.0f;
             int iIndex = 0;
             int BatsPerReel = 5;
 
@@ -163,7 +163,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
                 // Each bat starts at a random point up to 500 ms after _startTime so the bats
                 // don't fly in lockstep.
                 float fStartTime = UnityEngine.Random.Range(_startTime, _startTime + 500.0f);
-                fTotalBatStartTimes += (fStartTime - _startTime);
+                fLastBatArrival = Mathf.Max(fLastBatArrival, (fStartTime - _startTime) + fTotalSpeed);
 
                 sprites_FUBatFlyToPot[iIndex].QueueScale(fStartTime, fLowScale, fHighScale, fBatLeftRotationTime);
                 sprites_FUBatFlyToPot[iIndex].QueueScale(fStartTime + (fBatLeftRotationTime * 3), fHighScale, 0.0f, fBatLeftRotationTime);
@@ -171,9 +171,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
                 sprites_FUBatFlyToPot[iIndex].QueueSkewedParabolaHorizontal(fStartTime, _startPosition, potScreenPos, fRandom, fTotalSpeed);
             }
 
-            // This is the sum of the delays across all five bats, not the largest delay, so it can
-            // reach up to 2500 ms.
-            return fTotalBatStartTimes;
+            return fLastBatArrival;
         }
 
         /// <summary>
@@ -455,8 +453,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
             // trigger fu bats flying animation
             // return how much time these bats actually add to the total pick'em animation time
             float fAdditionalTime = MoveBatFlyingToPot(reelID, startTime, startPosition, speed, iSetID);
-            // The star fade starts one quarter of the flight before the end, measured from the
-            // summed bat delays.
+            // The star fade starts one quarter of the flight before the last bat reaches the bowl.
             float fStartTime = startTime + fAdditionalTime - (speed / 4.0f);
 
             // fade in and play star animation
