@@ -46,12 +46,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DancingDrums
           phantomSprite.SetCurrentTile(this.pSymbols_SymbolBases[index].GetIndex());
           this.pList_BlankReelOverlays.Add(phantomSprite);
           if (this.pSymbols_SymbolBases[index].GetAnimationEnabled())
-            this.pList_BlankReelOverlays.At(index).SetVisible(false);
+            phantomSprite.SetVisible(false);
         }
-        // Runs once per symbol, so overlays added earlier get extra fade actions queued on each
-        // pass.
-        this.BeginSymbolFlashing(payline.GetLongestAnimationInPayline());
       }
+      // Runs once after all overlays are built, so each overlay gets a single fade sequence.
+      this.BeginSymbolFlashing(payline.GetLongestAnimationInPayline());
     }
 
     private void BeginSymbolFlashing()

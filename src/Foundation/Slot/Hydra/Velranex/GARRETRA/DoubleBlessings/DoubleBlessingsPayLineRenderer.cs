@@ -56,10 +56,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
                         pSpriteFromFramesWithBG.SetVisible(false);
                     }
                 }
-                // This is called once per symbol, so fades for overlays already in the list get
-                // queued again.
-                BeginSymbolFlashing(payline.GetLongestAnimationInPayline());
             }
+            // Runs once after all overlays are built, so each overlay gets a single fade sequence.
+            BeginSymbolFlashing(payline.GetLongestAnimationInPayline());
         }
 
         public override void Update()
