@@ -62,9 +62,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.DoubleBlessings
 
         protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
         {
-            // iBangupIndex is only set by GetCountupDuration; if that has not run yet, index 0
-            // makes this read slot -1 and throw.
-            if (samples_Bangups[iBangupIndex - 1] != null)
+            // iBangupIndex is only set by GetCountupDuration; until it has run there is no sample.
+            if (iBangupIndex > 0 && samples_Bangups[iBangupIndex - 1] != null)
             {
                 return samples_Bangups[iBangupIndex - 1];
             }
