@@ -66,6 +66,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunesHD
 			for (iLoop = 0; iLoop < iBoundariesBetweenPickemPrizeWeights.Count; iLoop++)
             {
 				this.iBoundariesBetweenPickemPrizeWeights[iLoop] = iBoundariesBetweenPickemPrizeWeights[iLoop];
+            }
+
+			for (iLoop = 0; iLoop < iProgressivePrizeValues.Count; iLoop++)
+            {
 				this.iProgressivePrizeValues[iLoop] = iProgressivePrizeValues[iLoop];
             }
         }
