@@ -1362,7 +1362,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunesHD
             if ((bPlayBatStop[iReelID] && iWildCountBeforeReelsLand >= 3 )|| 
                 (bPlayBatStop[iReelID] && bPlayGongTrig[iReelID]))
             {
-                m_nBonusTriggerSoundsPlayed++;
+                // A gong on this reel may already have been counted in HandleReelLandedEvent.
+                if (m_nBonusTriggerSoundsPlayed <= iReelID)
+                {
+                    m_nBonusTriggerSoundsPlayed++;
+                }
                 // Index is the trigger count after increment minus one, so at most five in a row
                 // stay in range.
                 assetMap_EEF.pSamples_GongBatFlyTrigs[m_nBonusTriggerSoundsPlayed - 1].Play();

@@ -931,7 +931,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
             if ((this.bPlayBatStop[iReelID] && (this.iWildCountBeforeReelsLand >= 3)) ||
                 (this.bPlayBatStop[iReelID] && this.bPlayGongTrig[iReelID]))
             {
-                m_nBonusTriggerSoundsPlayed++;
+                // A gong on this reel may already have been counted in HandleReelLandedEvent.
+                if (m_nBonusTriggerSoundsPlayed <= iReelID)
+                {
+                    m_nBonusTriggerSoundsPlayed++;
+                }
             }
             else if (this.bPlayGongTrig[iReelID])
             {

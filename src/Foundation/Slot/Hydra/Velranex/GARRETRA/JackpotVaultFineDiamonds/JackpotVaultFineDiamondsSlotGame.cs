@@ -847,7 +847,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// counted, the counter advances instead of playing the scatter sample.
 			if ((bPlayVaultStop[iReelID] && m_nWildBatCount >= 3) || (bPlayVaultStop[iReelID] && bPlayScatter[iReelID]))
 			{
-				m_nBonusTriggerSoundsPlayed++;
+				// A scatter on this reel may already have been counted in HandleReelLandedEvent.
+				if (m_nBonusTriggerSoundsPlayed <= iReelID)
+				{
+					m_nBonusTriggerSoundsPlayed++;
+				}
 			}
 			else if (bPlayScatter[iReelID] && !bInstaSpinsEnabled)
 			{
