@@ -727,9 +727,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			{
 				symbolCounts[k] = pSet.GetNumberOfSymbolsOnReel(k, iSymbolIndex);
 				// Symbols 0 and 12 are counted as matches on every reel of the run, on top of the
-				// real symbol's own count.
-				symbolCounts[k] += pSet.GetNumberOfSymbolsOnReel(k, 0);
-				symbolCounts[k] += pSet.GetNumberOfSymbolsOnReel(k, 12);
+				// real symbol's own count, unless the evaluated symbol is that index itself.
+				if (iSymbolIndex != 0)
+				{
+					symbolCounts[k] += pSet.GetNumberOfSymbolsOnReel(k, 0);
+				}
+				if (iSymbolIndex != 12)
+				{
+					symbolCounts[k] += pSet.GetNumberOfSymbolsOnReel(k, 12);
+				}
 				for (int l = 1; l <= pSet.GetNumberOfVisibleRowsForReel(k); l++)
 				{
 					HydraSymbol symbol = pSet.GetHydraSymbolImage(k, l);
@@ -1202,7 +1208,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// The retrigger flag is computed here rather than in SetupPostSpinVariables, so it
 			// reflects the reel set active while bonuses are being queued.
 			SetWillWeReTriggerFreeSpins();
-			if (HaveFreeSpinsConditionsBeenMet() && !bTestFreeSpins && !bTestBaseGameOnly)
+			if (HaveFreeSpinsConditionsBeenMet() && !IsDoingFreeSpins && !bTestFreeSpins && !bTestBaseGameOnly)
 			{
 				for (int i = 0; i < iTotalConsecutiveBonusSymbol; i++)
 				{
