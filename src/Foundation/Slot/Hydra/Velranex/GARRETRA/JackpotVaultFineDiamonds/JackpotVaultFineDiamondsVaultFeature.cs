@@ -826,6 +826,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 					ButtonEvent buttonEvent = new ButtonEvent();
 					// Range with int arguments excludes the upper bound, so the result is 0 to 5.
 					buttonEvent.eventID = UnityEngine.Random.Range(0, 6);
+					while (!pList_BricksButtons[buttonEvent.eventID].GetEnabled())
+					{
+						buttonEvent.eventID = UnityEngine.Random.Range(0, 6);
+					}
 					HandlePickClick(buttonEvent);
 				}
 			}
