@@ -382,7 +382,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 							pSprite_Timer.QueueFadeOutSound (audioStartTime, this.fBangupFadeOutDuration, pCelebrationSample, false);
 						}
 					}
-					GetCelebrationSample (iCurrentCelebrationLevel).Stop ();
+					if (pCelebrationSample != null) {
+						pCelebrationSample.Stop ();
+					}
 					if (ShouldPlayStinger && HasStingerPlayed == false) {
 						if (pSprite_FeatureStingersController != null && pTrailingCelebrationSample != null) {
 							if (pSprite_FeatureStingersController.ActionsComplete () && !pTrailingCelebrationSample.IsPlaying ()) {
@@ -495,8 +497,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 		{
 			base.Update ();
 			// Ticks the stinger controller, which SetFeatureStingers creates. If that was never
-			// called, this will fail on null.
-			pSprite_FeatureStingersController.Update ();
+			// called, there is nothing to tick.
+			if (pSprite_FeatureStingersController != null) {
+				pSprite_FeatureStingersController.Update ();
+			}
 		}
 
 		
