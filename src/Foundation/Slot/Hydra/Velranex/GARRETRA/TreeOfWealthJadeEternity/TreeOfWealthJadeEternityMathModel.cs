@@ -122,10 +122,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 			if (ppplCheatList != null) {
 				return ppplCheatList;
 			} else  {
-				// Picks continue until any of the first four prize types has had its 3 coins
-				// drawn. The fifth counter can go negative, and the loop does not check it. The
+				// Picks continue until any of the five prize types has had its 3 coins drawn. The
 				// loop also depends on the weight table holding enough entries before it runs out.
-				while (0 < ints_coinsLeft [0] * ints_coinsLeft [1] * ints_coinsLeft [2] * ints_coinsLeft[3]) {
+				while (0 < ints_coinsLeft [0] * ints_coinsLeft [1] * ints_coinsLeft [2] * ints_coinsLeft[3] * ints_coinsLeft[4]) {
 					i_Idx = weightTable.GetWeightedRandomID ();
 					// Converts a field slot ID into a jackpot index (0 to 4) through
 					// ScrollPickValues. The mapping is loaded in InitMathVars, so this method
