@@ -149,19 +149,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 					pInnerSprite.SetCurrentTile (pSymbols_SymbolBases [i].GetIndex ());
 					_allsymBG.Add (pInnerSprite);
 					pList_BlankReelOverlays.Add(pInnerSprite); 
-					// Indexes _allsym by i, assuming it holds only payline symbols. If expanding
-					// symbols were added first, this checks the wrong entry.
-					if (_allsym [i].GetAnimationEnabled ()) {
-						_allsymBG [i].SetVisible (false); //Set Visible False...!!
+					// Checks the entry just added, since expanding symbols may already be in _allsym.
+					if (_allsym [_allsym.Count - 1].GetAnimationEnabled ()) {
+						_allsymBG [_allsymBG.Count - 1].SetVisible (false); //Set Visible False...!!
 					}
 				}	
 			}
 			//Start the symbols Flashing ...
-			for (int i = 0; i < _allsym.Count; i++) {
-				// BeginSymbolFlashing already loops over every symbol, so calling it for each
-				// symbol adds its fade sequence again each time.
-				BeginSymbolFlashing(payline.GetLongestAnimationInPayline(), payline.GetWinningSymbol());
-			}
+			BeginSymbolFlashing(payline.GetLongestAnimationInPayline(), payline.GetWinningSymbol());
 		}
 
 		public override void Reset()
