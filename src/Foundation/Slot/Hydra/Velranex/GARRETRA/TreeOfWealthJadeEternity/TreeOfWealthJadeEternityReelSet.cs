@@ -365,7 +365,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 				// wild, so only left-to-right adjacent reels pay. If reel 0 misses, the count is 0
 				// and no win is made.
 				for (i = 0; i < GetNumberOfReels (); i++) {
-					if (GetNumberOfSymbolsOnReel (i, payingSymbol.GetIndex ()) > 0 || AreTherePaylineContributingWildsOnReel (i)) {
+					if (GetNumberOfSymbolsOnReel (i, payingSymbol.GetIndex ()) > 0 || (payingSymbol.WildsCountAsThis () && AreTherePaylineContributingWildsOnReel (i))) {
 						numberOfReelsWithSymbol++;
 					} else {
 						break;
@@ -379,9 +379,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 						
 						for (i = 0; i < numberOfReelsWithSymbol; i++) {
 							numberOfSymbolsOnReel [i] = GetNumberOfSymbolsOnReel (i, payingSymbol.GetIndex ());
-							// Wilds are added to the symbol count here, unlike the non-wild branch
-							// of CalculateWinningLineForPayingSymbol, which subtracts them.
-							numberOfSymbolsOnReel [i] += GetNumberOfWildsOnReel (i);
+							// Wilds are added to the symbol count here when they substitute for a
+							// non-wild symbol, unlike the non-wild branch of
+							// CalculateWinningLineForPayingSymbol, which subtracts them.
+							if (payingSymbol.WildsCountAsThis () && !payingSymbol.SymbolIsWild ())
+								numberOfSymbolsOnReel [i] += GetNumberOfWildsOnReel (i);
 
 							for (j = 1; j <= GetNumberOfVisibleRowsForReel (i); j++) {
 								HydraSymbol pSymbolImage = GetHydraSymbolImage (i, j);								
@@ -428,10 +430,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 							pWinningLineInfo.payboxColor = new PhantomColor (250f / 255f, 0f / 255f, 123/255f, 255f / 255f);
 							
 							pWinningLineInfo.SetSymbolsInPayline (pPayingSymbols);
-							// Index 0 is safe because a positive win needs a non-zero product,
-							// which needs a symbol on reel 0, and every such symbol passes
-							// CanSymbolSubstituteThisSymbol and is added.
-							pWinningLineInfo.SetWinningHydraSymbol (pPayingSymbols [0]); 
+							// Index 0 is read only when at least one symbol passed
+							// CanSymbolSubstituteThisSymbol and was added.
+							if (pPayingSymbols.Size () > 0) {
+								pWinningLineInfo.SetWinningHydraSymbol (pPayingSymbols [0]);
+							}
 							pWinningLineInfo.AddWinningSymbol (payingSymbol.GetIndex ());
 
 							for(int p = 0; p < pSymbolOfInterestPositions.Size(); p++)
