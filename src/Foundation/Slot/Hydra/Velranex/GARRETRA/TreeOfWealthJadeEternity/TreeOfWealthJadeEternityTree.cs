@@ -165,16 +165,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
             iCoinsInTree++;
 
             // Every numCoins-th coin advances one level, so numCoins must be positive. With
-            // numCoins 5, coins 10 to 50 reveal layers 4 to 12, coin 55 charges the tree, and coin
-            // 5 re-enables layer 3, which was already shown.
+            // numCoins 5, coins 5 to 45 reveal layers 4 to 12 and coin 50 charges the tree.
             if (iCoinsInTree % numCoins == 0)
             {
-                if (iCurrentCoinLevel < MAX_COIN_LEVELS)
+                if (iCurrentCoinLevel + 1 < MAX_COIN_LEVELS)
                 {
                     // Both compositions get the same layer change so the coin pattern matches when
                     // one crossfades into the other.
-                    pSprite_Tree_Charging.QueueDisableAECompLayer((fTime + offset), iTreeCoinLayers[iCurrentCoinLevel], false);
-                    pSprite_Tree_Charged.QueueDisableAECompLayer((fTime + offset), iTreeCoinLayers[iCurrentCoinLevel], false);
+                    pSprite_Tree_Charging.QueueDisableAECompLayer((fTime + offset), iTreeCoinLayers[iCurrentCoinLevel + 1], false);
+                    pSprite_Tree_Charged.QueueDisableAECompLayer((fTime + offset), iTreeCoinLayers[iCurrentCoinLevel + 1], false);
                     iCurrentCoinLevel++;
                 }
                 else
