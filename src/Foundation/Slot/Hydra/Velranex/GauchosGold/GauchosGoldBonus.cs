@@ -195,9 +195,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             _iFullReelWildsLockedCount = 0;
             _action_WildReelLockedEventHandler = null;
 
-            // Entering the drawing state with nothing left to draw leads to FINISHED only when all
-            // four reels are locked. Otherwise the state stays idle until HandleLandedBullseyes is
-            // called.
+            // Entering the drawing state with nothing left to draw leads straight to FINISHED,
+            // where the state stays idle until HandleLandedBullseyes is called.
             EnterState((int)StateID.DRAWING_BULLSEYE);
         }
 
@@ -244,11 +243,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
 
             switch (_iStateID)
             {
-                // Once four reels are locked no further bullseyes can be drawn, so the bonus goes
+                // With no bullseyes left to draw, or once four reels are locked, the bonus goes
                 // straight to FINISHED.
                 case ((int)StateID.DRAWING_BULLSEYE):
 
-                    if (!CanDrawBullseye())
+                    if (_iBullseyesRemainingToDrawThisBonus <= 0 || !CanDrawBullseye())
                     {
                         EnterState((int)StateID.FINISHED);
                     }
