@@ -337,14 +337,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
 				GigSymCountArray[i] = _GIG_SYM_NAMES[i].Length;
 			}
 
-			// Both arrays are allocated with 16 slots to match the 16-entry name lists. Adding a
-			// symbol id means growing both lists and both allocations together.
+			// The arrays are allocated with 16 slots to match the 16-entry name lists. Adding a
+			// symbol id means growing both lists and all allocations together.
 			pAnims_MainSymbols = new AnimatingTileMap[16];
 			pAnims_FSIceSymbols = new AnimatingTileMap[16];
+			pAnims_FSFireSymbols = new AnimatingTileMap[16];
 			for(int i = 0; i < _MAIN_SYM_NAMES.Length; ++i)
 			{
 				pAnims_MainSymbols[i] = CreateAnimatingTileMapFromTextureString(_MAIN_SYM_NAMES[i]);
 				pAnims_FSIceSymbols[i] = CreateAnimatingTileMapFromTextureString(_FS_FIRE_SYM_NAMES[i]);
+				pAnims_FSFireSymbols[i] = CreateAnimatingTileMapFromTextureString(_FS_FIRE_SYM_NAMES[i]);
 			}
 			pAnims_GIGSymbols = new AnimatingTileMap[5][];
 			// The bound of 5 must equal the number of GiG strips in _GIG_SYM_NAMES. A sixth strip
