@@ -96,6 +96,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
 
 			bInstaSpinsEnabled = bInstaSpinsEnabledIn;
 
+			pRect_ReelFrame.x = rectReelFrame.x;
+			pRect_ReelFrame.y = rectReelFrame.y;
 			pRect_ReelFrame.h = rectReelFrame.h + _CLIP_OFFSET;
 			pRect_ReelFrame.w = rectReelFrame.w + _CLIP_OFFSET;
 			// Charts rest one frame height below centre, inside the clipped area's off-screen
@@ -666,8 +668,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotRevolutionFireAndIceHD
 	        // stop.
 	        if (iNumHighGIGLanded == 3)
 	        {
-				_slotGame_HSRFireAndIce.pSprites_FlameBehindLogos[_currentPayChartId].SetFadeLevel(1);
-				_slotGame_HSRFireAndIce.pSprites_FlameBehindLogos[_currentPayChartId].StartAnimation();
+				_slotGame_HSRFireAndIce.pSprites_FlameBehindLogos[_iCurrentActiveGIG / 3].SetFadeLevel(1);
+				_slotGame_HSRFireAndIce.pSprites_FlameBehindLogos[_iCurrentActiveGIG / 3].StartAnimation();
 				pSprite_GIG_PayAmounts[0].SetPulseFade(PhantomUtil.PhantomGetTimeMS(), _FLOAT1, _FLOAT0, _BLINK * 4, _BLINK 	* 2, _FLOAT0);
 	            pSample_GIG[4].Play();
 	            iNumHighGIGLanded = 0;
