@@ -595,9 +595,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.JewelOfTheDragon
             }
 
             // Counts a jewel landing only in an unbroken run from reel 1: on reel 1 it needs 0
-            // counted, on reel 2 it needs 1, on reel 3 it needs 2. Reels 0 and 4 can never satisfy
-            // the sum with these counts, so at most three landings are counted.
-            if(JewelSymbolLandedOnReel(reelSet_Temp, iReelID) && (4 - iReelID) + _iDropZoneSymbolsLandedThisSpin == 3 ) {
+            // counted, on reel 2 it needs 1, on reel 3 it needs 2. Reel 0 can never satisfy the
+            // sum and reel 4 is excluded, so at most three landings are counted.
+            if(iReelID <= 3 && JewelSymbolLandedOnReel(reelSet_Temp, iReelID) && (4 - iReelID) + _iDropZoneSymbolsLandedThisSpin == 3 ) {
                 _iDropZoneSymbolsLandedThisSpin++;
                 // The count is incremented first, so the anticipation samples are read at indices
                 // 1 to 3 and the array needs at least four entries.
