@@ -862,7 +862,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
                 // Insta spins pick the first N symbols in list order, where N is the number of
                 // picks won. Each automated click runs HandlePickemSymbolPicked, which decrements
                 // the count.
-                for (i = 0; i < (int)this._iNumberOfPickemsWon; i++)
+                int iPicksToMake = (int)this._iNumberOfPickemsWon;
+                for (i = 0; i < iPicksToMake; i++)
                 {
                     this.pList_PickemSymbols.At(i).Handle_AutomatedClick();
                 }
