@@ -72,7 +72,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 		/// <summary>
 		/// Picks overlay art by block size: 4 positions, 6 with the first three on one row, 6
 		/// otherwise, 9, or 8. Any other count leaves both overlay sprites unset, and the hold
-		/// substate then calls them without a null check.
+		/// and change substates then skip them.
 		/// </summary>
 		public override void InitBonus()
 		{
@@ -209,16 +209,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			fTime += startOffsetToPropAppearing;
 			float timeToWaitOnScreen = 1740;
 			
-			_sprite_BadWild_Generic_Particle.SetMidPosition(middlepoint.x, middlepoint.y);
-			_sprite_Texture_BadWild_Generic.SetMidPosition(middlepoint.x, middlepoint.y);
-			_sprite_BadWild_Generic_Particle.QueueStartAnimation(fTime);
-			// The overlay fades in over 250 ms after 500 + 1740 ms; the substate ends 2000 ms
-			// later.
-			_sprite_Texture_BadWild_Generic.QueueFade(fTime+ timeToWaitOnScreen, 0 , 1, 250f);
-			
-			if(_slotSymbolPositions_BadWild.Count == 4)
+			if(_sprite_BadWild_Generic_Particle != null && _sprite_Texture_BadWild_Generic != null)
 			{
-				_sprite_Texture_BadWild_Generic.SetScale(0.65f);
+				_sprite_BadWild_Generic_Particle.SetMidPosition(middlepoint.x, middlepoint.y);
+				_sprite_Texture_BadWild_Generic.SetMidPosition(middlepoint.x, middlepoint.y);
+				_sprite_BadWild_Generic_Particle.QueueStartAnimation(fTime);
+				// The overlay fades in over 250 ms after 500 + 1740 ms; the substate ends 2000 ms
+				// later.
+				_sprite_Texture_BadWild_Generic.QueueFade(fTime+ timeToWaitOnScreen, 0 , 1, 250f);
+				
+				if(_slotSymbolPositions_BadWild.Count == 4)
+				{
+					_sprite_Texture_BadWild_Generic.SetScale(0.65f);
+				}
 			}
 			fTime += timeToWaitOnScreen;
 			
@@ -247,7 +250,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 				// covers them; the overlay fades out 500 ms later over 500 ms.
 				_reelSet_Current.SetSymbolType(ssp.reel, ssp.row+3, 14);
 			}
-			_sprite_Texture_BadWild_Generic.QueueFade(fTime+ timebeforeswift, 1 , 0, 500f);
+			if(_sprite_Texture_BadWild_Generic != null)
+			{
+				_sprite_Texture_BadWild_Generic.QueueFade(fTime+ timebeforeswift, 1 , 0, 500f);
+			}
 			fTime += 2000;
 			
 			_sprite_BonusDummyTimer.QueueDummyAction(fTime, 0);
