@@ -269,7 +269,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
         fTotalDuration = 3500f;
       }
 
-      _sprite_YouWon.QueueFade(fTime + fTotalDuration, 1f, 200f); // 200f fadeout
+      _sprite_YouWon.QueueFade(fTime + fTotalDuration, 1f, 0f, 200f); // 200f fadeout
       _sprite_YouWon.QueueStopAnimation(fTime + fTotalDuration);
       _sprite_TallyBox.QueueFade(fTime + fTotalDuration, 1f, 0f, 200f);
       _sprite_TallyBox.QueueStopAnimation(fTime + fTotalDuration);
