@@ -61,6 +61,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
             ValueKeys.Add(_STR_VALUE_BOOMBOX_MULT);
             ValueKeys.Add(_STR_VALUE_FG_2XBET);
             ValueKeys.Add(_STR_VALUE_WHEELPRIZE_TYPE);
+            ValueKeys.Add(_STR_VALUE_RETRIGGER_FS);
 
             // Black wild bins are registered as BWildBin_0 through BWildBin_18. A bin number drawn
             // or cheated later has to name one of these tables.
