@@ -60,12 +60,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
                 for (int i = 0; i < 3; i++)
                 {
                     _aeComps_BasePaylineAnimations[key].Add(_animatingTileMaps_BaseSymbols[key].Clone());
-                    _aeComps_BasePaylineAnimations[key][0].SetFrameRate(30.0f);
+                    _aeComps_BasePaylineAnimations[key][i].SetFrameRate(30.0f);
 
                     if (_animatingTileMaps_LeaveMeAloneSymbols.ContainsKey(key))
                     {
                         _aeComps_BlackOrWhitePaylineAnimations[key].Add(_animatingTileMaps_LeaveMeAloneSymbols[key].Clone());
-                        _aeComps_BlackOrWhitePaylineAnimations[key][0].SetFrameRate(30.0f);
+                        _aeComps_BlackOrWhitePaylineAnimations[key][i].SetFrameRate(30.0f);
                     }
 
                     // Wilds don't need extra animations
@@ -173,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
                             }
                         }
 
-                        // Wilds too: Update and the draws read a clone for every listed instance.
+                        // Wilds too: Reset and Update read a clone for every listed instance.
                         if (_aeComps_BasePaylineAnimations[mTileIndex].Count < _symbolList_SymbolPositions[mTileIndex].Count)
                         {
                             _aeComps_BasePaylineAnimations[mTileIndex].Add(_animatingTileMaps_BaseSymbols[mTileIndex].Clone());
@@ -233,7 +233,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
                 {
                     // The same rule as in CreatePayline, so updates go to the animation set that
                     // was started.
-                    if ((CurrentReelSet == 1 || CurrentReelSet == 2 || CurrentReelSet == 3 || CurrentReelSet == 4) && _aeComps_BlackOrWhitePaylineAnimations.ContainsKey(symbolID))
+                    if ((CurrentReelSet == 1 || CurrentReelSet == 2 || CurrentReelSet == 3 || CurrentReelSet == 4) && _aeComps_BlackOrWhitePaylineAnimations.ContainsKey(symbolID) && symbolID != (int)HydraSymbolID.WILD)
                     {
                         thisAeCompList = _aeComps_BlackOrWhitePaylineAnimations[symbolID];
                     }
@@ -285,7 +285,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
                     // The clip is set and cleared around every symbol, so other drawing is not
                     // clipped.
                     DrawUtils.SetClipRect(ClipRect);
-                    aeSymbol[i].Draw(thisSymbolList[i].GetMidPosition().x, thisSymbolList[i].GetMidPosition().y, _transform_Default);
+                    aeSymbol[0].Draw(thisSymbolList[i].GetMidPosition().x, thisSymbolList[i].GetMidPosition().y, _transform_Default);
                     DrawUtils.UnSetClipRect();
                 }
             }
