@@ -208,12 +208,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
             // shows as the particle lands.
             float fTimeForBadWildLanding = 1740;
 
-            _sprite_BadWild_Generic_Particle.SetMidPosition(Middle_position.x, Middle_position.y);
-            _sprite_Texture_BadWild_Generic.SetMidPosition(Middle_position.x, Middle_position.y);
-
-            _sprite_BadWild_Generic_Particle.QueueStartAnimation(fTime);
-
-            _sprite_Texture_BadWild_Generic.QueueFade(fTime + fTimeForBadWildLanding, 0f, 1f, 250f);
+            if (_sprite_BadWild_Generic_Particle != null)
+            {
+                _sprite_BadWild_Generic_Particle.SetMidPosition(Middle_position.x, Middle_position.y);
+                _sprite_BadWild_Generic_Particle.QueueStartAnimation(fTime);
+            }
+            if (_sprite_Texture_BadWild_Generic != null)
+            {
+                _sprite_Texture_BadWild_Generic.SetMidPosition(Middle_position.x, Middle_position.y);
+                _sprite_Texture_BadWild_Generic.QueueFade(fTime + fTimeForBadWildLanding, 0f, 1f, 250f);
+            }
 
             if (_slotSymbolPositions_BadWild.Count == 4)
             {
@@ -252,7 +256,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 
             // Symbols change straight away; the texture fades out from 500 ms to 1000 ms after
             // entry, inside the 2000 ms wait.
-            _sprite_Texture_BadWild_Generic.QueueFade((fTime + fWaitTimeBeforeChanges), 1f, 0f, 500f); //Start fadeout
+            if (_sprite_Texture_BadWild_Generic != null)
+            {
+                _sprite_Texture_BadWild_Generic.QueueFade((fTime + fWaitTimeBeforeChanges), 1f, 0f, 500f); //Start fadeout
+            }
 
             float fTimeElapsed = 2000f;  //arrbitrary pause to let it sit after changing symbols
 
