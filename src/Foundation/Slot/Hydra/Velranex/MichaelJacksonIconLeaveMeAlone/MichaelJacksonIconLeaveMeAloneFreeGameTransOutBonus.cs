@@ -260,7 +260,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
         waitTime = 3500;
       }
       
-      _sprite_YouWon.QueueFade(fTime + waitTime, 1.0f, 200.0f);
+      _sprite_YouWon.QueueFade(fTime + waitTime, 1.0f, 0.0f, 200.0f);
       _sprite_YouWon.QueueStopAnimation(fTime + waitTime);
       _sprite_TallyBox.QueueFade(fTime + waitTime, 1.0f, 0.0f, 200.0f);
       _sprite_TallyBox.QueueStopAnimation(fTime + waitTime);
