@@ -82,6 +82,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 			ValueKeys.Add( _STR_VALUE_FG_2XBET );
 			ValueKeys.Add( _STR_VALUE_WHEELPRIZE_TYPE );
 			ValueKeys.Add( _STR_VALUE_LMA_WILD_CODE );
+			ValueKeys.Add( _STR_VALUE_RETRIGGER_FS );
 
 			// Registers BWildBin_0 to BWildBin_18, 19 tables, matching the 19 bins accepted by
 			// SetBlackFeatureBin.
