@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 						_sprites_LeaveMeAloneWildReelPaylineParticle.Add(PhantomSpriteFactory.CreateParticleSprite(_particle_LeaveMeAloneWildReelPayline.Clone(), new PhantomPoint(), 1.0f, true, true));
 					}
 					
-					// Symbol 13 keeps a single clone; the loop stops after the first pass.
+					// Symbol 13 starts with a single clone; the loop stops after the first pass.
 					if(SymbolValue == 13) {
 						break;
 					}
@@ -180,8 +180,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 									_aeComps_LeaveMeAlonePaylineAnimations[index][_aeComps_LeaveMeAlonePaylineAnimations[index].Count - 1].SetFrameRate(30.0f);
 								}
 							} else {
-								// Symbol 13 never gets more than its single clone; every
-								// occurrence replays clone 0.
+								// Symbol 13 grows its pool below, where its clones are
+								// started.
 								if(index != 13) {
 									if(_aeComps_BasePaylineAnimations[index].Count < _symbolList_SymbolPositions[index].Count) {
 										_aeComps_BasePaylineAnimations[index].Add(_animatingTileMaps_BaseSymbols[index].Clone());
@@ -196,11 +196,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 							// Restarting a clone that is already playing makes each new payline
 							// begin its animation from the start.
 							if(index == 13) {
-								_aeComps_BasePaylineAnimations[index][0].StopAnimating();
-								_aeComps_BasePaylineAnimations[index][0].StartAnimating();
-								tmpAnimDuration = _aeComps_BasePaylineAnimations[index][0].GetAnimationDuration();
+								if(_aeComps_BasePaylineAnimations[index].Count < _symbolList_SymbolPositions[index].Count) {
+									_aeComps_BasePaylineAnimations[index].Add(_animatingTileMaps_BaseSymbols[index].Clone());
+									_aeComps_BasePaylineAnimations[index][_aeComps_BasePaylineAnimations[index].Count - 1].SetFrameRate(30.0f);
+								}
+								_aeComps_BasePaylineAnimations[index][_symbolList_SymbolPositions[index].Count - 1].StopAnimating();
+								_aeComps_BasePaylineAnimations[index][_symbolList_SymbolPositions[index].Count - 1].StartAnimating();
+								tmpAnimDuration = _aeComps_BasePaylineAnimations[index][_symbolList_SymbolPositions[index].Count - 1].GetAnimationDuration();
 								
 							} else if(CurrentReelSet == 1 && index == 0) {
+								if(_sprites_LeaveMeAloneWildReelPaylineParticle.Count < _symbolList_SymbolPositions[index].Count) {
+									_sprites_LeaveMeAloneWildReelPaylineParticle.Add(PhantomSpriteFactory.CreateParticleSprite(_sprites_LeaveMeAloneWildReelPaylineParticle[0].GetParticleSystem().Clone(), new PhantomPoint(), 1.0f, true, true));
+								}
 								_sprites_LeaveMeAloneWildReelPaylineParticle[_symbolList_SymbolPositions[index].Count - 1].SetMidPosition( posList[iIndex].GetMidPosition() );
 								_sprites_LeaveMeAloneWildReelPaylineParticle[_symbolList_SymbolPositions[index].Count - 1].StopAnimation();
 								_sprites_LeaveMeAloneWildReelPaylineParticle[_symbolList_SymbolPositions[index].Count - 1].StartAnimation();
