@@ -373,6 +373,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
         /// </summary>
         private void InitPickemPrizeSprites()
         {
+            this._sprite_AttachBoombox = null;
+            this._sprite_AttachBOW = null;
             this._lWinningPrizeType = _pickEmPrizes.prizes[0].iPrizeValue;
             this._sprite_winningPrize = getPrizeSprite(this._lWinningPrizeType);
 

@@ -244,6 +244,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
         {
             // Slot 0 of the prize list is always the prize the player wins, whichever record is
             // picked. Slots 1 and 2 are shown as the missed prizes on the two other records.
+            _sprite_AttachLMA = null;
+            _sprite_AttachBoombox = null;
             _lWinningPrizeType = _pickEmPrizes.prizes[0].iPrizeValue;
             _sprite_winningPrize = getPrizeSprite(_lWinningPrizeType);
             for (int i = 0; i < 2; ++i)
