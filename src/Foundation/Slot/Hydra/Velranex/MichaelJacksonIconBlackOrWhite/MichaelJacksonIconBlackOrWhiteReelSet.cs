@@ -64,9 +64,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
 				SetMessageText( winningLineInfo.text, winningLineInfo.payboxColor );
 
-				// The interval comes from the renderer outside the null check above, so this line
-				// needs paylineRenderer to be set whenever there are winning lines.
-				ftimeBetweenNewPaylineCycle = ( paylineRenderer as MichaelJacksonIconBlackOrWhitePaylineRenderer ).GetPaylineCycleInterval();
+				if ( paylineRenderer != null )
+				{
+					ftimeBetweenNewPaylineCycle = ( paylineRenderer as MichaelJacksonIconBlackOrWhitePaylineRenderer ).GetPaylineCycleInterval();
+				}
 
 				// Clearing first drops any wait left from a previous cycle so the new interval
 				// starts from now.
@@ -141,7 +142,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 					float ftimeBetweenNewPaylineCycle = fPaylineCycleDelay;
 					// Local reference for readability
 
-					ftimeBetweenNewPaylineCycle = ( paylineRenderer as MichaelJacksonIconBlackOrWhitePaylineRenderer ).GetPaylineCycleInterval();
+					if ( paylineRenderer != null )
+					{
+						ftimeBetweenNewPaylineCycle = ( paylineRenderer as MichaelJacksonIconBlackOrWhitePaylineRenderer ).GetPaylineCycleInterval();
+					}
 
 					// Unlike the start, the queue is not cleared here; the previous action has
 					// already completed.

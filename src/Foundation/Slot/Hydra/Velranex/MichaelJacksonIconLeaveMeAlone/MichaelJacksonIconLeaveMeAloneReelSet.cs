@@ -45,8 +45,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 				}
 			}
 			
-			// The delay passed in is used only when there are no winning lines; otherwise the
-			// renderer's cycle interval replaces it.
+			// The delay passed in is used only when there are no winning lines or no payline
+			// renderer; otherwise the renderer's cycle interval replaces it.
 			float fFadeInDelay = fPaylineCycleDelay;
 			
 			if ( pCurrentWinningLines.Size() > 0 )
@@ -64,7 +64,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 				lineInfo.SetAllWinningSymbolsToAnimate();
 
 				// The cast assumes this game's renderer; any other renderer type makes the cast
-				// null, and the interval lookup below still runs outside this null check.
+				// null.
 				if ( paylineRenderer != null )
 				{
 					( paylineRenderer as MichaelJacksonIconLeaveMeAlonePaylineRenderer ).Reset();
@@ -76,7 +76,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 
 				// Since the paylines will run different lengths of animation, it is necessary to set
 				// the regular payline cycle delay based off of the current payine animation cycle length.
-				fFadeInDelay = ( paylineRenderer as MichaelJacksonIconLeaveMeAlonePaylineRenderer ).GetPaylineCycleInterval();
+				if ( paylineRenderer != null )
+				{
+					fFadeInDelay = ( paylineRenderer as MichaelJacksonIconLeaveMeAlonePaylineRenderer ).GetPaylineCycleInterval();
+				}
 
 				// Clearing first stops a leftover wait from an earlier cycle from ending the first
 				// line early.
@@ -153,7 +156,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 					
 					// Since the paylines will run different lengths of animation, it is necessary to set
 					// the regular payline cycle delay based off of the current payine animation cycle length.
-                    fFadeInDelay = (paylineRenderer as MichaelJacksonIconLeaveMeAlonePaylineRenderer).GetPaylineCycleInterval();
+                    if ( paylineRenderer != null )
+                    {
+                        fFadeInDelay = (paylineRenderer as MichaelJacksonIconLeaveMeAlonePaylineRenderer).GetPaylineCycleInterval();
+                    }
                     
 					// The queue is not cleared here because ActionsComplete() was true when this
 					// branch was entered.
