@@ -94,8 +94,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop {
 				dictEntry.Value.Clear();
 			}
 			
-			for (int i = 0; i < 5; i++)
-				_aeComp_PayBox[i].StopAnimating();
+			if (_aeComp_PayBox != null)
+				for (int i = 0; i < 5; i++)
+					_aeComp_PayBox[i].StopAnimating();
 			bIsBonusLine = false;
         }
 
@@ -129,7 +130,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop {
 							// on the line.
 							_aeComps_PaylineAnimations[iWinningSymbolIndex][_symbolList_SymbolPositions[iWinningSymbolIndex].Count - 1].StartAnimating();
 						}
-						_aeComp_PayBox[i].StartAnimating();
+						if (_aeComp_PayBox != null)
+							_aeComp_PayBox[i].StartAnimating();
 					}
 				}
 			}
@@ -151,8 +153,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop {
 			}
 			
 			// Only the pay boxes started for this line are updated.
-			for (int i = 0; i < iWinningSymbolCount; i++)
-				_aeComp_PayBox[i].Update();
+			if (_aeComp_PayBox != null)
+				for (int i = 0; i < iWinningSymbolCount; i++)
+					_aeComp_PayBox[i].Update();
         }
 		
 		private RenderTransform _renderTransform_TransformForWinningSymbolsUpdate = new RenderTransform();
