@@ -2949,7 +2949,7 @@ namespace RENNOTIA.Foundation.Slot
 					}
 					else if(multiplier == 1)	//MUST be checked Second!, The rest follow same order in GetMultiplierForPayline
 					{
-						multiplier *= paylineSymbols.At(i).GetPaylineMultiplier();
+						multiplier *= paylineSymbols.At(i).GetWildOnlyMultiplier();
 					}
 					else if(!bIgnoreOneXMultipliersInAdditive
 							|| paylineSymbols.At(i).GetWildOnlyMultiplier() != 1)

@@ -96,7 +96,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop {
                 if (paylineSymbols[i].WildMultiplierIsCumulative())
                 {
                     if (paylineSymbols.At(i).MultiplierIsMultiplicative()) { paylineMult *= paylineSymbols.At(i).GetWildOnlyMultiplier(); }
-                    else if (paylineMult == 1)                           { paylineMult *= paylineSymbols.At(i).GetPaylineMultiplier(); }
+                    else if (paylineMult == 1)                           { paylineMult *= paylineSymbols.At(i).GetWildOnlyMultiplier(); }
                     else                                              { paylineMult += paylineSymbols.At(i).GetWildOnlyMultiplier(); }
                 }
                 else
