@@ -1933,7 +1933,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Mixteca
             base.AddPostPayBonusRoundsToQueue(theQueue);
             // The tally screen only comes after the last free spin, and only when that spin did
             // not retrigger.
-            if (IsDoingFreeSpins && !FreeSpinsRemain() && GetTotalNumberOfSymbolsOnAllReelSets(10, true) <= 2)
+            if (IsDoingFreeSpins && !FreeSpinsRemain() && GetTotalNumberOfSymbolsOnAllReelSets(10, true) < 2)
             {
                 AddBonus_TallyScreen(theQueue);
             }
