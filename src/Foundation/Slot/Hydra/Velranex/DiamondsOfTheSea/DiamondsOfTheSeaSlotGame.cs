@@ -1208,7 +1208,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                         // pList_Actions[0] is taken to be the incrementer added in
                         // InitFsTransOutTally, so the list must hold it first. A click while it is
                         // still running, or insta-spins, skips straight to the final value.
-                        if (this.bInstaSpinsEnabled || (!this.pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
+                        if (this.bInstaSpinsEnabled || (this.pList_Actions.Count > 0 && !this.pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
                         {
                             // The final value is formatted with the same rules as CreditsDisplay,
                             // so a skipped count-up ends on the same text a full one would reach.
@@ -1223,7 +1223,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                             this.pSlotCelebrationManager.StopFreeSpinMusic(0f);
                             this._iFsTallySubstate = 3;
                         }
-                        else if (this.pList_Actions[0].IsComplete())
+                        else if (this.pList_Actions.Count == 0 || this.pList_Actions[0].IsComplete())
                         {
                             if (!this.bInstaSpinsEnabled)
                             {
@@ -1848,7 +1848,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                         {
                             this.pSprite_Sound.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), this.assetMapPreciousJade.pSample_BonusLanding);
                         }
-                        else if (num2 >= 2)
+                        else if (num2 >= 2 && iReelID >= 1)
                         {
                             // The sprites in pSprite_anticipatioinPickem sit on reels 2, 3 and 4,
                             // so index iReelID - 1 puts the effect on reel iReelID + 1, the reel

@@ -1780,7 +1780,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                     case 2:
                         // pList_Actions[0] is taken to be the tally incrementer. A tap while it
                         // counts, or insta-spin mode, snaps straight to the total.
-                        if (bInstaSpinsEnabled || (!pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
+                        if (bInstaSpinsEnabled || (pList_Actions.Count > 0 && !pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
                         {
                             string sString = HydraUtil.GetFormattedNumberStringFromPennies(_lFsCreditWon, true, m_iBetPerLine >= 100, true);
                             EndCountUp(sString, pSprite_FontFGCredit);
@@ -1793,7 +1793,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                             pSlotCelebrationManager.StopFreeSpinMusic(0f);
                             _iFsTallySubstate = 3;
                         }
-                        else if (pList_Actions[0].IsComplete())
+                        else if (pList_Actions.Count == 0 || pList_Actions[0].IsComplete())
                         {
                             if (!bInstaSpinsEnabled)
                             {
@@ -2445,10 +2445,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                         {
                             pSprite_Sound.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), assetMapPreciousJade.pSample_BonusLanding);
                         }
-                        else if (scatterBasedCounter >= 2)
+                        else if (scatterBasedCounter >= 2 && iReelID >= 1)
                         {
                             // Reel id 1, 2 or 3 maps to pick emitter 0, 1 or 2 over the next reel.
-                            // Reel 0 can't get here, since it needs two scatters.
+                            // Reel 0 has no emitter over its next reel, so it is excluded.
                             int pickDoorId = iReelID - 1;
                             if (!bInstaSpinsEnabled)
                             {
