@@ -261,7 +261,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS{
 			fTime += PerformTrans(false, fTime);
 			FadeOutPickemStuff(fTime);
 			
-			return (fLocalTime - fTime);
+			return (fTime - fLocalTime);
 		}
 		
 		/// <summary>
