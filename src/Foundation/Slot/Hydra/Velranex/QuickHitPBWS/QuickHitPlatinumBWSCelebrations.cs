@@ -169,6 +169,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS {
 		/// <returns></returns>
 		protected override PhantomSample GetCelebrationSample( int iCelebrationLevel)
 		{
+			if(!_bPlatinumSoundShouldPlay)
+				return base.GetCelebrationSample(iCelebrationLevel);
+
 			// Same sample for every level, so the celebration plays no counting sound of its own
 			// over the Platinum sounds.
 			return pSamples_BaseCounters[0];
