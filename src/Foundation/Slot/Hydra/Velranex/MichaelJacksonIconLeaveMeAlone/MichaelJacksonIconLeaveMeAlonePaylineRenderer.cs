@@ -59,12 +59,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
 				// CreatePayline when a symbol appears more often.
 				for(int iIndex = 0; iIndex < MIN_PAYLINE_SYMBOL_COUNT; iIndex++) {
 					_aeComps_BasePaylineAnimations[SymbolValue].Add(_animatingTileMaps_BaseSymbols[SymbolValue].Clone());
-					_aeComps_BasePaylineAnimations[SymbolValue][0].SetFrameRate(30.0f);
+					_aeComps_BasePaylineAnimations[SymbolValue][iIndex].SetFrameRate(30.0f);
 					
                     if (_animatingTileMaps_LeaveMeAloneSymbols.ContainsKey(SymbolValue))
                     {
                         _aeComps_LeaveMeAlonePaylineAnimations[SymbolValue].Add(_animatingTileMaps_LeaveMeAloneSymbols[SymbolValue].Clone());
-                        _aeComps_LeaveMeAlonePaylineAnimations[SymbolValue][0].SetFrameRate(30.0f);
+                        _aeComps_LeaveMeAlonePaylineAnimations[SymbolValue][iIndex].SetFrameRate(30.0f);
                     }
 
 					// Only symbol 0 gets particle sprites, one per prebuilt slot, because only it

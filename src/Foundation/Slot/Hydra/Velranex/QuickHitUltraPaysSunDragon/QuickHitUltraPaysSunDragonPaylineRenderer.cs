@@ -77,8 +77,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 						// Three animation clones are made up front per symbol; CreatePayline adds
 						// more when a symbol wins in more positions.
 						_aeComps_PaylineAnimations[iIter].Add( _animatingTileMaps_symbolAnimatingTileMaps[iIter].Clone() );
-						// Only element 0 gets its frame rate set here, on each pass of the loop.
-						_aeComps_PaylineAnimations[iIter][0].SetFrameRate(30f);
+						// Each clone gets its frame rate set here, on its pass of the loop.
+						_aeComps_PaylineAnimations[iIter][iIterInner].SetFrameRate(30f);
 					}
 				}
 			}
@@ -170,6 +170,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 						// The same symbol ID across several lines stacks positions, and each
 						// position uses the animation at the same index.
 						_symbolList_SymbolPositions[iSymbolIndex].Add(paylineSymbols[iITer]);
+						if (_aeComps_BonusTop.Count < _symbolList_SymbolPositions[iSymbolIndex].Count) {
+							_aeComps_BonusTop.Add(_aeComps_BonusTop[0].Clone());
+						}
 
 						if(_aeComps_PaylineAnimations.ContainsKey(iSymbolIndex))
 						{
