@@ -70,9 +70,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
         // Scatters are only lines when instructed
         if (pSymbol.IsScatterSymbol() && !bScattersAreLinesAlso)
         {
-          // This is a return, not a continue, so every symbol after the first non-paying scatter
-          // is skipped too.
-          return;
+          // Only this scatter is skipped; later paying symbols are still evaluated.
+          continue;
         }
 
         // Don't allow duplicate pays of tall stacks.  Check to see if 
