@@ -54,7 +54,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
                     iCount++;
 
                     if (onePerReel)
-                        return i;
+                        return 1;
                 }
             }
 
