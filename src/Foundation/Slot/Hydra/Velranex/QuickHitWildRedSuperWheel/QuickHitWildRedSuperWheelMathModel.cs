@@ -110,9 +110,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 		public bool IsCheatingEnabled						{ get; set; }
 
 		/// <summary>
-		/// With cheating off, the getters report -1 (no override). The wheel methods read the
-		/// backing fields directly, so an override set here still applies when IsCheatingEnabled is
-		/// false.
+		/// With cheating off, the getters report -1 (no override). The wheel methods read these
+		/// getters, so an override set here applies only when IsCheatingEnabled is
+		/// true.
 		/// </summary>
 		public int iCheatOuterWheel							{ get { if(IsCheatingEnabled) { return _iCheatOuterWheel;} else {return iQuickHitGame;}} 				set { _iCheatOuterWheel = value; } }
 		public int iCheatInnerWheel							{ get { if(IsCheatingEnabled) { return _iCheatInnerWheel;} else {return iQuickHitGame;}} 				set { _iCheatInnerWheel = value; } }
@@ -176,9 +176,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 	    	// is consumed the same way with or without cheats.
 	    	_iSuperWheelLandingIndex = GetWeightTable(STR_WEIGHTS_SUPER_WHEEL).GetWeightedRandomID();
 
-			if(_iCheatOuterWheel != iQuickHitGame)
+			if(iCheatOuterWheel != iQuickHitGame)
 			{
-				_iSuperWheelLandingIndex = _iCheatOuterWheel;
+				_iSuperWheelLandingIndex = iCheatOuterWheel;
 			}
 			// The game type is looked up from the final index, after any override, and
 			// GetWedgeStopForInnerWheel branches on it. This method must therefore run first.
@@ -198,9 +198,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			{
 		    	_iQHWheelLandingIndex = GetWeightTable(STR_WEIGHTS_QH_WHEEL).GetWeightedRandomID();
 			
-				if(_iCheatInnerWheel != iQuickHitGame)
+				if(iCheatInnerWheel != iQuickHitGame)
 				{
-					_iQHWheelLandingIndex = _iCheatInnerWheel;
+					_iQHWheelLandingIndex = iCheatInnerWheel;
 				}
 			
 				return _iQHWheelLandingIndex;
@@ -210,9 +210,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			{
 	    		_iXPaysWheelLandingIndex = GetWeightTable(STR_WEIGHTS_XPAYS_WHEEL).GetWeightedRandomID();
 			
-				if(_iCheatInnerWheel != iQuickHitGame)
+				if(iCheatInnerWheel != iQuickHitGame)
 				{
-					_iXPaysWheelLandingIndex = _iCheatInnerWheel;
+					_iXPaysWheelLandingIndex = iCheatInnerWheel;
 				}
 			
 				return _iXPaysWheelLandingIndex;
@@ -222,9 +222,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			{
     			_iFSLandingIndex = GetWeightTable(STR_WEIGHTS_FREE_SPINS_WHEEL).GetWeightedRandomID();
 			
-				if(_iCheatInnerWheel != iQuickHitGame)
+				if(iCheatInnerWheel != iQuickHitGame)
 				{
-					_iFSLandingIndex = _iCheatInnerWheel;
+					_iFSLandingIndex = iCheatInnerWheel;
 				}
 
 				return _iFSLandingIndex;
@@ -234,9 +234,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			{
    				_iWildFSLandingIndex = GetWeightTable(STR_WEIGHTS_WILD_FREE_SPINS_WHEEL).GetWeightedRandomID();
 			
-				if(_iCheatInnerWheel != iQuickHitGame)
+				if(iCheatInnerWheel != iQuickHitGame)
 				{
-					_iWildFSLandingIndex = _iCheatInnerWheel;
+					_iWildFSLandingIndex = iCheatInnerWheel;
 				}
 			
 				return _iWildFSLandingIndex;
@@ -273,9 +273,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 		{
     		_iFSMultiplierLandingIndex = GetWeightTable(STR_WEIGHTS_FREE_MULTIPLIER_WHEEL).GetWeightedRandomID();
 			
-			if(_iCheatFreeGamesMultiplier != iQuickHitGame)
+			if(iCheatFreeGamesMultiplier != iQuickHitGame)
 			{
-				_iFSMultiplierLandingIndex = _iCheatFreeGamesMultiplier;
+				_iFSMultiplierLandingIndex = iCheatFreeGamesMultiplier;
 			}
 
 			_iFSMultiplier = GetArrayListValueAt(STR_VALUES_FREE_MULTIPLIER, _iFSMultiplierLandingIndex);
@@ -297,9 +297,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 		{
     		_iWildFSWildsAddedLandingIndex = GetWeightTable(STR_WEIGHTS_WILD_FREE_WILDS_ADDED_WHEEL).GetWeightedRandomID();
 			
-			if(_iCheatWildFreeGamesWildsAdded != iQuickHitGame)
+			if(iCheatWildFreeGamesWildsAdded != iQuickHitGame)
 			{
-				_iWildFSWildsAddedLandingIndex = _iCheatWildFreeGamesWildsAdded;
+				_iWildFSWildsAddedLandingIndex = iCheatWildFreeGamesWildsAdded;
 			}
 			
 			_iWildFSWildsAdded = GetArrayListValueAt(STR_VALUES_WILD_FREE_WILDS_ADDED, _iWildFSWildsAddedLandingIndex);
