@@ -252,17 +252,22 @@ namespace Game.Tests
 		/// <summary>
 		/// A payout finished before any count-up (as a game's start brings) stops the celebrations
 		/// without a bangup: the bangup index is not worked out yet. Kronos Unleashed's setup, one
-		/// bangup and one stinger for each of its 21 win bands.
+		/// bangup and one stinger for each of its 21 win bands; Diamond Eternity's, which picks its
+		/// own bangup from its 18.
 		/// </summary>
-		[Fact]
-		public void CelebrationsStoppedBeforeAnyCountupLookUpNoBangup()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void CelebrationsStoppedBeforeAnyCountupLookUpNoBangup(bool bDiamondEternity)
 		{
-			HydraSlotCelebrations celebrations = new HydraSlotCelebrations(false);
 			PhantomSample[] samples = new PhantomSample[21];
 			for (int i = 0; i < samples.Length; i++)
 			{
 				samples[i] = new PhantomSample();
 			}
+			var diamondEternity = bDiamondEternity ? new RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity.DiamondEternityCelebrations(false) : null;
+			HydraSlotCelebrations celebrations = diamondEternity ?? new HydraSlotCelebrations(false);
+			diamondEternity?.SetBangups(samples);
 			celebrations.InitBaseSamples(samples, samples);
 			celebrations.SetWinAmountsAndCountupDurations(new int[21], new float[21]);
 			try
@@ -275,6 +280,32 @@ namespace Game.Tests
 			{
 				celebrations.RemoveSlotEventListeners();
 			}
+		}
+
+		/// <summary>
+		/// Lock It Link's clumping: where two containers each share a cell with the pivot, the first is the anchor
+		/// and the other is pulled next to it, so every cell the report moves stands in the result; with no
+		/// containers at all the largest-container rule clumps nothing.
+		/// </summary>
+		[Fact]
+		public void LockItLinkClumpHoldsEveryCellItReportsMoved()
+		{
+			CellContainer pivot = new CellContainer();
+			pivot.AddCell(new Cell(1, 1));
+			pivot.AddCell(new Cell(2, 1));
+			CellContainer first = new CellContainer();
+			first.AddCell(new Cell(1, 1));
+			CellContainer second = new CellContainer();
+			second.AddCell(new Cell(2, 1));
+			second.AddCell(new Cell(3, 1));
+
+			var report = new RENNOTIA.Foundation.Slot.Hydra.LockItLink.ClumpTowardsCellContainerBehavior(pivot).ClumpCells(new List<CellContainer> { first, second });
+			Assert.NotNull(report.ResultContainer);
+			Assert.NotEmpty(report.NewPositions);
+			Assert.All(report.NewPositions, cell => Assert.True(report.ResultContainer.ContainsCell(cell), cell + " is in the result"));
+
+			var none = new RENNOTIA.Foundation.Slot.Hydra.LockItLink.ClumpTowardsLargestContainerBehavior().ClumpCells(new List<CellContainer>());
+			Assert.Null(none.ResultContainer);
 		}
 
 		/// <summary>

@@ -748,7 +748,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 			if(currentValue==0L&&!this.IsDoingFreeSpins)
 			{
-				if(this.bShouldDisplayProgressives)
+				if(this.bShouldDisplayProgressives&&this.DoesGameHaveProgressivePayout())
 				{
 					for(int i=0;i<3;i++)
 					{
@@ -1559,6 +1559,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 						{
 							this.pSprite_InitiatingSpin.SetFadeLevel(1f);
 							this.pSprite_BonusPay.SetFadeLevel(0f);
+							creditsWon=this.iFreeSpinWinOffset;
 						} else if(winningLineInfo.winningLineType==WinningLineTypes.SPECIFIC_SYMBOLS)
 						{
 							this.pSprite_BonusPay.SetFadeLevel(1f);

@@ -1520,10 +1520,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             }
             else
             {
-                // With no new cell in the main clump, zero respins are set. The meter code below
-                // then works with index -1.
                 INumInitialLockitSpin = 0;
             }
+            // Kept between 1 and the number of meter buttons, which are indexed by count - 1.
+            INumInitialLockitSpin = Mathf.Clamp(INumInitialLockitSpin, 1, pSprite_GamesRemain_Buttons.Length);
         }
 
         private void AddFreeSpinsBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -1978,7 +1978,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     {
                         PhantomSprite phantomSprite = aecompSymbolAnimations.At(0);
                         heartHitAnimationForLockItFeature = PhantomSpriteFactory.CreateAnimatingAECompSprite(phantomSprite.GetAEComp().Clone(), phantomPoint, FLOAT_ZERO);
-                        if (hydraHydraSymbolImage.GetIndex() != 12 && hydraHydraSymbolImage.GetIndex() != 13 && hydraHydraSymbolImage.GetIndex() != 15 && hydraHydraSymbolImage.GetIndex() != 14)
+                        if (IsJackpotHeartSymbol(hydraHydraSymbolImage.GetIndex()))
                         {
                             pSprites_GoldHeartBannerInitial[initialClumpReport.NewPositions[i].XIndex] = heartHitAnimationForLockItFeature;
                         }

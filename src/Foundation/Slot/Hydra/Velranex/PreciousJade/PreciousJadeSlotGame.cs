@@ -1780,7 +1780,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                     case 2:
                         // pList_Actions[0] is taken to be the tally incrementer. A tap while it
                         // counts, or insta-spin mode, snaps straight to the total.
-                        if (bInstaSpinsEnabled || (!pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
+                        if (bInstaSpinsEnabled || (pList_Actions.Count > 0 && !pList_Actions[0].IsComplete() && PhantomUtil.IsMouseButtonDown()))
                         {
                             string sString = HydraUtil.GetFormattedNumberStringFromPennies(_lFsCreditWon, true, m_iBetPerLine >= 100, true);
                             EndCountUp(sString, pSprite_FontFGCredit);
@@ -1793,7 +1793,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                             pSlotCelebrationManager.StopFreeSpinMusic(0f);
                             _iFsTallySubstate = 3;
                         }
-                        else if (pList_Actions[0].IsComplete())
+                        else if (pList_Actions.Count == 0 || pList_Actions[0].IsComplete())
                         {
                             if (!bInstaSpinsEnabled)
                             {
@@ -2445,10 +2445,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                         {
                             pSprite_Sound.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), assetMapPreciousJade.pSample_BonusLanding);
                         }
-                        else if (scatterBasedCounter >= 2)
+                        else if (scatterBasedCounter >= 2 && iReelID >= 1)
                         {
                             // Reel id 1, 2 or 3 maps to pick emitter 0, 1 or 2 over the next reel.
-                            // Reel 0 can't get here, since it needs two scatters.
+                            // Reel 0 has no emitter over its next reel, so it is excluded.
                             int pickDoorId = iReelID - 1;
                             if (!bInstaSpinsEnabled)
                             {
@@ -2593,6 +2593,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                 HydraSymbol winningSymbol = winningSymbols.At(i);
 
                 winningSymbol.StopAnimation();
+                AnimatingAEComposition originalAEComp = winningSymbol.GetAECompSymbolAnimations().At(0).GetAEComp();
                 winningSymbol.ClearListOfAECompsAsSymbolsAnimations();
 
                 int symbolIndex = winningSymbol.GetIndex();
@@ -2618,9 +2619,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PreciousJade
                     AddRoyalTextures(winningSymbol, symbolIndex);
 
                 ListOfWiningSymbols.Add(winningSymbol);
-                // The clone is recorded per symbol so ResetSymbolAeComps can handle the same
-                // symbol later.
-                ListOfWiningSymbol_Aecomps.Add(winningSymbol.GetAECompSymbolAnimations().At(0).GetAEComp());
+                // The composition the symbol had before is recorded so ResetSymbolAeComps can
+                // restore it.
+                ListOfWiningSymbol_Aecomps.Add(originalAEComp);
             }
         }
 
