@@ -733,7 +733,7 @@ public class HydraSpinStreak5x3SlotGame : HydraReelSlotGame
 		iNumberOfSymbolsLockedLastSpin = 0;
 		iNumberOfSymbolsLockedThisSpin = 0;
 		iConsecutiveRespins = 0;
-		pList_WhiteFlash = new PhantomArrayList<PhantomSprite>();
+		pList_WhiteFlash.Clear();
 		UnlockAllSymbols();
 		
 		ResetReelCheckArray();

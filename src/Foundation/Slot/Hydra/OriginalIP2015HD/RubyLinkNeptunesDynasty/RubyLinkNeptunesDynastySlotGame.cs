@@ -1205,7 +1205,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkNeptunesDynast
                             _iNumberOfBonusSymbolsLanded += 1;
                             // Only one bonus symbol per reel is counted, but the remaining rows
                             // of that reel are still scanned.
-                            continue;
                         }
                     }
                     else if (iCurrentSymID >= SYM_11) //Ruby Link Feature Symbol.
