@@ -432,9 +432,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 
 		void DisableQuickHitInfoTextLayers ()
 		{
-			// Layers 3 to 11 are switched off. SetQuickInfoTextWithAwarded also switches on layer
-			// 12 for a count of 5, and this loop does not switch it back off.
-			for (int i = 3; i < 12; i++) {
+			// Layers 3 to 12 are switched off, covering every layer SetQuickInfoTextWithAwarded
+			// switches on.
+			for (int i = 3; i <= 12; i++) {
 				_sprite_INFOTXT_QuickHit.GetAEComp().SetLayerDisabled (i, true);
 			}
 		}
@@ -1923,7 +1923,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			}
 			float fInnerWheelStopAnimeDuration = _sprite_FG_InnerWheel_Hit.GetAEComp ().GetAnimationDuration ();
 			if (!bInstaSpinsEnabled) {
-				_sprite_FG_InnerWheel_Hit.QueueFade (fTime + 2850 + fInnerWheelStopAnimeDuration, 0, 1, 0);
+				_sprite_FG_InnerWheel_Hit.QueueFade (fTime + 2850 + fInnerWheelStopAnimeDuration, 1, 0, 0);
 			}
 			_hydraWheel_Inner.SpinToWedgeID (landedIndex);
 			// Adds up to the 2800 ms anticipation delay; the inner shadow fades in then, and the
@@ -1984,7 +1984,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			}
 			float fInnerWheelStopAnimeDuration = _sprite_FG_InnerWheel_Hit.GetAEComp ().GetAnimationDuration ();
 			if (!bInstaSpinsEnabled) {
-				_sprite_FG_InnerWheel_Hit.QueueFade (fTime + 2850 + fInnerWheelStopAnimeDuration, 0, 1, 0);
+				_sprite_FG_InnerWheel_Hit.QueueFade (fTime + 2850 + fInnerWheelStopAnimeDuration, 1, 0, 0);
 			}
 			_hydraWheel_Inner.SpinToWedgeID (landedIndex);
 			if (!bInstaSpinsEnabled) {
