@@ -2326,8 +2326,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
             {
                 ButtonEvent e = new ButtonEvent();
                 // Random.Range with int bounds excludes the upper bound, so the automatic
-                // insta-spin pick is always 0, 1 or 2.
-                e.eventID = UnityEngine.Random.Range(0, 3);
+                // insta-spin pick is any index of the pick buttons.
+                e.eventID = UnityEngine.Random.Range(0, pButtons_FSPicks.Length);
                 OnFSPickSelected(e);
             }
         }
