@@ -952,12 +952,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
 				}
 				else if (IsFireBallSymbol(symid))
 				{
-					_fireLinkSymPositions.Add(symbol.SymbolPosition.Clone());
+					if (!IsDoingFreeSpin())
+					{
+						_fireLinkSymPositions.Add(symbol.SymbolPosition.Clone());
+					}
 					//firebals that land in normal reelsets
 					symbol.StartAnimation(WinningLineTypes.NORMAL_PAYLINE, false);
 					showfireball = true;
 					// The "got 4" sample plays at the moment the fourth fireball lands.
-					if (_fireLinkSymPositions.Count == 4)
+					if (!IsDoingFreeSpin() && _fireLinkSymPositions.Count == 4)
 					{
 						assetmap_UFLCS.sample_UFOS_BG_Fireball_Got4.Play();
 					}
@@ -3044,8 +3047,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
 					iFirelinkCounts[j] -= (_fireLinkSymPositions.Count - 4);
 					sprites_FirelinkCount[j].SetText(iFirelinkCounts[j].ToString());
 					sprites_FireLink_ReelLock[j].GetAEComp().ReplaceLayerWithPhantomSprite(6, sprites_FirelinkCount[j], false);
-					// Lock sprites are indexed in the reverse order of the counters. Each one
-					// fades in 300 ms after the previous one.
+					// Lock sprite j belongs to counter j; they fade in in reverse order, from 3
+					// down to 0, each 300 ms after the previous one.
 					int reverseJ = 3 - j;
 					sprites_FireLink_ReelLock[reverseJ].QueueFade(fTime + delay, 0, 1, 0);
 					sprites_FireLink_ReelLock[reverseJ].QueuePlaySound(fTime+delay, assetmap_UFLCS.samples_FL_RowLock[j]);
@@ -3055,16 +3058,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
 						sprite_FL_ExpandedReel.QueueDisableAECompLayer(fTime + delay, 21, true);
 					}
 					delay += 300;
-					// This row is now open. Its lock sprite is cleared at once, so the fade queued
-					// above never shows.
+					// This row is now open. Its lock sprite is cleared after this loop, once every
+					// fade is queued, so the fade queued for it never shows.
 					if (iFirelinkCounts[j] < 1)
 					{
 
 						bReelCanUnlocks[j] = true;
 						CalculateFireLinkCountToUnlock(j);
-						sprites_FireLink_ReelLock[j].ClearActionsQueue();
-						sprites_FireLink_ReelLock[j].SetFadeLevel(0);
 					}
+				}
+			}
+			for (j = 0; j < iFirelinkCounts.Length; j++)
+			{
+				if (iFirelinkCounts[j] < 1)
+				{
+					sprites_FireLink_ReelLock[j].ClearActionsQueue();
+					sprites_FireLink_ReelLock[j].SetFadeLevel(0);
 				}
 			}
 			sprite_OrnaBorder.SetFadeLevel(1);
