@@ -909,7 +909,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkOlveraStreet
                 if (IsFreeGameSymbol (symIndex)) {
                     iFreeGameSymbolCount++;
                 } else if (IsFireBallSymbol (symIndex)) {
-                    _fireLinkSymPositions.Add (pSym.SymbolPosition);
+                    if (!IsDoingFreeSpin ()) {
+                        _fireLinkSymPositions.Add (pSym.SymbolPosition);
+                    }
                     pSym.StartAnimation (WinningLineTypes.NORMAL_PAYLINE, false);
 
                     // Once four fireballs were seen, the fifth one restarts the sound counter
@@ -924,7 +926,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkOlveraStreet
 
                     // Four fireballs make the feature possible. The "got 4" sting plays only on
                     // the exact fourth one.
-                    if (_fireLinkSymPositions.Count == 4) {
+                    if (!IsDoingFreeSpin () && _fireLinkSymPositions.Count == 4) {
                         _bFireLinkpossible = true;
                         assetmap_UFLOS.sample_UFOS_BG_Fireball_Got4.Play ();
                     }
@@ -2966,9 +2968,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkOlveraStreet
                     iFirelinkCounts [i] = iFirelinkCounts [i] - (_fireLinkSymPositions.Count - 4);
                     sprites_FirelinkCount [i].SetText (iFirelinkCounts [i] + "");
                     sprites_FireLink_ReelLock [i].GetAEComp ().ReplaceLayerWithPhantomSprite (6, sprites_FirelinkCount [i]);
-                    // Counter i drives the lock sprite at 3 - i, so counter 0 animates the lock
-                    // drawn at index 3. Only index 0 also hides layers 20 and 21 of the
-                    // expanded-reel animation.
+                    // Lock sprite i belongs to counter i; they fade in in reverse order, so
+                    // counter 0's pass animates the lock at index 3. Only index 0 also hides
+                    // layers 20 and 21 of the expanded-reel animation.
                     int index = 3 - i;
                     sprites_FireLink_ReelLock [index].QueueFade (time + waitTime, 0, 1, 0);
 
@@ -2982,14 +2984,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkOlveraStreet
                     // 900, 1200 ms from now.
                     waitTime += 300;
                     // A counter at or below zero unlocks its row straight away. Its lock sprite is
-                    // cleared and hidden, so the fade queued for the mirrored index above does not
-                    // leave it visible.
+                    // cleared and hidden after this loop, once every fade is queued, so the fade
+                    // queued for it does not leave it visible.
                     if (iFirelinkCounts [i] < 1) {
                         bReelCanUnlocks [i] = true;
                         CalculateFireLinkCountToUnlock (i);
-                        sprites_FireLink_ReelLock [i].ClearActionsQueue ();
-                        sprites_FireLink_ReelLock [i].SetFadeLevel (0);
                     }
+                }
+            }
+            for (i = 0; i < iFirelinkCounts.Length; ++i) {
+                if (iFirelinkCounts [i] < 1) {
+                    sprites_FireLink_ReelLock [i].ClearActionsQueue ();
+                    sprites_FireLink_ReelLock [i].SetFadeLevel (0);
                 }
             }
             sprite_OrnaBorder.SetFadeLevel (1);
