@@ -346,7 +346,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash {
 			if (_bBonusWheelTriggered) {
 				for (ii = 0; ii < _iNumPickemButtons; ++ii) {
 					_sprites_Button[ii].QueueFadeFromCurrent(fTime, 0.0f, 0.0f);
-					_sprites_GreyButton[ii].QueueFadeFromCurrent(fTime, 1.0f, 0.0f);
+					_sprites_GreyButton[ii].QueueFadeFromCurrent(fTime, 0.0f, 0.0f);
 				}
 				_sprite_Background.GetAEComp().SetLayerDisabled(6, true);
 				for(ii=0;ii<_sprites_Action.Count;++ii) {
