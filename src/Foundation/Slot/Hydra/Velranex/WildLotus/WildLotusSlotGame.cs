@@ -1797,7 +1797,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildLotus
 					_sprites_FeatureWildIntroAnimations [1] [rowIndex].QueueFadeFromCurrent (fCurTimeMS, 1f, 0f);
 					_sprites_FeatureWildIntroAnimations [1] [rowIndex].QueueStartAnimation (fCurTimeMS);
 
-					offSetSymbol = GetReelSet (GetAppropriateReelSetID ()).GetHydraSymbolImage (1, rowIndex + 1);
+					offSetSymbol = GetReelSet (GetAppropriateReelSetID ()).GetHydraSymbolImage (2, rowIndex + 1);
 					// The multiplier is set per symbol, marked multiplicative, and the symbol is
 					// flagged dirty so the next payout and draw pick it up.
 					offSetSymbol.SetPaylineMultiplierBehavior (_iBGFeatureWildMultiplier, true);
