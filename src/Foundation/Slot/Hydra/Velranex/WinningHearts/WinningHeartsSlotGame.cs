@@ -1188,10 +1188,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
                     pSprite_BigWin.QueueFade(HydraTime.Time, 0, 1f, 250);
                     pSprite_BigWin.SetMidPosition(new PhantomPoint(0.5f, 0.5f));
                     pSprite_BigWin.StartAnimation();
-                    // The second fade holds the sprite at full level, while the huge-win and
-                    // five-of-a-kind cases fade out after 3 s; the timer for the animation's
+                    // The second fade hides the sprite after 3 s, like the huge-win and
+                    // five-of-a-kind cases; the timer for the animation's
                     // length ends the bonus either way.
-                    pSprite_BigWin.QueueFade(HydraTime.Time + 3000f, pSprite_BigWin.GetFadeLevel(), 1f, 250);
+                    pSprite_BigWin.QueueFade(HydraTime.Time + 3000f, pSprite_BigWin.GetFadeLevel(), 0f, 250);
                     HydraTime.StartTimer(pSprite_BigWin.GetAEComp().GetAnimationDuration(-1, -1, -1), false, iTimer_BigWin, null);
                     (IsDoingFreeSpins ? pAssetMap_WinningHearts.pSample_WH_FG_BigWin : pAssetMap_WinningHearts.pSample_WH_BG_BigWin).Play();
                     break;
