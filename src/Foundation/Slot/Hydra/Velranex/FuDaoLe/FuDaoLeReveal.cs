@@ -114,16 +114,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
                             pSpriteList_RevealAnims[iReel].Add(psAnimSprite);
                         } 
                     }
-                    // This sits outside the clump check, so the sound is queued once per visible
-                    // cell, not once per replaced symbol.
-                    if (!bInstaSpinsEnabled) 
-                    {
-                        pSprite_Timer.QueuePlaySound(fBaseActionTime, pAssetMap.pSample_FDL_BG_MStackReveal);
-                    }
                 }
             }
             if (!bInstaSpinsEnabled) 
             {
+                pSprite_Timer.QueuePlaySound(fBaseActionTime, pAssetMap.pSample_FDL_BG_MStackReveal);
                 pSprite_Timer.QueueDummyAction(fBaseActionTime, fAnimationTime);
             }
             iState = _STATE_PERFORM;

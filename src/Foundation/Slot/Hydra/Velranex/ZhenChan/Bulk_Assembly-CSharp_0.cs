@@ -665,14 +665,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ZhenChan
 							_spritesList_RevealAnims[reelId][checked(symbolRow - 1)].QueueFadeFromCurrent(fTimeFinish, _fFLOAT0, _fFLOAT0);
 						}
 					}
-					if (!bInstaSpinsEnabled)
-					{
-						_sprite_Timer.QueuePlaySound(fTimeMS, _assetMap_ZC.sample_ZNCN_BG_MStackReveal);
-					}
 				}
 			}
 			if (!bInstaSpinsEnabled)
 			{
+				_sprite_Timer.QueuePlaySound(fTimeMS, _assetMap_ZC.sample_ZNCN_BG_MStackReveal);
 				// The timer lasts as long as the reveal composition. With insta spins nothing is
 				// queued, so the next UpdateBonus finishes at once.
 				_sprite_Timer.QueueDummyAction(fTimeMS, fDurationMS);
