@@ -3586,6 +3586,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ZhenChan
 				{
 					_symbols_Animation[ i ].pSprite_Controller.SetFadeLevel(_FLOAT1);
 				}
+				_symbols_Animation.Clear();
 			}
         }
 		#endregion
