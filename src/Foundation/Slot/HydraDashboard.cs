@@ -460,8 +460,8 @@ namespace RENNOTIA.Foundation.Slot
                 var result = SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestRepeatBetExternal());
                 if (result != VetoResult.DENIED)
                 {
-                    if (!bInfiniteNumberOfAutoSpins)
-                        nAutoSpinsRemaining--;
+                    if (!bInfiniteNumberOfAutoSpins && --nAutoSpinsRemaining == 0)
+                        bAutoSpin = false;
 
                     ToggleAutoSpinStopButton();
                 }
