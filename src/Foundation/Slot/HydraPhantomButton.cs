@@ -361,7 +361,7 @@ namespace RENNOTIA.Foundation.Slot
 			else
 			{
 				// With no caller transform the button's own transform is used directly, so the
-				// flash alpha written below changes m_RenderTransform itself.
+				// flash alpha written below is restored after the overlay is drawn.
 				renderTransform = m_RenderTransform;
 			}
 
@@ -433,6 +433,7 @@ namespace RENNOTIA.Foundation.Slot
 					// Elapsed ms folded into one 2*T cycle and scaled by T, giving 0 to 2; e.g.
 					// T=500 and 750 ms elapsed give 1.5, so alpha 0.5. A T of zero gives NaN.
 					float moddedTime = (PhantomUtil.PhantomGetTimeMS()-m_fBaseFadeTime) % (2f * m_fButtonFlashFadeInOutTime) / m_fButtonFlashFadeInOutTime;
+					float fSavedAlpha = renderTransform.color.a;
 					// 0 to 1 fades the overlay in, 1 to 2 fades it out, forming a triangle wave.
 					if(moddedTime >= 1)
 					{
@@ -448,6 +449,7 @@ namespace RENNOTIA.Foundation.Slot
 					{
 						m_MOTexture.DrawMid(m_buttonMidPosition, renderTransform);
 					}
+					renderTransform.color.a = fSavedAlpha;
 				}
 			}
 		}
@@ -494,10 +496,10 @@ namespace RENNOTIA.Foundation.Slot
 		public void SetLocationUsingOffset(PhantomPoint drawMidPoint)
 		{
 			// Uses the offset as stored, so SetMORect or SetMidPosition must come first for the
-			// rect to land in the right place; the rect corner, not its centre, takes the offset.
+			// rect to land in the right place; the rect centre takes the offset.
 			m_buttonMidPosition = drawMidPoint;
-			m_moRect.x = m_buttonMidPosition.x + m_Point_MidPositionToMORect_Offset.x;
-			m_moRect.y = m_buttonMidPosition.y + m_Point_MidPositionToMORect_Offset.y;
+			m_moRect.x = m_buttonMidPosition.x + m_Point_MidPositionToMORect_Offset.x - (m_moRect.Center().x - m_moRect.x);
+			m_moRect.y = m_buttonMidPosition.y + m_Point_MidPositionToMORect_Offset.y - (m_moRect.Center().y - m_moRect.y);
 		}
 	
 		public void SetMOAdditive(bool isAdditive)
