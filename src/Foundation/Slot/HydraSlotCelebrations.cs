@@ -425,7 +425,7 @@ namespace RENNOTIA.Foundation.Slot
 
             this.pList_CelebrationRects[(int)CelebrationAreaRect.FREE_SPIN_WIN_AMOUNT] = pRect;
 
-            if (pFont_FS_WinAmount != null)
+            if (pFont_FS_WinAmount != null && pSprite_WinAmount != null && m_bDoingFreeSpins)
             {
                 pSprite_WinAmount.SetFont(pFont_FS_WinAmount);
             }
