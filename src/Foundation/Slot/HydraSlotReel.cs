@@ -896,14 +896,16 @@ namespace RENNOTIA.Foundation.Slot
 						if (this.fCurrentYOffset < 0)
 							this.fCurrentYOffset = 0;						
 						
-						// Forward shifts count the final stop down once per row, but row 0 is
-						// always fed from iNextReelStop.
+						// Forward shifts count the final stop down once per row; row 0 is fed
+						// from iNextReelStop, which steps back one stop per row after the first.
 						this.iFinalReelStop --;
 						if(this.iFinalReelStop < 0)
 							this.iFinalReelStop = this.iMaxReelStop - 1;
 						
 						ShiftSlotSymbols(true);
 						
+						if (this.iShiftedCount > 0)
+							this.iNextReelStop = HydraUtil.Mod(this.iNextReelStop - 1, this.iMaxReelStop);
 						CloneSymbolAtPoint(0, iNextReelStop);
 						
 						// Pre-increment: the count is raised before it is compared, so the shift
@@ -925,6 +927,11 @@ namespace RENNOTIA.Foundation.Slot
 						
 						this.ShiftSlotSymbols(false);
 
+						if (this.iShiftedCount > 0)
+						{
+							this.iFinalReelStop = HydraUtil.Mod(this.iFinalReelStop + 1, this.iMaxReelStop);
+							this.iNextReelStop = HydraUtil.Mod(this.iNextReelStop + 1, this.iMaxReelStop);
+						}
 						CloneSymbolAtPoint(iVisibleRowCount + 1, this.iFinalReelStop);
 						
 						if(++this.iShiftedCount == this.iStopsToShift)
@@ -1998,6 +2005,7 @@ namespace RENNOTIA.Foundation.Slot
 			// and peek.
 			_points_StartingScaleQueue.Enqueue(new PhantomPoint(fEndXScale, fEndYScale));
 			_points_EndingScaleQueue.Enqueue(new PhantomPoint(fEndXScale, fEndYScale));
+			_points_ScaleOriginPointQueue.Enqueue(point_ScaleCenter);
 		}
 		
 		public void ClearScaleQueue()
