@@ -84,7 +84,10 @@ public class HydraStackedReelsReelSet : HydraReelSet
                     }
                     else if(pListReels[i].GetIsReelLocked() == false)
                     {
-                        pListReels[i].SetReelPosition(mathModel.GetNextReelStop(iReelSetID, i));
+                        if (UsesPayoutEvaluator)
+                            pListReels[i].SetReelPosition(ReelStops[i]);
+                        else
+                            pListReels[i].SetReelPosition(mathModel.GetNextReelStop(iReelSetID, i));
                     }
                 }
                 else
@@ -92,7 +95,7 @@ public class HydraStackedReelsReelSet : HydraReelSet
                     int iMathModelReelStop;
 
                     if (UsesPayoutEvaluator)
-                        iMathModelReelStop = ReelStops[iReelSetID];
+                        iMathModelReelStop = ReelStops[i];
                     else
                         iMathModelReelStop = mathModel.GetNextReelStop(iReelSetID, i);
                     
