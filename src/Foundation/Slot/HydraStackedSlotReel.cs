@@ -247,6 +247,10 @@ public class HydraStackedSlotReel : HydraSlotReel
         {
             symbolCount += stackedSlotReels[i].GetSymbolCountOnReel(symbolType, onePerReel);
         }
+        if (onePerReel && symbolCount > 1)
+        {
+            symbolCount = 1;
+        }
         return symbolCount;
     }
 
