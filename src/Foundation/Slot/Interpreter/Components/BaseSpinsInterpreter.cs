@@ -73,12 +73,13 @@ namespace RENNOTIA.Foundation.Slot.Interpreter.Components
                 iStops[i] = iReelStops[i][0];
             }
 
-            // IsModified is never set in this class, so a placeholder frame is appended on every
-            // call unless a subclass sets it; slot 0 is what gets replaced below.
+            // A placeholder frame is appended only on the first modification; slot 0 is what gets
+            // replaced below.
             if (!this.IsModified)
             {
                 Frame frame = new Frame();
                 modifiedFrames.Add(frame);
+                this.IsModified = true;
             }
 
             SpinFrame fSpin = null;
