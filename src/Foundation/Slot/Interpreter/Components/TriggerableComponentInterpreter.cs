@@ -15,8 +15,8 @@ namespace RENNOTIA.Foundation.Slot.Interpreter.Components
         /// </summary>
         protected TriggerableComponentInterpreter()
         {
-            // A value of -1 means unset; with SymbolCountToTrigger at -1 any frame passed in
-            // triggers, since a count of 0 already meets it.
+            // A value of -1 means unset; with SymbolCountToTrigger at -1 any spin frame passed
+            // in triggers, since a count of 0 already meets it.
             SymbolCountToTrigger = -1;
             TriggeringSymbolID = -1;
             ReelSetID = -1;
@@ -71,7 +71,12 @@ namespace RENNOTIA.Foundation.Slot.Interpreter.Components
 
         protected virtual void SetShouldTrigger(Frame frame, InterpreterSpinData interpreterData)
         {
-            // Reassigned per frame, so with several frames the last one decides IsTriggered.
+            // Only spin frames are evaluated; other frames leave the trigger state untouched.
+            if (!(frame is SpinFrame))
+            {
+                return;
+            }
+            // Reassigned per spin frame, so with several spin frames the last one decides IsTriggered.
             _iSymbolCountTriggering = GetSymbolCount(frame, TriggeringSymbolID);
             IsTriggered = _iSymbolCountTriggering >= SymbolCountToTrigger;
 
