@@ -237,7 +237,7 @@ namespace RENNOTIA.Foundation.Slot.MathFoundation.PayoutEvaluator
                         // its reel and row.
                         while (iSymbol < this.HydraPatternPayCombinations[this.TrackedPatternPayCombination].Count)
                         {
-                            if (!this.ExcludedPatternCatetories.Contains(this.HydraPatternPayCombinations[this.TrackedPatternPayCombination][iSymbol]))
+                            if ((this.ExcludedPatternCatetories == null) || (!this.ExcludedPatternCatetories.Contains(this.HydraPatternPayCombinations[this.TrackedPatternPayCombination][iSymbol])))
                             {
                                 labelPayPos.Add(new SymbolPayPosition(pattern[iSymbol][0], pattern[iSymbol][1], landedSymbols[iSymbol]));
 
