@@ -277,10 +277,8 @@ namespace RENNOTIA.Foundation.Slot.MathFoundation.PayoutEvaluator
 					}
 				}
 
-				// A count of n reads entry n-1 of the table. A count of zero also reads entry 0,
-				// so that entry has to be 0 or lower, or iPhantomPay would still be null when line
-				// 252 runs.
-				int iPayIndex = this.PayoutData.ScatterPayTable[category][iSymbolCount == 0 ? 0 : iSymbolCount - 1];
+				// A count of n reads entry n-1 of the table. A count of zero pays nothing.
+				int iPayIndex = iSymbolCount == 0 ? 0 : this.PayoutData.ScatterPayTable[category][iSymbolCount - 1];
 
 				if (0 < iPayIndex)
 				{
