@@ -58,34 +58,34 @@ namespace RENNOTIA.Foundation.Slot
             SetMidPosition(midPos);
 			// The base and mouse-over looks share one atlas region until SetButtonRects gives
 			// mouse-over its own.
-			baseTexture = new PhantomTexture(texture, drawRect.x, drawRect.h, new PhantomRect(0.001953125f, 0.29296875f, 0.083984375f, 0.08496094f));
-			moTexture = new PhantomTexture(texture, drawRect.x, drawRect.h, new PhantomRect(0.001953125f, 0.29296875f, 0.083984375f, 0.08496094f));
-			disabledTexture = new PhantomTexture(texture, drawRect.x, drawRect.h, new PhantomRect(0.08886719f, 0.29296875f, 0.083984375f, 0.08496094f));
-			ocTexture = new PhantomTexture(texture, drawRect.x, drawRect.h, new PhantomRect(0.17578125f, 0.29296875f, 0.083984375f, 0.08496094f));
+			baseTexture = new PhantomTexture(texture, drawRect.w, drawRect.h, new PhantomRect(0.001953125f, 0.29296875f, 0.083984375f, 0.08496094f));
+			moTexture = new PhantomTexture(texture, drawRect.w, drawRect.h, new PhantomRect(0.001953125f, 0.29296875f, 0.083984375f, 0.08496094f));
+			disabledTexture = new PhantomTexture(texture, drawRect.w, drawRect.h, new PhantomRect(0.08886719f, 0.29296875f, 0.083984375f, 0.08496094f));
+			ocTexture = new PhantomTexture(texture, drawRect.w, drawRect.h, new PhantomRect(0.17578125f, 0.29296875f, 0.083984375f, 0.08496094f));
 			// Twenty hover frames in two rows of ten. Update wraps currentAnimFrame after 19, so
 			// the array length and that bound must change together.
 			animFrameTextures = new PhantomTexture[20]
 				{
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.0009765625f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.0859375f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.17089844f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.25585938f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.3408203f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.42578125f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5107422f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5957031f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.68066406f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.765625f, 0.37890625f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.0009765625f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.0859375f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.17089844f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.25585938f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.3408203f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.42578125f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5107422f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5957031f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.68066406f, 0.46484375f, 0.083984375f, 0.08496094f)),
-					new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.765625f, 0.46484375f, 0.083984375f, 0.08496094f))
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.0009765625f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.0859375f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.17089844f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.25585938f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.3408203f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.42578125f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5107422f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5957031f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.68066406f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.765625f, 0.37890625f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.0009765625f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.0859375f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.17089844f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.25585938f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.3408203f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.42578125f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5107422f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5957031f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.68066406f, 0.46484375f, 0.083984375f, 0.08496094f)),
+					new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.765625f, 0.46484375f, 0.083984375f, 0.08496094f))
 				};
 			bDoAnimations = true;
 			bDrawButtonLabel = true;
