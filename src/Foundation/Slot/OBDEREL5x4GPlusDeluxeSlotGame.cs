@@ -1230,6 +1230,7 @@ namespace RENNOTIA.Foundation.Slot {
                 creditsPerLinePlusButton.Update();
                 obderelMaxBetButton.Update();
                 obderelPlayButton.Update();
+                obderelRepeatBetButton.Update();
                 
                 pbHelpScreenButton.Update();
                 pbChangeDenomButton.Update();

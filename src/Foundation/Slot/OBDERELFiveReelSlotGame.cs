@@ -2038,6 +2038,7 @@ namespace RENNOTIA.Foundation.Slot
 				creditsPerLinePlusButton.Update();
 				obderelMaxBetButton.Update();
 				obderelPlayButton.Update();
+				obderelRepeatBetButton.Update();
 				linesPlayedMinusButton.Update();
 				creditsPerLineMinusButton.Update();
 			}

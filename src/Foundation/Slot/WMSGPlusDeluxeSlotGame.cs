@@ -741,6 +741,7 @@ namespace RENNOTIA.Foundation.Slot
                 creditsPerLinePlusButton.Update();
                 obderelMaxBetButton.Update();
                 obderelPlayButton.Update();
+                obderelRepeatBetButton.Update();
                 // Buttons we no longer use on Hot Fruit
                 pbHelpScreenButton.Update();
                 pbChangeDenomButton.Update();
