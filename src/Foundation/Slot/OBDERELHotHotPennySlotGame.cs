@@ -516,7 +516,7 @@ namespace RENNOTIA.Foundation.Slot
 			reelPlateDrawable = new PhantomTexture(reelPlateTexture, mhhp_reelplateWidth, mhhp_reelplateHeight, new PhantomRect(0f, 0f, 0.78125f, 0.5859375f));
 			freeSpinReelPlateDrawable = new PhantomTexture(freeSpinReelPlateTexture, mhhp_reelplateWidth, mhhp_reelplateHeight, new PhantomRect(0f, 0f, 0.78125f, 0.5859375f));
 			mhhp_pickemBonusBgDrawable = new PhantomTexture(mhhp_pickemBonusBgTexture2D, mhhp_reelplateWidth, mhhp_reelplateHeight, new PhantomRect(0f, 0f, 0.78125f, 0.5859375f));
-			if (null == exitButtonTextures || null == nextButtonTextures || null == prevButtonTextures)
+			if (null != exitButtonTextures && null != nextButtonTextures && null != prevButtonTextures)
 			{
 				exitButtonTextures[0] = new PhantomTexture(textureHelpButtonsAtlas, 183f / SCREEN_WIDTH, 68f / SCREEN_HEIGHT, new PhantomRect(546f / 1024f, 264f / 1024f, 182f / 1024f, 268f / 1024f));
 				exitButtonTextures[1] = new PhantomTexture(textureHelpButtonsAtlas, 183f / SCREEN_WIDTH, 68f / SCREEN_HEIGHT, new PhantomRect(728f / 1024f, 264f / 1024f, 182f / 1024f, 268f / 1024f));
@@ -1018,6 +1018,7 @@ namespace RENNOTIA.Foundation.Slot
 				// Each call flips the mode, so calls must come in pairs. Init calls it once, so a
 				// new game starts with hot mode on.
 				mhhp_hotHotModeActive = !mhhp_hotHotModeActive;
+				mathModel.InitSymbolPays(symbolPays, mhhp_hotHotModeActive);
 				if (mhhp_hotHotModeActive)
 				{
 					// Hot mode adds a feature bet of 10; turning it off removes it.
