@@ -1739,6 +1739,9 @@ namespace RENNOTIA.Foundation.Slot {
 				case SlotMachineDenominations.DIME:
 					m_iCredits *= 10;
 					break;
+				case SlotMachineDenominations.QUARTER:
+					m_iCredits *= 25;
+					break;
 				default:
 					break;
 			}
