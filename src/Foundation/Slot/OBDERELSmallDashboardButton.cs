@@ -53,36 +53,36 @@ namespace RENNOTIA.Foundation.Slot
             SetMidPosition(midPos);
             bDoAnimations = true;
             bDrawButtonLabel = true;
-            baseTexture = new PhantomTexture(texture, drawRect.x, drawRect.h,
+            baseTexture = new PhantomTexture(texture, drawRect.w, drawRect.h,
                                         new PhantomRect(0.001953125f, 0.5527344f, 0.033203125f, 0.033203125f));
-            moTexture = new PhantomTexture(texture, drawRect.x, drawRect.h,
+            moTexture = new PhantomTexture(texture, drawRect.w, drawRect.h,
                                         new PhantomRect(0.001953125f, 0.5527344f, 0.033203125f, 0.033203125f));
-            disabledTexture = new PhantomTexture(texture, drawRect.x, drawRect.h,
+            disabledTexture = new PhantomTexture(texture, drawRect.w, drawRect.h,
                                         new PhantomRect(0.036132812f, 0.5527344f, 0.033203125f, 0.033203125f));
-            ocTexture = new PhantomTexture(texture, drawRect.x, drawRect.h,
+            ocTexture = new PhantomTexture(texture, drawRect.w, drawRect.h,
                                         new PhantomRect(0.0703125f, 0.5527344f, 0.033203125f, 0.033203125f));
             animFrameTextures = new PhantomTexture[]
                 {
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.10546875f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.13964844f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.17382812f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.20800781f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.2421875f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.2763672f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.31054688f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.34472656f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.37890625f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.41308594f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.44726562f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.4814453f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.515625f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5498047f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.5839844f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.61816406f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.65234375f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.68652344f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.7207031f, 0.5527344f, 0.033203125f, 0.033203125f)),
-               new PhantomTexture(texture, animDrawRect.x, animDrawRect.h, new PhantomRect(0.7548828f, 0.5527344f, 0.033203125f, 0.033203125f))
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.10546875f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.13964844f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.17382812f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.20800781f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.2421875f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.2763672f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.31054688f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.34472656f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.37890625f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.41308594f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.44726562f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.4814453f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.515625f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5498047f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.5839844f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.61816406f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.65234375f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.68652344f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.7207031f, 0.5527344f, 0.033203125f, 0.033203125f)),
+               new PhantomTexture(texture, animDrawRect.w, animDrawRect.h, new PhantomRect(0.7548828f, 0.5527344f, 0.033203125f, 0.033203125f))
                 };
         }
 
