@@ -384,5 +384,38 @@ namespace Game.Tests
 				winstack.Destroy();
 			}
 		}
+
+		/// <summary>
+		/// A three-reel mechanical game with only its nine line sounds and a bet set.
+		/// </summary>
+		public class ThreeReelBetGame : OBDERELThreeReelMechanicalSlotGame
+		{
+			public void SetBet(long iBetPerLine, long iLines)
+			{
+				m_iNumberOfPaylines = 9;
+				m_pLineBetSound = new PhantomSample[9];
+				m_iBetPerLine = iBetPerLine;
+				m_iPaylinesBetCount = iLines;
+			}
+			public long Lines { get { return m_iPaylinesBetCount; } }
+		}
+
+		/// <summary>
+		/// The three-reel mechanical game's bet buttons step the bet with the line count clamped
+		/// to its nine lines, and play that line count's sound without running off the nine.
+		/// </summary>
+		[Fact]
+		public void ThreeReelBetButtonsStayInsideTheNineLineSounds()
+		{
+			UnityEngine.Engine.Reset();
+			GameObject go = new GameObject("Slot");
+			ThreeReelBetGame game = go.AddComponent<ThreeReelBetGame>();
+			game.SetBet(5, 5);
+			Assert.Null(Record.Exception(() => game.HandleIncreaseBetButton(null)));
+			Assert.Equal(9, game.Lines);
+			game.SetBet(5, 30);
+			Assert.Null(Record.Exception(() => game.HandleDecreaseBetButton(null)));
+			Assert.Equal(9, game.Lines);
+		}
 	}
 }

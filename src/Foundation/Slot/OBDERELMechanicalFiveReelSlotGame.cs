@@ -1742,6 +1742,9 @@ namespace RENNOTIA.Foundation.Slot {
 				case SlotMachineDenominations.QUARTER:
 					m_iCredits *= 25;
 					break;
+				case SlotMachineDenominations.DOLLAR:
+					m_iCredits *= 100;
+					break;
 				default:
 					break;
 			}

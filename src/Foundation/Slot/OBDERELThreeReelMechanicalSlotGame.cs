@@ -1384,11 +1384,11 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			if (m_iPaylinesBetCount > m_iNumberOfPaylines)
 				this.m_iPaylinesBetCount = this.m_iNumberOfPaylines;
-			// The sound is indexed by line count and created empty if missing, so a missing sound
-			// plays nothing.
-			if (this.m_pLineBetSound[this.m_iPaylinesBetCount] == null)
-				this.m_pLineBetSound[this.m_iPaylinesBetCount] = new PhantomSample();
-			this.m_pLineBetSound[this.m_iPaylinesBetCount].Play();
+			// The sound is indexed by line count minus 1 and created empty if missing, so a missing
+			// sound plays nothing.
+			if (this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L] == null)
+				this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L] = new PhantomSample();
+			this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L].Play();
 		}
 
 		/// <summary>
@@ -1419,9 +1419,11 @@ namespace RENNOTIA.Foundation.Slot
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 1L;
 			}
-			if (this.m_pLineBetSound[this.m_iPaylinesBetCount] == null)
-				this.m_pLineBetSound[this.m_iPaylinesBetCount] = new PhantomSample();
-			this.m_pLineBetSound[this.m_iPaylinesBetCount].Play();
+			if (m_iPaylinesBetCount > m_iNumberOfPaylines)
+				this.m_iPaylinesBetCount = this.m_iNumberOfPaylines;
+			if (this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L] == null)
+				this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L] = new PhantomSample();
+			this.m_pLineBetSound[this.m_iPaylinesBetCount - 1L].Play();
 		}
 
 		/// <summary>
@@ -1618,6 +1620,9 @@ namespace RENNOTIA.Foundation.Slot
 					break;
 				case SlotMachineDenominations.QUARTER:
 					m_iCredits *= 25L;
+					break;
+				case SlotMachineDenominations.DOLLAR:
+					m_iCredits *= 100L;
 					break;
 				default:
 					break;
