@@ -820,6 +820,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 
 			base.DoCashOut(bForceCashOut);
+			bForcedCashOut = false;
 		}
 
 		
@@ -830,7 +831,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Denies an unforced cash-out while the meter holds value, and shows the popup instead.
 		/// Dismissing the popup then rebroadcasts a cash-out request, because
-		/// winItAgainPopupDoCashout stays true.
+		/// winItAgainPopupDoCashout is set true here.
 		/// </summary>
 		public VetoVote WinItAgainVetoCashout(SlotEvent e)
 		{
@@ -1396,6 +1397,7 @@ namespace RENNOTIA.Foundation.Slot
 					winItAgainCashoutWinHeaderSprite.SetVisible(false);
 					if (winItAgainPopupDoCashout)
 					{
+						winItAgainPopupDoCashout = false;
 						SlotEventDispatcher.Broadcast(new SlotEventDoCashout());
 					}
 				}
@@ -1436,9 +1438,8 @@ namespace RENNOTIA.Foundation.Slot
 					{
 						if (winItAgainCashoutButtonRect.Contains(PhantomUtil.GetCurrentMouseCoord()))
 						{
-							// A popup opened from the meter button leaves winItAgainPopupDoCashout
-							// unchanged, so it only triggers a cash-out if a vetoed cash-out
-							// already set the flag.
+							// A popup opened from the meter button does not set
+							// winItAgainPopupDoCashout, so dismissing it does not cash out.
 							ShowCashoutPopup();
 						}
 					}
