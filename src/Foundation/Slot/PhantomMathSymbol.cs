@@ -33,10 +33,12 @@ namespace RENNOTIA.Foundation.Slot
 		/// the "Any" flag are ignored.
 		/// </summary>
 		public static bool operator == (PhantomMathSymbol lhs, PhantomMathSymbol rhs) {
+			if ((object)lhs == null || (object)rhs == null) return (object)lhs == (object)rhs;
 			return lhs.identifier == rhs.identifier && lhs.identifier2 == rhs.identifier2 && lhs.wildMatches.Equals(rhs.wildMatches) && lhs.wildMatches2.Equals(rhs.wildMatches2);
 		}
 		
 		public static bool operator != (PhantomMathSymbol lhs, PhantomMathSymbol rhs) {
+			if ((object)lhs == null || (object)rhs == null) return (object)lhs != (object)rhs;
 			return lhs.identifier != rhs.identifier || lhs.identifier2 != rhs.identifier2 || 
 				!lhs.wildMatches.Equals(rhs.wildMatches) || !lhs.wildMatches2.Equals(rhs.wildMatches2);
 		}
