@@ -187,7 +187,7 @@ namespace RENNOTIA.Foundation.Slot {
 
 		/// <summary>
 		/// Highlights the rightmost symbolCount reels. For example, symbolCount 3 skips reels 0 and
-		/// 1 but still walks all 5 positions, so the cache key symbolCount is always 5.
+		/// 1 but still walks all 5 positions, so the count passed on is always 5.
 		/// </summary>
 		public virtual void CreateReverseHighlight(int payline, int symbolCount) {
 			bool[] bSkipSymbol = new bool[5];
@@ -199,19 +199,24 @@ namespace RENNOTIA.Foundation.Slot {
 
 		/// <summary>
 		/// bSkipSymbol needs at least symbolCount entries. Meshes are cached under (payline,
-		/// symbolCount), so two calls with the same count but different skip arrays share one
-		/// cached mesh.
+		/// symbolCount and the skipped reels), so different skip arrays get their own mesh.
 		/// </summary>
 		public virtual void CreateHighlight(int payline, int symbolCount, bool[] bSkipSymbol) {
 			this.CurrentPayline = payline;
 			this.WinningSymbolCount = symbolCount;
+			int cacheKey = symbolCount;
+			for (int k = 0; k < symbolCount; k++) {
+				if (bSkipSymbol[k]) {
+					cacheKey += 1 << (k + 8);
+				}
+			}
 			Dictionary<int, Dictionary<int, PhantomQuadArrayMeshRenderable>> dict = this.FreeSpinsMode ? this.FreeSpinPaylines : this.Paylines;
 
 			PhantomQuadArrayMeshRenderable cachedHighlight = null;
 			Dictionary<int, PhantomQuadArrayMeshRenderable> paylineEntry = null;
 			// The same highlight is already showing, so return without restarting the colour
 			// pulse.
-			if (dict.TryGetValue(payline, out paylineEntry) && paylineEntry.TryGetValue(symbolCount, out cachedHighlight) && cachedHighlight == this.Current) {
+			if (dict.TryGetValue(payline, out paylineEntry) && paylineEntry.TryGetValue(cacheKey, out cachedHighlight) && cachedHighlight == this.Current) {
 				return;
 			}
 
@@ -303,7 +308,7 @@ namespace RENNOTIA.Foundation.Slot {
 			}
 			// Add throws on a duplicate key. That cannot happen here because a cached entry
 			// returned earlier.
-			paylineDict.Add(this.WinningSymbolCount, this.Current);
+			paylineDict.Add(cacheKey, this.Current);
 		}
 
 		public virtual void CreateScatterHighlight(int[,] reelPositions) {
@@ -357,9 +362,8 @@ namespace RENNOTIA.Foundation.Slot {
 
 					// check below and above first
 					if (j > 0) { bAboveScatter = reelPositions[i, j - 1] != -1; }
-					// The bound 3 assumes four rows, matching the default 5x4 array. With fewer
-					// rows and no bound on reelPositions, this can read past the array.
-					if (j < 3) { bBelowScatter = reelPositions[i, j + 1] != -1; }
+					// The bottom row has no symbol below it.
+					if (j < this.RowCount - 1) { bBelowScatter = reelPositions[i, j + 1] != -1; }
 
 					if (bLockClosedSides) {
 						// Rows are passed as j + 1 here, while paylines pass GetShape values
