@@ -185,6 +185,7 @@ namespace RENNOTIA.Foundation.Slot
 				
 				this.visibleWindow[reel][offset] = symbolToDisplay; 
 			}
+			this.RefreshLinePointers();
 		}
 		
 		/// <summary>
