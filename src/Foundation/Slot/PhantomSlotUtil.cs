@@ -39,16 +39,16 @@ namespace RENNOTIA.Foundation.Slot {
 							for (int i = strcurrency.Length - 5; decPointIncrement == 6 && i > strcurrency.Length - 7; i--) {
 								string testChar = strcurrency.Substring(i, 1);
 								if (testChar != "0") {
-									decPointIncrement = i + 2;
-									// Insert returns a new string and the result is not kept, so
-									// no decimal point is added. Only the trailing characters are
+									decPointIncrement = strcurrency.Length - i - 1;
+									// Insert returns a new string, so the result is kept to add
+									// the decimal point. The trailing characters are then
 									// removed.
-									strcurrency.Insert(strcurrency.Length - 6, ".");
+									strcurrency = strcurrency.Insert(strcurrency.Length - 6, ".");
 								}
 							}
 							// Example: 1,500,000 gives "1500000". The digit at index 2 is 0 and
-							// index 1 is '5', so 3 characters are kept: "150M". Where both digits
-							// are 0, 6 are removed: "1M".
+							// index 1 is '5', so the point is added and 5 are removed: "1.5M".
+							// Where both digits are 0, 6 are removed: "1M".
 							strcurrency = strcurrency.Substring(0, strcurrency.Length - (decPointIncrement)) + "M"; 
 							
 							strcurrency = strcurrency.Insert(0, "$");
@@ -57,13 +57,13 @@ namespace RENNOTIA.Foundation.Slot {
 							for (int i = strcurrency.Length - 2; decPointIncrement == 3 && i > strcurrency.Length - 4; i--) {
 								string testChar = strcurrency.Substring(i, 1);
 								if (testChar != "0") {
-									decPointIncrement = i;
-									strcurrency.Insert(strcurrency.Length - 3, ".");
+									decPointIncrement = strcurrency.Length - i - 1;
+									strcurrency = strcurrency.Insert(strcurrency.Length - 3, ".");
 								}
 							}
 							// Example: 12,000 gives "12000", and both checked digits are 0, so 3
-							// are removed: "12k". For 12,300, index 2 is '3', so 2 are removed:
-							// "123k".
+							// are removed: "12k". For 12,300, index 2 is '3', so the point is
+							// added and 2 are removed: "12.3k".
 							strcurrency = strcurrency.Substring(0, strcurrency.Length - (decPointIncrement)) + "k"; 
 							
 							strcurrency = strcurrency.Insert(0, "$");
@@ -83,8 +83,8 @@ namespace RENNOTIA.Foundation.Slot {
                     for (int i = strcurrency.Length - 5; decPointIncrement == 6 && i > strcurrency.Length - 7; i--) {
 						string testChar = strcurrency.Substring(i, 1);
 						if (testChar != "0") {
-							decPointIncrement = i + 2;
-							strcurrency.Insert(strcurrency.Length - 6, ".");
+							decPointIncrement = strcurrency.Length - i - 1;
+							strcurrency = strcurrency.Insert(strcurrency.Length - 6, ".");
 						}
                     }
 					strcurrency = strcurrency.Substring(0, strcurrency.Length - (decPointIncrement)) + "M"; 
@@ -93,8 +93,8 @@ namespace RENNOTIA.Foundation.Slot {
 					for (int i = strcurrency.Length - 2; decPointIncrement == 3 && i > strcurrency.Length - 4; i--) {
 						string testChar = strcurrency.Substring(i, 1);
 						if (testChar != "0") {
-							decPointIncrement = i;
-							strcurrency.Insert(strcurrency.Length - 3, ".");
+							decPointIncrement = strcurrency.Length - i - 1;
+							strcurrency = strcurrency.Insert(strcurrency.Length - 3, ".");
 						}
 					}
 					strcurrency = strcurrency.Substring(0, strcurrency.Length - (decPointIncrement)) + "k"; 
