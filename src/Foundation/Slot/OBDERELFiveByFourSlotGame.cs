@@ -1521,11 +1521,10 @@ namespace RENNOTIA.Foundation.Slot
 			fiveOfAKindSprite[1].SetVisible(false);
 			m_pFiveKindNumberSprite.ClearActionsQueue();
 			m_pFiveKindNumberSprite.SetFadeLevel(0.0f);
-			SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, IsDoingFreeSpins, PaidForSpin(), SlotMathSeedProvider.GetLastSeedUsed()));
+			SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, IsDoingFreeSpins, PaidForSpin(), SlotMathSeedProvider.GetLastSeedUsed()));
 
 			// Same payout hand-off as StartCountup, reached after the five-of-a-kind intro; the
-			// payout event here reports the bet as lines times bet per line instead of
-			// GetTotalBetAmount.
+			// payout event here reports GetTotalBetAmount, as StartCountup does.
 			long winAmountForSpin = GetTotalWinAmount();
 			m_i64CreditsToPayout += winAmountForSpin;
 

@@ -1421,10 +1421,9 @@ namespace RENNOTIA.Foundation.Slot
 			}
 
 			fiveOfAKindSprite.SetVisible( false );
-			// The bet reported here is lines times bet per line. StartCountup reports
-			// GetTotalBetAmount instead.
+			// The bet reported here is GetTotalBetAmount, as in StartCountup.
 			SlotEventDispatcher.Broadcast( new SlotEventPayout( GetTotalWinAmount(),
-															    (long)( m_iNumberOfPaylines * m_iBetPerLine ),
+															    GetTotalBetAmount(),
 															    (int)m_eCurrentDenomination,
 															    bDreamWorld,
 																IsDoingFreeSpins,

@@ -459,9 +459,9 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				this.fiveOfAKindSprite.SetVisible(false);
 			}
-			// Payout bookkeeping is deferred here from SetSlotToPayout. The bet reported is lines
-			// available × bet per line, whereas StartCountup reports GetTotalBetAmount.
-			SlotEventDispatcher.Broadcast(new SlotEventPayout(this.GetTotalWinAmount(), (long)this.m_iNumberOfPaylines * (long)this.m_iBetPerLine, (int)this.m_eCurrentDenomination, this.bDreamWorld, this.IsDoingFreeSpins, this.PaidForSpin(), SlotMathSeedProvider.GetLastSeedUsed(), null, false, null));
+			// Payout bookkeeping is deferred here from SetSlotToPayout. The bet reported is
+			// GetTotalBetAmount, as in StartCountup.
+			SlotEventDispatcher.Broadcast(new SlotEventPayout(this.GetTotalWinAmount(), this.GetTotalBetAmount(), (int)this.m_eCurrentDenomination, this.bDreamWorld, this.IsDoingFreeSpins, this.PaidForSpin(), SlotMathSeedProvider.GetLastSeedUsed(), null, false, null));
 			// The win passes through a float before being added to the pending payout. Very large
 			// totals would be rounded to float precision.
 			float fWinnings = (float)this.GetTotalWinAmount();
