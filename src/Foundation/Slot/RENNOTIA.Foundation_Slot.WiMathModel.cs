@@ -212,7 +212,7 @@ namespace RENNOTIA.Foundation.Slot
 				for(int i = 0; i < combo.GetComboListSize(); i++)
 				{
 					//Making sure to not add to count if Wild
-					if(combo.GetSymbol(i).GetIntValue() != GetAnySymbol().GetIntValue())
+					if(GetAnySymbol() == null || combo.GetSymbol(i).GetIntValue() != GetAnySymbol().GetIntValue())
 					{
 						symbolCount++;
 					}
