@@ -127,6 +127,7 @@ namespace RENNOTIA.Foundation.Slot
         public void Deactivate()
         {
             bIsActive = false;
+            bIsDelayed = false;
             bHasLanded = false;
             // Fade level and queued actions are left as they are, and only the positions return to
             // the start cell.
