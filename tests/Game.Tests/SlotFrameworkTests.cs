@@ -283,6 +283,25 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A counter loop stopped while looping and started again with no loop sample waits out its
+		/// beat and goes idle without throwing.
+		/// </summary>
+		[Fact]
+		public void CounterLoopRestartedWithoutALoopSampleEndsItsBeat()
+		{
+			UnityEngine.Engine.Reset();
+			SlotCounterLoop counterLoop = new SlotCounterLoop();
+			counterLoop.Start(new PhantomSample(), null, 125f);
+			counterLoop.Stop();
+			counterLoop.Start(null, null, 125f);
+			for (int i = 0; i < 10; i++)
+			{
+				UnityEngine.Engine.RunFrame();
+			}
+			Assert.Null(Record.Exception(() => counterLoop.Update()));
+		}
+
+		/// <summary>
 		/// Lock It Link's clumping: where two containers each share a cell with the pivot, the first is the anchor
 		/// and the other is pulled next to it, so every cell the report moves stands in the result; with no
 		/// containers at all the largest-container rule clumps nothing.

@@ -39,7 +39,10 @@ namespace RENNOTIA.Foundation.Slot
                             pStinger.Play();
                         }
 
-                        pLoop.SetFadeOut(fFadeLoopDelay);
+                        if (null != pLoop)
+                        {
+                            pLoop.SetFadeOut(fFadeLoopDelay);
+                        }
                     }
                     break;
             }
