@@ -75,11 +75,12 @@ namespace RENNOTIA.Foundation.Slot
           {
             if (_instance == null)
             {
-              // The instance is published to the field before Initialize runs. Another thread can
-              // pass the unlocked outer check and use a lookup that is still null, and if
-              // Initialize throws, the broken instance stays cached.
-              _instance = new SlotGameInfoService();
-              _instance.Initialize();
+              // The instance is initialized before it is published to the field, so another thread
+              // passing the unlocked outer check never sees a null lookup, and if Initialize
+              // throws, nothing is cached.
+              SlotGameInfoService instance = new SlotGameInfoService();
+              instance.Initialize();
+              _instance = instance;
             }
           }
         }
