@@ -788,7 +788,7 @@ namespace RENNOTIA.Foundation.Slot
 				           (SlotMachineDenominations)m_eCurrentDenomination, 
 				           m_bUsingCash, 
 				           false, 
-				           SlotGame.CONFIG_usingCredits, 
+				           !SlotGame.CONFIG_usingCredits, 
 				           m_iBetPerLine));
 
 			}

@@ -752,7 +752,7 @@ namespace RENNOTIA.Foundation.Slot
 				this.RightMessage = "Total Paid: " +
 					PhantomSlotUtil.GetCreditsString(totalCredits,
 				                             (SlotMachineDenominations) m_eCurrentDenomination,
-					                             ShowAsCash, false, SlotGame.CONFIG_usingCredits,
+					                             ShowAsCash, false, !SlotGame.CONFIG_usingCredits,
 					                             BetPerLine);
 			}
 
