@@ -373,9 +373,9 @@ namespace RENNOTIA.Foundation.Slot
                                 slotSymbolTypes[i] = slotSymbolTypes[i + 1];
                             }
 							
-                            // Writes to the row after the adjust count, not to index 5, so the
-                            // entering symbol's row depends on the slot type.
-                            slotSymbolTypes[GetSlotAdjustCount(m_eSlotType) + 1] = 
+                            // Writes to index 5, the last row, where new symbols enter on a
+                            // backward spin.
+                            slotSymbolTypes[5] = 
 								iReelStrip[iNextReelStop];
 
                             // if we've read in a result, see if we're ready to stop

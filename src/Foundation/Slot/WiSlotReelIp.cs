@@ -308,9 +308,8 @@ namespace RENNOTIA.Foundation.Slot
 						{
 							slotSymbolTypes[i] = slotSymbolTypes[i+1];
 						}
-						// Backward spins feed the new symbol into slot GetSlotAdjustCount() + 1,
-						// which must stay within 0..5.
-						slotSymbolTypes[ ( displayConfiguration.GetSlotAdjustCount() + 1 ) ] = iReelStrip[ iNextReelStop ];
+						// Backward spins feed the new symbol into the last slot, index 5.
+						slotSymbolTypes[5] = iReelStrip[ iNextReelStop ];
 
 						if( PhantomUtil.PhantomGetTimeMS() > fReelSpinEndTime && bOKToStopSpinning && bMovedMinimumStops )
 						{
