@@ -104,8 +104,8 @@ namespace RENNOTIA.Foundation.Slot
         {
             set
             {
-                // The setter ignores the assigned value and always writes 0.75.
-                fPercentageOfSlowDown = 0.75f;
+                // Fraction of the spin duration spent at full speed before slowing.
+                fPercentageOfSlowDown = value;
             }
         }
 
