@@ -260,6 +260,10 @@ public static class SGStringExtention
                     throw new KeyNotFoundException(string.Format("{0}\nKey: {1}", exce.Message, key), exce);
                 }
             }
+            else
+            {
+                break;
+            }
         }
         while (startIndex > 0);
 
