@@ -4,6 +4,7 @@ using AmazonUnity.KinesisFirehose.Model;
 using AmazonUnity.Runtime;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SyneMex.ServerTimeUtils;
@@ -248,9 +249,8 @@ namespace RENNOTIA.Shared.Analytics
                 }
                 else if (dataType == typeof(float))
                 {
-                    // "F2" uses the current culture, so some locales write a comma as the decimal
-                    // separator.
-                    value = ((float) keyValuePair.Value).ToString("F2");
+                    // "F2" uses the invariant culture, so the decimal separator is always a dot.
+                    value = ((float) keyValuePair.Value).ToString("F2", CultureInfo.InvariantCulture);
                     fieldType = FieldType.Float;
                 }
                 else if (dataType == typeof(long))
@@ -260,7 +260,7 @@ namespace RENNOTIA.Shared.Analytics
                 }
                 else if (dataType == typeof(double))
                 {
-                    value = ((double) keyValuePair.Value).ToString("F2");
+                    value = ((double) keyValuePair.Value).ToString("F2", CultureInfo.InvariantCulture);
                     fieldType = FieldType.Double;
                 }
                 else if (dataType == typeof(bool))
@@ -317,7 +317,7 @@ namespace RENNOTIA.Shared.Analytics
                 DeliveryStreamName = _deliveryStreamName,
                 Record = new Record()
                 {
-                    Data = stream,
+                    Data = new MemoryStream(stream.ToArray()),
                 }
             };
 
@@ -338,8 +338,8 @@ namespace RENNOTIA.Shared.Analytics
                 _amazonClient.PutRecordAsync(recordRequest, OnCallback);
             }
 
-            // The stream is disposed right after the async call is started, while the request
-            // still refers to it as the record data.
+            // The stream is disposed right after the async call is started; the request holds
+            // its own copy of the record data.
             streamWriter.Close();
             streamWriter.Dispose();
             stream.Close();
@@ -407,8 +407,7 @@ namespace RENNOTIA.Shared.Analytics
         /// <summary>
         /// String-tagged values are quoted and trailing spaces are trimmed. An empty or null string
         /// becomes the quoted text "null". Null-tagged values become the bare literal null.
-        /// Numbers, bools and enums are written unquoted, so an enum name is written as a bare
-        /// word.
+        /// Numbers and bools are written unquoted; enum names are quoted.
         /// </summary>
         private string FormatValue(StatsField data)
         {
@@ -420,6 +419,9 @@ namespace RENNOTIA.Shared.Analytics
                     break;
                 case FieldType.Null:
                     value = String.Format("{0}", string.IsNullOrEmpty(data.value) ? "null" : data.value.TrimEnd(' '));
+                    break;
+                case FieldType.Enum:
+                    value = String.Format("\"{0}\"", data.value);
                     break;
                 default:
                     value = data.value;
