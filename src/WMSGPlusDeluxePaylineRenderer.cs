@@ -189,7 +189,7 @@ using Type = System.Type;namespace RENNOTIA.Foundation.Slot
             new PaylineShape(3,3,1,3,3),//27
             new PaylineShape(2,1,2,1,2),//28
             new PaylineShape(2,3,2,3,2),//29
-            new PaylineShape(3,3,3,2,1),//30
+            new PaylineShape(1,2,3,3,3),//30
             new PaylineShape(3,2,1,1,1),//31
             new PaylineShape(1,1,1,2,3),//32
             new PaylineShape(3,3,3,2,1),//33
