@@ -106,7 +106,7 @@ namespace RENNOTIA
 			Dictionary<string, Enum> names = new Dictionary<string, Enum>();
 			foreach (Enum e in Enum.GetValues(t))
 			{
-				names.Add(Enum.GetName(t, e), e);
+				names[Enum.GetName(t, e)] = e;
 			}			
 			return names;
 		}
