@@ -26,7 +26,7 @@ namespace RENNOTIA
 			// this instance, so existing references stay valid.
 			object newObject = Activator.CreateInstance(GetType());
 			string newObjectJson = JsonConvert.SerializeObject(newObject);						
-			JsonConvert.PopulateObject(newObjectJson, this);			
+			JsonConvert.PopulateObject(newObjectJson, this, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });			
 		}								
 	}	
 }

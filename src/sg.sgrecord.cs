@@ -30,7 +30,7 @@ namespace RENNOTIA
 			string newObjectJson = JsonConvert.SerializeObject(newObject);						
 			// Only serialized members are reset. JsonIgnore members such as OnUpdated keep their
 			// listeners.
-			JsonConvert.PopulateObject(newObjectJson, this);	
+			JsonConvert.PopulateObject(newObjectJson, this, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });	
 			// Fires once, after every field has been copied.
 			OnUpdated.Invoke();
 		}		

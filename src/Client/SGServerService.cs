@@ -411,7 +411,7 @@ namespace RENNOTIA.Client
             T recordTemplate = Activator.CreateInstance<T>();
 
             string recordTemplateString = JsonConvert.SerializeObject(recordTemplate);
-            JsonConvert.PopulateObject(recordTemplateString, record);
+            JsonConvert.PopulateObject(recordTemplateString, record, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
         }
 
         private void setConfiguration(Dictionary<string, string> configData)
