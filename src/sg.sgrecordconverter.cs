@@ -121,7 +121,7 @@ namespace RENNOTIA
 			// unfortunately writer.WriteRaw doesn't come back with arrays 
 			// that match the formatting rules of the writer... 
 			string valueJson = JsonConvert.SerializeObject(value, writer.Formatting, Settings);
-			writer.WriteRaw(valueJson);
+			writer.WriteRawValue(valueJson);
 		}
 		
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)

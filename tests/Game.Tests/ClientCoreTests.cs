@@ -147,6 +147,22 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void RecordConverter_RecordAsPropertyValue_IsFollowedByTheNextProperty()
+		{
+			RENNOTIA.SGRecordConverter converter = new RENNOTIA.SGRecordConverter();
+			TestRecord record = converter.Add(new TestRecord());
+
+			string json = JsonConvert.SerializeObject(new { Record = record, After = 2 }, converter);
+
+			Assert.Equal("{\"Record\":{\"Value\":1},\"After\":2}", json);
+		}
+
+		public class TestRecord : RENNOTIA.SGRecord
+		{
+			public int Value = 1;
+		}
+
 		[JsonObject(MemberSerialization.OptIn)]
 		public class UserRequest : SGServerRequest<SGServerResponse>
 		{
