@@ -283,6 +283,25 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A counter loop stopped while looping and started again with no loop sample waits out its
+		/// beat and goes idle without throwing.
+		/// </summary>
+		[Fact]
+		public void CounterLoopRestartedWithoutALoopSampleEndsItsBeat()
+		{
+			UnityEngine.Engine.Reset();
+			SlotCounterLoop counterLoop = new SlotCounterLoop();
+			counterLoop.Start(new PhantomSample(), null, 125f);
+			counterLoop.Stop();
+			counterLoop.Start(null, null, 125f);
+			for (int i = 0; i < 10; i++)
+			{
+				UnityEngine.Engine.RunFrame();
+			}
+			Assert.Null(Record.Exception(() => counterLoop.Update()));
+		}
+
+		/// <summary>
 		/// Lock It Link's clumping: where two containers each share a cell with the pivot, the first is the anchor
 		/// and the other is pulled next to it, so every cell the report moves stands in the result; with no
 		/// containers at all the largest-container rule clumps nothing.
@@ -383,6 +402,39 @@ namespace Game.Tests
 			{
 				winstack.Destroy();
 			}
+		}
+
+		/// <summary>
+		/// A three-reel mechanical game with only its nine line sounds and a bet set.
+		/// </summary>
+		public class ThreeReelBetGame : OBDERELThreeReelMechanicalSlotGame
+		{
+			public void SetBet(long iBetPerLine, long iLines)
+			{
+				m_iNumberOfPaylines = 9;
+				m_pLineBetSound = new PhantomSample[9];
+				m_iBetPerLine = iBetPerLine;
+				m_iPaylinesBetCount = iLines;
+			}
+			public long Lines { get { return m_iPaylinesBetCount; } }
+		}
+
+		/// <summary>
+		/// The three-reel mechanical game's bet buttons step the bet with the line count clamped
+		/// to its nine lines, and play that line count's sound without running off the nine.
+		/// </summary>
+		[Fact]
+		public void ThreeReelBetButtonsStayInsideTheNineLineSounds()
+		{
+			UnityEngine.Engine.Reset();
+			GameObject go = new GameObject("Slot");
+			ThreeReelBetGame game = go.AddComponent<ThreeReelBetGame>();
+			game.SetBet(5, 5);
+			Assert.Null(Record.Exception(() => game.HandleIncreaseBetButton(null)));
+			Assert.Equal(9, game.Lines);
+			game.SetBet(5, 30);
+			Assert.Null(Record.Exception(() => game.HandleDecreaseBetButton(null)));
+			Assert.Equal(9, game.Lines);
 		}
 	}
 }

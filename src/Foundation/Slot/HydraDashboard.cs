@@ -460,8 +460,8 @@ namespace RENNOTIA.Foundation.Slot
                 var result = SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestRepeatBetExternal());
                 if (result != VetoResult.DENIED)
                 {
-                    if (!bInfiniteNumberOfAutoSpins)
-                        nAutoSpinsRemaining--;
+                    if (!bInfiniteNumberOfAutoSpins && --nAutoSpinsRemaining == 0)
+                        bAutoSpin = false;
 
                     ToggleAutoSpinStopButton();
                 }
@@ -788,7 +788,7 @@ namespace RENNOTIA.Foundation.Slot
 				           (SlotMachineDenominations)m_eCurrentDenomination, 
 				           m_bUsingCash, 
 				           false, 
-				           SlotGame.CONFIG_usingCredits, 
+				           !SlotGame.CONFIG_usingCredits, 
 				           m_iBetPerLine));
 
 			}

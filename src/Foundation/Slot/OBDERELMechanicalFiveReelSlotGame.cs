@@ -1739,6 +1739,12 @@ namespace RENNOTIA.Foundation.Slot {
 				case SlotMachineDenominations.DIME:
 					m_iCredits *= 10;
 					break;
+				case SlotMachineDenominations.QUARTER:
+					m_iCredits *= 25;
+					break;
+				case SlotMachineDenominations.DOLLAR:
+					m_iCredits *= 100;
+					break;
 				default:
 					break;
 			}
