@@ -159,7 +159,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			for (int reelNum = 0; reelNum < this.screenDef.Size(); reelNum++)
 			{
-				RefreshReel(pReels.GetReel(reelNum), reelNum);
+				RefreshReelWindow(pReels.GetReel(reelNum), reelNum);
 			}
 			this.RefreshLinePointers();
 		}
@@ -170,6 +170,12 @@ namespace RENNOTIA.Foundation.Slot
 		/// <param name="pReel">P reel.</param>
 		/// <param name="reel">Reel.</param>
 		public void RefreshReel(PhantomReelStrip pReel, int reel)
+		{
+			RefreshReelWindow(pReel, reel);
+			this.RefreshLinePointers();
+		}
+
+		private void RefreshReelWindow(PhantomReelStrip pReel, int reel)
 		{
 			for(int offset = 0; offset < this.screenDef[reel].Size(); offset ++)
 			{
@@ -185,7 +191,6 @@ namespace RENNOTIA.Foundation.Slot
 				
 				this.visibleWindow[reel][offset] = symbolToDisplay; 
 			}
-			this.RefreshLinePointers();
 		}
 		
 		/// <summary>
