@@ -1,5 +1,5 @@
 using UnityEngine;
-using OBDAVIA;
+using MMT;
 
 namespace RENNOTIA.Foundation
 {

@@ -1,10 +1,10 @@
 // Stand-in of the Mobile Movie Texture plugin's MobileMovieTexture. The project holds another part of the
-// plugin's namespace (OBDAVIA, in src/OBDAVIA). It decodes nothing: what is set on it (material, path,
+// plugin's namespace (MMT, in src/MMT). It decodes nothing: what is set on it (material, path,
 // loop count, pause) is kept, but no movie ever loads, so IsLoaded and IsPlaying stay false and Width and
 // Height stay 0, as for a movie file that cannot be opened.
 using UnityEngine;
 
-namespace OBDAVIA
+namespace MMT
 {
 	public class MobileMovieTexture
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-namespace OBDAVIA
+namespace MMT
 {
   /// <summary>
   /// Stores a type and a label for a field; performs no lookup itself.
