@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The features' jobs from the start (issue 20): challenges, tournaments, jackpots, slot events, single mission, quest
+	/// The features' jobs from the start: challenges, tournaments, jackpots, slot events, single mission, quest
 	/// map, collectibles and milestones, featured-slot preview, in-app messages, soft update, spin tutorial, and the
 	/// lobby's hidden gate. Each runs the program from its start with its taps, the feature sent by the server stand-in
 	/// from www/world.json's "features" (the hidden gate from its lobby's), and looks at what the client shows and what
