@@ -1,5 +1,0 @@
-using UnityEngine;
-
-namespace RENNOTIA.Foundation
-{
-}
