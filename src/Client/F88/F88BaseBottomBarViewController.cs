@@ -339,9 +339,9 @@ namespace RENNOTIA.Client.F88
 
         protected virtual void OnLevelUpBoostStartEvent(F88LevelUpBoostData data)
         {
-            foreach (var obj in _levelUpBoostAditionalGameObjects)
+            foreach (var additionalObject in _levelUpBoostAditionalGameObjects)
             {
-                obj.SetActive(true);
+                additionalObject.SetActive(true);
             }
             // The level-up boost text comes from the boost data and is cleared when the boost
             // ends.
@@ -350,9 +350,9 @@ namespace RENNOTIA.Client.F88
 
         protected virtual void OnLevelUpBoostEndEvent(F88LevelUpBoostData data)
         {
-            foreach (var obj in _levelUpBoostAditionalGameObjects)
+            foreach (var additionalObject in _levelUpBoostAditionalGameObjects)
             {
-                obj.SetActive(false);
+                additionalObject.SetActive(false);
             }
             this._levelUpBoostTextScroll.text = string.Empty; 
         }
