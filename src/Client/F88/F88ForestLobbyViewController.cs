@@ -139,19 +139,19 @@ namespace RENNOTIA.Client.F88
         private void SetLobbyChangeableObjects()
         {
             _changeableObjects = gameObject.GetComponentsInChildren<F88ChangeableElementViewController>().ToList();
-            foreach (var obj in _changeableObjects)
+            foreach (var changeableObject in _changeableObjects)
             {
-                int slotId = obj.SlotID;
+                int slotId = changeableObject.SlotID;
                 // SlotID indexes _slotColors directly, so every slot ID must be below the number
                 // of colours set.
                 Color slotColor = _slotColors[slotId];
-                obj.Initialize(slotColor);
+                changeableObject.Initialize(slotColor);
 
                 if (!_slotObjects.ContainsKey(slotId))
                 {
                     _slotObjects[slotId] = new List<F88ChangeableElementViewController>();
                 }
-                _slotObjects[slotId].Add(obj);
+                _slotObjects[slotId].Add(changeableObject);
             }
         }
 

@@ -29,9 +29,9 @@ namespace RENNOTIA.Client.F88
 			_animator = GetComponent<Animator>();
 		}
 
-		public void Test(int num)
+		public void Test(int contentIndex)
 		{
-			SwitchContent((ContentType)num);
+			SwitchContent((ContentType)contentIndex);
 		}
 
 		public void SwitchContent(ContentType type)
