@@ -39,13 +39,13 @@ public static class F88LoggingUtil
     }
     set
     {
-      var flag = value ? 1 : 0;
-      if (_isLoggingEnabled == flag)
+      var enabledValue = value ? 1 : 0;
+      if (_isLoggingEnabled == enabledValue)
       {
         return;
       }
-      _isLoggingEnabled = flag;
-      PlayerPrefs.SetInt(KEY_LOGGING_ENABLED_FLAG, flag);
+      _isLoggingEnabled = enabledValue;
+      PlayerPrefs.SetInt(KEY_LOGGING_ENABLED_FLAG, enabledValue);
       PlayerPrefs.Save();
     }
   }
