@@ -146,20 +146,20 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 	/// </summary>
 	public void FadeOutPickOneScreen(float fDuration)
 	{
-		float num = PhantomUtil.PhantomGetTimeMS();
-		_sprite_PickedButton.QueueFade(num, 1f, 0f, fDuration);
+		float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+		_sprite_PickedButton.QueueFade(fTimeMS, 1f, 0f, fDuration);
 		for (int i = 0; i < 3; i++)
 		{
 			if (!_bButtonClicks[i])
 			{
-				_sprites_GreyButton[i].QueueFade(num, 1f, 0f, fDuration);
+				_sprites_GreyButton[i].QueueFade(fTimeMS, 1f, 0f, fDuration);
 			}
 		}
-		_sprite_PickOverlayIdle.QueueFade(num, 1f, 0f, fDuration);
-		_sprite_PickDarken.QueueFade(num, 1f, 0f, fDuration);
+		_sprite_PickOverlayIdle.QueueFade(fTimeMS, 1f, 0f, fDuration);
+		_sprite_PickDarken.QueueFade(fTimeMS, 1f, 0f, fDuration);
 		if (_lWinningAmount > 0)
 		{
-			_sprite_TallyText.QueueFade(num, 1f, 0f, fDuration);
+			_sprite_TallyText.QueueFade(fTimeMS, 1f, 0f, fDuration);
 		}
 	}
 
@@ -256,7 +256,7 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 	public float PlayShowPicked(float fTime, int iWinningID)
 	{
 		PhantomPickemPrize nextPrize = _prizes_Pickem.GetNext();
-		float num = 2000f;
+		float fDurationMS = 2000f;
 		_bButtonClicks[iWinningID] = true;
 		_sprite_PickOverlayIdle.QueueStopAnimation(fTime);
 		_sprite_PickBoxIdle.QueueFade(fTime, 1f, 0f);
@@ -278,9 +278,9 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 			_sprite_TallyText.QueueFade(fTime + 1000f, 0f, 1f);
 			_creditAccumulator_Tally.Add(_lWinningAmount, 1000f, fTime + 1000f);
 			_sprite_SoundController.QueuePlaySound(fTime + 1000f, _assetMap_ActionBank.sample_ABTB7_AB_CreditWinFixed);
-			num += 700f;
+			fDurationMS += 700f;
 		}
-		return num;
+		return fDurationMS;
 	}
 
 
@@ -293,7 +293,7 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 	{
 		// Prize type used as an index into grey layer IDs: type 0 to layer 2, 1 to 3, 2 to 1, 3 to
 		// 4.
-		int[] array = new int[4] { 2, 3, 1, 4 };
+		int[] iGreyLayerIDs = new int[4] { 2, 3, 1, 4 };
 		for (int i = 0; i < 3; i++)
 		{
 			if (_bButtonClicks[i])
@@ -302,9 +302,9 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 			}
 			PhantomPickemPrize nextPrize = _prizes_Pickem.GetNext();
 			_sprites_ColorButton[i].QueueFade(fTime, 1f, 0f);
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < iGreyLayerIDs.Length; j++)
 			{
-				int iLayerID = array[j];
+				int iLayerID = iGreyLayerIDs[j];
 				// Compares the position j with the prize type, so a type outside 0 to 3 leaves
 				// every prize layer disabled.
 				if (j == nextPrize.iPrizeType)
@@ -320,9 +320,9 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 			{
 				// The value a credit box would have paid is computed the same way as for the
 				// picked box, but shown straight away without counting up.
-				long num = _delegate_GetActionBankCreditRewardFunc(i) * _lTotalBetAmount;
+				long lCreditPrize = _delegate_GetActionBankCreditRewardFunc(i) * _lTotalBetAmount;
 				PhantomSprite phantomSprite = PhantomSpriteFactory.CreateFontSprite(_assetMap_ActionBank.font_ABTallyGrey, _point_ScreenCenter, 1f, string.Empty, _assetMap_ActionBank.Coords.GetRect(_ButtonCoords[i]).w);
-				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(num, b_CommaSeparateThousands: true, _lBetPerLine >= 100, b_UseCreditAbbreviatedNames: false, 1, b_AbbreviateMoneyString: true));
+				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(lCreditPrize, b_CommaSeparateThousands: true, _lBetPerLine >= 100, b_UseCreditAbbreviatedNames: false, 1, b_AbbreviateMoneyString: true));
 				phantomSprite.SetScale(_PICKONE_CREDIT_FONT_SCALE);
 				_sprites_GreyButton[i].GetAEComp().ReplaceLayerWithPhantomSprite(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, phantomSprite);
 				_sprites_GreyButton[i].GetAEComp().SetLayerDisabled(HydraActionBankSlotEnums.LAYERS_PICK_Box_Reveal_Grey__ATTACH_Pick_Credit_Tally, false);
@@ -375,18 +375,18 @@ public class HydraActionBankPickOneMediaController : IPickemBonusMediaController
 	{
 		// Prize type used as an index into picked layer IDs: type 0 to layer 9, 1 to 10, 2 to 8, 3
 		// to 11.
-		int[] array = new int[4] { 9, 10, 8, 11 };
-		for (int i = 0; i < array.Length; i++)
+		int[] iPickedLayerIDs = new int[4] { 9, 10, 8, 11 };
+		for (int i = 0; i < iPickedLayerIDs.Length; i++)
 		{
 			int layerIndex = 0;
 			if (i == iFeatureType)
 			{
-				layerIndex = array[i];
+				layerIndex = iPickedLayerIDs[i];
 				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, false);
 			}
 			else
 			{
-				layerIndex = array[i];
+				layerIndex = iPickedLayerIDs[i];
 				_sprite_PickedButton.GetAEComp().SetLayerDisabled(layerIndex, true);
 			}
 		}
