@@ -185,62 +185,62 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.GreatZeusHD
 		{
 			// Slots are filled out of order; index 0 is line, 1 is scatter pay, 2 is bonus, and
 			// callers index by that meaning.
-			PhantomSprite[] array = new PhantomSprite[3];
-			array[0] = PhantomSpriteFactory.CreateTextureSprite(
+			PhantomSprite[] pLineTypeSprites = new PhantomSprite[3];
+			pLineTypeSprites[0] = PhantomSpriteFactory.CreateTextureSprite(
 				GetPhantomTextureFromJSON("WinStack_Line_InfoText"),
 				pCoords.GetMidPoint(51),
 				0f);
-			array[2] = PhantomSpriteFactory.CreateTextureSprite(
+			pLineTypeSprites[2] = PhantomSpriteFactory.CreateTextureSprite(
 				GetPhantomTextureFromJSON("WinStack_Bonus_InfoText"),
 				pCoords.GetMidPoint(46),
 				0f);
-			array[1] = PhantomSpriteFactory.CreateTextureSprite(
+			pLineTypeSprites[1] = PhantomSpriteFactory.CreateTextureSprite(
 				GetPhantomTextureFromJSON("WinStack_ScatterPay_InfoText"),
 				pCoords.GetMidPoint(50),
 				0f);
-			return array;
+			return pLineTypeSprites;
 		}
 
 		public PhantomSprite[] GetWinstackMiniSymbols()
 		{
-			PhantomSprite[] array = new PhantomSprite[5];
-			for (int i = 0; i < array.Length; i++)
+			PhantomSprite[] pMiniSymbols = new PhantomSprite[5];
+			for (int i = 0; i < pMiniSymbols.Length; i++)
 			{
-				array[i] = new PhantomSprite();
+				pMiniSymbols[i] = new PhantomSprite();
 			}
 			// Only the first mini symbol is placed, at coordinate 15; the other four keep their
 			// default position.
-			array[0].SetMidPosition(pCoords.GetMidPoint(15));
-			return array;
+			pMiniSymbols[0].SetMidPosition(pCoords.GetMidPoint(15));
+			return pMiniSymbols;
 		}
 
 		public WinstackGridCell[][] GetWinstackCells()
 		{
-			WinstackGridCell[][] array = new WinstackGridCell[5][];
+			WinstackGridCell[][] pCells = new WinstackGridCell[5][];
 			// Coordinate 35 is MiniSymPays01. Column i starts at 35 - i and each row steps back by
 			// 5, so column 0 uses 35, 30, 25, 20 and column 4 uses 31, 26, 21, 16, which covers
 			// ids 16 to 35 exactly.
-			int num = 35;
-			for (int i = 0; i < array.Length; i++)
+			int iColumnCoord = 35;
+			for (int i = 0; i < pCells.Length; i++)
 			{
-				array[i] = new WinstackGridCell[4];
-				for (int j = 0; j < array[i].Length; j++)
+				pCells[i] = new WinstackGridCell[4];
+				for (int j = 0; j < pCells[i].Length; j++)
 				{
 					PhantomSprite pSprite_SymPaysWhite = PhantomSpriteFactory.CreateTextureSprite(
 						GetPhantomTextureFromJSON("WinStack_MiniSymPaysWhite"),
-						pCoords.GetMidPoint(num - j * 5),
+						pCoords.GetMidPoint(iColumnCoord - j * 5),
 						1f);
 					// Both sprites of a cell use the same texture and position, so they draw
 					// identically until something changes them.
 					PhantomSprite pSprite_SymPaysGreenStencil = PhantomSpriteFactory.CreateTextureSprite(
 						GetPhantomTextureFromJSON("WinStack_MiniSymPaysWhite"),
-						pCoords.GetMidPoint(num - j * 5),
+						pCoords.GetMidPoint(iColumnCoord - j * 5),
 						1f);
-					array[i][j] = new WinstackGridCell(pSprite_SymPaysWhite, pSprite_SymPaysGreenStencil);
+					pCells[i][j] = new WinstackGridCell(pSprite_SymPaysWhite, pSprite_SymPaysGreenStencil);
 				}
-				num--;
+				iColumnCoord--;
 			}
-			return array;
+			return pCells;
 		}
 
 		public PhantomRect GetWinstackMiniSymbolOriginRect()
