@@ -474,7 +474,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
             const string TYPE_LINE_PAYS = "LINE";
             const string TYPE_SCATTER_PAYS = "SCATTER";
             const string TYPE_BONUS_PAYS = "BONUS";
-            string[] text =
+            string[] lineTypes =
             {
                 TYPE_LINE_PAYS,
                 TYPE_SCATTER_PAYS,
@@ -482,10 +482,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
             };
             // LINE is placed at coordinate 49 with width 1, while SCATTER and BONUS share
             // coordinate 48 and take that rect's width.
-            images[0] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, coordLoader.GetMidPoint(49), 0, text[0],1);
-            for (int i = 1; i < text.Length; i++)
+            images[0] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, coordLoader.GetMidPoint(49), 0, lineTypes[0],1);
+            for (int i = 1; i < lineTypes.Length; i++)
             {
-                images[i] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, coordLoader.GetMidPoint(48), 0, text[i], coordLoader.GetRect(48).w);
+                images[i] = PhantomSpriteFactory.CreateFontSprite(this.pFont_SmallWinstackFont, coordLoader.GetMidPoint(48), 0, lineTypes[i], coordLoader.GetRect(48).w);
             }
             return images;
         }
