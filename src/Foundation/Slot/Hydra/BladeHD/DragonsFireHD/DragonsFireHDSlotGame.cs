@@ -1899,8 +1899,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
             {
                 // Each reel set reports its number of positions, taken from reel 0's visible rows.
                 // Only set 1 is tied to the free-spin logic id.
-                int num = pListReelSets[i].GetNumberOfReels() * pListReelSets[i].GetNumberOfVisibleRowsForReel(0);
-                collectableInfo.SetReelSetInfo(i, num, i == 1 ? DragonsFireHDSlotCelebrations.FS_LOGIC_ID : -1);
+                int positionCount = pListReelSets[i].GetNumberOfReels() * pListReelSets[i].GetNumberOfVisibleRowsForReel(0);
+                collectableInfo.SetReelSetInfo(i, positionCount, i == 1 ? DragonsFireHDSlotCelebrations.FS_LOGIC_ID : -1);
             }
         }
 
