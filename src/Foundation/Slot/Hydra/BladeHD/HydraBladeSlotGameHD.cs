@@ -397,7 +397,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 
 		protected virtual int GetNumberOfBonusSymbolsOnReel(int iSetID, int iReelID)
 		{
-			int num = 0;
+			int iBonusSymbolCount = 0;
 			// Rows are indexed from 1 through the visible row count inclusive, so row 0 is never
 			// counted.
 			for (int i = 1; i < pListReelSets[iSetID].GetNumberOfVisibleRowsForReel(iReelID) + 1; i++)
@@ -405,20 +405,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 				HydraSymbol hydraSymbolImage = pListReelSets[iSetID].GetHydraSymbolImage(iReelID, i);
 				if (hydraSymbolImage.IsBonusSymbol())
 				{
-					num++;
+					iBonusSymbolCount++;
 				}
 			}
-			return num;
+			return iBonusSymbolCount;
 		}
 
 		protected virtual int GetTotalNumberOfBonusSymbolsOnReels(int iSetID)
 		{
-			int num = 0;
+			int iBonusSymbolCount = 0;
 			for (int i = 0; i < pListReelSets[iSetID].GetNumberOfReels(); i++)
 			{
-				num += GetNumberOfBonusSymbolsOnReel(iSetID, i);
+				iBonusSymbolCount += GetNumberOfBonusSymbolsOnReel(iSetID, i);
 			}
-			return num;
+			return iBonusSymbolCount;
 		}
 
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -619,21 +619,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		{
 			PhantomArrayList<HydraSymbol> pHydraSymbols = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol hydraSymbol = null;
-			int num = iSetIDToQuery;
-			int num2 = 0;
+			int iSetID = iSetIDToQuery;
+			int iReelID = 0;
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			winningLineInfo.winningLineType = pBonusInfo.line.winningLineType;
-			for (num2 = 0; num2 < pListReelSets[num].GetNumberOfReels(); num2++)
+			for (iReelID = 0; iReelID < pListReelSets[iSetID].GetNumberOfReels(); iReelID++)
 			{
-				for (int i = 1; i < pListReelSets[num].GetNumberOfVisibleRowsForReel(num2) + 1; i++)
+				for (int i = 1; i < pListReelSets[iSetID].GetNumberOfVisibleRowsForReel(iReelID) + 1; i++)
 				{
-					hydraSymbol = pListReelSets[num].GetHydraSymbolImage(num2, i);
+					hydraSymbol = pListReelSets[iSetID].GetHydraSymbolImage(iReelID, i);
 					// Symbols are collected only when the whole set meets the trigger threshold.
 					// Otherwise the line comes back empty, with a winningSymbolCount of 0.
 					if (hydraSymbol.IsBonusSymbol() && ShouldTriggerFSBonus())
 					{
-						winningLineInfo.AddSymbolOfInterest(num2, i);
-						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(new SlotSymbolPosition(num2, i));
+						winningLineInfo.AddSymbolOfInterest(iReelID, i);
+						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(new SlotSymbolPosition(iReelID, i));
 						// After the loop, the line's winning symbol is the last bonus symbol
 						// found, scanning reel by reel and top row to bottom.
 						winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
@@ -648,7 +648,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			// bonuses the line is stored only on pBonusInfo and never drawn on the reels.
 			if (pBonusInfo.bNeedsToShowPaylineInfo)
 			{
-				pListReelSets[num].AddWinningLine(winningLineInfo);
+				pListReelSets[iSetID].AddWinningLine(winningLineInfo);
 			}
 			pBonusInfo.line = winningLineInfo;
 		}
@@ -869,10 +869,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected virtual float GetAnimDurationFromAnimTileMap(AnimatingTileMap pAnim)
 		{
 			float frameRate = pAnim.GetFrameRate();
-			float num = pAnim.GetEndFrame() + 1;
+			float frameCount = pAnim.GetEndFrame() + 1;
 			// This returns the duration in milliseconds. Frames run from 0 to the end frame, so at
 			// 30 fps with an end frame of 29, it is 30 frames, or 1000 ms.
-			return 1000f / frameRate * num;
+			return 1000f / frameRate * frameCount;
 		}
 
 		protected virtual bool GameDoesClickToContinue()
