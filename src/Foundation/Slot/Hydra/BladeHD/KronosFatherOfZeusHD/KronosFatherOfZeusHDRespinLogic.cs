@@ -46,14 +46,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
             // A reel with a zero cap is pulled from the pool up front, because
             // GetNextAvailableSubReel only closes a reel when its count reaches the cap, and zero
             // is never reached after an increment.
-            int num = 0;
-            while (num < 4)
+            int reelId = 0;
+            while (reelId < 4)
             {
-                if (this.pArray_MaxPrizesOnReel[num] == 0)
+                if (this.pArray_MaxPrizesOnReel[reelId] == 0)
                 {
-                    this.SetReelNotAvailable(num);
+                    this.SetReelNotAvailable(reelId);
                 }
-                num++;
+                reelId++;
             }
         }
 
