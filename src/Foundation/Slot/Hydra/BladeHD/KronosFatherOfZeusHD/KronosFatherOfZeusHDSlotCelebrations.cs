@@ -21,81 +21,81 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
         {
             // Divides by GetTotalBetAmount rather than the betAmount parameter; a total bet of
             // zero would throw here.
-            long num = totalWinAmount / this.GetTotalBetAmount();
+            long lWinMultiple = totalWinAmount / this.GetTotalBetAmount();
             float result = 0f;
-            if (num > 300L)
+            if (lWinMultiple > 300L)
             {
                 this.iBangupIndex = 20;
             }
-            else if (num > 200L)
+            else if (lWinMultiple > 200L)
             {
                 this.iBangupIndex = 19;
             }
-            else if (num > 150L)
+            else if (lWinMultiple > 150L)
             {
                 this.iBangupIndex = 18;
             }
-            else if (num > 100L)
+            else if (lWinMultiple > 100L)
             {
                 this.iBangupIndex = 17;
             }
-            else if (num > 75L)
+            else if (lWinMultiple > 75L)
             {
                 this.iBangupIndex = 16;
             }
-            else if (num > 50L)
+            else if (lWinMultiple > 50L)
             {
                 this.iBangupIndex = 15;
             }
-            else if (num > 40L)
+            else if (lWinMultiple > 40L)
             {
                 this.iBangupIndex = 14;
             }
-            else if (num > 30L)
+            else if (lWinMultiple > 30L)
             {
                 this.iBangupIndex = 13;
             }
-            else if (num > 20L)
+            else if (lWinMultiple > 20L)
             {
                 this.iBangupIndex = 12;
             }
-            else if (num > 15L)
+            else if (lWinMultiple > 15L)
             {
                 this.iBangupIndex = 11;
             }
-            else if (num > 12L)
+            else if (lWinMultiple > 12L)
             {
                 this.iBangupIndex = 10;
             }
-            else if (num > 10L)
+            else if (lWinMultiple > 10L)
             {
                 this.iBangupIndex = 9;
             }
-            else if (num > 9L)
+            else if (lWinMultiple > 9L)
             {
                 this.iBangupIndex = 8;
             }
-            else if (num > 8L)
+            else if (lWinMultiple > 8L)
             {
                 this.iBangupIndex = 7;
             }
-            else if (num > 7L)
+            else if (lWinMultiple > 7L)
             {
                 this.iBangupIndex = 6;
             }
-            else if (num > 6L)
+            else if (lWinMultiple > 6L)
             {
                 this.iBangupIndex = 5;
             }
-            else if (num > 5L)
+            else if (lWinMultiple > 5L)
             {
                 this.iBangupIndex = 4;
             }
-            else if (num > 4L)
+            else if (lWinMultiple > 4L)
             {
                 this.iBangupIndex = 3;
             }
-            else if (num > 3L)
+            else if (lWinMultiple > 3L)
             {
                 this.iBangupIndex = 2;
             }
@@ -273,34 +273,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
             if (this.iCurrentCelebrationLevel >= 2)
             {
                 this.BigWinEventCallback(0, this.iCurrentCelebrationLevel);
-                float num = PhantomUtil.PhantomGetTimeMS();
+                float fTime = PhantomUtil.PhantomGetTimeMS();
                 if (this.iCurrentCelebrationLevel >= 3)
                 {
-                    num += 1000f;
+                    fTime += 1000f;
                 }
-                num += 2980f;
+                fTime += 2980f;
                 // The word and its sound share one index, so sBigWin_Words and pSample_Words must
                 // match in order and length.
-                int num2 = UnityEngine.Random.Range(0, this.sBigWin_Words.Length);
-                this.pSprite_ScaleControl.QueueScale(num, 0.4f, 1f, 6000f);
-                this.pSprite_FireBowl.QueueFade(num, 0f, 1f, 250f);
-                this.pSprite_FireFlames.QueueFade(num, 0f, 1f, iBigWinTextBounceDuration);
-                this.pSprite_FireFlames.QueueStartAnimation(num);
-                this.pSprite_Word.QueuePlaySound(num, this.pSample_Words[num2]);
-                this.pSprite_Word.SetText(this.sBigWin_Words[num2].ToUpper());
-                this.pSprite_Word.QueueFade(num, 0f, 1f, 0f);
+                int iWordIndex = UnityEngine.Random.Range(0, this.sBigWin_Words.Length);
+                this.pSprite_ScaleControl.QueueScale(fTime, 0.4f, 1f, 6000f);
+                this.pSprite_FireBowl.QueueFade(fTime, 0f, 1f, 250f);
+                this.pSprite_FireFlames.QueueFade(fTime, 0f, 1f, iBigWinTextBounceDuration);
+                this.pSprite_FireFlames.QueueStartAnimation(fTime);
+                this.pSprite_Word.QueuePlaySound(fTime, this.pSample_Words[iWordIndex]);
+                this.pSprite_Word.SetText(this.sBigWin_Words[iWordIndex].ToUpper());
+                this.pSprite_Word.QueueFade(fTime, 0f, 1f, 0f);
                 // The word scales from 5 down to 1.3 over 1 s, then to 1 over 3 s.
-                this.pSprite_Word.QueueScale(num, 5f, 1.3f, 1000f);
-                this.pSprite_Word.QueueScale(num + 1000f, 1.3f, 1f, 3000f);
-                num += 4500f;
-                this.pSprite_Word.QueueFade(num, 1f, 0f, 0f);
+                this.pSprite_Word.QueueScale(fTime, 5f, 1.3f, 1000f);
+                this.pSprite_Word.QueueScale(fTime + 1000f, 1.3f, 1f, 3000f);
+                fTime += 4500f;
+                this.pSprite_Word.QueueFade(fTime, 1f, 0f, 0f);
             }
         }
 
         protected override void StopMainAreaCelebrations()
         {
             base.StopMainAreaCelebrations();
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             // Timers are stopped and the fade-out is delayed only for level 2 and above; below
             // that, sprites clear right away.
             if (this.iCurrentCelebrationLevel >= 2)
@@ -308,23 +308,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
                 this.BigWinEventCallback(1, this.iCurrentCelebrationLevel);
                 HydraTime.StopTimer(this.iBigWinTextTimer, false);
                 HydraTime.StopTimer(this.iDelayPayoutSoundTimer, false);
-                num += this.fBigWinClearAssetsDelay;
+                fTime += this.fBigWinClearAssetsDelay;
             }
             this.pSprite_ScaleControl.ClearActionsQueue();
             this.pSprite_ScaleControl.SetScale(1f);
             this.pSprite_Word.ClearActionsQueue();
-            this.pSprite_Word.QueueFadeFromCurrent(num, 0f, 0f);
+            this.pSprite_Word.QueueFadeFromCurrent(fTime, 0f, 0f);
             this.pSprite_FireBowl.ClearActionsQueue();
-            this.pSprite_FireBowl.QueueFadeFromCurrent(num, 0f, 0f);
+            this.pSprite_FireBowl.QueueFadeFromCurrent(fTime, 0f, 0f);
             this.pSprite_FireFlames.ClearActionsQueue();
-            this.pSprite_FireFlames.QueueFadeFromCurrent(num, 0f, 0f);
-            this.pSprite_FireFlames.QueueStopAnimation(num);
+            this.pSprite_FireFlames.QueueFadeFromCurrent(fTime, 0f, 0f);
+            this.pSprite_FireFlames.QueueStopAnimation(fTime);
             this.pSprite_SoundController.ClearActionsQueue();
-            this.pSprite_SoundController.QueueStopSound(num, this.pSample_LightningTally);
+            this.pSprite_SoundController.QueueStopSound(fTime, this.pSample_LightningTally);
             // The firework loop starts only at level 4, so it needs stopping only there.
             if (this.iCurrentCelebrationLevel >= 4)
             {
-                this.pSprite_SoundController.QueueStopSound(num, this.pSample_FireworkLoop);
+                this.pSprite_SoundController.QueueStopSound(fTime, this.pSample_FireworkLoop);
             }
         }
 
@@ -382,32 +382,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
             // Builds the level timeline in milliseconds from now. For example, with a 10838 hold
             // at level 3: meter flash at hold + 1000, meter shown 800 later, and coins at hold +
             // 1000 + 800 + hold - 1000.
-            float num = PhantomUtil.PhantomGetTimeMS();
-            float num2 = 400f;
-            float num3 = this.fBigWinPauseBeforeElevatingTime;
-            float num4 = this.GetCelebrationLevelHoldTime(num3);
+            float fTime = PhantomUtil.PhantomGetTimeMS();
+            float fFadeDuration = 400f;
+            float fPauseBeforeElevatingTime = this.fBigWinPauseBeforeElevatingTime;
+            float fLevelHoldTime = this.GetCelebrationLevelHoldTime(fPauseBeforeElevatingTime);
             if (this.iCurrentCelebrationLevel >= 1)
             {
-                num += ((this.iCurrentCelebrationLevel >= 2) ? num4 : 0f);
+                fTime += ((this.iCurrentCelebrationLevel >= 2) ? fLevelHoldTime : 0f);
                 if (this.iCurrentCelebrationLevel >= 2)
                 {
                     if (this.pSprite_WinMeterFlash != null && this.pSprite_BigWinMeterBackground != null && this.pSprite_BigWinCountupText != null)
                     {
                         if (this.bUseWinMeter)
                         {
-                            num += 1000f;
+                            fTime += 1000f;
                             // The flash moves between the two rects' centres over 800 ms, twice
-                            // num2, while the meter itself fades in after that.
-                            this.pSprite_WinMeterFlash.QueueMove(num, this.pRects_WinMeterFlashPositions[0].Center(), this.pRects_WinMeterFlashPositions[1].Center(), num2 * 2f);
+                            // fFadeDuration, while the meter itself fades in after that.
+                            this.pSprite_WinMeterFlash.QueueMove(fTime, this.pRects_WinMeterFlashPositions[0].Center(), this.pRects_WinMeterFlashPositions[1].Center(), fFadeDuration * 2f);
                             if (this.pSprite_WinMeterGlow != null && this.bUseWinMeter)
                             {
-                                this.CycleBigWinGlowInternal(num);
+                                this.CycleBigWinGlowInternal(fTime);
                             }
-                            this.pSprite_WinMeterFlash.QueueScale(num, this.pSprite_WinMeterFlash.GetScale(), this.fWinMeterFlashScales[1], num2 * 2f);
-                            num += num2 * 2f;
-                            this.pSprite_WinMeterFlash.QueueFade(num, 1f, 0f, num2);
-                            this.pSprite_BigWinCountupText.QueueFade(num, 0f, 1f, num2);
-                            this.pSprite_BigWinMeterBackground.QueueFade(num, 0f, 1f, num2);
+                            this.pSprite_WinMeterFlash.QueueScale(fTime, this.pSprite_WinMeterFlash.GetScale(), this.fWinMeterFlashScales[1], fFadeDuration * 2f);
+                            fTime += fFadeDuration * 2f;
+                            this.pSprite_WinMeterFlash.QueueFade(fTime, 1f, 0f, fFadeDuration);
+                            this.pSprite_BigWinCountupText.QueueFade(fTime, 0f, 1f, fFadeDuration);
+                            this.pSprite_BigWinMeterBackground.QueueFade(fTime, 0f, 1f, fFadeDuration);
                             this.iBigWinTextBounceDirection = 0;
                             // A repeating timer that flips the countup text scale each 500 ms
                             // until StopMainAreaCelebrations stops it.
@@ -417,41 +417,41 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
                         {
                             // Even without the meter, time is advanced by the same amount, so
                             // later levels start at the same moments.
-                            num += 1000f;
-                            num += num2 * 2f;
+                            fTime += 1000f;
+                            fTime += fFadeDuration * 2f;
                         }
                     }
                     else
                     {
-                        num += 1000f;
-                        num += num2 * 2f;
+                        fTime += 1000f;
+                        fTime += fFadeDuration * 2f;
                     }
-                    num += ((this.iCurrentCelebrationLevel >= 3) ? (num4 - 1000f) : 0f);
+                    fTime += ((this.iCurrentCelebrationLevel >= 3) ? (fLevelHoldTime - 1000f) : 0f);
                     if (this.iCurrentCelebrationLevel >= 3)
                     {
                         if (this.pMainAreaAward_Sprite[3] != null)
                         {
-                            this.pMainAreaAward_Sprite[3].QueueStartAnimation(num);
+                            this.pMainAreaAward_Sprite[3].QueueStartAnimation(fTime);
                         }
                         if (this.pSample_BigWinCoins != null && this.pSprite_WinMeterFlash != null)
                         {
-                            this.pSprite_WinMeterFlash.QueuePlaySound(num, this.pSample_BigWinCoins);
+                            this.pSprite_WinMeterFlash.QueuePlaySound(fTime, this.pSample_BigWinCoins);
                         }
-                        num += ((this.iCurrentCelebrationLevel >= 4) ? num4 : 0f);
+                        fTime += ((this.iCurrentCelebrationLevel >= 4) ? fLevelHoldTime : 0f);
                         if (this.iCurrentCelebrationLevel >= 4)
                         {
                             if (this.pMainAreaAward_Sprite[3] != null)
                             {
-                                this.pMainAreaAward_Sprite[3].QueueStopAnimation(num);
+                                this.pMainAreaAward_Sprite[3].QueueStopAnimation(fTime);
                             }
                             if (this.pMainAreaAward_Sprite[4] != null)
                             {
-                                this.pMainAreaAward_Sprite[4].QueueStartAnimation(num);
-                                this.pSprite_SoundController.QueuePlaySound(num, this.pSample_FireworkLoop, true);
+                                this.pMainAreaAward_Sprite[4].QueueStartAnimation(fTime);
+                                this.pSprite_SoundController.QueuePlaySound(fTime, this.pSample_FireworkLoop, true);
                             }
                             // The screen fade and light beams belong only to the top level.
-                            this.pSprite_ScreenFader.QueueFade(num, 0f, this.fScreenFadeTarget, num2);
-                            this.CycleLightBeams(num);
+                            this.pSprite_ScreenFader.QueueFade(fTime, 0f, this.fScreenFadeTarget, fFadeDuration);
+                            this.CycleLightBeams(fTime);
                         }
                     }
                 }
@@ -481,10 +481,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
             // array needs at least as many entries as the light beam array.
             for (int i = 0; i < this.pSprite_LightBeams.Length; i++)
             {
-                float num = 350f;
-                this.pSprite_WinMeterGlow[i].QueueFade(fTime, 0f, 1f, num);
+                float fGlowFadeDuration = 350f;
+                this.pSprite_WinMeterGlow[i].QueueFade(fTime, 0f, 1f, fGlowFadeDuration);
                 this.pSprite_WinMeterGlow[i].QueueStartAnimation(fTime);
-                fTime += num;
+                fTime += fGlowFadeDuration;
             }
             // The lightning sound starts after all glows fade in, at 350 ms per glow.
             this.pSprite_SoundController.QueuePlaySound(fTime, this.pSample_LightningTally);
