@@ -384,8 +384,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
             // 1000 + 800 + hold - 1000.
             float fTime = PhantomUtil.PhantomGetTimeMS();
             float fFadeDuration = 400f;
-            float fPauseBeforeElevatingTime = this.fBigWinPauseBeforeElevatingTime;
-            float fLevelHoldTime = this.GetCelebrationLevelHoldTime(fPauseBeforeElevatingTime);
+            float fLevelHoldTime = this.GetCelebrationLevelHoldTime(this.fBigWinPauseBeforeElevatingTime);
             if (this.iCurrentCelebrationLevel >= 1)
             {
                 fTime += ((this.iCurrentCelebrationLevel >= 2) ? fLevelHoldTime : 0f);
