@@ -118,7 +118,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 			this.mathLoader_DH = base.GetMathLoader();
 			// The base and free symbol name lists are identical. Both must hold 17 entries,
 			// matching the array sizes and the loop below.
-			string[] array = new string[]
+			string[] baseSymbolNames = new string[]
 			{
 				"Sym_A_BG1",
 				"Sym_A_BG2",
@@ -138,7 +138,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 				"Sym_Scatter",
 				"Sym_Bonus"
 			};
-			string[] array2 = new string[]
+			string[] freeSymbolNames = new string[]
 			{
 				"Sym_A_BG1",
 				"Sym_A_BG2",
@@ -164,13 +164,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 			{
 				string[] args = new string[]
 				{
-					array[i]
+					baseSymbolNames[i]
 				};
 				PhantomTileMap animatingTileMap = base.GetPhantomTileMap(args);
 				this.animTileMaps_BaseSymbols[i] = new AnimatingTileMap(animatingTileMap, null, 0, 0);
 				args = new string[]
 				{
-					array2[i]
+					freeSymbolNames[i]
 				};
 				animatingTileMap = base.GetPhantomTileMap(args);
 				this.animTileMaps_FreeSymbols[i] = new AnimatingTileMap(animatingTileMap, null, 0, 0);
@@ -305,25 +305,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 
 		public PhantomSprite[] GetWinstackLineType()
 		{
-			PhantomSprite[] array = new PhantomSprite[3];
-			string[] array2 = new string[]
+			PhantomSprite[] lineTypeSprites = new PhantomSprite[3];
+			string[] textureNames = new string[]
 			{
 				"Line",
 				"Winstack_ScatterPays",
 				"Bonus!"
 			};
-			int[] array3 = new int[]
+			int[] coordIndexes = new int[]
 			{
 				48,
 				35,
 				50
 			};
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < textureNames.Length; i++)
 			{
-				PhantomTexture textureFromJSON = this.GetPhantomTextureFromJSON(array2[i]);
-				array[i] = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(array3[i]));
+				PhantomTexture textureFromJSON = this.GetPhantomTextureFromJSON(textureNames[i]);
+				lineTypeSprites[i] = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(coordIndexes[i]));
 			}
-			return array;
+			return lineTypeSprites;
 		}
 
 		/// <summary>
@@ -331,7 +331,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 		/// </summary>
 		public PhantomSprite[] GetWinstackMiniSymbols()
 		{
-			int[] array = new int[]
+			int[] coordIndexes = new int[]
 			{
 				3,
 				4,
@@ -339,13 +339,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 				6,
 				7
 			};
-			PhantomSprite[] array2 = new PhantomSprite[5];
-			for (int i = 0; i < array2.Length; i++)
+			PhantomSprite[] miniSymbols = new PhantomSprite[5];
+			for (int i = 0; i < miniSymbols.Length; i++)
 			{
-				array2[i] = new PhantomSprite();
-				array2[i].SetMidPosition(this.Coords.GetMidPoint(array[i]));
+				miniSymbols[i] = new PhantomSprite();
+				miniSymbols[i].SetMidPosition(this.Coords.GetMidPoint(coordIndexes[i]));
 			}
-			return array2;
+			return miniSymbols;
 		}
 
 		/// <summary>
@@ -354,23 +354,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MuGuiying
 		public WinstackGridCell[][] GetWinstackCells()
 		{
 			PhantomTexture textureFromJSON = this.GetPhantomTextureFromJSON("Winstack_MiniReel_1");
-			WinstackGridCell[][] array = new WinstackGridCell[5][];
-			int num = 0;
-			for (int i = 0; i < array.Length; i++)
+			WinstackGridCell[][] cells = new WinstackGridCell[5][];
+			int columnOffset = 0;
+			for (int i = 0; i < cells.Length; i++)
 			{
-				array[i] = new WinstackGridCell[4];
+				cells[i] = new WinstackGridCell[4];
 				int j = 0;
-				while (j < array[i].Length)
+				while (j < cells[i].Length)
 				{
-					PhantomSprite backgroundSprite = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(15 + j + num));
-					PhantomSprite unionSprite = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(15 + j + num));
-					array[i][j] = new WinstackGridCell(backgroundSprite, unionSprite);
+					PhantomSprite backgroundSprite = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(15 + j + columnOffset));
+					PhantomSprite unionSprite = PhantomSpriteFactory.CreateTextureSprite(textureFromJSON, this.Coords.GetMidPoint(15 + j + columnOffset));
+					cells[i][j] = new WinstackGridCell(backgroundSprite, unionSprite);
 					j++;
 				}
-				// After the inner loop j equals the row length, 4, so num moves on by one row.
-				num += j;
+				// After the inner loop j equals the row length, 4, so columnOffset moves on by one row.
+				columnOffset += j;
 			}
-			return array;
+			return cells;
 		}
 
 		public PhantomRect GetWinstackMiniSymbolOriginRect()
