@@ -269,21 +269,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
         public WinstackGridCell[][] GetWinstackCells() {
             PhantomTexture texture = base.GetPhantomTextureFromJSON("WIN_MiniReelSym");
             WinstackGridCell[][] cellArray = new WinstackGridCell[5][];
-            int num = 0x20;
+            int columnStart = 0x20;
             for (int i = 0; i < cellArray.Length; i++) {
                 cellArray[i] = new WinstackGridCell[4];
                 int index = 0;
                 while (index < cellArray[i].Length) {
                     // Symbol and background sprites share one texture and one position; they only
                     // differ once the caller changes them.
-                    PhantomSprite symbolIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
-                    PhantomSprite backgroundIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(num + index), 1f);
+                    PhantomSprite symbolIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(columnStart + index), 1f);
+                    PhantomSprite backgroundIcon = PhantomSpriteFactory.CreateTextureSprite(texture, this.coordLoader.GetMidPoint(columnStart + index), 1f);
                     cellArray[i][index] = new WinstackGridCell(symbolIcon, backgroundIcon);
                     index++;
                 }
                 // Index equals 4 here, so each column starts right after the last slot of the
                 // column before it.
-                num += index;
+                columnStart += index;
             }
             return cellArray;
         }
