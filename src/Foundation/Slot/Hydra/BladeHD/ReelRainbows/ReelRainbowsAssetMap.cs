@@ -419,28 +419,28 @@ InitSymbols();
 
 	    public PhantomSprite[] GetWinstackLineType()
 	    {
-	        var array = new PhantomSprite[3];
+	        var lineTypeSprites = new PhantomSprite[3];
 
-		    array[0] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_Line, this.coordLoader_ReelRainbows.GetMidPoint(54), 0.0f);
+		    lineTypeSprites[0] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_Line, this.coordLoader_ReelRainbows.GetMidPoint(54), 0.0f);
 
-		    array[2] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_Bonus, this.coordLoader_ReelRainbows.GetMidPoint(51), 0.0f);
+		    lineTypeSprites[2] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_Bonus, this.coordLoader_ReelRainbows.GetMidPoint(51), 0.0f);
 
-		    array[1] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_ScatterPay, this.coordLoader_ReelRainbows.GetMidPoint(53), 0.0f);
+		    lineTypeSprites[1] = PhantomSpriteFactory.CreateTextureSprite(this.texture_WS_ScatterPay, this.coordLoader_ReelRainbows.GetMidPoint(53), 0.0f);
 
 
-            return array;
+            return lineTypeSprites;
 	    }
 
 	    public PhantomSprite[] GetWinstackMiniSymbols()
 	    {
-	        var array = new PhantomSprite[6];
+	        var miniSymbols = new PhantomSprite[6];
 
-	        for (var i = 0; i < array.Length; i ++)
-                array[i] = new PhantomSprite();
+	        for (var i = 0; i < miniSymbols.Length; i ++)
+                miniSymbols[i] = new PhantomSprite();
 
-            array[0].SetMidPosition(this.coordLoader_ReelRainbows.GetMidPoint(26));
+            miniSymbols[0].SetMidPosition(this.coordLoader_ReelRainbows.GetMidPoint(26));
 
-	        return array;
+	        return miniSymbols;
 	    }
 
 	    public WinstackGridCell[][] GetWinstackCells()
