@@ -337,7 +337,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				pWinstack.SetWinningSymbolsFontSprite(assetMap_OMGKittens.coordLoader_OMGK.GetRect(28), assetMap_OMGKittens.pFont_SymbolFont);
 				// One winstack font letter per symbol id, 0..23. The array length must match the
 				// loop below.
-				string[] array = new string[24]
+				string[] sSymbolLetters = new string[24]
 				{
 					"A", "A", "A", "A", "G", "G", "G", "G", "M", "M",
 					"M", "M", "T", "U", "V", "W", "W", "S", "S", "S",
@@ -346,7 +346,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				for (int k = 0; k <= 23; k++)
 				{
 					pWinstack.SetWinstackAnimatingTilemapForSymbol(k, assetMap_OMGKittens.animatingSymbols[k], k);
-					pWinstack.SetWinstackStringForSymbol(k, array[k], k);
+					pWinstack.SetWinstackStringForSymbol(k, sSymbolLetters[k], k);
 				}
 			}
 			PhantomPoint symbolsDropShadowOffset = new PhantomPoint(0.0048828125f, 0.008680556f);
@@ -360,11 +360,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				if (reelSetID == 1)
 				{
 					oMGKittensHydraSymbolScalingPaylineRenderer.InitPopupFlash(assetMap_OMGKittens.pTexture_WinStackPopupFlash);
-					PhantomPoint[] array2 = new PhantomPoint[3];
-					array2[0] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(33).Center();
-					array2[1] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(34).Center();
-					array2[2] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(32).Center();
-					oMGKittensHydraSymbolScalingPaylineRenderer.InitMeterPosition(array2);
+					PhantomPoint[] pMeterPositions = new PhantomPoint[3];
+					pMeterPositions[0] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(33).Center();
+					pMeterPositions[1] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(34).Center();
+					pMeterPositions[2] = assetMap_OMGKittens.coordLoader_OMGK.GetRect(32).Center();
+					oMGKittensHydraSymbolScalingPaylineRenderer.InitMeterPosition(pMeterPositions);
 				}
 				oMGKittensHydraReelSet.AttachPaylineRenderer(oMGKittensHydraSymbolScalingPaylineRenderer);
 			}
@@ -643,18 +643,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		{
 			// In cheat mode, any non-zero state on buttons 0-4 forces all five cat reels to the
 			// chosen stops. Button 5's state is not used here.
-			bool flag = false;
+			bool bCheatStopsSet = false;
 			if (PhantomGame.CONFIG_IsCheatingEnabled)
 			{
 				for (int i = 0; i < 5; i++)
 				{
 					if (iCheatButtonState[i] != 0)
 					{
-						flag = true;
+						bCheatStopsSet = true;
 					}
 				}
 			}
-			if (PhantomGame.CONFIG_IsCheatingEnabled && flag)
+			if (PhantomGame.CONFIG_IsCheatingEnabled && bCheatStopsSet)
 			{
 				for (int j = 0; j < 5; j++)
 				{
@@ -733,30 +733,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		private void DoCatScatterPayout()
 		{
 			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
-			int num = 0;
-			bool flag = true;
-			bool flag2 = false;
-			int num2 = -1;
-			int num3 = 0;
+			int iRunLength = 0;
+			bool bAllSameCat = true;
+			bool bBonusOnFifthReel = false;
+			int iFirstSymbol = -1;
+			int iReel = 0;
 			// Counts the unbroken run of reels, starting at reel 0, whose row-1 symbol is a cat
 			// (0, 4 or 8) or the bonus piece 17. It stops at the first reel that is neither, or at
 			// -1. Only row 1 is read, because each cat and the bonus symbol are tall pieces
 			// covering the whole reel.
-			while (num3 < 5 && (GetWasReelACat(GetAppropriateReelSet(), num3) || pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(num3, 1) == 17) && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(num3, 1) != -1)
+			while (iReel < 5 && (GetWasReelACat(GetAppropriateReelSet(), iReel) || pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(iReel, 1) == 17) && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(iReel, 1) != -1)
 			{
-				int symbolImageIndex = pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(num3, 1);
-				num++;
-				if (num2 == -1 && num3 == 0)
+				int symbolImageIndex = pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(iReel, 1);
+				iRunLength++;
+				if (iFirstSymbol == -1 && iReel == 0)
 				{
-					num2 = symbolImageIndex;
+					iFirstSymbol = symbolImageIndex;
 				}
-				if (num3 == 4 && num == 5)
+				if (iReel == 4 && iRunLength == 5)
 				{
 					// Dividing by 4 turns the cat ids 0, 4 and 8 into 0, 1 and 2, the same
 					// numbering GetCatForMultiplier returns. The bonus piece gives 17 / 4 = 4, so
 					// it never matches a cat.
-					int num4 = symbolImageIndex / 4;
-					if (num4 == OMGKMath.GetCatForMultiplier(IsDoingFreeSpins))
+					int iCat = symbolImageIndex / 4;
+					if (iCat == OMGKMath.GetCatForMultiplier(IsDoingFreeSpins))
 					{
 						bAddCatMultiplier = true;
 					}
@@ -765,45 +765,45 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 						bAddCatMultiplier = false;
 					}
 					// A bonus piece on the fifth reel is not counted as a cat, so the count drops
-					// back to 4 and the loop ends. flag2 remembers this so all five reels are
-					// still highlighted below.
-					flag2 = ((symbolImageIndex == 17) ? true : false);
-					if (flag2)
+					// back to 4 and the loop ends. bBonusOnFifthReel remembers this so all five
+					// reels are still highlighted below.
+					bBonusOnFifthReel = ((symbolImageIndex == 17) ? true : false);
+					if (bBonusOnFifthReel)
 					{
-						num--;
+						iRunLength--;
 						break;
 					}
 				}
-				if (symbolImageIndex != num2)
+				if (symbolImageIndex != iFirstSymbol)
 				{
-					flag = false;
+					bAllSameCat = false;
 				}
-				num3++;
+				iReel++;
 			}
 			// A run of three or more identical cats pays that cat's own table, read at index
 			// count-1. A mixed run, or a run of two or fewer, pays the mixed table. For example,
 			// cats 4,4,4 then a miss gives GetHydraSymbolPay(4, 2) * betPerLine; cats 0,4,8 gives
 			// GetMixedPay(3) * betPerLine.
-			long num5 = (!flag || num <= 2) ? (OMGKMath.GetMixedPay(num) * m_iBetPerLine) : (OMGKMath.GetHydraSymbolPay(pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(0, 1), num - 1) * m_iBetPerLine);
+			long lScatterPay = (!bAllSameCat || iRunLength <= 2) ? (OMGKMath.GetMixedPay(iRunLength) * m_iBetPerLine) : (OMGKMath.GetHydraSymbolPay(pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(0, 1), iRunLength - 1) * m_iBetPerLine);
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			if (num5 > 0)
+			if (lScatterPay > 0)
 			{
 				winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 				winningLineInfo.paylineIndex = -1;
 				// The base scatter pay is scaled by the current cat or free-spin multiplier and by
 				// the power multiplier. Example: base 200 with a 5x fifth cat during 3x free spins
 				// gives 200 * 15 * power.
-				winningLineInfo.creditsWon = num5 * GetMultiplierForPayout() * m_iPowerMultiplier;
+				winningLineInfo.creditsWon = lScatterPay * GetMultiplierForPayout() * m_iPowerMultiplier;
 				winningLineInfo.ClearWinningSymbols();
 				winningLineInfo.AddWinningSymbol(pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(0, 1));
-				int num6 = num;
-				if (flag2)
+				int iReelsToHighlight = iRunLength;
+				if (bBonusOnFifthReel)
 				{
-					num6 = 5;
+					iReelsToHighlight = 5;
 				}
 				// When the fifth reel held the bonus piece, the count is 4 but all five reels are
 				// highlighted.
-				for (int i = 0; i < num6; i++)
+				for (int i = 0; i < iReelsToHighlight; i++)
 				{
 					for (int j = 1; j < 5; j++)
 					{
@@ -818,11 +818,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(winningLineInfo);
 				if (bAddCatMultiplier)
 				{
-					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, flag, iFifthCatMultiplier);
+					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, bAllSameCat, iFifthCatMultiplier);
 				}
 				else
 				{
-					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, flag, 1);
+					(pListReelSets.At(GetAppropriateReelSet()) as OMGKittensHydraReelSet).SetIsPicturePay(true, bAllSameCat, 1);
 				}
 				SlotEventDispatcher.Broadcast(new SlotEventLinePay(-1, winningLineInfo.winningSymbolCount, IsDoingFreeSpins));
 			}
@@ -831,9 +831,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		protected long GetCatScatterForOffset()
 		{
 			long result = 0L;
-			int num = 0;
-			bool flag = true;
-			bool flag2 = false;
+			int iRunLength = 0;
+			bool bAllSameCat = true;
+			bool bPaysCatTable = false;
 			for (int i = 0; i < 5; i++)
 			{
 				if (!GetWasReelACat(GetAppropriateReelSet(), i) && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(i, 1) != 17)
@@ -845,23 +845,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				// adds nothing.
 				if (i == 0)
 				{
-					num++;
+					iRunLength++;
 				}
-				else if (i == 1 && num == 1)
+				else if (i == 1 && iRunLength == 1)
 				{
-					num++;
+					iRunLength++;
 				}
-				else if (i == 2 && num == 2)
+				else if (i == 2 && iRunLength == 2)
 				{
-					num++;
+					iRunLength++;
 				}
-				else if (i == 3 && num == 3)
+				else if (i == 3 && iRunLength == 3)
 				{
-					num++;
+					iRunLength++;
 				}
-				else if (i == 4 && num == 4 && GetWasReelACat(GetAppropriateReelSet(), i))
+				else if (i == 4 && iRunLength == 4 && GetWasReelACat(GetAppropriateReelSet(), i))
 				{
-					num++;
+					iRunLength++;
 					if (pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(i, 1) == 0 && OMGKMath.GetCatForMultiplier(IsDoingFreeSpins) == 0)
 					{
 						bAddCatMultiplier = true;
@@ -875,19 +875,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 						bAddCatMultiplier = true;
 					}
 				}
-				if (i > 0 && flag)
+				if (i > 0 && bAllSameCat)
 				{
 					// A bonus piece on the last reel keeps the "all same" state from reels 0-3.
 					// Any other reel compares itself with the previous reel, using the cat reel
 					// set.
-					if (i == 4 && flag && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(4, 1) == 17)
+					if (i == 4 && bAllSameCat && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(4, 1) == 17)
 					{
-						flag2 = true;
+						bPaysCatTable = true;
 					}
 					else
 					{
-						flag = AreCatsSame(i, i - 1);
-						flag2 = flag;
+						bAllSameCat = AreCatsSame(i, i - 1);
+						bPaysCatTable = bAllSameCat;
 					}
 				}
 			}
@@ -895,7 +895,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			// cat's table at count-1, otherwise the mixed table pays. Unlike the payout path, this
 			// computes the amount without adding a winning line. The result feeds the free-spin
 			// win offset.
-			result = ((!flag2 || num <= 2) ? (OMGKMath.GetMixedPay(num) * m_iBetPerLine) : (OMGKMath.GetHydraSymbolPay(pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(0, 1), num - 1) * m_iBetPerLine));
+			result = ((!bPaysCatTable || iRunLength <= 2) ? (OMGKMath.GetMixedPay(iRunLength) * m_iBetPerLine) : (OMGKMath.GetHydraSymbolPay(pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(0, 1), iRunLength - 1) * m_iBetPerLine));
 			return result;
 		}
 
@@ -969,23 +969,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		protected void SetMultiplierSymbolSprite()
 		{
 			HydraReelSet hydraReelSet = pListReelSets.At(GetAppropriateReelSet());
-			HydraReelSet hydraReelSet2 = pListReelSets.At(GetAppropriateCatReelSet());
+			HydraReelSet hydraCatReelSet = pListReelSets.At(GetAppropriateCatReelSet());
 			PhantomRect rect = assetMap_OMGKittens.coordLoader_OMGK.GetRect(54);
-			int num = OMGKMath.GetCatForMultiplier(IsDoingFreeSpins);
-			int num2 = OMGKMath.GetMultiplierForCat(IsDoingFreeSpins);
-			iFifthCatMultiplier = num2;
-			// Maps cat index 0/1/2 to its tall top piece 21/22/23. Any other value leaves num
-			// unmatched, so no symbol gets the animation.
-			switch (num)
+			int iMultiplierSymbol = OMGKMath.GetCatForMultiplier(IsDoingFreeSpins);
+			int iCatMultiplier = OMGKMath.GetMultiplierForCat(IsDoingFreeSpins);
+			iFifthCatMultiplier = iCatMultiplier;
+			// Maps cat index 0/1/2 to its tall top piece 21/22/23. Any other value leaves
+			// iMultiplierSymbol unmatched, so no symbol gets the animation.
+			switch (iMultiplierSymbol)
 			{
 			case 0:
-				num = 21;
+				iMultiplierSymbol = 21;
 				break;
 			case 1:
-				num = 22;
+				iMultiplierSymbol = 22;
 				break;
 			case 2:
-				num = 23;
+				iMultiplierSymbol = 23;
 				break;
 			}
 			for (int i = 21; i <= 23; i++)
@@ -1009,11 +1009,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 					hydraSymbol.AddTallSymbolPiece(9);
 					hydraSymbol.AddTallSymbolPiece(10);
 				}
-				if (i == num)
+				if (i == iMultiplierSymbol)
 				{
 					// Only multipliers 2, 3, 5, 10 and 100 have animations. Any other value leaves
 					// the symbol plain.
-					switch (num2)
+					switch (iCatMultiplier)
 					{
 					case 2:
 						hydraSymbol.SetAECompAsSymbolAnimationWithOffset(assetMap_OMGKittens.pAEComp_2x, new PhantomPoint(0f, (0f - rect.h) * 1.5f));
@@ -1031,12 +1031,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 						hydraSymbol.SetAECompAsSymbolAnimationWithOffset(assetMap_OMGKittens.pAEComp_100x, new PhantomPoint(0f, (0f - rect.h) * 1.5f));
 						break;
 					}
-					pWinstack.SetWinstackStringForSymbol(i, GetMultiplierSymbolString(i, num2));
+					pWinstack.SetWinstackStringForSymbol(i, GetMultiplierSymbolString(i, iCatMultiplier));
 				}
 				// One symbol instance is shared by reel 4 of both the main and the cat reel sets,
 				// so both show the same multiplier art.
 				hydraReelSet.GetReel(4).pListSymbols[i] = hydraSymbol;
-				hydraReelSet2.GetReel(4).pListSymbols[i] = hydraSymbol;
+				hydraCatReelSet.GetReel(4).pListSymbols[i] = hydraSymbol;
 			}
 		}
 
@@ -1203,26 +1203,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (IsDoingFreeSpins && bThereIsWhiskers)
 			{
 				PhantomArrayList<HydraSymbol> phantomArrayList2 = new PhantomArrayList<HydraSymbol>();
-				int num = 0;
-				long num2 = 0L;
+				int iWhiskerCount = 0;
+				long lFifthCatWhiskerPay = 0L;
 				for (int k = 0; k < 5; k++)
 				{
 					if (pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(k, 1) == 8)
 					{
-						num++;
+						iWhiskerCount++;
 					}
 				}
-				if (num > 0)
+				if (iWhiskerCount > 0)
 				{
 					// When the multiplier cat is symbol 8 and it sits on reel 4, that one whisker
 					// is paid with the fifth-cat multiplier and the rest pay at 1x. Example: 3
 					// whiskers, payout P, bet b, multiplier 5 gives 2*P*b + 5*P*b = 7*P*b.
 					if (OMGKMath.GetCatForMultiplier(IsDoingFreeSpins) == 2 && pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(4, 1) == 8)
 					{
-						num2 = OMGKMath.GetWhiskersScatterPayout(iTriggeredNumberOfWhiskers) * m_iBetPerLine * iFifthCatMultiplier;
-						num--;
+						lFifthCatWhiskerPay = OMGKMath.GetWhiskersScatterPayout(iTriggeredNumberOfWhiskers) * m_iBetPerLine * iFifthCatMultiplier;
+						iWhiskerCount--;
 					}
-					i64WhiskersBonusCredits = num * OMGKMath.GetWhiskersScatterPayout(iTriggeredNumberOfWhiskers) * m_iBetPerLine + num2;
+					i64WhiskersBonusCredits = iWhiskerCount * OMGKMath.GetWhiskersScatterPayout(iTriggeredNumberOfWhiskers) * m_iBetPerLine + lFifthCatWhiskerPay;
 					BonusInformation line = new BonusInformation
 					{
 						bHideHUDItems = false,
@@ -1296,20 +1296,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 
 		private void SetupFreeSpinExtraBonuses()
 		{
-			int num = 0;
-			int[] array = new int[5] { 1, 2, 3, 5, 10 };
-			int num2 = 0;
-			int[] array2 = new int[5] { 5, 10, 15, 25, 50 };
-			num = pListReelSets.At(GetAppropriateReelSet()).GetTotalNumberOfSymbolsOnReels(0);
-			num2 = pListReelSets.At(GetAppropriateReelSet()).GetTotalNumberOfSymbolsOnReels(4);
+			int iMultiplierIndex = 0;
+			int[] iMultipliers = new int[5] { 1, 2, 3, 5, 10 };
+			int iFreeSpinIndex = 0;
+			int[] iFreeSpinCounts = new int[5] { 5, 10, 15, 25, 50 };
+			iMultiplierIndex = pListReelSets.At(GetAppropriateReelSet()).GetTotalNumberOfSymbolsOnReels(0);
+			iFreeSpinIndex = pListReelSets.At(GetAppropriateReelSet()).GetTotalNumberOfSymbolsOnReels(4);
 			// The whisker count is saved here because both the free-spin whisker scatter pay and
 			// the intro text depend on it.
 			iTriggeredNumberOfWhiskers = pListReelSets.At(GetAppropriateReelSet()).GetTotalNumberOfSymbolsOnReels(8);
 			// Both lookups are indexed by how many of that cat appear across the reels, so each
 			// count must stay within 0..4. Example: two symbol-4 cats give 15 free spins, and one
 			// symbol-0 cat gives a 2x multiplier.
-			iNumberOfFreeSpins = array2[num2];
-			iFreeSpinMultiplier = array[num];
+			iNumberOfFreeSpins = iFreeSpinCounts[iFreeSpinIndex];
+			iFreeSpinMultiplier = iMultipliers[iMultiplierIndex];
 			if (iTriggeredNumberOfWhiskers > 0)
 			{
 				bThereIsWhiskers = true;
@@ -1335,12 +1335,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			// Bonus ids used here: 1 intro, 2 a short pause inside free spins, 4 whisker pay, 5
 			// free-spin exit, 6 cleanup after free spins.
 			base.InitBonus();
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (GetCurrentBonusID() == 1)
 			{
 				if (!bInstaSpinsEnabled)
 				{
-					SetupTransInA(num);
+					SetupTransInA(fTime);
 					eSubGameState = 1;
 				}
 				else
@@ -1355,16 +1355,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 					CheckPayoutStatus();
 					return;
 				}
-				pSprite_DummyTimer.QueueDummyAction(num, 1500f);
+				pSprite_DummyTimer.QueueDummyAction(fTime, 1500f);
 			}
 			else if (GetCurrentBonusID() == 4)
 			{
 				m_i64BonusWinAmount = i64WhiskersBonusCredits;
 				// A 5 ms duration keeps insta-spin runs moving while still finishing through the
 				// timer.
-				float num2 = bInstaSpinsEnabled ? 5f : 1000f;
-				BeginGlobalReelframeScaleFromCurrentScale(num, GetGlobalScaleMin(), num2);
-				pSprite_DummyTimer.QueueDummyAction(num, num2);
+				float fScaleDuration = bInstaSpinsEnabled ? 5f : 1000f;
+				BeginGlobalReelframeScaleFromCurrentScale(fTime, GetGlobalScaleMin(), fScaleDuration);
+				pSprite_DummyTimer.QueueDummyAction(fTime, fScaleDuration);
 			}
 			else if (GetCurrentBonusID() == 5)
 			{
@@ -1384,25 +1384,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				}
 				// Flash to white, swap the overlays and texts while the screen is covered, then
 				// fade back and shrink the reel frame to 0.8 over 250 ms.
-				pSprite_WhiteSquareFade.QueueFade(num, 0f, 1f, 250f);
-				num += 250f;
+				pSprite_WhiteSquareFade.QueueFade(fTime, 0f, 1f, 250f);
+				fTime += 250f;
 				for (int i = 0; i < 4; i++)
 				{
-					pSprite_FeatureTopOverlays[i].QueueFade(num, 0f, 0f);
+					pSprite_FeatureTopOverlays[i].QueueFade(fTime, 0f, 0f);
 				}
 				for (int j = 0; j < 3; j++)
 				{
-					pSprite_FeatureFont[j].QueueFade(num, 0f, 0f);
+					pSprite_FeatureFont[j].QueueFade(fTime, 0f, 0f);
 					pSprite_FeatureFont[j].SetText(string.Empty);
 				}
-				pSprite_Logo.QueueFade(num, 0f, 1f, 50f);
-				num += 250f;
-				pSprite_WhiteSquareFade.QueueFade(num, 1f, 0f, 250f);
+				pSprite_Logo.QueueFade(fTime, 0f, 1f, 50f);
+				fTime += 250f;
+				pSprite_WhiteSquareFade.QueueFade(fTime, 1f, 0f, 250f);
 				// Clears pending reel-frame actions so the shrink to 0.8 is not queued behind an
 				// earlier scale.
 				pSprite_ReelFrame.ClearActionsQueue();
-				pSprite_ReelFrame.QueueScale(num, pSprite_ReelFrame.GetScale(), 0.8f, 250f);
-				pSprite_DummyTimer.QueueDummyAction(num, 0f);
+				pSprite_ReelFrame.QueueScale(fTime, pSprite_ReelFrame.GetScale(), 0.8f, 250f);
+				pSprite_DummyTimer.QueueDummyAction(fTime, 0f);
 				eSubGameState = 2;
 			}
 			else if (GetCurrentBonusID() == 6)
@@ -1414,7 +1414,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 					CheckPayoutStatus();
 					return;
 				}
-				pSprite_DummyTimer.QueueDummyAction(num, 5000f);
+				pSprite_DummyTimer.QueueDummyAction(fTime, 5000f);
 			}
 		}
 
@@ -1426,7 +1426,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		/// </summary>
 		private void SetupTransInA(float fTime)
 		{
-			float num = fTime;
+			float fStartTime = fTime;
 			float period = 500f;
 			pSprite_Logo.SetFadeLevel(0f);
 			pSprite_BonusFont.SetFadeLevel(1f);
@@ -1459,10 +1459,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			fTime += 250f;
 			// The values start at 1x, 5 spins and zero credits. Each cat on reels 0-3 then bumps
 			// one of them by one step, so each index reaches at most 4.
-			int[] array = new int[5] { 1, 2, 3, 5, 10 };
-			int num2 = 0;
-			int num3 = 0;
-			long[] array2 = new long[5]
+			int[] iMultipliers = new int[5] { 1, 2, 3, 5, 10 };
+			int iMultiplierIndex = 0;
+			int iWhiskerCreditIndex = 0;
+			long[] lWhiskerCredits = new long[5]
 			{
 				0L,
 				50 * m_iBetPerLine,
@@ -1470,71 +1470,71 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				200 * m_iBetPerLine,
 				400 * m_iBetPerLine
 			};
-			int num4 = 0;
-			int[] array3 = new int[5] { 5, 10, 15, 25, 50 };
-			string text = array[num2] + "x";
-			pSprite_FeatureFont[0].SetText(text);
+			int iFreeSpinIndex = 0;
+			int[] iFreeSpinCounts = new int[5] { 5, 10, 15, 25, 50 };
+			string sMultiplierText = iMultipliers[iMultiplierIndex] + "x";
+			pSprite_FeatureFont[0].SetText(sMultiplierText);
 			if (bThereIsWhiskers)
 			{
-				pSprite_FeatureFont[2].SetText(HydraUtil.GetFormattedNumberStringFromPennies(array2[0], true, m_iBetPerLine >= 100));
+				pSprite_FeatureFont[2].SetText(HydraUtil.GetFormattedNumberStringFromPennies(lWhiskerCredits[0], true, m_iBetPerLine >= 100));
 			}
-			pSprite_FeatureFont[1].SetText(array3[num4].ToString());
+			pSprite_FeatureFont[1].SetText(iFreeSpinCounts[iFreeSpinIndex].ToString());
 			fTime += 500f;
 			for (int k = 0; k < 4; k++)
 			{
 				int symbolImageIndex = pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(k, 1);
-				int num5;
+				int iFeature;
 				// Maps reel art to a feature: 0 is multiplier, 4 is spin count, and anything else
 				// takes the whisker credit slot.
 				switch (symbolImageIndex)
 				{
 				case 0:
-					num5 = 0;
+					iFeature = 0;
 					break;
 				case 4:
-					num5 = 1;
+					iFeature = 1;
 					break;
 				default:
-					num5 = 2;
+					iFeature = 2;
 					break;
 				}
-				pSprite_FeatureReelOverlays[k].SetPhantomTexture(assetMap_OMGKittens.pTextures_ReelPopups[num5]);
+				pSprite_FeatureReelOverlays[k].SetPhantomTexture(assetMap_OMGKittens.pTextures_ReelPopups[iFeature]);
 				pSprite_FeatureReelOverlays[k].QueueFade(fTime, 0f, 1f, 1f);
 				pSprite_FeatureReelOverlays[k].QueueMove(fTime, pPoint_FeatureReelPositionOffScreen[k], pPoint_FeatureReelPosition[k], period);
 				fTime += period;
-				pSprite_Fireball[k, num5].QueueFade(fTime, 0f, 1f, 1f);
-				pSprite_Fireball[k, num5].QueueStartAnimation(fTime);
-				pSprite_Fireball[k, num5].QueuePlaySound(fTime, assetMap_OMGKittens.pSample_FireballFire[k]);
+				pSprite_Fireball[k, iFeature].QueueFade(fTime, 0f, 1f, 1f);
+				pSprite_Fireball[k, iFeature].QueueStartAnimation(fTime);
+				pSprite_Fireball[k, iFeature].QueuePlaySound(fTime, assetMap_OMGKittens.pSample_FireballFire[k]);
 				fTime += 812.5f;
-				if (num5 == 0)
+				if (iFeature == 0)
 				{
-					num2++;
-					pSprite_FeatureFont[num5].QueueChangeText(fTime, array[num2] + "x");
+					iMultiplierIndex++;
+					pSprite_FeatureFont[iFeature].QueueChangeText(fTime, iMultipliers[iMultiplierIndex] + "x");
 				}
-				else if (num5 == 2)
+				else if (iFeature == 2)
 				{
-					num3++;
-					pSprite_FeatureFont[num5].QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(array2[num3], true, m_iBetPerLine >= 100));
+					iWhiskerCreditIndex++;
+					pSprite_FeatureFont[iFeature].QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(lWhiskerCredits[iWhiskerCreditIndex], true, m_iBetPerLine >= 100));
 				}
-				else if (num5 == 1)
+				else if (iFeature == 1)
 				{
-					num4++;
-					pSprite_FeatureFont[num5].QueueChangeText(fTime, array3[num4].ToString());
+					iFreeSpinIndex++;
+					pSprite_FeatureFont[iFeature].QueueChangeText(fTime, iFreeSpinCounts[iFreeSpinIndex].ToString());
 				}
 				pSprite_DummyTimer.QueuePlaySound(fTime, assetMap_OMGKittens.pSample_FireballHit[k]);
 				fTime += 312.5f;
-				pSprite_Fireball[k, num5].QueueFade(fTime, 1f, 0f, 0f);
+				pSprite_Fireball[k, iFeature].QueueFade(fTime, 1f, 0f, 0f);
 			}
 			pSprite_TouchToStart.QueueFade(fTime, 1f, 150f);
 			// The dummy timer spans the whole intro, so ActionsComplete in UpdateBonus turns true
 			// only after the timeline finishes.
-			pSprite_DummyTimer.QueueDummyAction(num, fTime - num);
+			pSprite_DummyTimer.QueueDummyAction(fStartTime, fTime - fStartTime);
 		}
 
 		public override void UpdateBonus()
 		{
 			base.UpdateBonus();
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (GetCurrentBonusID() == 1)
 			{
 				if (!bInstaSpinsEnabled)
@@ -1548,18 +1548,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 						// release on any part of the screen starts free spins.
 						if (UnityEngine.Input.GetMouseButtonUp(0))
 						{
-							pSprite_DummyTimer.QueueFadeOutSound(num, 250f, assetMap_OMGKittens.pSample_FreeSpinIntro);
+							pSprite_DummyTimer.QueueFadeOutSound(fTime, 250f, assetMap_OMGKittens.pSample_FreeSpinIntro);
 							pSlotCelebrationManager.StartFreeSpinMusic();
-							pSprite_WhiteSquareFade.QueueFade(num, 0f, 1f, 250f);
-							pSprite_TouchToStart.QueueFade(num, 0f, 250f);
-							num += 400f;
+							pSprite_WhiteSquareFade.QueueFade(fTime, 0f, 1f, 250f);
+							pSprite_TouchToStart.QueueFade(fTime, 0f, 250f);
+							fTime += 400f;
 							for (int i = 0; i < 4; i++)
 							{
-								pSprite_FeatureReelOverlays[i].QueueFade(num, 0f, 0f);
+								pSprite_FeatureReelOverlays[i].QueueFade(fTime, 0f, 0f);
 							}
-							pSprite_WhiteSquareFade.QueueFade(num, 1f, 0f, 250f);
+							pSprite_WhiteSquareFade.QueueFade(fTime, 1f, 0f, 250f);
 							eSubGameState = 3;
-							pSprite_DummyTimer.QueueDummyAction(num, 0f);
+							pSprite_DummyTimer.QueueDummyAction(fTime, 0f);
 						}
 					}
 					else if (pSprite_DummyTimer.ActionsComplete() && eSubGameState == 3)
@@ -1587,7 +1587,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				if (eSubGameState == 2 && pSprite_DummyTimer.ActionsComplete())
 				{
 					pSlotCelebrationManager.StopFreeSpinMusic(250f);
-					pSprite_DummyTimer.QueueFadeInSound(num, 250f, assetMap_OMGKittens.pSample_FreeSpinOutro, false, 100);
+					pSprite_DummyTimer.QueueFadeInSound(fTime, 250f, assetMap_OMGKittens.pSample_FreeSpinOutro, false, 100);
 					eSubGameState = 0;
 					CheckPayoutStatus();
 				}
@@ -1737,7 +1737,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			DrawUtils.SetDrawRegion(pRect_CheatSubregion);
 			pCheatWindow.Update();
 			DrawUtils.SetDrawRegion(unscaledDrawRegionRect);
-			bool flag = false;
+			bool bFoundCheatReel = false;
 			PhantomPoint currentMouseCoord = PhantomUtil.GetCurrentMouseCoord();
 			if (PhantomUtil.IsMouseButtonUp())
 			{
@@ -1777,12 +1777,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 						{
 							cheatReel[0] = j;
 							cheatReel[1] = k;
-							flag = true;
+							bFoundCheatReel = true;
 							break;
 						}
 					}
 				}
-				if (flag)
+				if (bFoundCheatReel)
 				{
 					bIsCheatingReels = true;
 					fCheatLastYPos = currentMouseCoord.y;
@@ -1790,13 +1790,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			}
 			if (bIsCheatingReels && PhantomUtil.IsMouseButtonBeingHeld())
 			{
-				float num = currentMouseCoord.y - fCheatLastYPos;
-				if (num >= 0.025f || num <= -0.025f)
+				float fDragDistance = currentMouseCoord.y - fCheatLastYPos;
+				if (fDragDistance >= 0.025f || fDragDistance <= -0.025f)
 				{
 					// One step per 0.025 of vertical drag, truncated toward zero. Example: a drag
 					// of 0.06 moves 2 steps. The sign is flipped before shifting.
-					int num2 = (int)(num / 0.025f);
-					pListReelSets.At(cheatReel[0]).CheatShiftReel(cheatReel[1], 0 - num2, fCheatLastYPos);
+					int iShiftSteps = (int)(fDragDistance / 0.025f);
+					pListReelSets.At(cheatReel[0]).CheatShiftReel(cheatReel[1], 0 - iShiftSteps, fCheatLastYPos);
 					for (int l = 0; l < pListReelSets.Size(); l++)
 					{
 						if (pListReelSets.At(l) != null && pListReelSets.At(l).GetIsActive())
@@ -1839,10 +1839,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (iPaylineIndex > -1)
 			{
 				int[][] paylineShapes = pPaylineConfigData.GetPaylineShapes();
-				int[] array = paylineShapes[iPaylineIndex];
-				for (int i = 0; i < array.Length; i++)
+				int[] iPaylineShape = paylineShapes[iPaylineIndex];
+				for (int i = 0; i < iPaylineShape.Length; i++)
 				{
-					phantomArrayList.Add(new SlotSymbolPosition(i, array[i]));
+					phantomArrayList.Add(new SlotSymbolPosition(i, iPaylineShape[i]));
 				}
 			}
 			return phantomArrayList;
@@ -1851,7 +1851,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		public override void HandleReelLandedEvent(int iSetID, int iReelID)
 		{
 			base.HandleReelLandedEvent(iSetID, iReelID);
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			OMGKittensHydraReelSet oMGKittensHydraReelSet = pListReelSets.At(iSetID) as OMGKittensHydraReelSet;
 			if (assetMap_OMGKittens.pSample_Anticipation.IsPlaying())
 			{
@@ -1892,8 +1892,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			{
 				// Range(0, 8) with ints excludes the 8, so it picks one of eight meow samples,
 				// index 0..7.
-				int num2 = UnityEngine.Random.Range(0, 8);
-				pSprite_DummyTimer.QueuePlaySound(num, assetMap_OMGKittens.pSample_WhiskersMeow[num2], false);
+				int iMeowIndex = UnityEngine.Random.Range(0, 8);
+				pSprite_DummyTimer.QueuePlaySound(fTime, assetMap_OMGKittens.pSample_WhiskersMeow[iMeowIndex], false);
 			}
 		}
 
@@ -2010,9 +2010,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		{
 			base.SetupCollectablesInfo(collectableInfo);
 			// Cells per reel set are reels times visible rows, read from set 0.
-			int num = pListReelSets[0].GetNumberOfReels() * pListReelSets[0].GetNumberOfVisibleRowsForReel(0);
-			collectableInfo.SetReelSetInfo(2, num, -1);
-			collectableInfo.SetReelSetInfo(3, num, 92);
+			int iPositionCount = pListReelSets[0].GetNumberOfReels() * pListReelSets[0].GetNumberOfVisibleRowsForReel(0);
+			collectableInfo.SetReelSetInfo(2, iPositionCount, -1);
+			collectableInfo.SetReelSetInfo(3, iPositionCount, 92);
 			for (int i = 0; i < pListReelSets[0].GetNumberOfReels(); i++)
 			{
 				pSlotCollectablesManager.filterTableController.ReelFilterAdd(0, i, 63);
