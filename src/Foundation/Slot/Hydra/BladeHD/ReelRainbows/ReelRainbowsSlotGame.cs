@@ -463,19 +463,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		/// </summary>
 		public override void CalibrateFreeSpins()
 		{
-			long num = 0L;
+			long guaranteeMultiple = 0L;
 			switch (this._iNumBonusSymbolsLanded)
 			{
 				case 5:
-					num = 10L;
+					guaranteeMultiple = 10L;
 					break;
 				case 6:
-					num = 100L;
+					guaranteeMultiple = 100L;
 					break;
 			}
 
 			this.SetFreeSpinWinOffset();
-			this.SetBonusGuaranteeOffset(this.GetTotalBetAmount(false) * num);
+			this.SetBonusGuaranteeOffset(this.GetTotalBetAmount(false) * guaranteeMultiple);
 			this.spriteReelPlate = this._assetMap.sprite_FG_Bkg;
 			(this.pSlotCelebrationManager as HydraBladeSlotCelebrationsHD).ShouldCountUpFreeSpinsInstantly = true;
 			this.CalibrateReelSet(this.GetReelSet(0), false);
@@ -485,9 +485,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			// Free-spin reels start from random stops, so the free-spin set does not open on the
 			// strip positions left over from the previous bonus.
 			int[] randomReelStopsForFreeSpinSetup = (this.mathModel as ReelRainbowsMathModel).GetRandomReelStopsForFreeSpinSetup();
-			for (int num2 = 0; num2 < 6; num2++)
+			for (int reelID = 0; reelID < 6; reelID++)
 			{
-				this.GetReelSet(1).GetReel(num2).SetReelPosition(randomReelStopsForFreeSpinSetup[num2]);
+				this.GetReelSet(1).GetReel(reelID).SetReelPosition(randomReelStopsForFreeSpinSetup[reelID]);
 			}
 		}
 
@@ -510,9 +510,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			{
 				// Rows 1–4 are the visible window. Symbols that match are collected reel by reel,
 				// top to bottom.
-				for (int num = 1; num <= 4; num++)
+				for (int rowID = 1; rowID <= 4; rowID++)
 				{
-					HydraSymbol hydraSymbolImage = this.GetReelSet(iReelSet).GetHydraSymbolImage(reelID, num);
+					HydraSymbol hydraSymbolImage = this.GetReelSet(iReelSet).GetHydraSymbolImage(reelID, rowID);
 					if (hydraSymbolImage.GetIndex() == iSymbolIndex)
 					{
 						phantomArrayList.Add(hydraSymbolImage);
@@ -668,9 +668,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		{
 			// Flags must be cleared before the base call and the repopulation below. Otherwise a
 			// double-wide reel from the previous free spin would still force a paired stop.
-			for (int num = 0; num < this._bSimultaneousReel.Length; num++)
+			for (int i = 0; i < this._bSimultaneousReel.Length; i++)
 			{
-				this._bSimultaneousReel[num] = false;
+				this._bSimultaneousReel[i] = false;
 			}
 
 			base.SetupPostSpinVariables();
@@ -679,17 +679,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void PopulateLandedSymbolArray(int reelSetID)
 		{
-			int num = 0;
-			bool flag = false;
+			int wildCount = 0;
+			bool leftHalfOnFirstReel = false;
 			for (int reelID = 0; reelID < 6; reelID++)
 			{
-				for (int num2 = 1; num2 <= 4; num2++)
+				for (int rowID = 1; rowID <= 4; rowID++)
 				{
-					HydraSymbol hydraSymbolImage = this.pListReelSets.At(reelSetID).GetHydraSymbolImage(reelID, num2);
+					HydraSymbol hydraSymbolImage = this.pListReelSets.At(reelSetID).GetHydraSymbolImage(reelID, rowID);
 					int index = hydraSymbolImage.GetIndex();
 					if (this._iWildSymbolIndexes.Contains(index))
 					{
-						num++;
+						wildCount++;
 					}
 
 					// Double-wide symbols only affect stopping in free spins. A left half marks
@@ -699,7 +699,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 						this._bSimultaneousReel[reelID] = true;
 						if (reelID == 0)
 						{
-							flag = true;
+							leftHalfOnFirstReel = true;
 						}
 					}
 				}
@@ -716,7 +716,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 				}
 			}
 
-			if (flag)
+			if (leftHalfOnFirstReel)
 			{
 				// A left half on reel 0 makes reels 0 and 1 stop together from the start. Reel 2
 				// is queued as the next reel to stop after the pair.
@@ -725,7 +725,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 			// 24 = 6 reels × 4 rows. The whole window must be wild for the full-screen wild
 			// payout.
-			if (num == 24)
+			if (wildCount == 24)
 			{
 				this._bIsFullScreenWilds = true;
 			}
@@ -765,17 +765,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			// Builds two lines over all 24 cells. Pass 0 is a zero-credit aggregation line that
 			// highlights the whole screen. Pass 1 is the combination line that carries the
 			// full-screen wild pay.
-			for (int num = 0; num < 2; num++)
+			for (int pass = 0; pass < 2; pass++)
 			{
 				WinningLineInfo winningLineInfo = new WinningLineInfo();
 				PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
 				for (int reelID = 0; reelID < 6; reelID++)
 				{
-					for (int num2 = 1; num2 <= 4; num2++)
+					for (int rowID = 1; rowID <= 4; rowID++)
 					{
-						HydraSymbol hydraSymbolImage = this.pListReelSets.At(reelSetID).GetHydraSymbolImage(reelID, num2);
+						HydraSymbol hydraSymbolImage = this.pListReelSets.At(reelSetID).GetHydraSymbolImage(reelID, rowID);
 						phantomArrayList.Add(hydraSymbolImage);
-						winningLineInfo.AddSymbolOfInterest(reelID, num2);
+						winningLineInfo.AddSymbolOfInterest(reelID, rowID);
 						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(hydraSymbolImage.SymbolPosition);
 					}
 				}
@@ -787,12 +787,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 				winningLineInfo.GetWinningHydraSymbol().SetIsScatterSymbol(true);
 				winningLineInfo.payboxColor = new PhantomColor(0f, 0f, 0f, 1f);
 				winningLineInfo.paylineIndex = 0;
-				winningLineInfo.winningLineType = (num == 0) ? WinningLineTypes.AGGREGATION : WinningLineTypes.COMBINATION;
+				winningLineInfo.winningLineType = (pass == 0) ? WinningLineTypes.AGGREGATION : WinningLineTypes.COMBINATION;
 				winningLineInfo.paylineCombinations = 1;
 				// Example: a full-screen pay of 50 on a total bet of 200 gives 10000 credits. Only
 				// the second line is credited, so the win is not counted twice.
-				winningLineInfo.creditsWon = ((num == 1) ? ((this.mathModel as ReelRainbowsMathModel).GetFullScreenWildPay() * this.GetTotalBetAmount(true)) : 0L);
-				winningLineInfo.text = ((num == 1) ? ("Scatter Pay: " + HydraUtil.GetFormattedNumberStringFromPennies(winningLineInfo.creditsWon, true, this.m_iBetPerLine >= 100, false, 1, this.ShowAsCash)) : string.Empty);
+				winningLineInfo.creditsWon = ((pass == 1) ? ((this.mathModel as ReelRainbowsMathModel).GetFullScreenWildPay() * this.GetTotalBetAmount(true)) : 0L);
+				winningLineInfo.text = ((pass == 1) ? ("Scatter Pay: " + HydraUtil.GetFormattedNumberStringFromPennies(winningLineInfo.creditsWon, true, this.m_iBetPerLine >= 100, false, 1, this.ShowAsCash)) : string.Empty);
 				currentWinningLines.PushBack(winningLineInfo);
 			}
 		}
@@ -802,10 +802,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			base.HandleReelLandedEvent(reelSetID, reelID);
 			// Landing effects start after the reel bounce (350 ms) finishes, so the overlay does
 			// not play on a reel that is still moving.
-			float num = HydraTime.Time + this._fBounceDuration;
-			for (int num2 = 1; num2 < 5; num2++)
+			float landingTime = HydraTime.Time + this._fBounceDuration;
+			for (int rowID = 1; rowID < 5; rowID++)
 			{
-				HydraSymbol hydraSymbolImage = this.GetReelSet(reelSetID).GetHydraSymbolImage(reelID, num2);
+				HydraSymbol hydraSymbolImage = this.GetReelSet(reelSetID).GetHydraSymbolImage(reelID, rowID);
 				if (hydraSymbolImage.GetIndex() == 11 || hydraSymbolImage.GetIndex() == 37)
 				{
 					if (!this.m_bDoingSkillStop)
@@ -819,8 +819,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 						{
 							// The symbol comes back at 95% of the landing animation, so it is
 							// visible again just before the overlay fades out.
-							this.FadeLandedBonusSymbol(hydraSymbolImage, this._fBonusLandingDuration * 0.95f, num);
-							this.DoBonusSymbolLanding(reelID, this.GetReelSet(reelSetID).GetReel(reelID).GetSymbolMidPosition(num2), num);
+							this.FadeLandedBonusSymbol(hydraSymbolImage, this._fBonusLandingDuration * 0.95f, landingTime);
+							this.DoBonusSymbolLanding(reelID, this.GetReelSet(reelSetID).GetReel(reelID).GetSymbolMidPosition(rowID), landingTime);
 						}
 					}
 
@@ -847,19 +847,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 				}
 				else
 				{
-					int num3 = reelID + 1;
+					int nextReelToStop = reelID + 1;
 					// Exactly one recorded reel left means the pair has finished landing, so stop
 					// the recorded reel instead of reel + 1. With two or more still recorded,
 					// nothing is stopped, because the pair is still landing.
 					if (this._iReelIndicesToStop.Count == 1)
 					{
-						num3 = this._iReelIndicesToStop[0];
+						nextReelToStop = this._iReelIndicesToStop[0];
 						this._iReelIndicesToStop.Clear();
 					}
 
 					if (this._iReelIndicesToStop.Count < 2)
 					{
-						this.pListReelSets.At(reelSetID).StopReel(num3, 150f);
+						this.pListReelSets.At(reelSetID).StopReel(nextReelToStop, 150f);
 					}
 				}
 			}
@@ -934,11 +934,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void ResetLandedBonusSymbols()
 		{
-			for (int num = 0; num < this._assetMap.sprites_BonusLanding.Length; num++)
+			for (int i = 0; i < this._assetMap.sprites_BonusLanding.Length; i++)
 			{
-				this._assetMap.sprites_BonusLanding[num].ClearActionsQueue();
-				this._assetMap.sprites_BonusLanding[num].StopAnimation();
-				this._assetMap.sprites_BonusLanding[num].SetFadeLevel(0f);
+				this._assetMap.sprites_BonusLanding[i].ClearActionsQueue();
+				this._assetMap.sprites_BonusLanding[i].StopAnimation();
+				this._assetMap.sprites_BonusLanding[i].SetFadeLevel(0f);
 			}
 		}
 
@@ -950,9 +950,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		{
 			if (pSprites != null)
 			{
-				for (int num = 0; num < pSprites.Length; num++)
+				for (int i = 0; i < pSprites.Length; i++)
 				{
-					pSprites[num].Update();
+					pSprites[i].Update();
 				}
 			}
 		}
@@ -961,9 +961,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 		{
 			if (pSprites != null)
 			{
-				for (int num = 0; num < pSprites.Length; num++)
+				for (int i = 0; i < pSprites.Length; i++)
 				{
-					pSprites[num].Draw();
+					pSprites[i].Draw();
 				}
 			}
 		}
@@ -1182,31 +1182,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void DoFSTransIn(float fTime)
 		{
-			float num = fTime;
-			float num2 = 150f;
+			float time = fTime;
+			float countUpStep = 150f;
 			this._bAllowClickThroughFSCountUp = true;
-			this._assetMap.sprite_BonusTriggered.QueueFade(num, 0f, 1f, 150f);
-			num += 1000f;
-			this._assetMap.sprite_BonusTriggered.QueueFade(num, 1f, 0f, 150f);
-			num += 150f;
-			this._assetMap.sprite_FSAwarded.QueueFade(num, 0f, 1f, 0f);
-			this._assetMap.sprite_FSCountUp.QueueFade(num, 0f, 1f, 0f);
+			this._assetMap.sprite_BonusTriggered.QueueFade(time, 0f, 1f, 150f);
+			time += 1000f;
+			this._assetMap.sprite_BonusTriggered.QueueFade(time, 1f, 0f, 150f);
+			time += 150f;
+			this._assetMap.sprite_FSAwarded.QueueFade(time, 0f, 1f, 0f);
+			this._assetMap.sprite_FSCountUp.QueueFade(time, 0f, 1f, 0f);
 			// One count-up step every 150 ms with a tick sound. The last step is taken back below,
 			// so the timer fires on the final number. Example: 8 spins start at +1150 ms and end
 			// at +1150 + 7 × 150 = 2200 ms.
-			for (int num3 = 1; num3 <= this._iFSAwarded; num3++)
+			for (int spinCount = 1; spinCount <= this._iFSAwarded; spinCount++)
 			{
-				this._assetMap.sprite_FSCountUp.QueueChangeText(num, num3.ToString());
-				this._sprite_Sounds.QueuePlaySound(num, this.assetMap_HydraBase.pSample_menuup);
-				num += num2;
+				this._assetMap.sprite_FSCountUp.QueueChangeText(time, spinCount.ToString());
+				this._sprite_Sounds.QueuePlaySound(time, this.assetMap_HydraBase.pSample_menuup);
+				time += countUpStep;
 			}
 
-			num -= num2;
+			time -= countUpStep;
 			if (!this.bInstaSpinsEnabled)
 			{
 				// The timer runs ExitTransIn. A click during the count-up stops this timer with
 				// the flag set to true in UpdateFSTransIn, which ends the count-up early.
-				HydraTime.StartTimer(num - fTime, false, this._timerID_TransInTimer, null);
+				HydraTime.StartTimer(time - fTime, false, this._timerID_TransInTimer, null);
 			}
 			else
 			{
@@ -1216,10 +1216,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void FlashPressToStart()
 		{
-			float num = HydraTime.Time;
-			this._assetMap.sprite_PressStart.QueueFade(num, 0f, 1f, 500f);
-			num += 500f;
-			this._assetMap.sprite_PressStart.QueueFade(num, 1f, 0f, 500f);
+			float time = HydraTime.Time;
+			this._assetMap.sprite_PressStart.QueueFade(time, 0f, 1f, 500f);
+			time += 500f;
+			this._assetMap.sprite_PressStart.QueueFade(time, 1f, 0f, 500f);
 		}
 
 		private void StartFlashTimer()
@@ -1245,8 +1245,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void ExitTransIn()
 		{
-			float num = HydraTime.Time;
-			float time = num;
+			float startTime = HydraTime.Time;
+			float time = startTime;
 			HydraTime.StopTimer(this._timerID_FlashTimer, false);
 			this._sprite_Sounds.ClearActionsQueue();
 			this._assetMap.sprite_BonusTriggered.ClearActionsQueue();
@@ -1261,9 +1261,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			this._assetMap.sprite_PressStart.QueueFade(time + 500f, 1f, 0f, 500f);
 			if (!this.bInstaSpinsEnabled)
 			{
-				// The interval is time − num, which is 0, so the press-to-start flashing starts
-				// immediately.
-				HydraTime.StartTimer(time - num, false, this._timerID_PressToStartTimer, null);
+				// The interval is time − startTime, which is 0, so the press-to-start flashing
+				// starts immediately.
+				HydraTime.StartTimer(time - startTime, false, this._timerID_PressToStartTimer, null);
 				// A 10 ms delay before clicks can enter free spins. Without it, the same mouse-up
 				// that skipped the count-up would also pass the second check in UpdateFSTransIn
 				// and enter free spins in the same frame.
@@ -1300,22 +1300,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		protected override void InitFSRetrigger()
 		{
-			float num = HydraTime.Time;
-			float num2 = num;
+			float startTime = HydraTime.Time;
+			float time = startTime;
 			this.pAssetMap_Blade.pSample_Bells.Play();
 			// 3 bonus symbols add 8 spins. Any larger count adds 20. The overlay shows the
 			// matching 8 or 20 graphic.
 			this.m_iNumberOfFreeSpins += ((this._iNumBonusSymbolsLanded == 3) ? 8 : 20);
 			this._assetMap.sprite_Retrigger.GetAEComp().ReplaceLayerWithPhantomSprite(10, (this._iNumBonusSymbolsLanded == 3) ? this._assetMap.sprite_8FS : this._assetMap.sprite_20FS, false);
-			this._assetMap.sprite_Retrigger.QueueFade(num2, 0f, 1f, 0f);
-			this._assetMap.sprite_Retrigger.QueueStartAnimation(num2);
-			num2 += 2500f;
-			this._assetMap.sprite_Retrigger.QueueStopAnimation(num2);
-			this._assetMap.sprite_Retrigger.QueueFade(num2, 1f, 0f, 0f);
-			num2 += 100f;
+			this._assetMap.sprite_Retrigger.QueueFade(time, 0f, 1f, 0f);
+			this._assetMap.sprite_Retrigger.QueueStartAnimation(time);
+			time += 2500f;
+			this._assetMap.sprite_Retrigger.QueueStopAnimation(time);
+			this._assetMap.sprite_Retrigger.QueueFade(time, 1f, 0f, 0f);
+			time += 100f;
 			if (!this.bInstaSpinsEnabled)
 			{
-				HydraTime.StartTimer(num2 - num, false, this._timerID_PayoutStatusTimer, null);
+				HydraTime.StartTimer(time - startTime, false, this._timerID_PayoutStatusTimer, null);
 			}
 			else
 			{
@@ -1533,7 +1533,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			// paylines.
 			if (this._bFirstPaylineCycle && this._bAddedWinningLines && this.HasShownAllWinningPaylines() && this.GetReelSet(0).CyclePaylines)
 			{
-				for (int num = 0; num < this._iAddedWinningLines; num++)
+				for (int i = 0; i < this._iAddedWinningLines; i++)
 				{
 					currentWinningLines.RemoveAt(0);
 				}
@@ -1546,93 +1546,93 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 
 		private void AddAggregatePaylines(PhantomArrayList<WinningLineInfo> pLines, int iReelSet)
 		{
-			int num = 0;
-			PhantomArrayList<HydraSymbol> phantomArrayList;
-			Dictionary<int, PhantomArrayList<HydraSymbol>> dictionary = new Dictionary<int, PhantomArrayList<HydraSymbol>>();
-			Dictionary<int, long> dictionary2 = new Dictionary<int, long>();
-			Dictionary<int, int> dictionary3 = new Dictionary<int, int>();
-			PhantomArrayList<HydraSymbol> phantomArrayList2 = new PhantomArrayList<HydraSymbol>();
-			PhantomArrayList<WinningLineInfo> phantomArrayList3 = new PhantomArrayList<WinningLineInfo>();
+			int sourceLineCount = 0;
+			PhantomArrayList<HydraSymbol> payingSymbols;
+			Dictionary<int, PhantomArrayList<HydraSymbol>> symbolsByGroup = new Dictionary<int, PhantomArrayList<HydraSymbol>>();
+			Dictionary<int, long> creditsByGroup = new Dictionary<int, long>();
+			Dictionary<int, int> lineCountByGroup = new Dictionary<int, int>();
+			PhantomArrayList<HydraSymbol> allSymbols = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<WinningLineInfo> summaryLines = new PhantomArrayList<WinningLineInfo>();
 			PhantomArrayList<WinningLineInfo> currentWinningLines = this.GetReelSet(iReelSet).GetCurrentWinningLines();
 			this._iAddedWinningLines = 0;
 			if (pLines != null)
 			{
-				for (int num2 = 0; num2 < pLines.Count; num2++)
+				for (int lineIndex = 0; lineIndex < pLines.Count; lineIndex++)
 				{
-					phantomArrayList = pLines[num2].GetPayingSymbolsInPayline();
-					int num3 = pLines[num2].GetWinningSymbol();
+					payingSymbols = pLines[lineIndex].GetPayingSymbolsInPayline();
+					int baseSymbol = pLines[lineIndex].GetWinningSymbol();
 					// Tall pieces 12–16 are folded into their base symbols 0–4, so a symbol and
 					// its tall piece form one group.
-					if (num3 > 11 && num3 < 17)
+					if (baseSymbol > 11 && baseSymbol < 17)
 					{
-						num3 -= 12;
+						baseSymbol -= 12;
 					}
 
-					if (dictionary.ContainsKey(num3))
+					if (symbolsByGroup.ContainsKey(baseSymbol))
 					{
-						dictionary2[num3] += pLines[num2].creditsWon;
-						dictionary3[num3]++;
-						for (int num4 = 0; num4 < phantomArrayList.Count; num4++)
+						creditsByGroup[baseSymbol] += pLines[lineIndex].creditsWon;
+						lineCountByGroup[baseSymbol]++;
+						for (int symbolIndex = 0; symbolIndex < payingSymbols.Count; symbolIndex++)
 						{
-							if (!dictionary[num3].Contains(phantomArrayList[num4]))
+							if (!symbolsByGroup[baseSymbol].Contains(payingSymbols[symbolIndex]))
 							{
-								dictionary[num3].Add(phantomArrayList[num4]);
+								symbolsByGroup[baseSymbol].Add(payingSymbols[symbolIndex]);
 							}
 						}
 					}
 					else
 					{
-						dictionary.Add(num3, phantomArrayList);
-						dictionary2.Add(num3, pLines[num2].creditsWon);
-						dictionary3.Add(num3, 1);
+						symbolsByGroup.Add(baseSymbol, payingSymbols);
+						creditsByGroup.Add(baseSymbol, pLines[lineIndex].creditsWon);
+						lineCountByGroup.Add(baseSymbol, 1);
 					}
 
-					num++;
+					sourceLineCount++;
 				}
 			}
 
 			// Only base symbols 0–16 get a per-symbol summary line. Wide pieces and bonus symbols
 			// are not grouped here.
-			for (int num5 = 0; num5 < 17; num5++)
+			for (int baseSymbol = 0; baseSymbol < 17; baseSymbol++)
 			{
-				bool flag = false;
-				if (dictionary.ContainsKey(num5))
+				bool foundShownSymbol = false;
+				if (symbolsByGroup.ContainsKey(baseSymbol))
 				{
 					WinningLineInfo winningLineInfo = new WinningLineInfo();
 					winningLineInfo.paylineIndex = 0;
-					winningLineInfo.winningSymbolCount = dictionary[num5].Count;
-					winningLineInfo.SetSymbolsInPayline(dictionary[num5]);
+					winningLineInfo.winningSymbolCount = symbolsByGroup[baseSymbol].Count;
+					winningLineInfo.SetSymbolsInPayline(symbolsByGroup[baseSymbol]);
 					winningLineInfo.iReelSet = iReelSet;
-					winningLineInfo.creditsWon = dictionary2[num5];
+					winningLineInfo.creditsWon = creditsByGroup[baseSymbol];
 					winningLineInfo.winningLineType = WinningLineTypes.COMBINATION;
-					winningLineInfo.paylineCombinations = dictionary3[num5];
-					for (int num6 = 0; num6 < dictionary[num5].Count; num6++)
+					winningLineInfo.paylineCombinations = lineCountByGroup[baseSymbol];
+					for (int memberIndex = 0; memberIndex < symbolsByGroup[baseSymbol].Count; memberIndex++)
 					{
-						int num7 = dictionary[num5][num6].GetIndex();
-						if (num7 > 11 && num7 < 17)
+						int memberBaseSymbol = symbolsByGroup[baseSymbol][memberIndex].GetIndex();
+						if (memberBaseSymbol > 11 && memberBaseSymbol < 17)
 						{
-							num7 -= 12;
+							memberBaseSymbol -= 12;
 						}
 
 						// The first symbol in the group that is itself the base index becomes the
 						// symbol shown for the summary.
-						if (!flag && num7 == num5)
+						if (!foundShownSymbol && memberBaseSymbol == baseSymbol)
 						{
-							winningLineInfo.SetWinningHydraSymbol(dictionary[num5][num6]);
-							flag = true;
+							winningLineInfo.SetWinningHydraSymbol(symbolsByGroup[baseSymbol][memberIndex]);
+							foundShownSymbol = true;
 						}
 
-						winningLineInfo.AddSymbolOfInterest(dictionary[num5][num6].SymbolPosition.reel, dictionary[num5][num6].SymbolPosition.row);
-						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(dictionary[num5][num6].SymbolPosition);
+						winningLineInfo.AddSymbolOfInterest(symbolsByGroup[baseSymbol][memberIndex].SymbolPosition.reel, symbolsByGroup[baseSymbol][memberIndex].SymbolPosition.row);
+						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(symbolsByGroup[baseSymbol][memberIndex].SymbolPosition);
 					}
 
-					phantomArrayList3.PushFront(winningLineInfo);
+					summaryLines.PushFront(winningLineInfo);
 					this._iAddedWinningLines++;
-					for (int num8 = 0; num8 < dictionary[num5].Count; num8++)
+					for (int memberIndex = 0; memberIndex < symbolsByGroup[baseSymbol].Count; memberIndex++)
 					{
-						if (!phantomArrayList2.Contains(dictionary[num5][num8]))
+						if (!allSymbols.Contains(symbolsByGroup[baseSymbol][memberIndex]))
 						{
-							phantomArrayList2.Add(dictionary[num5][num8]);
+							allSymbols.Add(symbolsByGroup[baseSymbol][memberIndex]);
 						}
 					}
 				}
@@ -1646,19 +1646,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 					// With 3–4 bonus symbols, the trigger line gets a placeholder of 1001 × the
 					// total bet. The only purpose is to make it sort above every real symbol
 					// group. The value is zeroed before the line is shown.
-					phantomArrayList3.PushFront(this.CreateWinningLine(lineSymbols, 0, WinningLineTypes.COMBINATION, 1, this.GetTotalBetAmount(true) * 1001L, lineSymbols[0]));
+					summaryLines.PushFront(this.CreateWinningLine(lineSymbols, 0, WinningLineTypes.COMBINATION, 1, this.GetTotalBetAmount(true) * 1001L, lineSymbols[0]));
 					this._iAddedWinningLines++;
 					foreach (HydraSymbol item in lineSymbols)
 					{
-						phantomArrayList2.Add(item);
+						allSymbols.Add(item);
 					}
 				}
 
-				for (int num9 = 0; num9 < currentWinningLines.Size(); num9++)
+				for (int lineIndex = 0; lineIndex < currentWinningLines.Size(); lineIndex++)
 				{
-					if (currentWinningLines[num9].GetWinningHydraSymbol().GetIndex() == 11 && pLines[num9].creditsWon == 0L)
+					if (currentWinningLines[lineIndex].GetWinningHydraSymbol().GetIndex() == 11 && pLines[lineIndex].creditsWon == 0L)
 					{
-						currentWinningLines.RemoveAt(num9);
+						currentWinningLines.RemoveAt(lineIndex);
 					}
 				}
 			}
@@ -1666,35 +1666,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 			// Lines are sorted ascending and each one is pushed to the front, so the largest win
 			// ends up first. Credits are then zeroed, so these display lines add nothing to the
 			// payout.
-			phantomArrayList3.Sort((WinningLineInfo line1, WinningLineInfo line2) => { return line1.creditsWon.CompareTo(line2.creditsWon); });
-			for (int num10 = 0; num10 < phantomArrayList3.Count; num10++)
+			summaryLines.Sort((WinningLineInfo line1, WinningLineInfo line2) => { return line1.creditsWon.CompareTo(line2.creditsWon); });
+			for (int summaryIndex = 0; summaryIndex < summaryLines.Count; summaryIndex++)
 			{
-				phantomArrayList3[num10].creditsWon = 0L;
-				currentWinningLines.PushFront(phantomArrayList3[num10]);
+				summaryLines[summaryIndex].creditsWon = 0L;
+				currentWinningLines.PushFront(summaryLines[summaryIndex]);
 			}
 
-			WinningLineInfo winningLineInfo2 = new WinningLineInfo();
-			winningLineInfo2.paylineIndex = 0;
-			winningLineInfo2.winningSymbolCount = phantomArrayList2.Count;
-			winningLineInfo2.SetSymbolsInPayline(phantomArrayList2);
-			if (phantomArrayList2.Size() > 0)
+			WinningLineInfo aggregationLine = new WinningLineInfo();
+			aggregationLine.paylineIndex = 0;
+			aggregationLine.winningSymbolCount = allSymbols.Count;
+			aggregationLine.SetSymbolsInPayline(allSymbols);
+			if (allSymbols.Size() > 0)
 			{
-				winningLineInfo2.SetWinningHydraSymbol(phantomArrayList2[0]);
+				aggregationLine.SetWinningHydraSymbol(allSymbols[0]);
 			}
 
-			winningLineInfo2.iReelSet = iReelSet;
-			winningLineInfo2.winningLineType = WinningLineTypes.AGGREGATION;
+			aggregationLine.iReelSet = iReelSet;
+			aggregationLine.winningLineType = WinningLineTypes.AGGREGATION;
 			// The number of source paylines, minus one when 5 or more bonus symbols landed.
-			winningLineInfo2.paylineCombinations = num - ((this._iNumBonusSymbolsLanded > 4) ? 1 : 0);
-			for (int num11 = 0; num11 < phantomArrayList2.Count; num11++)
+			aggregationLine.paylineCombinations = sourceLineCount - ((this._iNumBonusSymbolsLanded > 4) ? 1 : 0);
+			for (int symbolIndex = 0; symbolIndex < allSymbols.Count; symbolIndex++)
 			{
-				winningLineInfo2.AddSymbolOfInterest(phantomArrayList2[num11].SymbolPosition.reel, phantomArrayList2[num11].SymbolPosition.row);
-				winningLineInfo2.AddSlotSymbolPositionForWinningSymbol(phantomArrayList2[num11].SymbolPosition);
+				aggregationLine.AddSymbolOfInterest(allSymbols[symbolIndex].SymbolPosition.reel, allSymbols[symbolIndex].SymbolPosition.row);
+				aggregationLine.AddSlotSymbolPositionForWinningSymbol(allSymbols[symbolIndex].SymbolPosition);
 			}
 
 			// The all-symbols aggregation line goes in front of every other line, so it is shown
 			// first.
-			currentWinningLines.PushFront(winningLineInfo2);
+			currentWinningLines.PushFront(aggregationLine);
 			this._iAddedWinningLines++;
 			this._bAddedWinningLines = true;
 		}
@@ -1727,8 +1727,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 				float totalBetAmount = this.GetTotalBetAmount(true);
 				// This is float division, unlike CanChangeVolumeDuringFSBangups. Example: 800 /
 				// 200 = 4.0, which mutes the free-spin music during the bang-up.
-				float num = lWinAmount / totalBetAmount;
-				if (num >= 4.0f && this.IsDoingFreeSpins)
+				float winMultiple = lWinAmount / totalBetAmount;
+				if (winMultiple >= 4.0f && this.IsDoingFreeSpins)
 				{
 					(this.pSlotCelebrationManager as HydraBladeSlotCelebrationsHD).VolumeDuringFSBangups = 0.01f;
 					this._bFreeSpinMusicMuted = true;
@@ -1737,18 +1737,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ReelRainbows
 				this.m_bBroadcastedFinishedPayout = false;
 				this.m_bShownAllWinningPaylines = false;
 				this.AdvanceGameToShowingPayouts();
-				for (int num2 = 0; num2 < this.pListReelSets.Size(); num2++)
+				for (int reelSetIndex = 0; reelSetIndex < this.pListReelSets.Size(); reelSetIndex++)
 				{
-					if (this.pListReelSets[num2].GetIsActive())
+					if (this.pListReelSets[reelSetIndex].GetIsActive())
 					{
 						// Aggregated summary lines are built only for ordinary base-game wins, not
 						// for free spins, full-screen wilds or the exit from free spins.
 						if (!this.IsDoingFreeSpins && !this._bIsFullScreenWilds && !this._bExitingFreeSpins)
 						{
-							this.AddAggregatePaylines(this.GetReelSet(num2).GetCurrentWinningLines(), num2);
+							this.AddAggregatePaylines(this.GetReelSet(reelSetIndex).GetCurrentWinningLines(), reelSetIndex);
 						}
 
-						this.StartPaylineCycling(num2);
+						this.StartPaylineCycling(reelSetIndex);
 					}
 				}
 
