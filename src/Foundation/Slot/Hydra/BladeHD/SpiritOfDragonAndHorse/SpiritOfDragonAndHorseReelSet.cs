@@ -56,7 +56,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
             int scatter_count = 0;
 
             //Marks whether a scatter symbol was found on the current reel.
-            bool flag = false;
+            bool foundScatterOnReel = false;
 
             //This array list will be packaged with the symbols in play.
             PhantomArrayList<HydraSymbol> symbolsInPlay = new PhantomArrayList<HydraSymbol>();
@@ -68,7 +68,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
             // Despite its name, reelHeight is the reel index here.
             for (reelHeight = 0; reelHeight < this.GetNumberOfReels(); reelHeight++)
             {
-                flag = false;
+                foundScatterOnReel = false;
 
                 // Number of visible rows.
                 HydraSymbol prevSymbol = null;
@@ -89,7 +89,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
                             partial_hits = partial_hits + 1;
                         }
 
-                        flag = true;
+                        foundScatterOnReel = true;
 
                         // We add the symbol
                         symbolsInPlay.Add(pSymbol);
@@ -104,7 +104,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
                 }
 
                 // If requires adjacent and we didn't find any Scatter on this reel.
-                if (req_adjacent && !flag)
+                if (req_adjacent && !foundScatterOnReel)
                 {
                     // For adjacent-only pays, counting stops at the first reel that has no
                     // scatter.

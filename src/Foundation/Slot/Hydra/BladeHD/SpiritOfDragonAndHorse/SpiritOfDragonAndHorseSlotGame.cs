@@ -1915,11 +1915,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 		public override void UpdateTransitionOutOfFreeSpinMode()
 		{
 			float fTime = Time;
-			float num = GetTransitionOutOfFreeSpinModeDuration();
+			float fTransitionDuration = GetTransitionOutOfFreeSpinModeDuration();
 			// Nothing happens until the transition-out duration has passed since
 			// TransitionOutOfFreeSpins set m_fStateUpdateTimer. Everything after that runs once,
 			// because CheckPayoutStatus at the end moves the state on.
-			if (Time - m_fStateUpdateTimer > num)
+			if (Time - m_fStateUpdateTimer > fTransitionDuration)
 			{
 				this.IsDoingFreeSpins = false;
 				pSlotCelebrationManager.StopFreeSpinMusic(10f);
