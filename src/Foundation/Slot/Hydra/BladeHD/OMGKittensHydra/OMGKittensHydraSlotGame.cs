@@ -1472,8 +1472,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			};
 			int iFreeSpinIndex = 0;
 			int[] iFreeSpinCounts = new int[5] { 5, 10, 15, 25, 50 };
-			string sMultiplierText = iMultipliers[iMultiplierIndex] + "x";
-			pSprite_FeatureFont[0].SetText(sMultiplierText);
+			pSprite_FeatureFont[0].SetText(iMultipliers[iMultiplierIndex] + "x");
 			if (bThereIsWhiskers)
 			{
 				pSprite_FeatureFont[2].SetText(HydraUtil.GetFormattedNumberStringFromPennies(lWhiskerCredits[0], true, m_iBetPerLine >= 100));
