@@ -316,24 +316,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (reelSetID == 0)
 			{
 				pWinstack = new HydraWinstack(assetMap_OMGKittens.pTexture_WinstackMiniReelBG, assetMap_OMGKittens.coordLoader_OMGK.GetRect(3), 0.9f, true);
-				PhantomArrayList<PhantomRect> phantomArrayList = new PhantomArrayList<PhantomRect>();
-				PhantomArrayList<PhantomRect> phantomArrayList2 = new PhantomArrayList<PhantomRect>();
+				PhantomArrayList<PhantomRect> pColumnRects = new PhantomArrayList<PhantomRect>();
+				PhantomArrayList<PhantomRect> pWinningSymbolAreaRects = new PhantomArrayList<PhantomRect>();
 				for (int j = 0; j < 5; j++)
 				{
-					PhantomRect phantomRect = assetMap_OMGKittens.coordLoader_OMGK.GetRect(4 + j * 4);
+					PhantomRect pColumnRect = assetMap_OMGKittens.coordLoader_OMGK.GetRect(4 + j * 4);
 					// Each column rect covers one row, so multiplying the height by 4 makes it
 					// cover the four visible rows.
-					phantomRect.h *= 4f;
-					phantomArrayList.Add(phantomRect);
+					pColumnRect.h *= 4f;
+					pColumnRects.Add(pColumnRect);
 				}
 				PhantomRect symbolSize = new PhantomRect(0f, 0f, 0.015625f, 0.018055556f);
-				pWinstack.InitGridWithPhantomFont(assetMap_HydraBase.pTexture_whiteBox, symbolSize.Clone(), phantomArrayList, 4, assetMap_OMGKittens.pFont_SmallWinstackFont, 1f, assetMap_OMGKittens.coordLoader_OMGK.GetRect(24), 0, 1, 2);
-				pWinstack.InitWinningSymbolArea(phantomArrayList2, 0.3f, pList_HydraBladeCoords[28], pList_HydraBladeCoords[29]);
+				pWinstack.InitGridWithPhantomFont(assetMap_HydraBase.pTexture_whiteBox, symbolSize.Clone(), pColumnRects, 4, assetMap_OMGKittens.pFont_SmallWinstackFont, 1f, assetMap_OMGKittens.coordLoader_OMGK.GetRect(24), 0, 1, 2);
+				pWinstack.InitWinningSymbolArea(pWinningSymbolAreaRects, 0.3f, pList_HydraBladeCoords[28], pList_HydraBladeCoords[29]);
 				pWinstack.InitPaysAreaForFonts(assetMap_OMGKittens.pFont_LargeWinstackFont, assetMap_OMGKittens.coordLoader_OMGK.GetRect(26), 0.6f, assetMap_OMGKittens.pFont_SmallWinstackFont, assetMap_OMGKittens.coordLoader_OMGK.GetRect(25));
-				PhantomRect phantomRect2 = assetMap_OMGKittens.coordLoader_OMGK.GetRect(3);
-				phantomRect2.y -= 0.004166667f;
-				phantomRect2.x += 0.40234375f;
-				pWinstack.InitBonusGuaranteeComponents(pAssetMap_Blade.pTexture_BonusGuarantee, phantomRect2, 0.2f);
+				PhantomRect pBonusGuaranteeRect = assetMap_OMGKittens.coordLoader_OMGK.GetRect(3);
+				pBonusGuaranteeRect.y -= 0.004166667f;
+				pBonusGuaranteeRect.x += 0.40234375f;
+				pWinstack.InitBonusGuaranteeComponents(pAssetMap_Blade.pTexture_BonusGuarantee, pBonusGuaranteeRect, 0.2f);
 				pWinstack.SetWinningSymbolsFontSprite(assetMap_OMGKittens.coordLoader_OMGK.GetRect(28), assetMap_OMGKittens.pFont_SymbolFont);
 				// One winstack font letter per symbol id, 0..23. The array length must match the
 				// loop below.
@@ -1155,54 +1155,54 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 				{
 					AddBonusToQueue(bonusInformation, pQueue);
 				}
-				BonusInformation bonusInformation2 = new BonusInformation();
-				bonusInformation2.eTaskType = BonusRoundTasks.FREE_SPINS;
-				bonusInformation2.iUniqueID = 0;
-				bonusInformation2.fTimeToShowTriggered = 0f;
-				bonusInformation2.m_bUsePayoutTaskQueue = true;
-				bonusInformation2.bHideHUDItems = true;
-				bonusInformation2.bNeedsToShowPaylineInfo = true;
-				bonusInformation2.fTimeToTransitionOutOf = 0f;
-				bonusInformation2.iFreeSpinCount = iNumberOfFreeSpins;
-				bonusInformation2.line.payboxColor = new PhantomColor(0.98f, 0f, 0.482f, 1f);
-				bonusInformation2.line.winningLineType = WinningLineTypes.BONUS;
-				bonusInformation2.line.AddWinningSymbol(17);
+				BonusInformation pFreeSpinsBonus = new BonusInformation();
+				pFreeSpinsBonus.eTaskType = BonusRoundTasks.FREE_SPINS;
+				pFreeSpinsBonus.iUniqueID = 0;
+				pFreeSpinsBonus.fTimeToShowTriggered = 0f;
+				pFreeSpinsBonus.m_bUsePayoutTaskQueue = true;
+				pFreeSpinsBonus.bHideHUDItems = true;
+				pFreeSpinsBonus.bNeedsToShowPaylineInfo = true;
+				pFreeSpinsBonus.fTimeToTransitionOutOf = 0f;
+				pFreeSpinsBonus.iFreeSpinCount = iNumberOfFreeSpins;
+				pFreeSpinsBonus.line.payboxColor = new PhantomColor(0.98f, 0f, 0.482f, 1f);
+				pFreeSpinsBonus.line.winningLineType = WinningLineTypes.BONUS;
+				pFreeSpinsBonus.line.AddWinningSymbol(17);
 				for (int i = 0; i < 5; i++)
 				{
 					for (int j = 1; j <= 4; j++)
 					{
-						bonusInformation2.line.AddSymbolOfInterest(i, j);
+						pFreeSpinsBonus.line.AddSymbolOfInterest(i, j);
 						phantomArrayList.Add(pListReelSets.At(GetAppropriateReelSet()).GetHydraSymbolImage(i, j));
 					}
 				}
-				bonusInformation2.line.SetSymbolsInPayline(phantomArrayList);
-				bonusInformation2.line.winningSymbolCount = phantomArrayList.Size();
-				pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(bonusInformation2.line);
-				BonusInformation bonusInformation3 = new BonusInformation();
-				bonusInformation3.eTaskType = BonusRoundTasks.BONUS;
-				bonusInformation3.iUniqueID = 2;
-				bonusInformation3.fTimeToShowTriggered = 0f;
-				bonusInformation3.fTimeToTransitionOutOf = (bInstaSpinsEnabled ? 5f : 2500f);
-				bonusInformation3.m_bUsePayoutTaskQueue = false;
-				bonusInformation3.bNeedsToShowPaylineInfo = false;
+				pFreeSpinsBonus.line.SetSymbolsInPayline(phantomArrayList);
+				pFreeSpinsBonus.line.winningSymbolCount = phantomArrayList.Size();
+				pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(pFreeSpinsBonus.line);
+				BonusInformation pFreeSpinPauseBonus = new BonusInformation();
+				pFreeSpinPauseBonus.eTaskType = BonusRoundTasks.BONUS;
+				pFreeSpinPauseBonus.iUniqueID = 2;
+				pFreeSpinPauseBonus.fTimeToShowTriggered = 0f;
+				pFreeSpinPauseBonus.fTimeToTransitionOutOf = (bInstaSpinsEnabled ? 5f : 2500f);
+				pFreeSpinPauseBonus.m_bUsePayoutTaskQueue = false;
+				pFreeSpinPauseBonus.bNeedsToShowPaylineInfo = false;
 				// Bonus 2 is nested inside the free-spins task's own queue, so it runs as part of
 				// free spins, not from the outer queue.
-				AddBonusToQueue(bonusInformation3, bonusInformation2.m_TaskQueue);
-				AddBonusToQueue(bonusInformation2, pQueue);
-				BonusInformation bonusInformation4 = new BonusInformation();
-				bonusInformation4.eTaskType = BonusRoundTasks.BONUS;
-				bonusInformation4.iUniqueID = 6;
-				bonusInformation4.fTimeToShowTriggered = 0f;
-				bonusInformation4.fTimeToTransitionOutOf = (bInstaSpinsEnabled ? 5f : 2500f);
-				bonusInformation4.m_bUsePayoutTaskQueue = false;
-				bonusInformation4.bNeedsToShowPaylineInfo = false;
+				AddBonusToQueue(pFreeSpinPauseBonus, pFreeSpinsBonus.m_TaskQueue);
+				AddBonusToQueue(pFreeSpinsBonus, pQueue);
+				BonusInformation pCleanupBonus = new BonusInformation();
+				pCleanupBonus.eTaskType = BonusRoundTasks.BONUS;
+				pCleanupBonus.iUniqueID = 6;
+				pCleanupBonus.fTimeToShowTriggered = 0f;
+				pCleanupBonus.fTimeToTransitionOutOf = (bInstaSpinsEnabled ? 5f : 2500f);
+				pCleanupBonus.m_bUsePayoutTaskQueue = false;
+				pCleanupBonus.bNeedsToShowPaylineInfo = false;
 				// Bonus 6 is queued after the free-spins task, so it runs once they end and resets
 				// the picture pays and the stinger flag.
-				AddBonusToQueue(bonusInformation4, pQueue);
+				AddBonusToQueue(pCleanupBonus, pQueue);
 			}
 			if (IsDoingFreeSpins && bThereIsWhiskers)
 			{
-				PhantomArrayList<HydraSymbol> phantomArrayList2 = new PhantomArrayList<HydraSymbol>();
+				PhantomArrayList<HydraSymbol> pWhiskerSymbols = new PhantomArrayList<HydraSymbol>();
 				int iWhiskerCount = 0;
 				long lFifthCatWhiskerPay = 0L;
 				for (int k = 0; k < 5; k++)
@@ -1246,12 +1246,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 							if (pListReelSets.At(GetAppropriateReelSet()).GetSymbolImageIndex(l, 1) == 8)
 							{
 								line.line.AddSymbolOfInterest(l, m);
-								phantomArrayList2.Add(pListReelSets.At(GetAppropriateReelSet()).GetHydraSymbolImage(l, m));
+								pWhiskerSymbols.Add(pListReelSets.At(GetAppropriateReelSet()).GetHydraSymbolImage(l, m));
 							}
 						}
 					}
-					line.line.SetSymbolsInPayline(phantomArrayList2);
-					line.line.winningSymbolCount = phantomArrayList2.Size();
+					line.line.SetSymbolsInPayline(pWhiskerSymbols);
+					line.line.winningSymbolCount = pWhiskerSymbols.Size();
 					line.line.SetUsesPayboxes(false);
 					pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(line.line);
 					// PushFront puts the whisker pay ahead of tasks already queued, so it shows
