@@ -522,19 +522,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			bonusInformation.line.winningLineType = freeSpinsLineType;
 			if (GameDoesClickToContinue())
 			{
-				BonusInformation bonusInformation2 = new BonusInformation();
-				bonusInformation2.bHideHUDItems = false;
-				bonusInformation2.bNeedsToShowPaylineInfo = false;
-				bonusInformation2.bNeedToShowTriggeredText = false;
-				bonusInformation2.eTaskType = BonusRoundTasks.BONUS;
-				bonusInformation2.iUniqueID = 97;
-				bonusInformation2.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(bonusInformation2.iUniqueID);
-				bonusInformation2.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(bonusInformation2.iUniqueID);
-				bonusInformation2.m_bUsePayoutTaskQueue = false;
-				bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+				BonusInformation pClickToContinueBonus = new BonusInformation();
+				pClickToContinueBonus.bHideHUDItems = false;
+				pClickToContinueBonus.bNeedsToShowPaylineInfo = false;
+				pClickToContinueBonus.bNeedToShowTriggeredText = false;
+				pClickToContinueBonus.eTaskType = BonusRoundTasks.BONUS;
+				pClickToContinueBonus.iUniqueID = 97;
+				pClickToContinueBonus.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pClickToContinueBonus.iUniqueID);
+				pClickToContinueBonus.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pClickToContinueBonus.iUniqueID);
+				pClickToContinueBonus.m_bUsePayoutTaskQueue = false;
+				pClickToContinueBonus.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 				// The click-to-continue step goes inside the free-spin bonus's own task queue
 				// rather than the main queue, so it runs as part of that bonus.
-				bonusInformation.m_TaskQueue.Add(bonusInformation2);
+				bonusInformation.m_TaskQueue.Add(pClickToContinueBonus);
 			}
 			SetWinningLinesForBonus(bonusInformation, GetAppropriateReelSet());
 			AddBonusToQueue(bonusInformation, theQueue);
