@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.GreatZeusHD
 			// read pCoords.
 			pCoords = GetCoordLoader("GreatZeusScreenCoords");
 			pMaths = GetMathLoader();
-			int loop1;
+			int i;
 			// Order is the symbol id: entry i is loaded into pAnim_BaseSyms[i], so reordering or
 			// removing a name shifts every symbol's graphic.
 			string[] baseSymNames = new string[]
@@ -116,16 +116,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.GreatZeusHD
 				"Sym_Bonus_B"
 			};
 			// baseSymNames is indexed by this loop, so a shorter name list throws at runtime.
-			for (loop1 = 0; loop1 < pAnim_BaseSyms.Length; loop1++)
+			for (i = 0; i < pAnim_BaseSyms.Length; i++)
 			{
 				// The same tile map name is fetched twice, once for each tile map argument, so
 				// each symbol gets two tile map loads.
-				pAnim_BaseSyms[loop1] = new AnimatingTileMap(GetPhantomTileMap(new string[]
+				pAnim_BaseSyms[i] = new AnimatingTileMap(GetPhantomTileMap(new string[]
 				{
-					baseSymNames[loop1]
+					baseSymNames[i]
 				}), GetPhantomTileMap(new string[]
 				{
-					baseSymNames[loop1]
+					baseSymNames[i]
 				}), 0, 0, 0, 16f, false, 0f, 0, 0);
 			}
 		}
