@@ -100,7 +100,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
             string[] bg = new string[] { "SYM_BG_P_High", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_BG_P_Low", "SYM_BG_Blank" };
             string[] textures = new string[] { "SYM_XX_FS_P_High", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_XX_P_Blank", "SYM_XX_FS_P_Low", "SYM_XX_FS_Blank" };
             PhantomTileMap tileMap = base.GetPhantomTileMap(bg);
-            PhantomTileMap map2 = base.GetPhantomTileMap(textures);
+            PhantomTileMap tileMapFS = base.GetPhantomTileMap(textures);
             this.pAnims_MainSymbols = new AnimatingTileMap[15];
             this.pAnims_FreeSymbols = new AnimatingTileMap[15];
             this.pAnims_JackPotSymbols = new AnimatingTileMap[15];
@@ -120,7 +120,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
                 // Start, end and current frame are all the same index, so each entry shows one
                 // fixed tile of the shared strip, e.g. index 5 always shows "SYM_BG_P_Low".
                 this.pAnims_JackPotSymbols[index] = new AnimatingTileMap(tileMap, tileMap, index, index, index, 16f);
-                this.pAnims_JackPotSymbolsFS[index] = new AnimatingTileMap(map2, map2, index, index, index, 16f);
+                this.pAnims_JackPotSymbolsFS[index] = new AnimatingTileMap(tileMapFS, tileMapFS, index, index, index, 16f);
                 index++;
             }
         }
