@@ -87,11 +87,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
         private void SetupSymbols() {
             // Main and free-spin sets list the same 15 names, so both arrays must stay 15 long and
             // in step with the loop bound below.
-            string[] strArray = new string[] { 
+            string[] mainSymbolNames = new string[] { 
                 "SYM_XX_Wild", "SYM_XX_PirateQueen1", "SYM_XX_PirateQueen2", "SYM_XX_PirateQueen3", "SYM_XX_PirateQueen4", "SYM_XX_M1", "SYM_XX_M2", "SYM_XX_M3", "SYM_XX_Ace", "SYM_XX_King", 
                 "SYM_XX_Queen", "SYM_XX_Jack", "SYM_XX_10", "SYM_XX_09", "TEX_5x5Transparent"
              };
-            string[] strArray2 = new string[] { 
+            string[] freeSymbolNames = new string[] { 
                 "SYM_XX_Wild", "SYM_XX_PirateQueen1", "SYM_XX_PirateQueen2", "SYM_XX_PirateQueen3", "SYM_XX_PirateQueen4", "SYM_XX_M1", "SYM_XX_M2", "SYM_XX_M3", "SYM_XX_Ace", "SYM_XX_King", 
                 "SYM_XX_Queen", "SYM_XX_Jack", "SYM_XX_10", "SYM_XX_09", "TEX_5x5Transparent"
              };
@@ -109,8 +109,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD {
             // Each symbol gets its own one-frame tile map, so the frame indices passed are all 0
             // and the rate of 16 matches _STANDARD_FRAMERATE.
             while (index < 15) {
-                this.pAnims_MainSymbols[index] = new AnimatingTileMap(base.GetPhantomTileMap(new string[] { strArray[index] }), null, 0, 0, 0, 16f);
-                this.pAnims_FreeSymbols[index] = new AnimatingTileMap(base.GetPhantomTileMap(new string[] { strArray2[index] }), null, 0, 0, 0, 16f);
+                this.pAnims_MainSymbols[index] = new AnimatingTileMap(base.GetPhantomTileMap(new string[] { mainSymbolNames[index] }), null, 0, 0, 0, 16f);
+                this.pAnims_FreeSymbols[index] = new AnimatingTileMap(base.GetPhantomTileMap(new string[] { freeSymbolNames[index] }), null, 0, 0, 0, 16f);
                 index++;
             }
             index = 0;
