@@ -1840,8 +1840,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsFireHD
         }
 
         private string GetBonusCreditsText(long credits) {
-            string str = HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100, true, 1);
-            return str;
+            return HydraUtil.GetFormattedNumberStringFromPennies(credits, true, m_iBetPerLine >= 100, true, 1);
         }
 
         /// <summary>
