@@ -296,20 +296,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 		/// </summary>
 		public void SetSymbolShouldSlideReelIndexes()
 		{
-			int[] array = new int[5];
+			int[] iSymbolCounts = new int[5];
 			int numberOfReels = reelSetMain.GetNumberOfReels();
 			for (int i = 0; i < numberOfReels; i++)
 			{
 				for (int j = 0; j <= 2; j++)
 				{
-					array[i] += reelSetMain.GetNumberOfSymbolsOnReel(i, j);
+					iSymbolCounts[i] += reelSetMain.GetNumberOfSymbolsOnReel(i, j);
 				}
 			}
 			list_ReelIndexesThatWillNudge = new List<int>(3);
 			for (int k = 0; k < numberOfReels; k++)
 			{
 				// A reel with none of these symbols is skipped, and so is one with more than 3.
-				if (array[k] > 0 && array[k] <= 3)
+				if (iSymbolCounts[k] > 0 && iSymbolCounts[k] <= 3)
 				{
 					list_ReelIndexesThatWillNudge.Add(k);
 				}
@@ -444,18 +444,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 						assetMap_Game.sample_goldbar_move.Play();
 					}
 				}
-				bool flag = true;
+				bool bAllReelsFull = true;
 				for (int i = 0; i < bHasLandedFullReelOfSymbols.Count; i++)
 				{
 					if (!bHasLandedFullReelOfSymbols[i])
 					{
-						flag = false;
+						bAllReelsFull = false;
 						break;
 					}
 				}
 				// When every reel is already full, there is no move to wait for after the last
 				// slide.
-				if (flag)
+				if (bAllReelsFull)
 				{
 					_NUDGE_TIME_TO_MOVE = 0f;
 				}
