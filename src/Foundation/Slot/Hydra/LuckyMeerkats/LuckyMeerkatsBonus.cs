@@ -120,18 +120,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
         /// </summary>
         private long GetPlatformCreditValue(int platformCoord)
         {
-            long num;
+            long lBaseValue;
             if (platformCoord != 14)
             {
-                num = this._list_PlatformCredits[platformCoord];
+                lBaseValue = this._list_PlatformCredits[platformCoord];
             }
             else
             {
-                num = this._list_StraightToWaterCredits[0];
+                lBaseValue = this._list_StraightToWaterCredits[0];
             }
             // Always multiply by BounceCounter + 1, never by BounceCounter. At zero bounces the
             // value must stay at its base amount rather than become 0.
-            return num * (long)(this.BounceCounter + 1);
+            return lBaseValue * (long)(this.BounceCounter + 1);
         }
 
         /// <summary>
@@ -242,18 +242,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
             int[] result;
             if (coords != 0)
             {
-                int[] array = new int[10];
-                array[0] = 113;
-                array[1] = 116;
-                array[2] = 119;
-                array[3] = 122;
-                array[4] = 125;
-                array[5] = 128;
-                array[6] = 131;
-                array[7] = 134;
-                array[8] = 137;
-                result = array;
-                array[9] = 140;
+                int[] iBellyCoords = new int[10];
+                iBellyCoords[0] = 113;
+                iBellyCoords[1] = 116;
+                iBellyCoords[2] = 119;
+                iBellyCoords[3] = 122;
+                iBellyCoords[4] = 125;
+                iBellyCoords[5] = 128;
+                iBellyCoords[6] = 131;
+                iBellyCoords[7] = 134;
+                iBellyCoords[8] = 137;
+                result = iBellyCoords;
+                iBellyCoords[9] = 140;
             }
             else
             {
@@ -405,14 +405,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 
         /// <summary>
         /// Main per-step driver. It does nothing until the dummy timer's queued action finishes, so
-        /// every state that queues a dummy action sets the pacing of the next step. num is the
-        /// current time in milliseconds, and num2 is the wait before the next step (100 ms unless a
+        /// every state that queues a dummy action sets the pacing of the next step. fTimeMS is the
+        /// current time in milliseconds, and fWaitMS is the wait before the next step (100 ms unless a
         /// state replaces it).
         /// </summary>
         public void UpdateBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
-            float num2 = 100f;
+            float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+            float fWaitMS = 100f;
             // All branches below assume the previous step's animation has run out. Removing this
             // gate would let several substates run in one frame.
             if (this._sprite_DummyTimer.ActionsComplete())
@@ -424,16 +424,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         // runs directly so that state 2 starts with the bonus scene visible.
                         if (this.Math.IsCheatingEnabled && LuckyMeerkatsSlotGame.bCheatSkipCratePickem)
                         {
-                            this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusPickingTune);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BonusMusic, true);
-                            this.BonusScreenTransition(num, 1100f, true);
-                            this._sprite_DummyTimer.QueueDummyAction(num, 1100f);
+                            this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusPickingTune);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BonusMusic, true);
+                            this.BonusScreenTransition(fTimeMS, 1100f, true);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, 1100f);
                             this._iSubState = 2;
                         }
                         else
                         {
                             this._pickem_PickACrate.ResetState();
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             this._iSubState = 1;
                         }
                         break;
@@ -446,9 +446,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._pickem_PickACrate.DeInit();
                             this._feature_PickACrate = null;
                             this._pickem_PickACrate = null;
-                            this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusPickingTune);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BonusMusic, true);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusPickingTune);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BonusMusic, true);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             this._iSubState = 2;
                         }
                         break;
@@ -499,24 +499,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         this._sprite_MeerkatCount.SetText(this._iNumOfMeerkats.ToString());
                         this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[13], this.Center, 1f);
                         this._sprite_Meerkat.StartAnimation();
-                        num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                        this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
-                        this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_MeerkatEnter3);
-                        // The jump-off sound is timed to the end of the entry animation, at num +
-                        // num2, so it lines up with the meerkat leaving the ledge.
-                        this._sprite_SoundTimer.QueuePlaySound(num + num2, this.AssetMap.samples_LimbJumpOff[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbJumpOff.Length)]);
-                        this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_MeerkatEnter3);
+                        // The jump-off sound is timed to the end of the entry animation, at fTimeMS +
+                        // fWaitMS, so it lines up with the meerkat leaving the ledge.
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS + fWaitMS, this.AssetMap.samples_LimbJumpOff[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbJumpOff.Length)]);
+                        this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         this._iSubState = this.MeerkatStateMachine();
                         break;
                     case 3:
-                        this.ToggleCroc(num, true, true);
+                        this.ToggleCroc(fTimeMS, true, true);
                         this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[8], this.Center, 1f);
                         this._sprite_Meerkat.StartAnimation();
-                        num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                        this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_DiverGoodDiveTakeoff);
-                        this._sprite_SoundTimer.QueuePlaySound(num + this.AssetMap.sample_DiverGoodDiveTakeoff.GetSampleLength(), this.AssetMap.sample_MeerkatJumpShort);
-                        this._sprite_SoundTimer.QueueFadeOutSound(num + num2, 100f, this.AssetMap.sample_MeerkatJumpShort, false);
-                        this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_DiverGoodDiveTakeoff);
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS + this.AssetMap.sample_DiverGoodDiveTakeoff.GetSampleLength(), this.AssetMap.sample_MeerkatJumpShort);
+                        this._sprite_SoundTimer.QueueFadeOutSound(fTimeMS + fWaitMS, 100f, this.AssetMap.sample_MeerkatJumpShort, false);
+                        this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         // A single-bounce prize skips the multiplier loop in state 4 and goes
                         // straight to the next path step.
                         if (this.CurrentMeerkatPrize.iBounces > 1)
@@ -535,23 +535,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this.BounceCounter++;
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[12], this.Center, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_CrocBoingWithMultiplier);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_CrocBoingWithMultiplier);
                             // The multiplier callout and the credit refresh both fire 350 ms into
                             // the bounce. The line below subtracts those 350 ms again, so the next
-                            // step still waits the full animation length (num + num2 overall).
-                            num += 350f;
+                            // step still waits the full animation length (fTimeMS + fWaitMS overall).
+                            fTimeMS += 350f;
                             if (this.BounceCounter == 1)
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_Double);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_Double);
                             }
                             else if (this.BounceCounter == 2)
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_Triple);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_Triple);
                             }
                             else if (this.BounceCounter == 3)
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_Quadruple);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_Quadruple);
                             }
                             // With insta spins the credits are updated at once. Otherwise a timer
                             // delays the update to match the callout.
@@ -563,8 +563,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 this.SetPlatformCreditsAndFont();
                             }
-                            num += num2 - 350f;
-                            this._sprite_DummyTimer.QueueDummyAction(num, 1f);
+                            fTimeMS += fWaitMS - 350f;
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, 1f);
                             // State 4 repeats until BounceCounter reaches iBounces - 1. Because
                             // state 3 was the first bounce, iBounces = 3 gives two passes here.
                             if (this.BounceCounter < this.CurrentMeerkatPrize.iBounces - 1)
@@ -580,19 +580,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                     case 6:
                     case 7:
                         {
-                            this.ToggleCroc(num, false, false);
+                            this.ToggleCroc(fTimeMS, false, false);
                             PhantomPoint midPoint = this.AssetMap.Coords.GetMidPoint(67);
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[11], midPoint, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             // States 6 and 7 map to _iHitCoords[0] and [1]. The state numbers and
                             // the array order must stay aligned.
                             this._iLandingCoord = this._iHitCoords[this._iSubState - 6];
                             PhantomPoint endPointWithOffset = this.GetEndPointWithOffset(this._iLandingCoord);
                             this._sprite_Meerkat.StartAnimation();
-                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(num, endPointWithOffset, -0.39f, num2);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_CrocMeerkatBounce[this._rwor_CrocBounceSample.GetNextIndex()]);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPointWithOffset, -0.39f, fWaitMS);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_CrocMeerkatBounce[this._rwor_CrocBounceSample.GetNextIndex()]);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             // Every hit from 6 or 7 continues in the shared ledge-bounce branch,
                             // which then calls the path for the real next step.
                             this._iSubState = 10;
@@ -603,13 +603,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                     case 10:
                         {
                             float bulgeHeight = -0.2f;
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_BurrowBounce[this._iBurrowBounceSampleIndex]);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_BurrowBounce[this._iBurrowBounceSampleIndex]);
                             // The burrow-bounce sounds cycle in order rather than at random,
                             // wrapping at the array length.
                             this._iBurrowBounceSampleIndex = (this._iBurrowBounceSampleIndex + 1) % this.AssetMap.samples_BurrowBounce.Length;
                             PhantomPoint endPointWithOffset2 = this.GetEndPointWithOffset(this._iLandingCoord);
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[18], endPointWithOffset2, 1f);
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             // The next state must be known before the arc target can be chosen, so
                             // this call comes before the switch below.
                             this._iSubState = this.MeerkatStateMachine();
@@ -648,11 +648,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             if (this._iSubState == 17)
                             {
                                 bulgeHeight = -0.39f;
-                                this.WhaleAppears(num + num2 / 2f, true);
+                                this.WhaleAppears(fTimeMS + fWaitMS / 2f, true);
                                 endPointWithOffset3.y -= 0.1f;
                             }
-                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(num, endPointWithOffset3, bulgeHeight, num2);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPointWithOffset3, bulgeHeight, fWaitMS);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
                         }
                     case 5:
@@ -661,16 +661,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         // 17.
                         this._iSubState = this.MeerkatStateMachine();
                         {
-                            bool flag = this._iSubState == 17;
-                            AnimatingAEComposition animatingAEComposition = flag ? this.AssetMap.pAEComp_WhaleBelly[1] : this.AssetMap.pAEComp_LuckyMeerkats[17];
+                            bool bWhaleNext = this._iSubState == 17;
+                            AnimatingAEComposition animatingAEComposition = bWhaleNext ? this.AssetMap.pAEComp_WhaleBelly[1] : this.AssetMap.pAEComp_LuckyMeerkats[17];
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, this.Center, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                            if (flag)
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            if (bWhaleNext)
                             {
-                                this.WhaleAppears(num + num2 / 4f, true);
+                                this.WhaleAppears(fTimeMS + fWaitMS / 4f, true);
                             }
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
                         }
                     case 16:
@@ -679,15 +679,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         this._iLandingCoord = 14;
                         this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[15], this.Center, 1f);
                         this._sprite_Meerkat.StartAnimation();
-                        this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BurrowSplash);
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BurrowSplash);
                         // The wait adds 1500 ms to the splash animation to give the credit tally
                         // time to count up.
-                        num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f) + 1500f;
+                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f) + 1500f;
                         this.SetSplashCreditAndFont(this.AssetMap.pFont_Winstack_Medium);
                         // With insta spins the delay and tally duration are both 0, so the win is
                         // added at once.
-                        this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : num, this._bInstaSpinsEnabled ? 0f : num2, this.GetPlatformCreditValue(this._iLandingCoord));
-                        this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                        this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : fTimeMS, this._bInstaSpinsEnabled ? 0f : fWaitMS, this.GetPlatformCreditValue(this._iLandingCoord));
+                        this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         break;
                     case 11:
                     case 12:
@@ -699,7 +699,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[5], midPoint2, 1f);
                             this._sprite_Meerkat.SetHorizontalFlip(midPoint2.x <= endPointWithOffset4.x);
                             this._sprite_Meerkat.StartAnimation();
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_DangleNEW[this._rwor_DangleSample.GetNextIndex()]);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_DangleNEW[this._rwor_DangleSample.GetNextIndex()]);
                             // The grab point is compared with the burrow height to choose the next
                             // state: 26 climbs down with a straight move, and 25 pulls up along an
                             // arc.
@@ -711,8 +711,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 this._iSubState = 25;
                             }
-                            num += (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                            this._sprite_DummyTimer.QueueDummyAction(num, 1f);
+                            fTimeMS += (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, 1f);
                             break;
                         }
                     case 18:
@@ -722,54 +722,54 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             // The Wild 2x badge is restored after the whale pick'em hides it in
                             // Draw.
                             this._sprite_Wild2x.SetFadeLevel(this._bWild2xEnabled ? 1f : 0f);
-                            float delay = this._bInstaSpinsEnabled ? 0f : num;
+                            float delay = this._bInstaSpinsEnabled ? 0f : fTimeMS;
                             this.MeerkatJumpFinished(delay, 0f, this._feature_WhaleBelly.TotalCreditsWon);
                             this._feature_WhaleBelly.DeInit();
                             this._feature_WhaleBelly = null;
                             this._pickem_WhaleBelly = null;
-                            this.WhaleTransition(num, false);
+                            this.WhaleTransition(fTimeMS, false);
                             // MeerkatJumpFinished has just set the next state. The music resumes
                             // only when another meerkat follows; state 98 plays its own tally
                             // track.
                             if (this._iSubState == 2)
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BonusMusic, true);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BonusMusic, true);
                             }
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         }
                         break;
                     case 19:
                         // The meerkat fades out at the end of the wait. A mystery feature also
                         // hides the mystery-hole art before the feature game starts.
-                        this._sprite_Meerkat.QueueFade(num + num2, 1f, 0f, 0f);
+                        this._sprite_Meerkat.QueueFade(fTimeMS + fWaitMS, 1f, 0f, 0f);
                         if (this.CurrentMeerkatPrize.iDestinationBurrowType == 1)
                         {
-                            this.MysterySymbolActivated(num + num2, false, false);
+                            this.MysterySymbolActivated(fTimeMS + fWaitMS, false, false);
                         }
                         this._feature_BonusGame.InitBonus();
-                        this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                        this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         this._iSubState = 20;
                         break;
                     case 20:
                         this._feature_BonusGame.UpdateBonus();
                         if (this._feature_BonusGame.IsFinished())
                         {
-                            this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : num, 0f, this._feature_BonusGame.TotalCreditsWon);
+                            this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : fTimeMS, 0f, this._feature_BonusGame.TotalCreditsWon);
                             this._feature_BonusGame.DeInit();
                             this._feature_BonusGame = null;
                             if (this._iSubState == 2)
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BonusMusic, true);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BonusMusic, true);
                             }
-                            this.MysterySymbolActivated(num, true, false);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this.MysterySymbolActivated(fTimeMS, true, false);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         }
                         break;
                     case 21:
                         // The moto feature is built with only the first big value from the math
                         // model.
                         this._feature_BonusGame = new LuckyMeerkatsFeatureMotoMadness(this, this._bWild2xEnabled, this.Math.GetMotorCycleBigValues()[0]);
-                        this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusMusic);
+                        this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusMusic);
                         this._iSubState = 19;
                         break;
                     case 17:
@@ -780,9 +780,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._pickem_WhaleBelly = new HydraPickemBonus(this._feature_WhaleBelly, this.GetButtonPalette(buttonCoords), this._bInstaSpinsEnabled, this._bInstaSpinsEnabled);
                             this._feature_WhaleBelly.Init(this.CurrentMeerkatPrize, this._bWild2xEnabled, new Action<float, bool>(this.WhaleTransition));
                             this._pickem_WhaleBelly.ResetState();
-                            this._sprite_Meerkat.QueueFade(num, 1f, 0f, 0f);
-                            this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusMusic);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_Meerkat.QueueFade(fTimeMS, 1f, 0f, 0f);
+                            this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusMusic);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             this._iSubState = 18;
                             break;
                         }
@@ -805,7 +805,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 bulgeHeight2 = -0.64f;
                             }
-                            this.ToggleCroc(num, false, false);
+                            this.ToggleCroc(fTimeMS, false, false);
                             PhantomPoint midPoint3 = this.AssetMap.Coords.GetMidPoint(67);
                             this._iSubState = this.MeerkatStateMachine();
                             PhantomPoint endPoint;
@@ -816,7 +816,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             }
                             else
                             {
-                                this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_MeerkatScrabble);
+                                this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_MeerkatScrabble);
                                 // The grab states 11..14 map to grab-coordinate indexes 0..3, so
                                 // _iLandingCoord is temporarily a grab index here rather than a
                                 // burrow.
@@ -824,23 +824,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                                 endPoint = this.AssetMap.Coords.GetMidPoint(this._iGrabCoords[this._iLandingCoord]);
                             }
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[10], midPoint3, 1f);
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_Meerkat.StartAnimation();
-                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(num, endPoint, bulgeHeight2, num2);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_CrocMeerkatBounce[this._rwor_CrocBounceSample.GetNextIndex()]);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPoint, bulgeHeight2, fWaitMS);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_CrocMeerkatBounce[this._rwor_CrocBounceSample.GetNextIndex()]);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
                         }
                     case 15:
                         // The burrow hit waits for the hit animation plus the 1500 ms tally time.
-                        num2 = (float)this.AssetMap.pAEComp_LuckyMeerkats[0].GetAnimationDuration(-1, -1, -1f) + 1500f;
-                        this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_BurrowHitshort);
-                        this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                        fWaitMS = (float)this.AssetMap.pAEComp_LuckyMeerkats[0].GetAnimationDuration(-1, -1, -1f) + 1500f;
+                        this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BurrowHitshort);
+                        this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         // A landing coord of 15 marks the mystery hole. It is only set this way
                         // through a MysteryPath, because MapCreditsToHole returns burrows 0..13.
                         if (this._iLandingCoord == 15)
                         {
-                            this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusMusic);
+                            this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusMusic);
                             if (this.CurrentMeerkatPrize.iDestinationBurrowType == 3)
                             {
                                 this._feature_BonusGame = new LuckyMeerkatsFeatureDaringDive(this, new Action<float, bool>(this.ToggleWaterCreditFont), new Action<float, float, bool>(this.CrocMultiplierAction));
@@ -849,15 +849,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 // The multiplier is faded at the end of the hit wait, before the
                                 // feature game takes over the screen.
-                                this.CrocMultiplierAction(num + num2, 0f, false);
+                                this.CrocMultiplierAction(fTimeMS + fWaitMS, 0f, false);
                                 this._feature_BonusGame = new LuckyMeerkatsFeatureHowHighCanYouFly(this, new Action<float, bool, bool>(this.ToggleCroc));
                             }
                             else if (this.CurrentMeerkatPrize.iDestinationBurrowType == 1)
                             {
-                                this.CrocMultiplierAction(num + num2, 0f, false);
+                                this.CrocMultiplierAction(fTimeMS + fWaitMS, 0f, false);
                                 this._feature_BonusGame = new LuckyMeerkatsFeatureCantTouchThis(this, this._iPlatformCoords, new Action<int>(this.SetPlatformWinCreditAndFont), new Action<int>(this.ResetCreditFonts));
                             }
-                            this.MysterySymbolActivated(num, true, true);
+                            this.MysterySymbolActivated(fTimeMS, true, true);
                             this._iSubState = 19;
                         }
                         else
@@ -866,7 +866,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             // GetPlatformCreditValue uses the current BounceCounter, so the bounce
                             // multiplier is applied to the payout here as well as to the displayed
                             // value.
-                            this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : num, this._bInstaSpinsEnabled ? 0f : num2, this.GetPlatformCreditValue(this._iLandingCoord));
+                            this.MeerkatJumpFinished(this._bInstaSpinsEnabled ? 0f : fTimeMS, this._bInstaSpinsEnabled ? 0f : fWaitMS, this.GetPlatformCreditValue(this._iLandingCoord));
                         }
                         break;
                     case 25:
@@ -878,10 +878,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[6], midPoint4, 1f);
                             this._sprite_Meerkat.SetHorizontalFlip(midPoint4.x <= endPointWithOffset5.x);
                             this._sprite_Meerkat.StartAnimation();
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_MeerKatPullUp[UnityEngine.Random.Range(0, this.AssetMap.samples_MeerKatPullUp.Length)]);
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(num, endPointWithOffset5, -0.2f, num2);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_MeerKatPullUp[UnityEngine.Random.Range(0, this.AssetMap.samples_MeerKatPullUp.Length)]);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPointWithOffset5, -0.2f, fWaitMS);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
                         }
                     case 26:
@@ -893,10 +893,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[7], midPoint5, 1f);
                             this._sprite_Meerkat.SetHorizontalFlip(midPoint5.x <= endPointWithOffset6.x);
                             this._sprite_Meerkat.StartAnimation();
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
-                            num2 = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                            this._sprite_Meerkat.QueueMoveFromCurrentPosition(num, endPointWithOffset6, num2);
-                            this._sprite_DummyTimer.QueueDummyAction(num, num2);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
+                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            this._sprite_Meerkat.QueueMoveFromCurrentPosition(fTimeMS, endPointWithOffset6, fWaitMS);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
                         }
                     case 98:
@@ -907,50 +907,50 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._iLandingCoord = -1;
                             this.BounceCounter = 0;
                             this.SetPlatformCreditsAndFont();
-                            num += 1000f;
-                            this.ToggleCroc(num, true, true);
-                            this._sprite_Pond.QueueFadeFromCurrent(num, 0f, 0f);
+                            fTimeMS += 1000f;
+                            this.ToggleCroc(fTimeMS, true, true);
+                            this._sprite_Pond.QueueFadeFromCurrent(fTimeMS, 0f, 0f);
                             PhantomSprite phantomSprite = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Winstack_Medium, this.Center, 1f, string.Empty, this.AssetMap.Coords.GetRect(143).w);
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[19], this.Center, 0f);
                             this._sprite_Meerkat.GetAEComp().ReplaceLayerWithPhantomSprite(38, phantomSprite, false);
                             phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(currentValue, true, this.BetPerLine >= 100L, false, 1, this.ShowingAsCash));
-                            this._sprite_Meerkat.QueueFade(num, 0f, 1f, 0f);
-                            this._sprite_Meerkat.QueueStartAnimation(num);
-                            this._sprite_Wild2x.QueueFadeFromCurrent(num, 0f, 0f);
-                            this._sprite_SoundTimer.QueueStopSound(num, this.AssetMap.sample_BonusMusic);
-                            this._sprite_SoundTimer.QueuePlaySound(num, this.AssetMap.sample_FinalBonusTallyScreenFINAL);
-                            num2 = (float)this.AssetMap.sample_FinalBonusTallyScreenFINAL.GetSampleLength();
+                            this._sprite_Meerkat.QueueFade(fTimeMS, 0f, 1f, 0f);
+                            this._sprite_Meerkat.QueueStartAnimation(fTimeMS);
+                            this._sprite_Wild2x.QueueFadeFromCurrent(fTimeMS, 0f, 0f);
+                            this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusMusic);
+                            this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_FinalBonusTallyScreenFINAL);
+                            fWaitMS = (float)this.AssetMap.sample_FinalBonusTallyScreenFINAL.GetSampleLength();
                             // With Wild 2x the tally doubles, for example 1,250 becomes 2,500. The
                             // doubled text is swapped into layer 38 after a 4000 ms delay plus the
                             // tally animation, then the overlay fades 1500 ms later.
                             if (this._bWild2xEnabled)
                             {
-                                float num3 = num;
-                                float num4 = 4000f;
+                                float fTallyTime = fTimeMS;
+                                float fTallyDelay = 4000f;
                                 float animationDuration = (float)this._sprite_Wild2xTally.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                                 currentValue *= 2L;
-                                num3 += num4;
-                                this._sprite_Wild2xTally.QueueFade(num3, 0f, 1f, 0f);
-                                this._sprite_Wild2xTally.QueueStartAnimation(num3);
-                                num3 += animationDuration;
+                                fTallyTime += fTallyDelay;
+                                this._sprite_Wild2xTally.QueueFade(fTallyTime, 0f, 1f, 0f);
+                                this._sprite_Wild2xTally.QueueStartAnimation(fTallyTime);
+                                fTallyTime += animationDuration;
                                 PhantomSprite phantomSprite2 = PhantomSpriteFactory.CreateFontSprite(this.AssetMap.pFont_Winstack_Large, this.Center, 1f, string.Empty, this.AssetMap.Coords.GetRect(143).w);
-                                phantomSprite2.QueueChangeText(num3, HydraUtil.GetFormattedNumberStringFromPennies(currentValue, true, this.BetPerLine >= 100L, false, 1, this.ShowingAsCash));
-                                this._sprite_Meerkat.QueueReplaceAECompLayerWithPhantomSprite(num3, 38, phantomSprite2);
-                                num3 += 1500f;
-                                this._sprite_Wild2xTally.QueueFade(num3, 1f, 0f, 0f);
+                                phantomSprite2.QueueChangeText(fTallyTime, HydraUtil.GetFormattedNumberStringFromPennies(currentValue, true, this.BetPerLine >= 100L, false, 1, this.ShowingAsCash));
+                                this._sprite_Meerkat.QueueReplaceAECompLayerWithPhantomSprite(fTallyTime, 38, phantomSprite2);
+                                fTallyTime += 1500f;
+                                this._sprite_Wild2xTally.QueueFade(fTallyTime, 1f, 0f, 0f);
                             }
-                            num += num2;
-                            this._sprite_SoundTimer.QueueFadeOutSound(num, 500f, this.AssetMap.sample_FinalBonusTallyScreenFINAL, true);
-                            this._sprite_Meerkat.QueueFade(num, 0f, 0f);
+                            fTimeMS += fWaitMS;
+                            this._sprite_SoundTimer.QueueFadeOutSound(fTimeMS, 500f, this.AssetMap.sample_FinalBonusTallyScreenFINAL, true);
+                            this._sprite_Meerkat.QueueFade(fTimeMS, 0f, 0f);
                             if (this._bWild2xEnabled)
                             {
-                                this._sprite_Wild2x.QueueFade(num, 1f, 0f);
+                                this._sprite_Wild2x.QueueFade(fTimeMS, 1f, 0f);
                                 // The flag is cleared so the doubling applies to this final tally
                                 // only once.
                                 this._bWild2xEnabled = false;
                             }
-                            this.ToggleCroc(num, false, true);
-                            this._sprite_DummyTimer.QueueDummyAction(num, 500f);
+                            this.ToggleCroc(fTimeMS, false, true);
+                            this._sprite_DummyTimer.QueueDummyAction(fTimeMS, 500f);
                             this._iSubState = 99;
                             // The payout fires now with the final, possibly doubled, value. The
                             // screen animations above are only queued and finish afterwards.
@@ -1054,23 +1054,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
             PhantomFont creditFont = this.GetCreditFont();
             if (this.BounceCounter > 0)
             {
-                float num = PhantomUtil.PhantomGetTimeMS();
-                this._sprite_CrocMultiplier.QueueFadeFromCurrent(num, 1f, 0f);
+                float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+                this._sprite_CrocMultiplier.QueueFadeFromCurrent(fTimeMS, 1f, 0f);
                 if (this.BounceCounter > 1)
                 {
                     // From the second bounce on, frames 20..23 play first as an outro of the
                     // previous badge. At 30 fps those 4 frames take about 133 ms, and the new
                     // badge starts after them.
-                    this._sprite_CrocMultiplier.QueueSetPlaybackInfo(num, 20, 23, 30f, false, 0f, 0, 0);
-                    this._sprite_CrocMultiplier.QueueStartAnimation(num);
-                    num += HydraTime.CalculateDurationOverFrames(4f, 30f);
+                    this._sprite_CrocMultiplier.QueueSetPlaybackInfo(fTimeMS, 20, 23, 30f, false, 0f, 0, 0);
+                    this._sprite_CrocMultiplier.QueueStartAnimation(fTimeMS);
+                    fTimeMS += HydraTime.CalculateDurationOverFrames(4f, 30f);
                 }
                 // Exactly one of layers 0..2 stays enabled: layer 0 for x2, 1 for x3 and 2 for x4.
-                this._sprite_CrocMultiplier.QueueDisableAECompLayer(num, 0, this.BounceCounter != 1);
-                this._sprite_CrocMultiplier.QueueDisableAECompLayer(num, 1, this.BounceCounter != 2);
-                this._sprite_CrocMultiplier.QueueDisableAECompLayer(num, 2, this.BounceCounter != 3);
-                this._sprite_CrocMultiplier.QueueSetPlaybackInfo(num, 0, 19, 30f, false, 0f, 0, 0);
-                this._sprite_CrocMultiplier.QueueStartAnimation(num);
+                this._sprite_CrocMultiplier.QueueDisableAECompLayer(fTimeMS, 0, this.BounceCounter != 1);
+                this._sprite_CrocMultiplier.QueueDisableAECompLayer(fTimeMS, 1, this.BounceCounter != 2);
+                this._sprite_CrocMultiplier.QueueDisableAECompLayer(fTimeMS, 2, this.BounceCounter != 3);
+                this._sprite_CrocMultiplier.QueueSetPlaybackInfo(fTimeMS, 0, 19, 30f, false, 0f, 0, 0);
+                this._sprite_CrocMultiplier.QueueStartAnimation(fTimeMS);
             }
             else
             {
