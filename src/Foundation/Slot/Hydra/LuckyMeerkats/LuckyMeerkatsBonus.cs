@@ -499,7 +499,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         this._sprite_MeerkatCount.SetText(this._iNumOfMeerkats.ToString());
                         this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[13], this.Center, 1f);
                         this._sprite_Meerkat.StartAnimation();
-                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                        fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_MeerkatEnter3);
                         // The jump-off sound is timed to the end of the entry animation, at fTimeMS +
@@ -512,7 +512,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         this.ToggleCroc(fTimeMS, true, true);
                         this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[8], this.Center, 1f);
                         this._sprite_Meerkat.StartAnimation();
-                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                        fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_DiverGoodDiveTakeoff);
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS + this.AssetMap.sample_DiverGoodDiveTakeoff.GetSampleLength(), this.AssetMap.sample_MeerkatJumpShort);
                         this._sprite_SoundTimer.QueueFadeOutSound(fTimeMS + fWaitMS, 100f, this.AssetMap.sample_MeerkatJumpShort, false);
@@ -535,7 +535,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this.BounceCounter++;
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[12], this.Center, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_CrocBoingWithMultiplier);
                             // The multiplier callout and the credit refresh both fire 350 ms into
                             // the bounce. The line below subtracts those 350 ms again, so the next
@@ -584,7 +584,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             PhantomPoint midPoint = this.AssetMap.Coords.GetMidPoint(67);
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[11], midPoint, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             // States 6 and 7 map to _iHitCoords[0] and [1]. The state numbers and
                             // the array order must stay aligned.
                             this._iLandingCoord = this._iHitCoords[this._iSubState - 6];
@@ -609,7 +609,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._iBurrowBounceSampleIndex = (this._iBurrowBounceSampleIndex + 1) % this.AssetMap.samples_BurrowBounce.Length;
                             PhantomPoint endPointWithOffset2 = this.GetEndPointWithOffset(this._iLandingCoord);
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[18], endPointWithOffset2, 1f);
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             // The next state must be known before the arc target can be chosen, so
                             // this call comes before the switch below.
                             this._iSubState = this.MeerkatStateMachine();
@@ -665,7 +665,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             AnimatingAEComposition animatingAEComposition = bWhaleNext ? this.AssetMap.pAEComp_WhaleBelly[1] : this.AssetMap.pAEComp_LuckyMeerkats[17];
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, this.Center, 1f);
                             this._sprite_Meerkat.StartAnimation();
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             if (bWhaleNext)
                             {
                                 this.WhaleAppears(fTimeMS + fWaitMS / 4f, true);
@@ -682,7 +682,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BurrowSplash);
                         // The wait adds 1500 ms to the splash animation to give the credit tally
                         // time to count up.
-                        fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f) + 1500f;
+                        fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f) + 1500f;
                         this.SetSplashCreditAndFont(this.AssetMap.pFont_Winstack_Medium);
                         // With insta spins the delay and tally duration are both 0, so the win is
                         // added at once.
@@ -711,7 +711,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 this._iSubState = 25;
                             }
-                            fTimeMS += (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fTimeMS += this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_DummyTimer.QueueDummyAction(fTimeMS, 1f);
                             break;
                         }
@@ -824,7 +824,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                                 endPoint = this.AssetMap.Coords.GetMidPoint(this._iGrabCoords[this._iLandingCoord]);
                             }
                             this._sprite_Meerkat = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.AssetMap.pAEComp_LuckyMeerkats[10], midPoint3, 1f);
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_Meerkat.StartAnimation();
                             this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPoint, bulgeHeight2, fWaitMS);
                             this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_CrocMeerkatBounce[this._rwor_CrocBounceSample.GetNextIndex()]);
@@ -833,7 +833,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                         }
                     case 15:
                         // The burrow hit waits for the hit animation plus the 1500 ms tally time.
-                        fWaitMS = (float)this.AssetMap.pAEComp_LuckyMeerkats[0].GetAnimationDuration(-1, -1, -1f) + 1500f;
+                        fWaitMS = this.AssetMap.pAEComp_LuckyMeerkats[0].GetAnimationDuration(-1, -1, -1f) + 1500f;
                         this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_BurrowHitshort);
                         this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                         // A landing coord of 15 marks the mystery hole. It is only set this way
@@ -879,7 +879,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Meerkat.SetHorizontalFlip(midPoint4.x <= endPointWithOffset5.x);
                             this._sprite_Meerkat.StartAnimation();
                             this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_MeerKatPullUp[UnityEngine.Random.Range(0, this.AssetMap.samples_MeerKatPullUp.Length)]);
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_Meerkat.QueueSkewedParabolaFromCurrentPos(fTimeMS, endPointWithOffset5, -0.2f, fWaitMS);
                             this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
@@ -894,7 +894,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Meerkat.SetHorizontalFlip(midPoint5.x <= endPointWithOffset6.x);
                             this._sprite_Meerkat.StartAnimation();
                             this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.samples_LimbEntrance[UnityEngine.Random.Range(0, this.AssetMap.samples_LimbEntrance.Length)]);
-                            fWaitMS = (float)this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                            fWaitMS = this._sprite_Meerkat.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                             this._sprite_Meerkat.QueueMoveFromCurrentPosition(fTimeMS, endPointWithOffset6, fWaitMS);
                             this._sprite_DummyTimer.QueueDummyAction(fTimeMS, fWaitMS);
                             break;
@@ -919,7 +919,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             this._sprite_Wild2x.QueueFadeFromCurrent(fTimeMS, 0f, 0f);
                             this._sprite_SoundTimer.QueueStopSound(fTimeMS, this.AssetMap.sample_BonusMusic);
                             this._sprite_SoundTimer.QueuePlaySound(fTimeMS, this.AssetMap.sample_FinalBonusTallyScreenFINAL);
-                            fWaitMS = (float)this.AssetMap.sample_FinalBonusTallyScreenFINAL.GetSampleLength();
+                            fWaitMS = this.AssetMap.sample_FinalBonusTallyScreenFINAL.GetSampleLength();
                             // With Wild 2x the tally doubles, for example 1,250 becomes 2,500. The
                             // doubled text is swapped into layer 38 after a 4000 ms delay plus the
                             // tally animation, then the overlay fades 1500 ms later.
@@ -927,7 +927,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
                             {
                                 float fTallyTime = fTimeMS;
                                 float fTallyDelay = 4000f;
-                                float animationDuration = (float)this._sprite_Wild2xTally.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                                float animationDuration = this._sprite_Wild2xTally.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                                 currentValue *= 2L;
                                 fTallyTime += fTallyDelay;
                                 this._sprite_Wild2xTally.QueueFade(fTallyTime, 0f, 1f, 0f);
