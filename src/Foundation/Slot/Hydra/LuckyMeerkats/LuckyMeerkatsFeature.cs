@@ -67,23 +67,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		/// </summary>
 		public virtual void UpdateBonus()
 		{
-			float num = (float)PhantomUtil.PhantomGetTimeMS();
+			float fTime = (float)PhantomUtil.PhantomGetTimeMS();
 			if (this.sprite_DummyTimer.ActionsComplete())
 			{
 				this._iState = this.GetNextState(this._iState);
 				switch (this._iState)
 				{
 				case 1:
-					num += this.ActionPlayIntro(num);
-					this.sprite_DummyTimer.QueueDummyAction(num, 0f);
+					fTime += this.ActionPlayIntro(fTime);
+					this.sprite_DummyTimer.QueueDummyAction(fTime, 0f);
 					break;
 				case 2:
-					num += this.ActionPlayFeature(num);
-					this.sprite_DummyTimer.QueueDummyAction(num, 0f);
+					fTime += this.ActionPlayFeature(fTime);
+					this.sprite_DummyTimer.QueueDummyAction(fTime, 0f);
 					break;
 				case 3:
-					num += this.ActionPlayOutro(num);
-					this.sprite_DummyTimer.QueueDummyAction(num, 0f);
+					fTime += this.ActionPlayOutro(fTime);
+					this.sprite_DummyTimer.QueueDummyAction(fTime, 0f);
 					break;
 				}
 			}

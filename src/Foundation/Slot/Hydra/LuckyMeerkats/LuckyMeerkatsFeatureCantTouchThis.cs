@@ -182,8 +182,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		/// </summary>
 		protected override float ActionPlayFeature(float fTime)
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float fDuration = 0f;
+			float fTotalDuration = 0f;
 			this._iCurrentJumpHole = 0;
 			while (this._iCurrentJumpHole < this.Prize.burrows_JumpOrder.Count)
 			{
@@ -193,37 +193,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				this._iDanceMoveCount = 0;
 				while (this._iDanceMoveCount < 3)
 				{
-					int num4 = UnityEngine.Random.Range(0, 3);
+					int iMoveRoll = UnityEngine.Random.Range(0, 3);
 					// A roll of 0 or 1 never repeats the previous move type: dance after dance
 					// turns into a spin, and spin after spin turns into a dance.
-					if (num4 == 0)
+					if (iMoveRoll == 0)
 					{
 						if (this._bIsPreviousMoveDance)
 						{
-							num = this.MeerkatWhirlwind(fTime);
+							fDuration = this.MeerkatWhirlwind(fTime);
 						}
 						else
 						{
-							num = this.MeerkatDance(fTime);
+							fDuration = this.MeerkatDance(fTime);
 						}
 					}
-					else if (num4 == 1)
+					else if (iMoveRoll == 1)
 					{
 						if (this._bIsPreviousMoveWhirlwind)
 						{
-							num = this.MeerkatDance(fTime);
+							fDuration = this.MeerkatDance(fTime);
 						}
 						else
 						{
-							num = this.MeerkatWhirlwind(fTime);
+							fDuration = this.MeerkatWhirlwind(fTime);
 						}
 					}
-					else if (num4 == 2)
+					else if (iMoveRoll == 2)
 					{
-						num = this.MeerkatJump(fTime);
+						fDuration = this.MeerkatJump(fTime);
 					}
-					fTime += num;
-					num2 += num;
+					fTime += fDuration;
+					fTotalDuration += fDuration;
 					if (this._bJumpIntoHole)
 					{
 						break;
@@ -233,15 +233,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				// Forces jumps until the character reaches the target level and dives in.
 				while (!this._bJumpIntoHole)
 				{
-					num = this.MeerkatJump(fTime);
-					fTime += num;
-					num2 += num;
+					fDuration = this.MeerkatJump(fTime);
+					fTime += fDuration;
+					fTotalDuration += fDuration;
 				}
 				if (this._iCurrentJumpHole < this.Prize.burrows_JumpOrder.Count - 1)
 				{
-					num = this.MeerkatJumpOut(fTime);
-					fTime += num;
-					num2 += num;
+					fDuration = this.MeerkatJumpOut(fTime);
+					fTime += fDuration;
+					fTotalDuration += fDuration;
 				}
 				this._iCurrentJumpHole++;
 			}
@@ -251,14 +251,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				this._sprites_Animations[i].QueueFade(fTime, 1f, 0f, 0f);
 				this._sprites_Animations[i].QueueStopAnimation(fTime);
 			}
-			num = this._sprites_Animations[10].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+			fDuration = this._sprites_Animations[10].GetAEComp().GetAnimationDuration(-1, -1, -1f);
 			this._sprites_Animations[10].QueueFade(fTime, 0f, 1f, 0f);
 			this._sprites_Animations[10].QueueStartAnimation(fTime);
 			this._sprite_SoundTimer.QueuePlaySound(fTime, this.AssetMap.sample_HammerEndFanfare);
 			// The tally appears 750 ms before the end panel finishes. It shows the line-bet
 			// multiple for 2000 ms, fades over 100 ms, then shows the credit amount, which is the
 			// multiple times the bet per line.
-			fTime += num - 750f;
+			fTime += fDuration - 750f;
 			this._sprite_Tally.QueueChangeText(fTime, this.TotalCreditsWon.ToString() + "x LINE BET");
 
 			this._sprite_Tally.QueueFade(fTime + 250f, 0f, 1f, 0f);
@@ -267,12 +267,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			fTime += 100f;
 			this._sprite_Tally.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(this.TotalCreditsWon * this.BonusGame.BetPerLine, true, this.BonusGame.BetPerLine >= 100L, false, 1, this.ShowingAsCash));
 			this._sprite_Tally.QueueFade(fTime, 0f, 1f, 100f);
-			num2 += num + 1500f;
+			fTotalDuration += fDuration + 1500f;
 			// Resets the total so the per-hole timers, which add to it again during play, start
 			// from 0.
 			this.TotalCreditsWon = 0L;
 			this._iCurrentJumpHole = 0;
-			return num2;
+			return fTotalDuration;
 		}
 		/// <summary>
 		/// Picks at random one hole whose burrow value equals the current prize's credits. With no
@@ -281,24 +281,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		private int MapCreditsToHole()
 		{
 			List<int> burrowValues = this.BonusGame.Math.GetBurrowValues();
-			List<int> list = new List<int>();
+			List<int> holeIndexes = new List<int>();
 			for (int i = 0; i < burrowValues.Count; i++)
 			{
 				if (burrowValues[i] == (this.Prize.burrows_JumpOrder[this._iCurrentJumpHole] as LuckyMeerkatsBurrowPrize).iCredits)
 				{
-					list.Add(i);
+					holeIndexes.Add(i);
 				}
 			}
-			return list[UnityEngine.Random.Range(0, list.Count)];
+			return holeIndexes[UnityEngine.Random.Range(0, holeIndexes.Count)];
 		}
 		private int GetEndHoleIndex()
 		{
-			int num = this.MapCreditsToHole();
-			if (num <= 3)
+			int iHoleIndex = this.MapCreditsToHole();
+			if (iHoleIndex <= 3)
 			{
 				this._iEndLevel = 0;
 			}
-			else if (num <= 8)
+			else if (iHoleIndex <= 8)
 			{
 				this._iEndLevel = 1;
 			}
@@ -306,7 +306,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			{
 				this._iEndLevel = 2;
 			}
-			return num;
+			return iHoleIndex;
 		}
 		/// <summary>
 		/// The three dance moves come from a non-repeating random source, so the same dance is not
@@ -350,7 +350,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			PhantomPoint phantomPoint2 = this._point_End;
 			// A random wait of 1500-4000 ms is added only when the character dives. A jump between
 			// levels adds no wait.
-			float num = UnityEngine.Random.Range(1500f, 4000f);
+			float fDiveDelay = UnityEngine.Random.Range(1500f, 4000f);
 			if (this._iCurrentLevel == this._iEndLevel)
 			{
 				// On the target level, the character dances once first if the last move was not a
@@ -368,11 +368,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				this._sprite_SoundTimer.QueueFadeOutSound(fTime + this.fMeerkatJumpDelay, 100f, this.AssetMap.samples_HammerMusicVerse[this._iCurrentJumpHole], true);
 				this._sprite_SoundTimer.QueuePlaySound(fTime + this.fMeerkatJumpDelay, this.AssetMap.sample_BurrowHitshort);
 
-				float num2 = (float)PhantomUtil.PhantomGetTimeMS();
+				float fTimeNow = (float)PhantomUtil.PhantomGetTimeMS();
 				// HydraTime takes delays relative to now, so the absolute queued time has the
 				// current time subtracted. The reset runs 750 ms after the accumulator.
-				HydraTime.StartTimer(fTime + this.fMeerkatJumpDelay - num2, false, this._list_JumpInTimerIDs[this._iCurrentJumpHole], new Action(this.MeerkatSpotlightAccumulator));
-				HydraTime.StartTimer(fTime + this.fMeerkatJumpDelay - num2 + 750f, false, this._list_JumpOutTimerIDs[this._iCurrentJumpHole], new Action(this.ResetPlatformCredits));
+				HydraTime.StartTimer(fTime + this.fMeerkatJumpDelay - fTimeNow, false, this._list_JumpInTimerIDs[this._iCurrentJumpHole], new Action(this.MeerkatSpotlightAccumulator));
+				HydraTime.StartTimer(fTime + this.fMeerkatJumpDelay - fTimeNow + 750f, false, this._list_JumpOutTimerIDs[this._iCurrentJumpHole], new Action(this.ResetPlatformCredits));
 			}
 			else
 			{
@@ -381,9 +381,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				// Moves one level toward the target level and makes that level's point both the
 				// jump target and the new current point.
 				this._point_Current = (phantomPoint2 = this.AssetMap.Coords.GetMidPoint(this._iLevelCoords[(this._iCurrentLevel < this._iEndLevel) ? this._iCurrentLevel += 1 : this._iCurrentLevel -= 1]));
-				num = 0f;
+				fDiveDelay = 0f;
 			}
-			return this.PlayMeerkatJumpAnimation(fTime, phantomPoint, phantomPoint2, true) + num;
+			return this.PlayMeerkatJumpAnimation(fTime, phantomPoint, phantomPoint2, true) + fDiveDelay;
 		}
 		private float MeerkatJumpOut(float fTime)
 		{
@@ -405,15 +405,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		}
 		private float PlayMeerkatJumpAnimation(float fTime, PhantomPoint start, PhantomPoint end, bool crouchHold)
 		{
-			int num = 10;
+			int iCrouchFrames = 10;
 			// The crouch hold is 10 frames at 30 fps, so the arc starts 333 ms late and runs 333
 			// ms shorter.
-			float num2 = crouchHold ? ((float)num / 30f * 1000f) : 0f;
+			float fCrouchHold = crouchHold ? ((float)iCrouchFrames / 30f * 1000f) : 0f;
 			float animationDuration = this._sprites_Animations[6].GetAEComp().GetAnimationDuration(-1, -1, -1f);
 			this._sprites_Animations[6].QueueHorizontalFlip(fTime, start.x > end.x);
 			this._sprites_Animations[6].QueueFade(fTime, 0f, 1f, 0f);
 			this._sprites_Animations[6].QueueStartAnimation(fTime);
-			this._sprites_Animations[6].QueueSkewedParabola(fTime + num2, start, end, -0.2f, animationDuration - num2);
+			this._sprites_Animations[6].QueueSkewedParabola(fTime + fCrouchHold, start, end, -0.2f, animationDuration - fCrouchHold);
 			this._sprites_Animations[6].QueueFade(fTime + animationDuration, 1f, 0f, 0f);
 			return animationDuration;
 		}
@@ -424,8 +424,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		/// </summary>
 		private void MeerkatSpotlightAccumulator()
 		{
-			long num = (this.Prize.burrows_JumpOrder[this._iCurrentJumpHole++] as LuckyMeerkatsBurrowPrize).iCredits * (this.BonusGame.BounceCounter + 1);
-			this.TotalCreditsWon += num;
+			long lCredits = (this.Prize.burrows_JumpOrder[this._iCurrentJumpHole++] as LuckyMeerkatsBurrowPrize).iCredits * (this.BonusGame.BounceCounter + 1);
+			this.TotalCreditsWon += lCredits;
 			this._sprite_Scoreboard.SetText(this.TotalCreditsWon.ToString());
 			this._delegate_ChangePlatformCreditFont(this._list_EndCoords[0]);
 		}
