@@ -153,7 +153,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			_sprites_MeerkatJumpOutBox = new PhantomSprite[_iNumOfMeerkats];
 			_sprites_MeerkatWalk = new PhantomSprite[_iNumOfMeerkats];
 			_sprites_MeerkatJumpInBranch = new PhantomSprite[_iNumOfMeerkats];
-			int[] array = new int[]
+			int[] fontCoords = new int[]
 			{
 				Coord.OVERLAY_COORDS_BONUS_PICK_FONT_ONE,
 				Coord.OVERLAY_COORDS_BONUS_PICK_FONT_TWO,
@@ -165,7 +165,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				_sprites_CrateIntro[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap.pAEComp_PickACrate[1].Clone(), midPoint, 0.0f);
 				_sprites_CrateWait[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap.pAEComp_PickACrate[2].Clone(), midPoint, 0.0f);
 				_sprites_CrateSelect[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap.pAEComp_PickACrate[3].Clone(), midPoint, 0.0f);
-				_sprites_CrateFont[i] = PhantomSpriteFactory.CreateFontSprite(_assetMap.pFont_Crate_Grey, _assetMap.Coords.GetMidPoint(array[i]), 0.0f, string.Empty, _assetMap.Coords.GetRect(array[i]).w);
+				_sprites_CrateFont[i] = PhantomSpriteFactory.CreateFontSprite(_assetMap.pFont_Crate_Grey, _assetMap.Coords.GetMidPoint(fontCoords[i]), 0.0f, string.Empty, _assetMap.Coords.GetRect(fontCoords[i]).w);
 			}
 			for (int j = 0; j < _iNumOfMeerkats; j++)
 			{
@@ -184,17 +184,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			_sprite_Background.QueueStartAnimation(fTime);
 			_assetMap.sample_BonusAnim.Play();
 			fTime += 333.33334f;
-			float num = 50f;
+			float staggerStep = 50f;
 			for (int i = 0; i < NUM_BUTTONS; i++)
 			{
 				// The offset grows on each pass, so after the 333.33 ms lead-in the crates start
 				// at +0, +50 and +150 ms (333.33, 383.33 and 483.33).
-				fTime += i * num;
+				fTime += i * staggerStep;
 				_sprites_CrateIntro[i].QueueFade(fTime, 0.0f, 1.0f, 100.0f);
 				_sprites_CrateIntro[i].QueueStartAnimation(fTime);
 				_sprite_SoundTimer.QueuePlaySound(fTime, _assetMap.samples_CratePopUps[i]);
 			}
-			return Mathf.Max(_sprite_Background.GetAEComp().GetAnimationDuration(), _sprites_CrateIntro[0].GetAEComp().GetAnimationDuration() + (float)(NUM_BUTTONS - 1) * num);
+			return Mathf.Max(_sprite_Background.GetAEComp().GetAnimationDuration(), _sprites_CrateIntro[0].GetAEComp().GetAnimationDuration() + (float)(NUM_BUTTONS - 1) * staggerStep);
 		}
 
 		public float PlayActivateButtons(float fTime)
@@ -256,8 +256,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 			float treeAnimLength = _assetMap.pAEComp_LuckyMeerkats[_assetMap.Anim.MEERKAT_JUMP_ON_BRANCH].GetAnimationDuration();
 			_sprite_InfoText.SetFadeLevel(0f);
 			_sprite_TreeMask.SetFadeLevel(1f);
-			float num = 0f;
-			float num2 = 0f;
+			float playTime = 0f;
+			float totalSilence = 0f;
 			for (int i = 0; i < _iNumOfMeerkats; i++)
 			{
 				_sprites_MeerkatJumpOutBox[i].SetFadeLevel(1f);
@@ -265,7 +265,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				_sprite_SoundTimer.QueuePlaySound(fTime, GetNextPopSample());
 
 				// Meerkat pop out time
-				num = crateAnimLength - 250f;
+				playTime = crateAnimLength - 250f;
 				// On the last meerkat the unpicked crates show their prizes, fading in 250 ms
 				// before it leaves the box.
 				if (i >= _iNumOfMeerkats - 1)
@@ -274,35 +274,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 					{
 						if (j != _iPickedCrate)
 						{
-							_sprites_CrateFont[j].QueueFade(fTime + num - 250f, 0f, 1f, 100f);
+							_sprites_CrateFont[j].QueueFade(fTime + playTime - 250f, 0f, 1f, 100f);
 						}
 					}
 				}
 				
 				// The sprite swaps happen at the same instant with zero-length fades, so one
 				// meerkat always shows as a single sprite.
-				_sprites_MeerkatJumpOutBox[i].QueueFade(fTime + num, 1f, 0f, 0f);
-				_sprites_MeerkatWalk[i].QueueFade(fTime + num, 0f, 1f, 0f);
-				_sprites_MeerkatWalk[i].QueueStartAnimation(fTime + num);
+				_sprites_MeerkatJumpOutBox[i].QueueFade(fTime + playTime, 1f, 0f, 0f);
+				_sprites_MeerkatWalk[i].QueueFade(fTime + playTime, 0f, 1f, 0f);
+				_sprites_MeerkatWalk[i].QueueStartAnimation(fTime + playTime);
 				
 				// Meerkat walking duration
 				PhantomPoint midPoint = _assetMap.Coords.GetMidPoint(Coord.OVERLAY_COORDS_BONUS_PICK_TREE_PLATFORM);
 				// Walk time in ms for the distance to the tree at 0.4 units per second, matching
 				// the speed passed to QueueMoveAtSpeed: a distance of 0.2 gives 0.2 / 0.4 * 1000 =
 				// 500 ms.
-				float num4 = (midPoint.x - _point_BoxCenter.x) / 0.4f * 1000f;
-				_sprites_MeerkatWalk[i].QueueMoveAtSpeed(fTime + num, _sprites_MeerkatWalk[i].GetMidPosition(), new PhantomPoint(midPoint.x, _sprites_MeerkatWalk[i].GetMidPosition().y), 0.4f);
+				float walkTime = (midPoint.x - _point_BoxCenter.x) / 0.4f * 1000f;
+				_sprites_MeerkatWalk[i].QueueMoveAtSpeed(fTime + playTime, _sprites_MeerkatWalk[i].GetMidPosition(), new PhantomPoint(midPoint.x, _sprites_MeerkatWalk[i].GetMidPosition().y), 0.4f);
 				// Ending the walk 60 ms early lets the branch jump take over a little before the
 				// walking sprite arrives, so there is no gap between the two animations.
-				num += num4 - 60f;
-				_sprites_MeerkatWalk[i].QueueFade(fTime + num, 1f, 0f, 0f);
+				playTime += walkTime - 60f;
+				_sprites_MeerkatWalk[i].QueueFade(fTime + playTime, 1f, 0f, 0f);
 				
 				// Meerkat jump to the tree branch
 				_sprites_MeerkatJumpInBranch[i].SetMidPositionXY(midPoint.x, _sprites_MeerkatWalk[i].GetMidPosition().y);
-				_sprites_MeerkatJumpInBranch[i].QueueFade(fTime + num, 0f, 1f, 0f);
-				_sprites_MeerkatJumpInBranch[i].QueueStartAnimation(fTime + num);
-				num += treeAnimLength;
-				_sprites_MeerkatJumpInBranch[i].QueueFade(fTime + num, 1f, 0f, 0f);
+				_sprites_MeerkatJumpInBranch[i].QueueFade(fTime + playTime, 0f, 1f, 0f);
+				_sprites_MeerkatJumpInBranch[i].QueueStartAnimation(fTime + playTime);
+				playTime += treeAnimLength;
+				_sprites_MeerkatJumpInBranch[i].QueueFade(fTime + playTime, 1f, 0f, 0f);
 
 				// The picked crate's number counts up by one each time a meerkat pops out, timed
 				// to that meerkat's start.
@@ -312,24 +312,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				if (i >= _iNumOfMeerkats - 1)
 				{
 					// Gather all animation "playing" time (continuous; no silence time between animations)
-					// num already holds the full playing time of this meerkat, so nothing is added here.
+					// playTime already holds the full playing time of this meerkat, so nothing is added here.
 				}
 				else
 				{
 					// A silence time (waiting time before next animation)
-					float num5 = UnityEngine.Random.Range(200f, 1500f);
+					float silenceTime = UnityEngine.Random.Range(200f, 1500f);
 					// Pauses are summed separately so the returned length covers both the
 					// animations and every silence between meerkats.
-					num2 += num5;
+					totalSilence += silenceTime;
 					// Moving fTime on delays everything queued for the next meerkat, including its
 					// pop sound and the counter change.
-					fTime += num5;
+					fTime += silenceTime;
 				}
 			}
 
 			// NOTE: The wood sound has about 600 ms tail at the end. We need to adjust sound timing
-			_sprite_SoundTimer.QueuePlaySound(fTime + num - 600f, _assetMap.sample_MeerkoWinAnimation);
-			return num + num2;
+			_sprite_SoundTimer.QueuePlaySound(fTime + playTime - 600f, _assetMap.sample_MeerkoWinAnimation);
+			return playTime + totalSilence;
 		}
 
 		public float PlayPayAndLeave(float fTime)
