@@ -252,22 +252,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             HydraReelSet hydraReelSet = pListReelSets.At(appropriateReelSet);
             // One row of stops per reel. Stacked reels hold one stop per sub-reel, and normal
             // reels hold one stop.
-            int[][] array = new int[hydraReelSet.GetNumberOfReels()][];
+            int[][] iReelStops = new int[hydraReelSet.GetNumberOfReels()][];
             for (reelID = 0; reelID < hydraReelSet.GetNumberOfReels(); reelID++) {
                 if (reelID < 2) {
                     HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(reelID) as HydraStackedSlotReel;
-                    array[reelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
+                    iReelStops[reelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
                     for (iReelID = 0; iReelID < hydraStackedSlotReel.GetNumberOfStackedReels(); iReelID++) {
-                        array[reelID][iReelID] = hydraStackedSlotReel.GetSubReel(iReelID).GetRandomReelStopForDesiredLandingSymbol(iSymbolType);
-                        hydraStackedSlotReel.GetSubReel(iReelID).SetReelPosition(array[reelID][iReelID]);
+                        iReelStops[reelID][iReelID] = hydraStackedSlotReel.GetSubReel(iReelID).GetRandomReelStopForDesiredLandingSymbol(iSymbolType);
+                        hydraStackedSlotReel.GetSubReel(iReelID).SetReelPosition(iReelStops[reelID][iReelID]);
                     }
                 } else {
-                    array[reelID] = new int[1];
-                    array[reelID][0] = hydraReelSet.GetReel(reelID).GetReelPosition();
-                    hydraReelSet.GetReel(reelID).SetReelPosition(array[reelID][0]);
+                    iReelStops[reelID] = new int[1];
+                    iReelStops[reelID][0] = hydraReelSet.GetReel(reelID).GetReelPosition();
+                    hydraReelSet.GetReel(reelID).SetReelPosition(iReelStops[reelID][0]);
                 }
             }
-            (hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(array);
+            (hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(iReelStops);
             (hydraReelSet as HydraStackedReelsReelSet).SetReelsToCheat();
         }
 
@@ -297,22 +297,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             int reelID = 0;
             int iReelID = 0;
             HydraReelSet hydraReelSet = pListReelSets.At(appropriateReelSet);
-            int[][] array = new int[hydraReelSet.GetNumberOfReels()][];
+            int[][] iReelStops = new int[hydraReelSet.GetNumberOfReels()][];
             for (reelID = 0; reelID < hydraReelSet.GetNumberOfReels(); reelID++) {
                 if (reelID < 2) {
                     HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(reelID) as HydraStackedSlotReel;
-                    array[reelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
+                    iReelStops[reelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
                     for (iReelID = 0; iReelID < hydraStackedSlotReel.GetNumberOfStackedReels(); iReelID++) {
-                        array[reelID][iReelID] = hydraStackedSlotReel.GetSubReel(iReelID).GetReelPosition();
-                        hydraStackedSlotReel.GetSubReel(iReelID).SetReelPosition(array[reelID][iReelID]);
+                        iReelStops[reelID][iReelID] = hydraStackedSlotReel.GetSubReel(iReelID).GetReelPosition();
+                        hydraStackedSlotReel.GetSubReel(iReelID).SetReelPosition(iReelStops[reelID][iReelID]);
                     }
                 } else {
-                    array[reelID] = new int[1];
-                    array[reelID][0] = hydraReelSet.GetReel(reelID).GetRandomReelStopForDesiredLandingSymbol(GetBonusSymbolIndex());
-                    hydraReelSet.GetReel(reelID).SetReelPosition(array[reelID][0]);
+                    iReelStops[reelID] = new int[1];
+                    iReelStops[reelID][0] = hydraReelSet.GetReel(reelID).GetRandomReelStopForDesiredLandingSymbol(GetBonusSymbolIndex());
+                    hydraReelSet.GetReel(reelID).SetReelPosition(iReelStops[reelID][0]);
                 }
             }
-            (hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(array);
+            (hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(iReelStops);
             (hydraReelSet as HydraStackedReelsReelSet).SetReelsToCheat();
         }
 
@@ -541,16 +541,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         public virtual void HandleReelLandedEventForFirstReel(int iSubReelId) {
             // The row index is sub-reel ID + 1, because rows start at 1 and row 0 is unused in the
             // locked arrays.
-            int num = iSubReelId + 1;
-            float num2 = bIsLockedSubSymbol[0][num] ? 0f : 0f;
-            (pListReelSets.At(GetAppropriateReelSet()) as HydraStackedReelsReelSet).StopStackedReel(1, iSubReelId, num2);
+            int iRow = iSubReelId + 1;
+            float fDelay = bIsLockedSubSymbol[0][iRow] ? 0f : 0f;
+            (pListReelSets.At(GetAppropriateReelSet()) as HydraStackedReelsReelSet).StopStackedReel(1, iSubReelId, fDelay);
         }
 
         public virtual void HandleReelLandedEventForSecondReel(int iSubReelId) {
-            int num = iSubReelId + 1;
+            int iRow = iSubReelId + 1;
             // A locked cell in free spins skips all matching logic. The first sub-reel still
             // starts reel 2 stopping, so the cascade continues past locked cells.
-            if (IsDoingFreeSpins && bIsLockedSubSymbol[1][num]) {
+            if (IsDoingFreeSpins && bIsLockedSubSymbol[1][iRow]) {
                 if (iSubReelId == 0) {
                     (pListReelSets.At(GetAppropriateReelSet()) as HydraStackedReelsReelSet).StopReel(2, 0f);
                 }
@@ -567,13 +567,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
 				}
 				// More than 3 means all four cells match. Once the final cell (row 2) lands, this
 				// is the sub-reel trigger.
-				if (numberOfIdenticalSymbolsOnFirstTwoReels > 3 && num == 2) {
+				if (numberOfIdenticalSymbolsOnFirstTwoReels > 3 && iRow == 2) {
 					PlaySubReelBonusTriggeredSounds();
 				}
 			}
             // Reel 2 is released only after reel 1's lower sub-reel lands, so the large reels wait
             // for the stack to finish.
-            if (num == 2) {
+            if (iRow == 2) {
                 (pListReelSets.At(GetAppropriateReelSet()) as HydraStackedReelsReelSet).StopReel(2, 0f);
             }
 			// Anticipation graphics clear once the whole of reel 1 is done, whether or not
@@ -587,21 +587,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void PlaySubreelAnticipationGraphics(int iReelID, int iSubReelID) {
-            int num = iSubReelID + 1;
-            float num2 = PhantomUtil.PhantomGetTimeMS();
+            int iRow = iSubReelID + 1;
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (!bInstaSpinsEnabled) {
-                pSprites_SubReelAnticipations.SetMidPosition(pListReelSets.At(GetAppropriateReelSet()).GetSymbolMidPosition(iReelID, num));
-                pSprites_SubReelAnticipations.QueueFade(num2, 0f, 1f, 0f);
-                pSprites_SubReelAnticipations.QueueStartAnimation(num2);
+                pSprites_SubReelAnticipations.SetMidPosition(pListReelSets.At(GetAppropriateReelSet()).GetSymbolMidPosition(iReelID, iRow));
+                pSprites_SubReelAnticipations.QueueFade(fTime, 0f, 1f, 0f);
+                pSprites_SubReelAnticipations.QueueStartAnimation(fTime);
             }
         }
 
         protected virtual void ResetSubreelAnticipationGraphics() {
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
             if (!bInstaSpinsEnabled) {
                 pSprites_SubReelAnticipations.ClearActionsQueue();
-                pSprites_SubReelAnticipations.QueueStopAnimation(num);
-                pSprites_SubReelAnticipations.QueueFade(num, 0f, 0f, 0f);
+                pSprites_SubReelAnticipations.QueueStopAnimation(fTime);
+                pSprites_SubReelAnticipations.QueueFade(fTime, 0f, 0f, 0f);
             }
             StopAnticipationSound();
         }
@@ -693,14 +693,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// the first reel where the running total differs from the number of reels seen.
         /// </summary>
         protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(int iSetID, int iCurReelID) {
-            int num = 0;
+            int iBonusSymbolCount = 0;
             for (int i = 0; i < iCurReelID; i++) {
-                num += GetNumberOfBonusSymbolsOnReel(iSetID, i);
-                if (GameDoesAdjacentBonusTriggers() && i + 1 != num) {
+                iBonusSymbolCount += GetNumberOfBonusSymbolsOnReel(iSetID, i);
+                if (GameDoesAdjacentBonusTriggers() && i + 1 != iBonusSymbolCount) {
                     break;
                 }
             }
-            return num;
+            return iBonusSymbolCount;
         }
 
         protected virtual void DoReelAnticipation(int iSetID, int iReelID) {
@@ -716,10 +716,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void PlayLargeReelAnticipationGraphics() {
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!bInstaSpinsEnabled) {
-				pSprite_LargeReelAnticipation.QueueFade(num, 0f, 1f, 0f);
-				pSprite_LargeReelAnticipation.QueueStartAnimation(num);
+				pSprite_LargeReelAnticipation.QueueFade(fTime, 0f, 1f, 0f);
+				pSprite_LargeReelAnticipation.QueueStartAnimation(fTime);
 			}
         }
 
@@ -728,13 +728,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void StopReelAnticipation(int iSetID, int iReelID) {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             // The queue is cleared even under insta spins, so a pending fade-in cannot fire after
             // the stop.
             pSprite_LargeReelAnticipation.ClearActionsQueue();
             if (!bInstaSpinsEnabled) {
-                pSprite_LargeReelAnticipation.QueueStopAnimation(num);
-                pSprite_LargeReelAnticipation.QueueFade(num, 1f, 0f, 0f);
+                pSprite_LargeReelAnticipation.QueueStopAnimation(fTime);
+                pSprite_LargeReelAnticipation.QueueFade(fTime, 1f, 0f, 0f);
             }
             StopAnticipationSound();
         }
@@ -857,8 +857,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         protected virtual PhantomPoint GetWhiteRectangleMidPosition(int payline) {
             PhantomRect rect = assetMap_MoneyBurst.cl_HydraMoneyBurstHD.GetRect(12);
             int num = payline;
-            float num2 = rect.h / 60f;
-            return new PhantomPoint(rect.Center().x, rect.y + num2 * num);
+            float fBandHeight = rect.h / 60f;
+            return new PhantomPoint(rect.Center().x, rect.y + fBandHeight * num);
         }
 
         protected virtual PhantomSample GetSmallReelAnticipationSound() {
@@ -991,30 +991,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery) {
             PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
             HydraSymbol item = null;
-            int num = iSetIDToQuery;
-            int num2;
+            int iSetID = iSetIDToQuery;
+            int iRow;
             int iReelID;
             WinningLineInfo winningLineInfo = new WinningLineInfo();
             winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
             if (DidSubreelsTriggerFreeSpinBonus() && !IsDoingFreeSpins) {
                 for (iReelID = 0; iReelID < 2; iReelID++) {
-                    for (num2 = 1; num2 < 3; num2++) {
-                        item = (pListReelSets.At(num) as HydraStackedReelsReelSet).GetHydraSymbolImage(iReelID, num2);
-                        winningLineInfo.AddSymbolOfInterest(iReelID, num2);
+                    for (iRow = 1; iRow < 3; iRow++) {
+                        item = (pListReelSets.At(iSetID) as HydraStackedReelsReelSet).GetHydraSymbolImage(iReelID, iRow);
+                        winningLineInfo.AddSymbolOfInterest(iReelID, iRow);
                         winningLineInfo.SetWinningHydraSymbol(item);
                         phantomArrayList.Add(item);
                     }
                 }
             }
             if (DidBonusSymbolsTriggerFreeSpinBonus()) {
-                for (iReelID = 2; iReelID < (pListReelSets.At(num) as HydraStackedReelsReelSet).GetNumberOfReels(); iReelID++) {
-                    int numberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(num, iReelID);
-                    for (num2 = 1; num2 < (pListReelSets.At(num) as HydraStackedReelsReelSet).GetNumberOfVisibleRowsForReel(iReelID) + 1; num2++) {
-                        item = (pListReelSets.At(num) as HydraStackedReelsReelSet).GetHydraSymbolImage(iReelID, num2);
+                for (iReelID = 2; iReelID < (pListReelSets.At(iSetID) as HydraStackedReelsReelSet).GetNumberOfReels(); iReelID++) {
+                    int numberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iReelID);
+                    for (iRow = 1; iRow < (pListReelSets.At(iSetID) as HydraStackedReelsReelSet).GetNumberOfVisibleRowsForReel(iReelID) + 1; iRow++) {
+                        item = (pListReelSets.At(iSetID) as HydraStackedReelsReelSet).GetHydraSymbolImage(iReelID, iRow);
                         // With adjacency on, a reel's bonus symbols count only if the bonus run
                         // through the earlier reels equals this reel ID, meaning it is unbroken.
                         if (item.IsBonusSymbol() && (!GameDoesAdjacentBonusTriggers() || numberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel == iReelID)) {
-                            winningLineInfo.AddSymbolOfInterest(iReelID, num2);
+                            winningLineInfo.AddSymbolOfInterest(iReelID, iRow);
                             winningLineInfo.SetWinningHydraSymbol(item);
                             phantomArrayList.Add(item);
                         }
@@ -1026,7 +1026,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             // Orange paybox for trigger lines: 253,140,0 on the 0 to 255 scale.
             winningLineInfo.payboxColor = new PhantomColor(253f / 255f, 140f / 255f, 0f, 1f);
             if (pBonusInfo.bNeedsToShowPaylineInfo) {
-                (pListReelSets.At(num) as HydraStackedReelsReelSet).AddWinningLine(winningLineInfo);
+                (pListReelSets.At(iSetID) as HydraStackedReelsReelSet).AddWinningLine(winningLineInfo);
             }
             pBonusInfo.line = winningLineInfo;
         }
@@ -1312,14 +1312,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void InitFSTallyBonus() {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (!bInstaSpinsEnabled) {
                 // The tally shows wins plus the entry offset. The abbreviation flag turns on when
                 // the bet per line is 100 or more.
-                string text = PhantomUtil.GetAbbreviatedMoneyStringFromPennies(m_i64FreeSpinWinAmount + iFreeSpinWinOffset, m_iBetPerLine >= 100, false, 1);
-                pFSTransition.StartTransOut(num, text);
-                num += assetMap_MoneyBurst.ae_Tally.GetAnimationDuration(-1, -1, -1f) / 2f;
-                pSprite_DummyTimer.QueueDummyAction(num, 1f);
+                string strTally = PhantomUtil.GetAbbreviatedMoneyStringFromPennies(m_i64FreeSpinWinAmount + iFreeSpinWinOffset, m_iBetPerLine >= 100, false, 1);
+                pFSTransition.StartTransOut(fTime, strTally);
+                fTime += assetMap_MoneyBurst.ae_Tally.GetAnimationDuration(-1, -1, -1f) / 2f;
+                pSprite_DummyTimer.QueueDummyAction(fTime, 1f);
             }
         }
 
@@ -1330,11 +1330,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         protected virtual void InitBigWinBonus() {
             float duration = PhantomUtil.PhantomGetTimeMS();
             int payoutLevel = 0;
-            long num = GetDummyTotalWinAmount();
+            long lWinAmount = GetDummyTotalWinAmount();
             if (!IsDoingFreeSpins) {
-                num += m_i64FreeSpinWinAmount;
+                lWinAmount += m_i64FreeSpinWinAmount;
             }
-            payoutLevel = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).GetPayoutLevel(GetTotalBetAmount(true), num);
+            payoutLevel = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).GetPayoutLevel(GetTotalBetAmount(true), lWinAmount);
             if (payoutLevel > 0 && !bInstaSpinsEnabled) {
                 duration = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).StartBigWinAnimation();
                 if (!IsDoingFreeSpins) {
@@ -1351,7 +1351,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// payboxes show at once.
         /// </summary>
         protected virtual void SetupHeatMeter() {
-            int i, num;
+            int i, j;
             float queueTime = PhantomUtil.PhantomGetTimeMS();
             bFinishedShowingPaylineGroups = false;
             (pListReelSets.At(GetAppropriateReelSet()) as HydraStackedReelsReelSet).SetDisplayPayboxes(false);
@@ -1363,9 +1363,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
             for (i = 0; i < currentWinningLinesFound.Size(); i++) {
                 phantomArrayList = currentWinningLinesFound.At(i).GetSymbolsInPayline();
-                for (num = 0; num < currentWinningLinesFound.At(i).winningSymbolCount; num++) {
-                    if (phantomArrayList.At(num) != null && phantomArrayList.At(num).SymbolIsWild() && !bInstaSpinsEnabled) {
-                        phantomArrayList.At(num).StartAnimation(WinningLineTypes.NORMAL_PAYLINE, false);
+                for (j = 0; j < currentWinningLinesFound.At(i).winningSymbolCount; j++) {
+                    if (phantomArrayList.At(j) != null && phantomArrayList.At(j).SymbolIsWild() && !bInstaSpinsEnabled) {
+                        phantomArrayList.At(j).StartAnimation(WinningLineTypes.NORMAL_PAYLINE, false);
                     }
                 }
             }
@@ -1387,11 +1387,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// timer.
         /// </summary>
         public override void UpdateTransitionOutOfFreeSpinMode() {
-            float num = GetTransitionOutOfFreeSpinModeDuration();
+            float fDuration = GetTransitionOutOfFreeSpinModeDuration();
             if (bInstaSpinsEnabled) {
-                num = 5f;
+                fDuration = 5f;
             }
-            if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > num) {
+            if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > fDuration) {
                 IsDoingFreeSpins = false;
                 AdjustFreeSpinStats();
                 ClearWinningLines();
@@ -1532,11 +1532,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
 
         public virtual void FadeInBonusMusicIfInBigWin() {
             int payoutLevel = 0;
-            long num = GetDummyTotalWinAmount();
+            long lWinAmount = GetDummyTotalWinAmount();
             if (!IsDoingFreeSpins) {
-                num += m_i64FreeSpinWinAmount;
+                lWinAmount += m_i64FreeSpinWinAmount;
             }
-            payoutLevel = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).GetPayoutLevel(GetTotalBetAmount(true), num);
+            payoutLevel = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).GetPayoutLevel(GetTotalBetAmount(true), lWinAmount);
             if (payoutLevel > 0 && !bInstaSpinsEnabled) {
                 (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).StartFreeSpinMusic();
             }
@@ -1609,7 +1609,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         protected virtual int GetNumberOfIdenticalSymbolsOnFirstTwoReels(int iSetID, int iStartRowID, int iEndRowInclusiveID) {
             HydraSymbol hydraSymbol = null;
             HydraSymbol hydraSymbol2;
-            int num = 1;
+            int iMatchCount = 1;
             for (int i = 0; i < 2; i++) {
                 for (int j = iStartRowID; j <= iEndRowInclusiveID; j++) {
                     if (hydraSymbol == null) {
@@ -1617,7 +1617,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
                     } else {
                         hydraSymbol2 = pListReelSets.At(iSetID).GetHydraSymbolImage(i, j);
                         if (hydraSymbol.GetIndex() == hydraSymbol2.GetIndex() || IsAWildPresent(hydraSymbol, hydraSymbol2, i, j)) {
-                            num++;
+                            iMatchCount++;
                             // When the reference symbol is wild, it is replaced by the matched
                             // symbol, so later cells must match that real symbol. For example,
                             // wild, A, A, A gives 4, while wild, A, B stops at 2.
@@ -1625,12 +1625,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
                                 hydraSymbol = hydraSymbol2;
                             }
                         } else {
-                            return num;
+                            return iMatchCount;
                         }
                     }
                 }
             }
-            return num;
+            return iMatchCount;
         }
 
         /// <summary>
@@ -1725,15 +1725,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// reel without one, so reels 2, 3 and 4 give at most 3.
         /// </summary>
         protected virtual int GetNumberOfBonusSymbolsOnLargerReelsThatTriggerBonus() {
-            int num = 0;
+            int iReelCount = 0;
             for (int i = 2; i < 5; i++) {
                 if (GetNumberOfBonusSymbolsOnReel(GetAppropriateReelSet(), i) > 0) {
-                    num++;
+                    iReelCount++;
                     continue;
                 }
                 break;
             }
-            return num;
+            return iReelCount;
         }
 
         private void SetSmallReelBonusTriggeredTypes() {
