@@ -856,9 +856,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// </summary>
         protected virtual PhantomPoint GetWhiteRectangleMidPosition(int payline) {
             PhantomRect rect = assetMap_MoneyBurst.cl_HydraMoneyBurstHD.GetRect(12);
-            int num = payline;
             float fBandHeight = rect.h / 60f;
-            return new PhantomPoint(rect.Center().x, rect.y + fBandHeight * num);
+            return new PhantomPoint(rect.Center().x, rect.y + fBandHeight * payline);
         }
 
         protected virtual PhantomSample GetSmallReelAnticipationSound() {
