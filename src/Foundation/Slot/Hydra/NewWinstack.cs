@@ -218,8 +218,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 		protected void FadeGridCells(float fTargetFadeLevel, float fFadeDuration)
 		{
-			foreach (WinstackGridCell[] array in pArray_GridCells)
-				foreach (WinstackGridCell winstackGridCell in array)
+			foreach (WinstackGridCell[] pReelCells in pArray_GridCells)
+				foreach (WinstackGridCell winstackGridCell in pReelCells)
 					winstackGridCell.Fade(fTargetFadeLevel, fFadeDuration);
 		}
 
@@ -316,8 +316,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			this.pSpriteList_UpdateDraw.Add(this.pSprite_CellGridBackground);
 			this.pSpriteList_UpdateDraw.Add(this.pSprite_PaysGraphic);
 			this.pSpriteList_UpdateDraw.Add(this.pSprite_PaysFont);
-			foreach (WinstackGridCell[] array in this.pArray_GridCells)
-				foreach (WinstackGridCell tmp_CELL in array) {
+			foreach (WinstackGridCell[] pReelCells in this.pArray_GridCells)
+				foreach (WinstackGridCell tmp_CELL in pReelCells) {
 					this.pSpriteList_UpdateDraw.Add(tmp_CELL.GetBackLayer());
 					this.pSpriteList_UpdateDraw.Add(tmp_CELL.GetFrontLayer());
 					// Front layers start invisible. A cell is highlighted only once a win sets its
@@ -554,8 +554,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		private void ResetAllGridCells() {
-			foreach (WinstackGridCell[] array in this.pArray_GridCells) {
-				foreach (WinstackGridCell pCell in array) {
+			foreach (WinstackGridCell[] pReelCells in this.pArray_GridCells) {
+				foreach (WinstackGridCell pCell in pReelCells) {
 					pCell.ResetColor();
 				}
 			}
@@ -692,20 +692,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			int paylineCombinations = winningLine.paylineCombinations;
 			// The trailing S is shown only for more than one combination. A count of 1 or 0 hides
 			// it.
-			float num = (paylineCombinations > 1) ? 1f : 0f;
+			float fLetterSFade = (paylineCombinations > 1) ? 1f : 0f;
 			this.pSprite_WinningPay.ClearActionsQueue();
 			this.pSprite_WinningPaysFont.ClearActionsQueue();
 			this.pSprite_LetterS_WinningPays.ClearActionsQueue();
 			this.pSprite_WinningPay.SetFadeLevel(1f);
 			this.pSprite_WinningPaysFont.SetText(paylineCombinations.ToString());
 			this.pSprite_WinningPaysFont.SetFadeLevel(1f);
-			this.pSprite_LetterS_WinningPays.SetFadeLevel(num);
+			this.pSprite_LetterS_WinningPays.SetFadeLevel(fLetterSFade);
 		}
 
 		private void DisplayCombinationLineText(WinningLineInfo winningLine)
 		{
 			int paylineCombinations = winningLine.paylineCombinations;
-			float num = (paylineCombinations > 1) ? 1f : 0f;
+			float fLetterSFade = (paylineCombinations > 1) ? 1f : 0f;
 			this.pSprite_Combination.ClearActionsQueue();
 			this.pSprite_Combination_Font.ClearActionsQueue();
 			this.pSprite_LetterS_Combinations.ClearActionsQueue();
@@ -713,7 +713,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			this.pSprite_Combination.SetFadeLevel(1f);
 			this.pSprite_Combination_Font.SetText(paylineCombinations.ToString());
 			this.pSprite_Combination_Font.SetFadeLevel(1f);
-			this.pSprite_LetterS_Combinations.SetFadeLevel(num);
+			this.pSprite_LetterS_Combinations.SetFadeLevel(fLetterSFade);
 			this.pSprite_MiniSymbol_Combinations.SetFadeLevel(1f);
 			this.pSprite_MiniSymbol_Combinations.SetMidPosition(this.pPoint_CombinationMiniSymbol);
 		}
