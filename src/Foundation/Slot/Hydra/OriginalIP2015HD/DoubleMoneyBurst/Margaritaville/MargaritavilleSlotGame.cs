@@ -98,9 +98,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			base.SetupCollectablesInfo(collectableInfo);
 			// Both reel sets get the same value. Set 1 also gets 92 as its third argument, and set
 			// 0 gets -1.
-			int num = 26;
-			collectableInfo.SetReelSetInfo(0, num, -1);
-			collectableInfo.SetReelSetInfo(1, num, 92);
+			int iVisibleSymbolsOnSet = 26;
+			collectableInfo.SetReelSetInfo(0, iVisibleSymbolsOnSet, -1);
+			collectableInfo.SetReelSetInfo(1, iVisibleSymbolsOnSet, 92);
 			// Both the top and bottom locked sub-reel filters are added on reel set 1, one call
 			// for each half.
 			this.AddReelFiltersForLockedSubReels(false);
@@ -119,11 +119,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		private void AddReelFiltersForLockedSubReels(bool bIsTop)
 		{
 			// When bIsTop is true the range is [0,1), and when it is false the range is [1,2).
-			int num = (!bIsTop) ? 1 : 0;
-			int num2 = (!bIsTop) ? 2 : 1;
+			int iFirstSubReelID = (!bIsTop) ? 1 : 0;
+			int iEndSubReelID = (!bIsTop) ? 2 : 1;
 			for (int i = 0; i < 2; i++)
 			{
-				for (int j = num; j < num2; j++)
+				for (int j = iFirstSubReelID; j < iEndSubReelID; j++)
 				{
 					this.pSlotCollectablesManager.filterTableController.ReelFilterAdd(1, i, j);
 				}
@@ -211,43 +211,43 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		}
 		protected override void InitSymbolLists()
 		{
-			int num = 0;
+			int iSymbolID = 0;
 			// The height of rect 23 is the single-row symbol height. The parrot placement offsets
 			// in HandleParrotLanding and RenderSymbolOverlayLayer are computed from it.
 			this.fSymbolHeight = this.assetMap_Margaritaville.coords_Margaritaville.GetRect(23).h;
-			for (num = 0; num < 56; num++)
+			for (iSymbolID = 0; iSymbolID < 56; iSymbolID++)
 			{
 				HydraSymbol hydraSymbol;
 				// Ids 54 and 55 get no tilemap art. They are drawn through the AE composition
 				// attached further down.
-				if (num != 54 && num != 55)
+				if (iSymbolID != 54 && iSymbolID != 55)
 				{
-					hydraSymbol = new HydraSymbol(num, this.assetMap_Margaritaville.pAnimTilemap_Main[num], 0.09277344f, 0.12326389f);
+					hydraSymbol = new HydraSymbol(iSymbolID, this.assetMap_Margaritaville.pAnimTilemap_Main[iSymbolID], 0.09277344f, 0.12326389f);
 				}
 				else
 				{
-					hydraSymbol = new HydraSymbol(num, null, 0.09277344f, 0.12326389f);
+					hydraSymbol = new HydraSymbol(iSymbolID, null, 0.09277344f, 0.12326389f);
 				}
-				hydraSymbol.SetSymbolPay(this.iSymbolPay[num]);
-				hydraSymbol.SetSymbolRank(this.iSymbolRank[num]);
-				this.pSymbols_Main[num] = hydraSymbol;
+				hydraSymbol.SetSymbolPay(this.iSymbolPay[iSymbolID]);
+				hydraSymbol.SetSymbolRank(this.iSymbolRank[iSymbolID]);
+				this.pSymbols_Main[iSymbolID] = hydraSymbol;
 			}
-			for (num = 0; num < 56; num++)
+			for (iSymbolID = 0; iSymbolID < 56; iSymbolID++)
 			{
 				HydraSymbol hydraSymbol2;
-				if (num != 54 && num != 55)
+				if (iSymbolID != 54 && iSymbolID != 55)
 				{
-					hydraSymbol2 = new HydraSymbol(num, this.assetMap_Margaritaville.pAnimTilemap_Free[num], 0.09277344f, 0.12326389f);
+					hydraSymbol2 = new HydraSymbol(iSymbolID, this.assetMap_Margaritaville.pAnimTilemap_Free[iSymbolID], 0.09277344f, 0.12326389f);
 				}
 				else
 				{
-					hydraSymbol2 = new HydraSymbol(num, null, 0.09277344f, 0.12326389f);
+					hydraSymbol2 = new HydraSymbol(iSymbolID, null, 0.09277344f, 0.12326389f);
 				}
-				hydraSymbol2.SetSymbolPay(this.iSymbolPay[num]);
-				hydraSymbol2.SetAnySymbolPay(this.iSymbolPay[num]);
+				hydraSymbol2.SetSymbolPay(this.iSymbolPay[iSymbolID]);
+				hydraSymbol2.SetAnySymbolPay(this.iSymbolPay[iSymbolID]);
 				// A free-spin symbol that pays only with wilds uses symbol 0's pay row.
 				hydraSymbol2.SetWildOnlySymbolPay(this.iSymbolPay[0]);
-				this.pSymbols_Free[num] = hydraSymbol2;
+				this.pSymbols_Free[iSymbolID] = hydraSymbol2;
 			}
 			// Ids 0, 24 and 36 are wild in both sets. In the free set, 24 and 36 are also pieces
 			// of the tall version of 0 (see SetupTallSymbols).
@@ -324,18 +324,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		/// </summary>
 		private void SetupTallSymbols()
 		{
-			int num = 0;
-			int num2 = 12;
-			int num3 = num2 * 2;
-			int num4 = num2 * 3;
-			for (num = 0; num < 12; num++)
+			int iSymbolID = 0;
+			int iPieceStride = 12;
+			int iSecondPieceOffset = iPieceStride * 2;
+			int iThirdPieceOffset = iPieceStride * 3;
+			for (iSymbolID = 0; iSymbolID < 12; iSymbolID++)
 			{
-				this.pSymbols_Free[num].AddTallSymbolPiece(num + num3);
-				this.pSymbols_Free[num].AddTallSymbolPiece(num + num4);
-				this.pSymbols_Free[num + num3].AddTallSymbolPiece(num);
-				this.pSymbols_Free[num + num3].AddTallSymbolPiece(num + num4);
-				this.pSymbols_Free[num + num4].AddTallSymbolPiece(num + num3);
-				this.pSymbols_Free[num + num4].AddTallSymbolPiece(num);
+				this.pSymbols_Free[iSymbolID].AddTallSymbolPiece(iSymbolID + iSecondPieceOffset);
+				this.pSymbols_Free[iSymbolID].AddTallSymbolPiece(iSymbolID + iThirdPieceOffset);
+				this.pSymbols_Free[iSymbolID + iSecondPieceOffset].AddTallSymbolPiece(iSymbolID);
+				this.pSymbols_Free[iSymbolID + iSecondPieceOffset].AddTallSymbolPiece(iSymbolID + iThirdPieceOffset);
+				this.pSymbols_Free[iSymbolID + iThirdPieceOffset].AddTallSymbolPiece(iSymbolID + iSecondPieceOffset);
+				this.pSymbols_Free[iSymbolID + iThirdPieceOffset].AddTallSymbolPiece(iSymbolID);
 			}
 		}
 		/// <summary>
@@ -609,7 +609,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			// Reels 0 and 1 create wild-pay sprites only for rows 0 to 4. From reel 2 on, all 7
 			// rows are created. This leaves entries 5 and 6 of reels 0 and 1 null, which is why
 			// update and draw check for null.
-			int num = 5;
+			int iRowsToCreate = 5;
 			for (int i = 0; i < this.pSprites_BonusHits.Length; i++)
 			{
 				this.pSprites_BonusHits[i] = new PhantomSprite[this.pListReelSets.At(i).GetNumberOfReels()];
@@ -706,12 +706,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			for (int k = 0; k < 5; k++)
 			{
 				this.pSprites_WildPay[k] = new PhantomSprite[7];
-				// Once num is raised to 7 it stays at 7 for all later reels.
+				// Once iRowsToCreate is raised to 7 it stays at 7 for all later reels.
 				if (k >= 2)
 				{
-					num = 7;
+					iRowsToCreate = 7;
 				}
-				for (int l = 0; l < num; l++)
+				for (int l = 0; l < iRowsToCreate; l++)
 				{
 					this.pSprites_WildPay[k][l] = new PhantomSprite();
 					this.pSprites_WildPay[k][l].CreateFromAnimatingAEComposition(this.assetMap_Margaritaville.ae_WildPay[k][l]);
@@ -848,37 +848,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		private void SetupTopAndBotCheatReels(int iSymbolType, bool bIsTop)
 		{
 			int appropriateReelSet = this.GetAppropriateReelSet();
-			int num = 0;
-			int num2 = 0;
+			int iReelID = 0;
+			int iSubReelID = 0;
 			HydraReelSet hydraReelSet = this.pListReelSets.At(appropriateReelSet);
-			int[][] array = new int[hydraReelSet.GetNumberOfReels()][];
-			for (num = 0; num < hydraReelSet.GetNumberOfReels(); num++)
+			int[][] iReelStops = new int[hydraReelSet.GetNumberOfReels()][];
+			for (iReelID = 0; iReelID < hydraReelSet.GetNumberOfReels(); iReelID++)
 			{
-				if (num < 2)
+				if (iReelID < 2)
 				{
-					HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(num) as HydraStackedSlotReel;
-					array[num] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
-					for (num2 = 0; num2 < hydraStackedSlotReel.GetNumberOfStackedReels(); num2++)
+					HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(iReelID) as HydraStackedSlotReel;
+					iReelStops[iReelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
+					for (iSubReelID = 0; iSubReelID < hydraStackedSlotReel.GetNumberOfStackedReels(); iSubReelID++)
 					{
-						if ((bIsTop && num2 < 2) || (!bIsTop && num2 >= 2))
+						if ((bIsTop && iSubReelID < 2) || (!bIsTop && iSubReelID >= 2))
 						{
-							array[num][num2] = hydraStackedSlotReel.GetSubReel(num2).GetRandomReelStopForDesiredLandingSymbol(iSymbolType);
+							iReelStops[iReelID][iSubReelID] = hydraStackedSlotReel.GetSubReel(iSubReelID).GetRandomReelStopForDesiredLandingSymbol(iSymbolType);
 						}
 						else
 						{
-							array[num][num2] = hydraStackedSlotReel.GetSubReel(num2).GetReelPosition();
+							iReelStops[iReelID][iSubReelID] = hydraStackedSlotReel.GetSubReel(iSubReelID).GetReelPosition();
 						}
-						hydraStackedSlotReel.GetSubReel(num2).SetReelPosition(array[num][num2]);
+						hydraStackedSlotReel.GetSubReel(iSubReelID).SetReelPosition(iReelStops[iReelID][iSubReelID]);
 					}
 				}
 				else
 				{
-					array[num] = new int[1];
-					array[num][0] = hydraReelSet.GetReel(num).GetReelPosition();
-					hydraReelSet.GetReel(num).SetReelPosition(array[num][0]);
+					iReelStops[iReelID] = new int[1];
+					iReelStops[iReelID][0] = hydraReelSet.GetReel(iReelID).GetReelPosition();
+					hydraReelSet.GetReel(iReelID).SetReelPosition(iReelStops[iReelID][0]);
 				}
 			}
-			(hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(array);
+			(hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(iReelStops);
 			(hydraReelSet as HydraStackedReelsReelSet).SetReelsToCheat();
 		}
 		private void TriggerTopFourLocked(ButtonEvent e)
@@ -908,31 +908,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		private void TriggerThreeBonusSymbols(ButtonEvent e)
 		{
 			int appropriateReelSet = this.GetAppropriateReelSet();
-			int num = 0;
-			int num2 = 0;
+			int iReelID = 0;
+			int iSubReelID = 0;
 			int wildMultiplierBonus = 54;
 			HydraReelSet hydraReelSet = this.pListReelSets.At(appropriateReelSet);
-			int[][] array = new int[hydraReelSet.GetNumberOfReels()][];
-			for (num = 0; num < hydraReelSet.GetNumberOfReels(); num++)
+			int[][] iReelStops = new int[hydraReelSet.GetNumberOfReels()][];
+			for (iReelID = 0; iReelID < hydraReelSet.GetNumberOfReels(); iReelID++)
 			{
-				if (num < 2)
+				if (iReelID < 2)
 				{
-					HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(num) as HydraStackedSlotReel;
-					array[num] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
-					for (num2 = 0; num2 < hydraStackedSlotReel.GetNumberOfStackedReels(); num2++)
+					HydraStackedSlotReel hydraStackedSlotReel = hydraReelSet.GetReel(iReelID) as HydraStackedSlotReel;
+					iReelStops[iReelID] = new int[hydraStackedSlotReel.GetNumberOfStackedReels()];
+					for (iSubReelID = 0; iSubReelID < hydraStackedSlotReel.GetNumberOfStackedReels(); iSubReelID++)
 					{
-						array[num][num2] = hydraStackedSlotReel.GetSubReel(num2).GetReelPosition();
-						hydraStackedSlotReel.GetSubReel(num2).SetReelPosition(array[num][num2]);
+						iReelStops[iReelID][iSubReelID] = hydraStackedSlotReel.GetSubReel(iSubReelID).GetReelPosition();
+						hydraStackedSlotReel.GetSubReel(iSubReelID).SetReelPosition(iReelStops[iReelID][iSubReelID]);
 					}
 				}
 				else
 				{
-					array[num] = new int[1];
-					array[num][0] = hydraReelSet.GetReel(num).GetRandomReelStopForDesiredLandingSymbol(wildMultiplierBonus);
-					hydraReelSet.GetReel(num).SetReelPosition(array[num][0]);
+					iReelStops[iReelID] = new int[1];
+					iReelStops[iReelID][0] = hydraReelSet.GetReel(iReelID).GetRandomReelStopForDesiredLandingSymbol(wildMultiplierBonus);
+					hydraReelSet.GetReel(iReelID).SetReelPosition(iReelStops[iReelID][0]);
 				}
 			}
-			(hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(array);
+			(hydraReelSet as HydraStackedReelsReelSet).CheatAllReels(iReelStops);
 			(hydraReelSet as HydraStackedReelsReelSet).SetReelsToCheat();
 		}
 		private void TriggerResetFSTriggers(ButtonEvent e)
@@ -1039,16 +1039,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		/// </summary>
 		private void SetLargeSymbolTypes()
 		{
-			int num = 1;
-			int num2 = 1;
-			HydraReelSet hydraReelSet = this.pListReelSets.At(num);
-			for (int i = 1; i < hydraReelSet.GetNumberOfVisibleRowsForReel(num2) + 1; i++)
+			int iSetID = 1;
+			int iReelID = 1;
+			HydraReelSet hydraReelSet = this.pListReelSets.At(iSetID);
+			for (int i = 1; i < hydraReelSet.GetNumberOfVisibleRowsForReel(iReelID) + 1; i++)
 			{
-				int symbolImageIndex = hydraReelSet.GetSymbolImageIndex(num2, i);
-				if (!this.bIsLockedSubSymbol[num2][i])
+				int symbolImageIndex = hydraReelSet.GetSymbolImageIndex(iReelID, i);
+				if (!this.bIsLockedSubSymbol[iReelID][i])
 				{
-					hydraReelSet.SetSymbolType(num2 - 1, i, symbolImageIndex);
-					hydraReelSet.GetReel(num2 - 1).GetReelSymbol(i).SetVisibility(false);
+					hydraReelSet.SetSymbolType(iReelID - 1, i, symbolImageIndex);
+					hydraReelSet.GetReel(iReelID - 1).GetReelSymbol(i).SetVisibility(false);
 				}
 			}
 		}
@@ -1085,19 +1085,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			base.PlayBonusLanding(iSetID, iReelID);
 			if (!this.bInstaSpinsEnabled)
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
+				float fTime = PhantomUtil.PhantomGetTimeMS();
 				// The sound is chosen by how many bonus symbols have landed so far, so
 				// pSamples_BonusTrigger needs an entry for each possible count.
 				int symbolRowOnReel = this.pListReelSets.At(iSetID).GetSymbolRowOnReel(iReelID, 54);
 				// The hit effect fades in 350 ms after landing and fades out 2000 ms later, at
 				// +2350 ms.
-				num += 350f;
-				this.pSprites_BonusHits[iSetID][iReelID].QueueFade(num, 0f, 1f, 0f);
+				fTime += 350f;
+				this.pSprites_BonusHits[iSetID][iReelID].QueueFade(fTime, 0f, 1f, 0f);
 				this.pSprites_BonusHits[iSetID][iReelID].SetMidPosition(this.pListReelSets.At(iSetID).GetSymbolMidPosition(iReelID, symbolRowOnReel));
-				this.pSprites_BonusHits[iSetID][iReelID].QueueStartAnimation(num);
-				this.pSprites_BonusHits[iSetID][iReelID].QueuePlaySound(num, this.assetMap_Margaritaville.pSamples_BonusTrigger[this.iNumberOfBonusSymbolsLanded], false);
-				num += 2000f;
-				this.pSprites_BonusHits[iSetID][iReelID].QueueFade(num, 1f, 0f, 0f);
+				this.pSprites_BonusHits[iSetID][iReelID].QueueStartAnimation(fTime);
+				this.pSprites_BonusHits[iSetID][iReelID].QueuePlaySound(fTime, this.assetMap_Margaritaville.pSamples_BonusTrigger[this.iNumberOfBonusSymbolsLanded], false);
+				fTime += 2000f;
+				this.pSprites_BonusHits[iSetID][iReelID].QueueFade(fTime, 1f, 0f, 0f);
 			}
 		}
 		public override void UpdateSymbolOverlayLayer()
@@ -1122,19 +1122,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		public override void RenderSymbolOverlayLayer()
 		{
 			base.RenderSymbolOverlayLayer();
-			int num = 0;
+			int iSetID = 0;
 			PhantomPoint phantomPoint = new PhantomPoint();
-			for (num = 0; num < this.pSprites_BonusHits.Length; num++)
+			for (iSetID = 0; iSetID < this.pSprites_BonusHits.Length; iSetID++)
 			{
 				// Only the large reels 2 to 4 are drawn. Bonus hit sprites for reels 0 and 1 exist
 				// but are never shown.
-				for (int i = 2; i < this.pSprites_BonusHits[num].Length; i++)
+				for (int i = 2; i < this.pSprites_BonusHits[iSetID].Length; i++)
 				{
-					this.FollowBonusSymbol(num, i);
-					this.pSprites_BonusHits[num][i].Update();
-					this.pSprites_BonusHits[num][i].Draw();
-					this.pSprites_BonusTrigger[num][i].Update();
-					this.pSprites_BonusTrigger[num][i].Draw();
+					this.FollowBonusSymbol(iSetID, i);
+					this.pSprites_BonusHits[iSetID][i].Update();
+					this.pSprites_BonusHits[iSetID][i].Draw();
+					this.pSprites_BonusTrigger[iSetID][i].Update();
+					this.pSprites_BonusTrigger[iSetID][i].Draw();
 				}
 			}
 			this.pSprite_TopLockedFrame.Draw();
@@ -1199,18 +1199,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		}
 		private bool ParrotUsedInPay()
 		{
-			int num = 0;
+			int i = 0;
 			if (!this.IsDoingFreeSpins)
 			{
 				return false;
 			}
 			// Winning lines of type SPECIFIC_SYMBOLS are skipped. That type marks the parrot bonus
 			// entry added by AddParrotBonusToQueue.
-			for (num = 0; num < this.GetFreeReelSet().GetCurrentWinningLines().Size(); num++)
+			for (i = 0; i < this.GetFreeReelSet().GetCurrentWinningLines().Size(); i++)
 			{
-				if (this.GetFreeReelSet().GetCurrentWinningLines().At(num).winningLineType != WinningLineTypes.SPECIFIC_SYMBOLS)
+				if (this.GetFreeReelSet().GetCurrentWinningLines().At(i).winningLineType != WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
-					if (this.ParrotInPayline(this.GetFreeReelSet().GetCurrentWinningLines().At(num)))
+					if (this.ParrotInPayline(this.GetFreeReelSet().GetCurrentWinningLines().At(i)))
 					{
 						return true;
 					}
@@ -1224,8 +1224,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			{
 				// The payline shape gives the row on each reel, and only the first
 				// winningSymbolCount reels are checked.
-				int num = this.GetFreeReelSet().GetPaylineShape(myLine.paylineIndex)[i];
-				if (this.SymbolIsParrotWild(this.GetFreeReelSet().GetReel(i).GetReelSymbol(num).GetIndex()))
+				int iRow = this.GetFreeReelSet().GetPaylineShape(myLine.paylineIndex)[i];
+				if (this.SymbolIsParrotWild(this.GetFreeReelSet().GetReel(i).GetReelSymbol(iRow).GetIndex()))
 				{
 					return true;
 				}
@@ -1251,14 +1251,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		}
 		private void SetParrotSymbolsVisibility(bool bVisible)
 		{
-			int num = 4;
-			int num2 = 1;
+			int iReelID = 4;
+			int iRow = 1;
 			HydraReelSet setRef = this.GetReelSet(1);
-			for (num2 = 1; num2 < 7; num2++)
+			for (iRow = 1; iRow < 7; iRow++)
 			{
-				if (setRef.GetSymbolImageIndex(num, num2) >= 48 && setRef.GetSymbolImageIndex(num, num2) <= 53)
+				if (setRef.GetSymbolImageIndex(iReelID, iRow) >= 48 && setRef.GetSymbolImageIndex(iReelID, iRow) <= 53)
 				{
-					setRef.GetReel(num).GetReelSymbol(num2).SetVisibility(bVisible);
+					setRef.GetReel(iReelID).GetReelSymbol(iRow).SetVisibility(bVisible);
 				}
 			}
 		}
@@ -1276,15 +1276,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		}
 		protected void ClearBonusHitAnimations()
 		{
-			int num = 0;
-			int num2 = 0;
-			for (num = 0; num < 2; num++)
+			int iSetID = 0;
+			int iReelID = 0;
+			for (iSetID = 0; iSetID < 2; iSetID++)
 			{
 				// Starts at reel 2, to match the reels drawn in RenderSymbolOverlayLayer.
-				for (num2 = 2; num2 < this.iNumberOfReels; num2++)
+				for (iReelID = 2; iReelID < this.iNumberOfReels; iReelID++)
 				{
-					this.pSprites_BonusHits[num][num2].ClearActionsQueue();
-					this.pSprites_BonusHits[num][num2].SetFadeLevel(0f);
+					this.pSprites_BonusHits[iSetID][iReelID].ClearActionsQueue();
+					this.pSprites_BonusHits[iSetID][iReelID].SetFadeLevel(0f);
 				}
 			}
 		}
@@ -1294,19 +1294,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		/// </summary>
 		protected override int GetNumberOfBonusSymbolsOnLargerReelsThatTriggerBonus()
 		{
-			int num = 0;
+			int iReelCount = 0;
 			for (int i = 2; i < 5; i++)
 			{
 				if (this.pListReelSets.At(this.GetAppropriateReelSet()).GetNumberOfSymbolsOnReel(i, 54) > 0)
 				{
-					num++;
+					iReelCount++;
 				}
 				else
 				{
 					break;
 				}
 			}
-			return num;
+			return iReelCount;
 		}
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
@@ -1501,21 +1501,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		{
 			base.InitFSTransOut();
 			float timer = PhantomUtil.PhantomGetTimeMS();
-			int num = 0;
-			int num2 = 0;
+			int iReelID = 0;
+			int iRow = 0;
 			this.iSubstate = 0;
 			this.assetMap_Margaritaville.pSample_WavesFlow.Play();
 			// In the base game, with exactly three bonus symbols, each bonus symbol is set to
 			// animate once again on the way out.
 			if (this.GetMainReelSet().GetTotalNumberOfSymbolsOnReels(54, true) == 3)
 			{
-				for (num = 2; num < 5; num++)
+				for (iReelID = 2; iReelID < 5; iReelID++)
 				{
-					for (num2 = 1; num2 < 7; num2++)
+					for (iRow = 1; iRow < 7; iRow++)
 					{
-						if (this.GetMainReelSet().GetSymbolImageIndex(num, num2) == 54)
+						if (this.GetMainReelSet().GetSymbolImageIndex(iReelID, iRow) == 54)
 						{
-							this.GetMainReelSet().GetReel(num).GetReelSymbol(num2).SetToAnimateOnce();
+							this.GetMainReelSet().GetReel(iReelID).GetReelSymbol(iRow).SetToAnimateOnce();
 						}
 					}
 				}
@@ -1544,16 +1544,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		private void SetLockedReelsVisibility(bool bVisible)
 		{
 			HydraReelSet hydraReelSet = this.pListReelSets.At(1);
-			int num = 0;
-			int num2 = 0;
+			int iReelID = 0;
+			int iRow = 0;
 			int subReelIDToSet = 0;
-			for (num = 0; num < 2; num++)
+			for (iReelID = 0; iReelID < 2; iReelID++)
 			{
-				for (num2 = 1; num2 < 5; num2++)
+				for (iRow = 1; iRow < 5; iRow++)
 				{
-					if (this.bIsLockedSubSymbol[num][num2] || bVisible)
+					if (this.bIsLockedSubSymbol[iReelID][iRow] || bVisible)
 					{
-						if (num2 < 3)
+						if (iRow < 3)
 						{
 							subReelIDToSet = 0;
 						}
@@ -1563,11 +1563,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 						}
 						if (bVisible)
 						{
-							(hydraReelSet.GetReel(num) as HydraStackedSlotReel).GetSubReel(subReelIDToSet).SetVisible();
+							(hydraReelSet.GetReel(iReelID) as HydraStackedSlotReel).GetSubReel(subReelIDToSet).SetVisible();
 						}
 						else
 						{
-							(hydraReelSet.GetReel(num) as HydraStackedSlotReel).GetSubReel(subReelIDToSet).SetInvisible();
+							(hydraReelSet.GetReel(iReelID) as HydraStackedSlotReel).GetSubReel(subReelIDToSet).SetInvisible();
 						}
 					}
 				}
@@ -1779,13 +1779,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		protected void HandleParrotLanding()
 		{
 			PhantomPoint phantomPoint = new PhantomPoint();
-			int num = 0;
+			int iRow = 0;
 			float timer = PhantomUtil.PhantomGetTimeMS();
-			for (num = 1; num < 7; num++)
+			for (iRow = 1; iRow < 7; iRow++)
 			{
-				if (this.GetFreeReelSet().GetSymbolImageIndex(4, num) >= 48 && this.GetFreeReelSet().GetSymbolImageIndex(4, num) <= 53)
+				if (this.GetFreeReelSet().GetSymbolImageIndex(4, iRow) >= 48 && this.GetFreeReelSet().GetSymbolImageIndex(4, iRow) <= 53)
 				{
-					phantomPoint = this.GetFreeReelSet().GetSymbolMidPosition(3, num).Add(new PhantomPoint(0f, (2.5f - (float)(this.GetFreeReelSet().GetSymbolImageIndex(4, num) - 48)) * this.fSymbolHeight));
+					phantomPoint = this.GetFreeReelSet().GetSymbolMidPosition(3, iRow).Add(new PhantomPoint(0f, (2.5f - (float)(this.GetFreeReelSet().GetSymbolImageIndex(4, iRow) - 48)) * this.fSymbolHeight));
 					this.pSprite_ParrotLand.SetMidPosition(phantomPoint);
 					this.pSprite_ParrotLand.QueueStartAnimation(timer + 250f);
 					break;
@@ -1804,8 +1804,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			float x = clipRectForReelOnSet.x;
 			float y = clipRectForReelOnSet.y;
 			float h = clipRectForReelOnSet.h;
-			float num = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
-			float w = num - x;
+			float right = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
+			float w = right - x;
 			return new PhantomRect(x, y, w, h);
 		}
 		private PhantomRect GetRectForTopSmallerReels(int iSetID)
@@ -1816,8 +1816,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			// Both sub-reel rects are moved down by this small fixed amount.
 			float y = clipRectForReelOnSet.y + 0.00086805556f;
 			float h = clipRectForReelOnSet.h;
-			float num = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
-			float w = num - x;
+			float right = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
+			float w = right - x;
 			return new PhantomRect(x, y, w, h);
 		}
 		/// <summary>
@@ -1826,28 +1826,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		/// </summary>
 		protected int[][][] GenerateRandomFreeSpinStops()
 		{
-			int[][][] array = new int[2][][];
+			int[][][] iReelStops = new int[2][][];
 			for (int i = 0; i < 2; i++)
 			{
-				array[i] = new int[5][];
+				iReelStops[i] = new int[5][];
 				for (int j = 0; j < 5; j++)
 				{
 					if (j < 2)
 					{
-						array[i][j] = new int[(this.pListReelSets.At(i).GetReel(j) as HydraStackedSlotReel).GetNumberOfStackedReels()];
+						iReelStops[i][j] = new int[(this.pListReelSets.At(i).GetReel(j) as HydraStackedSlotReel).GetNumberOfStackedReels()];
 						for (int k = 0; k < (this.pListReelSets.At(i).GetReel(j) as HydraStackedSlotReel).GetNumberOfStackedReels(); k++)
 						{
-							array[i][j][k] = SDRandomSingleton.Instance.IntRange(0, (this.pListReelSets.At(i).GetReel(j) as HydraStackedSlotReel).GetSubReel(k).iMaxReelStop);
+							iReelStops[i][j][k] = SDRandomSingleton.Instance.IntRange(0, (this.pListReelSets.At(i).GetReel(j) as HydraStackedSlotReel).GetSubReel(k).iMaxReelStop);
 						}
 					}
 					else
 					{
-						array[i][j] = new int[1];
-						array[i][j][0] = this.pListReelSets.At(i).GetReel(j).GetRandomReelStopForDesiredLandingSymbol(54);
+						iReelStops[i][j] = new int[1];
+						iReelStops[i][j][0] = this.pListReelSets.At(i).GetReel(j).GetRandomReelStopForDesiredLandingSymbol(54);
 					}
 				}
 			}
-			return array;
+			return iReelStops;
 		}
 		private PhantomRect GetRectForBotSmallerReels(int iSetID)
 		{
@@ -1856,8 +1856,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 			float x = clipRectForReelOnSet.x;
 			float y = clipRectForReelOnSet.y + 0.00086805556f;
 			float h = clipRectForReelOnSet.h;
-			float num = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
-			float w = num - x;
+			float right = clipRectForReelOnSet2.x + clipRectForReelOnSet2.w;
+			float w = right - x;
 			return new PhantomRect(x, y, w, h);
 		}
 		protected override float GetTimeToShowTriggeredForBonus(int iBonusID)
@@ -1961,12 +1961,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 		/// </summary>
 		private void InitParrotBonus()
 		{
-			int num = 1;
-			int num2 = 4;
+			int iSetID = 1;
+			int iReelID = 4;
 			float timer = PhantomUtil.PhantomGetTimeMS();
-			HydraReelSet hydraReelSet = this.pListReelSets.At(num);
+			HydraReelSet hydraReelSet = this.pListReelSets.At(iSetID);
 			PhantomArrayList<WinningLineInfo> dummyPaylines = hydraReelSet.GetDummyPaylines(this.GetTotalBetAmount(true), this.m_iBetPerLine, this.IsDoingFreeSpins);
-			bool flag = false;
+			bool bWildOrParrotFound = false;
 			for (int i = 0; i < dummyPaylines.Size(); i++)
 			{
 				WinningLineInfo winningLineInfo = dummyPaylines.At(i);
@@ -1976,31 +1976,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Marga
 					int index = symbolsInPayline.At(j).GetIndex();
 					if (this.IsWildVersionOfSymbolOrParrot(index))
 					{
-						flag = true;
+						bWildOrParrotFound = true;
 					}
 				}
 			}
-			if (flag)
+			if (bWildOrParrotFound)
 			{
-				int numberOfSymbolsOnReel = hydraReelSet.GetNumberOfSymbolsOnReel(num2, 48);
-				int numberOfSymbolsOnReel2 = hydraReelSet.GetNumberOfSymbolsOnReel(num2, 53);
+				int numberOfSymbolsOnReel = hydraReelSet.GetNumberOfSymbolsOnReel(iReelID, 48);
+				int numberOfSymbolsOnReel2 = hydraReelSet.GetNumberOfSymbolsOnReel(iReelID, 53);
 				if (numberOfSymbolsOnReel2 > 0 || numberOfSymbolsOnReel > 0)
 				{
-					PhantomPoint phantomPoint = this.GetRectForLargeReels(num).Center();
+					PhantomPoint phantomPoint = this.GetRectForLargeReels(iSetID).Center();
 					float d;
 					PhantomPoint phantomPoint2;
 					if (numberOfSymbolsOnReel > 0)
 					{
 						// This is the distance from the top cell of reel 4 to the centre of the
 						// reels. Adding it to the row of piece 48 gives the parrot's middle.
-						d = phantomPoint.y - hydraReelSet.GetHydraSymbolImage(num2, 1).GetMidPosition().y;
-						phantomPoint2 = hydraReelSet.GetHydraSymbolImage(num2, hydraReelSet.GetSymbolRowOnReel(num2, 48)).GetMidPosition().Clone();
+						d = phantomPoint.y - hydraReelSet.GetHydraSymbolImage(iReelID, 1).GetMidPosition().y;
+						phantomPoint2 = hydraReelSet.GetHydraSymbolImage(iReelID, hydraReelSet.GetSymbolRowOnReel(iReelID, 48)).GetMidPosition().Clone();
 						phantomPoint2.y += d;
 					}
 					else
 					{
-						d = hydraReelSet.GetHydraSymbolImage(num2, 6).GetMidPosition().y - phantomPoint.y;
-						phantomPoint2 = hydraReelSet.GetHydraSymbolImage(num2, hydraReelSet.GetSymbolRowOnReel(num2, 53)).GetMidPosition().Clone();
+						d = hydraReelSet.GetHydraSymbolImage(iReelID, 6).GetMidPosition().y - phantomPoint.y;
+						phantomPoint2 = hydraReelSet.GetHydraSymbolImage(iReelID, hydraReelSet.GetSymbolRowOnReel(iReelID, 53)).GetMidPosition().Clone();
 						phantomPoint2.y -= d;
 					}
 					this.pSprite_ParrotPay.SetMidPositionXY(phantomPoint.x, phantomPoint2.y);
