@@ -85,22 +85,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MoonlitCarnival
 			{
 				PhantomSprite phantomSprite = this.pListSprites_AECompAsSymbolAnimation.At(i);
 				PhantomPoint phantomPoint = this.pListPoints_AECompOffsets.At(i);
-				float num = this.midPosition.x;
-				float num2 = this.midPosition.y;
-				float num3 = 1f;
-				float num4 = 1f;
+				float fX = this.midPosition.x;
+				float fY = this.midPosition.y;
+				float fXScale = 1f;
+				float fYScale = 1f;
 				if (phantomSprite != null)
 				{
 					if (trans != null)
 					{
-						num3 *= trans.xScale * trans.globalScale;
-						num4 *= trans.yScale * trans.globalScale;
+						fXScale *= trans.xScale * trans.globalScale;
+						fYScale *= trans.yScale * trans.globalScale;
 					}
 					// Offsets are scaled by axis scale times global scale. An offset of (10, 0) at
 					// xScale 2 and globalScale 0.5 moves the layer 10 units.
-					num += phantomPoint.x * num3;
-					num2 += phantomPoint.y * num4;
-					phantomSprite.SetMidPosition(new PhantomPoint(num, num2));
+					fX += phantomPoint.x * fXScale;
+					fY += phantomPoint.y * fYScale;
+					phantomSprite.SetMidPosition(new PhantomPoint(fX, fY));
 					phantomSprite.SetRenderTransform(trans);
 					phantomSprite.Update();
 				}
