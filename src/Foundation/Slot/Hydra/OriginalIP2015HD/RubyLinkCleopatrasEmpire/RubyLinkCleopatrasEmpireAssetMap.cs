@@ -198,7 +198,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 			// Order matters: position i becomes symbol index i, so Sym_Wild is 0, Sym_Bns is 10
 			// and the four jackpot feature symbols sit at 11 to 14 ahead of plain Sym_Feat at 15.
 			// Inserting or reordering names shifts every index after the change.
-			string[] array = new string[16]
+			string[] symbolNames = new string[16]
 			{
 				"Sym_Wild",
 				"Sym_A",
@@ -222,7 +222,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 			_animTileMaps_Symbols = new AnimatingTileMap[16];
 			for (int i = 0; i < 16; i++)
 			{
-				_animTileMaps_Symbols[i] = CreateAnimatingTileMap(array[i]);
+				_animTileMaps_Symbols[i] = CreateAnimatingTileMap(symbolNames[i]);
 			}
 			_aeComp_BG_BkgOverlay_AECompData = GetAeComposition("BG_BkgOverlay_AECompData");
 			_aeComp_BG_Bkg_AECompData = GetAeComposition("BG_Bkg_AECompData");
