@@ -141,11 +141,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 				WeightedReelInfo weightedReelInfo = ReelWeights[key];
 				if (weightedReelInfo != null)
 				{
-					int num = ReelProbs[iReelSetId][_iFeatureReelOrder[iReel]].Length;
+					int stripLength = ReelProbs[iReelSetId][_iFeatureReelOrder[iReel]].Length;
 					int rowOffset = weightedReelInfo.RowOffset;
 					// Adding the length before the modulo keeps the result in range for negative
 					// offsets. Example: id 1, offset -3, length 10 gives (1 - 3 + 10) % 10 = 8.
-					return (weightedReelInfo.Weights[_iFeatureReelOrder[iReel]].GetWeightedRandomID() + rowOffset + num) % num;
+					return (weightedReelInfo.Weights[_iFeatureReelOrder[iReel]].GetWeightedRandomID() + rowOffset + stripLength) % stripLength;
 				}
 			}
 			return base.GetRandomStopForReel(iReelSetId, iReel);
@@ -190,12 +190,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 
 		public long[] GetCreditAwards()
 		{
-			long[] array = new long[GetArrayList("NonJackpotCreditValues").Count];
+			long[] creditAwards = new long[GetArrayList("NonJackpotCreditValues").Count];
 			for (int i = 0; i < GetArrayList("NonJackpotCreditValues").Count; i++)
 			{
-				array[i] = GetArrayListValueAt("NonJackpotCreditValues", i);
+				creditAwards[i] = GetArrayListValueAt("NonJackpotCreditValues", i);
 			}
-			return array;
+			return creditAwards;
 		}
 
 		/// <summary>
@@ -205,19 +205,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 		{
 			if (sspFeatureAvailablePositions.Count > 0)
 			{
-				int[] array = new int[sspFeatureAvailablePositions.Count];
+				int[] openPositions = new int[sspFeatureAvailablePositions.Count];
 				for (int i = 0; i < sspFeatureAvailablePositions.Count; i++)
 				{
 					int reel = sspFeatureAvailablePositions[i].reel;
 					// Rows are 1-based here and the grid is 5 reels wide. Example: reel 2, row 3
 					// gives 2 + 2*5 = 12.
-					int num = sspFeatureAvailablePositions[i].row - 1;
-					array[i] = reel + num * 5;
+					int rowIndex = sspFeatureAvailablePositions[i].row - 1;
+					openPositions[i] = reel + rowIndex * 5;
 				}
 				// After the shuffle, the first entry is a random open position. That strip changes
 				// places with strip 14, and every other strip keeps its own index.
-				HydraUtil.Shuffle(array, true);
-				_iFeatureTrashReelPosition = array[0];
+				HydraUtil.Shuffle(openPositions, true);
+				_iFeatureTrashReelPosition = openPositions[0];
 				for (int j = 0; j < _iFeatureReelOrder.Length; j++)
 				{
 					if (j == _iFeatureTrashReelPosition)
@@ -234,14 +234,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RubyLinkCleopatrasEmpi
 						_iFeatureReelOrder[j] = j;
 					}
 				}
-				int num2 = 2;
-				for (int k = 0; k < SavedReelProbs[num2].Length; k++)
+				int featureSetId = 2;
+				for (int k = 0; k < SavedReelProbs[featureSetId].Length; k++)
 				{
-					for (int l = 0; l < SavedReelProbs[num2][k].Length; l++)
+					for (int l = 0; l < SavedReelProbs[featureSetId][k].Length; l++)
 					{
 						// Each feature strip is rebuilt from the saved strip it maps to, replacing
 						// mystery clumps so that feature symbols get prizes from the current bin.
-						ReelProbs[num2][k][l] = GetMysteryReplacementSymbol(SavedReelProbs[num2][_iFeatureReelOrder[k]][l], num2, _iFeatureReelOrder[k]);
+						ReelProbs[featureSetId][k][l] = GetMysteryReplacementSymbol(SavedReelProbs[featureSetId][_iFeatureReelOrder[k]][l], featureSetId, _iFeatureReelOrder[k]);
 					}
 				}
 				// The test symbol applies to one feature setup only and is cleared here afterward.
