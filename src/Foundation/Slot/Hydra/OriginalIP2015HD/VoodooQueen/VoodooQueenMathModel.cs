@@ -48,13 +48,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
             // initialization.
             this.iTempClump = new int[2];
             base.InitMathVars();
-            List<int> list = base.GetArrayList("FreeSpins_TrigPay");
+            List<int> listTriggerPay = base.GetArrayList("FreeSpins_TrigPay");
             // The pay list is copied into a fixed array, so callers always get this one array
             // back.
-            this.iTriggerPay = new int[list.Count];
-            for (int i = 0; i < list.Count; i++)
+            this.iTriggerPay = new int[listTriggerPay.Count];
+            for (int i = 0; i < listTriggerPay.Count; i++)
             {
-                this.iTriggerPay[i] = list[i];
+                this.iTriggerPay[i] = listTriggerPay[i];
             }
         }
 
@@ -66,36 +66,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
 
         protected override int GetMysteryReplacementSymbol(int iClumpIndex, int iReelSetId, int iReel)
         {
-            int num;
-            int num2 = 0;
+            int iReplacementSymbol;
+            int iPickIndex = 0;
             // Reels 0-4 use the small-reel pick (index 0). Reel 5 and above use the large-reel
             // pick (index 1).
             if (iReel >= 5)
             {
-                num2 = 1;
+                iPickIndex = 1;
             }
             if (this.IsClumpSymbol(iClumpIndex))
             {
-                num = this.iTempClump[num2];
+                iReplacementSymbol = this.iTempClump[iPickIndex];
                 // Small clumps are IDs 19-22. A pick of 1 (A_1) maps clumps 19..22 to 1..4; for
                 // example, pick 1 with clump 21 gives 1+21-19 = 3. A pick of 5 maps them to 5..8.
-                if ((num == 1) || (num == 5))
+                if ((iReplacementSymbol == 1) || (iReplacementSymbol == 5))
                 {
-                    num = (num + iClumpIndex) - 0x13;
-                    return num;
+                    iReplacementSymbol = (iReplacementSymbol + iClumpIndex) - 0x13;
+                    return iReplacementSymbol;
                 }
                 // Large clumps are IDs 50-57. A pick of 24 maps them to 24..31; for example,
                 // 24+53-50 = 27. A pick of 32 maps them to 32..39. Any other pick is returned
                 // unchanged for every clump slot.
-                if ((num == 0x18) || (num == 0x20))
+                if ((iReplacementSymbol == 0x18) || (iReplacementSymbol == 0x20))
                 {
-                    num = (num + iClumpIndex) - 0x32;
+                    iReplacementSymbol = (iReplacementSymbol + iClumpIndex) - 0x32;
                 }
-                return num;
+                return iReplacementSymbol;
             }
             // An ID that is not a clump passes through unchanged.
-            num = iClumpIndex;
-            return num;
+            iReplacementSymbol = iClumpIndex;
+            return iReplacementSymbol;
         }
 
         /// <summary>
@@ -112,13 +112,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
 
         protected bool IsColossalBonusSymbol(int iSymbolID)
         {
-            bool flag = false;
+            bool bIsBonus = false;
             // IDs 48 and 49 are the small bonus top and bottom pieces in the symbol art tables.
             if ((iSymbolID == 0x30) || (iSymbolID == 0x31))
             {
-                flag = true;
+                bIsBonus = true;
             }
-            return flag;
+            return bIsBonus;
         }
 
         /// <summary>
@@ -129,13 +129,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.VoodooQueen
 
         protected bool IsMainBonusSymbol(int iSymbolID)
         {
-            bool flag = false;
+            bool bIsBonus = false;
             // IDs 17 and 18 are the bonus top and bottom pieces.
             if ((iSymbolID == 0x11) || (iSymbolID == 0x12))
             {
-                flag = true;
+                bIsBonus = true;
             }
-            return flag;
+            return bIsBonus;
         }
 
         /// <summary>
