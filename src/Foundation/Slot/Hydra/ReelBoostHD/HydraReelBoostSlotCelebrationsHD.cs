@@ -440,13 +440,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		protected override void HandleMainAreaTextures()
 		{
 			float iTimeMS = PhantomUtil.PhantomGetTimeMS();
-			bool flag = false;
+			bool bBigWinShown = false;
 			// No big-win visuals during free spins or on the first spin after them.
 			if (!m_bDoingFreeSpins && !bLastSpinWasFreeSpins)
 			{
 				if (1 <= iCurrentCelebrationLevel)
 				{
-					flag = true;
+					bBigWinShown = true;
 					pSprite_WhiteBox.QueueFade(iTimeMS, 0f, 1f, 200f);
 					pSprite_WhiteBox.QueueFade(iTimeMS + 200f, 1f, 0f, 200f);
 					pSprite_WhiteBorderLeft.SetPulseFade(iTimeMS, 0f, 1f, 850f, 0f);
@@ -469,7 +469,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 					DoMegaWinCelebration(iTimeMS);
 				}
 			}
-			if (flag)
+			if (bBigWinShown)
 			{
 				pSprite_TallyMeter.QueueFade(PhantomUtil.PhantomGetTimeMS(), 0f, 1f, 250f);
 				pSprite_TallyMeter.QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
@@ -558,36 +558,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		/// </summary>
 		protected override float GetCountupDuration(long betAmount, long totalWinAmount)
 		{
-			float num = 0f;
+			float fCountupDuration = 0f;
 			// betAmount of zero gives Infinity (tier 8) for a positive win and NaN for a zero win;
 			// NaN fails every comparison and lands in tier 1.
-			float num2 = (float)totalWinAmount / (float)betAmount;
+			float fWinRatio = (float)totalWinAmount / (float)betAmount;
 			iBangupIndex = 0;
-			if (num2 > 20f)
+			if (fWinRatio > 20f)
 			{
 				iBangupIndex = 8;
 			}
-			else if (num2 > 10f)
+			else if (fWinRatio > 10f)
 			{
 				iBangupIndex = 7;
 			}
-			else if (num2 > 6f)
+			else if (fWinRatio > 6f)
 			{
 				iBangupIndex = 6;
 			}
-			else if (num2 > 3f)
+			else if (fWinRatio > 3f)
 			{
 				iBangupIndex = 5;
 			}
-			else if (num2 > 1.5f)
+			else if (fWinRatio > 1.5f)
 			{
 				iBangupIndex = 4;
 			}
-			else if (num2 > 1f)
+			else if (fWinRatio > 1f)
 			{
 				iBangupIndex = 3;
 			}
-			else if (num2 > 0.2f)
+			else if (fWinRatio > 0.2f)
 			{
 				iBangupIndex = 2;
 			}
@@ -609,31 +609,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			switch (iBangupIndex)
 			{
 			case 2:
-				num = 400f;
+				fCountupDuration = 400f;
 				break;
 			case 3:
-				num = 1400f;
+				fCountupDuration = 1400f;
 				break;
 			case 4:
-				num = 2400f;
+				fCountupDuration = 2400f;
 				break;
 			case 5:
-				num = 4200f;
+				fCountupDuration = 4200f;
 				break;
 			case 6:
-				num = 18045f;
+				fCountupDuration = 18045f;
 				break;
 			case 7:
-				num = 32481f;
+				fCountupDuration = 32481f;
 				break;
 			case 8:
-				num = 46917f;
+				fCountupDuration = 46917f;
 				break;
 			}
 			// Stored because PlayPayingOutSound queues the count-up end marker on pSprite_RB_Timer
 			// from it and uses 0 to skip the base paying-out sound.
-			fGlobalCountupDuration = num;
-			return num;
+			fGlobalCountupDuration = fCountupDuration;
+			return fCountupDuration;
 		}
 
 		public override void StopCreditCounterLoop()
@@ -703,8 +703,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		/// </summary>
 		protected override void PlayPayingOutSound(bool m_bDoingFreeSpins)
 		{
-			float num = 250f;
-			float num2 = 350f;
+			float fWinMusicFadeDuration = 250f;
+			float fBonusEndFadeDuration = 350f;
 			float theMediaTime = PhantomUtil.PhantomGetTimeMS();
 			PhantomSample celebrationSample = GetCelebrationSample(iCurrentCelebrationLevel);
 			PhantomSample celebrationStinger = GetCelebrationStinger(iBangupIndex);
@@ -736,7 +736,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 						// before its 250 ms fade-out; theMediaTime then holds that fade-out time
 						// and is passed on as the bangup fade start.
 						theMediaTime += 15700f;
-						pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, num, pSample_RevisedBigWin, false);
+						pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, fWinMusicFadeDuration, pSample_RevisedBigWin, false);
 					}
 				}
 				else if (iCurrentCelebrationLevel == 2)
@@ -745,21 +745,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 					{
 						pSprite_RB_Timer.QueuePlaySound(theMediaTime, pSample_RevisedSuperWin, false);
 						theMediaTime += 25000f;
-						pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, num, pSample_RevisedSuperWin, false);
+						pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, fWinMusicFadeDuration, pSample_RevisedSuperWin, false);
 					}
 				}
 				else if (iCurrentCelebrationLevel == 3 && pSample_RevisedMegaWin != null)
 				{
 					pSprite_RB_Timer.QueuePlaySound(theMediaTime, pSample_RevisedMegaWin, false);
 					theMediaTime += 34500f;
-					pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, num, pSample_RevisedMegaWin, false);
+					pSprite_RB_Timer.QueueFadeOutSound(theMediaTime, fWinMusicFadeDuration, pSample_RevisedMegaWin, false);
 				}
 				if (celebrationSample != null)
 				{
 					// The fade begins at theMediaTime - 250 and lasts 750 ms, so the bangup rises
 					// while the win music fades out. If no big-win sample was set, theMediaTime is
 					// still now and the fade starts 250 ms in the past.
-					StartBangupFade(theMediaTime, num, celebrationSample, celebrationStinger);
+					StartBangupFade(theMediaTime, fWinMusicFadeDuration, celebrationSample, celebrationStinger);
 				}
 			}
 			else if (bHasFreeSpinsJustEnded && pSample_BonusEnd != null)
@@ -773,7 +773,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 					// fTimeToWaitForBangupToFadeInForBonusEnd is set by HandleBonusStarted to the
 					// bonus-end sample's end time, and reset to 0 on the next spin start. Using
 					// 350 ms, the bangup fade starts 350 ms before that point and lasts 1050 ms.
-					StartBangupFade(fTimeToWaitForBangupToFadeInForBonusEnd, num2, celebrationSample, celebrationStinger);
+					StartBangupFade(fTimeToWaitForBangupToFadeInForBonusEnd, fBonusEndFadeDuration, celebrationSample, celebrationStinger);
 				}
 			}
 			else if (fGlobalCountupDuration > 0f)
@@ -790,20 +790,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		protected override int GetPayoutThreshold(long betAmount, long winAmount)
 		{
 			int result = 0;
-			float num = (float)winAmount / (float)betAmount;
-			if (num < fThresholds[0])
+			float fWinRatio = (float)winAmount / (float)betAmount;
+			if (fWinRatio < fThresholds[0])
 			{
 				result = 0;
 			}
-			else if (num < fThresholds[1])
+			else if (fWinRatio < fThresholds[1])
 			{
 				result = 0;
 			}
-			else if (num < fThresholds[2])
+			else if (fWinRatio < fThresholds[2])
 			{
 				result = 1;
 			}
-			else if (num < fThresholds[3])
+			else if (fWinRatio < fThresholds[3])
 			{
 				result = 2;
 			}
