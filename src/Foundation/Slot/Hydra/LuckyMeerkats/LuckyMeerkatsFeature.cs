@@ -67,7 +67,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 		/// </summary>
 		public virtual void UpdateBonus()
 		{
-			float fTime = (float)PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.sprite_DummyTimer.ActionsComplete())
 			{
 				this._iState = this.GetNextState(this._iState);

@@ -368,7 +368,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
 				this._sprite_SoundTimer.QueueFadeOutSound(fTime + this.fMeerkatJumpDelay, 100f, this.AssetMap.samples_HammerMusicVerse[this._iCurrentJumpHole], true);
 				this._sprite_SoundTimer.QueuePlaySound(fTime + this.fMeerkatJumpDelay, this.AssetMap.sample_BurrowHitshort);
 
-				float fTimeNow = (float)PhantomUtil.PhantomGetTimeMS();
+				float fTimeNow = PhantomUtil.PhantomGetTimeMS();
 				// HydraTime takes delays relative to now, so the absolute queued time has the
 				// current time subtracted. The reset runs 750 ms after the accumulator.
 				HydraTime.StartTimer(fTime + this.fMeerkatJumpDelay - fTimeNow, false, this._list_JumpInTimerIDs[this._iCurrentJumpHole], new Action(this.MeerkatSpotlightAccumulator));
