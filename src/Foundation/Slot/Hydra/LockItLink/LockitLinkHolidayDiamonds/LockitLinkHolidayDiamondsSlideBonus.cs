@@ -218,7 +218,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 		{
 			int iRow = 0;
 			int numberOfReels = reelSetMain.GetNumberOfReels();
-			List<int> list = new List<int>(numberOfReels);
+			List<int> startRows = new List<int>(numberOfReels);
 			for (int i = 0; i < list_ReelIndexesThatWillNudge.Count; i++)
 			{
 				HydraSlotReel reel = reelSetMain.GetReel(list_ReelIndexesThatWillNudge[i]);
@@ -229,22 +229,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockitLinkHolidayDiamonds
 					// ends up shorter than the reel list.
 					if (IsSlidingSymbolIndex(reel.slotSymbols[2].GetIndex()))
 					{
-						list.Add(2);
+						startRows.Add(2);
 						break;
 					}
 					if (IsSlidingSymbolIndex(reel.slotSymbols[1].GetIndex()))
 					{
-						list.Add(1);
+						startRows.Add(1);
 						break;
 					}
 					if (IsSlidingSymbolIndex(reel.slotSymbols[3].GetIndex()))
 					{
-						list.Add(3);
+						startRows.Add(3);
 						break;
 					}
 				}
 			}
-			return list;
+			return startRows;
 		}
 
 		/// <summary>
