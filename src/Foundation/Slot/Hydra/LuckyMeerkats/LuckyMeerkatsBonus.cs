@@ -381,15 +381,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LuckyMeerkats
         private int MapCreditsToHole()
         {
             System.Collections.Generic.List<int> burrowValues = this.Math.GetBurrowValues();
-            System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<int> holeIndexes = new System.Collections.Generic.List<int>();
             for (int i = 0; i < burrowValues.Count; i++)
             {
                 if (burrowValues[i] == (this.CurrentMeerkatPrize as LuckyMeerkatsBurrowPrize).iCredits)
                 {
-                    list.Add(i);
+                    holeIndexes.Add(i);
                 }
             }
-            return list[UnityEngine.Random.Range(0, list.Count)];
+            return holeIndexes[UnityEngine.Random.Range(0, holeIndexes.Count)];
         }
 
         /// <summary>
