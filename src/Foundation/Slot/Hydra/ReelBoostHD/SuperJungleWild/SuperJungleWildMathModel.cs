@@ -41,12 +41,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild
 		/// </summary>
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
-			int num = ReelProbs[iReelSetId][iReel].Length;
+			int iReelLength = ReelProbs[iReelSetId][iReel].Length;
 			string key = ((iReelSetId != 0) ? "Free_Reel_Weights_R_" : "Main_Reel_Weights_R_");
 			int weightedRandomID = GetWeightTable(key + iReel).GetWeightedRandomID();
 			// Shifts the weighted stop back two positions with wraparound; on a 30-stop reel, ID 1
 			// gives (1 - 2 + 30) % 30 = 29.
-			return (weightedRandomID + -2 + num) % num;
+			return (weightedRandomID + -2 + iReelLength) % iReelLength;
 		}
 
 		protected override int[][][] SetMysteryReplacementSymbols(bool bDoingFreeSpins)
