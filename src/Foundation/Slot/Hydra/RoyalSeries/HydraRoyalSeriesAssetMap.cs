@@ -124,11 +124,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				pTextures_HelpButton[i] = GetPhantomTextureFromJSON("HelpButton");
 			}
 			// Three frames for the free spins awarded number, built into a tile map below.
-			string[] array = new string[3] { "FSAwarded_01", "FSAwarded_02", "FSAwarded_03" };
+			string[] sFSAwardedNames = new string[3] { "FSAwarded_01", "FSAwarded_02", "FSAwarded_03" };
 			pTextures_ProgressiveMeters[0] = GetPhantomTextureFromJSON("GrandProgressiveMeter");
 			pTextures_ProgressiveMeters[1] = GetPhantomTextureFromJSON("MajorProgressiveMeter");
 			pTextures_ProgressiveMeters[2] = GetPhantomTextureFromJSON("MinorProgressiveMeter");
-			pTileMap_FreeSpinsAwardedNumber = GetPhantomTileMap(array);
+			pTileMap_FreeSpinsAwardedNumber = GetPhantomTileMap(sFSAwardedNames);
 			pTexture_BonusPay = GetPhantomTextureFromJSON("BonusPay");
 			pTexture_BonusTriggered = GetPhantomTextureFromJSON("BonusTriggered");
 			pTexture_Cash = GetPhantomTextureFromJSON("Cash");
