@@ -74,32 +74,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		/// </summary>
 		protected override float GetCountupDuration(long betAmount, long totalWinAmount)
 		{
-			float num = 0f;
+			float fDuration = 0f;
 			if (bCountupThisWinInstantly)
 			{
-				return num;
+				return fDuration;
 			}
 			// The ratio uses GetTotalBetAmount rather than betAmount. Example: a 40 credit win on
 			// a 12 credit bet gives 3.33, which is below 3.333, so tier 2 and 573 applies.
-			float num2 = (float)totalWinAmount / (float)GetTotalBetAmount();
+			float fWinRatio = (float)totalWinAmount / (float)GetTotalBetAmount();
 			iBangupIndex = 0;
-			if (num2 >= 30f)
+			if (fWinRatio >= 30f)
 			{
 				iBangupIndex = 6;
 			}
-			else if (num2 >= 16.667f)
+			else if (fWinRatio >= 16.667f)
 			{
 				iBangupIndex = 5;
 			}
-			else if (num2 >= 8.333f)
+			else if (fWinRatio >= 8.333f)
 			{
 				iBangupIndex = 4;
 			}
-			else if (num2 >= 3.333f)
+			else if (fWinRatio >= 3.333f)
 			{
 				iBangupIndex = 3;
 			}
-			else if (num2 >= 2.667f)
+			else if (fWinRatio >= 2.667f)
 			{
 				iBangupIndex = 2;
 			}
@@ -112,25 +112,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			{
 			case 1:
 			default:
-				num = 292f;
+				fDuration = 292f;
 				break;
 			case 2:
-				num = 573f;
+				fDuration = 573f;
 				break;
 			case 3:
-				num = 5704f;
+				fDuration = 5704f;
 				break;
 			case 4:
-				num = 6000f;
+				fDuration = 6000f;
 				break;
 			case 5:
-				num = 12738f;
+				fDuration = 12738f;
 				break;
 			case 6:
-				num = 19305f;
+				fDuration = 19305f;
 				break;
 			}
-			fCurrentCountUpDuration = num;
+			fCurrentCountUpDuration = fDuration;
 			return fCurrentCountUpDuration;
 		}
 
