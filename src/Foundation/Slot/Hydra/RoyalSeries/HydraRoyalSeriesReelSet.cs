@@ -83,30 +83,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		public virtual void ColorBackgroundSprites(WinningLineInfo currentWinningLine)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int iReel = 0;
+			int iRow = 0;
+			int i = 0;
 			ResetBackgroundSprites();
 			// A payline index of -1 marks a win with no payline, so its listed symbol positions
 			// are tinted directly.
 			if (currentWinningLine.paylineIndex == -1)
 			{
-				for (num3 = 0; num3 < currentWinningLine.symbolsOfInterest.Size(); num3++)
+				for (i = 0; i < currentWinningLine.symbolsOfInterest.Size(); i++)
 				{
-					num = currentWinningLine.symbolsOfInterest.At(num3).reel;
-					num2 = currentWinningLine.symbolsOfInterest.At(num3).row - 1;
-					pSprites_BackgroundColors[num][num2].SetColor(currentWinningLine.payboxColor);
+					iReel = currentWinningLine.symbolsOfInterest.At(i).reel;
+					iRow = currentWinningLine.symbolsOfInterest.At(i).row - 1;
+					pSprites_BackgroundColors[iReel][iRow].SetColor(currentWinningLine.payboxColor);
 				}
 			}
 			else
 			{
 				// Line wins count from the first reel, so reel n uses the payline shape entry n,
 				// converted from a one-based row.
-				for (num3 = 0; num3 < currentWinningLine.winningSymbolCount; num3++)
+				for (i = 0; i < currentWinningLine.winningSymbolCount; i++)
 				{
-					num = num3;
-					num2 = GetPaylineShape(currentWinningLine.paylineIndex)[num] - 1;
-					pSprites_BackgroundColors[num][num2].SetColor(currentWinningLine.payboxColor);
+					iReel = i;
+					iRow = GetPaylineShape(currentWinningLine.paylineIndex)[iReel] - 1;
+					pSprites_BackgroundColors[iReel][iRow].SetColor(currentWinningLine.payboxColor);
 				}
 			}
 			pSprite_InfoBoxBackground.SetColor(currentWinningLine.payboxColor);
@@ -119,12 +119,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		/// </summary>
 		public override void SetPaylinesToCycle(float delay)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTimeNow = PhantomUtil.PhantomGetTimeMS();
 			bCyclePaylines = true;
 			fPaylineCycleDelay = delay;
 			iCurrentWinningLineIndex = 0;
 			bShownAllWinningPaylines = false;
-			float num2 = fPaylineCycleDelay;
+			float fDuration = fPaylineCycleDelay;
 			if (pCurrentWinningLines.Size() > 0)
 			{
 				WinningLineInfo winningLineInfo = pCurrentWinningLines.At(iCurrentWinningLineIndex);
@@ -135,10 +135,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				SetMessageText(winningLineInfo.text, new PhantomColor(1f, 1f, 1f, 1f));
 				if (!bUseConstantPaylineCycleRate)
 				{
-					num2 = winningLineInfo.GetLongestAnimationInPayline();
+					fDuration = winningLineInfo.GetLongestAnimationInPayline();
 				}
 				pSprite_PaylineCycleTimer.ClearActionsQueue();
-				pSprite_PaylineCycleTimer.QueueDummyAction(num, num2);
+				pSprite_PaylineCycleTimer.QueueDummyAction(fTimeNow, fDuration);
 			}
 			if (bBroadcastLineInfo && iCurrentWinningLineIndex < pCurrentWinningLines.Size())
 			{
@@ -148,8 +148,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		public override void UpdatePaylineCycle()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			float num2 = fPaylineCycleDelay;
+			float fTimeNow = PhantomUtil.PhantomGetTimeMS();
+			float fDuration = fPaylineCycleDelay;
 			if (!bCyclePaylines || !pSprite_PaylineCycleTimer.ActionsComplete())
 			{
 				return;
@@ -173,12 +173,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				paylineRenderer.CreatePayline(winningLineInfo);
 				ColorBackgroundSprites(winningLineInfo);
 				SetMessageText(winningLineInfo.text, new PhantomColor(1f, 1f, 1f, 1f));
-				num2 = fPaylineCycleDelay;
+				fDuration = fPaylineCycleDelay;
 				if (!bUseConstantPaylineCycleRate)
 				{
-					num2 = winningLineInfo.GetLongestAnimationInPayline();
+					fDuration = winningLineInfo.GetLongestAnimationInPayline();
 				}
-				pSprite_PaylineCycleTimer.QueueDummyAction(num, num2);
+				pSprite_PaylineCycleTimer.QueueDummyAction(fTimeNow, fDuration);
 			}
 		}
 
