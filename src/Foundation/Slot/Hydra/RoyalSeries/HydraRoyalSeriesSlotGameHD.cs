@@ -195,7 +195,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			// Progressive meter text is positioned by level: rect 32 for level 0, 33 for 1 and 34
 			// for 2. The meter backgrounds use rects 10, 11 and 9, so the text and background ids
 			// do not follow the same order.
-			Dictionary<int,PhantomPoint> dictionary=new Dictionary<int,PhantomPoint> {
+			Dictionary<int,PhantomPoint> progressiveFontPositions=new Dictionary<int,PhantomPoint> {
 				{0,this.pList_RoyalBaseCoords.At(32).Center()},{1,this.pList_RoyalBaseCoords.At(33).Center()},
 				{2,this.pList_RoyalBaseCoords.At(34).Center()}
 			};
@@ -208,7 +208,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				this.SetPhantomFontSprite(
 					this.pSprites_ProgressiveFonts[i],
 					this.assetMap_RoyalSeries.pFonts_ProgressiveMeterFonts[i],
-					dictionary[i]);
+					progressiveFontPositions[i]);
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				phantomPoint,
 				0f);
 
-			Dictionary<int,PhantomTexture> dictionary1=new Dictionary<int,PhantomTexture> {
+			Dictionary<int,PhantomTexture> awardedTextures=new Dictionary<int,PhantomTexture> {
 				{
 					0,
 					this.assetMap_RoyalSeries.pTexture_GrandProgressiveAwarded
@@ -302,7 +302,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				}
 			};
 
-			Dictionary<int,PhantomTexture> dictionary2=new Dictionary<int,PhantomTexture> {
+			Dictionary<int,PhantomTexture> infoBoxTextures=new Dictionary<int,PhantomTexture> {
 				{
 					0,
 					this.assetMap_RoyalSeries.pTexture_GrandProgressiveInfoBox
@@ -315,7 +315,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				}
 			};
 
-			Dictionary<int,PhantomPoint> dictionary4=new Dictionary<int,PhantomPoint> {
+			Dictionary<int,PhantomPoint> meterPositions=new Dictionary<int,PhantomPoint> {
 				{0,this.pList_RoyalBaseCoords.At(10).Center()},{1,this.pList_RoyalBaseCoords.At(11).Center()},
 				{2,this.pList_RoyalBaseCoords.At(9).Center()}
 			};
@@ -328,7 +328,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				PhantomPoint phantomPoint1=this.pList_RoyalBaseCoords.At(16).Center();
 				this.SetPhantomTextureSprite(
 					this.pSprites_ProgressiveAwardedLevel[i],
-					dictionary1[i],
+					awardedTextures[i],
 					phantomPoint1,
 					0f);
 
@@ -336,7 +336,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				phantomPoint1=this.pList_RoyalBaseCoords.At(13).Center();
 				this.SetPhantomTextureSprite(
 					this.pSprites_ProgressiveAwardedBackgrounds[i],
-					dictionary2[i],
+					infoBoxTextures[i],
 					phantomPoint1,
 					0f);
 
@@ -344,7 +344,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				this.SetPhantomTextureSprite(
 					this.pSprites_ProgressiveMeter[i],
 					this.assetMap_RoyalSeries.pTextures_ProgressiveMeters[i],
-					dictionary4[i],
+					meterPositions[i],
 					1f);
 			}
 		}
@@ -534,10 +534,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		{
 			base.HandleReelLandedEvent(iSetID,iReelID);
 
-			float num=(float) iReelID * 100.0f;
+			float stopDelay=(float) iReelID * 100.0f;
 			if(iReelID < (this.iNumberOfReels - 1))
 			{
-				this.pListReelSets.At(iSetID).StopReel(iReelID + 1,num);
+				this.pListReelSets.At(iSetID).StopReel(iReelID + 1,stopDelay);
 			}
 
 			// This only checks for a bonus while 3 are still reachable, counting the remaining
@@ -754,7 +754,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 					{
 						this.pSprites_ProgressiveMeter[i].Update();
 						this.pSprites_ProgressiveMeter[i].Draw();
-						string text;
+						string payoutText;
 						// Below 100,000,000 the payout uses the denomination credits format. At or
 						// above it, the pennies formatter is used, called with the same flags used
 						// elsewhere for amounts.
@@ -762,13 +762,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 						{
 							long creditsFromCredits=this.GetProgressivePayout(i);
 							SlotMachineDenominations denomination=(SlotMachineDenominations)this.m_eCurrentDenomination;
-							text=PhantomSlotUtil.GetCreditsString(creditsFromCredits,denomination,this.ShowAsCash,false,this.m_iBetPerLine<100L,this.m_iBetPerLine);
-							this.pSprites_ProgressiveFonts[i].SetText(text);
+							payoutText=PhantomSlotUtil.GetCreditsString(creditsFromCredits,denomination,this.ShowAsCash,false,this.m_iBetPerLine<100L,this.m_iBetPerLine);
+							this.pSprites_ProgressiveFonts[i].SetText(payoutText);
 						} else
 						{
 							long creditsFromCredits=this.GetProgressivePayout(i);
-							text=HydraUtil.GetFormattedNumberStringFromPennies(creditsFromCredits,true,this.m_iBetPerLine>=100L,true,1,true);
-							this.pSprites_ProgressiveFonts[i].SetText(text);
+							payoutText=HydraUtil.GetFormattedNumberStringFromPennies(creditsFromCredits,true,this.m_iBetPerLine>=100L,true,1,true);
+							this.pSprites_ProgressiveFonts[i].SetText(payoutText);
 						}
 
 						this.pSprites_ProgressiveFonts[i].Update();
@@ -784,8 +784,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				this.pSprite_WinMeter.Update();
 				this.pSprite_WinMeter.Draw();
 				SlotMachineDenominations denomination=(SlotMachineDenominations)this.m_eCurrentDenomination;
-				string text=PhantomSlotUtil.GetCreditsString(currentValue,denomination,this.ShowAsCash,false,this.m_iBetPerLine<100L,this.m_iBetPerLine);
-				this.pSprite_WinFont.SetText(text);
+				string winText=PhantomSlotUtil.GetCreditsString(currentValue,denomination,this.ShowAsCash,false,this.m_iBetPerLine<100L,this.m_iBetPerLine);
+				this.pSprite_WinFont.SetText(winText);
 				this.pSprite_WinFont.Update();
 				this.pSprite_WinFont.Draw();
 			}
@@ -850,9 +850,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(int iSetID)
 		{
-			int num=0;
-			num=this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID,this.iNumberOfReels);
-			return num;
+			int bonusCount=0;
+			bonusCount=this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID,this.iNumberOfReels);
+			return bonusCount;
 		}
 
 		/// <summary>
@@ -864,32 +864,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		/// </summary>
 		protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(int iSetID,int iCurReelID)
 		{
-			int num=0;
+			int bonusCount=0;
 			for(int i=0;i<iCurReelID;i++)
 			{
-				num+=this.GetNumberOfBonusSymbolsOnReel(iSetID,i);
-				if(this.GameDoesAdjacentBonusTriggers()&&i+1!=num)
+				bonusCount+=this.GetNumberOfBonusSymbolsOnReel(iSetID,i);
+				if(this.GameDoesAdjacentBonusTriggers()&&i+1!=bonusCount)
 				{
 					break;
 				}
 
 			}
-			return num;
+			return bonusCount;
 		}
 
 		protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo,int iSetIDToQuery)
 		{
 			PhantomArrayList<HydraSymbol> phantomArrayList=new PhantomArrayList<HydraSymbol>();
 			HydraSymbol hydraSymbol=null;
-			int num=iSetIDToQuery;
+			int setID=iSetIDToQuery;
 			WinningLineInfo winningLineInfo=new WinningLineInfo();
 			winningLineInfo.winningLineType=WinningLineTypes.SPECIFIC_SYMBOLS;
-			HydraReelSet hydraReelSet=this.pListReelSets.At(num);
+			HydraReelSet hydraReelSet=this.pListReelSets.At(setID);
 			for(int i=0;i<hydraReelSet.GetNumberOfReels();i++)
 			{
 				// The count runs through reels 0 to i-1. When it equals i, every earlier reel had
 				// its bonus in adjacent mode, so this reel's bonus extends the chain.
-				int numberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel=this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(num,i);
+				int numberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel=this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(setID,i);
 				// Rows are queried from 1 through the visible row count, the same range
 				// GetNumberOfBonusSymbolsOnReel uses.
 				for(int j=1;j<hydraReelSet.GetNumberOfVisibleRowsForReel(i)+1;j++)
@@ -920,7 +920,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		protected virtual int GetNumberOfBonusSymbolsOnReel(int iSetID,int iReelID)
 		{
-			int num=0;
+			int bonusCount=0;
 			HydraReelSet hydraReelSet=this.pListReelSets.At(iSetID);
 			// When OneTriggerSymbolPerReelMax is true, a reel counts at most 1 no matter how many
 			// bonuses show.
@@ -929,14 +929,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				HydraSymbol hydraSymbolImage=hydraReelSet.GetHydraSymbolImage(iReelID,i);
 				if(hydraSymbolImage.IsBonusSymbol())
 				{
-					num++;
+					bonusCount++;
 					if(this.OneTriggerSymbolPerReelMax())
 					{
 						break;
 					}
 				}
 			}
-			return num;
+			return bonusCount;
 		}
 
 		protected virtual bool OneTriggerSymbolPerReelMax()
@@ -1224,7 +1224,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		protected virtual void InitFSRetrigger()
 		{
-			float num=PhantomUtil.PhantomGetTimeMS();
+			float timeNow=PhantomUtil.PhantomGetTimeMS();
 			int numberOfRetriggerSpinsAwarded=this.GetNumberOfRetriggerSpinsAwarded();
 			this.assetMap_RoyalSeries.pSample_BONUS_TRIGGERED.Play();
 			this.pSprite_RetriggerAwardedNumbers.ClearActionsQueue();
@@ -1235,30 +1235,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			this.pSprite_RetriggerAwardedNumbers.SetCurrentTile(freeSpinsAwardedTile);
 			// Holds the retrigger message for 3000 ms, or 10 under insta-spins. Spins are added
 			// now, and the message is hidden once this timer completes.
-			this.pSprite_DummyTimer.QueueDummyAction(num,this.bInstaSpinsEnabled? 10.0f: 3000.0f);
+			this.pSprite_DummyTimer.QueueDummyAction(timeNow,this.bInstaSpinsEnabled? 10.0f: 3000.0f);
 			this.AdjustNumberOfFreeSpins(numberOfRetriggerSpinsAwarded,true);
 		}
 
 		protected virtual void InitFSTallyBonus()
 		{
-			float num=PhantomUtil.PhantomGetTimeMS();
+			float timeNow=PhantomUtil.PhantomGetTimeMS();
 			this.EndPaylineCycling();
 			this.pSprite_CreditsAwarded.ClearActionsQueue();
 			this.pSprite_CreditsAwardedFont.ClearActionsQueue();
 			this.pSprite_BlackBox.ClearActionsQueue();
 			// The tally shows the session win plus the trigger-time offset. For example, 4000 won
 			// plus an offset of 500 shows 4500.
-			string text=HydraUtil.GetFormattedNumberStringFromPennies(this.m_i64FreeSpinWinAmount + this.iFreeSpinWinOffset,
+			string creditsText=HydraUtil.GetFormattedNumberStringFromPennies(this.m_i64FreeSpinWinAmount + this.iFreeSpinWinOffset,
 				true,
 				this.m_iBetPerLine>=100L,
 				true,
 				1,
 				true);
-			this.pSprite_CreditsAwardedFont.SetText(text);
+			this.pSprite_CreditsAwardedFont.SetText(creditsText);
 			this.pSprite_CreditsAwarded.SetFadeLevel(1f);
 			this.pSprite_CreditsAwardedFont.SetFadeLevel(1f);
 			this.pSprite_BlackBox.SetFadeLevel(0.7f);
-			this.pSprite_DummyTimer.QueueDummyAction(num,this.bInstaSpinsEnabled? 10.0f: 4000.0f);
+			this.pSprite_DummyTimer.QueueDummyAction(timeNow,this.bInstaSpinsEnabled? 10.0f: 4000.0f);
 		}
 
 		public override void InitFreeSpinsTriggered()
@@ -1494,8 +1494,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 						this.pSprite_PayDetailsFont.SetFadeLevel(1f);
 						PhantomPoint phantomPoint=this.pList_RoyalBaseCoords.At(31).Center();
 						this.pSprite_PayDetailsFont.SetMidPosition(phantomPoint);
-						string text=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
-						this.pSprite_PayDetailsFont.SetText(text);
+						string creditsText=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
+						this.pSprite_PayDetailsFont.SetText(creditsText);
 					} else
 					{
 						this.pSprite_WinOnLine.SetFadeLevel(0f);
@@ -1527,8 +1527,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 							this.pSprite_PayDetailsSymbolFont.SetFadeLevel(0f);
 							phantomPoint=this.pList_RoyalBaseCoords.At(31).Center();
 							this.pSprite_PayDetailsFont.SetMidPosition(phantomPoint);
-							string text=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
-							this.pSprite_PayDetailsFont.SetText(text);
+							string creditsText=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
+							this.pSprite_PayDetailsFont.SetText(creditsText);
 						} else
 						{
 							this.pSprite_InitiatingSpin.SetFadeLevel(0f);
@@ -1570,8 +1570,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 						this.pSprite_PayDetailsSymbolFont.SetFadeLevel(0f);
 						phantomPoint=this.pList_RoyalBaseCoords.At(31).Center();
 						this.pSprite_PayDetailsFont.SetMidPosition(phantomPoint);
-						string text=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
-						this.pSprite_PayDetailsFont.SetText(text);
+						string creditsText=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine>=100L,true,1,true);
+						this.pSprite_PayDetailsFont.SetText(creditsText);
 					} else
 					{
 						this.pSprite_InitiatingSpin.SetFadeLevel(0f);
@@ -1599,20 +1599,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		public string GetLinePayTextForPayline(int iPaylineIndex,long creditsWon, int iPaylineMultiplier, int iWinningSymbol, int iWinningSymbolCount)
 		{
-			string text=string.Empty;
-			string text2=string.Empty;
+			string payText=string.Empty;
+			string multiplierText=string.Empty;
 			// With a multiplier above 1, the text reads "base X m = total". The base uses integer
 			// division, so 500 with multiplier 2 reads "250 X 2 = 500", and an odd total drops the
 			// remainder.
 			if(iPaylineMultiplier > 1)
 			{
-				text2=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon / (long)iPaylineMultiplier,true,this.m_iBetPerLine >= 100L,true,1,true) +
+				multiplierText=HydraUtil.GetFormattedNumberStringFromPennies(creditsWon / (long)iPaylineMultiplier,true,this.m_iBetPerLine >= 100L,true,1,true) +
 					" X "+ iPaylineMultiplier.ToString()+
 					" = ";
 			}
-			text=" PAYS "+ text2+
+			payText=" PAYS "+ multiplierText+
 				HydraUtil.GetFormattedNumberStringFromPennies(creditsWon,true,this.m_iBetPerLine >= 100L,true,1,true);
-			return text;
+			return payText;
 		}
 
 		protected virtual string GetSymbolsStringRepresentation(int iSymbolInput)
@@ -1639,8 +1639,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 				{
 					// Index 4 is the row this payline uses on the fifth reel. The symbol there
 					// decides whether a shorter line qualifies for the progressive.
-					int num=this.pPaylineConfigData.GetPaylineShapes()[winningLineInfo.paylineIndex][4];
-					HydraSymbol hydraSymbolImage=hydraReelSet.GetHydraSymbolImage(hydraReelSet.GetNumberOfReels() - 1,num);
+					int lastReelRow=this.pPaylineConfigData.GetPaylineShapes()[winningLineInfo.paylineIndex][4];
+					HydraSymbol hydraSymbolImage=hydraReelSet.GetHydraSymbolImage(hydraReelSet.GetNumberOfReels() - 1,lastReelRow);
 					if(this.IsSymbolEligibleForProgressive(hydraSymbolImage.GetIndex()))
 					{
 						winningLineInfo2=winningLineInfo.Clone();
@@ -1698,10 +1698,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			bonusInformation.line.winningSymbolTypes.Add(paylineWithProgressiveWin.GetWinningSymbol());
 			// Every reel position on the payline shape is marked as a symbol of interest. The
 			// shape gives the row for each reel.
-			int[] array=this.pPaylineConfigData.GetPaylineShapes()[paylineWithProgressiveWin.paylineIndex];
-			for(int i=0;i<array.Length;i++)
+			int[] paylineShape=this.pPaylineConfigData.GetPaylineShapes()[paylineWithProgressiveWin.paylineIndex];
+			for(int i=0;i<paylineShape.Length;i++)
 			{
-				bonusInformation.line.AddSymbolOfInterest(i,array[i]);
+				bonusInformation.line.AddSymbolOfInterest(i,paylineShape[i]);
 			}
 			HydraReelSet hydraReelSet=this.pListReelSets.At(this.GetAppropriateReelSet());
 			hydraReelSet.AddWinningLine(bonusInformation.line);
