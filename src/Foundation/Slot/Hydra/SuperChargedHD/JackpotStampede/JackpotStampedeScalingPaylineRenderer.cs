@@ -37,14 +37,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.JackpotStampede
 		/// </summary>
 		public void SetWildSymbolAnimation(AnimatingAEComposition aecomp, PhantomParticleSystem pParticle, int particleAttachLayer)
 		{
-			int num = 0;
-			for (num = 0; num < this.pSprite_Wild.Length; num++)
+			int i = 0;
+			for (i = 0; i < this.pSprite_Wild.Length; i++)
 			{
-				this.pSprite_Wild[num] = PhantomSpriteFactory.CreateAnimatingAECompSprite(aecomp.Clone(), default(PhantomPoint), 1f);
+				this.pSprite_Wild[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(aecomp.Clone(), default(PhantomPoint), 1f);
 				PhantomSprite phantomSprite = PhantomSpriteFactory.CreateParticleSprite(pParticle.Clone(), new PhantomPoint(0.5f, 0.5f), 1f, true, true);
 				// Layer 9 is the wild composition's particle attach layer
 				// (LAYERS_Sym_Wild_Comp1_ATTACH_WildParticle).
-				this.pSprite_Wild[num].GetAEComp().ReplaceLayerWithPhantomSprite(9, phantomSprite, false);
+				this.pSprite_Wild[i].GetAEComp().ReplaceLayerWithPhantomSprite(9, phantomSprite, false);
 			}
 		}
 
