@@ -154,8 +154,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD {
     public void AddQHCelebration (PhantomSample sample) {
       this.pSample_QHCelebration = sample;
     }
-    public void SetPlayQHCelebration (bool flag) {
-      this.bPlayQHCelebration = flag;
+    public void SetPlayQHCelebration (bool play) {
+      this.bPlayQHCelebration = play;
     }
     public void SetQHBannerAndCredit (PhantomSprite banner, PhantomSprite credit, PhantomSprite winner) {
       this.pSprite_QHBanner = banner;
