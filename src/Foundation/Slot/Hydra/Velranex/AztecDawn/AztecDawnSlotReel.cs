@@ -27,11 +27,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 
 		public virtual void SetSpinSpeed(float fSpeed) {
 			this.SetStandardReelSpinSpeed(fSpeed);
-			float num = this.fReelSlowDownStartTime - PhantomUtil.PhantomGetTimeMS();
+			float fTimeUntilSlowDown = this.fReelSlowDownStartTime - PhantomUtil.PhantomGetTimeMS();
 			// Fraction clamped to 0..1 of the slow-down window still ahead; with start 500 ms away
 			// and duration 1000 ms it is 0.5, giving standard speed minus half of fSlowDownAmount.
-			float num2 = Mathf.Min(Mathf.Max(0f, num / this.fReelSlowDownDuration), 1f);
-			this.fSpinPixelsPerSecond = this.fStandardReelSpinSpeed - this.fSlowDownAmount * num2;
+			float fTimeAlongCurve = Mathf.Min(Mathf.Max(0f, fTimeUntilSlowDown / this.fReelSlowDownDuration), 1f);
+			this.fSpinPixelsPerSecond = this.fStandardReelSpinSpeed - this.fSlowDownAmount * fTimeAlongCurve;
 		}
 
 		public override void SetRenderTransformOnSymbols(RenderTransform trans) {
@@ -84,11 +84,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 
 		protected override void RenderSymbol(bool bSecondLayer, int row) {
 			float x = 0f;
-			float num = 0f;
+			float y = 0f;
 			PhantomPoint symbolMidPosition = this.GetSymbolMidPosition(row);
 			x = symbolMidPosition.x;
-			num = symbolMidPosition.y + this.fCurrentYOffset * this.renderTrans_Symbols.globalScale * this.renderTrans_Symbols.yScale;
-			this.slotSymbols[row].SetMidPosition(new PhantomPoint(x, num));
+			y = symbolMidPosition.y + this.fCurrentYOffset * this.renderTrans_Symbols.globalScale * this.renderTrans_Symbols.yScale;
+			this.slotSymbols[row].SetMidPosition(new PhantomPoint(x, y));
 			if (this.slotSymbols[row].DoesSymbolRenderOnSecondLayer() == bSecondLayer) {
 				this.slotSymbols[row].Draw(this.renderTrans_Symbols);
 			}
@@ -113,20 +113,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 			this.slotSymbols[row].SetVisibility(this.IsVisible());
 			// 255 stays when the final reel stop is not within the visible rows above stripIndex;
 			// otherwise it is the distance back to it, wrapping past zero.
-			int num = 255;
+			int iLandedRow = 255;
 			for (int i = this.iVisibleRowCount; i > 0; i--) {
-				int num2 = stripIndex - i;
-				if (num2 < 0) {
-					num2 += this.iMaxReelStop;
+				int iStop = stripIndex - i;
+				if (iStop < 0) {
+					iStop += this.iMaxReelStop;
 				}
-				if (num2 == this.iFinalReelStop) {
-					num = i;
+				if (iStop == this.iFinalReelStop) {
+					iLandedRow = i;
 				}
 			}
 			if (this.iParentReelID == -1) {
-				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, num, this.iSlotReelID, 63);
+				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, iLandedRow, this.iSlotReelID, 63);
 			} else {
-				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, num, this.iParentReelID, this.iSlotReelID);
+				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, iLandedRow, this.iParentReelID, this.iSlotReelID);
 			}
 			// Spawn is reported only while symbols are not fully transparent.
 			if (this.renderTrans_Symbols.color.a > 0f) {
