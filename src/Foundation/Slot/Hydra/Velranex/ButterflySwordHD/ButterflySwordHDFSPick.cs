@@ -210,7 +210,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
 		/// </summary>
 		public void AddBonus(PhantomArrayList<BonusInformation> theQueue, int iMultiplier)
 		{
-			int num = 0;
+			int bonusCount = 0;
 			if (this.pSet_Main.GetIsActive())
 			{
 				this.iterator.Reset();
@@ -218,11 +218,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
 				{
 					if (this.iterator.pSymbol.IsBonusSymbol())
 					{
-						num++;
+						bonusCount++;
 					}
 				}
 			}
-			if (num > 2)
+			if (bonusCount > 2)
 			{
 				PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
 				BonusInformation bonusInformation = new BonusInformation();
@@ -261,7 +261,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
 				// The draw happens here, when the bonus is queued, so the value is fixed before
 				// any animation plays. A math model that returns 3 bonus symbols reads the weight
 				// table "FS_Trigger_3".
-				this.targetMultiplier = ((iMultiplier == -1) ? this.mathModel.BonusMultiplier(num) : iMultiplier);
+				this.targetMultiplier = ((iMultiplier == -1) ? this.mathModel.BonusMultiplier(bonusCount) : iMultiplier);
 				// Called only when the bonus triggers, after the multiplier draw has been made.
 				this.mathModel.ResetReelProbs(true);
 			}
@@ -470,11 +470,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
 		{
 			if (!this.timer.IsStarted())
 			{
-				float num = 800f;
+				float bounceDuration = 800f;
 				// The bounce peaks a quarter of the way through: 800 - 800 * 0.75 = 200 ms.
-				float phantomTimingValue = num - num * 0.75f;
-				this.Selecting_FSPickWild_MultiplierText[this.currentMultiplier].QueueScaleBounce(fTime, fTime + num, fTime + phantomTimingValue, 1.3f, 1.3f, 1.6f, 1);
-				this.TransOut_FadeGlow.QueueFade(fTime + num + 300f, 1f, 300f);
+				float phantomTimingValue = bounceDuration - bounceDuration * 0.75f;
+				this.Selecting_FSPickWild_MultiplierText[this.currentMultiplier].QueueScaleBounce(fTime, fTime + bounceDuration, fTime + phantomTimingValue, 1.3f, 1.3f, 1.6f, 1);
+				this.TransOut_FadeGlow.QueueFade(fTime + bounceDuration + 300f, 1f, 300f);
 				this.timer.StartTimer((float)(this.bInstaSpinsEnabled ? 0 : 1800));
 			}
 			if (this.timer.IsDone())
