@@ -1911,10 +1911,10 @@ using System.Collections.Generic;
         
         private void CheckForBonusLanding(int reelSetID, int reelID)
         {
-            int num = pListReelSets.At(reelSetID).GetNumberOfSymbolsOnReel(reelID, 11);
+            int bonusCount = pListReelSets.At(reelSetID).GetNumberOfSymbolsOnReel(reelID, 11);
             int symRow = pListReelSets.At(reelSetID).GetSymbolRowOnReel(reelID, 11);
             const int THRESHOLD = 3;
-            if (num > 0)
+            if (bonusCount > 0)
             { // Butterfly symbol found
                 // The landing animation plays only while the trigger can still be reached. Take
                 // THRESHOLD 3 with reelID minus the bonus symbols already landed. On reel 2 with 0
@@ -1928,7 +1928,7 @@ using System.Collections.Generic;
 
             // This is updated after the check, so the current reel does not count toward its own
             // test.
-            iNumberOfBonusSymbols += num;
+            iNumberOfBonusSymbols += bonusCount;
         }
 
         private void PlayBonusSymbolAnimation(PhantomPoint midPosition, int reelID)
