@@ -201,9 +201,9 @@ public partial class CashSpinHDAssetMap : AssetMap
 		// Replaces the array made by the field initializer. The size must stay at 5 to match the
 		// loop below.
 		pTextures_HelpPage = new PhantomTexture[5];
-		for (int num = 0; num < 5; num++)
+		for (int i = 0; i < 5; i++)
 		{
-			pTextures_HelpPage[num] = GetPhantomTextureFromJSON("Page0" + (num + 1));
+			pTextures_HelpPage[i] = GetPhantomTextureFromJSON("Page0" + (i + 1));
 		}
 		pTexture_AText = GetPhantomTextureFromJSON("AText");
 		pTexture_BSReelPlate = GetPhantomTextureFromJSON("BSBkg");
@@ -268,11 +268,11 @@ public partial class CashSpinHDAssetMap : AssetMap
 		AEComp_Wild = GetAeComposition("WildAnimAECompData");
 		AEComp_WinLight = GetAeComposition("WinLightAnimAECompData");
 		// Each family has three numbered variants, loaded as suffixes 1 to 3.
-		for (int num = 0; num < 3; num++)
+		for (int i = 0; i < 3; i++)
 		{
-			pSamples_Anticipations[num] = GetPhantomSample("Anticipation" + (num + 1), true);
-			pSamples_BSReelSpins[num] = GetPhantomSample("BS_ReelSpin_0" + (num + 1), true);
-			pSamples_MoneyBagAnticipations[num] = GetPhantomSample("MoneyBagAnticipation" + (num + 1), true);
+			pSamples_Anticipations[i] = GetPhantomSample("Anticipation" + (i + 1), true);
+			pSamples_BSReelSpins[i] = GetPhantomSample("BS_ReelSpin_0" + (i + 1), true);
+			pSamples_MoneyBagAnticipations[i] = GetPhantomSample("MoneyBagAnticipation" + (i + 1), true);
 		}
 		// The same "rollup" and "rollupSnap" assets are also loaded into the single sample fields
 		// below. Both copies are kept.
@@ -323,72 +323,72 @@ public partial class CashSpinHDAssetMap : AssetMap
 	/// </summary>
 	private void SetupPayCharts()
 	{
-		PhantomTexture[] array = new PhantomTexture[5];
-		PhantomRect[] array2 = new PhantomRect[5];
-		array[0] = GetPhantomTextureFromJSON("JackpotPays");
-		array2[0] = coordLoader_CS.GetRect(30);
-		array[1] = GetPhantomTextureFromJSON("LaunchesMBFeature");
-		array2[1] = coordLoader_CS.GetRect(33);
-		array[2] = GetPhantomTextureFromJSON("LaunchesUSpinFeature");
-		array2[2] = coordLoader_CS.GetRect(32);
-		array[3] = GetPhantomTextureFromJSON("Pays");
-		array2[3] = coordLoader_CS.GetRect(34);
-		array[4] = GetPhantomTextureFromJSON("WheelPays");
-		array2[4] = coordLoader_CS.GetRect(31);
-		pList_PayChartTextures.Add(array);
-		pList_PayChart_Rects.Add(array2);
-		PhantomTexture[] array3 = new PhantomTexture[5];
-		PhantomRect[] array4 = new PhantomRect[5];
-		array3[0] = GetPhantomTextureFromJSON("AllAllowedBetsText");
-		array4[0] = coordLoader_CS.GetRect(37);
-		array3[1] = GetPhantomTextureFromJSON("AllPaysExcept");
-		array4[1] = coordLoader_CS.GetRect(38);
-		array3[2] = GetPhantomTextureFromJSON("MalfunctionVoidsText");
-		array4[2] = coordLoader_CS.GetRect(36);
-		array3[3] = GetPhantomTextureFromJSON("SpecialPaysHeadline");
-		array4[3] = coordLoader_CS.GetRect(39);
-		array3[4] = GetPhantomTextureFromJSON("WildAppearsText");
-		array4[4] = coordLoader_CS.GetRect(35);
-		pList_PayChartTextures.Add(array3);
-		pList_PayChart_Rects.Add(array4);
-		PhantomTexture[] array5 = new PhantomTexture[6];
-		PhantomRect[] array6 = new PhantomRect[6];
-		array5[0] = GetPhantomTextureFromJSON("IfTheWheelStopsText");
-		array6[0] = coordLoader_CS.GetRect(42);
-		array5[1] = GetPhantomTextureFromJSON("TheMannerInWhichText");
-		array6[1] = coordLoader_CS.GetRect(41);
-		array5[2] = GetPhantomTextureFromJSON("ThreeScatteredText");
-		array6[2] = coordLoader_CS.GetRect(43);
-		array5[3] = GetPhantomTextureFromJSON("USpinAppearsText");
-		array6[3] = coordLoader_CS.GetRect(40);
-		array5[4] = GetPhantomTextureFromJSON("USpinHeadline");
-		array6[4] = coordLoader_CS.GetRect(44);
-		array5[5] = GetPhantomTextureFromJSON("TouchingAnywhere");
-		array6[5] = coordLoader_CS.GetRect(52);
-		pList_PayChartTextures.Add(array5);
-		pList_PayChart_Rects.Add(array6);
-		PhantomTexture[] array7 = new PhantomTexture[4];
-		PhantomRect[] array8 = new PhantomRect[4];
-		array7[0] = GetPhantomTextureFromJSON("FreeGamesBonusFeature");
-		array8[0] = coordLoader_CS.GetRect(48);
-		array7[1] = GetPhantomTextureFromJSON("MBAppears");
-		array8[1] = coordLoader_CS.GetRect(45);
-		array7[2] = GetPhantomTextureFromJSON("MoneyBagBonusFeature1");
-		array8[2] = coordLoader_CS.GetRect(47);
-		array7[3] = GetPhantomTextureFromJSON("MoneyBagBonusFeature2");
-		array8[3] = coordLoader_CS.GetRect(46);
-		pList_PayChartTextures.Add(array7);
-		pList_PayChart_Rects.Add(array8);
-		PhantomTexture[] array9 = new PhantomTexture[3];
-		PhantomRect[] array10 = new PhantomRect[3];
-		array9[0] = GetPhantomTextureFromJSON("BetWaysWin");
-		array10[0] = coordLoader_CS.GetRect(50);
-		array9[1] = GetPhantomTextureFromJSON("PayBoxDetails");
-		array10[1] = coordLoader_CS.GetRect(49);
-		array9[2] = GetPhantomTextureFromJSON("PaylinesHeadline");
-		array10[2] = coordLoader_CS.GetRect(51);
-		pList_PayChartTextures.Add(array9);
-		pList_PayChart_Rects.Add(array10);
+		PhantomTexture[] pTextures_Page1 = new PhantomTexture[5];
+		PhantomRect[] pRects_Page1 = new PhantomRect[5];
+		pTextures_Page1[0] = GetPhantomTextureFromJSON("JackpotPays");
+		pRects_Page1[0] = coordLoader_CS.GetRect(30);
+		pTextures_Page1[1] = GetPhantomTextureFromJSON("LaunchesMBFeature");
+		pRects_Page1[1] = coordLoader_CS.GetRect(33);
+		pTextures_Page1[2] = GetPhantomTextureFromJSON("LaunchesUSpinFeature");
+		pRects_Page1[2] = coordLoader_CS.GetRect(32);
+		pTextures_Page1[3] = GetPhantomTextureFromJSON("Pays");
+		pRects_Page1[3] = coordLoader_CS.GetRect(34);
+		pTextures_Page1[4] = GetPhantomTextureFromJSON("WheelPays");
+		pRects_Page1[4] = coordLoader_CS.GetRect(31);
+		pList_PayChartTextures.Add(pTextures_Page1);
+		pList_PayChart_Rects.Add(pRects_Page1);
+		PhantomTexture[] pTextures_Page2 = new PhantomTexture[5];
+		PhantomRect[] pRects_Page2 = new PhantomRect[5];
+		pTextures_Page2[0] = GetPhantomTextureFromJSON("AllAllowedBetsText");
+		pRects_Page2[0] = coordLoader_CS.GetRect(37);
+		pTextures_Page2[1] = GetPhantomTextureFromJSON("AllPaysExcept");
+		pRects_Page2[1] = coordLoader_CS.GetRect(38);
+		pTextures_Page2[2] = GetPhantomTextureFromJSON("MalfunctionVoidsText");
+		pRects_Page2[2] = coordLoader_CS.GetRect(36);
+		pTextures_Page2[3] = GetPhantomTextureFromJSON("SpecialPaysHeadline");
+		pRects_Page2[3] = coordLoader_CS.GetRect(39);
+		pTextures_Page2[4] = GetPhantomTextureFromJSON("WildAppearsText");
+		pRects_Page2[4] = coordLoader_CS.GetRect(35);
+		pList_PayChartTextures.Add(pTextures_Page2);
+		pList_PayChart_Rects.Add(pRects_Page2);
+		PhantomTexture[] pTextures_Page3 = new PhantomTexture[6];
+		PhantomRect[] pRects_Page3 = new PhantomRect[6];
+		pTextures_Page3[0] = GetPhantomTextureFromJSON("IfTheWheelStopsText");
+		pRects_Page3[0] = coordLoader_CS.GetRect(42);
+		pTextures_Page3[1] = GetPhantomTextureFromJSON("TheMannerInWhichText");
+		pRects_Page3[1] = coordLoader_CS.GetRect(41);
+		pTextures_Page3[2] = GetPhantomTextureFromJSON("ThreeScatteredText");
+		pRects_Page3[2] = coordLoader_CS.GetRect(43);
+		pTextures_Page3[3] = GetPhantomTextureFromJSON("USpinAppearsText");
+		pRects_Page3[3] = coordLoader_CS.GetRect(40);
+		pTextures_Page3[4] = GetPhantomTextureFromJSON("USpinHeadline");
+		pRects_Page3[4] = coordLoader_CS.GetRect(44);
+		pTextures_Page3[5] = GetPhantomTextureFromJSON("TouchingAnywhere");
+		pRects_Page3[5] = coordLoader_CS.GetRect(52);
+		pList_PayChartTextures.Add(pTextures_Page3);
+		pList_PayChart_Rects.Add(pRects_Page3);
+		PhantomTexture[] pTextures_Page4 = new PhantomTexture[4];
+		PhantomRect[] pRects_Page4 = new PhantomRect[4];
+		pTextures_Page4[0] = GetPhantomTextureFromJSON("FreeGamesBonusFeature");
+		pRects_Page4[0] = coordLoader_CS.GetRect(48);
+		pTextures_Page4[1] = GetPhantomTextureFromJSON("MBAppears");
+		pRects_Page4[1] = coordLoader_CS.GetRect(45);
+		pTextures_Page4[2] = GetPhantomTextureFromJSON("MoneyBagBonusFeature1");
+		pRects_Page4[2] = coordLoader_CS.GetRect(47);
+		pTextures_Page4[3] = GetPhantomTextureFromJSON("MoneyBagBonusFeature2");
+		pRects_Page4[3] = coordLoader_CS.GetRect(46);
+		pList_PayChartTextures.Add(pTextures_Page4);
+		pList_PayChart_Rects.Add(pRects_Page4);
+		PhantomTexture[] pTextures_Page5 = new PhantomTexture[3];
+		PhantomRect[] pRects_Page5 = new PhantomRect[3];
+		pTextures_Page5[0] = GetPhantomTextureFromJSON("BetWaysWin");
+		pRects_Page5[0] = coordLoader_CS.GetRect(50);
+		pTextures_Page5[1] = GetPhantomTextureFromJSON("PayBoxDetails");
+		pRects_Page5[1] = coordLoader_CS.GetRect(49);
+		pTextures_Page5[2] = GetPhantomTextureFromJSON("PaylinesHeadline");
+		pRects_Page5[2] = coordLoader_CS.GetRect(51);
+		pList_PayChartTextures.Add(pTextures_Page5);
+		pList_PayChart_Rects.Add(pRects_Page5);
 	}
 }
 }
