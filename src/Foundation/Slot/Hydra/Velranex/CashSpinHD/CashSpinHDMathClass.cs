@@ -31,20 +31,20 @@ public class CashSpinHDMathClass : PhantomMathModel
 	public override void InitMathVars()
 	{
 		int j = 0;
-		string empty = string.Empty;
+		string tableName = string.Empty;
 		base.InitMathVars();
 		iPickemValues = new int[3][];
-		List<int>[] array = new List<int>[3];
+		List<int>[] pickemTables = new List<int>[3];
 		for (int i = 0; i < 3; i++)
 		{
 			// Fixed at 16 slots. A value table longer than 16 overflows here, and a shorter one
 			// leaves zeros.
 			iPickemValues[i] = new int[16];
-			empty = "PickemValues" + (i + 1);
-			array[i] = Loader.GetValueTable(empty);
-			for (j = 0; j < array[i].Count; j++)
+			tableName = "PickemValues" + (i + 1);
+			pickemTables[i] = Loader.GetValueTable(tableName);
+			for (j = 0; j < pickemTables[i].Count; j++)
 			{
-				iPickemValues[i][j] = array[i][j];
+				iPickemValues[i][j] = pickemTables[i][j];
 			}
 		}
 		// Holds at most 30 wheel values. Any index from the wheel weight table must be below the
@@ -59,7 +59,7 @@ public class CashSpinHDMathClass : PhantomMathModel
 
 	public override void InitWeightTables()
 	{
-		string empty = string.Empty;
+		string tableName = string.Empty;
 		pwtPickemIndices = Loader.GetWeightTable("MoneyBagPickemValueWeights");
 		pwtWheelIndices = Loader.GetWeightTable("WheelIndexWeightTable");
 		pwtReelStopWeights = new PhantomWeightTable[2][];
@@ -70,8 +70,8 @@ public class CashSpinHDMathClass : PhantomMathModel
 			pwtReelStopWeights[i] = new PhantomWeightTable[5];
 			for (int j = 0; j < 5; j++)
 			{
-				empty = "MainWeightedReel_" + (j + 1);
-				pwtReelStopWeights[i][j] = Loader.GetWeightTable(empty);
+				tableName = "MainWeightedReel_" + (j + 1);
+				pwtReelStopWeights[i][j] = Loader.GetWeightTable(tableName);
 			}
 		}
 	}
@@ -103,10 +103,10 @@ public class CashSpinHDMathClass : PhantomMathModel
 	/// </summary>
 	public override int GetNextReelStop(int iReelSetId, int iReel)
 	{
-		int num = ReelProbs[iReelSetId][iReel].Length;
+		int reelLength = ReelProbs[iReelSetId][iReel].Length;
 		int weightedID = pwtReelStopWeights[iReelSetId][iReel].GetWeightedRandomID();
-		int num2 = 2;
-		return (weightedID + num - num2) % num;
+		int stopOffset = 2;
+		return (weightedID + reelLength - stopOffset) % reelLength;
 	}
 
 	public int[][] GetReelProbsForSet(int iReelSetID)
