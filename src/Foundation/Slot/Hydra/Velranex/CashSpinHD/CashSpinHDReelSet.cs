@@ -68,39 +68,39 @@ public class CashSpinHDReelSet : HydraReelSet
 	{
 		for (int i = 0; i < pList_PayingHydraSymbols.Size(); i++)
 		{
-			int num = 0;
-			int[] array = new int[GetNumberOfReels()];
-			int[] array2 = new int[GetNumberOfReels()];
-			for (int j = 0; j < array2.Length; j++)
+			int reelsWithPayingSymbols = 0;
+			int[] symbolsOnReel = new int[GetNumberOfReels()];
+			int[] participatingWilds = new int[GetNumberOfReels()];
+			for (int j = 0; j < participatingWilds.Length; j++)
 			{
-				array2[j] = 0;
+				participatingWilds[j] = 0;
 			}
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
-			PhantomArrayList<SlotSymbolPosition> phantomArrayList2 = new PhantomArrayList<SlotSymbolPosition>();
+			PhantomArrayList<HydraSymbol> paylineSymbols = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<SlotSymbolPosition> paySymbolPositions = new PhantomArrayList<SlotSymbolPosition>();
 			HydraSymbol hydraSymbol = pList_PayingHydraSymbols[i];
 			for (int j = 0; j < GetNumberOfReels(); j++)
 			{
 				if (GetNumberOfSymbolsOnReel(j, hydraSymbol.GetIndex()) > 0 || AreTherePaylineContributingWildsOnReel(j))
 				{
-					num++;
+					reelsWithPayingSymbols++;
 					continue;
 				}
 				// The run stops at the first reel without a match, so later reels never count.
 				break;
 			}
-			if (num <= 0)
+			if (reelsWithPayingSymbols <= 0)
 			{
 				continue;
 			}
-			int num2 = hydraSymbol.GetSymbolPay(num);
-			if (num2 == 0)
+			int symbolPay = hydraSymbol.GetSymbolPay(reelsWithPayingSymbols);
+			if (symbolPay == 0)
 			{
 				continue;
 			}
-			for (int j = 0; j < num; j++)
+			for (int j = 0; j < reelsWithPayingSymbols; j++)
 			{
-				array[j] = GetNumberOfSymbolsOnReel(j, hydraSymbol.GetIndex());
-				array[j] += GetNumberOfWildsOnReel(j);
+				symbolsOnReel[j] = GetNumberOfSymbolsOnReel(j, hydraSymbol.GetIndex());
+				symbolsOnReel[j] += GetNumberOfWildsOnReel(j);
 				for (int k = 1; k <= GetNumberOfVisibleRowsForReel(j); k++)
 				{
 					HydraSymbol hydraSymbolImage = GetHydraSymbolImage(j, k);
@@ -111,41 +111,41 @@ public class CashSpinHDReelSet : HydraReelSet
 						{
 							// Only the last multiplier wild found on a reel counts. A wild of xM
 							// adds M-1 to that reel's count.
-							array2[j] = wildOnlyMultiplier - 1;
+							participatingWilds[j] = wildOnlyMultiplier - 1;
 						}
-						phantomArrayList.Add(hydraSymbolImage);
-						phantomArrayList2.Add(new SlotSymbolPosition(j, k));
+						paylineSymbols.Add(hydraSymbolImage);
+						paySymbolPositions.Add(new SlotSymbolPosition(j, k));
 					}
 				}
 			}
 			// Example: counts of 2, 1 and 3 across three reels give 6 ways. A symbol pay of 5 at a
 			// bet of 10 then pays 300 before the multiplier. Reel 0 takes no wild bonus, because
 			// the loop starts at 1.
-			int num3 = array[0];
-			for (int j = 1; j < num; j++)
+			int waysToPay = symbolsOnReel[0];
+			for (int j = 1; j < reelsWithPayingSymbols; j++)
 			{
-				num3 *= array[j] + array2[j];
+				waysToPay *= symbolsOnReel[j] + participatingWilds[j];
 			}
 			// The sum is done in long so the product cannot overflow int.
-			long num4 = (long)num2 * (long)num3 * m_iBetPerLine;
-			if (num4 <= 0)
+			long creditsWonForPayline = (long)symbolPay * (long)waysToPay * m_iBetPerLine;
+			if (creditsWonForPayline <= 0)
 			{
 				continue;
 			}
-			num4 *= GetMultiplierForPayout();
+			creditsWonForPayline *= GetMultiplierForPayout();
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 			winningLineInfo.paylineIndex = hydraSymbol.GetIndex();
-			winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-			winningLineInfo.text = GetLinePayTextForPayline(-1, num4, GetMultiplierForPayout() * num3);
-			winningLineInfo.creditsWon = num4;
+			winningLineInfo.winningSymbolCount = paylineSymbols.Size();
+			winningLineInfo.text = GetLinePayTextForPayline(-1, creditsWonForPayline, GetMultiplierForPayout() * waysToPay);
+			winningLineInfo.creditsWon = creditsWonForPayline;
 			winningLineInfo.payboxColor = new PhantomColor(0f, 0f, 1f, 1f);
-			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
-			winningLineInfo.SetWinningHydraSymbol(phantomArrayList[0]);
+			winningLineInfo.SetSymbolsInPayline(paylineSymbols);
+			winningLineInfo.SetWinningHydraSymbol(paylineSymbols[0]);
 			winningLineInfo.AddWinningSymbol(hydraSymbol.GetIndex());
-			for (int r = 0; r < phantomArrayList2.Size(); r++)
+			for (int r = 0; r < paySymbolPositions.Size(); r++)
 			{
-				winningLineInfo.AddSymbolOfInterest(phantomArrayList2[r].reel, phantomArrayList2[r].row);
+				winningLineInfo.AddSymbolOfInterest(paySymbolPositions[r].reel, paySymbolPositions[r].row);
 			}
 			AddWinningLine(winningLineInfo);
 		}
@@ -191,12 +191,12 @@ public class CashSpinHDReelSet : HydraReelSet
 		paylineRenderer.Reset();
 		paylineRenderer.CreatePayline(winningLineInfo);
 		SetMessageText(winningLineInfo.text, winningLineInfo.payboxColor);
-		float num = fPaylineCycleDelay;
+		float duration = fPaylineCycleDelay;
 		if (!bUseConstantPaylineCycleRate)
 		{
-			num = winningLineInfo.GetLongestAnimationInPayline();
+			duration = winningLineInfo.GetLongestAnimationInPayline();
 		}
-		pSprite_PaylineCycleTimer.QueueDummyAction(time, num);
+		pSprite_PaylineCycleTimer.QueueDummyAction(time, duration);
 	}
 
 	/// <summary>
