@@ -30,7 +30,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWizardFeaturingQuickHit
 			this.pMaths = base.GetMathLoader();
 			this.pPaylines = new PaylineConfigData(base.GetTextAssetData("CashWizard_Paylines"));
 
-			int num;
+			int i;
 			// The order of this list sets the symbol ids. A symbol's position here is the index
 			// used in pAnims_Symbols and the key used in pDict_SymbolAnimations. For example,
 			// "Bar5Symbol" sits at position 4 and "QuickHitSymbol" at position 8. Reordering or
@@ -54,12 +54,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWizardFeaturingQuickHit
 			// extra symbols with no tile animation, and a shorter one would make the loop index
 			// past the end of the tile map.
 			this.pAnims_Symbols = new AnimatingTileMap[11];
-			for (num = 0; num < 11; num++)
+			for (i = 0; i < 11; i++)
 			{
 				// Each symbol gets its own entry built from the shared tile map. The same index
-				// num is passed for all three frame arguments, so entry num always points at tile
-				// num of the map.
-				this.pAnims_Symbols[num] = new AnimatingTileMap(phantomTileMap, phantomTileMap, num, num, num, 0f, false, 0f, 0, 0);
+				// i is passed for all three frame arguments, so entry i always points at tile
+				// i of the map.
+				this.pAnims_Symbols[i] = new AnimatingTileMap(phantomTileMap, phantomTileMap, i, i, i, 0f, false, 0f, 0, 0);
 			}
 			this.pTexture_PickCard = base.GetPhantomTextureFromJSON("PickCard");
 			this.pTexture_OneSpin1xPick = base.GetPhantomTextureFromJSON("OneSpin1xPick");
