@@ -454,18 +454,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         private void CheatFreeSpins(ButtonEvent e)
         {
-            int[][] array = HydraUtil.CreateReelStops(5);
+            int[][] reelStops = HydraUtil.CreateReelStops(5);
             HydraReelSet reelSet = this.GetReelSet(this.GetAppropriateReelSetId());
-            array[0][0] = this.GetRandomReelStopForSymbol(0, 11);
-            array[1][0] = this.GetRandomReelStopForSymbol(1, 11);
-            array[2][0] = this.GetRandomReelStopForSymbol(2, 11);
-            array[3][0] = this.GetRandomReelStopForSymbol(3, 11);
-            array[4][0] = this.GetRandomReelStopForSymbol(4, 11);
+            reelStops[0][0] = this.GetRandomReelStopForSymbol(0, 11);
+            reelStops[1][0] = this.GetRandomReelStopForSymbol(1, 11);
+            reelStops[2][0] = this.GetRandomReelStopForSymbol(2, 11);
+            reelStops[3][0] = this.GetRandomReelStopForSymbol(3, 11);
+            reelStops[4][0] = this.GetRandomReelStopForSymbol(4, 11);
             for (int i = 0; i < reelSet.GetNumberOfReels(); i++)
             {
-                reelSet.GetReel(i).SetReelPosition(array[i][0]);
+                reelSet.GetReel(i).SetReelPosition(reelStops[i][0]);
             }
-            this.pListReelSets.At(this.GetAppropriateReelSetId()).CheatAllReels(array);
+            this.pListReelSets.At(this.GetAppropriateReelSetId()).CheatAllReels(reelStops);
             this.pListReelSets.At(this.GetAppropriateReelSetId()).SetReelsToCheat();
         }
 
@@ -482,26 +482,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         protected override void InitSymbolLists()
         {
             base.InitSymbolLists();
-            int num = 0;
-            int num2 = 0;
+            int i = 0;
+            int j = 0;
             this.pSymbol_Main = new HydraSymbol[12];
             this.pAEComp_Main = new AnimatingAEComposition[12][];
             this.pSymbol_Free = new HydraSymbol[12];
             this.pAEComp_Free = new AnimatingAEComposition[12][];
-            for (num = 0; num < 12; num++)
+            for (i = 0; i < 12; i++)
             {
-                this.pAEComp_Main[num] = new AnimatingAEComposition[5];
-                this.pAEComp_Free[num] = new AnimatingAEComposition[5];
-                num2 = 0;
-                while (num2 < this.pAEComp_Main[num].Length)
+                this.pAEComp_Main[i] = new AnimatingAEComposition[5];
+                this.pAEComp_Free[i] = new AnimatingAEComposition[5];
+                j = 0;
+                while (j < this.pAEComp_Main[i].Length)
                 {
-                    PhantomSprite replacementSpriteForParticles = PhantomSpriteFactory.CreateParticleSprite(this.assetMapPreciousJade.particle_SymbolsMain[num].Clone(), this._pMidPoint, 1f, true, true);
-                    this.pAEComp_Main[num][num2] = this.assetMapPreciousJade.ae_SymbolsMain[num].Clone();
-                    this.pAEComp_Main[num][num2].ReplaceLayerWithPhantomSprite(this.assetMapPreciousJade.particle_AttachLayerMain[num], replacementSpriteForParticles, false);
-                    PhantomSprite replacementSpriteForParticles2 = PhantomSpriteFactory.CreateParticleSprite(this.assetMapPreciousJade.particle_SymbolsFree[num].Clone(), this._pMidPoint, 1f, true, true);
-                    this.pAEComp_Free[num][num2] = this.assetMapPreciousJade.ae_SymbolsFree[num].Clone();
-                    this.pAEComp_Free[num][num2].ReplaceLayerWithPhantomSprite(this.assetMapPreciousJade.particle_AttachLayerFree[num], replacementSpriteForParticles2, false);
-                    num2++;
+                    PhantomSprite replacementSpriteForParticles = PhantomSpriteFactory.CreateParticleSprite(this.assetMapPreciousJade.particle_SymbolsMain[i].Clone(), this._pMidPoint, 1f, true, true);
+                    this.pAEComp_Main[i][j] = this.assetMapPreciousJade.ae_SymbolsMain[i].Clone();
+                    this.pAEComp_Main[i][j].ReplaceLayerWithPhantomSprite(this.assetMapPreciousJade.particle_AttachLayerMain[i], replacementSpriteForParticles, false);
+                    PhantomSprite replacementSpriteForParticles2 = PhantomSpriteFactory.CreateParticleSprite(this.assetMapPreciousJade.particle_SymbolsFree[i].Clone(), this._pMidPoint, 1f, true, true);
+                    this.pAEComp_Free[i][j] = this.assetMapPreciousJade.ae_SymbolsFree[i].Clone();
+                    this.pAEComp_Free[i][j].ReplaceLayerWithPhantomSprite(this.assetMapPreciousJade.particle_AttachLayerFree[i], replacementSpriteForParticles2, false);
+                    j++;
                 }
             }
             this.InitSymbols(this.pSymbol_Main, this.assetMapPreciousJade.ae_SymbolsMain, this.assetMapPreciousJade.attachLayerRoyalSymbolsMain, this.assetMapPreciousJade.symbolNames_main);
@@ -612,11 +612,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
             {
                 this.pSprite_RoyalSymbols[j] = new PhantomSprite[5];
                 this.pSprite_RoyalSymbols_Free[j] = new PhantomSprite[5];
-                int num = j + 7;
+                int symbolId = j + 7;
                 for (int k = 0; k < this.pSprite_RoyalSymbols[j].Length; k++)
                 {
-                    PhantomTexture phantomTextureFromJSON = this.assetMapPreciousJade.GetPhantomTextureFromJSON(this.assetMapPreciousJade.symbolNames_main[num]);
-                    PhantomTexture phantomTextureFromJSON2 = this.assetMapPreciousJade.GetPhantomTextureFromJSON(this.assetMapPreciousJade.symbolNames_free[num]);
+                    PhantomTexture phantomTextureFromJSON = this.assetMapPreciousJade.GetPhantomTextureFromJSON(this.assetMapPreciousJade.symbolNames_main[symbolId]);
+                    PhantomTexture phantomTextureFromJSON2 = this.assetMapPreciousJade.GetPhantomTextureFromJSON(this.assetMapPreciousJade.symbolNames_free[symbolId]);
                     this.pSprite_RoyalSymbols[j][k] = PhantomSpriteFactory.CreateTextureSprite(phantomTextureFromJSON, this._pMidPoint, 1f);
                     this.pSprite_RoyalSymbols_Free[j][k] = PhantomSpriteFactory.CreateTextureSprite(phantomTextureFromJSON2, this._pMidPoint, 1f);
                 }
@@ -1162,8 +1162,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         private void InitFsTransOutTally()
         {
-            float a = PhantomUtil.PhantomGetTimeMS();
-            float num = 20000f;
+            float timeNow = PhantomUtil.PhantomGetTimeMS();
+            float tallyDuration = 20000f;
             if (this.m_i64FreeSpinWinAmount > 0L)
             {
                 if (!this.bInstaSpinsEnabled)
@@ -1193,7 +1193,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                 // The text must be reset to "0" before the incrementer is built, because its
                 // constructor parses the sprite's text as the starting number.
                 this.pSprite_FontFGCredit.SetText("0");
-                this.pList_Actions.Add(new DiamondsOfTheSeaSlotGame.DiamondsOfTheSeaNumberIncrementer(this.pSprite_FontFGCredit, null, null, this._lFsCreditWon, a, num, new DiamondsOfTheSeaSlotGame.DiamondsOfTheSeaNumberIncrementer.ValueToStringDelegate(this.CreditsDisplay)));
+                this.pList_Actions.Add(new DiamondsOfTheSeaSlotGame.DiamondsOfTheSeaNumberIncrementer(this.pSprite_FontFGCredit, null, null, this._lFsCreditWon, timeNow, tallyDuration, new DiamondsOfTheSeaSlotGame.DiamondsOfTheSeaNumberIncrementer.ValueToStringDelegate(this.CreditsDisplay)));
             }
             this.EndPaylineCycling();
         }
@@ -1469,12 +1469,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
             // The wait is the selected layer's frame count divided by 30; for example, 60 frames
             // gives 2. This is added to 1500 for the bonus timer and passed on as the delay before
             // the other boxes animate.
-            float num = (float)this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoors, iID).GetFrameCount() / 30f;
+            float waitDuration = (float)this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoors, iID).GetFrameCount() / 30f;
             if (!this.bInstaSpinsEnabled)
             {
-                this.pSprite_BonusTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), num + 1500f);
+                this.pSprite_BonusTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), waitDuration + 1500f);
             }
-            this.PlayFadeOutForAllButtonsExcept(iID, num);
+            this.PlayFadeOutForAllButtonsExcept(iID, waitDuration);
         }
 
         /// <summary>
@@ -1483,25 +1483,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         private void PlayFadeOutForAllButtonsExcept(int iID, float waitForDuration)
         {
-            int num = 0;
-            float num2 = PhantomUtil.PhantomGetTimeMS();
-            while (num < this.pList_PickemObjects.Count)
+            int buttonID = 0;
+            float timeNow = PhantomUtil.PhantomGetTimeMS();
+            while (buttonID < this.pList_PickemObjects.Count)
             {
-                if (num == iID)
+                if (buttonID == iID)
                 {
-                    num++;
+                    buttonID++;
                 }
                 else
                 {
                     if (this.GetCurrentBonusID() == 1)
                     {
-                        this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoors, num).GetReplacementSprite().QueueStartAnimation(num2 + waitForDuration + 500f);
+                        this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoors, buttonID).GetReplacementSprite().QueueStartAnimation(timeNow + waitForDuration + 500f);
                     }
                     else if (this.GetCurrentBonusID() == 4)
                     {
-                        this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoorsRetrigger, num).GetReplacementSprite().QueueStartAnimation(num2 + waitForDuration + 500f);
+                        this.GetPickemButtonAeLayerForButtonID(this.pSprite_PickOneShowDoorsRetrigger, buttonID).GetReplacementSprite().QueueStartAnimation(timeNow + waitForDuration + 500f);
                     }
-                    num++;
+                    buttonID++;
                 }
             }
         }
@@ -1633,24 +1633,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                         // moves on.
                         if (this.pSprite_FontFGWin.ActionsComplete())
                         {
-                            float num = PhantomUtil.PhantomGetTimeMS();
+                            float timeNow = PhantomUtil.PhantomGetTimeMS();
                             // The first pass queues the count-up. Once CountupFreeSpinsAwarded has
                             // pushed the counter past the award, the next pass starts the
                             // fade-out.
                             if (this._iFreeSpinAwardedCountUp < this._lFreeSpinsAwarded)
                             {
-                                this.CountupFreeSpinsAwarded(num, this.pSprite_FontFGWin, (int)this._lFreeSpinsAwarded, false);
+                                this.CountupFreeSpinsAwarded(timeNow, this.pSprite_FontFGWin, (int)this._lFreeSpinsAwarded, false);
                             }
                             else
                             {
                                 if (!this.bInstaSpinsEnabled)
                                 {
-                                    this.pSprite_FontFGWin.QueueStopSound(num + this.assetMapPreciousJade.pSample_picOneFsAwardTillCountup.GetSampleLength(), this.assetMapPreciousJade.pSample_picOneFsAwardTillCountup);
+                                    this.pSprite_FontFGWin.QueueStopSound(timeNow + this.assetMapPreciousJade.pSample_picOneFsAwardTillCountup.GetSampleLength(), this.assetMapPreciousJade.pSample_picOneFsAwardTillCountup);
                                     // The counter is reset to 0 only when insta-spins is off;
                                     // ResetSpinBasedVariables also clears it.
                                     this._iFreeSpinAwardedCountUp = 0;
-                                    this.pSprite_aeFGWin.QueueFade(num, 0f, 1800f);
-                                    this.pSprite_particleFGWin.QueueKillParticles(num);
+                                    this.pSprite_aeFGWin.QueueFade(timeNow, 0f, 1800f);
+                                    this.pSprite_particleFGWin.QueueKillParticles(timeNow);
                                 }
                                 this._iPickOneSubstate = 6;
                                 if (!this.bInstaSpinsEnabled)
@@ -1755,12 +1755,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
             }
             if (iReelID == 3 && this.IsWildLandedOnEntireReelsUpto(3))
             {
-                float num = PhantomUtil.PhantomGetTimeMS();
+                float timeNow = PhantomUtil.PhantomGetTimeMS();
                 if (!this.bInstaSpinsEnabled)
                 {
-                    this.pSprite_anticipatioinOnReelFivth.QueueStartAnimation(num);
+                    this.pSprite_anticipatioinOnReelFivth.QueueStartAnimation(timeNow);
                     this.pListReelSets.At(iSetID).StopReel(iReelID + 1, 2000f);
-                    this.pSprite_Sound.QueuePlaySound(num, this.assetMapPreciousJade.pSample_Anticipation);
+                    this.pSprite_Sound.QueuePlaySound(timeNow, this.assetMapPreciousJade.pSample_Anticipation);
                 }
             }
             // The anticipation loop is stopped once the last reel lands, whichever check started
@@ -1827,20 +1827,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// <summary>
         /// Rescans every reel from 0 up to the one that just landed, so a scatter already seen is
         /// counted again on each later landing. _iNumberOfScatterLanded is therefore a running
-        /// total across calls, not the number of scatters on screen. num2 counts only this scan.
+        /// total across calls, not the number of scatters on screen. scatterCount counts only this
+        /// scan.
         /// </summary>
         private void PlayNextScatterAnticipation(int iSetID, int iReelID)
         {
-            int num = -1;
-            int num2 = 0;
+            int symbolIndex = -1;
+            int scatterCount = 0;
             for (int i = 0; i <= iReelID; i++)
             {
                 for (int j = 1; j <= 4; j++)
                 {
-                    num = this.pListReelSets.At(this.GetAppropriateReelSetId()).GetReel(i).GetSymbolImageIndex(j);
-                    if (num == 11)
+                    symbolIndex = this.pListReelSets.At(this.GetAppropriateReelSetId()).GetReel(i).GetSymbolImageIndex(j);
+                    if (symbolIndex == 11)
                     {
-                        num2++;
+                        scatterCount++;
                         this._iNumberOfScatterLanded++;
                         // The landing sound is meant for the first scatter counted, and only when
                         // it sits on reel 0, 1 or 2.
@@ -1848,7 +1849,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                         {
                             this.pSprite_Sound.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), this.assetMapPreciousJade.pSample_BonusLanding);
                         }
-                        else if (num2 >= 2 && iReelID >= 1)
+                        else if (scatterCount >= 2 && iReelID >= 1)
                         {
                             // The sprites in pSprite_anticipatioinPickem sit on reels 2, 3 and 4,
                             // so index iReelID - 1 puts the effect on reel iReelID + 1, the reel
@@ -1882,13 +1883,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         private bool IsWildLandedOnEntireReelsUpto(int reelId)
         {
-            int num = -1;
+            int symbolIndex = -1;
             for (int i = 0; i <= reelId; i++)
             {
                 for (int j = 1; j <= 4; j++)
                 {
-                    num = this.pListReelSets.At(this.GetAppropriateReelSetId()).GetReel(i).GetSymbolImageIndex(j);
-                    if (num != 0)
+                    symbolIndex = this.pListReelSets.At(this.GetAppropriateReelSetId()).GetReel(i).GetSymbolImageIndex(j);
+                    if (symbolIndex != 0)
                     {
                         return false;
                     }
@@ -1921,8 +1922,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                 this.CheckDragonWildSymbolLanded(this.GetAppropriateReelSetId());
                 this.isDragonWildSymbolLanded = true;
             }
-            string text = HydraUtil.GetFormattedNumberStringFromPennies(winningLineInfo.creditsWon, true, this.m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
-            this.pSprite_FontPaylineCreditValue.SetText(text);
+            string creditsText = HydraUtil.GetFormattedNumberStringFromPennies(winningLineInfo.creditsWon, true, this.m_iBetPerLine >= 100L, false, 1, this.ShowAsCash);
+            this.pSprite_FontPaylineCreditValue.SetText(creditsText);
             // The credit tally sits on the first paying symbol of the line.
             this.pSprite_aeCompPaylineTally.SetMidPosition(payingSymbolsInPayline[0].GetMidPosition());
             this.pSprite_aeCompPaylineTally.SetFadeLevel(1f);
@@ -2261,26 +2262,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         protected void CountupFreeSpinsAwarded(float fTime, PhantomSprite pSpriteText, int winAmount, bool isString = false)
         {
-            float num;
+            float fStepDelay;
             if (winAmount <= 5)
             {
-                num = 200f;
+                fStepDelay = 200f;
             }
             else if (winAmount <= 15)
             {
-                num = 160f;
+                fStepDelay = 160f;
             }
             else if (winAmount <= 20)
             {
-                num = 135f;
+                fStepDelay = 135f;
             }
             else if (winAmount <= 50)
             {
-                num = 80f;
+                fStepDelay = 80f;
             }
             else
             {
-                num = 40f;
+                fStepDelay = 40f;
             }
             int i;
             for (i = 1; i <= winAmount; i++)
@@ -2296,7 +2297,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                 {
                     pSpriteText.QueueChangeText(fTime, i.ToString());
                 }
-                fTime += num;
+                fTime += fStepDelay;
                 if (!this.bInstaSpinsEnabled)
                 {
                     pSpriteText.QueuePlaySound(fTime, this.assetMapPreciousJade.pSample_picOneFsAwardTillCountup);
@@ -2313,8 +2314,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
         /// </summary>
         public override PhantomArrayList<WinningLineInfo> ResortWinningLines(PhantomArrayList<WinningLineInfo> pList_Lines)
         {
-            bool flag = false;
-            for (int i = 0; !flag && i < pList_Lines.Size(); i++)
+            bool bMoved = false;
+            for (int i = 0; !bMoved && i < pList_Lines.Size(); i++)
             {
                 HydraSymbol hydraSymbol = pList_Lines[i].GetWinningHydraSymbol();
                 if (hydraSymbol.SymbolIsWild())
@@ -2327,7 +2328,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                     // + 1.
                     pList_Lines.PushFront(pList_Lines[i]);
                     pList_Lines.RemoveAt(i + 1);
-                    flag = true;
+                    bMoved = true;
                     break;
                 }
             }
@@ -2579,11 +2580,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
 
             public override void Update()
             {
-                double num = 0.0;
-                float num2 = PhantomUtil.PhantomGetTimeMS();
+                double dFraction = 0.0;
+                float fTimeNow = PhantomUtil.PhantomGetTimeMS();
                 // The stinger fires fStringerOffsetFromEndTime (1 ms) before the end. If the
                 // trigger sample was started, it is stopped first so the two do not overlap.
-                if (this.pStingerSample != null && !this.bStingerSamplePlayed && num2 + this.fStringerOffsetFromEndTime >= this.fEndTime)
+                if (this.pStingerSample != null && !this.bStingerSamplePlayed && fTimeNow + this.fStringerOffsetFromEndTime >= this.fEndTime)
                 {
                     this.bStingerSamplePlayed = true;
                     if (this.bTriggerSamplePlayed && this.pTriggerSample != null)
@@ -2592,11 +2593,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                     }
                     this.pStingerSample.Play();
                 }
-                if (num2 > this.fEndTime)
+                if (fTimeNow > this.fEndTime)
                 {
-                    num = 1.0;
+                    dFraction = 1.0;
                 }
-                else if (num2 > this.fStartTime)
+                else if (fTimeNow > this.fStartTime)
                 {
                     if (!this.bTriggerSamplePlayed)
                     {
@@ -2619,14 +2620,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondsOfTheSea
                     }
                     // This is the fraction of the count-up that has elapsed, from 0 to 1. Example:
                     // start 1000, end 21000, now 6000 gives 0.25.
-                    num = (double)((num2 - this.fStartTime) / (this.fEndTime - this.fStartTime));
+                    dFraction = (double)((fTimeNow - this.fStartTime) / (this.fEndTime - this.fStartTime));
                 }
                 // The shown value is the start plus the rounded share of the range. Example: start
                 // 0, range 1000, fraction 0.25 gives 250. Past fEndTime the fraction is 1, so the
                 // exact final value is shown.
-                long lValue = this.iStartNum + (long)Math.Round(num * this.dRange);
-                string text = (this.funcValueToString == null) ? lValue.ToString() : this.funcValueToString(lValue);
-                this.pSprite.SetText(text);
+                long lValue = this.iStartNum + (long)Math.Round(dFraction * this.dRange);
+                string strValue = (this.funcValueToString == null) ? lValue.ToString() : this.funcValueToString(lValue);
+                this.pSprite.SetText(strValue);
             }
 
             /// <summary>
