@@ -270,14 +270,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
         /// </summary>
         private void HandleReelLandedEvent(int iSetID, int iReelID)
         {
-            var num = iReelID + 1;
+            var iNextReelID = iReelID + 1;
             var set = GetReelSet(iSetID); // geter function
 
             float flDelay = DragonSpinSlotEnums.iNextReelStopDelays[iSetID - 4][iReelID];
 
-            if (num < set.GetNumberOfReels())
+            if (iNextReelID < set.GetNumberOfReels())
             {
-                this._slotReel_Current = set.GetReel(num);
+                this._slotReel_Current = set.GetReel(iNextReelID);
                 this._slotReel_Current.Stop(flDelay);
                 // Set 7 gets no small anticipation after its first reel; its large anticipation is
                 // stopped when its last reel lands.
@@ -291,7 +291,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
 
                 // Issues stops to all the remaining reels of the set, so the whole set comes to
                 // rest after the delay rather than one reel per landing event.
-                for (var i = num; i < 5; i++)
+                for (var i = iNextReelID; i < 5; i++)
                 {
                     set.StopReel(i, flDelay);
                 }
@@ -389,8 +389,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin
                 winningLines_Info[i].paylineIndex = winningLines_Info[i].paylineIndex * 3 + (winningLines_Info[i].iReelSet - 3);
                 var pays = " Pays: ";
                 var linenum = "Line ";
-                var str2 = winningLines_Info[i].text.Split(':')[1].TrimStart();
-                winningLines_Info[i].text = linenum + winningLines_Info[i].paylineIndex + pays + str2;
+                var payAmount = winningLines_Info[i].text.Split(':')[1].TrimStart();
+                winningLines_Info[i].text = linenum + winningLines_Info[i].paylineIndex + pays + payAmount;
             }
 
             winningLines_Info.Sort(new Comparison<WinningLineInfo>(this.SortHighestToLowest));
