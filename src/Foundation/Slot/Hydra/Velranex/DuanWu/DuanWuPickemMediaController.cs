@@ -181,7 +181,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
         public float PlayShowPicked(float fTime, int iWinningID)
         {
             int i;
-            string text = _pickemPrize_mcCurrentWinningPrize.iPrizeValue.ToString();
+            string prizeText = _pickemPrize_mcCurrentWinningPrize.iPrizeValue.ToString();
 
             // This stops the repeating title pulse before the title is scaled and faded away.
             // Otherwise the timer could queue new scales after the fade.
@@ -222,7 +222,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
             _sprites_PickemRevealIntro[iWinningID].QueueFadeFromCurrent(fTime, 0, 0);
 
             // The text is set now, but the reveal only becomes visible at the shifted fTime.
-            _sprite_FontWinMultiplier[iWinningID].SetText(text);
+            _sprite_FontWinMultiplier[iWinningID].SetText(prizeText);
             _sprites_PickemReveal[iWinningID].QueueFadeFromCurrent(fTime, 1.0f, 0);
             _sprites_PickemReveal[iWinningID].QueueStartAnimation(fTime);
 
@@ -247,7 +247,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
             for (i = 0; i < 2; i++)
             {
                 _pickemPrize_mcCurrentLosingPrize = _pickemPrizeList_mcPrizeList.GetNext();
-                string text = _pickemPrize_mcCurrentLosingPrize.iPrizeValue.ToString();
+                string prizeText = _pickemPrize_mcCurrentLosingPrize.iPrizeValue.ToString();
 
                 if (_pickemPrize_mcCurrentLosingPrize.iPrizeValue < 10)
                 {
@@ -273,7 +273,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
                 _sprites_PickemRevealIntro[_iLosingID].QueueFadeFromCurrent(fTime, 0, 0);
                 // The text is set right away. Each unpicked box uses its own font sprite, so the
                 // value shown in the picked box is not affected.
-                _sprite_FontWinMultiplier[_iLosingID].SetText(text);
+                _sprite_FontWinMultiplier[_iLosingID].SetText(prizeText);
                 _sprites_PickemReveal[_iLosingID].QueueFadeFromCurrent(fTime, 1.0f, 0);
                 _sprites_PickemReveal[_iLosingID].QueueStartAnimation(fTime);
 
