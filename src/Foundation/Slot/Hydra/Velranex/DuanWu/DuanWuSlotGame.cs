@@ -553,7 +553,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
 			// Win thresholds are paired by index with the count-up durations below. For example, a
 			// win in the 25 to 40 band counts up for 1580 ms. Thresholds must stay ascending, and
 			// both arrays must have the same length.
-			int[] array = new int[]
+			int[] winAmounts = new int[]
 			{
 				0, 
 				25, 
@@ -568,7 +568,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
 				2500, 
 				10000000
 			};
-			float[] array2 = new float[]
+			float[] countupDurations = new float[]
 			{
 				600f, 
 				1580f, 
@@ -587,7 +587,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
 			pSlotCelebrationManager = new DuanWuCelebrations(ShowAsCash, _assetMap_DuanWu.GetFireWorksParticle(), _assetMap_DuanWu.GetRubyParticle());
 			pSlotCelebrationManager.InitBaseSamples(_assetMap_DuanWu.samples_CreditRack, _assetMap_DuanWu.samples_Stingers);
 			pSlotCelebrationManager.InitFreeSpinSamples(_assetMap_DuanWu.sample_QSDW_FG_Loop,_assetMap_DuanWu.sample_QSDW_FG_CR_Sync, _assetMap_DuanWu.sample_QSDW_FG_CR_Stop);
-			pSlotCelebrationManager.SetWinAmountsAndCountupDurations(array, array2);
+			pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winAmounts, countupDurations);
 			pSlotCelebrationManager.SetPlayTrailingAudioForBangups(true);
 
 			// One coin spray feeds all three celebration tiers. The thresholds 20, 30 and 50
@@ -2738,25 +2738,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DuanWu
 				}
 				if (this.m_bNeedToCheckPayoutStatus)
 				{
-                    float num;
+                    float postPayDelay;
                     if (IsDoingFreeSpins)
                     {
                         // In free spins, the post-pay wait is the longest line animation times the
                         // number of lines, plus 100 ms. For example, 3 lines of 1200 ms wait 3700
                         // ms.
-                        num = GetLongestDurationForGroupPayline(this.GetAppropriateReelSet().GetCurrentWinningLines()) * this.GetAppropriateReelSet().GetCurrentWinningLines().Count + 100f;
+                        postPayDelay = GetLongestDurationForGroupPayline(this.GetAppropriateReelSet().GetCurrentWinningLines()) * this.GetAppropriateReelSet().GetCurrentWinningLines().Count + 100f;
                     }
                     else
                     {
-                        num = this.GetPostPayDelayTime();
+                        postPayDelay = this.GetPostPayDelayTime();
                     }
 					// Insta-spins never wait after the payout.
 					if (this.bInstaSpinsEnabled)
 					{
-						num = 0f;
+						postPayDelay = 0f;
 					}
 					float currentTimeInMS = PhantomUtil.PhantomGetTimeMS();
-					if (this.NeedToFinishPayoutState(num) && currentTimeInMS - this.m_fStateUpdateTimer > num)
+					if (this.NeedToFinishPayoutState(postPayDelay) && currentTimeInMS - this.m_fStateUpdateTimer > postPayDelay)
 					{
 						this.CheckPayoutStatus();
 					}
