@@ -131,11 +131,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
         {
             // Integer division, so fractions of a line are dropped; a zero bet per line is not
             // guarded.
-            long num = totalWinAmount / this.GetBetPerLine();
+            long winMultiple = totalWinAmount / this.GetBetPerLine();
             this.iBangupSampleIndex = 0;
             for (int i = this.iWinAmounts.Length - 1; i >= 0; i--)
             {
-                if (num > this.iWinAmounts[i])
+                if (winMultiple > this.iWinAmounts[i])
                 {
                     this.iBangupSampleIndex = i;
                     break;
