@@ -72,39 +72,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
         /// </summary>
         public void InitBonus(long long_WinAmountToGiveBack, long long_BetPerLine)
         {
-            int index;
-            PhantomPoint phantomPoint;
-            PhantomPoint point2;
-            int num2;
+            int reel;
+            PhantomPoint leftDragonPoint;
+            PhantomPoint rightDragonPoint;
+            int row;
             this.pRedTally.InitTallyVariables(long_WinAmountToGiveBack, long_BetPerLine);
-            phantomPoint = new PhantomPoint();
-            point2 = new PhantomPoint();
+            leftDragonPoint = new PhantomPoint();
+            rightDragonPoint = new PhantomPoint();
             int symbolImageIndex = -1;
-            for (index = 0; index < this.iNumReels; index++)
+            for (reel = 0; reel < this.iNumReels; reel++)
             {
-                for (num2 = 1; num2 < (this.iNumRows + 1); num2++)
+                for (row = 1; row < (this.iNumRows + 1); row++)
                 {
-                    symbolImageIndex = this.pReelSet.GetSymbolImageIndex(index, num2);
-                    if (index == 0)
+                    symbolImageIndex = this.pReelSet.GetSymbolImageIndex(reel, row);
+                    if (reel == 0)
                     {
                         if ((symbolImageIndex == 0x10) || (symbolImageIndex == 0x11) || (symbolImageIndex == 0x12) || (symbolImageIndex == 0x13))
                         {
-                            phantomPoint = this.pReelSet.GetSymbolMidPosition(index, num2);
-                            this.pSymbolPosition_LeftDragon = new SlotSymbolPosition(index, num2);
+                            leftDragonPoint = this.pReelSet.GetSymbolMidPosition(reel, row);
+                            this.pSymbolPosition_LeftDragon = new SlotSymbolPosition(reel, row);
                         }
                     }
-                    else if (index == 4)
+                    else if (reel == 4)
                     {
                         if ((symbolImageIndex == 0x10) || (symbolImageIndex == 0x11) || (symbolImageIndex == 0x12) || (symbolImageIndex == 0x13))
                         {
-                            point2 = this.pReelSet.GetSymbolMidPosition(index, num2);
-                            this.pSymbolPosition_RightDragon = new SlotSymbolPosition(index, num2);
+                            rightDragonPoint = this.pReelSet.GetSymbolMidPosition(reel, row);
+                            this.pSymbolPosition_RightDragon = new SlotSymbolPosition(reel, row);
                         }
                     }
                 }
             }
-            this.pSprite_DragonEnvLeft.SetMidPosition(phantomPoint);
-            this.pSprite_DragonEnvRight.SetMidPosition(point2);
+            this.pSprite_DragonEnvLeft.SetMidPosition(leftDragonPoint);
+            this.pSprite_DragonEnvRight.SetMidPosition(rightDragonPoint);
             this._iState = 0;
         }
 
