@@ -328,13 +328,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
             set.SetDashboardMessageRect(GetGARRETRAMessageFontRect());
             set.SetUsePaylineColorOnMessageText(false);
             int index = this.GetFirstSymbolIndex();
-            PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+            PhantomArrayList<HydraSymbol> payingSymbols = new PhantomArrayList<HydraSymbol>();
             while (index <= this.GetHighestAnywayPayingSymbolIndex())
             {
-                list.Add(this.pSymbols_Main[index].Clone(false));
+                payingSymbols.Add(this.pSymbols_Main[index].Clone(false));
                 index++;
             }
-            set.SetPayingSymbols(list);
+            set.SetPayingSymbols(payingSymbols);
             for (index = 0; index < this.iNumberOfReels; index++)
             {
                 HydraSlotReel reel = new HydraSlotReel(index, symbols, reelProbs[index],
@@ -972,7 +972,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
         {
             base.HandleReelLandedEvent(iSetID, iReelID);
             this.iSym_Wild = 0;
-            bool flag = iReelID == 4;
+            bool isLastReel = iReelID == 4;
             // Play animations for landed symbols e.g Wild Bat Coinpay etc
             PlaySymbolsAnimation(iSetID, iReelID);
             // When freespins get triggered a gong sound should be played, as all the reels land
@@ -1022,7 +1022,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
                     }
                 }
             }
-            if (flag)
+            if (isLastReel)
             {
                 // The reel 4 landing only fires once per spin. SetProgressiveAeComp resets
                 // iCounter to 0 whenever a progressive display changes.
@@ -1227,9 +1227,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
             base.HandleShowWinningLine(e);
             this.iSym_Wild = 0;
             this.iSym_Bonus = 0;
-            SlotEventShowWinningLine event2 = e as SlotEventShowWinningLine;
-            WinningLineInfo info = event2.winningLines.At(event2.currentShowingIndex);
-            PhantomArrayList<HydraSymbol> list = info.GetSymbolsInPayline();
+            SlotEventShowWinningLine showLineEvent = e as SlotEventShowWinningLine;
+            WinningLineInfo info = showLineEvent.winningLines.At(showLineEvent.currentShowingIndex);
+            PhantomArrayList<HydraSymbol> lineSymbols = info.GetSymbolsInPayline();
             // Clear the animations left on the previously shown line's symbols before this line's
             // symbols replace them.
             foreach (HydraSymbol h in ListOfWiningSymbols)
@@ -1239,7 +1239,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
             this.ListOfWiningSymbols.Clear();
             for (int i = 0; i < info.winningSymbolCount; i++)
             {
-                HydraSymbol symbol = list.At(i);
+                HydraSymbol symbol = lineSymbols.At(i);
                 int index = symbol.GetIndex();
                 this.ListOfWiningSymbols.Add(symbol);
                 if (symbol.SymbolIsWild())
@@ -1273,7 +1273,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
 
         protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
         {
-            PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+            PhantomArrayList<HydraSymbol> bonusSymbols = new PhantomArrayList<HydraSymbol>();
             HydraSymbol symbol = null;
             int replabetIDToQuery = iSetIDToQuery;
             WinningLineInfo winningLine = new WinningLineInfo();
@@ -1295,13 +1295,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
                         {
                             winningLine.AddSymbolOfInterest(reel, row);
                             winningLine.SetWinningHydraSymbol(symbol);
-                            list.Add(symbol);
+                            bonusSymbols.Add(symbol);
                         }
                     }
                 }
             }
-            winningLine.winningSymbolCount = list.Size();
-            winningLine.SetSymbolsInPayline(list);
+            winningLine.winningSymbolCount = bonusSymbols.Size();
+            winningLine.SetSymbolsInPayline(bonusSymbols);
             winningLine.payboxColor = new PhantomColor(0.99215686f, 0.54901963f, 0f, this._FLOAT1);
             if (pBonusInfo.bNeedsToShowPaylineInfo)
             {
