@@ -199,7 +199,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// State 0 waits out the wild trigger animation plus one extra second before picks
 			// open. In instaspin mode no wait is queued, so state 0 advances on the first
 			// UpdateBonus call.
-			float num = assetMap_JackpotVault.aeComp_Symbol_WildTrigger.GetAnimationDuration(-1, -1) + 1000f;
+			float waitDuration = assetMap_JackpotVault.aeComp_Symbol_WildTrigger.GetAnimationDuration(-1, -1) + 1000f;
 			pList_BricksButtons = new PhantomArrayList<HydraPhantomButton>();
 			pPallete_BricksButtons = new HydraPhantomButtonPalette();
 			for (int i = 0; i < pRect_Bricks.Length; i++)
@@ -215,7 +215,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			{
 				// This dummy action is what UpdateBonus polls with ActionsComplete to leave
 				// substate 0.
-				pSprite_DummyTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), num);
+				pSprite_DummyTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), waitDuration);
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// every click, so the last pick moves the bonus to substate 2 right away.
 			if (iBonusSubstate == 1 && m_WildCount > 0)
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
+				float timeMS = PhantomUtil.PhantomGetTimeMS();
 				int eventID = be.eventID;
 				bCreditsTrigger = false;
 				bJackpotMiniTrigger = false;
@@ -235,9 +235,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				iCurrentButtonPicked = eventID;
 				if (!bInstaSpinsEnabled)
 				{
-					pSprite_SelectTrigger.QueueFade(num, 0f, 1f, 0f);
-					pSprite_SelectTrigger.QueueStartAnimation(num);
-					pSprite_SelectSymbols.QueueFade(num, 1f, 0f, 0f);
+					pSprite_SelectTrigger.QueueFade(timeMS, 0f, 1f, 0f);
+					pSprite_SelectTrigger.QueueStartAnimation(timeMS);
+					pSprite_SelectSymbols.QueueFade(timeMS, 1f, 0f, 0f);
 				}
 				// The reveal list is rebuilt as six -1 entries on every pick. Only the brick just
 				// picked holds a real value, so earlier picks read back as -1.
@@ -267,11 +267,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				// credit path or the jackpot path here.
 				if (bCreditsTrigger)
 				{
-					CreditsReavealAnimation(num, eventID);
+					CreditsReavealAnimation(timeMS, eventID);
 				}
 				else
 				{
-					JackpotRevealAnimation(num, eventID);
+					JackpotRevealAnimation(timeMS, eventID);
 				}
 			}
 			if (m_WildCount == 0)
@@ -447,10 +447,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		private void PlayJackpotUnpickedReveal(float fFadeTime, int iSelectedStack)
 		{
 			// The loop volume starts ramping back to 100 one second before the banner fades.
-			float num = -1000f;
+			float fadeInOffset = -1000f;
 			if (!bInstaSpinsEnabled)
 			{
-				pSprite_VaultFeatureIntroBkg.QueueFadeInSound(fFadeTime + num, 1000f, assetMap_JackpotVault.pSample_JackpotVaultFeatureLoop, true, 100);
+				pSprite_VaultFeatureIntroBkg.QueueFadeInSound(fFadeTime + fadeInOffset, 1000f, assetMap_JackpotVault.pSample_JackpotVaultFeatureLoop, true, 100);
 				pList_BricksRevealPrize.At(iSelectedStack).QueueFade(fFadeTime, 1f, 0f, 500f);
 				pList_BricksRevealPrizeLoop.At(iSelectedStack).QueueFade(fFadeTime, 1f, 0f, 500f);
 				pList_BricksRevealPrizeMeter.At(iSelectedStack).QueueFade(fFadeTime, 1f, 0f, 500f);
@@ -510,16 +510,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			// Prize values double as type codes. 100, 160 and 200 are credit prizes. 300, 1400,
 			// 16000 and 50000 are the jackpot tiers, using asset indices 4, 3, 2 and 1. Any other
 			// value, including -1, sets no trigger flag.
-			int num = pList_RevealPrizeTypes.At(iButtonOfInterest);
+			int prizeType = pList_RevealPrizeTypes.At(iButtonOfInterest);
 			// This is a running total across picks, reset only in InitBonus.
-			iFeatureWonAfterJackpot += num;
-			iFeatureWon = num;
+			iFeatureWonAfterJackpot += prizeType;
+			iFeatureWon = prizeType;
 			if (!bInstaSpinsEnabled)
 			{
 				pSprite_BricksLoops[iButtonOfInterest].QueueFade(time, 1f, 0f, 100f);
 				pSprite_BricksStatic[iButtonOfInterest].QueueFade(time, 1f, 0f, 100f);
 			}
-			if (num == 100)
+			if (prizeType == 100)
 			{
 				bCreditsTrigger = true;
 				assetMap_JackpotVault.pSample_RevealCredit.Play();
@@ -530,7 +530,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				phantomSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite);
 			}
-			else if (num == 160)
+			else if (prizeType == 160)
 			{
 				bCreditsTrigger = true;
 				assetMap_JackpotVault.pSample_RevealCredit.Play();
@@ -539,7 +539,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				phantomSprite2.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite2);
 			}
-			else if (num == 200)
+			else if (prizeType == 200)
 			{
 				bCreditsTrigger = true;
 				assetMap_JackpotVault.pSample_RevealCredit.Play();
@@ -548,7 +548,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				phantomSprite3.SetText(HydraUtil.GetFormattedNumberStringFromPennies(iFeatureWon * lTotalBet, bWholeDollars: lTotalBet >= 100, iAbbreviationDecimals: 1, bShowAsCash: ShowAsCash));
 				pList_BricksCredit.ReplaceAt(iButtonOfInterest, phantomSprite3);
 			}
-			else if (num == 300)
+			else if (prizeType == 300)
 			{
 				bJackpotMiniTrigger = true;
 				assetMap_JackpotVault.pSample_JackpotReveal.Play();
@@ -558,9 +558,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				JackpotRevealPrizeAnim(iButtonOfInterest, 4);
 				JackpotRevealPrizeMeterAnim(iButtonOfInterest, 4);
 				JackpotRevealPrizeLoopAnim(iButtonOfInterest, 4);
-				JackpotTallyAmountCalculation(num);
+				JackpotTallyAmountCalculation(prizeType);
 			}
-			else if (num == 1400)
+			else if (prizeType == 1400)
 			{
 				bJackpotMinorTrigger = true;
 				assetMap_JackpotVault.pSample_JackpotReveal.Play();
@@ -570,9 +570,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				JackpotRevealPrizeAnim(iButtonOfInterest, 3);
 				JackpotRevealPrizeMeterAnim(iButtonOfInterest, 3);
 				JackpotRevealPrizeLoopAnim(iButtonOfInterest, 3);
-				JackpotTallyAmountCalculation(num);
+				JackpotTallyAmountCalculation(prizeType);
 			}
-			else if (num == 16000)
+			else if (prizeType == 16000)
 			{
 				bJackpotMajorTrigger = true;
 				assetMap_JackpotVault.pSample_JackpotReveal.Play();
@@ -582,9 +582,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				JackpotRevealPrizeAnim(iButtonOfInterest, 2);
 				JackpotRevealPrizeMeterAnim(iButtonOfInterest, 2);
 				JackpotRevealPrizeLoopAnim(iButtonOfInterest, 2);
-				JackpotTallyAmountCalculation(num);
+				JackpotTallyAmountCalculation(prizeType);
 			}
-			else if (num == 50000)
+			else if (prizeType == 50000)
 			{
 				bJackpotGrandTrigger = true;
 				assetMap_JackpotVault.pSample_JackpotReveal.Play();
@@ -594,7 +594,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 				JackpotRevealPrizeAnim(iButtonOfInterest, 1);
 				JackpotRevealPrizeMeterAnim(iButtonOfInterest, 1);
 				JackpotRevealPrizeLoopAnim(iButtonOfInterest, 1);
-				JackpotTallyAmountCalculation(num);
+				JackpotTallyAmountCalculation(prizeType);
 			}
 		}
 
@@ -619,11 +619,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		{
 			// The particle layer slot for each tier: mini (index 4) uses layer 8, and the other
 			// tiers use layer 9. Index 0 is never passed.
-			int[] array = new int[5] { 0, 9, 9, 9, 8 };
+			int[] particleLayers = new int[5] { 0, 9, 9, 9, 8 };
 			pSprite_ParticleJackpotReveal = new PhantomSprite();
 			PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_JackpotVault.ae_JackpotReveals[iSelectedJackpot].Clone(), pRect_Bricks[iSelectedBricks].Center(), 0f);
 			pSprite_ParticleJackpotReveal.CreateFromParticleSystem(assetMap_JackpotVault.pParticle_JackpotReveals[iSelectedJackpot].Clone());
-			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(array[iSelectedJackpot], pSprite_ParticleJackpotReveal);
+			phantomSprite.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(particleLayers[iSelectedJackpot], pSprite_ParticleJackpotReveal);
 			pList_BricksReveal.ReplaceAt(iSelectedBricks, phantomSprite);
 		}
 
@@ -712,10 +712,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		private void SetupNullBabyPrizeValues()
 		{
 			pList_RevealPrizeTypes = new PhantomArrayList<int>();
-			int[] array = new int[6] { -1, -1, -1, -1, -1, -1 };
-			for (int i = 0; i < array.Length; i++)
+			int[] emptyPrizeTypes = new int[6] { -1, -1, -1, -1, -1, -1 };
+			for (int i = 0; i < emptyPrizeTypes.Length; i++)
 			{
-				pList_RevealPrizeTypes.Add(array[i]);
+				pList_RevealPrizeTypes.Add(emptyPrizeTypes[i]);
 			}
 		}
 
@@ -738,7 +738,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 		/// </summary>
 		public void InitBonus(int iCheatIdx, float TriggerDuration, long totalBet)
 		{
-			float num = TriggerDuration;
+			float startTime = TriggerDuration;
 			// Chance indicators exist for three picks, and this count indexes them in
 			// HandlePickClick and in the loops below.
 			m_WildCount = rJackpotVaultFineDiamondsSlotGame.CountWildSymbols();
@@ -758,24 +758,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			InitializeBricks();
 			if (!bInstaSpinsEnabled)
 			{
-				rJackpotVaultFineDiamondsSlotGame.pSprite_JackpotTransitionWhite_Tint.QueueFade(num, 0f, 1f, 500f);
+				rJackpotVaultFineDiamondsSlotGame.pSprite_JackpotTransitionWhite_Tint.QueueFade(startTime, 0f, 1f, 500f);
 				for (int i = 0; i < 6; i++)
 				{
-					pSprite_BricksLoops[i].QueueFade(num, 0f, 1f, 0f);
-					pSprite_BricksLoops[i].QueueStartAnimation(num);
-					pSprite_BricksStatic[i].QueueFade(num, 0f, 1f, 0f);
-					pSprite_BricksStatic[i].QueueStartAnimation(num);
+					pSprite_BricksLoops[i].QueueFade(startTime, 0f, 1f, 0f);
+					pSprite_BricksLoops[i].QueueStartAnimation(startTime);
+					pSprite_BricksStatic[i].QueueFade(startTime, 0f, 1f, 0f);
+					pSprite_BricksStatic[i].QueueStartAnimation(startTime);
 				}
 				for (int j = 0; j < m_WildCount; j++)
 				{
-					pSprite_ChanceIndicator[j].QueueFade(num, 0f, 1f, 0f);
-					pSprite_ChanceIndicator[j].QueueStartAnimation(num);
+					pSprite_ChanceIndicator[j].QueueFade(startTime, 0f, 1f, 0f);
+					pSprite_ChanceIndicator[j].QueueStartAnimation(startTime);
 				}
-				pSprite_VaultFeatureIntroBkg.QueueFadeInSound(num, 0f, assetMap_JackpotVault.pSample_JackpotVaultFeatureLoop, true, 100);
-				pSprite_VaultFeatureIntroBkg.QueueFade(num, 0f, 1f, 0f);
-				pSprite_VaultFeatureIntroBkg.QueueStartAnimation(num);
-				pSprite_SelectSymbols.QueueFade(num, 0f, 1f, 0f);
-				pSprite_SelectSymbols.QueueStartAnimation(num);
+				pSprite_VaultFeatureIntroBkg.QueueFadeInSound(startTime, 0f, assetMap_JackpotVault.pSample_JackpotVaultFeatureLoop, true, 100);
+				pSprite_VaultFeatureIntroBkg.QueueFade(startTime, 0f, 1f, 0f);
+				pSprite_VaultFeatureIntroBkg.QueueStartAnimation(startTime);
+				pSprite_SelectSymbols.QueueFade(startTime, 0f, 1f, 0f);
+				pSprite_SelectSymbols.QueueStartAnimation(startTime);
 			}
 			pPallete_BricksButtons.SetActive(true);
 		}
@@ -921,25 +921,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			{
 				pList_BricksCredit.At(n).SetFadeLevel(0f);
 			}
-			for (int num = 0; num < pList_BricksRevealTrigger.Size(); num++)
+			for (int i = 0; i < pList_BricksRevealTrigger.Size(); i++)
 			{
-				pList_BricksRevealTrigger.At(num).SetFadeLevel(0f);
+				pList_BricksRevealTrigger.At(i).SetFadeLevel(0f);
 			}
-			for (int num2 = 0; num2 < pList_BricksRevealLoop.Size(); num2++)
+			for (int i = 0; i < pList_BricksRevealLoop.Size(); i++)
 			{
-				pList_BricksRevealLoop.At(num2).SetFadeLevel(0f);
+				pList_BricksRevealLoop.At(i).SetFadeLevel(0f);
 			}
-			for (int num3 = 0; num3 < pList_BricksRevealPrize.Size(); num3++)
+			for (int i = 0; i < pList_BricksRevealPrize.Size(); i++)
 			{
-				pList_BricksRevealPrize.At(num3).SetFadeLevel(0f);
+				pList_BricksRevealPrize.At(i).SetFadeLevel(0f);
 			}
-			for (int num4 = 0; num4 < pList_BricksRevealPrizeMeter.Size(); num4++)
+			for (int i = 0; i < pList_BricksRevealPrizeMeter.Size(); i++)
 			{
-				pList_BricksRevealPrizeMeter.At(num4).SetFadeLevel(0f);
+				pList_BricksRevealPrizeMeter.At(i).SetFadeLevel(0f);
 			}
-			for (int num5 = 0; num5 < pList_BricksRevealPrizeLoop.Size(); num5++)
+			for (int i = 0; i < pList_BricksRevealPrizeLoop.Size(); i++)
 			{
-				pList_BricksRevealPrizeLoop.At(num5).SetFadeLevel(0f);
+				pList_BricksRevealPrizeLoop.At(i).SetFadeLevel(0f);
 			}
 			pSprite_TallyWonText.SetFadeLevel(0f);
 			pSprite_VaultFeatureIntroBkg.SetFadeLevel(0f);
@@ -997,30 +997,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 			}
 			if (pList_BricksRevealLoop != null)
 			{
-				for (int num = 0; num < pList_BricksRevealLoop.Size(); num++)
+				for (int i = 0; i < pList_BricksRevealLoop.Size(); i++)
 				{
-					pList_BricksRevealLoop.At(num).Update();
+					pList_BricksRevealLoop.At(i).Update();
 				}
 			}
 			if (pList_BricksRevealPrize != null)
 			{
-				for (int num2 = 0; num2 < pList_BricksRevealPrize.Size(); num2++)
+				for (int i = 0; i < pList_BricksRevealPrize.Size(); i++)
 				{
-					pList_BricksRevealPrize.At(num2).Update();
+					pList_BricksRevealPrize.At(i).Update();
 				}
 			}
 			if (pList_BricksRevealPrizeMeter != null)
 			{
-				for (int num3 = 0; num3 < pList_BricksRevealPrizeMeter.Size(); num3++)
+				for (int i = 0; i < pList_BricksRevealPrizeMeter.Size(); i++)
 				{
-					pList_BricksRevealPrizeMeter.At(num3).Update();
+					pList_BricksRevealPrizeMeter.At(i).Update();
 				}
 			}
 			if (pList_BricksRevealPrizeLoop != null)
 			{
-				for (int num4 = 0; num4 < pList_BricksRevealPrizeLoop.Size(); num4++)
+				for (int i = 0; i < pList_BricksRevealPrizeLoop.Size(); i++)
 				{
-					pList_BricksRevealPrizeLoop.At(num4).Update();
+					pList_BricksRevealPrizeLoop.At(i).Update();
 				}
 			}
 		}
@@ -1072,31 +1072,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.JackpotVaultFineDiamo
 					pList_BricksRevealLoop.At(n).Draw();
 				}
 			}
-			for (int num = 0; num < pList_BricksUnSelected.Size(); num++)
+			for (int i = 0; i < pList_BricksUnSelected.Size(); i++)
 			{
-				pList_BricksUnSelected.At(num).Draw();
+				pList_BricksUnSelected.At(i).Draw();
 			}
 			pSprite_JackpotBlack_Tint.Draw();
 			if (pList_BricksRevealPrizeMeter != null)
 			{
-				for (int num2 = 0; num2 < pList_BricksRevealPrizeMeter.Size(); num2++)
+				for (int i = 0; i < pList_BricksRevealPrizeMeter.Size(); i++)
 				{
-					pList_BricksRevealPrizeMeter.At(num2).Draw();
+					pList_BricksRevealPrizeMeter.At(i).Draw();
 				}
 			}
 			pSprite_TallyWonText.Draw();
 			if (pList_BricksRevealPrize != null)
 			{
-				for (int num3 = 0; num3 < pList_BricksRevealPrize.Size(); num3++)
+				for (int i = 0; i < pList_BricksRevealPrize.Size(); i++)
 				{
-					pList_BricksRevealPrize.At(num3).Draw();
+					pList_BricksRevealPrize.At(i).Draw();
 				}
 			}
 			if (pList_BricksRevealPrizeLoop != null)
 			{
-				for (int num4 = 0; num4 < pList_BricksRevealPrizeLoop.Size(); num4++)
+				for (int i = 0; i < pList_BricksRevealPrizeLoop.Size(); i++)
 				{
-					pList_BricksRevealPrizeLoop.At(num4).Draw();
+					pList_BricksRevealPrizeLoop.At(i).Draw();
 				}
 			}
 		}
