@@ -133,12 +133,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             // Jackpot tallies scale with bet per line: a pay of 500 at 25 per line shows 12500
             // pennies; at 100 or more per line the formatter gets a different flag, so the text
             // format changes at that threshold.
-            long num = (mathModel as GauchosGoldMathModel).GetJackpotPay(2) * m_iBetPerLine;
-            long num2 = (mathModel as GauchosGoldMathModel).GetJackpotPay(1) * m_iBetPerLine;
-            string text = HydraUtil.GetFormattedNumberStringFromPennies(num, true, m_iBetPerLine >= 100L, false, 1, true);
-            string text2 = HydraUtil.GetFormattedNumberStringFromPennies(num2, true, m_iBetPerLine >= 100L, false, 1, true);
-            _sprite_JackpotMajorTallyText.SetText(text);
-            _sprite_JackpotMinorTallyText.SetText(text2);
+            long majorPay = (mathModel as GauchosGoldMathModel).GetJackpotPay(2) * m_iBetPerLine;
+            long minorPay = (mathModel as GauchosGoldMathModel).GetJackpotPay(1) * m_iBetPerLine;
+            string majorText = HydraUtil.GetFormattedNumberStringFromPennies(majorPay, true, m_iBetPerLine >= 100L, false, 1, true);
+            string minorText = HydraUtil.GetFormattedNumberStringFromPennies(minorPay, true, m_iBetPerLine >= 100L, false, 1, true);
+            _sprite_JackpotMajorTallyText.SetText(majorText);
+            _sprite_JackpotMinorTallyText.SetText(minorText);
         }
 
         public override PhantomSample GetIntroMusic()
@@ -392,19 +392,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             _sprite_TallyText.SetMidPosition(rect.Center());
             _sprite_TallyText.SetDrawWithinWidth(rect.w);
             _sprite_TallyText.SetFadeLevel(0f);
-            long num = (mathModel as GauchosGoldMathModel).GetJackpotPay(2) * m_iBetPerLine;
-            long num2 = (mathModel as GauchosGoldMathModel).GetJackpotPay(1) * m_iBetPerLine;
-            string text = HydraUtil.GetFormattedNumberStringFromPennies(num, true, m_iBetPerLine >= 100L, false, 1, true);
-            string text2 = HydraUtil.GetFormattedNumberStringFromPennies(num2, true, m_iBetPerLine >= 100L, false, 1, true);
+            long majorPay = (mathModel as GauchosGoldMathModel).GetJackpotPay(2) * m_iBetPerLine;
+            long minorPay = (mathModel as GauchosGoldMathModel).GetJackpotPay(1) * m_iBetPerLine;
+            string majorText = HydraUtil.GetFormattedNumberStringFromPennies(majorPay, true, m_iBetPerLine >= 100L, false, 1, true);
+            string minorText = HydraUtil.GetFormattedNumberStringFromPennies(minorPay, true, m_iBetPerLine >= 100L, false, 1, true);
             rect = _assetMap_Game.Coords.GetRect(19);
             _sprite_JackpotMajorTallyText = new PhantomSprite();
-            _sprite_JackpotMajorTallyText.CreateFromText(text, _assetMap_Game.font_Progressive);
+            _sprite_JackpotMajorTallyText.CreateFromText(majorText, _assetMap_Game.font_Progressive);
             _sprite_JackpotMajorTallyText.SetMidPosition(rect.Center());
             _sprite_JackpotMajorTallyText.SetDrawWithinWidth(rect.w);
             _sprite_JackpotMajorTallyText.SetFadeLevel(1f);
             rect = _assetMap_Game.Coords.GetRect(18);
             _sprite_JackpotMinorTallyText = new PhantomSprite();
-            _sprite_JackpotMinorTallyText.CreateFromText(text2, _assetMap_Game.font_Progressive);
+            _sprite_JackpotMinorTallyText.CreateFromText(minorText, _assetMap_Game.font_Progressive);
             _sprite_JackpotMinorTallyText.SetMidPosition(rect.Center());
             _sprite_JackpotMinorTallyText.SetDrawWithinWidth(rect.w);
             _sprite_JackpotMinorTallyText.SetFadeLevel(1f);
@@ -488,8 +488,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             HydraReelSet reelSet = GetReelSet(iSetID);
             // The reels stop in a chain: each landing stops the next reel, except after the last
             // one or when the next reel is locked as a wild.
-            bool flag = iReelID == reelSet.GetNumberOfReels() - 1;
-            if (!flag && !_Bonus.IsReelLocked(iReelID + 1))
+            bool isLastReel = iReelID == reelSet.GetNumberOfReels() - 1;
+            if (!isLastReel && !_Bonus.IsReelLocked(iReelID + 1))
             {
                 reelSet.StopReel(iReelID + 1, 0f);
             }
@@ -499,16 +499,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
         protected override void HandleShowWinningLine(SlotEvent e)
         {
             base.HandleShowWinningLine(e);
-            float num = PhantomUtil.PhantomGetTimeMS();
-            float num2 = 1f;
-            float num3 = 0f;
+            float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+            float fStartFade = 1f;
+            float fEndFade = 0f;
             float fFadeDelayMS = 0f;
-            int num4 = 4;
-            bool flag = true;
+            int iFadeSteps = 4;
+            bool bFadeOut = true;
             SlotEventShowWinningLine slotEventShowWinningLine = e as SlotEventShowWinningLine;
             WinningLineInfo winningLineInfo = slotEventShowWinningLine.winningLines.At(slotEventShowWinningLine.currentShowingIndex);
             PhantomArrayList<HydraSymbol> symbolsInPayline = winningLineInfo.GetSymbolsInPayline();
-            List<HydraSymbol> list = new List<HydraSymbol>();
+            List<HydraSymbol> fadingSymbols = new List<HydraSymbol>();
             _sprites_WildsToClean.Clear();
             _sprites_ActivePooledInstances.Clear();
             for (int i = 0; i < winningLineInfo.winningSymbolCount; i++)
@@ -519,7 +519,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
                 // through fade actions instead.
                 if (hydraSymbol.GetIndex() != 10 && (IsDoingFreeSpins || (hydraSymbol.GetIndex() != 1 && hydraSymbol.GetIndex() != 0)))
                 {
-                    list.Add(hydraSymbol);
+                    fadingSymbols.Add(hydraSymbol);
                 }
                 else if (!IsDoingFreeSpins)
                 {
@@ -541,16 +541,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             }
             // Four fade steps 250 ms apart, each lasting 200 ms, alternating between hidden and
             // shown: out at +0 and +500, in at +250 and +750.
-            for (int j = 0; j < num4; j++)
+            for (int j = 0; j < iFadeSteps; j++)
             {
-                num2 = (flag ? 1f : 0f);
-                num3 = (flag ? 0f : 1f);
-                for (int k = 0; k < list.Count; k++)
+                fStartFade = (bFadeOut ? 1f : 0f);
+                fEndFade = (bFadeOut ? 0f : 1f);
+                for (int k = 0; k < fadingSymbols.Count; k++)
                 {
-                    list[k].AddHydraActionToQueue(new HydraSymbolActionFadeSymbol(num, 200f, num2, num3, fFadeDelayMS));
+                    fadingSymbols[k].AddHydraActionToQueue(new HydraSymbolActionFadeSymbol(fTimeMS, 200f, fStartFade, fEndFade, fFadeDelayMS));
                 }
-                flag = !flag;
-                num += 250f;
+                bFadeOut = !bFadeOut;
+                fTimeMS += 250f;
             }
         }
 
@@ -597,8 +597,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             // The anticipation sound plays only while three scatters are still reachable: reels
             // still to land plus triggers already heard must be at least 3. The sample index is
             // capped at 2.
-            int num = reelSet.GetNumberOfReels() - iReelID;
-            if (num + m_nBonusTriggerSoundsPlayed >= 3)
+            int reelsToLand = reelSet.GetNumberOfReels() - iReelID;
+            if (reelsToLand + m_nBonusTriggerSoundsPlayed >= 3)
             {
                 if (!bInstaSpinsEnabled)
                 {
@@ -624,34 +624,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
         /// </summary>
         private void CheatInitFreeSpinsTriggersStops()
         {
-            int[][][] array = new int[2][][];
+            int[][][] reelStops = new int[2][][];
             for (int i = 0; i < 2; i++)
             {
-                array[i] = new int[5][];
+                reelStops[i] = new int[5][];
                 HydraReelSet reelSet = GetReelSet(i);
-                for (int j = 0; j < array[i].Length; j++)
+                for (int j = 0; j < reelStops[i].Length; j++)
                 {
-                    array[i][j] = new int[1];
-                    array[i][j][0] = reelSet.GetReel(j).GetRandomReelStopForDesiredLandingSymbol(10);
+                    reelStops[i][j] = new int[1];
+                    reelStops[i][j][0] = reelSet.GetReel(j).GetRandomReelStopForDesiredLandingSymbol(10);
                 }
             }
-            pCheatWindow.ActivateFreeSpinCheat(array);
+            pCheatWindow.ActivateFreeSpinCheat(reelStops);
         }
 
         private void CheatFindWilds(ButtonEvent e)
         {
-            int[][][] array = new int[2][][];
+            int[][][] reelStops = new int[2][][];
             for (int i = 0; i < 2; i++)
             {
-                array[i] = new int[5][];
+                reelStops[i] = new int[5][];
                 HydraReelSet reelSet = GetReelSet(i);
-                for (int j = 0; j < array[i].Length; j++)
+                for (int j = 0; j < reelStops[i].Length; j++)
                 {
                     HydraSlotReel reel = reelSet.GetReel(j);
-                    array[i][j] = new int[1];
-                    array[i][j][0] = reelSet.GetReel(j).GetRandomReelStopForDesiredLandingSymbol(0);
-                    reel.SetReelPosition(array[i][j][0]);
-                    reel.SetReelToCheat(array[i][j][0]);
+                    reelStops[i][j] = new int[1];
+                    reelStops[i][j][0] = reelSet.GetReel(j).GetRandomReelStopForDesiredLandingSymbol(0);
+                    reel.SetReelPosition(reelStops[i][j][0]);
+                    reel.SetReelToCheat(reelStops[i][j][0]);
                 }
                 reelSet.CheatAllReels(reelSet.GetAllReelPositions());
                 reelSet.SetReelsToCheat();
@@ -772,25 +772,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
         {
             for (int i = 0; i < pListReelSets.Size(); i++)
             {
-                bool flag = i == iSwitchToSetID;
+                bool isTargetSet = i == iSwitchToSetID;
                 HydraReelSet reelSet = GetReelSet(i);
-                reelSet.SetIsActive(flag);
-                reelSet.SetIsVisible(flag);
-                reelSet.SetDoBroadcastLineInfo(flag);
+                reelSet.SetIsActive(isTargetSet);
+                reelSet.SetIsVisible(isTargetSet);
+                reelSet.SetDoBroadcastLineInfo(isTargetSet);
                 // Only the reel set being switched to, and only when entering free games, is
                 // randomized; the locks on both sets are cleared on every switch.
-                reelSet.EndPaylineCycle(flag && bShouldRandomizeReels);
+                reelSet.EndPaylineCycle(isTargetSet && bShouldRandomizeReels);
                 reelSet.ResetAllLockedReels();
-                if (flag && bShouldRandomizeReels)
+                if (isTargetSet && bShouldRandomizeReels)
                 {
                     reelSet.RandomizeReels();
                 }
             }
-            bool flag2 = iSwitchToSetID == 0;
-            _sprite_JackpotMajorTallyText.SetFadeLevel(flag2 ? 1f : 0f);
-            _sprite_JackpotMinorTallyText.SetFadeLevel(flag2 ? 1f : 0f);
+            bool isBaseSet = iSwitchToSetID == 0;
+            _sprite_JackpotMajorTallyText.SetFadeLevel(isBaseSet ? 1f : 0f);
+            _sprite_JackpotMinorTallyText.SetFadeLevel(isBaseSet ? 1f : 0f);
             // The meter and the locked wilds are reset only on the return to base play.
-            if (flag2)
+            if (isBaseSet)
             {
                 _Bonus.Reset();
             }
@@ -965,10 +965,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             // The jackpot payout is the current jackpot pay times the bet per line; the 2000 ms
             // dummy action keeps the bonus open even when insta-spins skip the animation.
             m_i64BonusWinAmount = (mathModel as GauchosGoldMathModel).GetCurrentJackpotPay() * m_iBetPerLine;
-            bool flag = (mathModel as GauchosGoldMathModel).GetMysteryJackpotType() == 2;
+            bool isMajorJackpot = (mathModel as GauchosGoldMathModel).GetMysteryJackpotType() == 2;
             if (!bInstaSpinsEnabled)
             {
-                _sprite_JackpotActive = (flag ? _sprite_JackpotMajor : _sprite_JackpotMinor);
+                _sprite_JackpotActive = (isMajorJackpot ? _sprite_JackpotMajor : _sprite_JackpotMinor);
                 _sprite_JackpotActive.QueueStartAnimation(PhantomUtil.PhantomGetTimeMS() + 1000f);
                 _assetMap_Game.sample_WoHo.Play();
                 _sprite_JackpotWinner.SetFadeLevel(1f);
@@ -988,8 +988,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
 
         private void InitFreeSpinFeatureBonus(int iBonusID)
         {
-            bool flag = iBonusID == 9;
-            HydraReelSet reelSet = GetReelSet(flag ? 0 : 1);
+            bool useBaseSet = iBonusID == 9;
+            HydraReelSet reelSet = GetReelSet(useBaseSet ? 0 : 1);
             _Bonus.SetOnWildReelLockedHandler(new Action(LockWildReels));
             _Bonus.bInstaSpinsEnabled = bInstaSpinsEnabled;
             _Bonus.HandleLandedBullseyes(reelSet.GetTotalNumberOfSymbolsOnReels(10, true));
@@ -1030,8 +1030,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
                 _sprite_TransOut.QueueFade(PhantomUtil.PhantomGetTimeMS(), 0f, 1f, 250f);
                 _sprite_TransOut.StartAnimation();
                 _sprite_TallyText.SetFadeLevel(1f);
-                string text = HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount + iFreeSpinWinOffset, true, m_iBetPerLine >= 100L, false, 1, true);
-                _sprite_TallyText.SetText(text);
+                string tallyText = HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount + iFreeSpinWinOffset, true, m_iBetPerLine >= 100L, false, 1, true);
+                _sprite_TallyText.SetText(tallyText);
                 _assetMap_Game.sample_CongratulationsAndThanksForPlaying_05.Play();
                 _assetMap_Game.sample_HHH_Music_FX_Outro.Play();
                 pSlotCelebrationManager.StopFreeSpinMusic(250f);
@@ -1347,19 +1347,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
 
         private string GetCheatForcedJackpotString()
         {
-            string text = "Trigger Jackpot : ";
+            string prefix = "Trigger Jackpot : ";
             switch ((mathModel as GauchosGoldMathModel).iCheatJackpotType)
             {
                 case -1:
-                    return text + "Unset";
+                    return prefix + "Unset";
                 case 0:
-                    return text + "None";
+                    return prefix + "None";
                 case 1:
-                    return text + "Minor";
+                    return prefix + "Minor";
                 case 2:
-                    return text + "Major";
+                    return prefix + "Major";
                 default:
-                    return text;
+                    return prefix;
             }
         }
 
@@ -1368,8 +1368,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
             HydraReelSet hydraReelSet = pListReelSets.At(1);
             // Locks the rightmost FullReelWildsLocked reels of the free-game set: with 2 locked on
             // 5 reels, reels 4 and 3 lock.
-            int num = hydraReelSet.GetNumberOfReels() - _Bonus.FullReelWildsLocked;
-            for (int i = hydraReelSet.GetNumberOfReels() - 1; i >= num; i--)
+            int firstLockedReel = hydraReelSet.GetNumberOfReels() - _Bonus.FullReelWildsLocked;
+            for (int i = hydraReelSet.GetNumberOfReels() - 1; i >= firstLockedReel; i--)
             {
                 hydraReelSet.GetReel(i).SetReelLocked(true);
             }
@@ -1381,20 +1381,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
         /// </summary>
         private void SetSymbolsInLockedWildReels()
         {
-            int num = 0;
-            int num2 = 0;
+            int reel = 0;
+            int row = 0;
             HydraReelSet hydraReelSet = pListReelSets.At(1);
-            int num3 = hydraReelSet.GetNumberOfReels() - _Bonus.FullReelWildsLocked;
-            num = hydraReelSet.GetNumberOfReels() - 1;
-            while (num >= num3)
+            int firstLockedReel = hydraReelSet.GetNumberOfReels() - _Bonus.FullReelWildsLocked;
+            reel = hydraReelSet.GetNumberOfReels() - 1;
+            while (reel >= firstLockedReel)
             {
-                num2 = 1;
-                while (num2 < hydraReelSet.GetNumberOfVisibleRowsForReel(num) + 1)
+                row = 1;
+                while (row < hydraReelSet.GetNumberOfVisibleRowsForReel(reel) + 1)
                 {
-                    hydraReelSet.SetSymbolType(num, num2, 0);
-                    num2++;
+                    hydraReelSet.SetSymbolType(reel, row, 0);
+                    row++;
                 }
-                num--;
+                reel--;
             }
         }
 
