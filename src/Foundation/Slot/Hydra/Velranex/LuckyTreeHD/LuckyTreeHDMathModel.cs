@@ -70,19 +70,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
         /// </summary>
         public PhantomPickemPrizeList GetSymbolPickemScript ()
         {
-            int num = 0;
-            int num2 = 0;
+            int symbolID = 0;
+            int i = 0;
             PhantomPickemPrizeList pPickemPrizeList = new PhantomPickemPrizeList ();
             PhantomWeightTable weightTable = GetWeightTable (STR_CONST_PICKEM_SYMBOL_WEIGHTS);
-            num = 0;
-            while (num < weightTable.GetNumberOfItems ())
+            symbolID = 0;
+            while (symbolID < weightTable.GetNumberOfItems ())
             {
-                int weightForUniqueID = weightTable.GetWeightForUniqueID (num);
-                for (num2 = 0; num2 < weightForUniqueID; num2++)
+                int weightForUniqueID = weightTable.GetWeightForUniqueID (symbolID);
+                for (i = 0; i < weightForUniqueID; i++)
                 {
-                    pPickemPrizeList.AddPrize (num, 1);
+                    pPickemPrizeList.AddPrize (symbolID, 1);
                 }
-                num++;
+                symbolID++;
             }
             pPickemPrizeList.Shuffle ();
             return pPickemPrizeList;
@@ -128,14 +128,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
 
             string key = (!bDoingFreeSpins) ? STR_CONST_BASE_RANDOM_WILD_DISTRIBUTION : STR_CONST_FS_RANDOM_WILD_DISTRIBUTION;
             // The drawn ID is read as a 15-bit mask, one bit per visible position.
-            List<bool> list = IntToBoolVector (GetWeightTable (key).GetWeightedRandomID (), 15, true);
+            List<bool> wildMask = IntToBoolVector (GetWeightTable (key).GetWeightedRandomID (), 15, true);
             for (int idx = 0; idx < 15; idx++)
             {
                 // Positions are numbered row by row, five per row, so idx % 5 is the reel.
                 // Example: idx 7 is reel 2.
                 int symbolIndex = idx % 5;
                 int rowFromConfigIndex = GetVisibleRowFromConfigIndex (idx);
-                if (list[idx])
+                if (wildMask[idx])
                 {
                     listOfRandomWildDrops.Add (new SlotSymbolPosition (symbolIndex, rowFromConfigIndex));
                 }
