@@ -41,10 +41,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
         /// </summary>
         private string ExtractWinAmountFromString (WinningLineInfo payline)
         {
-            string text = payline.text;
-            if (text.Contains ("$"))
+            string lineText = payline.text;
+            if (lineText.Contains ("$"))
             {
-                return text.Substring (text.IndexOf ("$"));
+                return lineText.Substring (lineText.IndexOf ("$"));
             }
             return string.Empty;
         }
