@@ -194,29 +194,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 		/// </summary>
 		private void EnterTransitionIntroSubstate(float fTime)
 		{
-			float num = 0f;
+			float fOffset = 0f;
 
 			_sprite_PickEmTransIn.QueueFade(fTime, 0f, 1f, 0f);
 			_sprite_PickEmTransIn.QueueStartAnimation(fTime);
 
-			num += 972f;
-			_sprite_BlackBKG.QueueFade(fTime + num, 0f, 1f, 0f);
-			num += 900f;
-			_sprite_PickEmCreditsText.QueueFade(fTime + num, 0f, 1f, 0f);
-			_sprite_PickEmCreditsText.QueueStartAnimation(fTime + num);
-			_sprite_PickEmCreditsTextEFX.QueueStartAnimation(fTime + num + 300f);
-			num += 1400f;
-			_sprite_GoldBurstEFX.QueueStartAnimation(fTime + num);
-			_sprite_PickEmMeter.QueueFade(fTime + num, 0f, 1f, 0f);
-			_sprite_PickEmMeter.QueueStartAnimation(fTime + num);
+			fOffset += 972f;
+			_sprite_BlackBKG.QueueFade(fTime + fOffset, 0f, 1f, 0f);
+			fOffset += 900f;
+			_sprite_PickEmCreditsText.QueueFade(fTime + fOffset, 0f, 1f, 0f);
+			_sprite_PickEmCreditsText.QueueStartAnimation(fTime + fOffset);
+			_sprite_PickEmCreditsTextEFX.QueueStartAnimation(fTime + fOffset + 300f);
+			fOffset += 1400f;
+			_sprite_GoldBurstEFX.QueueStartAnimation(fTime + fOffset);
+			_sprite_PickEmMeter.QueueFade(fTime + fOffset, 0f, 1f, 0f);
+			_sprite_PickEmMeter.QueueStartAnimation(fTime + fOffset);
 			// prizeValue has to be assigned before this substate is entered, or the font shows the
 			// value captured at sprite creation.
 			_sprite_CreditsFont.SetText(_sPrizeValue.ToString());
 			_sprite_CreditsFont.SetMidPosition(_assetMap_Game.Coords.GetMidPoint(128));
-			float num2 = 200f;
-			_sprite_CreditsFont.QueueFade(fTime + num + num2, 0f, 1f, 0f);
-			num += 3000f;
-			_sprite_BonusDummyTimer.QueueDummyAction(fTime + num);
+			float fFontFadeDelay = 200f;
+			_sprite_CreditsFont.QueueFade(fTime + fOffset + fFontFadeDelay, 0f, 1f, 0f);
+			fOffset += 3000f;
+			_sprite_BonusDummyTimer.QueueDummyAction(fTime + fOffset);
 		}
 
 		private void UpdateTransitionIntroSubstate()
@@ -259,15 +259,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			// Base animations are switched on while the wipe still covers the screen.
 			// handleTurnOnBaseAnimation must therefore be attached before the outro starts.
 			HydraTime.StartTimer(animationDuration, false, -1, DelayDelegateHandleTurnOnBAseAnimations);
-			float num = animationDuration + 1000f;
-			_sprite_TransitionWipe.QueueFlipAnimationPlayback(fTime + num);
-			_sprite_TransitionWipe.QueueStartAnimation(fTime + num);
-			_sprite_TransitionWipeEFX.QueueStopAnimation(fTime + num);
-			_sprite_TransitionWipeEFX.QueueKillParticles(fTime + num);
+			float fReverseTime = animationDuration + 1000f;
+			_sprite_TransitionWipe.QueueFlipAnimationPlayback(fTime + fReverseTime);
+			_sprite_TransitionWipe.QueueStartAnimation(fTime + fReverseTime);
+			_sprite_TransitionWipeEFX.QueueStopAnimation(fTime + fReverseTime);
+			_sprite_TransitionWipeEFX.QueueKillParticles(fTime + fReverseTime);
 			// The end time is duration + (duration + 1000). For example, a 2000 ms wipe reverses
 			// at 3000 ms and the outro ends at 5000 ms, assuming the reversed play takes the same
 			// duration.
-			float fDuration = animationDuration + num;
+			float fDuration = animationDuration + fReverseTime;
 			_sprite_BonusDummyTimer.QueueDummyAction(fTime + fDuration);
 		}
 
