@@ -538,7 +538,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			this._aeComps_BaseSymbolAECompsForReels = new Dictionary<int, AnimatingAEComposition>();
 			// Array position is the symbol id used as the dictionary key. Reordering these names
 			// renumbers the symbols.
-			string[] array = new string[]
+			string[] baseSymbolNames = new string[]
 			{
 				"BG_Sym_Wild",
 				"BG_Sym_A",
@@ -556,25 +556,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 				"BG_Sym_Wild_Alt_Pay",
 				"BG_Sym_Wild_Ext"
 			};
-			// The bound 15 is fixed rather than taken from array.Length. Adding or removing a name
-			// needs this bound changed to match, or entries are skipped or read past the end with
-			// bounds checks off.
+			// The bound 15 is fixed rather than taken from baseSymbolNames.Length. Adding or
+			// removing a name needs this bound changed to match, or entries are skipped or read
+			// past the end with bounds checks off.
 			for (int i = 0; i < 15; i++)
 			{
 				// An empty name leaves that id absent from both dictionaries instead of failing
 				// the lookup.
-				if (array[i] != string.Empty)
+				if (baseSymbolNames[i] != string.Empty)
 				{
 					// Two separate clones are made, so that freezing the reel copy at frame 0 does
 					// not cut short the full win animation, and vice versa.
-					this._aeComps_BaseSymbolAEComps[i] = this.GetAeComposition(array[i] + "_AECompData").Clone();
-					this._aeComps_BaseSymbolAECompsForReels[i] = this.GetAeComposition(array[i] + "_AECompData").Clone();
+					this._aeComps_BaseSymbolAEComps[i] = this.GetAeComposition(baseSymbolNames[i] + "_AECompData").Clone();
+					this._aeComps_BaseSymbolAECompsForReels[i] = this.GetAeComposition(baseSymbolNames[i] + "_AECompData").Clone();
 					this._aeComps_BaseSymbolAECompsForReels[i].SetEndFrame(0);
 				}
 			}
 			this._aeComps_BlackOrWhiteSymbolAEComps = new Dictionary<int, AnimatingAEComposition>();
 			this._aeComps_BlackOrWhiteSymbolAECompsForReels = new Dictionary<int, AnimatingAEComposition>();
-			string[] array2 = new string[]
+			string[] blackOrWhiteSymbolNames = new string[]
 			{
 				"BW_Sym_A",
 				"BW_Sym_B",
@@ -583,12 +583,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 				"BW_Sym_E",
 				"BW_Sym_F"
 			};
-			// Runs 1 to Length so the keys start at 1, while array2 is read at j - 1. For example,
-			// key 1 maps to "BW_Sym_A" and key 6 maps to "BW_Sym_F".
-			for (int j = 1; j <= array2.Length; j++)
+			// Runs 1 to Length so the keys start at 1, while blackOrWhiteSymbolNames is read at
+			// j - 1. For example, key 1 maps to "BW_Sym_A" and key 6 maps to "BW_Sym_F".
+			for (int j = 1; j <= blackOrWhiteSymbolNames.Length; j++)
 			{
-				this._aeComps_BlackOrWhiteSymbolAEComps[j] = this.GetAeComposition(array2[j - 1] + "_AECompData").Clone();
-				this._aeComps_BlackOrWhiteSymbolAECompsForReels[j] = this.GetAeComposition(array2[j - 1] + "_AECompData").Clone();
+				this._aeComps_BlackOrWhiteSymbolAEComps[j] = this.GetAeComposition(blackOrWhiteSymbolNames[j - 1] + "_AECompData").Clone();
+				this._aeComps_BlackOrWhiteSymbolAECompsForReels[j] = this.GetAeComposition(blackOrWhiteSymbolNames[j - 1] + "_AECompData").Clone();
 				this._aeComps_BlackOrWhiteSymbolAECompsForReels[j].SetEndFrame(0);
 			}
 			this._aeComp_BB_Bkg_AECompData = this.GetAeComposition("BB_Bkg_AECompData");
@@ -934,24 +934,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 		/// </summary>
 		private PhantomSample[] CreatePhantomSamples(string tag, int count, bool doesSampleNameHaveTags)
 		{
-			PhantomSample[] array = new PhantomSample[count];
-			int num = 0;
+			PhantomSample[] samples = new PhantomSample[count];
+			int i = 0;
 			if (doesSampleNameHaveTags)
 			{
-				while (num < count)
+				while (i < count)
 				{
-					// The suffix is num + 1, so a tag of "X" with count 3 loads "X1", "X2" and
+					// The suffix is i + 1, so a tag of "X" with count 3 loads "X1", "X2" and
 					// "X3".
-					array[num] = this.GetPhantomSample(tag + (num + 1).ToString(), true);
-					num++;
+					samples[i] = this.GetPhantomSample(tag + (i + 1).ToString(), true);
+					i++;
 				}
 			}
 			else
 			{
 				// Only slot 0 is assigned here, so callers pass count 1 for untagged samples.
-				array[num] = this.GetPhantomSample(tag, true);
+				samples[i] = this.GetPhantomSample(tag, true);
 			}
-			return array;
+			return samples;
 		}
 	}
 }
