@@ -182,16 +182,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			_fCurrentAnimationTime = 0f;
 			_fPreviousTime = 0f;
 			_bDoingEqualizerRevealExpansionComplete = false;
-			float num = _point_MiddleWildMidPosition.y - 0.100000001f;
-			float num2 = _point_MiddleWildMidPosition.y + 0.100000001f;
-			_fStartingYValue = UnityEngine.Random.Range(num, num2);
+			float fMinY = _point_MiddleWildMidPosition.y - 0.100000001f;
+			float fMaxY = _point_MiddleWildMidPosition.y + 0.100000001f;
+			_fStartingYValue = UnityEngine.Random.Range(fMinY, fMaxY);
 			if (_fStartingYValue >= _point_MiddleWildMidPosition.y)
 			{
-				_midTrailYValue = UnityEngine.Random.Range(num, _point_MiddleWildMidPosition.y);
+				_midTrailYValue = UnityEngine.Random.Range(fMinY, _point_MiddleWildMidPosition.y);
 			}
 			else
 			{
-				_midTrailYValue = UnityEngine.Random.Range(_point_MiddleWildMidPosition.y, num2);
+				_midTrailYValue = UnityEngine.Random.Range(_point_MiddleWildMidPosition.y, fMaxY);
 			}
 			PhantomPoint midPoint = _assetMap_Game.Coords.GetMidPoint(2);
 			_sprite_TransInTrail = PhantomSpriteFactory.CreateParticleSprite(_assetMap_Game._particle_BG_Wild_Trans_In_Trail, new PhantomPoint(0f, _fStartingYValue), 1f, false, true);
@@ -270,25 +270,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
 		private void EnterEqualizerIntroSubstate(float fTime)
 		{
-			float num = 750f;
-			fTime += num;
+			float fIntroDelay = 750f;
+			fTime += fIntroDelay;
 			PhantomPoint xYPoint = new PhantomPoint(0.25f, _midTrailYValue);
 			_sprite_WildLandBurst.QueueStartAnimation(fTime);
 			_sprite_TransInTrail.QueueStartAnimation(fTime);
 			_sprite_TransInTrail.QueueSkewedParabola(fTime, _sprite_TransInTrail.GetMidPosition(), xYPoint, 0.05f, 500f);
 			_sprite_SoundHandler.QueuePlaySound(fTime, _assetMap_Game._sample_MJ3_WildFeature_TransIn);
-			float num2 = _assetMap_Game._sample_MJ3_WildFeature_TransIn.GetSampleLength();
-			HydraTime.StartTimer(num + num2, false, -1, StartBangup);
+			float fTransInSoundLength = _assetMap_Game._sample_MJ3_WildFeature_TransIn.GetSampleLength();
+			HydraTime.StartTimer(fIntroDelay + fTransInSoundLength, false, -1, StartBangup);
 			fTime += 500f;
 			_sprite_TransInTrail.QueueSkewedParabola(fTime, xYPoint, _point_MiddleWildMidPosition, -0.05f, 500f);
 			fTime += 1000f;
 			_sprite_TrailBurst.QueueStartAnimation(fTime);
 			_sprite_TransInTrail.QueueStopAnimation(fTime);
-			float num3 = 500f;
-			fTime += num3;
-			float num4 = 100f;
-			_sprite_WhiteFlash.QueueFade(fTime, 0f, 1f, num4);
-			fTime += num4;
+			float fFlashDelay = 500f;
+			fTime += fFlashDelay;
+			float fFlashDuration = 100f;
+			_sprite_WhiteFlash.QueueFade(fTime, 0f, 1f, fFlashDuration);
+			fTime += fFlashDuration;
 			_sprite_BonusDummyTimer.QueueDummyAction(fTime, 0f);
 		}
 
@@ -311,11 +311,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 		{
 			expandReelSet();
 			_sprite_MiddleEndlessParticle.QueueStartAnimation(fTime);
-			float num = 100f;
-			fTime += num;
-			_sprite_WhiteFlash.QueueFade(fTime, 1f, 0f, num);
-			float num2 = 1000f;
-			fTime += num2;
+			float fFlashDuration = 100f;
+			fTime += fFlashDuration;
+			_sprite_WhiteFlash.QueueFade(fTime, 1f, 0f, fFlashDuration);
+			float fHoldDuration = 1000f;
+			fTime += fHoldDuration;
 			_sprite_BonusDummyTimer.QueueDummyAction(fTime, 0f);
 		}
 
@@ -359,7 +359,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
 		private void EnterEqualizerRevealParticlesSubstate(float fTime)
 		{
-			float num = 750f;
+			float fRevealDelay = 750f;
 			fTime += 500f;
 			foreach (SlotSymbolPosition wildLocation in WildLocations)
 			{
@@ -378,7 +378,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 					phantomSprite2.QueueStartAnimation(fTime);
 				}
 			}
-			fTime += num;
+			fTime += fRevealDelay;
 			foreach (int key in _dict_RevealTopTextureSprites.Keys)
 			{
 				_dict_RevealTopTextureSprites[key].QueueFade(fTime, 1f, 0f, 250f);
@@ -587,23 +587,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 
 		private PhantomRect AdjustClipRects(float percentTimeChange, int iReelID, PhantomRect currentRect, float maxHValue, bool bAdjustingTopRects, bool bDoingReveal)
 		{
-			float num;
+			float fYShiftFactor;
 			if (bAdjustingTopRects)
 			{
-				num = 1f;
+				fYShiftFactor = 1f;
 			}
 			else
 			{
-				num = 0f;
+				fYShiftFactor = 0f;
 			}
 			if (_bSwitchedToNextTimeIndex)
 			{
-				float num2;
+				float fHeightChange;
 				if (_bEqualizerExpanding)
 				{
-					num2 = maxHValue - currentRect.h;
-					currentRect.y -= num2 * num;
-					currentRect.h += num2;
+					fHeightChange = maxHValue - currentRect.h;
+					currentRect.y -= fHeightChange * fYShiftFactor;
+					currentRect.h += fHeightChange;
 					if (!bDoingReveal)
 					{
 						SetNewMaxHValue(0f, iReelID, bAdjustingTopRects);
@@ -611,9 +611,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 				}
 				else
 				{
-					num2 = currentRect.h;
-					currentRect.y += num2 * num;
-					currentRect.h -= num2;
+					fHeightChange = currentRect.h;
+					currentRect.y += fHeightChange * fYShiftFactor;
+					currentRect.h -= fHeightChange;
 					if (!bDoingReveal)
 					{
 						SetNewMaxHValue(UnityEngine.Random.Range(0.05f, _fMaxHValueForTopEqualizerRect), iReelID, bAdjustingTopRects);
@@ -622,18 +622,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			}
 			else
 			{
-				float num3;
+				float fHeightChange;
 				if (_bEqualizerExpanding)
 				{
-					num3 = (maxHValue - currentRect.h) * percentTimeChange;
-					currentRect.y -= num3 * num;
-					currentRect.h += num3;
+					fHeightChange = (maxHValue - currentRect.h) * percentTimeChange;
+					currentRect.y -= fHeightChange * fYShiftFactor;
+					currentRect.h += fHeightChange;
 				}
 				else
 				{
-					num3 = currentRect.h * percentTimeChange;
-					currentRect.y += num3 * num;
-					currentRect.h -= num3;
+					fHeightChange = currentRect.h * percentTimeChange;
+					currentRect.y += fHeightChange * fYShiftFactor;
+					currentRect.h -= fHeightChange;
 				}
 			}
 			return currentRect;
@@ -660,16 +660,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
 			}
 			else
 			{
-				float num = currentTime - _fPreviousTime;
+				float fElapsed = currentTime - _fPreviousTime;
 				_fPreviousAnimationTime = _fCurrentAnimationTime;
-				_fCurrentAnimationTime += num;
+				_fCurrentAnimationTime += fElapsed;
 				if (_fCurrentAnimationTime >= _fNextAnimationChangeTime)
 				{
 					_bSwitchedToNextTimeIndex = true;
 				}
 				else
 				{
-					result = num / (_fNextAnimationChangeTime - _fPreviousAnimationTime);
+					result = fElapsed / (_fNextAnimationChangeTime - _fPreviousAnimationTime);
 				}
 			}
 			return result;
