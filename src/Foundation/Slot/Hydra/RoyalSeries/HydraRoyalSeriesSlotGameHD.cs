@@ -850,9 +850,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 
 		protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(int iSetID)
 		{
-			int bonusCount=0;
-			bonusCount=this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID,this.iNumberOfReels);
-			return bonusCount;
+			return this.GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID,this.iNumberOfReels);
 		}
 
 		/// <summary>
