@@ -988,8 +988,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GauchosGold
 
         private void InitFreeSpinFeatureBonus(int iBonusID)
         {
-            bool useBaseSet = iBonusID == 9;
-            HydraReelSet reelSet = GetReelSet(useBaseSet ? 0 : 1);
+            HydraReelSet reelSet = GetReelSet(iBonusID == 9 ? 0 : 1);
             _Bonus.SetOnWildReelLockedHandler(new Action(LockWildReels));
             _Bonus.bInstaSpinsEnabled = bInstaSpinsEnabled;
             _Bonus.HandleLandedBullseyes(reelSet.GetTotalNumberOfSymbolsOnReels(10, true));
