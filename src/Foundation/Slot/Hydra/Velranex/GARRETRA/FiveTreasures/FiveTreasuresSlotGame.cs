@@ -1026,7 +1026,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.FiveTreasures
             {
                 // The reel 4 landing only fires once per spin. SetProgressiveAeComp resets
                 // iCounter to 0 whenever a progressive display changes.
-                this.iCounter = (int)this.iCounter++ % 3;
+                this.iCounter = this.iCounter++ % 3;
                 if (this.iCounter > 3)
                 {
                     this.iCounter = 1;
