@@ -123,7 +123,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 					iLandedRow = i;
 				}
 			}
-			if (this.iParentReelID == -1) {
+			if (this.iParentReelID == REEL_ID_PARENTLESS) {
 				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, iLandedRow, this.iSlotReelID, 63);
 			} else {
 				this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, iLandedRow, this.iParentReelID, this.iSlotReelID);

@@ -139,7 +139,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin {
 
             // A reel with no parent (-1) passes its own id with 63 in the last slot. A child reel
             // passes its parent id first and its own id second.
-            if (this.iParentReelID == -1) {
+            if (this.iParentReelID == REEL_ID_PARENTLESS) {
                 this.slotSymbols[row].SetupSymbolInfo(stripIndex, this.iReelSetID, iRowNum, this.iSlotReelID, 63);
             }
             else {
