@@ -11,37 +11,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			base.CalibrateNormalSpins();
 			ResetAllPayParticlesAndWinboxes();
-			// The loop body runs only once, for set 1, which is hidden and made inactive here; num
+			// The loop body runs only once, for set 1, which is hidden and made inactive here; iSetID
 			// == 0 is never true, so the broadcast flag is always cleared.
-			for (int num = 1; num == 1; num++)
+			for (int iSetID = 1; iSetID == 1; iSetID++)
 			{
-				HydraReelSet hydraReelSet = pListReelSets.At(num);
-				hydraReelSet.SetIsActive(!(num == 1));
-				hydraReelSet.SetIsVisible(!(num == 1));
-				hydraReelSet.SetDoBroadcastLineInfo(num == 0);
+				HydraReelSet hydraReelSet = pListReelSets.At(iSetID);
+				hydraReelSet.SetIsActive(!(iSetID == 1));
+				hydraReelSet.SetIsVisible(!(iSetID == 1));
+				hydraReelSet.SetDoBroadcastLineInfo(iSetID == 0);
 			}
 			pSlotCelebrationManager.SetMainAreaParticleSystemMidPosition(GetCoinSprayMidPosition(0), 1);
 		}
 
 		protected bool FreeSpinTriggerConditionsMet()
 		{
-			int num = 0;
-			int num2 = 0;
-			for (num = 0; num < 5; num++)
+			int iSetID = 0;
+			int iTriggeredSets = 0;
+			for (iSetID = 0; iSetID < 5; iSetID++)
 			{
-				HydraReelSet hydraReelSet = pListReelSets.At(num);
-				if (hydraReelSet.GetIsActive() && HasTriggeredBonusOnSet(num))
+				HydraReelSet hydraReelSet = pListReelSets.At(iSetID);
+				if (hydraReelSet.GetIsActive() && HasTriggeredBonusOnSet(iSetID))
 				{
-					num2++;
+					iTriggeredSets++;
 				}
 			}
-			if (num2 > 0)
+			if (iTriggeredSets > 0)
 			{
 				if (!IsDoingFreeSpins)
 				{
 					// The count of triggering sets is kept only outside free spins. During free
 					// spins a trigger is a retrigger and leaves iMacroSpinsWon as it is.
-					iMacroSpinsWon = num2;
+					iMacroSpinsWon = iTriggeredSets;
 				}
 				return true;
 			}
@@ -106,16 +106,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		protected virtual int GetNumberOfSetsThatTriggeredBonus()
 		{
-			int num = 0;
-			int[] array = new int[5];
+			int iSetID = 0;
+			int[] iBonusSymbolCounts = new int[5];
 			int result = 0;
-			for (num = 0; num < 5; num++)
+			for (iSetID = 0; iSetID < 5; iSetID++)
 			{
 				// Set 1 is the free-spins set and is left out of the base-game trigger count.
-				if (num != 1)
+				if (iSetID != 1)
 				{
-					array[num] = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(num);
-					if (array[num] >= 3)
+					iBonusSymbolCounts[iSetID] = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(iSetID);
+					if (iBonusSymbolCounts[iSetID] >= 3)
 					{
 						result++;
 					}
@@ -134,7 +134,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		public override void InitCelebrations()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (pSlotCelebrationManager != null)
 			{
 				pSlotCelebrationManager.RemoveSlotEventListeners();
@@ -145,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			pSlotCelebrationManager.AddMainParticleSystem(assetMap_EpicMonopoly.pParticle_BigWinParticles, 2);
 			// There are 19 bangup tiers, with a quieter sound for the lower tiers. The first six
 			// tiers have no end stinger.
-			PhantomSample[] array = new PhantomSample[19]
+			PhantomSample[] pBangupSamples = new PhantomSample[19]
 			{
 				assetMap_EpicMonopoly.pSample_BANGUPNotLooped,
 				assetMap_EpicMonopoly.pSample_BANGUPNotLooped,
@@ -167,8 +167,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				assetMap_EpicMonopoly.pSample_BANGUP3,
 				assetMap_EpicMonopoly.pSample_BANGUP3
 			};
-			(pSlotCelebrationManager as HydraGPlusFiveByThreeSlotCelebrations).SetBangups(array);
-			PhantomSample[] array2 = new PhantomSample[19]
+			(pSlotCelebrationManager as HydraGPlusFiveByThreeSlotCelebrations).SetBangups(pBangupSamples);
+			PhantomSample[] pStingerSamples = new PhantomSample[19]
 			{
 				null,
 				null,
@@ -190,13 +190,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				assetMap_EpicMonopoly.pSample_BANGUP3END,
 				assetMap_EpicMonopoly.pSample_BANGUP3END
 			};
-			(pSlotCelebrationManager as HydraGPlusFiveByThreeSlotCelebrations).SetStingers(array2);
+			(pSlotCelebrationManager as HydraGPlusFiveByThreeSlotCelebrations).SetStingers(pStingerSamples);
 			pSlotCelebrationManager.SetMainAreaParticleSystemMidPosition(phantomPoint, 1);
 			pSlotCelebrationManager.SetBetPerLine(m_iBetPerLine);
 			pSlotCelebrationManager.InitFreeSpinSamples(assetMap_EpicMonopoly.pSample_Elev_M_Loop, null, null);
 			// The pre-pay countup starts from the total wheel-chain win, with its start time 25 ms
 			// back.
-			pSlotCelebrationManager.DoPrePayCountup(lTotalWinFromWheelChain, 25f, num - 25f);
+			pSlotCelebrationManager.DoPrePayCountup(lTotalWinFromWheelChain, 25f, fTime - 25f);
 			pSlotCelebrationManager.UpdateAccumulator();
 		}
 
@@ -237,26 +237,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		protected int GetNumberOfFreeSpinsAwarded(int iCurSetID)
 		{
-			int num = 0;
-			int num2 = 0;
-			for (num = 0; num < 5; num++)
+			int iSetID = 0;
+			int iFreeSpinsAwarded = 0;
+			for (iSetID = 0; iSetID < 5; iSetID++)
 			{
-				if (num != 1)
+				if (iSetID != 1)
 				{
 					// Each base set other than set 1 adds its initial free spins from the math
 					// model, based on its own bonus count. iCurSetID is not used.
-					num2 += mathModel.GetNumberOfInitialFreeSpins(GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(num));
+					iFreeSpinsAwarded += mathModel.GetNumberOfInitialFreeSpins(GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(iSetID));
 				}
 			}
-			return num2;
+			return iFreeSpinsAwarded;
 		}
 
 		protected int GetNumberOfRetriggerSpinsAwarded()
 		{
 			// Retrigger spins come only from set 1. Three bonus symbols give 5 spins, four give
 			// 10, five give 25, and any other count gives 0.
-			int num = 1;
-			int numberOfBonusSymbolsOnReelsThatWillTriggerBonus = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(num);
+			int iSetID = 1;
+			int numberOfBonusSymbolsOnReelsThatWillTriggerBonus = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(iSetID);
 			int result = 0;
 			switch (numberOfBonusSymbolsOnReelsThatWillTriggerBonus)
 			{
@@ -388,14 +388,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		public override void RenderPreSymbolLayer()
 		{
 			base.RenderPreSymbolLayer();
-			for (int num = 0; num < 5; num++)
+			for (int iSetID = 0; iSetID < 5; iSetID++)
 			{
 				// During free spins only the frame of set 1 is drawn; in the base game every frame
 				// except set 1 is drawn.
-				if ((IsDoingFreeSpins && num == 1) || (!IsDoingFreeSpins && num != 1))
+				if ((IsDoingFreeSpins && iSetID == 1) || (!IsDoingFreeSpins && iSetID != 1))
 				{
-					pSprites_ReelFrame[num].Update();
-					pSprites_ReelFrame[num].Draw();
+					pSprites_ReelFrame[iSetID].Update();
+					pSprites_ReelFrame[iSetID].Draw();
 				}
 			}
 			if (!IsDoingFreeSpins)
@@ -457,19 +457,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					pSprites_FreeSpinsBonusTrigger[i][j].Draw();
 					pSprites_FreeSpinsWildTrigger[i][j].Draw();
 					DrawUtils.UnSetClipRect();
-					for (int num = 2; num <= 4; num++)
+					for (int iSetID = 2; iSetID <= 4; iSetID++)
 					{
-						DrawUtils.SetClipRect(GetReelSet(num).GetClipRectForReel(i));
-						pSprites_BonusSmallTrigger[i][j][num].Draw();
-						pSprites_WildSmallTrigger[i][j][num].Draw();
-						pSprites_AnticipationBonusSmall[i][j][num].Draw();
+						DrawUtils.SetClipRect(GetReelSet(iSetID).GetClipRectForReel(i));
+						pSprites_BonusSmallTrigger[i][j][iSetID].Draw();
+						pSprites_WildSmallTrigger[i][j][iSetID].Draw();
+						pSprites_AnticipationBonusSmall[i][j][iSetID].Draw();
 						DrawUtils.UnSetClipRect();
 					}
 				}
-				for (int num = 2; num <= 4; num++)
+				for (int iSetID = 2; iSetID <= 4; iSetID++)
 				{
-					DrawUtils.SetClipRect(GetReelSet(num).GetClipRectForReel(i));
-					pSprites_WinboxSmall[i][num].Draw();
+					DrawUtils.SetClipRect(GetReelSet(iSetID).GetClipRectForReel(i));
+					pSprites_WinboxSmall[i][iSetID].Draw();
 					DrawUtils.UnSetClipRect();
 				}
 			}
@@ -489,16 +489,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					pSprites_FreeSpinsWildTrigger[i][j].Update();
 					pSprites_AnticipationBonusLarge[i][j].Update();
 					pSprites_AnticipationBonusFS[i][j].Update();
-					for (int num = 2; num <= 4; num++)
+					for (int iSetID = 2; iSetID <= 4; iSetID++)
 					{
-						pSprites_WildSmallTrigger[i][j][num].Update();
-						pSprites_BonusSmallTrigger[i][j][num].Update();
-						pSprites_AnticipationBonusSmall[i][j][num].Update();
+						pSprites_WildSmallTrigger[i][j][iSetID].Update();
+						pSprites_BonusSmallTrigger[i][j][iSetID].Update();
+						pSprites_AnticipationBonusSmall[i][j][iSetID].Update();
 					}
 				}
-				for (int num = 2; num <= 4; num++)
+				for (int iSetID = 2; iSetID <= 4; iSetID++)
 				{
-					pSprites_WinboxSmall[i][num].Update();
+					pSprites_WinboxSmall[i][iSetID].Update();
 				}
 			}
 		}
@@ -684,107 +684,107 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void ResetSetBonusAnticipations(int iSet)
 		{
-			int num = 0;
-			int num2 = 0;
-			float num3 = PhantomUtil.PhantomGetTimeMS();
+			int iReel = 0;
+			int iRow = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// Set 0 uses the large sprites, set 1 the free-spins sprites, and any other set ID
 			// indexes the small sprites by set.
 			if (iSet == 0)
 			{
-				for (num = 0; num < 5; num++)
+				for (iReel = 0; iReel < 5; iReel++)
 				{
-					for (num2 = 1; num2 < 4; num2++)
+					for (iRow = 1; iRow < 4; iRow++)
 					{
-						pSprites_AnticipationBonusLarge[num][num2].ClearActionsQueue();
-						pSprites_AnticipationBonusLarge[num][num2].QueueKillParticles(num3);
-						pSprites_AnticipationBonusLarge[num][num2].QueueStopAnimation(num3);
+						pSprites_AnticipationBonusLarge[iReel][iRow].ClearActionsQueue();
+						pSprites_AnticipationBonusLarge[iReel][iRow].QueueKillParticles(fTime);
+						pSprites_AnticipationBonusLarge[iReel][iRow].QueueStopAnimation(fTime);
 					}
 				}
 				return;
 			}
 			if (iSet == 1)
 			{
-				for (num = 0; num < 5; num++)
+				for (iReel = 0; iReel < 5; iReel++)
 				{
-					for (num2 = 1; num2 < 4; num2++)
+					for (iRow = 1; iRow < 4; iRow++)
 					{
-						pSprites_AnticipationBonusFS[num][num2].ClearActionsQueue();
-						pSprites_AnticipationBonusFS[num][num2].QueueKillParticles(num3);
-						pSprites_AnticipationBonusFS[num][num2].QueueStopAnimation(num3);
+						pSprites_AnticipationBonusFS[iReel][iRow].ClearActionsQueue();
+						pSprites_AnticipationBonusFS[iReel][iRow].QueueKillParticles(fTime);
+						pSprites_AnticipationBonusFS[iReel][iRow].QueueStopAnimation(fTime);
 					}
 				}
 				return;
 			}
-			for (num = 0; num < 5; num++)
+			for (iReel = 0; iReel < 5; iReel++)
 			{
-				for (num2 = 1; num2 < 4; num2++)
+				for (iRow = 1; iRow < 4; iRow++)
 				{
-					pSprites_AnticipationBonusSmall[num][num2][iSet].ClearActionsQueue();
-					pSprites_AnticipationBonusSmall[num][num2][iSet].QueueKillParticles(num3);
-					pSprites_AnticipationBonusSmall[num][num2][iSet].QueueStopAnimation(num3);
+					pSprites_AnticipationBonusSmall[iReel][iRow][iSet].ClearActionsQueue();
+					pSprites_AnticipationBonusSmall[iReel][iRow][iSet].QueueKillParticles(fTime);
+					pSprites_AnticipationBonusSmall[iReel][iRow][iSet].QueueStopAnimation(fTime);
 				}
 			}
 		}
 
 		private void ResetFeatureParticles()
 		{
-			int num = 0;
-			int num2 = 0;
-			float num3 = PhantomUtil.PhantomGetTimeMS();
-			for (num = 0; num < 5; num++)
+			int iSetID = 0;
+			int iMultiplierIndex = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			for (iSetID = 0; iSetID < 5; iSetID++)
 			{
-				for (num2 = 0; num2 < pSprites_MonopolyMoneyMultiplier[num].Length; num2++)
+				for (iMultiplierIndex = 0; iMultiplierIndex < pSprites_MonopolyMoneyMultiplier[iSetID].Length; iMultiplierIndex++)
 				{
-					pSprites_MonopolyMoneyMultiplier[num][num2].QueueStopAnimation(num3);
-					pSprites_MonopolyMoneyMultiplier[num][num2].QueueKillParticles(num3);
-					pSprites_MonopolyMoneyMultiplierNoMultiplier[num][num2].QueueStopAnimation(num3);
-					pSprites_MonopolyMoneyMultiplierNoMultiplier[num][num2].QueueKillParticles(num3);
+					pSprites_MonopolyMoneyMultiplier[iSetID][iMultiplierIndex].QueueStopAnimation(fTime);
+					pSprites_MonopolyMoneyMultiplier[iSetID][iMultiplierIndex].QueueKillParticles(fTime);
+					pSprites_MonopolyMoneyMultiplierNoMultiplier[iSetID][iMultiplierIndex].QueueStopAnimation(fTime);
+					pSprites_MonopolyMoneyMultiplierNoMultiplier[iSetID][iMultiplierIndex].QueueKillParticles(fTime);
 				}
-				if (num > 1)
+				if (iSetID > 1)
 				{
-					pSprites_MultipliersForFeature[num].SetFadeLevel(0f);
+					pSprites_MultipliersForFeature[iSetID].SetFadeLevel(0f);
 				}
 			}
-			pSprite_MrMonopolyMoneyAnims.QueueStopAnimation(num3);
-			pSprite_MrMonopolyMoneyAnims.QueueKillParticles(num3);
-			pSprite_MrMonopolyMoneyAnimsNoMultiplier.QueueStopAnimation(num3);
-			pSprite_MrMonopolyMoneyAnimsNoMultiplier.QueueKillParticles(num3);
-			pSprite_TransferMultipliersOverlay.QueueStopAnimation(num3);
-			pSprite_TransferMultipliersOverlay.QueueKillParticles(num3);
+			pSprite_MrMonopolyMoneyAnims.QueueStopAnimation(fTime);
+			pSprite_MrMonopolyMoneyAnims.QueueKillParticles(fTime);
+			pSprite_MrMonopolyMoneyAnimsNoMultiplier.QueueStopAnimation(fTime);
+			pSprite_MrMonopolyMoneyAnimsNoMultiplier.QueueKillParticles(fTime);
+			pSprite_TransferMultipliersOverlay.QueueStopAnimation(fTime);
+			pSprite_TransferMultipliersOverlay.QueueKillParticles(fTime);
 		}
 
 		private void ResetAllPayParticlesAndWinboxes()
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			float num4 = PhantomUtil.PhantomGetTimeMS();
-			for (num2 = 0; num2 < 5; num2++)
+			int iSetID = 0;
+			int iReel = 0;
+			int iRow = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			for (iReel = 0; iReel < 5; iReel++)
 			{
-				pSprites_WinboxLarge[num2].QueueStopAnimation(num4);
-				pSprites_WinboxLarge[num2].QueueKillParticles(num4);
-				for (num3 = 1; num3 < 4; num3++)
+				pSprites_WinboxLarge[iReel].QueueStopAnimation(fTime);
+				pSprites_WinboxLarge[iReel].QueueKillParticles(fTime);
+				for (iRow = 1; iRow < 4; iRow++)
 				{
-					pSprites_WildLargeTrigger[num2][num3].QueueStopAnimation(num4);
-					pSprites_WildLargeTrigger[num2][num3].QueueKillParticles(num4);
-					pSprites_FreeSpinsWildTrigger[num2][num3].QueueStopAnimation(num4);
-					pSprites_FreeSpinsWildTrigger[num2][num3].QueueKillParticles(num4);
-					pSprites_AnticipationBonusFS[num2][num3].QueueStopAnimation(num4);
-					pSprites_AnticipationBonusFS[num2][num3].QueueKillParticles(num4);
-					pSprites_AnticipationBonusLarge[num2][num3].QueueStopAnimation(num4);
-					pSprites_AnticipationBonusLarge[num2][num3].QueueKillParticles(num4);
-					for (num = 2; num <= 4; num++)
+					pSprites_WildLargeTrigger[iReel][iRow].QueueStopAnimation(fTime);
+					pSprites_WildLargeTrigger[iReel][iRow].QueueKillParticles(fTime);
+					pSprites_FreeSpinsWildTrigger[iReel][iRow].QueueStopAnimation(fTime);
+					pSprites_FreeSpinsWildTrigger[iReel][iRow].QueueKillParticles(fTime);
+					pSprites_AnticipationBonusFS[iReel][iRow].QueueStopAnimation(fTime);
+					pSprites_AnticipationBonusFS[iReel][iRow].QueueKillParticles(fTime);
+					pSprites_AnticipationBonusLarge[iReel][iRow].QueueStopAnimation(fTime);
+					pSprites_AnticipationBonusLarge[iReel][iRow].QueueKillParticles(fTime);
+					for (iSetID = 2; iSetID <= 4; iSetID++)
 					{
-						pSprites_WildSmallTrigger[num2][num3][num].QueueStopAnimation(num4);
-						pSprites_WildSmallTrigger[num2][num3][num].QueueKillParticles(num4);
-						pSprites_AnticipationBonusSmall[num2][num3][num].QueueStopAnimation(num4);
-						pSprites_AnticipationBonusSmall[num2][num3][num].QueueKillParticles(num4);
+						pSprites_WildSmallTrigger[iReel][iRow][iSetID].QueueStopAnimation(fTime);
+						pSprites_WildSmallTrigger[iReel][iRow][iSetID].QueueKillParticles(fTime);
+						pSprites_AnticipationBonusSmall[iReel][iRow][iSetID].QueueStopAnimation(fTime);
+						pSprites_AnticipationBonusSmall[iReel][iRow][iSetID].QueueKillParticles(fTime);
 					}
 				}
-				for (num = 2; num <= 4; num++)
+				for (iSetID = 2; iSetID <= 4; iSetID++)
 				{
-					pSprites_WinboxSmall[num2][num].QueueStopAnimation(num4);
-					pSprites_WinboxSmall[num2][num].QueueKillParticles(num4);
+					pSprites_WinboxSmall[iReel][iSetID].QueueStopAnimation(fTime);
+					pSprites_WinboxSmall[iReel][iSetID].QueueKillParticles(fTime);
 				}
 			}
 		}
@@ -797,8 +797,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			{
 				return;
 			}
-			float num = PhantomUtil.PhantomGetTimeMS();
-			int num2 = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			int iReel = 0;
 			int currentWinningLineIndex = GetReelSet(iSet).GetCurrentWinningLineIndex();
 			// Nothing is done if there is no current winning line or the index is out of range.
 			if (currentWinningLineIndex == -1 || GetReelSet(iSet).GetCurrentWinningLines() == null || GetReelSet(iSet).GetCurrentWinningLines().Size() <= currentWinningLineIndex || GetReelSet(iSet).GetCurrentWinningLines().At(currentWinningLineIndex) == null)
@@ -813,22 +813,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			}
 			int[] paylineShape = GetReelSet(iSet).GetPaylineShape(GetReelSet(iSet).GetCurrentWinningLines().At(currentWinningLineIndex).paylineIndex);
 			int winningSymbolCount = GetReelSet(iSet).GetCurrentWinningLines().At(currentWinningLineIndex).winningSymbolCount;
-			for (num2 = 0; num2 < winningSymbolCount; num2++)
+			for (iReel = 0; iReel < winningSymbolCount; iReel++)
 			{
 				// Symbol image index 0 is treated as the wild, which gets a trigger animation.
-				if (GetReelSet(iSet).GetSymbolImageIndex(num2, paylineShape[num2]) == 0)
+				if (GetReelSet(iSet).GetSymbolImageIndex(iReel, paylineShape[iReel]) == 0)
 				{
 					if (iSet == 0)
 					{
-						pSprites_WildLargeTrigger[num2][paylineShape[num2]].QueueStartAnimation(num);
+						pSprites_WildLargeTrigger[iReel][paylineShape[iReel]].QueueStartAnimation(fTime);
 					}
 					else if (iSet == 1)
 					{
-						pSprites_FreeSpinsWildTrigger[num2][paylineShape[num2]].QueueStartAnimation(num);
+						pSprites_FreeSpinsWildTrigger[iReel][paylineShape[iReel]].QueueStartAnimation(fTime);
 					}
 					else
 					{
-						pSprites_WildSmallTrigger[num2][paylineShape[num2]][iSet].QueueStartAnimation(num);
+						pSprites_WildSmallTrigger[iReel][paylineShape[iReel]][iSet].QueueStartAnimation(fTime);
 					}
 				}
 				// Winboxes appear only on lines with more than three symbols, and each lasts 2000
@@ -839,17 +839,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				if (iSet == 0)
 				{
-					PhantomPoint midPosition = GetReelSet(iSet).GetSymbolMidPosition(num2, paylineShape[num2]);
-					pSprites_WinboxLarge[num2].SetMidPosition(midPosition);
-					pSprites_WinboxLarge[num2].QueueStartAnimation(num);
-					pSprites_WinboxLarge[num2].QueueStopAnimation(num + 2000f);
+					PhantomPoint midPosition = GetReelSet(iSet).GetSymbolMidPosition(iReel, paylineShape[iReel]);
+					pSprites_WinboxLarge[iReel].SetMidPosition(midPosition);
+					pSprites_WinboxLarge[iReel].QueueStartAnimation(fTime);
+					pSprites_WinboxLarge[iReel].QueueStopAnimation(fTime + 2000f);
 				}
 				else if (iSet != 1)
 				{
-					PhantomPoint midPosition2 = GetReelSet(iSet).GetSymbolMidPosition(num2, paylineShape[num2]);
-					pSprites_WinboxSmall[num2][iSet].SetMidPosition(midPosition2);
-					pSprites_WinboxSmall[num2][iSet].QueueStartAnimation(num);
-					pSprites_WinboxSmall[num2][iSet].QueueStopAnimation(num + 2000f);
+					PhantomPoint midPosition2 = GetReelSet(iSet).GetSymbolMidPosition(iReel, paylineShape[iReel]);
+					pSprites_WinboxSmall[iReel][iSet].SetMidPosition(midPosition2);
+					pSprites_WinboxSmall[iReel][iSet].QueueStartAnimation(fTime);
+					pSprites_WinboxSmall[iReel][iSet].QueueStopAnimation(fTime + 2000f);
 				}
 			}
 		}
@@ -862,23 +862,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			{
 				return;
 			}
-			float num = PhantomUtil.PhantomGetTimeMS();
-			float num2 = 0f;
-			float num3 = ((iNextSetID == 2) ? CONST_FLOAT_SMALL_SET_STOP_DELAY : fBaseReelStopTime);
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			float fFadeLevel = 0f;
+			float fStopDelay = ((iNextSetID == 2) ? CONST_FLOAT_SMALL_SET_STOP_DELAY : fBaseReelStopTime);
 			for (int i = 0; i < 5; i++)
 			{
-				num2 = ((iNextSetID == i) ? 1f : 0f);
+				fFadeLevel = ((iNextSetID == i) ? 1f : 0f);
 				// This overwrites the line above, so only reels after iNextSetID dim, to half; the
 				// rest fade to clear.
-				num2 = ((i > iNextSetID) ? 0.5f : 0f);
+				fFadeLevel = ((i > iNextSetID) ? 0.5f : 0f);
 				pSprites_ReelFrameBlackBox[i].ClearActionsQueue();
 				if (!bInstaSpinsEnabled)
 				{
-					pSprites_ReelFrameBlackBox[i].QueueFadeFromCurrent(num + num3, num2, 0f);
+					pSprites_ReelFrameBlackBox[i].QueueFadeFromCurrent(fTime + fStopDelay, fFadeLevel, 0f);
 				}
 				else
 				{
-					pSprites_ReelFrameBlackBox[i].SetFadeLevel(num2);
+					pSprites_ReelFrameBlackBox[i].SetFadeLevel(fFadeLevel);
 				}
 			}
 			// The anticipation flag is cleared as soon as the fades are queued.
