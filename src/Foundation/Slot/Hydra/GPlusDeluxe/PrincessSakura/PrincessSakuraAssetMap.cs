@@ -78,7 +78,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.PrincessSakura
 			base.InitializeAssets();
 			// Tile order must match the symbol numbers in PrincessSakuraSlotEnums: index 0 is the
 			// wild (Buddha) tile, 1 the fish, and 2 to 10 follow temple through jack.
-			string[] array = new string[11]
+			string[] strMainTileNames = new string[11]
 			{
 				"SYM_XX_Buddha",
 				"SYM_XX_Fish",
@@ -92,10 +92,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.PrincessSakura
 				"SYM_BG_Q",
 				"SYM_BG_J"
 			};
-			pTileMap_MainStaticSymbols = GetPhantomTileMap(array);
+			pTileMap_MainStaticSymbols = GetPhantomTileMap(strMainTileNames);
 			// Same order as the main set, so one symbol number selects the matching free-spin
 			// tile; the first two tiles are shared between both sets.
-			string[] array2 = new string[11]
+			string[] strFreeTileNames = new string[11]
 			{
 				"SYM_XX_Buddha",
 				"SYM_XX_Fish",
@@ -109,7 +109,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.PrincessSakura
 				"SYM_FS_Q",
 				"SYM_FS_J"
 			};
-			pTileMap_FreeStaticSymbols = GetPhantomTileMap(array2);
+			pTileMap_FreeStaticSymbols = GetPhantomTileMap(strFreeTileNames);
 			pAnimTileMap_Main = new AnimatingTileMap[12];
 			pAnimTileMap_Free = new AnimatingTileMap[12];
 			// Arrays are sized by SYMBOL_COUNT (12) but only indices 0 to 10 get a map, so the
@@ -122,13 +122,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.PrincessSakura
 					pAnimTileMap_Free[i] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, i);
 				}
 			}
-			string[] array3 = new string[3]
+			string[] strWildTileNames = new string[3]
 			{
 				"PLT_XX_R2Lock",
 				"PLT_XX_R3Lock",
 				"PLT_XX_R4Lock"
 			};
-			pTileMap_WildStaticSymbols = GetPhantomTileMap(array3);
+			pTileMap_WildStaticSymbols = GetPhantomTileMap(strWildTileNames);
 			pAnimTileMap_Wild = new AnimatingTileMap[3];
 			// Index 0 to 2 maps to the lock plates for reels 2, 3 and 4 in that order.
 			for (int j = 0; j < 3; j++)
