@@ -35,7 +35,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
         /// </summary>
         private void AddCorrectAmountOfBonusSymbolsToTheWinningLineInfoForFreeSpinsAndTransInBonuses(WinningLineInfo line)
         {
-            PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+            PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
             HydraSymbol item = null;
             int iReelSet = line.iReelSet;
             line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -52,12 +52,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
                     {
                         line.AddSymbolOfInterest(i, j);
                         line.SetWinningHydraSymbol(item);
-                        list.Add(item);
+                        symbolsInPayline.Add(item);
                     }
                 }
             }
-            line.winningSymbolCount = list.Size();
-            line.SetSymbolsInPayline(list);
+            line.winningSymbolCount = symbolsInPayline.Size();
+            line.SetSymbolsInPayline(symbolsInPayline);
         }
 
         /// <summary>
@@ -143,18 +143,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
         /// </summary>
         protected override int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(int iSetID, int iCurReelID)
         {
-            int num = 0;
+            int iBonusSymbolCount = 0;
             for (int i = 0; i < 5; i++)
             {
-                int num3 = base.GetNumberOfSymbolsOnReel(this.GetAppropriateReelSet(), i, 12);
-                int num4 = this.WillBonusSymbolReveal() ? base.GetNumberOfSymbolsOnReel(this.GetAppropriateReelSet(), i, 11) : 0;
-                if ((num3 == 0) && (num4 == 0))
+                int iBonusOnReel = base.GetNumberOfSymbolsOnReel(this.GetAppropriateReelSet(), i, 12);
+                int iMysteryOnReel = this.WillBonusSymbolReveal() ? base.GetNumberOfSymbolsOnReel(this.GetAppropriateReelSet(), i, 11) : 0;
+                if ((iBonusOnReel == 0) && (iMysteryOnReel == 0))
                 {
                     break;
                 }
-                num += num3 + num4;
+                iBonusSymbolCount += iBonusOnReel + iMysteryOnReel;
             }
-            return num;
+            return iBonusSymbolCount;
         }
 
         /// <summary>
@@ -399,24 +399,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
 
         protected override void InitSymbolLists()
         {
-            int num = 0;
+            int iSymbolID = 0;
             PhantomRect rect = this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6);
             this.pAssetMap_GCHD.pAEC_RevealAnim.CreateRelativeClipRect(rect);
             this.pAssetMap_GCHD.pAEC_BonusSymbolAnim.CreateRelativeClipRect(rect);
             // Both sets hold 13 symbols, so indices 0 to 12 must exist in each tilemap. Only the
             // main set gets ranks.
-            for (num = 0; num < 13; num++)
+            for (iSymbolID = 0; iSymbolID < 13; iSymbolID++)
             {
-                HydraSymbol symbol1 = new HydraSymbol(num, this.pAssetMap_GCHD.pAnimTilemap_Main[num], this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).w, this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).h);
-                symbol1.SetSymbolPay(this.mathModel.GetHydraSymbolPays(num));
-                symbol1.SetSymbolRank(this.iSymbolRank[num]);
-                this.pSymbols_Main[num] = symbol1;
+                HydraSymbol symbol1 = new HydraSymbol(iSymbolID, this.pAssetMap_GCHD.pAnimTilemap_Main[iSymbolID], this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).w, this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).h);
+                symbol1.SetSymbolPay(this.mathModel.GetHydraSymbolPays(iSymbolID));
+                symbol1.SetSymbolRank(this.iSymbolRank[iSymbolID]);
+                this.pSymbols_Main[iSymbolID] = symbol1;
             }
-            for (num = 0; num < 13; num++)
+            for (iSymbolID = 0; iSymbolID < 13; iSymbolID++)
             {
-                HydraSymbol symbol2 = new HydraSymbol(num, this.pAssetMap_GCHD.pAnimTilemap_Free[num], this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).w, this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).h);
-                symbol2.SetSymbolPay(this.mathModel.GetHydraSymbolPays(num));
-                this.pSymbols_Free[num] = symbol2;
+                HydraSymbol symbol2 = new HydraSymbol(iSymbolID, this.pAssetMap_GCHD.pAnimTilemap_Free[iSymbolID], this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).w, this.pAssetMap_HydraGPlusFiveByFour.pCoordLoader_HydraGPlusFiveByFourAssetMapHD.GetRect(6).h);
+                symbol2.SetSymbolPay(this.mathModel.GetHydraSymbolPays(iSymbolID));
+                this.pSymbols_Free[iSymbolID] = symbol2;
             }
             this.pSymbols_Main[0].SetWinningSound(this.pAssetMap_GCHD.pSample_WILD);
             this.pSymbols_Free[0].SetWinningSound(this.pAssetMap_GCHD.pSample_WILD);
@@ -516,7 +516,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
         /// </summary>
         protected override void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
         {
-            PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+            PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
             HydraSymbol item = null;
             int iReelSet = iSetIDToQuery;
             WinningLineInfo info = new WinningLineInfo();
@@ -534,12 +534,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
                     {
                         info.AddSymbolOfInterest(i, j);
                         info.SetWinningHydraSymbol(item);
-                        list.Add(item);
+                        symbolsInPayline.Add(item);
                     }
                 }
             }
-            info.winningSymbolCount = list.Size();
-            info.SetSymbolsInPayline(list);
+            info.winningSymbolCount = symbolsInPayline.Size();
+            info.SetSymbolsInPayline(symbolsInPayline);
             info.payboxColor = new PhantomColor(0.9921569f, 0.5490196f, 0f, 1f);
             if (pBonusInfo.bNeedsToShowPaylineInfo)
             {
@@ -632,7 +632,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
             }
             else if (((this.GetCurrentBonusID() == 3) && (this.iSubGameState == 2)) && this.pSprite_GC_DummyTimer.ActionsComplete())
             {
-                int num;
+                int iAnim;
                 if (this.FreeSpinTriggerConditionsMet())
                 {
                     if (base.IsDoingFreeSpins)
@@ -652,9 +652,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
                         }
                     }
                 }
-                for (num = 0; num < this.pList_RevealAnims.Size(); num++)
+                for (iAnim = 0; iAnim < this.pList_RevealAnims.Size(); iAnim++)
                 {
-                    this.pList_RevealAnims.At(num).ClearActionsQueue();
+                    this.pList_RevealAnims.At(iAnim).ClearActionsQueue();
                 }
                 // Animations are stopped and dropped so the next reveal starts from an empty list.
                 // The sub-state returns to 0 so this bonus does not run again.
