@@ -407,7 +407,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
 
         protected override void HandleMainAreaTextures()
         {
-            bool flag = false;
+            bool bHasMainAreaTexture = false;
             var fTimeMS = PhantomUtil.PhantomGetTimeMS();
 
             if (bUseFullAnimations)
@@ -429,10 +429,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
                     {
                         pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].QueueStartAnimation(fTimeMS);
                     }
-                    flag = true;
+                    bHasMainAreaTexture = true;
                 }
 
-                if (flag && this.pSprite_CelebrationCountup != null)
+                if (bHasMainAreaTexture && this.pSprite_CelebrationCountup != null)
                 {
                     this.pSprite_CelebrationCountup.ClearActionsQueue();
                     // The count-up is moved to the rect for this level before fading in over 250
@@ -448,10 +448,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
                     this.pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].ClearActionsQueue();
                     this.pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].SetMidPosition(this.pRect_MainAreaTexture[this.iCurrentCelebrationLevel].Center());
                     this.pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].QueueFade(fTimeMS, 0f, 1f, 250f);
-                    flag = true;
+                    bHasMainAreaTexture = true;
                 }
 
-                if (flag && this.pSprite_CelebrationCountup != null)
+                if (bHasMainAreaTexture && this.pSprite_CelebrationCountup != null)
                 {
                     this.pSprite_CelebrationCountup.ClearActionsQueue();
                     this.pSprite_CelebrationCountup.SetMidPosition(this.pRects_CelebrationCountupRects[this.iCurrentCelebrationLevel].Center());
@@ -462,7 +462,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
 
         protected override void StopMainAreaCelebrations()
         {
-            bool flag = false;
+            bool bHasMainAreaTexture = false;
             var fTimeMS = PhantomUtil.PhantomGetTimeMS();
 
             // Stops only the first big-win sample found playing, assuming one plays at a time. All
@@ -505,10 +505,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD
                         fTimeMS += 375f;
                     }
                     this.pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].QueueFade(fTimeMS, this.pSprite_MainAreaTexture[this.iCurrentCelebrationLevel].GetFadeLevel(), 0f, 0f);
-                    flag = true;
+                    bHasMainAreaTexture = true;
                 }
 
-                if (flag && this.pSprite_CelebrationCountup != null)
+                if (bHasMainAreaTexture && this.pSprite_CelebrationCountup != null)
                 {
                     this.pSprite_CelebrationCountup.ClearActionsQueue();
                     this.pSprite_CelebrationCountup.QueueFade(fTimeMS, 1f, 0f, 250f);
