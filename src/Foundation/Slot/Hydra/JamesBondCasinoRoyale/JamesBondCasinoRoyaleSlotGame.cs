@@ -232,9 +232,9 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			{
 				PhantomRect rect;
 				AnimatingTileMap anim_tile_map = _assetMap_Game.animTileMaps_Symbols[j];
-				int[] array;
+				int[] symbolPays;
 				// Indices 17 and up have no paytable entry. They get a single zero pay so
-				// SetSymbolPay always receives an array.
+				// SetSymbolPay always receives an symbolPays.
 				if (j < 17)
 				{
 					if (i >= 1 && i <= 3)
@@ -246,15 +246,15 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 					{
 						rect = _assetMap_Game.Coords.GetRect(32);
 					}
-					array = mathModel.GetHydraSymbolPays(j);
+					symbolPays = mathModel.GetHydraSymbolPays(j);
 				}
 				else
 				{
 					rect = _assetMap_Game.Coords.GetRect(77);
-					array = new int[1];
+					symbolPays = new int[1];
 				}
 				HydraSymbol hydraSymbol = new HydraSymbol(j, anim_tile_map, rect.w, rect.h);
-				hydraSymbol.SetSymbolPay(array);
+				hydraSymbol.SetSymbolPay(symbolPays);
 				// Only symbol 0 behaves as a wild.
 				if (j == 0)
 				{
@@ -274,7 +274,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	protected override void InitReelSets()
 	{
 		base.InitReelSets();
-		int num = 0;
+		int reelSetID = 0;
 		_handleReelLandedDelegatesForStackedReel = new HydraSlotReel.DelegateHandleReelLandedEvent[5]
 		{
 			HandleReelLandedEventForFirstReel,
@@ -291,14 +291,14 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			OnBounceFinishedForFourthReel,
 			OnBounceFinishedForFifthReel
 		};
-		// Reel sets 0 to 9 are stacked 5x5 sets. The loop leaves num at 10, so the black chip reel
+		// Reel sets 0 to 9 are stacked 5x5 sets. The loop leaves reelSetID at 10, so the black chip reel
 		// set gets ID 10 and is added last. Its index in pListReelSets must stay 10, because IDs
 		// are hard-coded elsewhere.
-		for (num = 0; num <= 9; num++)
+		for (reelSetID = 0; reelSetID <= 9; reelSetID++)
 		{
-			InitReelSet(num, m_iBetPerLine, _symbols_Game[num], pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((object)mathModel as JamesBondCasinoRoyaleMathModel).GetReelProbsForSet(num));
+			InitReelSet(reelSetID, m_iBetPerLine, _symbols_Game[reelSetID], pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((object)mathModel as JamesBondCasinoRoyaleMathModel).GetReelProbsForSet(reelSetID));
 		}
-		InitBlackChipReelSet(num, m_iBetPerLine, _symbols_Game[num], pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((object)mathModel as JamesBondCasinoRoyaleMathModel).GetBlackChipReelProb());
+		InitBlackChipReelSet(reelSetID, m_iBetPerLine, _symbols_Game[reelSetID], pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((object)mathModel as JamesBondCasinoRoyaleMathModel).GetBlackChipReelProb());
 	}
 
 	public override float GetPaylineCycleInterval()
@@ -487,14 +487,14 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 
 	private PhantomRect GetRectForStackedReel(int iReelID, bool bIsSmallReelSet)
 	{
-		int num = ((!bIsSmallReelSet) ? 27 : 180);
-		return _assetMap_Game.Coords.GetRect(num + iReelID);
+		int firstRectIndex = ((!bIsSmallReelSet) ? 27 : 180);
+		return _assetMap_Game.Coords.GetRect(firstRectIndex + iReelID);
 	}
 
 	private PhantomRect GetRectForStackedSubReel(int iReelID, int iRowID, bool bIsSmallReelSet)
 	{
-		int num = ((!bIsSmallReelSet) ? 2 : 155);
-		int index = num + GetSubReelIDFromPosition(iReelID, iRowID);
+		int firstRectIndex = ((!bIsSmallReelSet) ? 2 : 155);
+		int index = firstRectIndex + GetSubReelIDFromPosition(iReelID, iRowID);
 		return _assetMap_Game.Coords.GetRect(index);
 	}
 
@@ -514,7 +514,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	public override void InitCelebrations()
 	{
 		base.InitCelebrations();
-		float[] array = new float[2]
+		float[] countupDurations = new float[2]
 		{
 			_assetMap_Game.samples_BangUps[0].GetSampleLength(),
 			_assetMap_Game.samples_BangUps[1].GetSampleLength()
@@ -534,7 +534,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		((JamesBondCasinoRoyaleCelebrations)pSlotCelebrationManager).AddBigWinBangupsAndStingers(_assetMap_Game.sample_BIGWIN, _assetMap_Game.sample_BIGWIN2, _assetMap_Game.sample_BIGWIN_STINGER);
 		pSlotCelebrationManager.InitCelebrationCountupFont(_assetMap_Game.font_Tally, _assetMap_Game.Coords.GetRect(46));
 		pSlotCelebrationManager.InitBaseSamples(_assetMap_Game.samples_BangUps, _assetMap_Game.samples_BangUpStingers);
-		pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winToBeAwardedLowerBounds, array);
+		pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winToBeAwardedLowerBounds, countupDurations);
 		pSlotCelebrationManager.SetAllowBangUpIndexToChangeBecauseOfBetLevel(false);
 	}
 
@@ -795,9 +795,9 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		{
 			_sprites_FullReelBonusSymbolOverlayIntros[n].Update();
 		}
-		for (int num = 0; num < _sprites_FullReelBonusSymbolOverlayIdles.Length; num++)
+		for (int idleIndex = 0; idleIndex < _sprites_FullReelBonusSymbolOverlayIdles.Length; idleIndex++)
 		{
-			_sprites_FullReelBonusSymbolOverlayIdles[num].Update();
+			_sprites_FullReelBonusSymbolOverlayIdles[idleIndex].Update();
 		}
 	}
 
@@ -817,78 +817,78 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			float timeMS = PhantomUtil.PhantomGetTimeMS();
 			// The first additive fade pass starts 1766 ms after the loop begins. Each entry fades
 			// from the previous value over its own duration.
-			float num = timeMS + 1766f;
+			float actionTime = timeMS + 1766f;
 			for (int i = 1; i < _fLogoAdditiveFadeValues.Length; i++)
 			{
-				_sprite_LogoAdditive.QueueFade(num, _fLogoAdditiveFadeValues[i - 1], _fLogoAdditiveFadeValues[i], _fLogoAdditiveFadeDurations[i]);
-				num += _fLogoAdditiveFadeDurations[i];
+				_sprite_LogoAdditive.QueueFade(actionTime, _fLogoAdditiveFadeValues[i - 1], _fLogoAdditiveFadeValues[i], _fLogoAdditiveFadeDurations[i]);
+				actionTime += _fLogoAdditiveFadeDurations[i];
 			}
 			// The large logo pass starts at the loop start. Step 1 fades the logo in and step 4
 			// fades it out.
-			num = timeMS;
-			_sprite_InfotextParticle.QueueStopAnimation(num);
-			_sprite_Logo.QueueMove(num, _assetMap_Game.Coords.GetMidPoint(44), _assetMap_Game.Coords.GetMidPoint(43));
-			_sprite_LogoAdditive.QueueMove(num, _assetMap_Game.Coords.GetMidPoint(44), _assetMap_Game.Coords.GetMidPoint(43));
+			actionTime = timeMS;
+			_sprite_InfotextParticle.QueueStopAnimation(actionTime);
+			_sprite_Logo.QueueMove(actionTime, _assetMap_Game.Coords.GetMidPoint(44), _assetMap_Game.Coords.GetMidPoint(43));
+			_sprite_LogoAdditive.QueueMove(actionTime, _assetMap_Game.Coords.GetMidPoint(44), _assetMap_Game.Coords.GetMidPoint(43));
 			for (int j = 1; j < _fLogoAndAdditiveScaleDurations.Length; j++)
 			{
 				if (j == 1)
 				{
-					_sprite_Logo.QueueFade(num, 0f, 1f, _fLogoAndAdditiveScaleDurations[j]);
+					_sprite_Logo.QueueFade(actionTime, 0f, 1f, _fLogoAndAdditiveScaleDurations[j]);
 				}
 				else if (j == 4)
 				{
-					_sprite_Logo.QueueFade(num, 1f, 0f, _fLogoAndAdditiveScaleDurations[j]);
+					_sprite_Logo.QueueFade(actionTime, 1f, 0f, _fLogoAndAdditiveScaleDurations[j]);
 				}
-				_sprite_Logo.QueueXScale(num, _fLogoAndAdditiveXScales[j - 1], _fLogoAndAdditiveXScales[j], _fLogoAndAdditiveScaleDurations[j]);
-				_sprite_Logo.QueueYScale(num, _fLogoAndAdditiveYScales[j - 1], _fLogoAndAdditiveYScales[j], _fLogoAndAdditiveScaleDurations[j]);
-				_sprite_LogoAdditive.QueueXScale(num, _fLogoAndAdditiveXScales[j - 1], _fLogoAndAdditiveXScales[j], _fLogoAndAdditiveScaleDurations[j]);
-				_sprite_LogoAdditive.QueueYScale(num, _fLogoAndAdditiveYScales[j - 1], _fLogoAndAdditiveYScales[j], _fLogoAndAdditiveScaleDurations[j]);
-				num += _fLogoAndAdditiveScaleDurations[j];
+				_sprite_Logo.QueueXScale(actionTime, _fLogoAndAdditiveXScales[j - 1], _fLogoAndAdditiveXScales[j], _fLogoAndAdditiveScaleDurations[j]);
+				_sprite_Logo.QueueYScale(actionTime, _fLogoAndAdditiveYScales[j - 1], _fLogoAndAdditiveYScales[j], _fLogoAndAdditiveScaleDurations[j]);
+				_sprite_LogoAdditive.QueueXScale(actionTime, _fLogoAndAdditiveXScales[j - 1], _fLogoAndAdditiveXScales[j], _fLogoAndAdditiveScaleDurations[j]);
+				_sprite_LogoAdditive.QueueYScale(actionTime, _fLogoAndAdditiveYScales[j - 1], _fLogoAndAdditiveYScales[j], _fLogoAndAdditiveScaleDurations[j]);
+				actionTime += _fLogoAndAdditiveScaleDurations[j];
 			}
-			float time = num;
-			_sprite_InfotextParticle.QueueStartAnimation(num);
-			_sprite_Logo.QueueMove(num, _assetMap_Game.Coords.GetMidPoint(43), _assetMap_Game.Coords.GetMidPoint(44));
-			_sprite_LogoAdditive.QueueMove(num, _assetMap_Game.Coords.GetMidPoint(43), _assetMap_Game.Coords.GetMidPoint(44));
+			float time = actionTime;
+			_sprite_InfotextParticle.QueueStartAnimation(actionTime);
+			_sprite_Logo.QueueMove(actionTime, _assetMap_Game.Coords.GetMidPoint(43), _assetMap_Game.Coords.GetMidPoint(44));
+			_sprite_LogoAdditive.QueueMove(actionTime, _assetMap_Game.Coords.GetMidPoint(43), _assetMap_Game.Coords.GetMidPoint(44));
 			// The small-logo passes begin where the large pass ended. Their additive fades are
 			// offset by 1666 ms.
-			num = time + 1666f;
+			actionTime = time + 1666f;
 			for (int k = 1; k < _fSmallLogoAdditiveFadeValues.Length; k++)
 			{
-				_sprite_LogoAdditive.QueueFade(num, _fSmallLogoAdditiveFadeValues[k - 1], _fSmallLogoAdditiveFadeValues[k], _fSmallLogoAdditiveFadeDurations[k]);
-				num += _fSmallLogoAdditiveFadeDurations[k];
+				_sprite_LogoAdditive.QueueFade(actionTime, _fSmallLogoAdditiveFadeValues[k - 1], _fSmallLogoAdditiveFadeValues[k], _fSmallLogoAdditiveFadeDurations[k]);
+				actionTime += _fSmallLogoAdditiveFadeDurations[k];
 			}
-			num = time;
+			actionTime = time;
 			for (int l = 1; l < _fSmallLogoAndAdditiveScaleDurations.Length; l++)
 			{
 				if (l == 1)
 				{
-					_sprite_Logo.QueueFade(num, 0f, 1f, _fSmallLogoAndAdditiveScaleDurations[l]);
+					_sprite_Logo.QueueFade(actionTime, 0f, 1f, _fSmallLogoAndAdditiveScaleDurations[l]);
 				}
 				else if (l == 8)
 				{
-					_sprite_Logo.QueueFade(num, 1f, 0f, _fSmallLogoAndAdditiveScaleDurations[l]);
+					_sprite_Logo.QueueFade(actionTime, 1f, 0f, _fSmallLogoAndAdditiveScaleDurations[l]);
 				}
-				_sprite_Logo.QueueXScale(num, _fSmallLogoAndAdditiveXScales[l - 1], _fSmallLogoAndAdditiveXScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
-				_sprite_Logo.QueueYScale(num, _fSmallLogoAndAdditiveYScales[l - 1], _fSmallLogoAndAdditiveYScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
-				_sprite_LogoAdditive.QueueXScale(num, _fSmallLogoAndAdditiveXScales[l - 1], _fSmallLogoAndAdditiveXScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
-				_sprite_LogoAdditive.QueueYScale(num, _fSmallLogoAndAdditiveYScales[l - 1], _fSmallLogoAndAdditiveYScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
-				num += _fSmallLogoAndAdditiveScaleDurations[l];
+				_sprite_Logo.QueueXScale(actionTime, _fSmallLogoAndAdditiveXScales[l - 1], _fSmallLogoAndAdditiveXScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
+				_sprite_Logo.QueueYScale(actionTime, _fSmallLogoAndAdditiveYScales[l - 1], _fSmallLogoAndAdditiveYScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
+				_sprite_LogoAdditive.QueueXScale(actionTime, _fSmallLogoAndAdditiveXScales[l - 1], _fSmallLogoAndAdditiveXScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
+				_sprite_LogoAdditive.QueueYScale(actionTime, _fSmallLogoAndAdditiveYScales[l - 1], _fSmallLogoAndAdditiveYScales[l], _fSmallLogoAndAdditiveScaleDurations[l]);
+				actionTime += _fSmallLogoAndAdditiveScaleDurations[l];
 			}
-			num = time;
+			actionTime = time;
 			for (int m = 0; m < 5; m++)
 			{
 				// Each of the five info texts shows for 833 ms of fade-in plus 8000 ms of hold,
 				// then fades out over 1000 ms. The next text starts 9000 ms after the previous
 				// one.
-				_sprites_Infotext[m].QueueFade(num, 0f, 1f, 833f);
-				_sprites_Infotext[m].QueueScale(num, 1f, 1.33f, 833f);
-				num += 8000f;
-				_sprites_Infotext[m].QueueFade(num, 1f, 0f, 1000f);
-				num += 1000f;
+				_sprites_Infotext[m].QueueFade(actionTime, 0f, 1f, 833f);
+				_sprites_Infotext[m].QueueScale(actionTime, 1f, 1.33f, 833f);
+				actionTime += 8000f;
+				_sprites_Infotext[m].QueueFade(actionTime, 1f, 0f, 1000f);
+				actionTime += 1000f;
 			}
 			// The timer spans the whole sequence, so the next cycle is queued only after it
 			// completes. In insta-spin mode a cycle is queued every frame.
-			_sprite_LogoInfoTextTimer.QueueDummyAction(timeMS, num - timeMS);
+			_sprite_LogoInfoTextTimer.QueueDummyAction(timeMS, actionTime - timeMS);
 		}
 	}
 
@@ -927,12 +927,12 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		_sprite_BG_ReelFrame_Bkg.Draw();
 		if (_chipFeature.bShouldRenderBaseGameInfotext)
 		{
-			for (int num = 0; num < 4; num++)
+			for (int dividerIndex = 0; dividerIndex < 4; dividerIndex++)
 			{
-				_sprites_VerticalReelFrameDividers[num].Draw();
-				_sprites_HorizontalReelFrameDividers[num].Draw();
-				_sprites_VerticalFlippedReelFrameDividers[num].Draw();
-				_sprites_HorizontalFlippedReelFrameDividers[num].Draw();
+				_sprites_VerticalReelFrameDividers[dividerIndex].Draw();
+				_sprites_HorizontalReelFrameDividers[dividerIndex].Draw();
+				_sprites_VerticalFlippedReelFrameDividers[dividerIndex].Draw();
+				_sprites_HorizontalFlippedReelFrameDividers[dividerIndex].Draw();
 			}
 		}
 		_sprite_BG_ReelFrame.Draw();
@@ -957,16 +957,16 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		for (int i = 0; i < 5; i++)
 		{
 			// Rows are drawn from bottom to top, so upper cells end up on top.
-			for (int num = 5; num >= 1; num--)
+			for (int row = 5; row >= 1; row--)
 			{
-				_sprites_BonusLandAnimations[i][num].Draw();
+				_sprites_BonusLandAnimations[i][row].Draw();
 			}
 		}
 		for (int j = 0; j < 5; j++)
 		{
-			for (int num2 = 5; num2 >= 1; num2--)
+			for (int row = 5; row >= 1; row--)
 			{
-				_sprites_SymbolAnimations[j][num2].Draw();
+				_sprites_SymbolAnimations[j][row].Draw();
 			}
 		}
 		for (int k = 0; k < _sprites_BonusSymRespinAboveReelGoldCardAnims.Length; k++)
@@ -1150,7 +1150,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		int eventID = e.eventID;
 		// Button IDs 0 to 3 map to chip symbols 13 to 16. The last button ("X - Blank") writes -1,
 		// which is also the value ResetUpgradeCheats fills the slots with.
-		int num = ((eventID < 4) ? (eventID + 13) : (-1));
+		int upgradeSymbolID = ((eventID < 4) ? (eventID + 13) : (-1));
 		string source = _sChipUpgradeButtons[eventID].Substring(0, 1);
 		// There are 25 upgrade slots, one for each sub-reel. When all are filled, the next press
 		// wipes them and starts again at slot 0 so the index never reaches 25.
@@ -1159,9 +1159,9 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			ResetUpgradeCheats();
 		}
 		// Each display row holds five entries. Worked example: iterator 12 goes into row 2.
-		int num2 = _iCheatUpgradeIterator / 5;
-		_sUpgradeCheatTextToDisplay[num2] += " . " + source;
-		((JamesBondCasinoRoyaleMathModel)mathModel).CHEAT_iUpgradeIDs[_iCheatUpgradeIterator] = num;
+		int displayRow = _iCheatUpgradeIterator / 5;
+		_sUpgradeCheatTextToDisplay[displayRow] += " . " + source;
+		((JamesBondCasinoRoyaleMathModel)mathModel).CHEAT_iUpgradeIDs[_iCheatUpgradeIterator] = upgradeSymbolID;
 		pCheatWindow.ResetTextOnWindow(1);
 		for (int i = 0; i < _sUpgradeCheatTextToDisplay.Length; i++)
 		{
@@ -1196,36 +1196,36 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			return;
 		}
 		long lValue;
-		int num;
+		int rawPrizeType;
 		if (eventID == 0)
 		{
 			lValue = 500L;
-			num = 0;
+			rawPrizeType = 0;
 		}
 		else if (eventID == 1)
 		{
 			lValue = 750L;
-			num = 3;
+			rawPrizeType = 3;
 		}
 		else if (eventID == 2)
 		{
 			lValue = 1000L;
-			num = 1;
+			rawPrizeType = 1;
 		}
 		else if (eventID == 3)
 		{
 			lValue = -99L;
-			num = 2;
+			rawPrizeType = 2;
 		}
 		else
 		{
 			lValue = -2L;
-			num = 4;
+			rawPrizeType = 4;
 		}
 		// Rotates the prize type by -2 modulo 5 so it lines up with the pickem's own prize
-		// ordering. Worked example: the Black button maps to num 2, giving (2 - 2 + 5) % 5 = 0.
-		// The 500 button maps to num 0, giving (0 - 2 + 5) % 5 = 3.
-		int iPrizeType = (num + iRelativePos + iPickemPrizePickeCount) % iPickemPrizePickeCount;
+		// ordering. Worked example: the Black button maps to rawPrizeType 2, giving (2 - 2 + 5) % 5 = 0.
+		// The 500 button maps to rawPrizeType 0, giving (0 - 2 + 5) % 5 = 3.
+		int iPrizeType = (rawPrizeType + iRelativePos + iPickemPrizePickeCount) % iPickemPrizePickeCount;
 		PhantomPickemPrize value = new PhantomPickemPrize(lValue, iPrizeType);
 		// Replaces only the head of the queue, so the forced prize is the next one consumed and
 		// the queue length never changes.
@@ -1450,21 +1450,21 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	{
 		// Reel set 0 unlocks with prize type 3, set 1 with 4 and set 2 with 1. Prize type 0
 		// unlocks any set.
-		int[] array = new int[3] { 0, 1, 2 };
+		int[] reelSetIDs = new int[3] { 0, 1, 2 };
 		bool result = false;
 		if (iPrizeType == 0)
 		{
 			result = true;
 		}
-		else if (iPrizeType == 3 && array[iCurrentReelSetTryingToUnlock] == 0)
+		else if (iPrizeType == 3 && reelSetIDs[iCurrentReelSetTryingToUnlock] == 0)
 		{
 			result = true;
 		}
-		else if (iPrizeType == 4 && array[iCurrentReelSetTryingToUnlock] == 1)
+		else if (iPrizeType == 4 && reelSetIDs[iCurrentReelSetTryingToUnlock] == 1)
 		{
 			result = true;
 		}
-		else if (iPrizeType == 1 && array[iCurrentReelSetTryingToUnlock] == 2)
+		else if (iPrizeType == 1 && reelSetIDs[iCurrentReelSetTryingToUnlock] == 2)
 		{
 			result = true;
 		}
@@ -1497,27 +1497,27 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			return;
 		}
 		ResetPayAnimations();
-		int[][] array = new int[5][];
+		int[][] reelStops = new int[5][];
 		for (int i = 0; i < reelSet.GetNumberOfReels(); i++)
 		{
 			HydraStackedSlotReel hydraStackedSlotReel = reelSet.GetReel(i) as HydraStackedSlotReel;
-			array[i] = new int[5];
+			reelStops[i] = new int[5];
 			for (int j = 0; j < 5; j++)
 			{
-				int num;
+				int reelStop;
 				if (iSymbolID != -2)
 				{
-					num = hydraStackedSlotReel.GetSubReel(j).GetRandomReelStopForDesiredLandingSymbol(iSymbolID);
+					reelStop = hydraStackedSlotReel.GetSubReel(j).GetRandomReelStopForDesiredLandingSymbol(iSymbolID);
 				}
 				else
 				{
-					num = UnityEngine.Random.Range(9, 13);
+					reelStop = UnityEngine.Random.Range(9, 13);
 				}
-				array[i][j] = num;
-				hydraStackedSlotReel.GetSubReel(j).SetReelPosition(array[i][j]);
+				reelStops[i][j] = reelStop;
+				hydraStackedSlotReel.GetSubReel(j).SetReelPosition(reelStops[i][j]);
 			}
 		}
-		(reelSet as HydraStackedReelsReelSet).CheatAllReels(array);
+		(reelSet as HydraStackedReelsReelSet).CheatAllReels(reelStops);
 		(reelSet as HydraStackedReelsReelSet).SetReelsToCheat();
 	}
 
@@ -1623,8 +1623,8 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		HydraReelSet reelSet = GetReelSet(iReelSetID);
 		// Sequential stopping: each reel that lands stops the next one. Reel sets 5 to 10 are
 		// excluded because their stops are driven elsewhere.
-		bool flag = iReelID + 1 >= 5;
-		if (!flag && (iReelSetID < 5 || iReelSetID > 10))
+		bool bIsLastReel = iReelID + 1 >= 5;
+		if (!bIsLastReel && (iReelSetID < 5 || iReelSetID > 10))
 		{
 			reelSet.StopReel(iReelID + 1);
 		}
@@ -1643,7 +1643,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 
 	private void HandleReelLandedEventForStackedReels(int iReelSetID, int iReelID, int iRowID)
 	{
-		int num = 0;
+		int reelID = 0;
 		float timeMS = PhantomUtil.PhantomGetTimeMS();
 		HydraReelSet reelSet = GetReelSet(iReelSetID);
 		HydraStackedSlotReel hydraStackedSlotReel = reelSet.GetReel(iReelID) as HydraStackedSlotReel;
@@ -1676,12 +1676,12 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		{
 			return;
 		}
-		for (num = 0; num < 5; num++)
+		for (reelID = 0; reelID < 5; reelID++)
 		{
-			if (_bHasBonusLandSoundPlayForThisReel[num])
+			if (_bHasBonusLandSoundPlayForThisReel[reelID])
 			{
-				_sprites_BonusSymRespinAboveReelGoldCardAnims[num].QueueFade(timeMS, 0f, 1f, 10f);
-				_sprites_BonusSymRespinAboveReelGoldCardAnims[num].QueueStartAnimation(timeMS);
+				_sprites_BonusSymRespinAboveReelGoldCardAnims[reelID].QueueFade(timeMS, 0f, 1f, 10f);
+				_sprites_BonusSymRespinAboveReelGoldCardAnims[reelID].QueueStartAnimation(timeMS);
 			}
 		}
 	}
@@ -1818,8 +1818,8 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	protected override void HandleShowWinningLine(SlotEvent e)
 	{
 		base.HandleShowWinningLine(e);
-		SlotEventShowWinningLine obj = e as SlotEventShowWinningLine;
-		WinningLineInfo winningLineInfo = obj.winningLines.At(obj.currentShowingIndex);
+		SlotEventShowWinningLine showLineEvent = e as SlotEventShowWinningLine;
+		WinningLineInfo winningLineInfo = showLineEvent.winningLines.At(showLineEvent.currentShowingIndex);
 		HydraReelSet reelSet = GetReelSet(winningLineInfo.iReelSet);
 		float timeMS = PhantomUtil.PhantomGetTimeMS();
 		ResetPayAnimations();
@@ -1831,12 +1831,12 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			if (winningLineInfo.winningLineType != WinningLineTypes.AGGREGATION && reelSet.GetReelSetID() >= 1 && reelSet.GetReelSetID() <= 3)
 			{
 				int[] paylineShape = reelSet.GetPaylineShape(winningLineInfo.paylineIndex);
-				int num = i;
-				int num2 = paylineShape[num];
-				int subReelIDFromPosition = GetSubReelIDFromPosition(num, num2 - 1);
-				_casinoBonusReelSetActions.sprites_PayBox[num].SetMidPosition(_assetMap_Game.Coords.GetMidPoint(155 + subReelIDFromPosition));
-				_casinoBonusReelSetActions.sprites_PayBox[num].QueueStartAnimation(timeMS);
-				_casinoBonusReelSetActions.sprites_PayBox[num].QueueKillParticles(timeMS + 400f);
+				int reelID = i;
+				int paylineRow = paylineShape[reelID];
+				int subReelIDFromPosition = GetSubReelIDFromPosition(reelID, paylineRow - 1);
+				_casinoBonusReelSetActions.sprites_PayBox[reelID].SetMidPosition(_assetMap_Game.Coords.GetMidPoint(155 + subReelIDFromPosition));
+				_casinoBonusReelSetActions.sprites_PayBox[reelID].QueueStartAnimation(timeMS);
+				_casinoBonusReelSetActions.sprites_PayBox[reelID].QueueKillParticles(timeMS + 400f);
 				continue;
 			}
 			HydraSymbol hydraSymbol = winningLineInfo.GetSymbolsInPayline()[i];
@@ -1896,10 +1896,10 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		ResetPayAnimations();
 		for (int i = 0; i < 5; i++)
 		{
-			for (int num = 1; num <= 5; num++)
+			for (int row = 1; row <= 5; row++)
 			{
-				_sprites_BonusLandAnimations[i][num].ClearActionsQueue();
-				_sprites_BonusLandAnimations[i][num].SetFadeLevel(0f);
+				_sprites_BonusLandAnimations[i][row].ClearActionsQueue();
+				_sprites_BonusLandAnimations[i][row].SetFadeLevel(0f);
 			}
 		}
 	}
@@ -1995,7 +1995,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	private bool ShouldBigWinMoviePlay(long lBonusCreditsWon)
 	{
 		bool result = false;
-		long num = 0L;
+		long totalCreditsWon = 0L;
 		PhantomArrayList<WinningLineInfo> phantomArrayList = new PhantomArrayList<WinningLineInfo>();
 		for (int i = 0; i < 11; i++)
 		{
@@ -2004,14 +2004,14 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				phantomArrayList = GetReelSet(i).GetDummyPaylines(GetTotalBetAmount(), m_iBetPerLine, IsDoingFreeSpins);
 				for (int j = 0; j < phantomArrayList.Size(); j++)
 				{
-					num += phantomArrayList[j].creditsWon;
+					totalCreditsWon += phantomArrayList[j].creditsWon;
 				}
 			}
 		}
-		num += lBonusCreditsWon;
+		totalCreditsWon += lBonusCreditsWon;
 		// A big win means the total of active-line wins plus any bonus credits is at least 30
 		// times the total bet.
-		if (num >= GetTotalBetAmount() * 30f)
+		if (totalCreditsWon >= GetTotalBetAmount() * 30f)
 		{
 			result = true;
 		}
@@ -2068,21 +2068,21 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	private bool DidTriggerRespinBonusRound()
 	{
 		bool result = false;
-		int num = 0;
+		int bonusColumnCount = 0;
 		for (int i = 0; i < _bHasBonusLandSoundPlayForThisReel.Length; i++)
 		{
 			if (_bHasBonusLandSoundPlayForThisReel[i])
 			{
-				num++;
+				bonusColumnCount++;
 			}
 		}
 		// Two to four bonus columns trigger the respin. All five skip it and go straight to five
 		// casino hands. One or none triggers nothing.
-		if (num >= 2 && num < 5)
+		if (bonusColumnCount >= 2 && bonusColumnCount < 5)
 		{
 			result = true;
 		}
-		if (num == 5)
+		if (bonusColumnCount == 5)
 		{
 			_bTriggeredCasinoBonusWithMaxColumnsOfBonusSymbols = true;
 		}
@@ -2489,10 +2489,10 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		else if (_bHasLastSubReelBouncedOnBonusRespin && _iState_For_BonusSymRespinBonus == 2)
 		{
 			_sprite_Sounds.QueueStopSound(timeMS, _assetMap_Game.sample_ANTIC_v3);
-			bool[] array = new bool[5];
+			bool[] reelHasBonusSymbol = new bool[5];
 			for (int k = 0; k < 5; k++)
 			{
-				array[k] = false;
+				reelHasBonusSymbol[k] = false;
 				if (!_bHasBonusLandSoundPlayForThisReel[k])
 				{
 					continue;
@@ -2501,7 +2501,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				{
 					if ((jamesBondCasinoRoyaleReelSet.GetReel(k) as HydraStackedSlotReel).GetSubReel(l).GetSymbolImageIndex(1) == 11)
 					{
-						array[k] = true;
+						reelHasBonusSymbol[k] = true;
 					}
 				}
 			}
@@ -2513,7 +2513,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				}
 				// Counts every column that held or gained a bonus symbol. Three or more columns
 				// add that many casino hands.
-				if (_bHasBonusLandSoundPlayForThisReel[m] || array[m])
+				if (_bHasBonusLandSoundPlayForThisReel[m] || reelHasBonusSymbol[m])
 				{
 					_iNumberOfFullReelBonusOverlays++;
 				}
@@ -2610,13 +2610,13 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 
 	private void QueuePlayBonusSymbolRespinSymbolOverlayAnimations(float fTime, int iReel)
 	{
-		float num = 0f;
+		float introDuration = 0f;
 		// The intro length is read from overlay 0. This assumes all five intros share one
 		// composition length.
-		num = _sprites_FullReelBonusSymbolOverlayIntros[0].GetAEComp().GetAnimationDuration();
+		introDuration = _sprites_FullReelBonusSymbolOverlayIntros[0].GetAEComp().GetAnimationDuration();
 		_sprites_FullReelBonusSymbolOverlayIntros[iReel].QueueFade(fTime, 0f, 1f, 10f);
 		_sprites_FullReelBonusSymbolOverlayIntros[iReel].QueueStartAnimation(fTime);
-		fTime += num;
+		fTime += introDuration;
 		// The idle loop takes over as the intro ends, and the intro fades out 10 ms later so there
 		// is no gap.
 		_sprites_FullReelBonusSymbolOverlayIntros[iReel].QueueFade(fTime + 10f, 1f, 0f, 10f);
@@ -2664,18 +2664,18 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 			int[] paylineShape = reelSet.GetPaylineShape(winningLines_BaseGame.paylineIndex);
 			for (int i = 0; i < winningLines_BaseGame.winningSymbolCount; i++)
 			{
-				int num = i;
-				int num2 = paylineShape[num];
+				int reelID = i;
+				int paylineRow = paylineShape[reelID];
 				// Only the first payline that touches a cell contributes its symbol, so each cell
 				// appears once in the aggregated line.
-				if (!_sprites_SymbolAnimations[num][num2].GetVisible())
+				if (!_sprites_SymbolAnimations[reelID][paylineRow].GetVisible())
 				{
 					HydraSymbol hydraSymbol = winningLines_BaseGame.GetSymbolsInPayline()[i];
 					phantomArrayList.Add(hydraSymbol);
 					hydraSymbol.SetSymbolAsDirty();
-					hydraSymbol.SymbolPosition.reel = num;
-					hydraSymbol.SymbolPosition.row = num2;
-					_sprites_SymbolAnimations[num][num2].SetVisible(true);
+					hydraSymbol.SymbolPosition.reel = reelID;
+					hydraSymbol.SymbolPosition.row = paylineRow;
+					_sprites_SymbolAnimations[reelID][paylineRow].SetVisible(true);
 				}
 			}
 		}
@@ -2694,10 +2694,10 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	private void InitBigWinMovieBonus()
 	{
 		float timeMS = PhantomUtil.PhantomGetTimeMS();
-		float num = 5666f;
+		float movieDuration = 5666f;
 		// The dummy runs 6000 ms in total: 5666 ms of movie and 334 ms of tail after the fade
 		// starts.
-		float num2 = 6000f - num;
+		float tailDuration = 6000f - movieDuration;
 		_sprite_BigWinAmbiantParticles.QueueStartAnimation(timeMS);
 		_bDoingMovieBigWinCelebration = true;
 		_chipFeature.bShouldRenderBaseGameInfotext = true;
@@ -2707,9 +2707,9 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 		_sprite_BigWinMovie.QueueFade(timeMS, 0f, 1f, 250f);
 		_sprite_BigWinMovie.QueueStartAnimation(timeMS);
 		_sprite_BigWinMovie.QueuePlaySound(timeMS, _assetMap_Game.sample_BW_TheNamesBondJamesBond_3);
-		_sprite_BigWinBox.QueueFade(timeMS + num, 1f, 0f, 250f);
-		_sprite_BigWinMovie.QueueFade(timeMS + num, 1f, 0f, 250f);
-		_sprite_DummyForBigWinBonus.QueueDummyAction(timeMS, num + num2);
+		_sprite_BigWinBox.QueueFade(timeMS + movieDuration, 1f, 0f, 250f);
+		_sprite_BigWinMovie.QueueFade(timeMS + movieDuration, 1f, 0f, 250f);
+		_sprite_DummyForBigWinBonus.QueueDummyAction(timeMS, movieDuration + tailDuration);
 	}
 
 	private void UpdateBigWinMovieBonus()
