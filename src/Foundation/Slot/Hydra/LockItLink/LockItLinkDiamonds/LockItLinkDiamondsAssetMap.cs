@@ -578,21 +578,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
         /// </summary>
         private string GetNumberString(int i)
         {
-            string num = string.Empty;
+            string strNumber = string.Empty;
             switch (i)
             {
-                case 1: num = "One";
+                case 1: strNumber = "One";
                     break;
-                case 2: num = "Two";
+                case 2: strNumber = "Two";
                     break;
-                case 3: num = "Three";
+                case 3: strNumber = "Three";
                     break;
-                case 4: num = "Four";
+                case 4: strNumber = "Four";
                     break;
-                case 5: num = "Five";
+                case 5: strNumber = "Five";
                     break;
             }
-            return num;
+            return strNumber;
         }
 
         /// <summary>
