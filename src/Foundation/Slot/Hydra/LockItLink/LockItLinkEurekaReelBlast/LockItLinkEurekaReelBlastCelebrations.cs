@@ -38,76 +38,76 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 		{
 			// Integer division gives whole bet multiples, rounded down. For example, a win of 750
 			// on a bet of 100 gives 7, which maps to index 7 and a duration of 4290.
-			long num = totalWinAmount / GetTotalBetAmount();
+			long lWinMultiple = totalWinAmount / GetTotalBetAmount();
 			iBangupIndex = 0;
 			// This always yields an index from 1 to 18. Multiples below 2, including zero, map to
 			// 1. Multiples of 16 and 17 share index 16, 18 and 19 share 17, and anything from 20
 			// up takes 18.
-			if (num >= 20)
+			if (lWinMultiple >= 20)
 			{
 				iBangupIndex = 18;
 			}
-			else if (num >= 18)
+			else if (lWinMultiple >= 18)
 			{
 				iBangupIndex = 17;
 			}
-			else if (num >= 16)
+			else if (lWinMultiple >= 16)
 			{
 				iBangupIndex = 16;
 			}
-			else if (num >= 15)
+			else if (lWinMultiple >= 15)
 			{
 				iBangupIndex = 15;
 			}
-			else if (num >= 14)
+			else if (lWinMultiple >= 14)
 			{
 				iBangupIndex = 14;
 			}
-			else if (num >= 13)
+			else if (lWinMultiple >= 13)
 			{
 				iBangupIndex = 13;
 			}
-			else if (num >= 12)
+			else if (lWinMultiple >= 12)
 			{
 				iBangupIndex = 12;
 			}
-			else if (num >= 11)
+			else if (lWinMultiple >= 11)
 			{
 				iBangupIndex = 11;
 			}
-			else if (num >= 10)
+			else if (lWinMultiple >= 10)
 			{
 				iBangupIndex = 10;
 			}
-			else if (num >= 9)
+			else if (lWinMultiple >= 9)
 			{
 				iBangupIndex = 9;
 			}
-			else if (num >= 8)
+			else if (lWinMultiple >= 8)
 			{
 				iBangupIndex = 8;
 			}
-			else if (num >= 7)
+			else if (lWinMultiple >= 7)
 			{
 				iBangupIndex = 7;
 			}
-			else if (num >= 6)
+			else if (lWinMultiple >= 6)
 			{
 				iBangupIndex = 6;
 			}
-			else if (num >= 5)
+			else if (lWinMultiple >= 5)
 			{
 				iBangupIndex = 5;
 			}
-			else if (num >= 4)
+			else if (lWinMultiple >= 4)
 			{
 				iBangupIndex = 4;
 			}
-			else if (num >= 3)
+			else if (lWinMultiple >= 3)
 			{
 				iBangupIndex = 3;
 			}
-			else if (num >= 2)
+			else if (lWinMultiple >= 2)
 			{
 				iBangupIndex = 2;
 			}
@@ -115,7 +115,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 			{
 				iBangupIndex = 1;
 			}
-			float[] array = new float[18]
+			float[] fBangupDurations = new float[18]
 			{
 				310f,
 				770f,
@@ -137,7 +137,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
 				44800f
 			};
 			// The index is 1-based, so the table is read one slot lower.
-			return array[iBangupIndex - 1];
+			return fBangupDurations[iBangupIndex - 1];
 		}
 
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
