@@ -86,16 +86,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
             this._sprites_Dynamite_NougatSym_Intro[9].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
             // Slots 10–14 use intro asset 4 and slots 15–19 use asset 9; one loop fills both
             // halves.
-            int num = 10;
-            while (num < 15)
+            int iSpriteIndex = 10;
+            while (iSpriteIndex < 15)
             {
-                this._sprites_Dynamite_NougatSym_Intro[num] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Intro[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_NougatSym_Intro[num].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
-                this._sprites_Dynamite_NougatSym_Intro[num].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
-                this._sprites_Dynamite_NougatSym_Intro[num + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Intro[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_NougatSym_Intro[num + 5].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
-                this._sprites_Dynamite_NougatSym_Intro[num + 5].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
-                num++;
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Intro[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Intro[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex + 5].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
+                this._sprites_Dynamite_NougatSym_Intro[iSpriteIndex + 5].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
+                iSpriteIndex++;
             }
             this._sprites_Dynamite_NougatSymbol_Loop = new PhantomSprite[20];
             this._sprites_Dynamite_NougatSymbol_Loop[0] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[0], LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
@@ -128,16 +128,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
             this._sprites_Dynamite_NougatSymbol_Loop[9] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[8].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
             this._sprites_Dynamite_NougatSymbol_Loop[9].GetAEComp().ReplaceLayerWithPhantomSprite(23, phantomSprite.Clone(), false);
             this._sprites_Dynamite_NougatSymbol_Loop[9].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
-            num = 10;
-            while (num < 15)
+            iSpriteIndex = 10;
+            while (iSpriteIndex < 15)
             {
-                this._sprites_Dynamite_NougatSymbol_Loop[num] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_NougatSymbol_Loop[num].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
-                this._sprites_Dynamite_NougatSymbol_Loop[num].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
-                this._sprites_Dynamite_NougatSymbol_Loop[num + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_NougatSymbol_Loop[num + 5].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
-                this._sprites_Dynamite_NougatSymbol_Loop[num + 5].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
-                num++;
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Loop[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex + 5].GetAEComp().ReplaceLayerWithPhantomSprite(15, phantomSprite.Clone(), false);
+                this._sprites_Dynamite_NougatSymbol_Loop[iSpriteIndex + 5].GetAEComp().SetAttachedLayersToAnimateSimultaneously(true);
+                iSpriteIndex++;
             }
             this._sprites_Dynamite_NougatSymbol_Transition = new PhantomSprite[20];
             this._sprites_Dynamite_NougatSymbol_Transition[0] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[0], LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
@@ -150,12 +150,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
             this._sprites_Dynamite_NougatSymbol_Transition[7] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[7], LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
             this._sprites_Dynamite_NougatSymbol_Transition[8] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[8].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
             this._sprites_Dynamite_NougatSymbol_Transition[9] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[8].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-            num = 10;
-            while (num < 15)
+            iSpriteIndex = 10;
+            while (iSpriteIndex < 15)
             {
-                this._sprites_Dynamite_NougatSymbol_Transition[num] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_NougatSymbol_Transition[num + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                num++;
+                this._sprites_Dynamite_NougatSymbol_Transition[iSpriteIndex] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[4].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_NougatSymbol_Transition[iSpriteIndex + 5] = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetMap_LLERB.aeComps_Dynamite_Transition[9].Clone(), LockItLinkEurekaReelBlastSlotEnums.MidPoint, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                iSpriteIndex++;
             }
             // There are 15 single-cell sprites, one per cell of the 5x3 grid, addressed through
             // Get1x1Index.
@@ -206,7 +206,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
         public override void UpdateBonus()
         {
             base.UpdateBonus();
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             // A state advances only after every queued timer action has finished, so each
             // QueueDummyAction acts as a wait.
             if (this._pSprite_DummyTimer.ActionsComplete())
@@ -217,12 +217,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
                     this._activeGig.ClearWinningLines();
                     this._activeGig.ShowGIG();
                     this._activeGig.ReelSetForGameInGame.SetIsActive(true);
-                    this._pSprite_DummyTimer.QueueDummyAction(num, 2000f);
+                    this._pSprite_DummyTimer.QueueDummyAction(fTime, 2000f);
                     this.iSubstate = 4;
                     break;
                 case 4:
                     this.FormPattern();
-                    this._pSprite_DummyTimer.QueueDummyAction(num, this._fIntroDuration);
+                    this._pSprite_DummyTimer.QueueDummyAction(fTime, this._fIntroDuration);
                     this.iSubstate = 6;
                     break;
                 // State 6 consumes one spin and moves to state 5; the count is clamped so it never
@@ -256,7 +256,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
                     break;
                 case 12:
                     this.iSubstate = 13;
-                    this._pSprite_DummyTimer.QueueDummyAction(num, 200f);
+                    this._pSprite_DummyTimer.QueueDummyAction(fTime, 200f);
                     break;
                 // State 13 runs after the 200 ms pause queued in state 12, so pattern matching
                 // sees the reels only after the last reel has landed.
@@ -285,22 +285,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
                             // sample, then fades up to 100 about 50 ms after the pre-blast ends.
                             // For example, with a 1000 ms intro and a 1500 ms pre-blast, it starts
                             // at now+1000 and rises at now+2550.
-                            this._pSprite_DummyTimer.QueueFadeInSound(num + this._fIntroDuration, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 60);
-                            this._pSprite_DummyTimer.QueuePlaySound(num + this._fIntroDuration, this._assetMap_LLERB.sample_Dynamite_PreBlast);
-                            this._pSprite_DummyTimer.QueueDummyAction(num, this._fIntroDuration + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration());
-                            this._pSprite_DummyTimer.QueueFadeInSound(num + this._fIntroDuration + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration() + 50f, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 100);
+                            this._pSprite_DummyTimer.QueueFadeInSound(fTime + this._fIntroDuration, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 60);
+                            this._pSprite_DummyTimer.QueuePlaySound(fTime + this._fIntroDuration, this._assetMap_LLERB.sample_Dynamite_PreBlast);
+                            this._pSprite_DummyTimer.QueueDummyAction(fTime, this._fIntroDuration + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration());
+                            this._pSprite_DummyTimer.QueueFadeInSound(fTime + this._fIntroDuration + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration() + 50f, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 100);
                         }
                         else
                         {
-                            this._pSprite_DummyTimer.QueueDummyAction(num, this._fIntroDuration);
+                            this._pSprite_DummyTimer.QueueDummyAction(fTime, this._fIntroDuration);
                         }
                     }
                     else if (this.NoOfDynamiteSpinRemaining == 0 || this.bIs3x5Formed)
                     {
-                        this._pSprite_DummyTimer.QueueFadeInSound(num, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 60);
-                        this._pSprite_DummyTimer.QueuePlaySound(num, this._assetMap_LLERB.sample_Dynamite_PreBlast);
-                        this._pSprite_DummyTimer.QueueDummyAction(num, this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration());
-                        this._pSprite_DummyTimer.QueueFadeInSound(num + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration() + 50f, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 100);
+                        this._pSprite_DummyTimer.QueueFadeInSound(fTime, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 60);
+                        this._pSprite_DummyTimer.QueuePlaySound(fTime, this._assetMap_LLERB.sample_Dynamite_PreBlast);
+                        this._pSprite_DummyTimer.QueueDummyAction(fTime, this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration());
+                        this._pSprite_DummyTimer.QueueFadeInSound(fTime + this._assetMap_LLERB.sample_Dynamite_PreBlast.GetAssetDuration() + 50f, 50f, this._assetMap_LLERB.sample_DynamiteTrigge_Loop, true, 100);
                     }
                     break;
                 case 14:
@@ -353,7 +353,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
         /// </summary>
         private void FormPattern()
         {
-            List<SlotSymbolPosition> list = new List<SlotSymbolPosition>();
+            List<SlotSymbolPosition> matchedPositions = new List<SlotSymbolPosition>();
             SlotSymbolPosition item = new SlotSymbolPosition();
             // The copy is rebuilt on every call, so cells claimed in an earlier pass can match
             // again here. This is what lets an already-formed pattern be recognised and skipped.
@@ -367,23 +367,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
             for (int i = 0; i < 45; i++)
             {
                 int iContributingPosCount = this.dynamiteSymbolTypes[i].iContributingPosCount;
-                int num = 0;
+                int iMatchedCount = 0;
                 for (int j = 0; j < iContributingPosCount; j++)
                 {
                     item = this.dynamiteSymbolTypes[i].symbol_ContributingPositions[j];
                     if (this.IsContaining(this.slotSymbolPositions_dynamiteSymLandedList_Copy, item))
                     {
-                        num++;
-                        list.Add(item);
+                        iMatchedCount++;
+                        matchedPositions.Add(item);
                         // The check sits inside the loop, so a pattern is accepted on the
                         // iteration where its last contributing cell is found.
-                        if (num == iContributingPosCount)
+                        if (iMatchedCount == iContributingPosCount)
                         {
-                            for (int k = 0; k < list.Count; k++)
+                            for (int k = 0; k < matchedPositions.Count; k++)
                             {
-                                this.slotSymbolPositions_dynamiteSymLandedList_Copy.Remove(list[k]);
+                                this.slotSymbolPositions_dynamiteSymLandedList_Copy.Remove(matchedPositions[k]);
                             }
-                            list.Clear();
+                            matchedPositions.Clear();
                             // A pattern is added only once. Repeat matches on later spins still
                             // consume their cells from the copy, but they do not re-animate.
                             if (!this.IsContaining(this.iDynamiteIndexes, i))
@@ -410,9 +410,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
                     }
                     else
                     {
-                        // A missing cell abandons this pattern, and the partial list is dropped so
+                        // A missing cell abandons this pattern, and the partial matchedPositions is dropped so
                         // it cannot leak into the next pattern.
-                        list.Clear();
+                        matchedPositions.Clear();
                         break;
                     }
                 }
@@ -431,30 +431,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
             this.iDynamiteIndexes.Sort();
             // A snapshot is taken so the inner loop iterates over stable values while entries are
             // removed from iDynamiteIndexes.
-            List<int> list = new List<int>();
-            list.Clear();
+            List<int> iDynamiteIndexesSnapshot = new List<int>();
+            iDynamiteIndexesSnapshot.Clear();
             for (int i = 0; i < this.iDynamiteIndexes.Count; i++)
             {
-                list.Add(this.iDynamiteIndexes[i]);
+                iDynamiteIndexesSnapshot.Add(this.iDynamiteIndexes[i]);
             }
             for (int i = 0; i < this.iDynamiteIndexes.Count; i++)
             {
-                for (int j = 0; j < list.Count; j++)
+                for (int j = 0; j < iDynamiteIndexesSnapshot.Count; j++)
                 {
-                    if (this.iDynamiteIndexes[i] != list[j])
+                    if (this.iDynamiteIndexes[i] != iDynamiteIndexesSnapshot[j])
                     {
-                        int count = this.dynamiteSymbolTypes[list[j]].symbol_ContributingPositions.Count;
+                        int count = this.dynamiteSymbolTypes[iDynamiteIndexesSnapshot[j]].symbol_ContributingPositions.Count;
                         for (int k = 0; k < count; k++)
                         {
-                            SlotSymbolPosition item = this.dynamiteSymbolTypes[list[j]].symbol_ContributingPositions[k];
+                            SlotSymbolPosition item = this.dynamiteSymbolTypes[iDynamiteIndexesSnapshot[j]].symbol_ContributingPositions[k];
                             if (this.IsContaining(this.dynamiteSymbolTypes[this.iDynamiteIndexes[i]].symbol_ContributingPositions, item))
                             {
                                 this.bIsOverLappedCombinationExist = true;
                                 this.bBreakAfterOverLapped = true;
-                                // Removing an entry shifts the live list. This is why every loop
+                                // Removing an entry shifts the live iDynamiteIndexesSnapshot. This is why every loop
                                 // breaks out immediately and the scan restarts from the top.
-                                this.iDynamiteIndexes.Remove(list[j]);
-                                this.HandleOverlappingAnimations(list[j], this.dynamiteSymbolTypes[this.iDynamiteIndexes[i]]);
+                                this.iDynamiteIndexes.Remove(iDynamiteIndexesSnapshot[j]);
+                                this.HandleOverlappingAnimations(iDynamiteIndexesSnapshot[j], this.dynamiteSymbolTypes[this.iDynamiteIndexes[i]]);
                                 break;
                             }
                         }
@@ -485,50 +485,50 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
         /// </summary>
         private void HandleOverlappingAnimations(int patternIndex, LockItLinkEurekaReelBlastDynamiteSymbolType newPattern)
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             int reelsetIndexFromPatternIndex = this.GetReelsetIndexFromPatternIndex(patternIndex);
-            float num2 = this._sprites_Dynamite_NougatSymbol_Transition[0].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+            float fTransitionDuration = this._sprites_Dynamite_NougatSymbol_Transition[0].GetAEComp().GetAnimationDuration(-1, -1, -1f);
             // The single loops restart 500 ms before the big transition ends, so they overlap its
             // tail instead of leaving a gap.
-            num2 -= 500f;
+            fTransitionDuration -= 500f;
             for (int i = 0; i < newPattern.iContributingPosCount; i++)
             {
                 SlotSymbolPosition slotSymbolPosition = newPattern.symbol_ContributingPositions[i];
-                int num3 = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
-                this._sprites_Dynamite_Intro1x1[num3].ClearActionsQueue();
-                this._sprites_Dynamite_Loop1x1[num3].ClearActionsQueue();
-                this._sprites_Dynamite_Intro1x1[num3].StopAnimation();
-                this._sprites_Dynamite_Loop1x1[num3].StopAnimation();
-                this._sprites_Dynamite_Intro1x1[num3].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                this._sprites_Dynamite_Loop1x1[num3].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                int i1x1Index = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
+                this._sprites_Dynamite_Intro1x1[i1x1Index].ClearActionsQueue();
+                this._sprites_Dynamite_Loop1x1[i1x1Index].ClearActionsQueue();
+                this._sprites_Dynamite_Intro1x1[i1x1Index].StopAnimation();
+                this._sprites_Dynamite_Loop1x1[i1x1Index].StopAnimation();
+                this._sprites_Dynamite_Intro1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                this._sprites_Dynamite_Loop1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
                 // Cells shared with the old pattern already showed a transition when that pattern
                 // formed, so only new cells play it again.
                 if (!this.IsContaining(this.dynamiteSymbolTypes[patternIndex].symbol_ContributingPositions, slotSymbolPosition))
                 {
-                    this._sprites_Dynamite_Transition1x1[num3].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
-                    this._sprites_Dynamite_Transition1x1[num3].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT1);
-                    this._sprites_Dynamite_Transition1x1[num3].StartAnimation();
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT1);
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].StartAnimation();
                 }
             }
             this._assetMap_LLERB.sample_Dynamite_Transform.Play();
             for (int i = 0; i < this.dynamiteSymbolTypes[patternIndex].iContributingPosCount; i++)
             {
                 SlotSymbolPosition slotSymbolPosition = this.dynamiteSymbolTypes[patternIndex].symbol_ContributingPositions[i];
-                int num3 = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
+                int i1x1Index = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
                 // Cells of the old pattern outside the new one fall back to single charges and get
                 // their loop back.
                 if (!this.IsContaining(newPattern.symbol_ContributingPositions, slotSymbolPosition))
                 {
-                    this._sprites_Dynamite_Loop1x1[num3].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
-                    this._sprites_Dynamite_Loop1x1[num3].QueueFade(num + num2, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                    this._sprites_Dynamite_Loop1x1[num3].QueueStartAnimation(num + num2);
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].QueueFade(fTime + fTransitionDuration, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].QueueStartAnimation(fTime + fTransitionDuration);
                 }
             }
             this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
             this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
             this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].SetMidPosition(this.dynamiteSymbolTypes[patternIndex].point_DynamitePosition);
-            this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].QueueFade(num, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-            this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].QueueStartAnimation(num);
+            this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].QueueFade(fTime, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+            this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].QueueStartAnimation(fTime);
         }
         /// <summary>
         /// Plays the big-charge intro for a newly formed pattern. It starts 200 ms before the
@@ -538,9 +538,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
         private void RenderDynamiteIntroAndLoop(int patternIndex)
         {
             int reelsetIndexFromPatternIndex = this.GetReelsetIndexFromPatternIndex(patternIndex);
-            float num = PhantomUtil.PhantomGetTimeMS();
-            float num2 = this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
-            float num3 = this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+            float fTime = PhantomUtil.PhantomGetTimeMS();
+            float fTransitionDuration = this._sprites_Dynamite_NougatSymbol_Transition[reelsetIndexFromPatternIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+            float fBigIntroDuration = this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
             // When an overlap merge already ran the per-cell transitions and the transform sound,
             // both are skipped here to avoid playing them twice.
             if (!this.bIsOverLappedCombinationExist)
@@ -548,31 +548,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkEurekaReelBlast
                 for (int i = 0; i < this.dynamiteSymbolTypes[patternIndex].iContributingPosCount; i++)
                 {
                     SlotSymbolPosition slotSymbolPosition = this.dynamiteSymbolTypes[patternIndex].symbol_ContributingPositions[i];
-                    int num4 = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
-                    this._sprites_Dynamite_Intro1x1[num4].ClearActionsQueue();
-                    this._sprites_Dynamite_Loop1x1[num4].ClearActionsQueue();
-                    this._sprites_Dynamite_Intro1x1[num4].StopAnimation();
-                    this._sprites_Dynamite_Loop1x1[num4].StopAnimation();
-                    this._sprites_Dynamite_Intro1x1[num4].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                    this._sprites_Dynamite_Loop1x1[num4].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-                    this._sprites_Dynamite_Transition1x1[num4].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
-                    this._sprites_Dynamite_Transition1x1[num4].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT1);
-                    this._sprites_Dynamite_Transition1x1[num4].StartAnimation();
+                    int i1x1Index = this.Get1x1Index(slotSymbolPosition.reel, slotSymbolPosition.row);
+                    this._sprites_Dynamite_Intro1x1[i1x1Index].ClearActionsQueue();
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].ClearActionsQueue();
+                    this._sprites_Dynamite_Intro1x1[i1x1Index].StopAnimation();
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].StopAnimation();
+                    this._sprites_Dynamite_Intro1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                    this._sprites_Dynamite_Loop1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].SetMidPosition(this.Get1x1MidPos(slotSymbolPosition.reel, slotSymbolPosition.row));
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].SetFadeLevel(LockItLinkEurekaReelBlastSlotEnums.FLOAT1);
+                    this._sprites_Dynamite_Transition1x1[i1x1Index].StartAnimation();
                 }
                 this._assetMap_LLERB.sample_Dynamite_Transform.Play();
             }
             // The intro start overlaps the last 200 ms of the transition. For example, a 1200 ms
             // transition starts the intro at now+1000.
-            num += num2 - 200f;
+            fTime += fTransitionDuration - 200f;
             this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].SetMidPosition(this.dynamiteSymbolTypes[patternIndex].point_DynamitePosition);
-            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueFade(num, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueStartAnimation(num);
-            num += num3;
-            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueFade(num, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueStopAnimation(num);
+            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueFade(fTime, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueStartAnimation(fTime);
+            fTime += fBigIntroDuration;
+            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueFade(fTime, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+            this._sprites_Dynamite_NougatSym_Intro[reelsetIndexFromPatternIndex].QueueStopAnimation(fTime);
             this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].SetMidPosition(this.dynamiteSymbolTypes[patternIndex].point_DynamitePosition);
-            this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].QueueFade(num, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
-            this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].QueueStartAnimation(num);
+            this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].QueueFade(fTime, LockItLinkEurekaReelBlastSlotEnums.FLOAT1, LockItLinkEurekaReelBlastSlotEnums.FLOAT0);
+            this._sprites_Dynamite_NougatSymbol_Loop[reelsetIndexFromPatternIndex].QueueStartAnimation(fTime);
         }
         /// <summary>
         /// The single charges are landed cells not covered by any surviving formed pattern. The
