@@ -198,26 +198,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// </summary>
         private PhantomPoint GetGamesRemainingButtonMidpoint(int index)
         {
-            int num = 0;
+            int iCoordID = 0;
             switch (index)
             {
                 case 0:
-                    num = 12;
+                    iCoordID = 12;
                     break;
                 case 1:
-                    num = 11;
+                    iCoordID = 11;
                     break;
                 case 2:
-                    num = 10;
+                    iCoordID = 10;
                     break;
                 case 3:
-                    num = 9;
+                    iCoordID = 9;
                     break;
                 case 4:
-                    num = 8;
+                    iCoordID = 8;
                     break;
             }
-            return coordLoader_LILNightLife.GetMidPoint(num);
+            return coordLoader_LILNightLife.GetMidPoint(iCoordID);
         }
 
         protected override void InitSymbolLists()
@@ -374,33 +374,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             // Only the base reel set (0) starts active and visible.
             bool active = iSetID == 0;
             HydraReelSet hydraReelSet;
-            int num;
+            int iReelID;
             if (iSetID == 3)
             {
                 // Each of the 5 lock-it reels holds 3 independent one-row sub-reels, so single
                 // cells can lock.
                 hydraReelSet = new HydraStackedReelsReelSet(true);
-                int num2 = 0;
+                int iSubReelID = 0;
                 hydraReelSet.SetNumberOfReels(5);
-                for (num = 0; num < 5; num++)
+                for (iReelID = 0; iReelID < 5; iReelID++)
                 {
-                    HydraStackedSlotReel hydraStackedSlotReel = new HydraStackedSlotReel(num, symbols, reelProbs[num], 3, GetRectForStackedReel(num));
+                    HydraStackedSlotReel hydraStackedSlotReel = new HydraStackedSlotReel(iReelID, symbols, reelProbs[iReelID], 3, GetRectForStackedReel(iReelID));
                     hydraStackedSlotReel.SetNumberOfStackedReels(3);
-                    num2 = 0;
-                    while (num2 < 3)
+                    iSubReelID = 0;
+                    while (iSubReelID < 3)
                     {
-                        HydraSlotReel hydraSlotReel = new HydraSlotReel(num2, symbols, reelProbs[GetSubReelIDFromPosition(num, num2)], 1, GetRectForStackedSubReel(num, num2), true);
+                        HydraSlotReel hydraSlotReel = new HydraSlotReel(iSubReelID, symbols, reelProbs[GetSubReelIDFromPosition(iReelID, iSubReelID)], 1, GetRectForStackedSubReel(iReelID, iSubReelID), true);
                         // Each sub-reel reports its landing through its column's handler, which
                         // passes the sub-reel index.
-                        hydraSlotReel.AttachHandleReelLandedEventDelegate(GetHandlerFunctionForStackedReel(num));
+                        hydraSlotReel.AttachHandleReelLandedEventDelegate(GetHandlerFunctionForStackedReel(iReelID));
                         hydraSlotReel.bBounceDisabled = true;
                         hydraSlotReel.SetDoesReelWindUpBeforeSpinning(false);
-                        hydraStackedSlotReel.AttachSlotReel(num2, hydraSlotReel);
-                        num2++;
+                        hydraStackedSlotReel.AttachSlotReel(iSubReelID, hydraSlotReel);
+                        iSubReelID++;
                     }
                     hydraStackedSlotReel.SetMappingForAttachedReels();
                     hydraReelSet.Add(hydraStackedSlotReel);
-                    (hydraReelSet as HydraStackedReelsReelSet).SetReelIsStacked(num);
+                    (hydraReelSet as HydraStackedReelsReelSet).SetReelIsStacked(iReelID);
                 }
                 (hydraReelSet as HydraStackedReelsReelSet).SetDelayBetweenStackedReels(FLOAT_ZERO);
                 hydraReelSet.m_bInstaSpinsEnabled = bInstaSpinsEnabled;
@@ -408,22 +408,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             else
             {
                 hydraReelSet = new HydraReelSet(true);
-                for (num = 0; num < 5; num++)
+                for (iReelID = 0; iReelID < 5; iReelID++)
                 {
                     HydraSlotReel hydraSlotReel2;
                     if (iSetID == 1)
                     {
-                        hydraSlotReel2 = new HydraSlotReel(num, symbols, reelProbs[num], 3, GetReelRect(num), true);
+                        hydraSlotReel2 = new HydraSlotReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), true);
                     }
                     else
                     {
                         // Base and guarantee reels use LockItLinkReel with symbol 11 values from
                         // the math model.
-                        hydraSlotReel2 = new LockItLinkReel(num, symbols, reelProbs[num], 3, GetReelRect(num), 11, GetValueForNormalLockItSymbol, true, 2);
+                        hydraSlotReel2 = new LockItLinkReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), 11, GetValueForNormalLockItSymbol, true, 2);
                     }
                     // The secondary clip spans the full width from x 0 to 1 at the reel's height.
                     // This lets symbols overdraw sideways without crossing the reel top or bottom.
-                    hydraSlotReel2.SetSecondaryClipRect(new PhantomRect(FLOAT_ZERO, GetReelRect(num).y, 1f, GetReelRect(num).h));
+                    hydraSlotReel2.SetSecondaryClipRect(new PhantomRect(FLOAT_ZERO, GetReelRect(iReelID).y, 1f, GetReelRect(iReelID).h));
                     hydraReelSet.Add(hydraSlotReel2);
                 }
                 // The guarantee reels (set 2) get no payline renderer.
@@ -484,26 +484,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// </summary>
         private PhantomRect GetRectForStackedSubReel(int iReelID, int iSubReelID)
         {
-            int num = -1;
+            int iCoordID = -1;
             switch (iSubReelID)
             {
                 case 0:
                     switch (iReelID)
                     {
                         case 0:
-                            num = 32;
+                            iCoordID = 32;
                             break;
                         case 1:
-                            num = 35;
+                            iCoordID = 35;
                             break;
                         case 2:
-                            num = 38;
+                            iCoordID = 38;
                             break;
                         case 3:
-                            num = 41;
+                            iCoordID = 41;
                             break;
                         case 4:
-                            num = 44;
+                            iCoordID = 44;
                             break;
                     }
                     break;
@@ -511,19 +511,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     switch (iReelID)
                     {
                         case 0:
-                            num = 33;
+                            iCoordID = 33;
                             break;
                         case 1:
-                            num = 36;
+                            iCoordID = 36;
                             break;
                         case 2:
-                            num = 39;
+                            iCoordID = 39;
                             break;
                         case 3:
-                            num = 42;
+                            iCoordID = 42;
                             break;
                         case 4:
-                            num = 45;
+                            iCoordID = 45;
                             break;
                     }
                     break;
@@ -531,24 +531,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     switch (iReelID)
                     {
                         case 0:
-                            num = 34;
+                            iCoordID = 34;
                             break;
                         case 1:
-                            num = 37;
+                            iCoordID = 37;
                             break;
                         case 2:
-                            num = 40;
+                            iCoordID = 40;
                             break;
                         case 3:
-                            num = 43;
+                            iCoordID = 43;
                             break;
                         case 4:
-                            num = 46;
+                            iCoordID = 46;
                             break;
                     }
                     break;
             }
-            return coordLoader_LILNightLife.GetRect(num);
+            return coordLoader_LILNightLife.GetRect(iCoordID);
         }
 
         private PhantomRect GetRectForStackedReel(int iReelID)
@@ -762,16 +762,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             bonusInformation.iUniqueID = 7;
             bonusInformation.fTimeToShowTriggered = FLOAT_ZERO;
             bonusInformation.fTimeToTransitionOutOf = FLOAT_ZERO;
-            PhantomRect[][] array = new PhantomRect[5][];
-            for (int j = 0; j < array.Length; j++)
+            PhantomRect[][] subReelRects = new PhantomRect[5][];
+            for (int j = 0; j < subReelRects.Length; j++)
             {
-                array[j] = new PhantomRect[3];
-                for (int k = 0; k < array[j].Length; k++)
+                subReelRects[j] = new PhantomRect[3];
+                for (int k = 0; k < subReelRects[j].Length; k++)
                 {
-                    array[j][k] = GetRectForStackedSubReel(j, k);
+                    subReelRects[j][k] = GetRectForStackedSubReel(j, k);
                 }
             }
-            ropeAnimHandler = new LockItLinkRopeAnimationHandler(assetmap_LILNightLife.pTexture_LockTopBot, assetmap_LILNightLife.pTexture_LockSides, assetmap_LILNightLife.pTexture_LockCorners, assetmap_LILNightLife.aeComp_RopeLock, 5, 3, array);
+            ropeAnimHandler = new LockItLinkRopeAnimationHandler(assetmap_LILNightLife.pTexture_LockTopBot, assetmap_LILNightLife.pTexture_LockSides, assetmap_LILNightLife.pTexture_LockCorners, assetmap_LILNightLife.aeComp_RopeLock, 5, 3, subReelRects);
             ropeAnimHandler.AttachRopeSampleDelegates(GetBorderSample, GetLockSample, GetLockAllSample);
             lockitBonusVisuals = new LockItLinkNightLifeFeatureVisuals(reelSet, lockitReelset, goldenReelset, assetmap_LILNightLife, pSprite_LockIt_BGTrans, pSprite_LongLockIt_BGTrans, assetmap_LILNightLife.GetTransitionIntoRespinAnimation(), ropeAnimHandler);
             lockitBonus = new AddToLockitBonus(reelsetLockItSource, grid, bonusInformation, this, lockitBonusVisuals, 3);
@@ -821,7 +821,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             if (GetCurrentBonusID() == 1)
             {
                 float fTime = PhantomUtil.PhantomGetTimeMS();
-                float num = 1000f;
+                float fFadeOutDuration = 1000f;
                 for (int k = 0; k < sprite_FSMultiplierIntro.Length; k++)
                 {
                     sprite_FSMultiplierIntro[k].ClearActionsQueue();
@@ -831,12 +831,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 for (int l = 0; l < sprite_FSMultiplierLoop.Length; l++)
                 {
                     sprite_FSMultiplierLoop[l].ClearActionsQueue();
-                    sprite_FSMultiplierLoop[l].QueueFadeFromCurrent(fTime, FLOAT_ZERO, num);
-                    sprite_FSMultiplierLoop[l].QueueStopAnimation(fTime + num);
+                    sprite_FSMultiplierLoop[l].QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeOutDuration);
+                    sprite_FSMultiplierLoop[l].QueueStopAnimation(fTime + fFadeOutDuration);
                 }
                 sprite_FSMultiplierParticle.ClearActionsQueue();
-                sprite_FSMultiplierParticle.QueueFadeFromCurrent(fTime, FLOAT_ZERO, num);
-                sprite_FSMultiplierParticle.QueueStopAnimation(fTime + num);
+                sprite_FSMultiplierParticle.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeOutDuration);
+                sprite_FSMultiplierParticle.QueueStopAnimation(fTime + fFadeOutDuration);
                 if (bPauseFSMusic)
                 {
                     pSprite_AudioDummy.QueueStopSound(fTime, (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCelebrationSampleAccessor());
@@ -870,18 +870,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             }
             SpinActiveReels();
             SetupPostSpinVariables();
-            for (int num = 0; num < pListReelSets.Size(); num++)
+            for (int iSetID = 0; iSetID < pListReelSets.Size(); iSetID++)
             {
-                if (pListReelSets[num].GetIsActive())
+                if (pListReelSets[iSetID].GetIsActive())
                 {
-                    for (int num2 = 0; num2 < pListReelSets[num].GetNumberOfReels(); num2++)
+                    for (int iReelID = 0; iReelID < pListReelSets[iSetID].GetNumberOfReels(); iReelID++)
                     {
-                        if (num == 0)
+                        if (iSetID == 0)
                         {
-                            pListReelSets[num].GetReel(num2).InstaSpinHandleReelLandedEvent(num2);
+                            pListReelSets[iSetID].GetReel(iReelID).InstaSpinHandleReelLandedEvent(iReelID);
                         }
-                        pListReelSets[num].HandleReelLandedEvent(num2);
-                        pListReelSets[num].OnBounceFinished(num2);
+                        pListReelSets[iSetID].HandleReelLandedEvent(iReelID);
+                        pListReelSets[iSetID].OnBounceFinished(iReelID);
                     }
                 }
             }
@@ -895,12 +895,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void ChangeGamesRemainButton(float fTime)
         {
-            float num = 100f;
+            float fDelay = 100f;
             if (iPreviousGamesRemainButtonIndex >= 0)
             {
                 DeactivateButton(iPreviousGamesRemainButtonIndex, fTime);
             }
-            fTime += num;
+            fTime += fDelay;
             if (m_iNumberOfFreeSpins > 0)
             {
                 ActivateButton(m_iNumberOfFreeSpins - 1, fTime + 200f);
@@ -974,21 +974,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         private void CheckToStopNextReel()
         {
             HydraReelSet appropriateReelSet = GetAppropriateReelSet();
-            bool flag = true;
+            bool bCanStopNextReel = true;
             for (int i = 0; i < appropriateReelSet.GetNumberOfReels(); i++)
             {
                 if (appropriateReelSet.IsReelDoneSpinning(i) || appropriateReelSet.GetReel(i).GetIsReelLocked())
                 {
                     // A locked reel may only trigger its neighbour once the reel before it has
-                    // finished. Once flag turns false it stays false for the rest of the scan, so
+                    // finished. Once bCanStopNextReel turns false it stays false for the rest of the scan, so
                     // no later reel starts the next one this frame.
                     if (i > 0 && appropriateReelSet.GetReel(i).GetIsReelLocked() && !appropriateReelSet.IsReelDoneSpinning(i - 1))
                     {
-                        flag = false;
+                        bCanStopNextReel = false;
                     }
                     // Each reel triggers the stop of the next reel at most once per spin.
                     // ResetReelCheckArray clears these flags at spin start in the lock-it bonus.
-                    if (!bReelCheckedAfterStopping[i] && flag)
+                    if (!bReelCheckedAfterStopping[i] && bCanStopNextReel)
                     {
                         bReelCheckedAfterStopping[i] = true;
                         if (i < appropriateReelSet.GetNumberOfReels() - 1)
@@ -1091,7 +1091,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             base.HandleReelLandedEvent(reelSetID, reelID);
             HydraReelSet hydraReelSet = pListReelSets.At(reelSetID);
             HydraSlotReel reel = hydraReelSet.GetReel(reelID);
-            bool flag = reelID == 4;
+            bool bIsLastReel = reelID == 4;
             if (!IsDoingLockItFeature && (reelSetID == 0 || reelSetID == 1))
             {
                 for (int i = 1; i <= 3; i++)
@@ -1120,8 +1120,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             }
             if (ShouldPlayHeartHitAnimation(reelSetID, reelID))
             {
-                float num = 250f;
-                float fTime = PhantomUtil.PhantomGetTimeMS() + num;
+                float fHeartHitDelay = 250f;
+                float fTime = PhantomUtil.PhantomGetTimeMS() + fHeartHitDelay;
                 int heartSymbolRowOnReel = GetHeartSymbolRowOnReel(reelSetID, reelID);
                 // ShouldPlayHeartHitAnimation has already added this reel to the row's list, so a
                 // size of 2 means this reel holds the second heart in that row. The first heart's
@@ -1180,7 +1180,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             // The base reels stop in a chain: each landing reel schedules the next, and reel 4,
             // the last, schedules none. The delay grows by 1000 ms while any row already holds two
             // or more hearts, and skill stops skip that extra delay.
-            if (!flag)
+            if (!bIsLastReel)
             {
                 float fStartDelay = 150f;
                 if (!m_bDoingSkillStop)
@@ -1244,25 +1244,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 int heartSymbolRowOnReel = GetHeartSymbolRowOnReel(iReelSet, iReel);
                 if (heartSymbolRowOnReel > -1)
                 {
-                    int num = pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Size();
-                    // iReel + 1 is the number of reels stopped so far, and num is the hearts in
+                    int iHeartsInRow = pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Size();
+                    // iReel + 1 is the number of reels stopped so far, and iHeartsInRow is the hearts in
                     // this row. The heart sound only plays while that gap is below 3. For example,
                     // reel 2 with one heart in the row gives 3 - 1 = 2, so it plays; reel 4 with
                     // one heart gives 4, so it stays silent.
-                    if (num > 0 && iReel + 1 - num < 3)
+                    if (iHeartsInRow > 0 && iReel + 1 - iHeartsInRow < 3)
                     {
-                        int num2 = 0;
+                        int iHeartReelCount = 0;
                         for (int i = 0; i <= iReel; i++)
                         {
                             if (GetHeartSymbolRowOnReel(iReelSet, i) != -1)
                             {
-                                num2++;
+                                iHeartReelCount++;
                             }
                         }
-                        // num2 counts the reels up to and including this one that show a heart in
+                        // iHeartReelCount counts the reels up to and including this one that show a heart in
                         // any row, so it is at least 1 here. It picks the escalating trigger
                         // sound: the second heart-bearing reel plays entry 1.
-                        assetmap_LILNightLife.samples_BonusHeartTriggers[num2 - 1].Play();
+                        assetmap_LILNightLife.samples_BonusHeartTriggers[iHeartReelCount - 1].Play();
                         return true;
                     }
                 }
@@ -1276,15 +1276,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             if (iReelSet == 0 && iReel < 5)
             {
                 int heartSymbolRowOnReel = GetHeartSymbolRowOnReel(iReelSet, iReel);
-                bool flag = heartSymbolRowOnReel != -1;
-                if (flag)
+                bool bHasHeart = heartSymbolRowOnReel != -1;
+                if (bHasHeart)
                 {
                     // Rows are 1-based here, while the per-row lists are 0-based, hence the -1.
                     pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Add(iReel);
-                    int num = pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Size();
+                    int iHeartsInRow = pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Size();
                     // The hit animation plays from the second heart in a row onward, but never for
                     // the last reel.
-                    result = (num >= 2 && iReel != 4);
+                    result = (iHeartsInRow >= 2 && iReel != 4);
                 }
             }
             return result;
@@ -1319,30 +1319,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         public void HandleStartPayoutsEvent(SlotEvent se)
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (GetCurrentBonusID() == 1)
             {
                 int multiplierForPayout = GetMultiplierForPayout();
                 // The multiplier sprites are indexed from multiplier 3, so the six slots cover
                 // multipliers 3 to 8. GetFSMultiplier must stay in that range whenever the
                 // free-spin bonus is active, or this index falls outside the arrays.
-                int num2 = multiplierForPayout - 3;
+                int iMultiplierIndex = multiplierForPayout - 3;
                 if (!bPauseFSMusic)
                 {
                     // This marks free-spin music for stopping at the next spin start or when
                     // normal spins resume.
                     bPauseFSMusic = true;
                 }
-                sprite_FSMultiplierIntro[num2].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                sprite_FSMultiplierIntro[num2].QueueStartAnimation(num);
+                sprite_FSMultiplierIntro[iMultiplierIndex].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                sprite_FSMultiplierIntro[iMultiplierIndex].QueueStartAnimation(fTime);
                 assetmap_LILNightLife.samples_multiplier.Play();
                 // The loop and particle begin as the intro animation ends.
-                num += (float)sprite_FSMultiplierIntro[num2].GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                sprite_FSMultiplierIntro[num2].QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
-                sprite_FSMultiplierLoop[num2].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                sprite_FSMultiplierLoop[num2].QueueStartAnimation(num);
-                sprite_FSMultiplierParticle.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                sprite_FSMultiplierParticle.QueueStartAnimation(num);
+                fTime += (float)sprite_FSMultiplierIntro[iMultiplierIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                sprite_FSMultiplierIntro[iMultiplierIndex].QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
+                sprite_FSMultiplierLoop[iMultiplierIndex].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                sprite_FSMultiplierLoop[iMultiplierIndex].QueueStartAnimation(fTime);
+                sprite_FSMultiplierParticle.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                sprite_FSMultiplierParticle.QueueStartAnimation(fTime);
             }
         }
 
@@ -1491,17 +1491,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             {
                 for (int j = 1; j <= 3; j++)
                 {
-                    int num = 0;
+                    int iHeartCount = 0;
                     for (int i = 0; i < 5; i++)
                     {
                         if (IsHeartBonusSymbol(GetAppropriateReelSet().GetSymbolImageIndex(i, j)))
                         {
-                            num++;
+                            iHeartCount++;
                         }
                     }
                     // A lock-it trigger needs at least three hearts of any type in one row. It
                     // never triggers during free spins.
-                    if (num >= 3)
+                    if (iHeartCount >= 3)
                     {
                         return true;
                     }
@@ -1822,8 +1822,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void InitLinkingBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
-            RespinFeatureMusicStart(num);
+            float fTime = PhantomUtil.PhantomGetTimeMS();
+            RespinFeatureMusicStart(fTime);
             IsDoingLockItFeature = true;
             (lockitBonusVisuals as LockItLinkNightLifeFeatureVisuals).ComingFromSelection = bComingFromSelection;
             bDoingInitialClumping = false;
@@ -1832,39 +1832,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 bDoingInitialClumping = true;
                 SetupMathForLockit(grid.MainClump.Cells);
                 CreateHeartSpritesInTheInitialClump(grid.InitialClumpReport);
-                float num2 = 900f;
+                float fFadeDelay = 900f;
                 if (!bComingFromSelection)
                 {
-                    pSprite_LockItTransin_IntroParticle.QueueStartAnimation(num);
-                    num += 500f;
-                    pSprite_LockItReelPlate.QueueFadeFromCurrent(num + num2, FLOAT_ONE, FLOAT_ZERO);
-                    pSprite_LockItReelFrame.QueueFadeFromCurrent(num + num2, FLOAT_ONE, FLOAT_ZERO);
-                    pSprite_LockItReelSymBG.QueueFadeFromCurrent(num + num2, FLOAT_ONE, FLOAT_ZERO);
-                    pSprite_LockIt_BGTrans.QueuePlaySound(num, assetmap_LILNightLife.sample_LILFeatureIntro);
-                    num += (float)pSprite_LockIt_BGTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                    pSprite_LockItTransin_IntroParticle.QueueStartAnimation(fTime);
+                    fTime += 500f;
+                    pSprite_LockItReelPlate.QueueFadeFromCurrent(fTime + fFadeDelay, FLOAT_ONE, FLOAT_ZERO);
+                    pSprite_LockItReelFrame.QueueFadeFromCurrent(fTime + fFadeDelay, FLOAT_ONE, FLOAT_ZERO);
+                    pSprite_LockItReelSymBG.QueueFadeFromCurrent(fTime + fFadeDelay, FLOAT_ONE, FLOAT_ZERO);
+                    pSprite_LockIt_BGTrans.QueuePlaySound(fTime, assetmap_LILNightLife.sample_LILFeatureIntro);
+                    fTime += (float)pSprite_LockIt_BGTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                 }
                 (assetmap_LILNightLife as LockItLinkNightLifeAssetMap).ModifyGamesRemainMeter(sprite_LockItLinkMeterIntro, iNumInitialLockitSpin);
-                sprite_LockItLinkMeterIntro.QueueStartAnimation(num);
-                sprite_LockItStaticMeter.QueueFade(num, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
-                num += num2;
-                sprite_LockItLinkMeterIntro.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
+                sprite_LockItLinkMeterIntro.QueueStartAnimation(fTime);
+                sprite_LockItStaticMeter.QueueFade(fTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
+                fTime += fFadeDelay;
+                sprite_LockItLinkMeterIntro.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                 // The meter shows the initial respin count. Buttons below the active one are
                 // hidden, and only the top button animates.
                 iPreviousGamesRemainButtonIndex = INumInitialLockitSpin - 1;
                 for (int i = 0; i < iPreviousGamesRemainButtonIndex; i++)
                 {
-                    pSprite_GamesRemain_Buttons[i].QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
+                    pSprite_GamesRemain_Buttons[i].QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
                 }
-                ActivateButton(iPreviousGamesRemainButtonIndex, num);
-                pSprite_GamesRemain_Buttons[iPreviousGamesRemainButtonIndex].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                pSprite_GamesRemain_Buttons[iPreviousGamesRemainButtonIndex].QueueStartAnimation(num);
+                ActivateButton(iPreviousGamesRemainButtonIndex, fTime);
+                pSprite_GamesRemain_Buttons[iPreviousGamesRemainButtonIndex].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                pSprite_GamesRemain_Buttons[iPreviousGamesRemainButtonIndex].QueueStartAnimation(fTime);
                 (lockitBonusVisuals as LockItLinkNightLifeFeatureVisuals).ReelsetMain = pListReelSets.At(bComingFromSelection ? 2 : 0);
                 (lockitBonusVisuals as LockItLinkNightLifeFeatureVisuals).ReelsetLockItLink = GetReelSet(3);
                 FadeTriggerHeartAnimations(800f, FLOAT_ZERO, FLOAT_ZERO);
                 lockitBonus.InitAddToLockitBonus();
                 // The timer ends 2000 ms before the meter sequence finishes, so substate 5
                 // switches to the lock-it reels while the meter is still animating.
-                sprite_Timer.QueueDummyAction(num - 2000f, FLOAT_ZERO);
+                sprite_Timer.QueueDummyAction(fTime - 2000f, FLOAT_ZERO);
                 iBonusSubstate = 5;
                 return;
             }
@@ -1939,12 +1939,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             }
             if (iMusicLayerState == 1)
             {
-                int num = 0;
+                int iClumpedCellCount = 0;
                 foreach (CellContainer cellContainer in allCellContainers)
                 {
                     if (cellContainer.CellCount >= 3)
                     {
-                        num += cellContainer.CellCount;
+                        iClumpedCellCount += cellContainer.CellCount;
                     }
                 }
             }
@@ -2053,9 +2053,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void InitLockItUpdateCreditBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             HydraReelSet hydraReelSet = pListReelSets.At(3);
-            bool flag = false;
+            bool bJoinedLargeClump = false;
             if (bDoingInitialClumping)
             {
                 sprites_HeartFlashAnims.Clear();
@@ -2068,28 +2068,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                         {
                             if (pSprites_GoldHeartBannerInitial[0] != null)
                             {
-                                pSprites_GoldHeartBannerInitial[cell.XIndex].QueueStartAnimation(num);
+                                pSprites_GoldHeartBannerInitial[cell.XIndex].QueueStartAnimation(fTime);
                             }
-                            pSprite_AudioDummy.QueuePlaySound(num, assetmap_LILNightLife.samples_gold_heart_appear, false);
-                            pSprite_AudioDummy.QueuePlaySound(num, assetmap_LILNightLife.samples_TallyWhoosh[global::UnityEngine.Random.Range(0, 4)]);
-                            pSprite_AudioDummy.QueuePlaySound(num + 400f, assetmap_LILNightLife.samples_gold_heart_remove, false);
+                            pSprite_AudioDummy.QueuePlaySound(fTime, assetmap_LILNightLife.samples_gold_heart_appear, false);
+                            pSprite_AudioDummy.QueuePlaySound(fTime, assetmap_LILNightLife.samples_TallyWhoosh[global::UnityEngine.Random.Range(0, 4)]);
+                            pSprite_AudioDummy.QueuePlaySound(fTime + 400f, assetmap_LILNightLife.samples_gold_heart_remove, false);
                             SetHeartFlyColor(lockItLinkDecoratedSymbol.GetIndex());
                             // The timeline advances by the outline's flight time, so each gold
                             // heart is handled one after another.
-                            num += MoveHeartOutlineToSmallTally(num, lockItLinkDecoratedSymbol.GetMidPosition(), coordLoader_LILNightLife.GetMidPoint(53));
+                            fTime += MoveHeartOutlineToSmallTally(fTime, lockItLinkDecoratedSymbol.GetMidPosition(), coordLoader_LILNightLife.GetMidPoint(53));
                             // A jackpot heart in the initial clump shows one total bet as its
                             // credit value. Its jackpot amount is paid from
                             // accumulatedJackpotTypes at the tally.
                             lockItLinkDecoratedSymbol.BaseCreditValue = 1L;
                             PhantomSprite heartFlashForLockItFeature = assetmap_LILNightLife.GetHeartFlashForLockItFeature(12);
                             heartFlashForLockItFeature.SetMidPosition(GetRectForStackedSubReel(cell.XIndex, cell.YIndex - 1).Center());
-                            heartFlashForLockItFeature.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                            heartFlashForLockItFeature.QueueStartAnimation(num);
+                            heartFlashForLockItFeature.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                            heartFlashForLockItFeature.QueueStartAnimation(fTime);
                             sprites_HeartFlashAnims.Add(heartFlashForLockItFeature);
-                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueScale(num, FLOAT_ZERO, FLOAT_ONE, 100f);
-                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueChangeText(num, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
-                            num += 500f;
+                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueScale(fTime, FLOAT_ZERO, FLOAT_ONE, 100f);
+                            heartCreditSprites[cell.XIndex][cell.YIndex - 1].QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                            fTime += 500f;
                         }
                     }
                 }
@@ -2102,30 +2102,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     {
                         if (cellContainer2.CellCount >= 3)
                         {
-                            foreach (Cell obj in cellContainer.Cells)
+                            foreach (Cell cell in cellContainer.Cells)
                             {
-                                if (cellContainer2.ContainsCell(obj))
+                                if (cellContainer2.ContainsCell(cell))
                                 {
-                                    flag = true;
+                                    bJoinedLargeClump = true;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (bJoinedLargeClump)
                         {
                             break;
                         }
                     }
-                    if (flag)
+                    if (bJoinedLargeClump)
                     {
                         break;
                     }
                 }
-                if (flag)
+                if (bJoinedLargeClump)
                 {
                     if (bAllReelsLocked)
                     {
-                        FadeOutGamesRemainButton(num, FLOAT_ZERO);
+                        FadeOutGamesRemainButton(fTime, FLOAT_ZERO);
                     }
                     sprites_HeartFlashAnims.Clear();
                     for (int i = 1; i <= 3; i++)
@@ -2143,23 +2143,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                                     {
                                         PhantomSprite heartFlashForLockItFeature2 = assetmap_LILNightLife.GetHeartFlashForLockItFeature(lockItLinkDecoratedSymbol2.GetIndex());
                                         heartFlashForLockItFeature2.SetMidPosition(GetRectForStackedSubReel(j, i - 1).Center());
-                                        heartFlashForLockItFeature2.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                                        heartFlashForLockItFeature2.QueueStartAnimation(num);
+                                        heartFlashForLockItFeature2.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                                        heartFlashForLockItFeature2.QueueStartAnimation(fTime);
                                         sprites_HeartFlashAnims.Add(heartFlashForLockItFeature2);
                                         // Each heart in the main clump gains one bet unit of
                                         // credit whenever a new cell joins. This step is skipped
                                         // when the grid is all hearts, because the tally adds
                                         // those increments instead.
                                         lockItLinkDecoratedSymbol2.BaseCreditValue += 1L;
-                                        heartCreditSprites[j][i - 1].QueueScale(num, FLOAT_ONE, FLOAT_ZERO, 100f);
-                                        heartCreditSprites[j][i - 1].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
+                                        heartCreditSprites[j][i - 1].QueueScale(fTime, FLOAT_ONE, FLOAT_ZERO, 100f);
+                                        heartCreditSprites[j][i - 1].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                                         // The text swaps 100 ms after the 100 ms shrink starts,
                                         // while the sprite is at zero scale, then grows back, so
                                         // the change is not visible mid-size.
-                                        heartCreditSprites[j][i - 1].QueueChangeText(num + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol2.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
-                                        heartCreditSprites[j][i - 1].QueueScale(num + 100f, FLOAT_ZERO, FLOAT_ONE, 100f);
-                                        heartCreditSprites[j][i - 1].QueuePlaySound(num + 100f, assetmap_LILNightLife.sample_FXCount);
-                                        num += 350f;
+                                        heartCreditSprites[j][i - 1].QueueChangeText(fTime + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol2.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                                        heartCreditSprites[j][i - 1].QueueScale(fTime + 100f, FLOAT_ZERO, FLOAT_ONE, 100f);
+                                        heartCreditSprites[j][i - 1].QueuePlaySound(fTime + 100f, assetmap_LILNightLife.sample_FXCount);
+                                        fTime += 350f;
                                     }
                                 }
                             }
@@ -2168,17 +2168,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 }
             }
             // The update substate waits until every scheduled credit animation has finished.
-            sprite_Timer.QueueDummyAction(num, FLOAT_ZERO);
+            sprite_Timer.QueueDummyAction(fTime, FLOAT_ZERO);
             iBonusSubstate = 14;
         }
 
         private void UpdateLockItUpdateCreditBonus()
         {
-            bool flag = PhantomUtil.IsMouseButtonUp();
+            bool bClicked = PhantomUtil.IsMouseButtonUp();
             // A click skips the running credit animations and jumps to the final values.
-            if (iBonusSubstate == 14 && (sprite_Timer.ActionsComplete() || flag))
+            if (iBonusSubstate == 14 && (sprite_Timer.ActionsComplete() || bClicked))
             {
-                if (flag)
+                if (bClicked)
                 {
                     sprite_Timer.ClearActionsQueue();
                     foreach (PhantomSprite phantomSprite in sprites_HeartFlashAnims)
@@ -2209,7 +2209,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 // down from the current count.
                 if (!bAllReelsLocked && !bDoingInitialClumping)
                 {
-                    if (flag)
+                    if (bClicked)
                     {
                         ResetGamesRemainingToMax();
                     }
@@ -2239,12 +2239,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void StepDownRespinMeterOnce(float fTime)
         {
-            float num = 100f;
+            float fDelay = 100f;
             if (iPreviousGamesRemainButtonIndex >= 0)
             {
                 DeactivateButton(iPreviousGamesRemainButtonIndex, fTime);
             }
-            fTime += num;
+            fTime += fDelay;
             if (iCurrentNumOfLockItLinkRespins > 0)
             {
                 ActivateButton(iCurrentNumOfLockItLinkRespins - 1, fTime + 200f);
@@ -2322,12 +2322,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void SetupMathForLockit(List<Cell> initialClump)
         {
-            List<SlotSymbolPosition> list = new List<SlotSymbolPosition>();
+            List<SlotSymbolPosition> clumpPositions = new List<SlotSymbolPosition>();
             foreach (Cell cell in initialClump)
             {
-                list.Add(new SlotSymbolPosition(cell.XIndex, cell.YIndex));
+                clumpPositions.Add(new SlotSymbolPosition(cell.XIndex, cell.YIndex));
             }
-            (mathModel as LockItLinkNightLifeMathModel).SetCurrentPatternIndex(list);
+            (mathModel as LockItLinkNightLifeMathModel).SetCurrentPatternIndex(clumpPositions);
             mathModel.ResetReelProbs(true);
         }
 
@@ -2351,23 +2351,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void InitLockItTallyBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             HydraReelSet hydraReelSet = pListReelSets.At(3);
-            RespinFeatureMusicStop(num);
+            RespinFeatureMusicStop(fTime);
             if (AllHearts())
             {
-                pSprite_WinAllChain.QueueFade(num, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
-                pSprite_WinAllChain.QueueStartAnimation(num);
-                num += 1000f;
-                pSprite_WinAllChain.QueueFade(num, FLOAT_ONE, FLOAT_ZERO, FLOAT_ZERO);
+                pSprite_WinAllChain.QueueFade(fTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
+                pSprite_WinAllChain.QueueStartAnimation(fTime);
+                fTime += 1000f;
+                pSprite_WinAllChain.QueueFade(fTime, FLOAT_ONE, FLOAT_ZERO, FLOAT_ZERO);
                 for (int i = 0; i < 5; i++)
                 {
                     for (int j = 0; j < 3; j++)
                     {
                         PhantomSprite winAllParticleSprite = assetmap_LILNightLife.GetWinAllParticleSprite();
                         winAllParticleSprite.SetMidPosition(GetRectForStackedSubReel(i, j).Center());
-                        winAllParticleSprite.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                        winAllParticleSprite.QueueStartAnimation(num);
+                        winAllParticleSprite.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                        winAllParticleSprite.QueueStartAnimation(fTime);
                         sprites_WinAllHearts.Add(winAllParticleSprite);
                     }
                 }
@@ -2379,40 +2379,40 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                         // A full grid gives each heart three extra bet units, each shown 1000 ms
                         // apart. For example, a base value of 2 ends at 5, shown as 5 × total bet.
                         lockItLinkDecoratedSymbol.BaseCreditValue += 1L;
-                        heartCreditSprites[k][l - 1].QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                        heartCreditSprites[k][l - 1].QueueScale(num, FLOAT_ONE, FLOAT_ZERO, 100f);
-                        heartCreditSprites[k][l - 1].QueueChangeText(num + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
-                        heartCreditSprites[k][l - 1].QueueScale(num + 100f, FLOAT_ZERO, FLOAT_ONE, 100f);
-                        pSprite_AudioDummy.QueuePlaySound(num + 100f, assetmap_LILNightLife.sample_FXCount15A);
+                        heartCreditSprites[k][l - 1].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                        heartCreditSprites[k][l - 1].QueueScale(fTime, FLOAT_ONE, FLOAT_ZERO, 100f);
+                        heartCreditSprites[k][l - 1].QueueChangeText(fTime + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                        heartCreditSprites[k][l - 1].QueueScale(fTime + 100f, FLOAT_ZERO, FLOAT_ONE, 100f);
+                        pSprite_AudioDummy.QueuePlaySound(fTime + 100f, assetmap_LILNightLife.sample_FXCount15A);
                         lockItLinkDecoratedSymbol.BaseCreditValue += 1L;
-                        heartCreditSprites[k][l - 1].QueueScale(num + 1000f, FLOAT_ONE, FLOAT_ZERO, 100f);
-                        heartCreditSprites[k][l - 1].QueueChangeText(num + 1100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
-                        heartCreditSprites[k][l - 1].QueueScale(num + 1100f, FLOAT_ZERO, FLOAT_ONE, 100f);
-                        pSprite_AudioDummy.QueuePlaySound(num + 1100f, assetmap_LILNightLife.sample_FXCount15B);
+                        heartCreditSprites[k][l - 1].QueueScale(fTime + 1000f, FLOAT_ONE, FLOAT_ZERO, 100f);
+                        heartCreditSprites[k][l - 1].QueueChangeText(fTime + 1100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                        heartCreditSprites[k][l - 1].QueueScale(fTime + 1100f, FLOAT_ZERO, FLOAT_ONE, 100f);
+                        pSprite_AudioDummy.QueuePlaySound(fTime + 1100f, assetmap_LILNightLife.sample_FXCount15B);
                         lockItLinkDecoratedSymbol.BaseCreditValue += 1L;
-                        heartCreditSprites[k][l - 1].QueueScale(num + 2000f, FLOAT_ONE, FLOAT_ZERO, 100f);
-                        heartCreditSprites[k][l - 1].QueueChangeText(num + 2100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
-                        heartCreditSprites[k][l - 1].QueueScale(num + 2100f, FLOAT_ZERO, FLOAT_ONE, 100f);
-                        pSprite_AudioDummy.QueuePlaySound(num + 2100f, assetmap_LILNightLife.sample_FXCount15C);
+                        heartCreditSprites[k][l - 1].QueueScale(fTime + 2000f, FLOAT_ONE, FLOAT_ZERO, 100f);
+                        heartCreditSprites[k][l - 1].QueueChangeText(fTime + 2100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                        heartCreditSprites[k][l - 1].QueueScale(fTime + 2100f, FLOAT_ZERO, FLOAT_ONE, 100f);
+                        pSprite_AudioDummy.QueuePlaySound(fTime + 2100f, assetmap_LILNightLife.sample_FXCount15C);
                     }
                 }
                 // This covers the three counting steps before the tally intro sound.
-                num += 2000f;
+                fTime += 2000f;
             }
-            pSprite_AudioDummy.QueuePlaySound(num, assetmap_LILNightLife.sample_TallyIntro);
-            num += 1500f;
-            sprite_Timer.QueueDummyAction(num, FLOAT_ONE);
+            pSprite_AudioDummy.QueuePlaySound(fTime, assetmap_LILNightLife.sample_TallyIntro);
+            fTime += 1500f;
+            sprite_Timer.QueueDummyAction(fTime, FLOAT_ONE);
             iBonusSubstate = 9;
         }
 
         private void UpdateLockItTallyBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (iBonusSubstate == 9 && sprite_Timer.ActionsComplete())
             {
                 HydraReelSet hydraReelSet = pListReelSets.At(3);
-                pSprite_SmallTallyFont.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                int num2 = 0;
+                pSprite_SmallTallyFont.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                int iIndex = 0;
                 for (int i = 1; i <= 3; i++)
                 {
                     for (int j = 0; j < hydraReelSet.GetNumberOfReels(); j++)
@@ -2427,17 +2427,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                                     // Hearts pay BaseCreditValue times the total bet. For example,
                                     // a value of 3 at a 50-penny bet adds 150 pennies.
                                     m_i64FreeSpinWinAmount += lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true);
-                                    // num2 advances once per counted heart, so samples_TallyCount
+                                    // iIndex advances once per counted heart, so samples_TallyCount
                                     // needs an entry for each of up to 15 hearts.
-                                    heartCreditSprites[j][i - 1].QueuePlaySound(num + 100f, assetmap_LILNightLife.samples_TallyCount[num2++]);
-                                    heartCreditSprites[j][i - 1].QueuePlaySound(num + 175f, assetmap_LILNightLife.samples_TallyWhoosh[global::UnityEngine.Random.Range(0, 4)]);
-                                    heartCreditSprites[j][i - 1].QueueScale(num + 100f, FLOAT_ONE, FLOAT_ZERO, 300f);
+                                    heartCreditSprites[j][i - 1].QueuePlaySound(fTime + 100f, assetmap_LILNightLife.samples_TallyCount[iIndex++]);
+                                    heartCreditSprites[j][i - 1].QueuePlaySound(fTime + 175f, assetmap_LILNightLife.samples_TallyWhoosh[global::UnityEngine.Random.Range(0, 4)]);
+                                    heartCreditSprites[j][i - 1].QueueScale(fTime + 100f, FLOAT_ONE, FLOAT_ZERO, 300f);
                                     SetHeartFlyColor(lockItLinkDecoratedSymbol.GetIndex());
-                                    num += MoveHeartOutlineToSmallTally(num, lockItLinkDecoratedSymbol.GetMidPosition(), coordLoader_LILNightLife.GetMidPoint(53));
-                                    pSprite_SmallTallyFont.QueueChangeText(num, HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
-                                    heartCreditSprites[j][i - 1].QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
-                                    heartCreditSprites[j][i - 1].QueueChangeText(num, string.Empty);
-                                    num += 500f;
+                                    fTime += MoveHeartOutlineToSmallTally(fTime, lockItLinkDecoratedSymbol.GetMidPosition(), coordLoader_LILNightLife.GetMidPoint(53));
+                                    pSprite_SmallTallyFont.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
+                                    heartCreditSprites[j][i - 1].QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
+                                    heartCreditSprites[j][i - 1].QueueChangeText(fTime, string.Empty);
+                                    fTime += 500f;
                                     // The break stops a heart from being counted twice when
                                     // several containers hold it.
                                     break;
@@ -2446,29 +2446,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                         }
                     }
                 }
-                num2 = 0;
-                while (num2 < accumulatedJackpotTypes.Length)
+                iIndex = 0;
+                while (iIndex < accumulatedJackpotTypes.Length)
                 {
-                    if (IsJackpotHeartSymbol(accumulatedJackpotTypes[num2]))
+                    if (IsJackpotHeartSymbol(accumulatedJackpotTypes[iIndex]))
                     {
                         // Jackpot amounts are added after the hearts, in column order, 500 ms
                         // apart.
-                        m_i64FreeSpinWinAmount += (mathModel as LockItLinkNightLifeMathModel).GetValueForGoldLockItSymbol(accumulatedJackpotTypes[num2]) * GetTotalBetAmount(true);
-                        pSprite_SmallTallyFont.QueueChangeText(num, HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
-                        num += 500f;
+                        m_i64FreeSpinWinAmount += (mathModel as LockItLinkNightLifeMathModel).GetValueForGoldLockItSymbol(accumulatedJackpotTypes[iIndex]) * GetTotalBetAmount(true);
+                        pSprite_SmallTallyFont.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
+                        fTime += 500f;
                     }
-                    num2++;
+                    iIndex++;
                 }
-                sprite_Timer.QueueDummyAction(num, FLOAT_ONE);
+                sprite_Timer.QueueDummyAction(fTime, FLOAT_ONE);
                 iBonusSubstate = 10;
                 return;
             }
             if (iBonusSubstate == 10)
             {
-                bool flag = PhantomUtil.IsMouseButtonUp();
-                if (sprite_Timer.ActionsComplete() || flag)
+                bool bClicked = PhantomUtil.IsMouseButtonUp();
+                if (sprite_Timer.ActionsComplete() || bClicked)
                 {
-                    if (flag)
+                    if (bClicked)
                     {
                         HydraReelSet hydraReelSet2 = pListReelSets.At(3);
                         pSprite_HeartOutlineFliesToMiniTally.ClearActionsQueue();
@@ -2496,25 +2496,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                         pSprite_SmallTallyFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies(m_i64FreeSpinWinAmount, true, m_iBetPerLine >= 100L, false, 1, true));
                         sprite_Timer.ClearActionsQueue();
                     }
-                    RespinFeatureMusicStop(num);
-                    pSprite_AudioDummy.QueuePlaySound(num, assetmap_LILNightLife.sample_TallyOutro);
-                    pSprite_AudioDummy.QueueStopSound(num, assetmap_LILNightLife.sample_TallyDrumLoop);
-                    num += 1500f;
-                    pSprite_SmallTallyFont.QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
-                    pSprite_SmallTallyFont.QueueChangeText(num, string.Empty);
-                    pSprite_SmallTally.QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
-                    pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                    pSprite_SmallToBigTallyTrans.QueueStartAnimation(num);
-                    num += (float)pSprite_SmallToBigTallyTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-                    pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(num, FLOAT_ZERO, FLOAT_ZERO);
-                    pSprite_BigTallyLoop.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                    pSprite_BigTallyLoop.QueueStartAnimation(num);
-                    pSprite_BigTallyFont.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                    tallyCountupStartTime = num;
+                    RespinFeatureMusicStop(fTime);
+                    pSprite_AudioDummy.QueuePlaySound(fTime, assetmap_LILNightLife.sample_TallyOutro);
+                    pSprite_AudioDummy.QueueStopSound(fTime, assetmap_LILNightLife.sample_TallyDrumLoop);
+                    fTime += 1500f;
+                    pSprite_SmallTallyFont.QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
+                    pSprite_SmallTallyFont.QueueChangeText(fTime, string.Empty);
+                    pSprite_SmallTally.QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
+                    pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                    pSprite_SmallToBigTallyTrans.QueueStartAnimation(fTime);
+                    fTime += (float)pSprite_SmallToBigTallyTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                    pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
+                    pSprite_BigTallyLoop.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                    pSprite_BigTallyLoop.QueueStartAnimation(fTime);
+                    pSprite_BigTallyFont.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                    tallyCountupStartTime = fTime;
                     // The countup length comes from the celebration table for the total feature
                     // win.
                     tallyCountupDuration = (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCountupDurationAccessor(m_i64FreeSpinWinAmount);
-                    sprite_Timer.QueueDummyAction(num, FLOAT_ONE);
+                    sprite_Timer.QueueDummyAction(fTime, FLOAT_ONE);
                     iBonusSubstate = 11;
                     return;
                 }
@@ -2523,7 +2523,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             {
                 // The payout event starts as the countup begins, and the timer ends when the
                 // countup length has passed.
-                sprite_Timer.QueueDummyAction(num + tallyCountupDuration, FLOAT_ONE);
+                sprite_Timer.QueueDummyAction(fTime + tallyCountupDuration, FLOAT_ONE);
                 SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(m_i64FreeSpinWinAmount, GetTotalBetAmount(true), m_eCurrentDenomination, bDreamWorld, IsDoingFreeSpins, PaidForSpin()));
                 (lockitBonusVisuals as LockItLinkNightLifeFeatureVisuals).StartHeartPulseAnimations();
                 iBonusSubstate = 12;
@@ -2532,8 +2532,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             if (iBonusSubstate == 12)
             {
                 CountupTallyFont();
-                bool flag2 = PhantomUtil.IsMouseButtonUp();
-                if (flag2 || sprite_Timer.ActionsComplete())
+                bool bClicked = PhantomUtil.IsMouseButtonUp();
+                if (bClicked || sprite_Timer.ActionsComplete())
                 {
                     // On a click or at the end, the full amount is set so the display never stops
                     // partway.
@@ -2552,35 +2552,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 // it resets text and scale for the next feature.
                 assetmap_LILNightLife.ResetAntiLeakObjectsForLockitFeature();
                 (lockitBonusVisuals as LockItLinkNightLifeFeatureVisuals).ClearHeartAnimations();
-                float num3 = 1000f;
-                pSprite_BigTallyLoop.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_BigTallyLoop.QueueStopAnimation(num);
-                pSprite_BigTallyFont.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_BigTallyFont.QueueChangeText(num, string.Empty);
+                float fFadeDuration = 1000f;
+                pSprite_BigTallyLoop.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_BigTallyLoop.QueueStopAnimation(fTime);
+                pSprite_BigTallyFont.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_BigTallyFont.QueueChangeText(fTime, string.Empty);
                 foreach (PhantomSprite phantomSprite in sprites_WinAllHearts)
                 {
                     if (phantomSprite != null)
                     {
-                        phantomSprite.QueueStopAnimation(num);
-                        phantomSprite.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
+                        phantomSprite.QueueStopAnimation(fTime);
+                        phantomSprite.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
                     }
                 }
-                pSprite_BGReelFrame.QueueFadeFromCurrent(num, FLOAT_ONE, FLOAT_ZERO);
-                pSprite_LockItReelFrame.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_LockItReelPlate.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_LockItReelSymBG.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_BlackBox.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_Bkg_Anims_LockIt.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
-                pSprite_SmallTally.QueueFadeFromCurrent(num, FLOAT_ZERO, num3);
+                pSprite_BGReelFrame.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                pSprite_LockItReelFrame.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_LockItReelPlate.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_LockItReelSymBG.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_BlackBox.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_Bkg_Anims_LockIt.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                pSprite_SmallTally.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
                 pListReelSets.At(3).SetIsVisible(false);
                 pListReelSets.At(0).SetIsVisible(true);
                 ropeAnimHandler.ResetRopeSprites();
                 lockitBonus.Reset();
                 IsDoingLockItFeature = false;
                 sprites_WinAllHearts.Clear();
-                FadeTriggerHeartAnimations(FLOAT_ZERO, FLOAT_ONE, num3);
-                FadeOutGamesRemainButton(num, num3);
-                FadeAllHeartSprites(FLOAT_ZERO, num3);
+                FadeTriggerHeartAnimations(FLOAT_ZERO, FLOAT_ONE, fFadeDuration);
+                FadeOutGamesRemainButton(fTime, fFadeDuration);
+                FadeAllHeartSprites(FLOAT_ZERO, fFadeDuration);
                 // When the lock-it was chosen in insta-spin mode, a bonus-ended event is broadcast
                 // here.
                 if (bDidChooseLockIt && bInstaSpinsEnabled)
@@ -2594,22 +2594,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void CountupTallyFont()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             // The fraction of the countup elapsed, clamped to 0..1 so late frames show the full
             // amount and early frames show zero.
-            float num2 = (num - tallyCountupStartTime) / tallyCountupDuration;
-            if (num2 > 1f)
+            float fProgress = (fTime - tallyCountupStartTime) / tallyCountupDuration;
+            if (fProgress > 1f)
             {
-                num2 = 1f;
+                fProgress = 1f;
             }
-            else if (num2 < 0f)
+            else if (fProgress < 0f)
             {
-                num2 = 0f;
+                fProgress = 0f;
             }
             // Linear countup of the tally. For example, a 15000-penny win 400 ms into a 2000 ms
             // countup shows 15000 * 0.2 = 3000. The float multiply loses precision only for very
             // large amounts.
-            long value = (long)((float)m_i64FreeSpinWinAmount * num2);
+            long value = (long)((float)m_i64FreeSpinWinAmount * fProgress);
             SetTallyFont(value);
         }
 
@@ -2620,7 +2620,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void InitChooseBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             bFSMusicPlaying = false;
             for (int i = 0; i < pList_LandedHeartsPositions.Length; i++)
             {
@@ -2630,7 +2630,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             // Dummy paylines make the trigger symbols cycle like a win during the choice screen.
             PhantomArrayList<WinningLineInfo> dummyPaylines = GetAppropriateReelSet().GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, IsDoingFreeSpins);
             assetmap_LILNightLife.sample_TriggerBell.Play();
-            num += assetmap_LILNightLife.sample_TriggerBell.GetSampleLength();
+            fTime += assetmap_LILNightLife.sample_TriggerBell.GetSampleLength();
             appropriateReelSet.ClearWinningLines();
             for (int j = 0; j < dummyPaylines.Size(); j++)
             {
@@ -2640,22 +2640,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             SetFreeSpinWinOffset();
             // The choice bonus counts up the free-spin win offset before the pick is shown.
             float countupDurationAccessor = (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCountupDurationAccessor(iFreeSpinWinOffset);
-            pSprite_AudioDummy.QueuePlaySound(num, (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCelebrationSampleAccessor());
-            pSlotCelebrationManager.DoPrePayCountup(iFreeSpinWinOffset, countupDurationAccessor, num);
-            num += countupDurationAccessor;
-            sprite_Timer.QueueDummyAction(num, 1000f);
+            pSprite_AudioDummy.QueuePlaySound(fTime, (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCelebrationSampleAccessor());
+            pSlotCelebrationManager.DoPrePayCountup(iFreeSpinWinOffset, countupDurationAccessor, fTime);
+            fTime += countupDurationAccessor;
+            sprite_Timer.QueueDummyAction(fTime, 1000f);
             iBonusSubstate = 0;
         }
 
         private void UpdateChooseBonus()
         {
-            float num = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (iBonusSubstate == 0)
             {
-                if (num - m_fPaylineChangedTimer > m_fPaylineCycleRate && !HasShownAllWinningPaylines())
+                if (fTime - m_fPaylineChangedTimer > m_fPaylineCycleRate && !HasShownAllWinningPaylines())
                 {
                     AdvanceWinningLines();
-                    m_fPaylineChangedTimer = num;
+                    m_fPaylineChangedTimer = fTime;
                 }
                 pSlotCelebrationManager.UpdateAccumulator();
                 // This reads as (timer done and all paylines shown) or a click. A click alone ends
@@ -2667,7 +2667,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     ClearWinningLines();
                     sprite_Timer.ClearActionsQueue();
                     pSprite_AudioDummy.ClearActionsQueue();
-                    pSprite_AudioDummy.QueueStopSound(num, (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCelebrationSampleAccessor());
+                    pSprite_AudioDummy.QueueStopSound(fTime, (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).GetCelebrationSampleAccessor());
                     iBonusSubstate = 1;
                     return;
                 }
@@ -2675,10 +2675,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             else if (iBonusSubstate == 1)
             {
                 pSlotCelebrationManager.UpdateAccumulator();
-                sprite_Pickem.QueueFadeFromCurrent(num, FLOAT_ONE, 500f);
-                sprite_Pickem.QueueStartAnimation(num);
+                sprite_Pickem.QueueFadeFromCurrent(fTime, FLOAT_ONE, 500f);
+                sprite_Pickem.QueueStartAnimation(fTime);
                 assetmap_LILNightLife.samples_feature_intro.Play();
-                sprite_Timer.QueueDummyAction(num + 500f, 100f);
+                sprite_Timer.QueueDummyAction(fTime + 500f, 100f);
                 iBonusSubstate = 2;
                 return;
             }
@@ -2710,7 +2710,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     sprite_PickemParticleRight.SetFadeLevel(FLOAT_ONE);
                     sprite_PickemBlackOverlayLeft.StartAnimation();
                     sprite_PickemBlackOverlayLeft.SetFadeLevel(0.7f);
-                    sprite_Timer.QueueDummyAction(num + 1000f, FLOAT_ZERO);
+                    sprite_Timer.QueueDummyAction(fTime + 1000f, FLOAT_ZERO);
                     AddFreeSpinsBonusToQueue(m_BonusQueue);
                     iBonusSubstate = 3;
                     _bChoiceSelector = false;
@@ -2724,12 +2724,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                         assetmap_LILNightLife.samples_feature_intro.Stop();
                         pSlotCelebrationManager.StopFreeSpinMusic(FLOAT_ZERO);
                     }
-                    RespinFeatureMusicStart(num + 1000f);
+                    RespinFeatureMusicStart(fTime + 1000f);
                     sprite_PickemParticleLeft.StartAnimation();
                     sprite_PickemParticleLeft.SetFadeLevel(FLOAT_ONE);
                     sprite_PickemBlackOverlayRight.StartAnimation();
                     sprite_PickemBlackOverlayRight.SetFadeLevel(0.7f);
-                    sprite_Timer.QueueDummyAction(num + 1000f, FLOAT_ZERO);
+                    sprite_Timer.QueueDummyAction(fTime + 1000f, FLOAT_ZERO);
                     bComingFromSelection = true;
                     // Choosing lock-it first runs a guarantee spin on reel set 2, then moves to
                     // the lock-it reels.
@@ -2744,17 +2744,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             {
                 if (sprite_Timer.ActionsComplete())
                 {
-                    float num2 = 500f;
-                    sprite_PickemBlackOverlayLeft.QueueFadeFromCurrent(num, FLOAT_ZERO, num2);
-                    sprite_PickemBlackOverlayRight.QueueFadeFromCurrent(num, FLOAT_ZERO, num2);
-                    sprite_PickemParticleRight.QueueFadeFromCurrent(num, FLOAT_ZERO, num2);
-                    sprite_PickemParticleRight.QueueStopAnimation(num + num2);
-                    sprite_PickemParticleLeft.QueueFadeFromCurrent(num, FLOAT_ZERO, num2);
-                    sprite_PickemParticleLeft.QueueStopAnimation(num + num2);
-                    sprite_Pickem.QueueFadeFromCurrent(num, FLOAT_ZERO, num2);
-                    sprite_Pickem.QueueStopAnimation(num + num2);
+                    float fFadeDuration = 500f;
+                    sprite_PickemBlackOverlayLeft.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                    sprite_PickemBlackOverlayRight.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                    sprite_PickemParticleRight.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                    sprite_PickemParticleRight.QueueStopAnimation(fTime + fFadeDuration);
+                    sprite_PickemParticleLeft.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                    sprite_PickemParticleLeft.QueueStopAnimation(fTime + fFadeDuration);
+                    sprite_Pickem.QueueFadeFromCurrent(fTime, FLOAT_ZERO, fFadeDuration);
+                    sprite_Pickem.QueueStopAnimation(fTime + fFadeDuration);
                     iBonusSubstate = 4;
-                    sprite_Timer.QueueDummyAction(num, FLOAT_ZERO);
+                    sprite_Timer.QueueDummyAction(fTime, FLOAT_ZERO);
                     return;
                 }
             }
@@ -2813,15 +2813,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void CalibrateLockItReelset()
         {
-            bool flag = bComingFromSelection;
-            HydraReelSet hydraReelSet = pListReelSets.At((!flag) ? 0 : 2);
+            bool bFromSelection = bComingFromSelection;
+            HydraReelSet hydraReelSet = pListReelSets.At((!bFromSelection) ? 0 : 2);
             HydraReelSet hydraReelSet2 = pListReelSets.At(3);
             hydraReelSet.SetIsActive(false);
             hydraReelSet.SetIsVisible(false);
             hydraReelSet2.RandomizeReels();
             hydraReelSet2.SetIsActive(true);
             float fTime = PhantomUtil.PhantomGetTimeMS();
-            if (!flag)
+            if (!bFromSelection)
             {
                 pSprite_BGReelFrame.SetFadeLevel(FLOAT_ZERO);
                 pSprite_BlackBox.SetFadeLevel(0.6f);
@@ -3177,14 +3177,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         private void CheatLandHeart(ButtonEvent e)
         {
             HydraReelSet appropriateReelSet = GetAppropriateReelSet();
-            int[][] array = new int[appropriateReelSet.GetNumberOfReels()][];
+            int[][] reelStops = new int[appropriateReelSet.GetNumberOfReels()][];
             for (int i = 0; i < appropriateReelSet.GetNumberOfReels(); i++)
             {
-                array[i] = new int[1];
-                array[i][0] = appropriateReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11);
-                appropriateReelSet.GetReel(i).SetReelPosition(array[i][0]);
+                reelStops[i] = new int[1];
+                reelStops[i][0] = appropriateReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11);
+                appropriateReelSet.GetReel(i).SetReelPosition(reelStops[i][0]);
             }
-            appropriateReelSet.CheatAllReels(array);
+            appropriateReelSet.CheatAllReels(reelStops);
             appropriateReelSet.SetReelsToCheat();
         }
 
@@ -3236,18 +3236,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         private void GenerateFreeSpinsCheat()
         {
             // Preset stops for the free-spin cheat, two reel sets by five reels.
-            int[][][] array = HydraUtil.CreateActiveReelStops(2, 5);
-            array[0][0][0] = 36;
-            array[0][1][0] = 13;
-            array[0][2][0] = 68;
-            array[0][3][0] = 27;
-            array[0][4][0] = 10;
-            array[1][0][0] = 11;
-            array[1][1][0] = 2;
-            array[1][2][0] = 6;
-            array[1][3][0] = 5;
-            array[1][4][0] = 8;
-            pCheatWindow.ActivateFreeSpinCheat(array);
+            int[][][] reelStops = HydraUtil.CreateActiveReelStops(2, 5);
+            reelStops[0][0][0] = 36;
+            reelStops[0][1][0] = 13;
+            reelStops[0][2][0] = 68;
+            reelStops[0][3][0] = 27;
+            reelStops[0][4][0] = 10;
+            reelStops[1][0][0] = 11;
+            reelStops[1][1][0] = 2;
+            reelStops[1][2][0] = 6;
+            reelStops[1][3][0] = 5;
+            reelStops[1][4][0] = 8;
+            pCheatWindow.ActivateFreeSpinCheat(reelStops);
         }
 
         private HydraReelSet GetAppropriateReelSet()
@@ -3273,7 +3273,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             HydraSymbol item = null;
             HydraReelSet hydraReelSet = pListReelSets.At(0);
             WinningLineInfo line = pBonusInfo.line;
-            int num = -1;
+            int iHeartRow = -1;
             if (!isTriggeredFromChoiceBonus)
             {
                 for (int i = 0; i < pList_LandedHeartsPositions.Length; i++)
@@ -3281,7 +3281,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     if (pList_LandedHeartsPositions[i].Size() >= 3)
                     {
                         // The row number is 1-based to match the symbol rows.
-                        num = i + 1;
+                        iHeartRow = i + 1;
                         break;
                     }
                 }
@@ -3291,7 +3291,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 for (int k = 1; k < hydraReelSet.GetNumberOfVisibleRowsForReel(j) + 1; k++)
                 {
                     item = hydraReelSet.GetHydraSymbolImage(j, k);
-                    if ((isTriggeredFromChoiceBonus && IsHeartSkullSkeletonBonusSymbol(item)) || (!isTriggeredFromChoiceBonus && num == k && IsHeartBonusSymbol(item.GetIndex())))
+                    if ((isTriggeredFromChoiceBonus && IsHeartSkullSkeletonBonusSymbol(item)) || (!isTriggeredFromChoiceBonus && iHeartRow == k && IsHeartBonusSymbol(item.GetIndex())))
                     {
                         line.AddSymbolOfInterest(j, k);
                         line.SetWinningHydraSymbol(item);
@@ -3386,12 +3386,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         /// </summary>
         private float MoveHeartOutlineToSmallTally(float fTime, PhantomPoint start, PhantomPoint end)
         {
-            float num = 333.333344f;
+            float fFlightDuration = 333.333344f;
             pSprite_HeartOutlineFliesToMiniTally.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
             pSprite_HeartOutlineFliesToMiniTally.QueueStartAnimation(fTime);
-            pSprite_HeartOutlineFliesToMiniTally.QueueMove(fTime, start, end, num);
-            pSprite_HeartOutlineFliesToMiniTally.QueueFadeFromCurrent(fTime + num, FLOAT_ZERO, FLOAT_ZERO);
-            return num;
+            pSprite_HeartOutlineFliesToMiniTally.QueueMove(fTime, start, end, fFlightDuration);
+            pSprite_HeartOutlineFliesToMiniTally.QueueFadeFromCurrent(fTime + fFlightDuration, FLOAT_ZERO, FLOAT_ZERO);
+            return fFlightDuration;
         }
 
         private void AddMajorJackpotBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -3420,7 +3420,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         private void ShowJackpotIntro(PhantomSprite sprite_Intro, PhantomSprite sprite_Loop, PhantomSample sample_Intro, int iSymbolID)
         {
             float startTime = HydraTime.Time;
-            int num = IsDoingFreeSpins ? 1 : 0;
+            int iReelSetID = IsDoingFreeSpins ? 1 : 0;
             float sampleLength = sample_Intro.GetSampleLength();
             sample_Intro.Play();
             PhantomRect rect = (assetmap_LILNightLife as LockItLinkNightLifeAssetMap).coordLoader_LILNightLife.GetRect(49);
@@ -3428,8 +3428,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).SetPulseScaleOnWinFont(startTime, 0.9f, 1.1f, 900f, FLOAT_ZERO);
             // The jackpot value is the heart's value from the math model times the total bet, in
             // pennies.
-            long num2 = (mathModel as LockItLinkNightLifeMathModel).GetValueForHeartSymbol(IsDoingFreeSpins ? 1 : num, 3, iSymbolID) * GetTotalBetAmount(true);
-            float num3 = (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).PlayBangupManually(GetTotalBetAmount(true), num2, sampleLength);
+            long lJackpotValue = (mathModel as LockItLinkNightLifeMathModel).GetValueForHeartSymbol(IsDoingFreeSpins ? 1 : iReelSetID, 3, iSymbolID) * GetTotalBetAmount(true);
+            float fBangupDuration = (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).PlayBangupManually(GetTotalBetAmount(true), lJackpotValue, sampleLength);
             sprite_Intro.QueueFade(startTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
             sprite_Intro.QueueStartAnimation(startTime);
             startTime += (float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
@@ -3437,7 +3437,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             pSprite_AudioDummy.QueuePlaySound(startTime, assetmap_LILNightLife.samples_hopperCoins, true);
             // The intro fades out one animation length after the coin spray starts.
             sprite_Intro.QueueFade((float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f) + startTime, FLOAT_ONE, FLOAT_ZERO, FLOAT_ZERO);
-            sprite_BannerFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies(num2, true, m_iBetPerLine >= 100L, false, 1, true));
+            sprite_BannerFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies(lJackpotValue, true, m_iBetPerLine >= 100L, false, 1, true));
             sprite_BannerFont.QueueFade(startTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
             // The loop banner appears 1900 ms after the intro animation finishes.
             sprite_Loop.QueueFade(startTime + 1900f, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
@@ -3445,7 +3445,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             // The timeline moves to the end of the intro sample, measured from the intro's start
             // time.
             startTime += sampleLength - (float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
-            FinishOutJackpotDisplay(startTime, num2, sampleLength, num3);
+            FinishOutJackpotDisplay(startTime, lJackpotValue, sampleLength, fBangupDuration);
         }
 
         private void FinishOutJackpotDisplay(float fTime, long winAmount, float fDelaySampleDuration, float fBangupDuration)
@@ -3503,20 +3503,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
         {
             for (int i = 1; i <= 3; i++)
             {
-                int num = 0;
-                bool flag = false;
+                int iHeartCount = 0;
+                bool bHeartOnReelTwo = false;
                 for (int j = 0; j < 5; j++)
                 {
                     if (IsHeartBonusSymbol(GetAppropriateReelSet().GetSymbolImageIndex(j, i)))
                     {
-                        num++;
+                        iHeartCount++;
                         if (j == 2)
                         {
-                            flag = true;
+                            bHeartOnReelTwo = true;
                         }
                     }
                 }
-                if (num >= 3 && flag)
+                if (iHeartCount >= 3 && bHeartOnReelTwo)
                 {
                     return i;
                 }
@@ -3643,9 +3643,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             base.SetupCollectablesInfo(collectableInfo);
             // Base and free reel sets each register 15 visible cells for collectables, and all 15
             // lock-it cells go into the filter.
-            int num = 15;
-            collectableInfo.SetReelSetInfo(0, num, -1);
-            collectableInfo.SetReelSetInfo(1, num, 1);
+            int iVisibleSymbolsOnSet = 15;
+            collectableInfo.SetReelSetInfo(0, iVisibleSymbolsOnSet, -1);
+            collectableInfo.SetReelSetInfo(1, iVisibleSymbolsOnSet, 1);
             int i;
             for (i = 0; i < 5; i++)
             {
