@@ -1276,8 +1276,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             if (iReelSet == 0 && iReel < 5)
             {
                 int heartSymbolRowOnReel = GetHeartSymbolRowOnReel(iReelSet, iReel);
-                bool bHasHeart = heartSymbolRowOnReel != -1;
-                if (bHasHeart)
+                if (heartSymbolRowOnReel != -1)
                 {
                     // Rows are 1-based here, while the per-row lists are 0-based, hence the -1.
                     pList_LandedHeartsPositions[heartSymbolRowOnReel - 1].Add(iReel);
@@ -1337,7 +1336,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 sprite_FSMultiplierIntro[iMultiplierIndex].QueueStartAnimation(fTime);
                 assetmap_LILNightLife.samples_multiplier.Play();
                 // The loop and particle begin as the intro animation ends.
-                fTime += (float)sprite_FSMultiplierIntro[iMultiplierIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                fTime += sprite_FSMultiplierIntro[iMultiplierIndex].GetAEComp().GetAnimationDuration(-1, -1, -1f);
                 sprite_FSMultiplierIntro[iMultiplierIndex].QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
                 sprite_FSMultiplierLoop[iMultiplierIndex].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                 sprite_FSMultiplierLoop[iMultiplierIndex].QueueStartAnimation(fTime);
@@ -1841,7 +1840,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     pSprite_LockItReelFrame.QueueFadeFromCurrent(fTime + fFadeDelay, FLOAT_ONE, FLOAT_ZERO);
                     pSprite_LockItReelSymBG.QueueFadeFromCurrent(fTime + fFadeDelay, FLOAT_ONE, FLOAT_ZERO);
                     pSprite_LockIt_BGTrans.QueuePlaySound(fTime, assetmap_LILNightLife.sample_LILFeatureIntro);
-                    fTime += (float)pSprite_LockIt_BGTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                    fTime += pSprite_LockIt_BGTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                 }
                 (assetmap_LILNightLife as LockItLinkNightLifeAssetMap).ModifyGamesRemainMeter(sprite_LockItLinkMeterIntro, iNumInitialLockitSpin);
                 sprite_LockItLinkMeterIntro.QueueStartAnimation(fTime);
@@ -2505,7 +2504,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     pSprite_SmallTally.QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
                     pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                     pSprite_SmallToBigTallyTrans.QueueStartAnimation(fTime);
-                    fTime += (float)pSprite_SmallToBigTallyTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+                    fTime += pSprite_SmallToBigTallyTrans.GetAEComp().GetAnimationDuration(-1, -1, -1f);
                     pSprite_SmallToBigTallyTrans.QueueFadeFromCurrent(fTime, FLOAT_ZERO, FLOAT_ZERO);
                     pSprite_BigTallyLoop.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                     pSprite_BigTallyLoop.QueueStartAnimation(fTime);
@@ -3432,11 +3431,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             float fBangupDuration = (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).PlayBangupManually(GetTotalBetAmount(true), lJackpotValue, sampleLength);
             sprite_Intro.QueueFade(startTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
             sprite_Intro.QueueStartAnimation(startTime);
-            startTime += (float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+            startTime += sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
             (pSlotCelebrationManager as LockItLinkNightLifeCelebrations).PlayCoinSpray(startTime);
             pSprite_AudioDummy.QueuePlaySound(startTime, assetmap_LILNightLife.samples_hopperCoins, true);
             // The intro fades out one animation length after the coin spray starts.
-            sprite_Intro.QueueFade((float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f) + startTime, FLOAT_ONE, FLOAT_ZERO, FLOAT_ZERO);
+            sprite_Intro.QueueFade(sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f) + startTime, FLOAT_ONE, FLOAT_ZERO, FLOAT_ZERO);
             sprite_BannerFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies(lJackpotValue, true, m_iBetPerLine >= 100L, false, 1, true));
             sprite_BannerFont.QueueFade(startTime, FLOAT_ZERO, FLOAT_ONE, FLOAT_ZERO);
             // The loop banner appears 1900 ms after the intro animation finishes.
@@ -3444,7 +3443,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
             sprite_Loop.QueueStartAnimation(startTime + 1900f);
             // The timeline moves to the end of the intro sample, measured from the intro's start
             // time.
-            startTime += sampleLength - (float)sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
+            startTime += sampleLength - sprite_Intro.GetAEComp().GetAnimationDuration(-1, -1, -1f);
             FinishOutJackpotDisplay(startTime, lJackpotValue, sampleLength, fBangupDuration);
         }
 
