@@ -278,7 +278,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		protected void SetWinningLinesForBonusOnAllSets(BonusInformation pBonusInfo)
 		{
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol hydraSymbol = null;
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -307,7 +307,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 								{
 									winningLineInfo.AddSymbolOfInterest(j, k);
 									winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-									phantomArrayList.Add(hydraSymbol);
+									symbolsInPayline.Add(hydraSymbol);
 								}
 								// Only the first bonus symbol found on each reel is checked, which
 								// matches the one-per-reel count.
@@ -317,8 +317,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					}
 				}
 			}
-			winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+			winningLineInfo.winningSymbolCount = symbolsInPayline.Size();
+			winningLineInfo.SetSymbolsInPayline(symbolsInPayline);
 			winningLineInfo.payboxColor = new PhantomColor(0.99215686f, 0.54901963f, 0f, 1f);
 			if (pBonusInfo.bNeedsToShowPaylineInfo)
 			{
@@ -846,8 +846,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				else if (iSet != 1)
 				{
-					PhantomPoint midPosition2 = GetReelSet(iSet).GetSymbolMidPosition(iReel, paylineShape[iReel]);
-					pSprites_WinboxSmall[iReel][iSet].SetMidPosition(midPosition2);
+					PhantomPoint midPosition = GetReelSet(iSet).GetSymbolMidPosition(iReel, paylineShape[iReel]);
+					pSprites_WinboxSmall[iReel][iSet].SetMidPosition(midPosition);
 					pSprites_WinboxSmall[iReel][iSet].QueueStartAnimation(fTime);
 					pSprites_WinboxSmall[iReel][iSet].QueueStopAnimation(fTime + 2000f);
 				}
