@@ -1996,15 +1996,15 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	{
 		bool result = false;
 		long totalCreditsWon = 0L;
-		PhantomArrayList<WinningLineInfo> phantomArrayList = new PhantomArrayList<WinningLineInfo>();
+		PhantomArrayList<WinningLineInfo> dummyPaylines = new PhantomArrayList<WinningLineInfo>();
 		for (int i = 0; i < 11; i++)
 		{
 			if (GetReelSet(i).GetIsActive())
 			{
-				phantomArrayList = GetReelSet(i).GetDummyPaylines(GetTotalBetAmount(), m_iBetPerLine, IsDoingFreeSpins);
-				for (int j = 0; j < phantomArrayList.Size(); j++)
+				dummyPaylines = GetReelSet(i).GetDummyPaylines(GetTotalBetAmount(), m_iBetPerLine, IsDoingFreeSpins);
+				for (int j = 0; j < dummyPaylines.Size(); j++)
 				{
-					totalCreditsWon += phantomArrayList[j].creditsWon;
+					totalCreditsWon += dummyPaylines[j].creditsWon;
 				}
 			}
 		}
@@ -2654,7 +2654,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 	{
 		HydraReelSet reelSet = GetReelSet(0);
 		WinningLineInfo winningLineInfo = new WinningLineInfo();
-		PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+		PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
 		foreach (WinningLineInfo winningLines_BaseGame in _winningLines_BaseGame)
 		{
 			if (winningLines_BaseGame.GetSymbolsInPayline() == null)
@@ -2671,7 +2671,7 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				if (!_sprites_SymbolAnimations[reelID][paylineRow].GetVisible())
 				{
 					HydraSymbol hydraSymbol = winningLines_BaseGame.GetSymbolsInPayline()[i];
-					phantomArrayList.Add(hydraSymbol);
+					symbolsInPayline.Add(hydraSymbol);
 					hydraSymbol.SetSymbolAsDirty();
 					hydraSymbol.SymbolPosition.reel = reelID;
 					hydraSymbol.SymbolPosition.row = paylineRow;
@@ -2679,10 +2679,10 @@ public class JamesBondCasinoRoyaleSlotGame : HydraReelSlotGame
 				}
 			}
 		}
-		winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+		winningLineInfo.SetSymbolsInPayline(symbolsInPayline);
 		winningLineInfo.paylineIndex = -1;
 		winningLineInfo.winningLineType = WinningLineTypes.AGGREGATION;
-		winningLineInfo.winningSymbolCount = phantomArrayList.Count;
+		winningLineInfo.winningSymbolCount = symbolsInPayline.Count;
 		reelSet.AddWinningLine(winningLineInfo);
 	}
 
