@@ -410,21 +410,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                 hydraReelSet = new HydraReelSet(true);
                 for (iReelID = 0; iReelID < 5; iReelID++)
                 {
-                    HydraSlotReel hydraSlotReel2;
+                    HydraSlotReel hydraSlotReel;
                     if (iSetID == 1)
                     {
-                        hydraSlotReel2 = new HydraSlotReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), true);
+                        hydraSlotReel = new HydraSlotReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), true);
                     }
                     else
                     {
                         // Base and guarantee reels use LockItLinkReel with symbol 11 values from
                         // the math model.
-                        hydraSlotReel2 = new LockItLinkReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), 11, GetValueForNormalLockItSymbol, true, 2);
+                        hydraSlotReel = new LockItLinkReel(iReelID, symbols, reelProbs[iReelID], 3, GetReelRect(iReelID), 11, GetValueForNormalLockItSymbol, true, 2);
                     }
                     // The secondary clip spans the full width from x 0 to 1 at the reel's height.
                     // This lets symbols overdraw sideways without crossing the reel top or bottom.
-                    hydraSlotReel2.SetSecondaryClipRect(new PhantomRect(FLOAT_ZERO, GetReelRect(iReelID).y, 1f, GetReelRect(iReelID).h));
-                    hydraReelSet.Add(hydraSlotReel2);
+                    hydraSlotReel.SetSecondaryClipRect(new PhantomRect(FLOAT_ZERO, GetReelRect(iReelID).y, 1f, GetReelRect(iReelID).h));
+                    hydraReelSet.Add(hydraSlotReel);
                 }
                 // The guarantee reels (set 2) get no payline renderer.
                 if (iSetID != 2)
@@ -2135,27 +2135,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                             {
                                 if (cellContainer3.CellCount >= 3 && cellContainer3.ContainsCell(new Cell(j, i)))
                                 {
-                                    LockItLinkDecoratedSymbol lockItLinkDecoratedSymbol2 = hydraReelSet.GetHydraSymbolImage(j, i) as LockItLinkDecoratedSymbol;
+                                    LockItLinkDecoratedSymbol lockItLinkDecoratedSymbol = hydraReelSet.GetHydraSymbolImage(j, i) as LockItLinkDecoratedSymbol;
                                     // On a full grid the per-cell increment is skipped, because
                                     // the tally adds it.
                                     if (!AllHearts())
                                     {
-                                        PhantomSprite heartFlashForLockItFeature2 = assetmap_LILNightLife.GetHeartFlashForLockItFeature(lockItLinkDecoratedSymbol2.GetIndex());
-                                        heartFlashForLockItFeature2.SetMidPosition(GetRectForStackedSubReel(j, i - 1).Center());
-                                        heartFlashForLockItFeature2.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
-                                        heartFlashForLockItFeature2.QueueStartAnimation(fTime);
-                                        sprites_HeartFlashAnims.Add(heartFlashForLockItFeature2);
+                                        PhantomSprite heartFlashForLockItFeature = assetmap_LILNightLife.GetHeartFlashForLockItFeature(lockItLinkDecoratedSymbol.GetIndex());
+                                        heartFlashForLockItFeature.SetMidPosition(GetRectForStackedSubReel(j, i - 1).Center());
+                                        heartFlashForLockItFeature.QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
+                                        heartFlashForLockItFeature.QueueStartAnimation(fTime);
+                                        sprites_HeartFlashAnims.Add(heartFlashForLockItFeature);
                                         // Each heart in the main clump gains one bet unit of
                                         // credit whenever a new cell joins. This step is skipped
                                         // when the grid is all hearts, because the tally adds
                                         // those increments instead.
-                                        lockItLinkDecoratedSymbol2.BaseCreditValue += 1L;
+                                        lockItLinkDecoratedSymbol.BaseCreditValue += 1L;
                                         heartCreditSprites[j][i - 1].QueueScale(fTime, FLOAT_ONE, FLOAT_ZERO, 100f);
                                         heartCreditSprites[j][i - 1].QueueFadeFromCurrent(fTime, FLOAT_ONE, FLOAT_ZERO);
                                         // The text swaps 100 ms after the 100 ms shrink starts,
                                         // while the sprite is at zero scale, then grows back, so
                                         // the change is not visible mid-size.
-                                        heartCreditSprites[j][i - 1].QueueChangeText(fTime + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol2.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
+                                        heartCreditSprites[j][i - 1].QueueChangeText(fTime + 100f, HydraUtil.GetFormattedNumberStringFromPennies(lockItLinkDecoratedSymbol.BaseCreditValue * GetTotalBetAmount(true), true, m_iBetPerLine >= 100L, false, 1, true));
                                         heartCreditSprites[j][i - 1].QueueScale(fTime + 100f, FLOAT_ZERO, FLOAT_ONE, 100f);
                                         heartCreditSprites[j][i - 1].QueuePlaySound(fTime + 100f, assetmap_LILNightLife.sample_FXCount);
                                         fTime += 350f;
@@ -3268,7 +3268,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
 
         private void SetWinningLinesForBonus(BonusInformation pBonusInfo, bool isTriggeredFromChoiceBonus)
         {
-            PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+            PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
             HydraSymbol item = null;
             HydraReelSet hydraReelSet = pListReelSets.At(0);
             WinningLineInfo line = pBonusInfo.line;
@@ -3294,12 +3294,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkNightLife
                     {
                         line.AddSymbolOfInterest(j, k);
                         line.SetWinningHydraSymbol(item);
-                        phantomArrayList.Add(item);
+                        symbolsInPayline.Add(item);
                     }
                 }
             }
-            line.winningSymbolCount = phantomArrayList.Size();
-            line.SetSymbolsInPayline(phantomArrayList);
+            line.winningSymbolCount = symbolsInPayline.Size();
+            line.SetSymbolsInPayline(symbolsInPayline);
         }
 
         private bool IsHeartSkullSkeletonBonusSymbol(HydraSymbol symbol)
