@@ -1244,13 +1244,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// Free-spin wins are offset by the base spin's bonus win, so the final tally includes it.
         /// </summary>
         protected virtual void InitFSTransInA() {
-            float duration = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             if (!bInstaSpinsEnabled) {
-                pFSTransition.StartTransIn(duration, GetNumberOfFreeSpinsAwarded(GetAppropriateReelSet()), iBonusTriggerStyle);
+                pFSTransition.StartTransIn(fTime, GetNumberOfFreeSpinsAwarded(GetAppropriateReelSet()), iBonusTriggerStyle);
                 // The step ends halfway through the transition animation, so the reels swap while
                 // it still covers the screen.
-                duration += assetMap_MoneyBurst.ae_Transition.GetAnimationDuration(-1, -1, -1f) / 2f;
-                pSprite_DummyTimer.QueueDummyAction(duration, 1f);
+                fTime += assetMap_MoneyBurst.ae_Transition.GetAnimationDuration(-1, -1, -1f) / 2f;
+                pSprite_DummyTimer.QueueDummyAction(fTime, 1f);
                 AmbientMusicFadeOut();
             }
             SetFreeSpinWinOffset();
@@ -1258,7 +1258,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void InitFSTransInB() {
-            float duration = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             int iReelID = 0;
             int iSubReelID = 0;
             // Sub-reel stop sounds are muted for free spins started by the sub-reels.
@@ -1272,7 +1272,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
                 }
             }
             if (!bInstaSpinsEnabled) {
-                pSprite_DummyTimer.QueueDummyAction(duration, 1f);
+                pSprite_DummyTimer.QueueDummyAction(fTime, 1f);
             }
         }
 
@@ -1290,7 +1290,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         }
 
         protected virtual void InitFSTransOut() {
-            float duration = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             int iReelID = 0;
             int iSubReelID = 0;
             if (DidSubreelsTriggerFreeSpinBonus()) {
@@ -1306,7 +1306,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             // Lock data is cleared before the next base spin, so no locked cell carries over.
             ClearLockedSymbolsStuff();
             if (!bInstaSpinsEnabled) {
-                pSprite_DummyTimer.QueueDummyAction(duration, 1f);
+                pSprite_DummyTimer.QueueDummyAction(fTime, 1f);
             }
         }
 
@@ -1327,7 +1327,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
         /// level 0 or insta spins, the step ends on the next update.
         /// </summary>
         protected virtual void InitBigWinBonus() {
-            float duration = PhantomUtil.PhantomGetTimeMS();
+            float fTime = PhantomUtil.PhantomGetTimeMS();
             int payoutLevel = 0;
             long lWinAmount = GetDummyTotalWinAmount();
             if (!IsDoingFreeSpins) {
@@ -1335,13 +1335,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD {
             }
             payoutLevel = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).GetPayoutLevel(GetTotalBetAmount(true), lWinAmount);
             if (payoutLevel > 0 && !bInstaSpinsEnabled) {
-                duration = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).StartBigWinAnimation();
+                fTime = (pSlotCelebrationManager as HydraMoneyBurstSlotCelebrationsHD).StartBigWinAnimation();
                 if (!IsDoingFreeSpins) {
                     AmbientMusicFadeOut();
                 }
             }
             if (!bInstaSpinsEnabled) {
-                pSprite_DummyTimer.QueueDummyAction(duration, 1f);
+                pSprite_DummyTimer.QueueDummyAction(fTime, 1f);
             }
         }
 
