@@ -14,17 +14,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 		/// </summary>
 		public static string GetMoneyStringFromPennies(long number, bool bAbbreviate, bool showDecimal, int significantDigitsAfterDecimal, long m_iBetPerLine)
 		{
-			double num = (double)number;
+			double pennies = (double)number;
 			string result = string.Empty;
 			// Whole dollars with no decimals; "#" rounds, so 1234567 pennies gives "12346".
-			result = (num / 100f).ToString("#");
+			result = (pennies / 100f).ToString("#");
 			if (result.Length >= 7 && bAbbreviate)
 			{
 				// Dividing by a million leaves hundredths of a million dollars, so 250000000
 				// pennies becomes 250 and formats as "2.50" before the "M" is added.
 				long cents = number / 1000000L;
 				result = HydraUtil.GetFormattedFromCents(cents, true, false, true);
-				int num2 = result.IndexOf(".");
+				int cutIndex = result.IndexOf(".");
 				int i = result.IndexOf(".") + 1;
 				// Keeps up to significantDigitsAfterDecimal digits, cutting at the last nonzero
 				// one unless showDecimal keeps zeros too; if none survive the cut falls at the
@@ -33,36 +33,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 				{
 					if (result[i] != '0' || showDecimal)
 					{
-						num2 = i + 1;
+						cutIndex = i + 1;
 					}
 					i++;
 				}
-				result = "$" + result.Substring(0, num2) + "M";
+				result = "$" + result.Substring(0, cutIndex) + "M";
 			}
 			else if (result.Length >= 5 && bAbbreviate)
 			{
 				// Inserts a point three digits from the end, so "12346" becomes "12.346" thousands
 				// before trimming.
 				result = result.Substring(0, result.Length - 3) + "." + result.Substring(result.Length - 3, 3);
-				int num2 = result.IndexOf(".");
+				int cutIndex = result.IndexOf(".");
 				int i = result.IndexOf(".") + 1;
 				while (i < result.IndexOf(".") + significantDigitsAfterDecimal + 1)
 				{
 					if (result[i] != '0' || showDecimal)
 					{
-						num2 = i + 1;
+						cutIndex = i + 1;
 					}
 					i++;
 				}
-				result = "$" + result.Substring(0, num2) + "k";
+				result = "$" + result.Substring(0, cutIndex) + "k";
 			}
 			else if (m_iBetPerLine < 100L)
 			{
-				result = HydraUtil.GetFormattedFromCents((long)num, true, true, true);
+				result = HydraUtil.GetFormattedFromCents((long)pennies, true, true, true);
 			}
 			else
 			{
-				result = HydraUtil.GetFormattedFromCents((long)num, true, true, false);
+				result = HydraUtil.GetFormattedFromCents((long)pennies, true, true, false);
 			}
 			return result;
 		}

@@ -43,16 +43,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 		/// </summary>
 		protected override PhantomArrayList<int> GetSymbolIndicesFromPayline(WinningLineInfo payline)
 		{
-			PhantomArrayList<int> phantomArrayList = new PhantomArrayList<int>();
+			PhantomArrayList<int> symbolIndices = new PhantomArrayList<int>();
 			PhantomArrayList<HydraSymbol> symbolsInPayline = payline.GetSymbolsInPayline();
 			if (symbolsInPayline != null)
 			{
 				for (int i = 0; i < payline.winningSymbolCount; i++)
 				{
-					phantomArrayList.Add(symbolsInPayline[i].GetIndex());
+					symbolIndices.Add(symbolsInPayline[i].GetIndex());
 				}
 			}
-			return phantomArrayList;
+			return symbolIndices;
 		}
 
 		public override void SetPaylineToDisplay(WinningLineInfo payline)
@@ -90,28 +90,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SpiritOfDragonAndHorse
 		protected virtual void CreateSymbolSpritesForPayline(WinningLineInfo payline)
 		{
 			PhantomArrayList<int> symbolIndicesFromPayline = GetSymbolIndicesFromPayline(payline);
-			int num = UnityEngine.Mathf.Min(symbolIndicesFromPayline.Size(), pRects_WinningSymbolCoords.Size());
-			int num2 = -1;
-			int num3 = 0;
+			int numSymbolsToUse = UnityEngine.Mathf.Min(symbolIndicesFromPayline.Size(), pRects_WinningSymbolCoords.Size());
+			int reelNumberOfPrevSymbol = -1;
+			int spriteCount = 0;
 			// One sprite per distinct reel, so several symbols of interest on the same consecutive
 			// reel produce a single sprite.
-			for (int i = 0; i < payline.symbolsOfInterest.Size() && num3 < num; i++)
+			for (int i = 0; i < payline.symbolsOfInterest.Size() && spriteCount < numSymbolsToUse; i++)
 			{
-				if (num2 != payline.symbolsOfInterest.At(i).reel)
+				if (reelNumberOfPrevSymbol != payline.symbolsOfInterest.At(i).reel)
 				{
-					num2 = payline.symbolsOfInterest.At(i).reel;
-					int symbolIndex = symbolIndicesFromPayline[num3];
+					reelNumberOfPrevSymbol = payline.symbolsOfInterest.At(i).reel;
+					int symbolIndex = symbolIndicesFromPayline[spriteCount];
 					PhantomSprite phantomSprite = CreateSymbolSprite(symbolIndex);
 					// Winning-symbol midpoints start at coordinate 26 in the coord loader, one per
 					// sprite.
-					phantomSprite.SetMidPosition(_Coord_Loader.GetMidPoint(26 + num3));
+					phantomSprite.SetMidPosition(_Coord_Loader.GetMidPoint(26 + spriteCount));
 					phantomSprite.SetScale(fWinningSymbolScale);
 					pList_WinningSymbolSprites.Add(phantomSprite);
-					num3++;
+					spriteCount++;
 				}
 			}
 			// With no symbols to show, the feature pays text takes priority over a jackpot banner.
-			if (num == 0)
+			if (numSymbolsToUse == 0)
 			{
 				if (pSprite_FeaturePaysText != null)
 				{
