@@ -312,7 +312,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                     asStackedSlotReel.SetNumberOfStackedReels(PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel]);
                     // Stacked reels split their visible rows evenly across sub-reels; the row
                     // count should be a multiple of the stack count.
-                    int num = PrincessSnowSlotEnums.NUM_OF_VISIBLE_ROWS[reel] / PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel];
+                    int rowsPerSubReel = PrincessSnowSlotEnums.NUM_OF_VISIBLE_ROWS[reel] / PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel];
                     for (sub_Reel = 0; sub_Reel < PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel]; sub_Reel += 1)
                     {
                         rect_VisibleWindow = assetMap_XReels.Coords.GetRect(HydraBladeXReelsSlotEnums.COORDS_ReelRects[Index_VisibleRows]);
@@ -322,12 +322,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                         {
                             pStackedSlotReelClipRect.h += rect_VisibleWindow.y - (pStackedSlotReelClipRect.y + pStackedSlotReelClipRect.h) + rect_VisibleWindow.h;
                         }
-                        HydraSlotReel hydraSlotReel2 = new HydraSlotReel(sub_Reel, symbols, reelProbs[reel], num, rect_VisibleWindow, bRenderSymOrderOrig: true);
-                        hydraSlotReel2.SetBounceEnabled(true);
-                        hydraSlotReel2.SetDoesReelWindUpBeforeSpinning(false);
-                        hydraSlotReel2.SetStandardReelSpinSpeed(0.0032000002f);
-                        hydraSlotReel2.SetUseDirectSymbolSizeOption(true);
-                        asStackedSlotReel.AttachSlotReel(sub_Reel, hydraSlotReel2);
+                        HydraSlotReel subSlotReel = new HydraSlotReel(sub_Reel, symbols, reelProbs[reel], rowsPerSubReel, rect_VisibleWindow, bRenderSymOrderOrig: true);
+                        subSlotReel.SetBounceEnabled(true);
+                        subSlotReel.SetDoesReelWindUpBeforeSpinning(false);
+                        subSlotReel.SetStandardReelSpinSpeed(0.0032000002f);
+                        subSlotReel.SetUseDirectSymbolSizeOption(true);
+                        asStackedSlotReel.AttachSlotReel(sub_Reel, subSlotReel);
                         asStackedSlotReel.SetUseDirectSymbolSizeOption(true);
                         Index_VisibleRows += 1;
                     }
@@ -453,13 +453,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
             base.SetupCollectablesInfo(collectableInfo);
             // Collectable slot count is the sum of visible rows over all reels, shared by both
             // reel sets.
-            int num = 0;
+            int totalVisibleRows = 0;
             for (int i = 0; i < PrincessSnowSlotEnums.NUM_OF_VISIBLE_ROWS.Length; i++)
             {
-                num += PrincessSnowSlotEnums.NUM_OF_VISIBLE_ROWS[i];
+                totalVisibleRows += PrincessSnowSlotEnums.NUM_OF_VISIBLE_ROWS[i];
             }
-            collectableInfo.SetReelSetInfo(0, num, -1);
-            collectableInfo.SetReelSetInfo(1, num, 0);
+            collectableInfo.SetReelSetInfo(0, totalVisibleRows, -1);
+            collectableInfo.SetReelSetInfo(1, totalVisibleRows, 0);
         }
 
         //CELEBRATIONS 
@@ -759,7 +759,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
         {
             int reel;
             int visibleRow_Index;
-            int num2 = 0;
+            int mysterySymbolCount = 0;
             bool bRevealClumpFlag = false;
             // The cheat sets both clump colours to the chosen symbol plus one, because the
             // pick-list entries sit at the same index as the symbol IDs, and e.g. picking
@@ -772,14 +772,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
             for (reel = 0; reel < activeReelSet.GetNumberOfReels(); reel++)
             {
                 HydraSlotReel hydraSlotReel = activeReelSet.GetHydraSlotReel(reel);
-                num2 = hydraSlotReel.GetSymbolCountOnReel(14, false);
-                num2 += hydraSlotReel.GetSymbolCountOnReel(15, false);
-                if (num2 > 0)
+                mysterySymbolCount = hydraSlotReel.GetSymbolCountOnReel(14, false);
+                mysterySymbolCount += hydraSlotReel.GetSymbolCountOnReel(15, false);
+                if (mysterySymbolCount > 0)
                     bRevealClumpFlag = true;
                 // This loop runs until every mystery symbol counted on the reel has been swapped;
                 // it relies on the row scan finding exactly as many 14s and 15s as
                 // GetSymbolCountOnReel reported, otherwise it never ends.
-                while (num2 > 0)
+                while (mysterySymbolCount > 0)
                 {
                     for (visibleRow_Index = 0; visibleRow_Index < hydraSlotReel.GetNumberOfVisibleRows(); visibleRow_Index++)
                     {
@@ -789,7 +789,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                         HydraSymbol reelSymbol = hydraSlotReel.GetReelSymbol(visibleRow_Index + 1);
                         if (reelSymbol.GetIndex() == 14)
                         {
-                            num2--;
+                            mysterySymbolCount--;
                             // Symbol 14 is swapped for the first reveal symbol and symbol 15 for
                             // the second; the original symbol object is kept in the list so the
                             // reveal animation draws over its spot.
@@ -800,7 +800,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                         }
                         else if (reelSymbol.GetIndex() == 15)
                         {
-                            num2--;
+                            mysterySymbolCount--;
                             hydraSlotReel.SetSymbolType(visibleRow_Index + 1, revealSymbols[1]);
                             reelSymbol.SymbolPosition.reel = reel;
                             reelSymbol.SymbolPosition.row = visibleRow_Index + 1;
@@ -811,7 +811,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
             }
             if (bRevealClumpFlag)
             {
-                float num3 = 1000f;
+                float revealDuration = 1000f;
                 if (_symbols_ClumpsBlue.Count != 0)
                 {
                     _aeComp_ClumpRevealBlue.StartAnimating();
@@ -820,7 +820,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                 {
                     _aeComp_ClumpRevealRed.StartAnimating();
                 }
-                _sprite_Action.QueueDummyAction(Time, num3);
+                _sprite_Action.QueueDummyAction(Time, revealDuration);
             }
         }
 
@@ -861,19 +861,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
 
         protected void InitRetrigger()
         {
-            float num = Time;
+            float fTime = Time;
             float duration = 2500f;
             float animationDuration = 250f;
             ClearBonusOverlays();
             GetActiveReelSet().SetPaylinesToCycle(0f);
-            num += duration;
+            fTime += duration;
             // The retrigger spins are added by timer when the banner starts to fade in, so the
             // count text is set before it shows.
             HydraTime.StartTimer(2500f, false, -1, SetRetriggerFreeSpinAwarded);
-            _sprite_Retrigger.QueueFade(num, 0f, 1f, animationDuration);
-            _sprite_Retrigger.QueuePlaySound(num, assetMap_Blade.pSample_Bells);
-            num += duration;
-            _sprite_Retrigger.QueueFade(num, 1f, 0f, animationDuration);
+            _sprite_Retrigger.QueueFade(fTime, 0f, 1f, animationDuration);
+            _sprite_Retrigger.QueuePlaySound(fTime, assetMap_Blade.pSample_Bells);
+            fTime += duration;
+            _sprite_Retrigger.QueueFade(fTime, 1f, 0f, animationDuration);
             // While this flag is set, UpdatePayingOutState keeps payline cycling going until the
             // win meter stops changing.
             _bRetrigger = true;
@@ -967,16 +967,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
 
         protected void InitTransitionIn()
         {
-            float num = Time;
+            float fTime = Time;
             float spoofFreeSpinOffsetCountupDuration = (pSlotCelebrationManager as HydraBladeSlotCelebrationsHD).GetSpoofFreeSpinOffsetCountupDuration(GetTotalBetAmount(true), iFreeSpinWinOffset);
             EndPaylineCycling();
-            _sprite_SoundHandler.QueuePlaySound(num, assetMap_Blade.pSample_Bells);
-            num += assetMap_Blade.pSample_Bells.GetSampleLength() * 0.5f;
+            _sprite_SoundHandler.QueuePlaySound(fTime, assetMap_Blade.pSample_Bells);
+            fTime += assetMap_Blade.pSample_Bells.GetSampleLength() * 0.5f;
             ClearBonusOverlays();
             GetActiveReelSet().SetPaylinesToCycle(m_fPaylineCycleRate);
-            _sprite_SoundHandler.QueueDummyAction(num, 0f);
-            num += spoofFreeSpinOffsetCountupDuration;
-            StartTransitionIn(num);
+            _sprite_SoundHandler.QueueDummyAction(fTime, 0f);
+            fTime += spoofFreeSpinOffsetCountupDuration;
+            StartTransitionIn(fTime);
             _bTally = true;
             _bSpoofCountUp = false;
         }
@@ -1012,12 +1012,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
                 {
                     if (_fTallyStart + _fTallyDuration > Time)
                     {
-                        float num = UpdateTally(m_iNumberOfFreeSpins, _fTallyStart, _fTallyDuration);
+                        float fTallyCount = UpdateTally(m_iNumberOfFreeSpins, _fTallyStart, _fTallyDuration);
                         // The tick sound and the text update play only when the whole-number count
                         // changes, not every frame.
-                        if ((int)num != _iTallyCount)
+                        if ((int)fTallyCount != _iTallyCount)
                         {
-                            _iTallyCount = (int)num;
+                            _iTallyCount = (int)fTallyCount;
                             assetMap_HydraBase.pSample_menuup.PlayOneShot();
                             _spriteFont_FreeSpinsAwarded.SetText(_iTallyCount.ToString());
                         }
@@ -1065,14 +1065,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
 
         private float UpdateTally(int iValue, float fTallyStart, float fTallyDuration)
         {
-            float num = Time - fTallyStart;
-            if (num < 0f)
+            float deltaTime = Time - fTallyStart;
+            if (deltaTime < 0f)
             {
                 return 0f;
             }
             // Returns a linear share of iValue; with 10 spins, 500 ms into a 1000 ms tally this
             // gives 5.
-            return (float)iValue * (num / fTallyDuration);
+            return (float)iValue * (deltaTime / fTallyDuration);
         }
 
         private void HandleSkipTally(ButtonEvent e = null)
@@ -1097,9 +1097,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
 
         protected void InitTransitionOut()
         {
-            float num = Time;
+            float fTime = Time;
             EndPaylineCycling();
-            StartTransition(num);
+            StartTransition(fTime);
         }
 
         protected void UpdateTransitionOut()
@@ -1115,15 +1115,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
         {
             if (IsBonusGarunteed)
             {
-                float num = Time;
+                float fTime = Time;
                 float duration = 2500f;
                 float animationDuration = 250f;
-                _sprite_BonusGaruntee.QueueFade(num, 0f, 1f, animationDuration);
-                _sprite_BonusGaruntee.QueuePlaySound(num, _assetMap_Game.sample_BonusGaruntee);
-                num += duration;
+                _sprite_BonusGaruntee.QueueFade(fTime, 0f, 1f, animationDuration);
+                _sprite_BonusGaruntee.QueuePlaySound(fTime, _assetMap_Game.sample_BonusGaruntee);
+                fTime += duration;
                 // The fade-out starts one fade length early so the message is fully gone 2500 ms
                 // after it appeared.
-                _sprite_BonusGaruntee.QueueFade(num - animationDuration, 1f, 0f, animationDuration);
+                _sprite_BonusGaruntee.QueueFade(fTime - animationDuration, 1f, 0f, animationDuration);
             }
         }
 
@@ -1232,25 +1232,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
         {
             // -1 means no mystery symbol is picked; Reset checks for it before restoring a button.
             _iCheatMysterySymbol = -1;
-            string[] array = new string[16];
-            array[1] = "Princess";
-            array[2] = "Villain";
-            array[3] = "Dwarves";
-            array[4] = "Pie";
-            array[5] = "Tools";
-            array[6] = "Acorn";
-            array[7] = "Ace";
-            array[8] = "King";
-            array[9] = "Queen";
-            array[10] = "Jack";
-            array[11] = "Ten";
-            array[12] = "Nine";
+            string[] symbolNames = new string[16];
+            symbolNames[1] = "Princess";
+            symbolNames[2] = "Villain";
+            symbolNames[3] = "Dwarves";
+            symbolNames[4] = "Pie";
+            symbolNames[5] = "Tools";
+            symbolNames[6] = "Acorn";
+            symbolNames[7] = "Ace";
+            symbolNames[8] = "King";
+            symbolNames[9] = "Queen";
+            symbolNames[10] = "Jack";
+            symbolNames[11] = "Ten";
+            symbolNames[12] = "Nine";
             pCheatWindow.AddPickemCheatWindow();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < symbolNames.Length; i++)
             {
-                if (array[i] != null)
+                if (symbolNames[i] != null)
                 {
-                    pCheatWindow.AddPickemCheatButton(array[i], CheatClumpSymbol, 0, false);
+                    pCheatWindow.AddPickemCheatButton(symbolNames[i], CheatClumpSymbol, 0, false);
                 }
             }
         }
@@ -1335,29 +1335,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
         private void CheatSetSpinStops(int[] iStops)
         {
             int reel;
-            int[][] array = new int[5][];
+            int[][] cheatStops = new int[5][];
             HydraReelSet hydraReelSet = GetActiveReelSet();
             {
                 HydraStackedSlotReel asStackedSlotReel;
                 int sub_reel;
                 HydraSlotReel hydraSlotReel;
-                for (reel = 0; reel < array.Length; reel++)
+                for (reel = 0; reel < cheatStops.Length; reel++)
                 {
-                    array[reel] = new int[PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel]];
+                    cheatStops[reel] = new int[PrincessSnowSlotEnums.NUM_OF_STACKED_REELS[reel]];
                     hydraSlotReel = hydraReelSet.GetReel(reel);
                     asStackedSlotReel = (hydraSlotReel as HydraStackedSlotReel);
-                    for (sub_reel = 0; sub_reel < array[reel].Length; sub_reel++)
+                    for (sub_reel = 0; sub_reel < cheatStops[reel].Length; sub_reel++)
                     {
                         if (asStackedSlotReel != null)
                         {
                             hydraSlotReel = asStackedSlotReel.GetSubReel(sub_reel);
                         }
                         // Every sub-reel of a stacked reel gets the same stop as its parent reel.
-                        array[reel][sub_reel] = iStops[reel];
+                        cheatStops[reel][sub_reel] = iStops[reel];
                     }
                 }
             }
-            hydraReelSet.CheatAllReels(array);
+            hydraReelSet.CheatAllReels(cheatStops);
             hydraReelSet.SetReelsToCheat();
         }
 
@@ -1398,11 +1398,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
             HydraReelSet activeReelSet = GetActiveReelSet();
             // Reels are stopped in a chain: each landed reel stops the next one after the
             // anticipation delay, and the last reel starts nothing because no reel follows it.
-            int num = iReelID + 1;
-            float num2 = HandleReelAnticipation(activeReelSet, iReelID);
-            if (num != activeReelSet.GetNumberOfReels())
+            int iNextReelID = iReelID + 1;
+            float fStopDelay = HandleReelAnticipation(activeReelSet, iReelID);
+            if (iNextReelID != activeReelSet.GetNumberOfReels())
             {
-                activeReelSet.StopReel(num, num2);
+                activeReelSet.StopReel(iNextReelID, fStopDelay);
             }
         }
 
@@ -1550,33 +1550,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.XReels.PrincessSnow
             base.RenderSymbolsLayer();
             PhantomPoint symbolMidPosition;
             PhantomRect clipRect;
-            int num;
+            int i;
             HydraStackedReelsReelSet hydraStackedReelsReelSet = GetActiveReelSet() as HydraStackedReelsReelSet;
             // Reveal animations are drawn clipped to the reel, or to the sub-reel holding the
             // symbol's row, so they stay inside the reel window.
-            for (num = _symbols_ClumpsBlue.Count - 1; num >= 0; num--)
+            for (i = _symbols_ClumpsBlue.Count - 1; i >= 0; i--)
             {
-                int reel = _symbols_ClumpsBlue[num].SymbolPosition.reel;
-                symbolMidPosition = _symbols_ClumpsBlue[num].GetMidPosition();
+                int reel = _symbols_ClumpsBlue[i].SymbolPosition.reel;
+                symbolMidPosition = _symbols_ClumpsBlue[i].GetMidPosition();
                 clipRect = hydraStackedReelsReelSet.GetReel(reel).GetClipRect();
                 if (hydraStackedReelsReelSet.IsReelStacked(reel))
                 {
                     var asStackedSlotReel = hydraStackedReelsReelSet.GetReel(reel) as HydraStackedSlotReel;
-                    clipRect = asStackedSlotReel.GetSubReel(asStackedSlotReel.GetWhichStackedReelToUse(_symbols_ClumpsBlue[num].SymbolPosition.row)).GetClipRect();
+                    clipRect = asStackedSlotReel.GetSubReel(asStackedSlotReel.GetWhichStackedReelToUse(_symbols_ClumpsBlue[i].SymbolPosition.row)).GetClipRect();
                 }
                 DrawUtils.AddClipRect(clipRect);
                 _aeComp_ClumpRevealBlue.Draw(symbolMidPosition.x, symbolMidPosition.y, _renderTransform_Symbols);
                 DrawUtils.RemoveLastClipRectAdded();
             }
-            for (num = _symbols_ClumpsRed.Count - 1; num >= 0; num--)
+            for (i = _symbols_ClumpsRed.Count - 1; i >= 0; i--)
             {
-                int reel = _symbols_ClumpsRed[num].SymbolPosition.reel;
-                symbolMidPosition = _symbols_ClumpsRed[num].GetMidPosition();
+                int reel = _symbols_ClumpsRed[i].SymbolPosition.reel;
+                symbolMidPosition = _symbols_ClumpsRed[i].GetMidPosition();
                 clipRect = hydraStackedReelsReelSet.GetReel(reel).GetClipRect();
                 if (hydraStackedReelsReelSet.IsReelStacked(reel))
                 {
                     var asStackedSlotReel = hydraStackedReelsReelSet.GetReel(reel) as HydraStackedSlotReel;
-                    clipRect = asStackedSlotReel.GetSubReel(asStackedSlotReel.GetWhichStackedReelToUse(_symbols_ClumpsRed[num].SymbolPosition.row)).GetClipRect();
+                    clipRect = asStackedSlotReel.GetSubReel(asStackedSlotReel.GetWhichStackedReelToUse(_symbols_ClumpsRed[i].SymbolPosition.row)).GetClipRect();
                 }
                 DrawUtils.AddClipRect(clipRect);
                 _aeComp_ClumpRevealRed.Draw(symbolMidPosition.x, symbolMidPosition.y, _renderTransform_Symbols);
