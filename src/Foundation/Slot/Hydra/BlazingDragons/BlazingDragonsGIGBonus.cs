@@ -362,7 +362,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			pSprite_GIGMiniMeterBottom = new PhantomSprite[6];
 			pSprite_GIGMiniMeterTop = new PhantomSprite[6];
 			lProgWinAmount = new long[6];
-			int num = 0;
+			int iHighlighter = 0;
 			// One sprite shared by all ten paytables; each pass reloads it from a new particle
 			// clone and puts it on layer 7.
 			PhantomSprite win = new PhantomSprite();
@@ -372,23 +372,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			pSprite_GIG_Paytable_Highlighter = new PhantomSprite[7];
 			pSprite_GIG_Paytable_DragonHighlighter = new PhantomSprite[12];
 			_bInstaSpinsEnabled = bInstaSpinsEnabled;
-			num = 0;
-			while (num < 6)
+			iHighlighter = 0;
+			while (iHighlighter < 6)
 			{
-				pSprite_GIG_Paytable_WindHighlighter[num] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_WindHighlighter, _CENTER, 0f);
-				num++;
+				pSprite_GIG_Paytable_WindHighlighter[iHighlighter] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_WindHighlighter, _CENTER, 0f);
+				iHighlighter++;
 			}
-			num = 0;
-			while (num < 7)
+			iHighlighter = 0;
+			while (iHighlighter < 7)
 			{
-				pSprite_GIG_Paytable_Highlighter[num] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_Highlighter, _CENTER, 0f);
-				num++;
+				pSprite_GIG_Paytable_Highlighter[iHighlighter] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_Highlighter, _CENTER, 0f);
+				iHighlighter++;
 			}
-			num = 0;
-			while (num < 12)
+			iHighlighter = 0;
+			while (iHighlighter < 12)
 			{
-				pSprite_GIG_Paytable_DragonHighlighter[num] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_DragonHighlighter, _CENTER, 0f);
-				num++;
+				pSprite_GIG_Paytable_DragonHighlighter[iHighlighter] = PhantomSpriteFactory.CreateTextureSprite(pTexture_GIG_Paytable_DragonHighlighter, _CENTER, 0f);
+				iHighlighter++;
 			}
 			pColorGIGPayTable = new PhantomColor[6];
 			pColorGIGPayTable[0] = new PhantomColor(72f / 255f, 137f / 255f, 154f / 255f, 1f);
@@ -506,9 +506,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		public void SpinCompleteGIG()
 		{
 			// Always 0, so the jackpot additions below change the flags but never the total.
-			long num = 0L;
+			long lJackpotWinAmount = 0L;
 			int reel = _iCurrentActiveGIG;
-			bool flag = false;
+			bool bBonusLineAdded = false;
 			if (m_DragonSymbol[_iCurrentActiveGIG])
 			{
 				lReelWinAmount = mGIG_Reels[5 + _iCurrentActiveGIG].CalculateAndGetWinnings();
@@ -523,14 +523,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			}
 			// Must come before the win checks: a scatter line with zero credits still sends the
 			// state machine to the count-up state.
-			flag = SetWinningLinesForBonusGIG(mGIG_Reels[reel].ReelSetForGameInGame, iFSSymbol[reel]);
+			bBonusLineAdded = SetWinningLinesForBonusGIG(mGIG_Reels[reel].ReelSetForGameInGame, iFSSymbol[reel]);
 			if (lReelWinAmount > 0)
 			{
 				bReelsWon[_iCurrentActiveGIG] = true;
 				lTotalWinAmount += lReelWinAmount;
 				iSubstate = 4;
 			}
-			else if (lReelWinAmount == 0 && flag)
+			else if (lReelWinAmount == 0 && bBonusLineAdded)
 			{
 				iSubstate = 4;
 			}
@@ -547,7 +547,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				{
 					if (IsSymbolOnOnePayLine(iDragonJackPotSymbol[i]))
 					{
-						lTotalWinAmount += num;
+						lTotalWinAmount += lJackpotWinAmount;
 						bIsJackPot[_iCurrentActiveGIG] = true;
 						bDragonJackPotPresent[i] = true;
 						_iCountJackpotDragonForDragonGIG++;
@@ -557,7 +557,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			else if (IsSymbolOnOnePayLine(iJackPotSymbol[_iCurrentActiveGIG]))
 			{
 				bIsJackPot[_iCurrentActiveGIG] = true;
-				lTotalWinAmount += num;
+				lTotalWinAmount += lJackpotWinAmount;
 			}
 		}
 
@@ -572,36 +572,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			iCurrentIndex = ((iCurrentIndex >= iTotalWiningLines) ? (iCurrentIndex = 0) : iCurrentIndex);
 			iCurrentShowingIndex = iCurrentIndex;
 			float fTime = PhantomUtil.PhantomGetTimeMS();
-			int num = _iCurrentActiveGIG;
-			int num2 = -1;
+			int reel = _iCurrentActiveGIG;
+			int iPaylineIndex = -1;
 			if (m_DragonSymbol[_iCurrentActiveGIG])
 			{
-				num = (m_DragonSymbol[_iCurrentActiveGIG] ? (5 + _iCurrentActiveGIG) : _iCurrentActiveGIG);
+				reel = (m_DragonSymbol[_iCurrentActiveGIG] ? (5 + _iCurrentActiveGIG) : _iCurrentActiveGIG);
 			}
-			List<WinningLineInfo> currentWinningLines = mGIG_Reels[num].GetCurrentWinningLines();
-			List<SlotSymbolPosition>[] array = new List<SlotSymbolPosition>[currentWinningLines.Count];
+			List<WinningLineInfo> currentWinningLines = mGIG_Reels[reel].GetCurrentWinningLines();
+			List<SlotSymbolPosition>[] winningSymbolPositions = new List<SlotSymbolPosition>[currentWinningLines.Count];
 			for (int i = 0; i < currentWinningLines.Count; i++)
 			{
-				array[i] = currentWinningLines[i].GetSlotSymbolPositionsForWinningSymbols();
+				winningSymbolPositions[i] = currentWinningLines[i].GetSlotSymbolPositionsForWinningSymbols();
 			}
 			// Skips scatter lines (paylineIndex -1) because they have no row to map to a payline
 			// sprite.
-			if (iCurrentShowingIndex > -1 && array.Length > iCurrentShowingIndex && currentWinningLines[iCurrentShowingIndex].paylineIndex != -1)
+			if (iCurrentShowingIndex > -1 && winningSymbolPositions.Length > iCurrentShowingIndex && currentWinningLines[iCurrentShowingIndex].paylineIndex != -1)
 			{
 				// Rows are 1-based, so the payline index starts as the first symbol's row minus 1
 				// (row 2 gives straight line 1).
-				num2 = array[iCurrentShowingIndex][0].row - 1;
+				iPaylineIndex = winningSymbolPositions[iCurrentShowingIndex][0].row - 1;
 				if (m_DragonSymbol[_iCurrentActiveGIG])
 				{
 					// On a dragon reel, a line that does not stay flat is a diagonal: a rising
 					// second row adds 4 and a falling one adds 1. For example, start row 1 rising
 					// gives index 4, and start row 3 falling gives index 3.
-					num2 += ((array[iCurrentShowingIndex][0].row == array[iCurrentShowingIndex][1].row) ? 0 : ((array[iCurrentShowingIndex][0].row < array[iCurrentShowingIndex][1].row) ? 4 : 1));
-					BlinkPaylineAfterWin(pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG][num2], fTime, num, iCurrentShowingIndex, pSprite_GIG_Paytable_DragonHighlighter, iTotalWiningLines);
+					iPaylineIndex += ((winningSymbolPositions[iCurrentShowingIndex][0].row == winningSymbolPositions[iCurrentShowingIndex][1].row) ? 0 : ((winningSymbolPositions[iCurrentShowingIndex][0].row < winningSymbolPositions[iCurrentShowingIndex][1].row) ? 4 : 1));
+					BlinkPaylineAfterWin(pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG][iPaylineIndex], fTime, reel, iCurrentShowingIndex, pSprite_GIG_Paytable_DragonHighlighter, iTotalWiningLines);
 				}
 				else
 				{
-					BlinkPaylineAfterWin(pSprite_GIG_TXT_PayLines[num][num2], fTime, num, iCurrentShowingIndex, GetCurrentPayTableHighliter(), iTotalWiningLines);
+					BlinkPaylineAfterWin(pSprite_GIG_TXT_PayLines[reel][iPaylineIndex], fTime, reel, iCurrentShowingIndex, GetCurrentPayTableHighliter(), iTotalWiningLines);
 				}
 			}
 		}
@@ -633,7 +633,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		private bool IsSymbolOnOnePayLine(int iJackpotSymbolId)
 		{
 			bool result = false;
-			int num = 0;
+			int iSymbolCount = 0;
 			int reel = _iCurrentActiveGIG;
 			if (m_DragonSymbol[_iCurrentActiveGIG])
 			{
@@ -642,16 +642,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			List<WinningLineInfo> currentWinningLines = mGIG_Reels[reel].GetCurrentWinningLines();
 			for (int i = 0; i < currentWinningLines.Count; i++)
 			{
-				num = 0;
+				iSymbolCount = 0;
 				PhantomArrayList<HydraSymbol> symbolsInPayline = currentWinningLines[i].GetSymbolsInPayline();
 				for (int j = 0; j < symbolsInPayline.Count; j++)
 				{
 					if (symbolsInPayline[j].GetIndex() == iJackpotSymbolId)
 					{
-						num++;
+						iSymbolCount++;
 					}
 				}
-				if (num == 3)
+				if (iSymbolCount == 3)
 				{
 					result = true;
 				}
@@ -733,17 +733,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// </summary>
 		private void BlinkFSSymbol()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			for (int i = 0; i < list_pSpriteFSBlinkDummy.Count; i++)
 			{
 				float fadeLevel = list_pSpriteFSBlinkDummy[i].pSprite_Controller.GetFadeLevel();
 				if (fadeLevel == 0f)
 				{
-					list_pSpriteFSBlinkDummy[i].pSprite_Controller.QueueFadeFromCurrent(num, 1f, 0f);
+					list_pSpriteFSBlinkDummy[i].pSprite_Controller.QueueFadeFromCurrent(fTime, 1f, 0f);
 				}
 				else
 				{
-					list_pSpriteFSBlinkDummy[i].pSprite_Controller.QueueFadeFromCurrent(num, 0f, 0f);
+					list_pSpriteFSBlinkDummy[i].pSprite_Controller.QueueFadeFromCurrent(fTime, 0f, 0f);
 				}
 			}
 		}
@@ -1068,7 +1068,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// </summary>
 		public void UpdateBonus(bool bDoingFreeSpin)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			int reel = -1;
 			if (!pSprite_DummyTimer.ActionsComplete())
 			{
@@ -1083,8 +1083,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					mGIG_Reels[k].bBroadcastWinningLines = true;
 				}
 				pSample_GIG[0].Play();
-				num += pSample_GIG[0].GetSampleLength();
-				pSprite_DummyTimer.QueueDummyAction(num);
+				fTime += pSample_GIG[0].GetSampleLength();
+				pSprite_DummyTimer.QueueDummyAction(fTime);
 				bIsJackPot = new bool[6];
 				for (int l = 0; l < 6; l++)
 				{
@@ -1112,13 +1112,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				_iCurrentActiveGIG = hydraSymbol.SymbolPosition.reel;
 				if (m_DragonSymbol[_iCurrentActiveGIG])
 				{
-					pSprite_GIG_TXT_Static_symbols[5 + _iCurrentActiveGIG].QueueFade(num, 0f, 1f, 200f);
+					pSprite_GIG_TXT_Static_symbols[5 + _iCurrentActiveGIG].QueueFade(fTime, 0f, 1f, 200f);
 					pSprite_GIG_TXT_Static_symbols[5 + _iCurrentActiveGIG].StartAnimation();
 					list_ActiveReelsGIG.Add(5 + _iCurrentActiveGIG);
 				}
 				else
 				{
-					pSprite_GIG_TXT_Static_symbols[_iCurrentActiveGIG].QueueFade(num, 0f, 1f, 200f);
+					pSprite_GIG_TXT_Static_symbols[_iCurrentActiveGIG].QueueFade(fTime, 0f, 1f, 200f);
 					pSprite_GIG_TXT_Static_symbols[_iCurrentActiveGIG].StartAnimation();
 					list_ActiveReelsGIG.Add(_iCurrentActiveGIG);
 				}
@@ -1137,7 +1137,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 						pSprite_PayTable[5 + _iCurrentActiveGIG].GetAEComp().SetLayerDisabled(7, false);
 						pSprite_PayTable[5 + _iCurrentActiveGIG].GetAEComp().SetLayerDisabled(6, false);
 					}
-					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueStartAnimation(num);
+					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueStartAnimation(fTime);
 				}
 				else
 				{
@@ -1149,12 +1149,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 						pSprite_PayTable[_iCurrentActiveGIG].GetAEComp().SetLayerDisabled(7, false);
 						pSprite_PayTable[_iCurrentActiveGIG].GetAEComp().SetLayerDisabled(6, false);
 					}
-					pSprite_PayTable[_iCurrentActiveGIG].QueueStartAnimation(num);
+					pSprite_PayTable[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 				}
 				pSprite_GIGMiniMeterBottom[_iCurrentActiveGIG].SetFadeLevel(1f);
-				pSprite_GIGMiniMeterBottom[_iCurrentActiveGIG].QueueStartAnimation(num);
+				pSprite_GIGMiniMeterBottom[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 				pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].SetFadeLevel(1f);
-				pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueStartAnimation(num);
+				pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 				for (int i = 0; i < 5; i++)
 				{
 					// Normal reels light only the three straight lines; dragon reels light all
@@ -1162,21 +1162,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					if (_iCurrentActiveGIG < 5 && i < 3)
 					{
 						pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG][i].SetFadeLevel(1f);
-						pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG][i].QueueStartAnimation(num);
+						pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG][i].QueueStartAnimation(fTime);
 					}
 					else if (m_DragonSymbol[_iCurrentActiveGIG])
 					{
 						pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG][i].SetFadeLevel(1f);
-						pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG][i].QueueStartAnimation(num);
+						pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG][i].QueueStartAnimation(fTime);
 					}
 				}
 				if (m_DragonSymbol[_iCurrentActiveGIG])
 				{
-					num += BlinkPaylines(null, pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG], _iCurrentActiveGIG, num);
+					fTime += BlinkPaylines(null, pSprite_Dragon_GIG_TXT_PayLines[_iCurrentActiveGIG], _iCurrentActiveGIG, fTime);
 				}
 				else
 				{
-					num += BlinkPaylines(null, pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG], _iCurrentActiveGIG, num);
+					fTime += BlinkPaylines(null, pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG], _iCurrentActiveGIG, fTime);
 				}
 				// Clears any normal payline left fully shown after the blink was queued.
 				for (int j = 0; j < pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG].Length; j++)
@@ -1198,12 +1198,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				{
 					if (bIsFadeZero)
 					{
-						pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueFadeFromCurrent(num, 0f, 300f);
+						pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueFadeFromCurrent(fTime, 0f, 300f);
 						bIsFadeZero = false;
 					}
 					else
 					{
-						pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueFadeFromCurrent(num, 1f, 300f);
+						pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueFadeFromCurrent(fTime, 1f, 300f);
 						bIsFadeZero = true;
 					}
 					pSprite_WaitTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), 300f);
@@ -1222,18 +1222,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					}
 					pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].ClearActionsQueue();
 					pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].SetFadeLevel(0f);
-					pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueStopAnimation(num);
-					pSprite_GIGMiniMeterBottom[_iCurrentActiveGIG].QueueFade(num, 0f, 0f);
+					pSprite_GIG_TXT_PressPlays[_iCurrentActiveGIG].QueueStopAnimation(fTime);
+					pSprite_GIGMiniMeterBottom[_iCurrentActiveGIG].QueueFade(fTime, 0f, 0f);
 					// The normal payline texts are hidden both above and here, so no payline stays
 					// lit while the reel spins.
 					SetFadeLevelSprite(pSprite_GIG_TXT_PayLines[_iCurrentActiveGIG], 0f);
 					if (m_DragonSymbol[_iCurrentActiveGIG])
 					{
-						pSprite_GIG_TXT_Static_symbols[5 + _iCurrentActiveGIG].QueueFade(num, 1f, 0f, 0f);
+						pSprite_GIG_TXT_Static_symbols[5 + _iCurrentActiveGIG].QueueFade(fTime, 1f, 0f, 0f);
 					}
 					else
 					{
-						pSprite_GIG_TXT_Static_symbols[_iCurrentActiveGIG].QueueFade(num, 1f, 0f, 0f);
+						pSprite_GIG_TXT_Static_symbols[_iCurrentActiveGIG].QueueFade(fTime, 1f, 0f, 0f);
 					}
 					iSubstate = 2;
 					ShowGIG(_iCurrentActiveGIG);
@@ -1252,8 +1252,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 						mGIG_Reels[_iCurrentActiveGIG].Spin(500f);
 					}
 					// Allows 1 s for the spin before state 3 adds a further 3 s of settling.
-					num += 1000f;
-					pSprite_DummyTimer.QueueDummyAction(num);
+					fTime += 1000f;
+					pSprite_DummyTimer.QueueDummyAction(fTime);
 					iSubstate = 3;
 				}
 				break;
@@ -1275,10 +1275,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				// full pass, for example after 3 lines × 1800 = 5400 ms.
 				if (countupDurationPublic > 0f)
 				{
-					float num2 = 1800f;
+					float fPaylineCycleTime = 1800f;
 					int reel2 = (m_DragonSymbol[_iCurrentActiveGIG] ? (5 + _iCurrentActiveGIG) : _iCurrentActiveGIG);
-					mGIG_Reels[reel2].ReelSetForGameInGame.SetPaylinesToCycle(num2);
-					nRecyclePaylinesTimerId = HydraTime.StartTimer(num2 * mGIG_Reels[reel2].GetCurrentWinningLines().Count, true, -1, RecyclePaylines);
+					mGIG_Reels[reel2].ReelSetForGameInGame.SetPaylinesToCycle(fPaylineCycleTime);
+					nRecyclePaylinesTimerId = HydraTime.StartTimer(fPaylineCycleTime * mGIG_Reels[reel2].GetCurrentWinningLines().Count, true, -1, RecyclePaylines);
 				}
 				if (bIsJackPot[_iCurrentActiveGIG] && m_DragonSymbol[_iCurrentActiveGIG])
 				{
@@ -1286,33 +1286,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					// small-dragon spots; any beyond the second get no spot.
 					if (_iCountJackpotDragonForDragonGIG > 1)
 					{
-						int num3 = 0;
-						int num4 = 1;
-						while (num3 < bDragonJackPotPresent.Length)
+						int i = 0;
+						int iSpotNumber = 1;
+						while (i < bDragonJackPotPresent.Length)
 						{
-							if (bDragonJackPotPresent[num3])
+							if (bDragonJackPotPresent[i])
 							{
-								int num5 = num4++;
-								switch (num5)
+								int iSpot = iSpotNumber++;
+								switch (iSpot)
 								{
 								case 1:
-									pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][num3].SetMidPosition(pPointTopDragonSmallOne[_iCurrentActiveGIG]);
+									pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][i].SetMidPosition(pPointTopDragonSmallOne[_iCurrentActiveGIG]);
 									break;
 								case 2:
-									pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][num3].SetMidPosition(pPointTopDragonSmallTwo[_iCurrentActiveGIG]);
+									pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][i].SetMidPosition(pPointTopDragonSmallTwo[_iCurrentActiveGIG]);
 									break;
 								}
 							}
-							num3++;
+							i++;
 						}
 					}
 					else
 					{
-						for (int num6 = 0; num6 < bDragonJackPotPresent.Length; num6++)
+						for (int i = 0; i < bDragonJackPotPresent.Length; i++)
 						{
-							if (bDragonJackPotPresent[num6])
+							if (bDragonJackPotPresent[i])
 							{
-								pSprite_GIG_TXT_DragonGIGDragon[num6].SetMidPosition(pPointTopDragonSmallOne[_iCurrentActiveGIG]);
+								pSprite_GIG_TXT_DragonGIGDragon[i].SetMidPosition(pPointTopDragonSmallOne[_iCurrentActiveGIG]);
 							}
 						}
 					}
@@ -1321,7 +1321,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				else if (bIsJackPot[_iCurrentActiveGIG])
 				{
-					num += BlinkDragon(pSprite_GIG_TXT_Dragon[_iCurrentActiveGIG], _iCurrentActiveGIG, num);
+					fTime += BlinkDragon(pSprite_GIG_TXT_Dragon[_iCurrentActiveGIG], _iCurrentActiveGIG, fTime);
 					pSprite_GIGMiniMeterTop[_iCurrentActiveGIG].SetFadeLevel(0f);
 					pSprite_GIG_TXT_JackPot[_iCurrentActiveGIG].SetFadeLevel(0f);
 					pSprite_GIG_TXT_Dragon[_iCurrentActiveGIG].SetFadeLevel(0f);
@@ -1330,22 +1330,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				if (bIsJackPot[_iCurrentActiveGIG])
 				{
 					pSprite_GIGMiniMeterTop[_iCurrentActiveGIG].SetFadeLevel(1f);
-					pSprite_GIGMiniMeterTop[_iCurrentActiveGIG].QueueStartAnimation(num);
+					pSprite_GIGMiniMeterTop[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 					if (m_DragonSymbol[_iCurrentActiveGIG] && _iCountJackpotDragonForDragonGIG > 1)
 					{
 						pSprite_GIG_TXT_DragonJackPot[_iCurrentActiveGIG].SetFadeLevel(1f);
-						pSprite_GIG_TXT_DragonJackPot[_iCurrentActiveGIG].QueueStartAnimation(num);
+						pSprite_GIG_TXT_DragonJackPot[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 					}
 					else
 					{
 						pSprite_GIG_TXT_JackPot[_iCurrentActiveGIG].SetFadeLevel(1f);
-						pSprite_GIG_TXT_JackPot[_iCurrentActiveGIG].QueueStartAnimation(num);
+						pSprite_GIG_TXT_JackPot[_iCurrentActiveGIG].QueueStartAnimation(fTime);
 					}
 				}
 				// The next state waits for the count-up plus 1 s.
-				num += countupDurationPublic;
-				num += 1000f;
-				pSprite_DummyTimer.QueueDummyAction(num);
+				fTime += countupDurationPublic;
+				fTime += 1000f;
+				pSprite_DummyTimer.QueueDummyAction(fTime);
 				iSubstate = 5;
 				if (PhantomUtil.IsMouseButtonDown())
 				{
@@ -1372,10 +1372,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				if (m_DragonSymbol[_iCurrentActiveGIG])
 				{
 					reel = 5 + _iCurrentActiveGIG;
-					for (int num7 = 0; num7 < bDragonJackPotPresent.Length; num7++)
+					for (int i = 0; i < bDragonJackPotPresent.Length; i++)
 					{
-						pSprite_GIG_TXT_DragonGIGDragon[num7].SetFadeLevel(0f);
-						pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][num7].SetFadeLevel(0f);
+						pSprite_GIG_TXT_DragonGIGDragon[i].SetFadeLevel(0f);
+						pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][i].SetFadeLevel(0f);
 					}
 				}
 				else
@@ -1389,21 +1389,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					if (_iCountJackpotDragonForDragonGIG > 1)
 					{
 						pSprite_GIG_TXT_DragonJackPot[_iCurrentActiveGIG].SetFadeLevel(0f);
-						for (int num8 = 0; num8 < bDragonJackPotPresent.Length; num8++)
+						for (int i = 0; i < bDragonJackPotPresent.Length; i++)
 						{
-							if (bDragonJackPotPresent[num8])
+							if (bDragonJackPotPresent[i])
 							{
-								pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][num8].SetFadeLevel(0f);
+								pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][i].SetFadeLevel(0f);
 							}
 						}
 					}
 					else
 					{
-						for (int num9 = 0; num9 < bDragonJackPotPresent.Length; num9++)
+						for (int i = 0; i < bDragonJackPotPresent.Length; i++)
 						{
-							if (bDragonJackPotPresent[num9])
+							if (bDragonJackPotPresent[i])
 							{
-								pSprite_GIG_TXT_DragonGIGDragon[num9].SetFadeLevel(0f);
+								pSprite_GIG_TXT_DragonGIGDragon[i].SetFadeLevel(0f);
 							}
 						}
 					}
@@ -1415,9 +1415,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				if (!bDoingFreeSpin)
 				{
 					pGIGBonusData[_iCurrentActiveGIG].SetIsActive(true);
-					for (int num10 = 0; num10 < 3; num10++)
+					for (int i = 0; i < 3; i++)
 					{
-						pGIGBonusData[_iCurrentActiveGIG].SetReelStop(num10, mGIG_Reels[reel].ReelSetForGameInGame.GetHydraSlotReel(num10).GetReelPosition());
+						pGIGBonusData[_iCurrentActiveGIG].SetReelStop(i, mGIG_Reels[reel].ReelSetForGameInGame.GetHydraSlotReel(i).GetReelPosition());
 					}
 				}
 				if (m_DragonSymbol[_iCurrentActiveGIG])
@@ -1429,9 +1429,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					pSprite_PayTable[5 + _iCurrentActiveGIG].GetAEComp().SetLayerDisabled(7, true);
 					pSprite_PayTable[5 + _iCurrentActiveGIG].GetAEComp().SetLayerDisabled(6, true);
 					pSprite_PayTable[5 + _iCurrentActiveGIG].FlipAnimationPlayback();
-					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueStartAnimation(num + PAYTABLE_DELAY);
-					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueFade(num + 1500f + PAYTABLE_DELAY, 1f, 0f);
-					pSprite_PayTable[5 + _iCurrentActiveGIG].QueuePlaySound(num + PAYTABLE_EXIT_DELAY, pSample_GIG[5]);
+					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueStartAnimation(fTime + PAYTABLE_DELAY);
+					pSprite_PayTable[5 + _iCurrentActiveGIG].QueueFade(fTime + 1500f + PAYTABLE_DELAY, 1f, 0f);
+					pSprite_PayTable[5 + _iCurrentActiveGIG].QueuePlaySound(fTime + PAYTABLE_EXIT_DELAY, pSample_GIG[5]);
 				}
 				else
 				{
@@ -1439,16 +1439,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					pSprite_PayTable[_iCurrentActiveGIG].GetAEComp().SetLayerDisabled(7, true);
 					pSprite_PayTable[_iCurrentActiveGIG].GetAEComp().SetLayerDisabled(6, true);
 					pSprite_PayTable[_iCurrentActiveGIG].FlipAnimationPlayback();
-					pSprite_PayTable[_iCurrentActiveGIG].QueueStartAnimation(num + PAYTABLE_DELAY);
-					pSprite_PayTable[_iCurrentActiveGIG].QueueFade(num + 1500f + PAYTABLE_DELAY, 1f, 0f);
-					pSprite_PayTable[_iCurrentActiveGIG].QueuePlaySound(num + PAYTABLE_EXIT_DELAY, pSample_GIG[5]);
+					pSprite_PayTable[_iCurrentActiveGIG].QueueStartAnimation(fTime + PAYTABLE_DELAY);
+					pSprite_PayTable[_iCurrentActiveGIG].QueueFade(fTime + 1500f + PAYTABLE_DELAY, 1f, 0f);
+					pSprite_PayTable[_iCurrentActiveGIG].QueuePlaySound(fTime + PAYTABLE_EXIT_DELAY, pSample_GIG[5]);
 				}
-				num += 2000f;
-				pSprite_DummyTimer.QueueDummyAction(num);
+				fTime += 2000f;
+				pSprite_DummyTimer.QueueDummyAction(fTime);
 				_iCountJackpotDragonForDragonGIG = 0;
-				for (int num11 = 0; num11 < bDragonJackPotPresent.Length; num11++)
+				for (int i = 0; i < bDragonJackPotPresent.Length; i++)
 				{
-					bDragonJackPotPresent[num11] = false;
+					bDragonJackPotPresent[i] = false;
 				}
 				// Plays another mini game while triggering symbols remain; otherwise moves to the
 				// closing state.
@@ -1459,31 +1459,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			{
 				pSample_GIG[1].Stop();
 				pSample_GIG[2].Play();
-				for (int num12 = 0; num12 < 5; num12++)
+				for (int i = 0; i < 5; i++)
 				{
 					// Only slots with all their reel objects are faded; the null checks keep
 					// missing entries from stopping the loop.
-					if (mGIG_Reels[num12] != null && pSprite_GIG_TXT_Static_symbols[num12] != null && pSprite_GIG_Reel[num12] != null && pSprite_GIG_ReelFrame[num12] != null)
+					if (mGIG_Reels[i] != null && pSprite_GIG_TXT_Static_symbols[i] != null && pSprite_GIG_Reel[i] != null && pSprite_GIG_ReelFrame[i] != null)
 					{
-						mGIG_Reels[num12].FadeGameInGame(true);
-						pSprite_GIG_TXT_Static_symbols[num12].QueueFade(num, 0f, 0f);
-						pSprite_GIG_TXT_PressPlays[num12].QueueFade(num, 0f, 0f);
-						if (bGIG_Present[num12] && !m_DragonSymbol[num12])
+						mGIG_Reels[i].FadeGameInGame(true);
+						pSprite_GIG_TXT_Static_symbols[i].QueueFade(fTime, 0f, 0f);
+						pSprite_GIG_TXT_PressPlays[i].QueueFade(fTime, 0f, 0f);
+						if (bGIG_Present[i] && !m_DragonSymbol[i])
 						{
-							pSprite_GIG_Reel[num12].SetFadeLevel(1f);
-							pSprite_GIG_ReelFrame[num12].SetFadeLevel(1f);
+							pSprite_GIG_Reel[i].SetFadeLevel(1f);
+							pSprite_GIG_ReelFrame[i].SetFadeLevel(1f);
 						}
-						if (bReelsWon[num12])
+						if (bReelsWon[i])
 						{
-							pSprite_GIG_WinTxt[num12].SetFadeLevel(1f);
-							pSprite_GIGMiniMeterBottom[num12].SetFadeLevel(1f);
+							pSprite_GIG_WinTxt[i].SetFadeLevel(1f);
+							pSprite_GIGMiniMeterBottom[i].SetFadeLevel(1f);
 						}
 					}
-					if (m_DragonSymbol[num12])
+					if (m_DragonSymbol[i])
 					{
-						mGIG_Reels[5 + num12].FadeGameInGame(true);
-						pSprite_GIG_DragonReel[num12].SetFadeLevel(1f);
-						pSprite_GIG_DragonReelFrame[num12].SetFadeLevel(1f);
+						mGIG_Reels[5 + i].FadeGameInGame(true);
+						pSprite_GIG_DragonReel[i].SetFadeLevel(1f);
+						pSprite_GIG_DragonReelFrame[i].SetFadeLevel(1f);
 					}
 				}
 				// The free-spin meter is hidden at the end only when spins were awarded in the
@@ -1495,12 +1495,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					_pSprite_FS_Won_Txt.SetFadeLevel(0f);
 				}
 				list_pSpriteFSBlinkDummy.Clear();
-				pSprite_DummyTimer.QueueDummyAction(num);
-				for (int num13 = 0; num13 < mGIG_Reels.Length; num13++)
+				pSprite_DummyTimer.QueueDummyAction(fTime);
+				for (int i = 0; i < mGIG_Reels.Length; i++)
 				{
-					if (mGIG_Reels[num13].ReelSetForGameInGame.GetIsVisible())
+					if (mGIG_Reels[i].ReelSetForGameInGame.GetIsVisible())
 					{
-						mGIG_Reels[num13].bBroadcastWinningLines = false;
+						mGIG_Reels[i].bBroadcastWinningLines = false;
 					}
 				}
 				// State 7 is final; IsFinished reports true once the last queued delay ends.
@@ -1510,8 +1510,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			// Reached after the spin; waits a further 3 s and then goes to the count-up state.
 			// SpinCompleteGIG can move the state on as well.
 			case 3:
-				num += 3000f;
-				pSprite_DummyTimer.QueueDummyAction(num);
+				fTime += 3000f;
+				pSprite_DummyTimer.QueueDummyAction(fTime);
 				iSubstate = 4;
 				break;
 			}
@@ -1633,40 +1633,40 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// </summary>
 		private float BlinkPaylineAfterWin(PhantomSprite spritePayLine, float fTime, int iActiveGIG, int iWinningLineSymbolIndex, PhantomSprite[] payTableHelighter, int iTotalWiningLines)
 		{
-			int num = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
-			if (IsWildSymbolExists(num))
+			int iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
+			if (IsWildSymbolExists(iSymbolID))
 			{
-				int num2 = 0;
+				int iFirstNonWild = 0;
 				for (int i = 0; i < mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().Size(); i++)
 				{
 					if (IsWildSymbolExists(mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().At(i).GetIndex()))
 					{
-						num2++;
+						iFirstNonWild++;
 						continue;
 					}
 					break;
 				}
-				if (num2 >= mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().Size())
+				if (iFirstNonWild >= mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().Size())
 				{
-					num2 = 0;
+					iFirstNonWild = 0;
 				}
-				num = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().At(num2).GetIndex();
+				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().At(iFirstNonWild).GetIndex();
 			}
 			else
 			{
-				num = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
+				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
 			}
-			PhantomSprite phantomSprite = null;
+			PhantomSprite dragonSprite = null;
 			// This also swaps the highlighter into its paytable layer; ResetWinningLineSymbolIndex
 			// below puts an empty sprite back.
-			int winningLineSymbolIndex = GetWinningLineSymbolIndex(iActiveGIG, num, fTime);
+			int winningLineSymbolIndex = GetWinningLineSymbolIndex(iActiveGIG, iSymbolID, fTime);
 			if (iActiveGIG >= 5)
 			{
 				if (_iCountJackpotDragonForDragonGIG == 2)
 				{
 					if (winningLineSymbolIndex < bDragonJackPotPresent.Length && bDragonJackPotPresent[winningLineSymbolIndex])
 					{
-						phantomSprite = pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][winningLineSymbolIndex];
+						dragonSprite = pSprite_GIG_TXT_DragonSmall[_iCurrentActiveGIG][winningLineSymbolIndex];
 					}
 				}
 				else
@@ -1675,49 +1675,49 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					{
 						if (bDragonJackPotPresent[j])
 						{
-							phantomSprite = pSprite_GIG_TXT_DragonGIGDragon[j];
+							dragonSprite = pSprite_GIG_TXT_DragonGIGDragon[j];
 						}
 					}
 				}
 			}
 			// Free-spin lines have no payline sprite, so a throwaway sprite takes the fades.
-			if (num == iFSSymbol[iActiveGIG])
+			if (iSymbolID == iFSSymbol[iActiveGIG])
 			{
 				spritePayLine = new PhantomSprite();
 			}
 			payTableHelighter[winningLineSymbolIndex].QueueFade(fTime, 0f, 1f);
 			spritePayLine.QueueFade(fTime, 0f, 1f);
-			if (phantomSprite != null)
+			if (dragonSprite != null)
 			{
-				phantomSprite.QueueFade(fTime, 0f, 1f);
+				dragonSprite.QueueFade(fTime, 0f, 1f);
 			}
 			fTime += 300f;
 			payTableHelighter[winningLineSymbolIndex].QueueFade(fTime, 1f, 0f);
 			spritePayLine.QueueFade(fTime, 1f, 0f);
-			if (phantomSprite != null)
+			if (dragonSprite != null)
 			{
-				phantomSprite.QueueFade(fTime, 1f, 0f);
+				dragonSprite.QueueFade(fTime, 1f, 0f);
 			}
 			fTime += 300f;
 			payTableHelighter[winningLineSymbolIndex].QueueFade(fTime, 0f, 1f);
 			spritePayLine.QueueFade(fTime, 0f, 1f);
-			if (phantomSprite != null)
+			if (dragonSprite != null)
 			{
-				phantomSprite.QueueFade(fTime, 0f, 1f);
+				dragonSprite.QueueFade(fTime, 0f, 1f);
 			}
 			fTime += 300f;
 			payTableHelighter[winningLineSymbolIndex].QueueFade(fTime, 1f, 0f);
 			spritePayLine.QueueFade(fTime, 1f, 0f);
-			if (phantomSprite != null)
+			if (dragonSprite != null)
 			{
-				phantomSprite.QueueFade(fTime, 1f, 0f);
+				dragonSprite.QueueFade(fTime, 1f, 0f);
 			}
 			fTime += 300f;
-			if (phantomSprite != null)
+			if (dragonSprite != null)
 			{
-				phantomSprite.QueueFade(fTime, 0f, 1f);
+				dragonSprite.QueueFade(fTime, 0f, 1f);
 			}
-			ResetWinningLineSymbolIndex(iActiveGIG, num);
+			ResetWinningLineSymbolIndex(iActiveGIG, iSymbolID);
 			return fTime;
 		}
 
@@ -1892,24 +1892,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// </summary>
 		public void Reset(bool doingFreeSpins)
 		{
-			int num = 0;
-			while (num < mGIG_Reels.Length)
+			int iReel = 0;
+			while (iReel < mGIG_Reels.Length)
 			{
-				if (mGIG_Reels[num].ReelSetForGameInGame.GetIsVisible())
+				if (mGIG_Reels[iReel].ReelSetForGameInGame.GetIsVisible())
 				{
-					mGIG_Reels[num].ReelSetForGameInGame.SetIsVisible(false);
-					mGIG_Reels[num].ReelSetForGameInGame.SetIsActive(false);
+					mGIG_Reels[iReel].ReelSetForGameInGame.SetIsVisible(false);
+					mGIG_Reels[iReel].ReelSetForGameInGame.SetIsActive(false);
 				}
-				num++;
+				iReel++;
 			}
-			num = 0;
-			while (num < pSprite_GIG_Reel.Length)
+			iReel = 0;
+			while (iReel < pSprite_GIG_Reel.Length)
 			{
-				pSprite_GIG_Reel[num].SetFadeLevel(0f);
-				pSprite_GIG_ReelFrame[num].SetFadeLevel(0f);
-				pSprite_GIG_DragonReel[num].SetFadeLevel(0f);
-				pSprite_GIG_DragonReelFrame[num].SetFadeLevel(0f);
-				num++;
+				pSprite_GIG_Reel[iReel].SetFadeLevel(0f);
+				pSprite_GIG_ReelFrame[iReel].SetFadeLevel(0f);
+				pSprite_GIG_DragonReel[iReel].SetFadeLevel(0f);
+				pSprite_GIG_DragonReelFrame[iReel].SetFadeLevel(0f);
+				iReel++;
 			}
 			if (pSample_GIG[2].IsPlaying() && !doingFreeSpins)
 			{
@@ -2364,7 +2364,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// </summary>
 		private bool SetWinningLinesForBonusGIG(HydraReelSet pSet, int iSymbolType)
 		{
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			bool result = false;
 			winningLineInfo.winningLineType = WinningLineTypes.BONUS;
@@ -2377,13 +2377,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 					{
 						winningLineInfo.AddSymbolOfInterest(i, j);
 						winningLineInfo.SetWinningHydraSymbol(hydraSymbolImage);
-						phantomArrayList.Add(hydraSymbolImage);
+						symbolsInPayline.Add(hydraSymbolImage);
 						winningLineInfo.AddSlotSymbolPositionForWinningSymbol(new SlotSymbolPosition(i, j));
 					}
 				}
 			}
-			winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+			winningLineInfo.winningSymbolCount = symbolsInPayline.Size();
+			winningLineInfo.SetSymbolsInPayline(symbolsInPayline);
 			winningLineInfo.payboxColor = new PhantomColor(253f / 255f, 140f / 255f, 0f, 1f);
 			if (winningLineInfo.winningSymbolCount >= 3)
 			{
