@@ -107,10 +107,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
 
 		protected override float GetCountupDuration(long betAmount, long totalWinAmount)
 		{
-			float num = 50f;
+			float fNormalDuration = 50f;
 			// Ordinary count-ups take 50 ms, or 5 ms with insta-spins on; betAmount and
 			// totalWinAmount are ignored.
-			this.fCurrentCountUpDuration = (this.bInstaSpinsEnabled ? 5f : num);
+			this.fCurrentCountUpDuration = (this.bInstaSpinsEnabled ? 5f : fNormalDuration);
 			return this.fCurrentCountUpDuration;
 		}
 
@@ -133,48 +133,48 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
 
 		public override bool CheckIfShouldFireBigWin()
 		{
-			bool flag = base.CheckIfShouldFireBigWin();
+			bool bShouldFire = base.CheckIfShouldFireBigWin();
 			int payoutThreshold = this.GetPayoutThreshold(this.GetTotalBetAmount(), this.m_Accumulator_winAmount.GetCurrentValue());
 			// Any threshold level of 1 or more, meaning at least 10x the bet, fires the big win,
 			// as does a pending bonus guarantee.
 			if (payoutThreshold >= 1 || this.bForceFireBigWinFromBonusGuarantee)
 			{
-				flag = true;
+				bShouldFire = true;
 			}
-			return flag;
+			return bShouldFire;
 		}
 
 		public override void StartBigWin()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// A guaranteed big win shows exactly 10x the total bet at level 1 instead of the
 			// accumulated win, e.g. a bet of 200 shows 2000.
-			long num2 = (!this.bForceFireBigWinFromBonusGuarantee) ? this.m_Accumulator_winAmount.GetCurrentValue() : (this.GetTotalBetAmount() * 10L);
-			// num3 is used as a 1-based index below, so it must be from 1 to 5; level 0 would
-			// index -1.
-			int num3 = (!this.bForceFireBigWinFromBonusGuarantee) ? this.GetPayoutThreshold(this.GetTotalBetAmount(), num2) : 1;
+			long lWinAmount = (!this.bForceFireBigWinFromBonusGuarantee) ? this.m_Accumulator_winAmount.GetCurrentValue() : (this.GetTotalBetAmount() * 10L);
+			// iPayoutThreshold is used as a 1-based index below, so it must be from 1 to 5; level 0
+			// would index -1.
+			int iPayoutThreshold = (!this.bForceFireBigWinFromBonusGuarantee) ? this.GetPayoutThreshold(this.GetTotalBetAmount(), lWinAmount) : 1;
 			// Cents are kept in the text when bet per line is at least 100.
-			this.pSprite_CreditsWonText.SetText(PhantomUtil.GetAbbreviatedMoneyStringFromPennies(num2, this.m_iBetPerLine >= 100L, true, 1));
+			this.pSprite_CreditsWonText.SetText(PhantomUtil.GetAbbreviatedMoneyStringFromPennies(lWinAmount, this.m_iBetPerLine >= 100L, true, 1));
 			this.StartBigWinSamples();
-			// Restarts the accumulator so the big-win count-up runs from zero to num2 over 7500
-			// ms.
+			// Restarts the accumulator so the big-win count-up runs from zero to lWinAmount over
+			// 7500 ms.
 			this.m_Accumulator_winAmount.Reset();
-			this.m_Accumulator_winAmount.Add(num2, this.GetBigWinCountupDuration(this.GetTotalBetAmount(), this.lTotalWinningsInCascade), PhantomUtil.PhantomGetTimeMS());
-			this.pSprite_YouAre.QueueFade(num, 0f, 1f, 250f);
-			this.pSprite_Word[num3 - 1].QueueFade(num, 0f, 1f, 250f);
+			this.m_Accumulator_winAmount.Add(lWinAmount, this.GetBigWinCountupDuration(this.GetTotalBetAmount(), this.lTotalWinningsInCascade), PhantomUtil.PhantomGetTimeMS());
+			this.pSprite_YouAre.QueueFade(fTime, 0f, 1f, 250f);
+			this.pSprite_Word[iPayoutThreshold - 1].QueueFade(fTime, 0f, 1f, 250f);
 			// pSamples_YouAre must be set through AddYouAreSounds with at least five samples.
-			this.pSprite_Timer.QueuePlaySound(num, this.pSamples_YouAre[num3 - 1]);
-			this.pSprite_TotalWon.QueueFade(num, 0f, 1f, 250f);
-			this.pSprite_CreditsWonText.QueueFade(num, 0f, 1f, 250f);
-			if (num3 > 4)
+			this.pSprite_Timer.QueuePlaySound(fTime, this.pSamples_YouAre[iPayoutThreshold - 1]);
+			this.pSprite_TotalWon.QueueFade(fTime, 0f, 1f, 250f);
+			this.pSprite_CreditsWonText.QueueFade(fTime, 0f, 1f, 250f);
+			if (iPayoutThreshold > 4)
 			{
-				this.pSprite_Explosions[this.pSprite_Explosions.Length - 1].QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_Explosions[this.pSprite_Explosions.Length - 1].QueueStartAnimation(num);
+				this.pSprite_Explosions[this.pSprite_Explosions.Length - 1].QueueFade(fTime, 0f, 1f, 250f);
+				this.pSprite_Explosions[this.pSprite_Explosions.Length - 1].QueueStartAnimation(fTime);
 			}
 			else
 			{
-				this.pSprite_Explosions[num3 - 1].QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_Explosions[num3 - 1].QueueStartAnimation(num);
+				this.pSprite_Explosions[iPayoutThreshold - 1].QueueFade(fTime, 0f, 1f, 250f);
+				this.pSprite_Explosions[iPayoutThreshold - 1].QueueStartAnimation(fTime);
 			}
 			// Cascade totals are cleared here and the guarantee is used up, so it fires one big
 			// win only.
@@ -187,19 +187,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
 		public override void StopBigWin()
 		{
 			base.StopBigWin();
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// Each fade starts from the current level, so stopping mid-fade-in does not jump to
 			// full.
-			this.pSprite_YouAre.QueueFade(num, this.pSprite_YouAre.GetFadeLevel(), 0f, 250f);
-			this.pSprite_TotalWon.QueueFade(num, this.pSprite_TotalWon.GetFadeLevel(), 0f, 250f);
-			this.pSprite_CreditsWonText.QueueFade(num, this.pSprite_CreditsWonText.GetFadeLevel(), 0f, 250f);
+			this.pSprite_YouAre.QueueFade(fTime, this.pSprite_YouAre.GetFadeLevel(), 0f, 250f);
+			this.pSprite_TotalWon.QueueFade(fTime, this.pSprite_TotalWon.GetFadeLevel(), 0f, 250f);
+			this.pSprite_CreditsWonText.QueueFade(fTime, this.pSprite_CreditsWonText.GetFadeLevel(), 0f, 250f);
 			for (int i = 0; i < this.pSprite_Word.Length; i++)
 			{
-				this.pSprite_Word[i].QueueFade(num, this.pSprite_Word[i].GetFadeLevel(), 0f, 250f);
+				this.pSprite_Word[i].QueueFade(fTime, this.pSprite_Word[i].GetFadeLevel(), 0f, 250f);
 			}
 			for (int i = 0; i < this.pSprite_Explosions.Length; i++)
 			{
-				this.pSprite_Explosions[i].QueueFade(num, this.pSprite_Explosions[i].GetFadeLevel(), 0f, 250f);
+				this.pSprite_Explosions[i].QueueFade(fTime, this.pSprite_Explosions[i].GetFadeLevel(), 0f, 250f);
 			}
 		}
 
