@@ -610,9 +610,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
 		{	
 			line.creditsWon = 0L;
-			string text = "Total Won: " + PhantomUtil.GetAbbreviatedMoneyStringFromPennies(pSlotCelebrationManager.GetCurrentValue(), m_iBetPerLine >= 100, true, 1);
-
-			line.text = text;
+			line.text = "Total Won: " + PhantomUtil.GetAbbreviatedMoneyStringFromPennies(pSlotCelebrationManager.GetCurrentValue(), m_iBetPerLine >= 100, true, 1);
 		}
 
 		protected virtual void AddFinalPayoutBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
