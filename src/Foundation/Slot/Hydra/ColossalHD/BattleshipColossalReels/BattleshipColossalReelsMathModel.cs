@@ -403,18 +403,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 		private int[] GetIdsOnSameReel(int reel)
 		{
 			int i;
-			int[] array;
+			int[] cellIds;
 			int start = ( reel < MAIN_REEL_SET_REEL_COUNT ) ? 4 * reel : TOTAL_PICKS + (reel - MAIN_REEL_SET_REEL_COUNT) * 12;
-			int num = ( reel < MAIN_REEL_SET_REEL_COUNT ) ? 4 : 12;
+			int cellCount = ( reel < MAIN_REEL_SET_REEL_COUNT ) ? 4 : 12;
 
-			array = new int[num];
+			cellIds = new int[cellCount];
 
-			for (i = 0; i < num; i++)
+			for (i = 0; i < cellCount; i++)
 			{
-				array[i] = start + i;
+				cellIds[i] = start + i;
 			}
 			
-			return array;
+			return cellIds;
 		}
         
         /// <summary>
@@ -517,17 +517,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
         {
             _pickemPrizes.Clear();
 
-            PhantomPrizeList<TypedSymbolPosition> list = new PhantomPrizeList<TypedSymbolPosition>();
-            list.Add(new TypedSymbolPosition(2, 3, 0));
-            BattleShipPickemPrize prize = new BattleShipPickemPrize(1, 2, list);
+            PhantomPrizeList<TypedSymbolPosition> wildPositions = new PhantomPrizeList<TypedSymbolPosition>();
+            wildPositions.Add(new TypedSymbolPosition(2, 3, 0));
+            BattleShipPickemPrize prize = new BattleShipPickemPrize(1, 2, wildPositions);
             pickemPrizes.Add(prize);
-            list = new PhantomPrizeList<TypedSymbolPosition>();
-            list.Add(new TypedSymbolPosition(2, 4, 0));
-            prize = new BattleShipPickemPrize(1, 2, list);
+            wildPositions = new PhantomPrizeList<TypedSymbolPosition>();
+            wildPositions.Add(new TypedSymbolPosition(2, 4, 0));
+            prize = new BattleShipPickemPrize(1, 2, wildPositions);
             pickemPrizes.Add(prize);
-            list = new PhantomPrizeList<TypedSymbolPosition>();
-            list.Add(new TypedSymbolPosition(2, 2, 0));
-            prize = new BattleShipPickemPrize(1, 2, list);
+            wildPositions = new PhantomPrizeList<TypedSymbolPosition>();
+            wildPositions.Add(new TypedSymbolPosition(2, 2, 0));
+            prize = new BattleShipPickemPrize(1, 2, wildPositions);
             pickemPrizes.Add(prize);
 
             for (int i = 0; i < 17; i++)
