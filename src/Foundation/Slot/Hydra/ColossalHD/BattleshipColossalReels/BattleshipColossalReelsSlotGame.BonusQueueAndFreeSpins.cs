@@ -33,11 +33,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 				return;
 			}
 			float tMSTimeStarted = PhantomUtil.PhantomGetTimeMS();
-			bool flag = false;
-			bool flag2 = false;
+			bool bBonusSymOne = false;
+			bool bBonusSymTwo = false;
 			for (int i = 0; i < 10; i++)
 			{
-				bool flag3 = false;
+				bool bReelHasBonus = false;
 				// Reels listed in the wild dictionary are treated as showing a bonus symbol. A
 				// value of 2 selects the animation pair starting at slot 2; any other value
 				// selects the pair at slot 6.
@@ -45,33 +45,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 				{
 					if (pDict_ReelsCoveredInTransferWildOrFullReelWilds[i] == 2)
 					{
-						flag = true;
-						flag2 = true;
+						bBonusSymOne = true;
+						bBonusSymTwo = true;
 					}
 					else
 					{
-						flag = true;
-						flag2 = false;
+						bBonusSymOne = true;
+						bBonusSymTwo = false;
 					}
-					flag3 = true;
+					bReelHasBonus = true;
 				}
-				else if (ReelHasBonusSymbol(i, ref flag, ref flag2))
+				else if (ReelHasBonusSymbol(i, ref bBonusSymOne, ref bBonusSymTwo))
 				{
-					flag3 = true;
+					bReelHasBonus = true;
 				}
-				if (flag3)
+				if (bReelHasBonus)
 				{
-					int num = 0;
+					int iAnimSlot = 0;
 					// Animation slots come in pairs: the first plays immediately and the second
-					// (num + 1) fades in 2 s later. Only a reel holding both 17 and 18 uses slots
-					// 2/3; otherwise slots 6/7 are used.
-					if (flag && flag2)
+					// (iAnimSlot + 1) fades in 2 s later. Only a reel holding both 17 and 18 uses
+					// slots 2/3; otherwise slots 6/7 are used.
+					if (bBonusSymOne && bBonusSymTwo)
 					{
-						num = 2;
+						iAnimSlot = 2;
 					}
 					else
 					{
-						num = 6;
+						iAnimSlot = 6;
 					}
 					// With insta-spins enabled, nothing is queued, but the slot index still
 					// advances so both branches stay consistent.
@@ -86,14 +86,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 							pDict_BonusLandingAnimations[i][4].ClearActionsQueue();
 							pDict_BonusLandingAnimations[i][4].SetFadeLevel(0f);
 						}
-						pDict_BonusLandingAnimations[i][num].QueueFade(tMSTimeStarted, 1f, 0f);
-						pDict_BonusLandingAnimations[i][num].QueueStartAnimation(tMSTimeStarted);
+						pDict_BonusLandingAnimations[i][iAnimSlot].QueueFade(tMSTimeStarted, 1f, 0f);
+						pDict_BonusLandingAnimations[i][iAnimSlot].QueueStartAnimation(tMSTimeStarted);
 					}
-					num++;
+					iAnimSlot++;
 					if (!bInstaSpinsEnabled)
 					{
-						pDict_BonusLandingAnimations[i][num].QueueFade(tMSTimeStarted + 2000f, 1f, 0f);
-						pDict_BonusLandingAnimations[i][num].QueueStartAnimation(tMSTimeStarted + 2000f);
+						pDict_BonusLandingAnimations[i][iAnimSlot].QueueFade(tMSTimeStarted + 2000f, 1f, 0f);
+						pDict_BonusLandingAnimations[i][iAnimSlot].QueueStartAnimation(tMSTimeStarted + 2000f);
 					}
 				}
 			}
@@ -101,15 +101,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
 		private void ClearBonusLandingAnimations()
 		{
-			foreach (int num in pDict_BonusLandingAnimations.Keys)
+			foreach (int iReel in pDict_BonusLandingAnimations.Keys)
 			{
 				// Each reel holds eight landing animations, slots 0 to 7. This count must match
 				// SetBonusLandingMidPosition.
 				for (int i = 0; i < 8; i++)
 				{
-					pDict_BonusLandingAnimations[num][i].ClearActionsQueue();
-					pDict_BonusLandingAnimations[num][i].SetFadeLevel(0f);
-					pDict_BonusLandingAnimations[num][i].StopAnimation();
+					pDict_BonusLandingAnimations[iReel][i].ClearActionsQueue();
+					pDict_BonusLandingAnimations[iReel][i].SetFadeLevel(0f);
+					pDict_BonusLandingAnimations[iReel][i].StopAnimation();
 				}
 			}
 		}
@@ -134,9 +134,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 		{
 			bool result = false;
 			// Reels at index nNumberOfNormalReels and above are colossal and use the colossal row
-			// count. Rows are 1-based, so the loop includes num.
-			int num = (iReelID > nNumberOfNormalReels - 1) ? nNumberOfColossalRows : nNumberOfNormalRows;
-			for (int i = 1; i <= num; i++)
+			// count. Rows are 1-based, so the loop includes iRowCount.
+			int iRowCount = (iReelID > nNumberOfNormalReels - 1) ? nNumberOfColossalRows : nNumberOfNormalRows;
+			for (int i = 1; i <= iRowCount; i++)
 			{
 				if (pListReelSets[iSetID].GetHydraSymbolImage(iReelID, i).GetIndex() == iSymbol)
 				{
@@ -153,8 +153,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 			bBonusSymOne = false;
 			bBonusSymTwo = false;
 			bool result = false;
-			int num = (iReelID > nNumberOfNormalReels - 1) ? nNumberOfColossalRows : nNumberOfNormalRows;
-			for (int i = 1; i <= num; i++)
+			int iRowCount = (iReelID > nNumberOfNormalReels - 1) ? nNumberOfColossalRows : nNumberOfNormalRows;
+			for (int i = 1; i <= iRowCount; i++)
 			{
 				if (pListReelSets[0].GetHydraSymbolImage(iReelID, i).IsBonusSymbol())
 				{
@@ -222,14 +222,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 			bFire_Col = false;
 			if (IsDoingFreeSpins)
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
+				float fTime = PhantomUtil.PhantomGetTimeMS();
 				// During free spins only the last normal reel and the last colossal reel are
 				// checked for the 43 and 44 symbols, and only in reel set 2.
 				int iReelID = nNumberOfNormalReels - 1;
 				int iReelID2 = nNumberOfTotalReels - 1;
 				int iSetID = 2;
-				bool flag = false;
-				HydraReelSet item = pListReelSets[iSetID];
+				bool bSpinAdded = false;
+				HydraReelSet reelSet = pListReelSets[iSetID];
 				if (IsSymbolOnReel(iSetID, iReelID, 43))
 				{
 					// The extra spin is added 1.5 s later, so the spin counter changes roughly
@@ -239,7 +239,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 					{
 						AddSpin();
 					});
-					PhantomPoint symbolMidPosition = item.GetSymbolMidPosition(iReelID, item.GetSymbolRowOnReel(iReelID, 43));
+					PhantomPoint symbolMidPosition = reelSet.GetSymbolMidPosition(iReelID, reelSet.GetSymbolRowOnReel(iReelID, 43));
 					pSprite_PlusOneMain.SetMidPosition(symbolMidPosition);
 					pSprite_PlusOneMain.SetFadeLevel(1f);
 					pSprite_PlusOneMain.StartAnimation();
@@ -249,8 +249,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 					pSprite_PlusOneMainText.SetMidPosition(symbolMidPosition);
 					pSprite_PlusOneMainText.SetFadeLevel(1f);
 					pSprite_PlusOneMainText.StartAnimation();
-					pSprite_PlusOneMainText.QueueMove(num + 500f, symbolMidPosition, tDestination, 1000f);
-					flag = true;
+					pSprite_PlusOneMainText.QueueMove(fTime + 500f, symbolMidPosition, tDestination, 1000f);
+					bSpinAdded = true;
 				}
 				// bPlusOneOnLastReel forces the colossal +1 even when no 43 is visible, and
 				// pPlusOnePoint then replaces the symbol position. The flag is cleared here, so it
@@ -261,34 +261,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 					{
 						AddSpin();
 					});
-					PhantomPoint phantomPoint = item.GetSymbolMidPosition(iReelID2, item.GetSymbolRowOnReel(iReelID2, 43));
+					PhantomPoint colSymbolMidPosition = reelSet.GetSymbolMidPosition(iReelID2, reelSet.GetSymbolRowOnReel(iReelID2, 43));
 					if (bPlusOneOnLastReel)
 					{
-						phantomPoint = pPlusOnePoint;
+						colSymbolMidPosition = pPlusOnePoint;
 					}
-					pSprite_PlusOneCol.SetMidPosition(phantomPoint);
+					pSprite_PlusOneCol.SetMidPosition(colSymbolMidPosition);
 					pSprite_PlusOneCol.SetFadeLevel(1f);
 					pSprite_PlusOneCol.StartAnimation();
 					PhantomPoint tDestination2 = new PhantomPoint();
 					tDestination2.x = pSprite_FGBackground.GetAEComp().GetLayer(25).GetFrame(0).xPos;
 					tDestination2.y = pSprite_FGBackground.GetAEComp().GetLayer(25).GetFrame(0).yPos;
-					pSprite_PlusOneColText.SetMidPosition(phantomPoint);
+					pSprite_PlusOneColText.SetMidPosition(colSymbolMidPosition);
 					pSprite_PlusOneColText.SetFadeLevel(1f);
 					pSprite_PlusOneColText.StartAnimation();
-					pSprite_PlusOneColText.QueueMove(num + 500f, phantomPoint, tDestination2, 1000f);
-					flag = true;
+					pSprite_PlusOneColText.QueueMove(fTime + 500f, colSymbolMidPosition, tDestination2, 1000f);
+					bSpinAdded = true;
 					bPlusOneOnLastReel = false;
 				}
 				// The retrigger speech and the plus-one bonus are queued once per spin, even when
 				// both reels award a spin.
-				if (flag)
+				if (bSpinAdded)
 				{
 					pAssetMap_BCR.pSample_SPCH_RETRIGGER_RC1[rwor_RetriggerSounds.GetNextIndex()].Play();
 					AddPlusOneBonusToQueue(theQueue);
 				}
 				if (IsSymbolOnReel(iSetID, iReelID, 44))
 				{
-					PhantomPoint symbolMidPosition2 = item.GetSymbolMidPosition(iReelID, item.GetSymbolRowOnReel(iReelID, 44));
+					PhantomPoint symbolMidPosition2 = reelSet.GetSymbolMidPosition(iReelID, reelSet.GetSymbolRowOnReel(iReelID, 44));
 					SetFireButtonMidPosition(iReelID, symbolMidPosition2);
 					BattleshipHitPrize battleshipHit = ((BattleshipColossalReelsMathModel)mathModel).GetBattleshipHit();
 					int iUnitOnReel = 1;
@@ -322,12 +322,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 				// and is cleared after one use.
 				if (IsSymbolOnReel(iSetID, iReelID2, 44) || bPlusFireOnLastReel)
 				{
-					PhantomPoint phantomPoint2 = item.GetSymbolMidPosition(iReelID2, item.GetSymbolRowOnReel(iReelID2, 44));
+					PhantomPoint colSymbolMidPosition2 = reelSet.GetSymbolMidPosition(iReelID2, reelSet.GetSymbolRowOnReel(iReelID2, 44));
 					if (bPlusFireOnLastReel)
 					{
-						phantomPoint2 = pFirePoint;
+						colSymbolMidPosition2 = pFirePoint;
 					}
-					SetFireButtonMidPosition(iReelID2, phantomPoint2);
+					SetFireButtonMidPosition(iReelID2, colSymbolMidPosition2);
 					BattleshipHitPrize battleshipHit2 = ((BattleshipColossalReelsMathModel)mathModel).GetBattleshipHit();
 					int iUnitOnReel2 = 2;
 					if (battleshipHit2.iPrizeType != 4)
@@ -466,16 +466,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 			bool result = false;
 			if (IsDoingFreeSpins)
 			{
-				int num = 7;
+				int iRequiredBetMultiple = 7;
 				// Worked example: with a scatter pay of 5 for this symbol count and a total bet of
 				// 100, the scatter part is 500; adding 1200 of free-spin wins and 300 of bonus
 				// wins gives 2000, which meets 7 × 100 = 700, so the result is true.
-				long num2 = ((BattleshipColossalReelsMathModel)mathModel).GetScatterPayArray()[iNumOfFreeSpinSymbols - 1] * GetTotalBetAmount(true);
-				long num3 = m_i64FreeSpinWinAmount + m_i64BonusWinAmount + num2;
-				long num4 = GetTotalBetAmount(true);
+				long lScatterPay = ((BattleshipColossalReelsMathModel)mathModel).GetScatterPayArray()[iNumOfFreeSpinSymbols - 1] * GetTotalBetAmount(true);
+				long lTotalWin = m_i64FreeSpinWinAmount + m_i64BonusWinAmount + lScatterPay;
+				long lTotalBet = GetTotalBetAmount(true);
 				// The result is true only when free-spin wins plus bonus wins plus the scatter pay
 				// reach at least seven times the total bet. Outside free spins it is always false.
-				if (num3 >= num4 * (long)num)
+				if (lTotalWin >= lTotalBet * (long)iRequiredBetMultiple)
 				{
 					result = true;
 				}
@@ -656,34 +656,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
 		protected override void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
 		{
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol hydraSymbol = null;
-			int num = iSetIDToQuery;
+			int iSetID = iSetIDToQuery;
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-			for (int i = 0; i < pListReelSets[num].GetNumberOfReels(); i++)
+			for (int i = 0; i < pListReelSets[iSetID].GetNumberOfReels(); i++)
 			{
-				for (int j = 1; j < pListReelSets[num].GetNumberOfVisibleRowsForReel(i) + 1; j++)
+				for (int j = 1; j < pListReelSets[iSetID].GetNumberOfVisibleRowsForReel(i) + 1; j++)
 				{
-					hydraSymbol = pListReelSets.At(num).GetHydraSymbolImage(i, j);
+					hydraSymbol = pListReelSets.At(iSetID).GetHydraSymbolImage(i, j);
 					if (hydraSymbol.IsBonusSymbol())
 					{
 						winningLineInfo.AddSymbolOfInterest(i, j);
 						winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-						phantomArrayList.Add(hydraSymbol);
+						symbolsInPayline.Add(hydraSymbol);
 						// pList_BonusSymbolsOnReels is only appended to here, so its contents
 						// build up over each call.
 						pList_BonusSymbolsOnReels.Add(hydraSymbol);
 					}
 				}
 			}
-			winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+			winningLineInfo.winningSymbolCount = symbolsInPayline.Size();
+			winningLineInfo.SetSymbolsInPayline(symbolsInPayline);
 			// The line is added to the reel set only when the bonus shows payline info; it is
 			// attached to the bonus either way.
 			if (pBonusInfo.bNeedsToShowPaylineInfo)
 			{
-				pListReelSets.At(num).AddWinningLine(winningLineInfo);
+				pListReelSets.At(iSetID).AddWinningLine(winningLineInfo);
 			}
 			pBonusInfo.line = winningLineInfo;
 		}
@@ -705,7 +705,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 				if (!IsDoingFreeSpins && bLeavingFreeSpins)
 				{
 					bLeavingFreeSpins = false;
-					bool flag = false;
+					bool bFoundScatterLine = false;
 					HydraReelSet baseReelset = GetBaseReelset();
 					PhantomArrayList<WinningLineInfo> currentWinningLines = baseReelset.GetCurrentWinningLines();
 					for (int i = 0; i < currentWinningLines.Size(); i++)
@@ -713,14 +713,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 						WinningLineInfo winningLineInfo = currentWinningLines.At(i);
 						if (winningLineInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS && !winningLineInfo.text.Contains("Free Spins"))
 						{
-							flag = true;
+							bFoundScatterLine = true;
 							winningLineInfo.creditsWon = lWinOffset;
 							winningLineInfo.SetSymbolsInPayline(pList_BonusSymbolsOnReels);
 							winningLineInfo.winningSymbolCount = pList_BonusSymbolsOnReels.Size();
 							winningLineInfo.text = baseReelset.GetLinePayTextForPayline(-1, winningLineInfo.creditsWon, 1);
 						}
 					}
-					if (!flag)
+					if (!bFoundScatterLine)
 					{
 						WinningLineInfo winningLineInfo2 = new WinningLineInfo();
 						winningLineInfo2.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -790,17 +790,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
 		private void SwitchToSubstate(int nStateToBecome)
 		{
-			float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// On a substate change, the exit handler runs before the state changes and the enter
 			// handler runs after. Both receive the same timestamp.
 			if (bonusExitFuncs.ContainsKey(nCurrentSubstate))
 			{
-				bonusExitFuncs[nCurrentSubstate](phantomGetTimeMS);
+				bonusExitFuncs[nCurrentSubstate](fTime);
 			}
 			nCurrentSubstate = nStateToBecome;
 			if (bonusEnterFuncs.ContainsKey(nCurrentSubstate))
 			{
-				bonusEnterFuncs[nCurrentSubstate](phantomGetTimeMS);
+				bonusEnterFuncs[nCurrentSubstate](fTime);
 			}
 		}
 
@@ -871,9 +871,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
 		private void InitPlusOne()
 		{
-			float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// The plus-one bonus holds for 1.6 s before payout is checked.
-			pSprite_DummyBonusTimer.QueueDummyAction(phantomGetTimeMS + 1600f, 1f);
+			pSprite_DummyBonusTimer.QueueDummyAction(fTime + 1600f, 1f);
 		}
 
 		private void UpdatePlusOne()
@@ -886,18 +886,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 
 		private void InitTouchToContinue()
 		{
-			float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
-			((BattleshipColossalReelsCelebrationsHD)pSlotCelebrationManager).DoPrePayCountup(lWinOffset, 0f, phantomGetTimeMS, false);
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			((BattleshipColossalReelsCelebrationsHD)pSlotCelebrationManager).DoPrePayCountup(lWinOffset, 0f, fTime, false);
 			((BattleshipColossalReelsCelebrationsHD)pSlotCelebrationManager).UpdateAccumulator();
 			if (!bInstaSpinsEnabled)
 			{
-				pSprite_BSSpinsTouchToContinue.QueueFade(phantomGetTimeMS, 1f, 300f);
-				pSprite_DummyBonusTimer.QueueDummyAction(phantomGetTimeMS, 1f);
+				pSprite_BSSpinsTouchToContinue.QueueFade(fTime, 1f, 300f);
+				pSprite_DummyBonusTimer.QueueDummyAction(fTime, 1f);
 				pAssetMap_BCR.pSample_BUGLEBOY_TRPT_INTRO.Play();
 				// The intro loop is queued to begin 1 s before the trumpet intro ends, so the two
 				// overlap rather than leaving a gap.
-				float num = pAssetMap_BCR.pSample_BUGLEBOY_TRPT_INTRO.GetSampleLength() - 1000f;
-				pSprite_BonusSounds.QueuePlaySound(phantomGetTimeMS + num, pAssetMap_BCR.pSample_BONUS_INTRO_LOOP, true);
+				float fIntroLoopDelay = pAssetMap_BCR.pSample_BUGLEBOY_TRPT_INTRO.GetSampleLength() - 1000f;
+				pSprite_BonusSounds.QueuePlaySound(fTime + fIntroLoopDelay, pAssetMap_BCR.pSample_BONUS_INTRO_LOOP, true);
 			}
 		}
 	}
