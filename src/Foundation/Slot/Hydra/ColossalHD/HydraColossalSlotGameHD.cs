@@ -1699,26 +1699,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		{
 			int iReelSet = GetAppropriateReelSet();
 			PhantomArrayList<WinningLineInfo> currentWinningLines = pListReelSets[iReelSet].GetCurrentWinningLines();
-			bool flag = false;
+			bool bShowBonusSprites = false;
 			// Bonus symbols and highlighters show during the transition in and retrigger screens.
 			// They also show while a single symbol-based line or a scatter or free-spin payline is
 			// on screen, but never during the meter countup.
 			if (GetCurrentBonusID() == 95 || GetCurrentBonusID() == 97)
 			{
-				flag = true;
+				bShowBonusSprites = true;
 			}
 			else if (currentWinningLines.Size() == 1 && GetCurrentBonusID() != 93)
 			{
 				if (currentWinningLines[0].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
-					flag = true;
+					bShowBonusSprites = true;
 				}
 			}
-			else if (!flag)
+			else if (!bShowBonusSprites)
 			{
-				flag = ShowingScatterOrFSPayline;
+				bShowBonusSprites = ShowingScatterOrFSPayline;
 			}
-			if (flag)
+			if (bShowBonusSprites)
 			{
 				// Two separate counts are used because tall symbols add two symbol sprites but
 				// only one highlighter.
@@ -1805,8 +1805,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		{
 			// Reel IDs below 5 are normal reels, 5 to 9 are colossal. Any other ID gets a
 			// placeholder unit rect.
-			bool flag = ((iReelID < 5) ? true : false);
-			if (flag)
+			bool bIsNormalReel = ((iReelID < 5) ? true : false);
+			if (bIsNormalReel)
 			{
 				return GetReelRectForNormalSet(iReelID);
 			}
@@ -2135,14 +2135,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		protected virtual PhantomPoint GetMidPositionForBonusSymbol(int iReelID)
 		{
 			int iRow = 1;
-			bool flag = false;
+			bool bFound = false;
 			PhantomPoint result = new PhantomPoint(0.5f, 0.5f);
 			int iNumberOfRows = ((iReelID >= nNumberOfNormalReels) ? nNumberOfColossalRows : nNumberOfNormalRows);
-			while (!flag && iRow <= iNumberOfRows)
+			while (!bFound && iRow <= iNumberOfRows)
 			{
 				if (pListReelSets[GetAppropriateReelSet()].GetHydraSymbolImage(iReelID, iRow).IsBonusSymbol())
 				{
-					flag = true;
+					bFound = true;
 					result = GetSymbolMidPosition(GetAppropriateReelSet(), iReelID, iRow);
 				}
 				iRow++;
@@ -2152,15 +2152,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 
 		public virtual bool AreNormalReelsDoneSpinning()
 		{
-			bool flag = true;
-			for (int i = 0; flag && i < nNumberOfNormalReels; i++)
+			bool bAllDone = true;
+			for (int i = 0; bAllDone && i < nNumberOfNormalReels; i++)
 			{
 				if (!pListReelSets[GetAppropriateReelSet()].IsReelDoneSpinning(i))
 				{
-					flag = false;
+					bAllDone = false;
 				}
 			}
-			return flag;
+			return bAllDone;
 		}
 
 		public override void UpdateSpinningReelsState()
@@ -2247,17 +2247,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		protected virtual bool DoesReelMeetTransferRequirements(int iReelID)
 		{
 			bool result = false;
-			bool flag = false;
+			bool bFoundNonTransferable = false;
 			HydraReelSet reelSet = pListReelSets[GetAppropriateReelSet()];
-			for (int i = 1; !flag && i <= nNumberOfNormalRows; i++)
+			for (int i = 1; !bFoundNonTransferable && i <= nNumberOfNormalRows; i++)
 			{
 				HydraSymbol hydraSymbolImage = reelSet.GetHydraSymbolImage(iReelID, i);
 				if (!IsSymbolTransferable(hydraSymbolImage))
 				{
-					flag = true;
+					bFoundNonTransferable = true;
 				}
 			}
-			if (!flag)
+			if (!bFoundNonTransferable)
 			{
 				result = true;
 			}
@@ -2268,12 +2268,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		{
 			HydraSymbol[] pListSymbols = pListReelSets[GetAppropriateReelSet()].GetReel(iReelID).pListSymbols;
 			int iSymbolIndex = 0;
-			bool flag = false;
-			for (int i = 0; !flag && i < pListSymbols.Length; i++)
+			bool bFound = false;
+			for (int i = 0; !bFound && i < pListSymbols.Length; i++)
 			{
 				if (IsSymbolTransferable(pListSymbols[i]))
 				{
-					flag = true;
+					bFound = true;
 					iSymbolIndex = i;
 				}
 			}
@@ -2402,10 +2402,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		protected void ChangeTransferredSymbols()
 		{
 			int appropriateReelSet = GetAppropriateReelSet();
-			bool[] array = new bool[nNumberOfTotalReels];
-			for (int i = 0; i < array.Length; i++)
+			bool[] bReelBonusCounted = new bool[nNumberOfTotalReels];
+			for (int i = 0; i < bReelBonusCounted.Length; i++)
 			{
-				array[i] = false;
+				bReelBonusCounted[i] = false;
 			}
 			// Highlighters are built before any symbol types change, so they capture the bonus
 			// symbols as they landed.
@@ -2432,9 +2432,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 					// A bonus symbol on a colossal reel that is about to be overwritten is counted
 					// once per reel before it disappears. The count feeds the trigger check in
 					// AddPrePayBonusRoundsToQueue.
-					if (pListReelSets[GetAppropriateReelSet()].GetHydraSymbolImage(j, k).IsBonusSymbol() && !array[j])
+					if (pListReelSets[GetAppropriateReelSet()].GetHydraSymbolImage(j, k).IsBonusSymbol() && !bReelBonusCounted[j])
 					{
-						array[j] = true;
+						bReelBonusCounted[j] = true;
 						iNumberOfBonusSymbolsBeforeTransfer++;
 					}
 					if (bTransfersWildSymbols)
@@ -2445,18 +2445,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 				pList_TransferSprites[j - nNumberOfNormalReels].Clear();
 				pList_TransferSpritesBorders[j - nNumberOfNormalReels].Clear();
 			}
-			bool flag = true;
+			bool bNoBorders = true;
 			int iNumberOfBorderLists = pList_TransferSpritesBorders.Length;
 			for (int l = 0; l < iNumberOfBorderLists; l++)
 			{
 				if (pList_TransferSpritesBorders[l].Count > 0)
 				{
-					flag = false;
+					bNoBorders = false;
 					break;
 				}
 			}
 			// The shared border is dropped only when no reel still has border entries.
-			if (flag)
+			if (bNoBorders)
 			{
 				sprite_transferBorder = null;
 			}
@@ -2546,18 +2546,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		protected virtual int GetStartingRowForNudge(int iReelID, int iNudgeDirection)
 		{
 			int result = 0;
-			bool flag = false;
+			bool bFound = false;
 			// The upward search starts at row 4, so this assumes 4 normal rows. The result is the
 			// row just before the first non-wild symbol, 0 or 5 when it is at the edge.
 			int iFirstRow = ((iNudgeDirection == 0) ? 1 : 4);
 			int iEndRow = ((iNudgeDirection == 0) ? (nNumberOfNormalRows + 1) : 0);
 			int iStep = ((iNudgeDirection == 0) ? 1 : (-1));
-			for (int i = iFirstRow; !flag && i != iEndRow; i += iStep)
+			for (int i = iFirstRow; !bFound && i != iEndRow; i += iStep)
 			{
 				HydraSymbol hydraSymbolImage = pListReelSets[GetAppropriateReelSet()].GetHydraSymbolImage(iReelID, i);
 				if (!hydraSymbolImage.SymbolIsWild())
 				{
-					flag = true;
+					bFound = true;
 					// If every row is wild no row is found and 0 is returned. ShouldReelNudge
 					// never lets such a reel nudge.
 					result = ((iNudgeDirection == 0) ? (i - 1) : (i + 1));
@@ -2580,12 +2580,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 		{
 			HydraSymbol[] pListSymbols = pListReelSets[GetAppropriateReelSet()].GetReel(iReelID).pListSymbols;
 			int iSymbolIndex = 0;
-			bool flag = false;
-			for (int i = 0; !flag && i < pListSymbols.Length; i++)
+			bool bFound = false;
+			for (int i = 0; !bFound && i < pListSymbols.Length; i++)
 			{
 				if (IsSymbolNudgeable(pListSymbols[i]))
 				{
-					flag = true;
+					bFound = true;
 					iSymbolIndex = i;
 				}
 			}
