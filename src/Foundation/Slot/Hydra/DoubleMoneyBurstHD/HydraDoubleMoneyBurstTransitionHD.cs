@@ -98,23 +98,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD
 		/// </summary>
 		public float StartTransInClosing(float fStartTime, int iFreeSpinCount, int iBonusType)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			float num2 = 4000f;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			float fMessageDuration = 4000f;
 			// Must run before the fades below, since it swaps which sprites
 			// pSprite_CurrentBonusMessage and pSprite_NumberOfFreeSpinsText point to.
 			this.SetTransitionInText(iFreeSpinCount, iBonusType);
 			this.pSprite_BonusTransIn.SetFadeLevel(1f);
-			this.pSprite_BonusTransIn.QueueStartAnimation(num);
-			this.pSprite_BonusTransIn.QueuePlaySound(num, this.assetMap_Transition.pSample_MoneyBurstTransitionOpen);
+			this.pSprite_BonusTransIn.QueueStartAnimation(fTime);
+			this.pSprite_BonusTransIn.QueuePlaySound(fTime, this.assetMap_Transition.pSample_MoneyBurstTransitionOpen);
 			// Writes the count into whichever sized sprite the bonus type selected.
 			this.pSprite_NumberOfFreeSpinsText.SetText(iFreeSpinCount.ToString());
-			this.pSprite_NumberOfFreeSpinsText.QueueFade(num + 500f, 1f, 1f);
-			this.pSprite_CurrentBonusMessage.QueueFade(num + 500f, 1f, 1f);
-			this.pSprite_BonusMessageBackground.QueueFade(num + 500f, 1f, 1f);
-			this.pSprite_CurrentBonusMessage.QueueFade(num + num2 + 500f, 0f, 0f);
-			this.pSprite_NumberOfFreeSpinsText.QueueFade(num + num2 + 500f, 0f, 0f);
-			this.pSprite_BonusMessageBackground.QueueFade(num + num2 + 500f, 0f, 0f);
-			this.pSprite_BonusTransIn.QueueFade(num + 8000f, 0f, 0f);
+			this.pSprite_NumberOfFreeSpinsText.QueueFade(fTime + 500f, 1f, 1f);
+			this.pSprite_CurrentBonusMessage.QueueFade(fTime + 500f, 1f, 1f);
+			this.pSprite_BonusMessageBackground.QueueFade(fTime + 500f, 1f, 1f);
+			this.pSprite_CurrentBonusMessage.QueueFade(fTime + fMessageDuration + 500f, 0f, 0f);
+			this.pSprite_NumberOfFreeSpinsText.QueueFade(fTime + fMessageDuration + 500f, 0f, 0f);
+			this.pSprite_BonusMessageBackground.QueueFade(fTime + fMessageDuration + 500f, 0f, 0f);
+			this.pSprite_BonusTransIn.QueueFade(fTime + 8000f, 0f, 0f);
 			return 3500f;
 		}
 
@@ -125,15 +125,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD
 		/// </summary>
 		public float StartTransOutClosing(float fStartTime, string sAmountWon)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			float result = 2000f;
-			this.pSprite_CreditsWonText.QueueFade(num + 500f, 0f, 1f, 1f);
+			this.pSprite_CreditsWonText.QueueFade(fTime + 500f, 0f, 1f, 1f);
 			this.SetTransitionOutText(sAmountWon);
 			this.pSprite_BonusTransOut.SetFadeLevel(1f);
-			this.pSprite_BonusTransOut.QueueStartAnimation(num);
-			this.pSprite_BonusTransOut.QueuePlaySound(num + 2300f, this.assetMap_Transition.pSample_MoneyBurstTransCloseV4);
-			this.pSprite_CreditsWonText.QueueFade(num + 2500f, 1f, 0f, 1f);
-			this.pSprite_BonusTransOut.QueueFade(num + 5000f, 0f, 0f);
+			this.pSprite_BonusTransOut.QueueStartAnimation(fTime);
+			this.pSprite_BonusTransOut.QueuePlaySound(fTime + 2300f, this.assetMap_Transition.pSample_MoneyBurstTransCloseV4);
+			this.pSprite_CreditsWonText.QueueFade(fTime + 2500f, 1f, 0f, 1f);
+			this.pSprite_BonusTransOut.QueueFade(fTime + 5000f, 0f, 0f);
 			return result;
 		}
 
