@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		public void RenderAndUpdateAroundTheBoardObjects()
 		{
-			int num = 0;
+			int i = 0;
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_GoToJailDummyTimer.Update();
@@ -92,19 +92,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				this.pSprite_RollsRemainingFont.Draw();
 				this.pSprite_SpinTime.Update();
 				this.pSprite_SpinTime.Draw();
-				num = 0;
-				while (num < this.pSprites_SpaceHighlights.Length)
+				i = 0;
+				while (i < this.pSprites_SpaceHighlights.Length)
 				{
-					this.pSprites_SpaceHighlights[num].Update();
-					this.pSprites_SpaceHighlights[num].Draw();
-					num++;
+					this.pSprites_SpaceHighlights[i].Update();
+					this.pSprites_SpaceHighlights[i].Draw();
+					i++;
 				}
-				num = 0;
-				while (num < this.pSprites_DiceBacks.Length)
+				i = 0;
+				while (i < this.pSprites_DiceBacks.Length)
 				{
-					this.pSprites_DiceBacks[num].Update();
-					this.pSprites_DiceBacks[num].Draw();
-					num++;
+					this.pSprites_DiceBacks[i].Update();
+					this.pSprites_DiceBacks[i].Draw();
+					i++;
 				}
 				if (this.bDoingSpecialAward)
 				{
@@ -112,14 +112,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				this.pSprite_MrMonopoly.Update();
 				this.pSprite_MrMonopoly.Draw();
-				num = 0;
-				while (num < this.pSprites_LeftDice.Length)
+				i = 0;
+				while (i < this.pSprites_LeftDice.Length)
 				{
-					this.pSprites_LeftDice[num].Update();
-					this.pSprites_LeftDice[num].Draw();
-					this.pSprites_RightDice[num].Update();
-					this.pSprites_RightDice[num].Draw();
-					num++;
+					this.pSprites_LeftDice[i].Update();
+					this.pSprites_LeftDice[i].Draw();
+					this.pSprites_RightDice[i].Update();
+					this.pSprites_RightDice[i].Draw();
+					i++;
 				}
 				// The pick game is hidden once the board state moves on to the next roll, before
 				// it is deinitialised.
@@ -155,9 +155,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		public void UpdateBonusLoop()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			int[] array;
-			int num2 = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			int[] iDiceRoll;
+			int iDiceTotal = 0;
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_BonusTimer.Update();
@@ -171,10 +171,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					this.BringInDiceAndMrMonopoly();
 					if (!this.bInstaSpinsEnabled)
 					{
-						this.pSprite_RollsRemainingFont.QueueFade(num, 0f, 1f, 250f);
-						this.pSprite_RollsRemainingTexture.QueueFade(num, 0f, 1f, 250f);
+						this.pSprite_RollsRemainingFont.QueueFade(fTime, 0f, 1f, 250f);
+						this.pSprite_RollsRemainingTexture.QueueFade(fTime, 0f, 1f, 250f);
 					}
-					this.pSprite_BigBoard.QueuePlaySound(num, this.assetMap_Base.pSample_ATBDiceRollStart1, true);
+					this.pSprite_BigBoard.QueuePlaySound(fTime, this.assetMap_Base.pSample_ATBDiceRollStart1, true);
 					this.iBoardState = 1;
 				}
 				else if (this.iBoardState == 1)
@@ -183,63 +183,63 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					// tap cannot cut it off.
 					if (this.bInstaSpinsEnabled || !this.RollDiceVOSpeaking())
 					{
-						bool flag;
+						bool bUseRun;
 						// Normal rolls need a tap unless a forced roll is pending; insta spins
 						// roll without input and skip all visuals.
 						if ((PhantomUtil.IsMouseButtonDown() && !this.bCheatingRoll) || this.bInstaSpinsEnabled)
 						{
-							num = this.PlayStopDiceShakeAndPlayDiceHit(num);
+							fTime = this.PlayStopDiceShakeAndPlayDiceHit(fTime);
 							this.iRollsRemaining--;
 							if (!this.bInstaSpinsEnabled)
 							{
 								this.pSprite_MrMonopoly.ClearActionsQueue();
 							}
-							array = this.mathModelEpic.GetRollOfDice();
-							num2 = array[0] + array[1];
+							iDiceRoll = this.mathModelEpic.GetRollOfDice();
+							iDiceTotal = iDiceRoll[0] + iDiceRoll[1];
 							// A roll over 6 uses the run animation instead of the walk.
-							flag = num2 > 6;
-							num = this.SpinDice(array[0], array[1], num);
+							bUseRun = iDiceTotal > 6;
+							fTime = this.SpinDice(iDiceRoll[0], iDiceRoll[1], fTime);
 							// The move is planned from the old spot before iBoardSpot is updated,
 							// because the walk needs both ends.
-							this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, (this.iBoardSpot + num2) % this.iBoardMaxSpot, flag, num);
-							this.iBoardSpot = (this.iBoardSpot + num2) % this.iBoardMaxSpot;
+							this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, (this.iBoardSpot + iDiceTotal) % this.iBoardMaxSpot, bUseRun, fTime);
+							this.iBoardSpot = (this.iBoardSpot + iDiceTotal) % this.iBoardMaxSpot;
 							// Type sign selects the handling: positive is a property pick, zero or
 							// negative is a special space read through its absolute value.
 							this.iBoardSpotType = this.mathModelEpic.GetLocationTypeFromBoardLocation(this.iBoardSpot % this.iBoardMaxSpot);
-							this.pSprite_SpinTime.QueueFade(num, 1f, 0f, 250f);
+							this.pSprite_SpinTime.QueueFade(fTime, 1f, 0f, 250f);
 						}
 						else if (this.bCheatingRoll && this.iCheatedRoll[0] != -1)
 						{
-							num = this.PlayStopDiceShakeAndPlayDiceHit(num);
+							fTime = this.PlayStopDiceShakeAndPlayDiceHit(fTime);
 							this.iRollsRemaining--;
-							this.pSprite_RollsRemainingFont.QueueFade(num, 0f, 1f, 500f);
-							this.pSprite_RollsRemainingTexture.QueueFade(num, 0f, 1f, 500f);
+							this.pSprite_RollsRemainingFont.QueueFade(fTime, 0f, 1f, 500f);
+							this.pSprite_RollsRemainingTexture.QueueFade(fTime, 0f, 1f, 500f);
 							this.pSprite_MrMonopoly.ClearActionsQueue();
-							array = this.iCheatedRoll;
-							num2 = array[0] + array[1];
-							flag = (num2 > 6);
-							num = this.SpinDice(array[0], array[1], num);
-							this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, (this.iBoardSpot + num2) % this.iBoardMaxSpot, flag, num);
-							this.iBoardSpot = (this.iBoardSpot + num2) % this.iBoardMaxSpot;
+							iDiceRoll = this.iCheatedRoll;
+							iDiceTotal = iDiceRoll[0] + iDiceRoll[1];
+							bUseRun = (iDiceTotal > 6);
+							fTime = this.SpinDice(iDiceRoll[0], iDiceRoll[1], fTime);
+							this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, (this.iBoardSpot + iDiceTotal) % this.iBoardMaxSpot, bUseRun, fTime);
+							this.iBoardSpot = (this.iBoardSpot + iDiceTotal) % this.iBoardMaxSpot;
 							this.iBoardSpotType = this.mathModelEpic.GetLocationTypeFromBoardLocation(this.iBoardSpot % this.iBoardMaxSpot);
-							this.pSprite_SpinTime.QueueFade(num, 1f, 0f, 250f);
+							this.pSprite_SpinTime.QueueFade(fTime, 1f, 0f, 250f);
 							this.iCheatedRoll[0] = -1;
 							this.DisableRollCheating();
 						}
 						else if (this.pSprite_MrMonopoly.ActionsComplete())
 						{
-							this.PlayMrMonopolyAnim(2, num);
+							this.PlayMrMonopolyAnim(2, fTime);
 							// Idle animation repeats after a random 1 to 5 second pause while
 							// waiting for a tap.
-							this.pSprite_MrMonopoly.QueueDummyAction(num, UnityEngine.Random.Range(1000f, 5000f));
+							this.pSprite_MrMonopoly.QueueDummyAction(fTime, UnityEngine.Random.Range(1000f, 5000f));
 						}
 					}
 				}
 				else if (this.iBoardState == 3)
 				{
-					this.PlayVOForBoardSpot(this.iBoardSpotType, num);
+					this.PlayVOForBoardSpot(this.iBoardSpotType, fTime);
 					this.pSprite_MrMonopoly.ClearActionsQueue();
-					this.PlayMrMonopolyAnim(3, num);
+					this.PlayMrMonopolyAnim(3, fTime);
 					if (!this.BoardSpotIsProgrammed())
 					{
 						this.iBoardState = 5;
@@ -271,10 +271,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					{
 						if (this.iRollsRemaining > 0)
 						{
-							this.pSprite_RollsRemainingFont.QueueFade(num, 0f, 1f, 500f);
-							this.pSprite_RollsRemainingTexture.QueueFade(num, 0f, 1f, 500f);
+							this.pSprite_RollsRemainingFont.QueueFade(fTime, 0f, 1f, 500f);
+							this.pSprite_RollsRemainingTexture.QueueFade(fTime, 0f, 1f, 500f);
 							this.PlayReadyForNextSpin();
-							this.pSprite_BigBoard.QueuePlaySound(num, this.assetMap_Base.pSample_ATBDiceRollStart1, true);
+							this.pSprite_BigBoard.QueuePlaySound(fTime, this.assetMap_Base.pSample_ATBDiceRollStart1, true);
 							this.iBoardState = 1;
 						}
 						else
@@ -287,7 +287,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					{
 						// After this move the target is cleared only when the next spot setup runs
 						// with bPassedGo false.
-						this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, this.iSpecialMoveToBoardSpot % this.iBoardMaxSpot, true, num);
+						this.MoveMrMonopolyFromSpotToSpot(this.iBoardSpot, this.iSpecialMoveToBoardSpot % this.iBoardMaxSpot, true, fTime);
 						this.iBoardSpot = this.iSpecialMoveToBoardSpot % this.iBoardMaxSpot;
 						this.iBoardSpotType = this.mathModelEpic.GetLocationTypeFromBoardLocation(this.iBoardSpot % this.iBoardMaxSpot);
 					}
@@ -390,7 +390,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void UpdatePropertyPickem()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!this.bInstaSpinsEnabled)
 			{
 				if (!this.pb_Pickem.IsFinished())
@@ -399,7 +399,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				else
 				{
-					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, num);
+					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, fTime);
 					this.iBoardState = 5;
 				}
 			}
@@ -411,7 +411,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void InitSpecialBoardSpot()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// Special spaces are told apart by the absolute value of their type.
 			switch (Mathf.Abs(this.iBoardSpotType))
 			{
@@ -425,7 +425,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			case 3:
 				if (!this.bInstaSpinsEnabled)
 				{
-					this.pSprite_MrMonopoly.QueueFade(num + 1500f, 1f, 0f, 250f);
+					this.pSprite_MrMonopoly.QueueFade(fTime + 1500f, 1f, 0f, 250f);
 					this.mc_Pickem = new EpicMonopolyRRPickemMediaController(this.assetMap_Base, this.pPalette_RRPickemButtons, this.pList_CurrentSpotPrizes, this.iTotalMultiplier, this.m_iBetPerLine, this._bShowAsCash);
 					this.pb_Pickem = new HydraPickemBonus(this.mc_Pickem, this.pPalette_RRPickemButtons, false, false);
 				}
@@ -451,7 +451,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			case 8:
 				if (!this.bInstaSpinsEnabled)
 				{
-					this.pSprite_MrMonopoly.QueueFade(num + 1500f, 1f, 0f, 250f);
+					this.pSprite_MrMonopoly.QueueFade(fTime + 1500f, 1f, 0f, 250f);
 					this.mc_Pickem = new EpicMonopolyWWPickemMediaController(this.assetMap_Base, this.pPalette_WWPickemButtons, this.pList_CurrentSpotPrizes, this.iTotalMultiplier, this.m_iBetPerLine, this._bShowAsCash);
 					this.pb_Pickem = new HydraPickemBonus(this.mc_Pickem, this.pPalette_WWPickemButtons, false, false);
 				}
@@ -464,7 +464,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void UpdateSpecialBoardSpot()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.IsCurrentBoardSpotAPickem())
 			{
 				if (!this.bInstaSpinsEnabled)
@@ -475,8 +475,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					}
 					else
 					{
-						this.pSprite_MrMonopoly.QueueFadeFromCurrent(num, 1f, 250f);
-						this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, num);
+						this.pSprite_MrMonopoly.QueueFadeFromCurrent(fTime, 1f, 250f);
+						this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, fTime);
 						this.iBoardState = 5;
 					}
 				}
@@ -519,7 +519,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void UpdateGoToJail()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.pSprite_GoToJailDummyTimer.ActionsComplete())
 			{
 				// Jail runs in steps gated by the dummy timer: half the bars animation plays, then
@@ -530,11 +530,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					if (!this.bInstaSpinsEnabled)
 					{
 						this.pSprite_GoToJailBarsClose.SetCurrentTile(0);
-						this.pSprite_GoToJailBarsClose.QueueFade(num, 1f, 1f, 0f);
-						this.pSprite_GoToJailBarsClose.QueueStartAnimation(num);
+						this.pSprite_GoToJailBarsClose.QueueFade(fTime, 1f, 1f, 0f);
+						this.pSprite_GoToJailBarsClose.QueueStartAnimation(fTime);
 						// Waits half the bars animation so the jump to jail happens while the bars
 						// cover the board.
-						this.pSprite_GoToJailDummyTimer.QueueDummyAction(num, this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f);
+						this.pSprite_GoToJailDummyTimer.QueueDummyAction(fTime, this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f);
 					}
 					this.iGoToJailState = 2;
 					return;
@@ -545,8 +545,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				case 3:
 					if (!this.bInstaSpinsEnabled)
 					{
-						this.pSprite_GoToJailBarsClose.QueueFade(num + this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f, 0f, 0f, 0f);
-						this.pSprite_GoToJailDummyTimer.QueueDummyAction(num, this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f);
+						this.pSprite_GoToJailBarsClose.QueueFade(fTime + this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f, 0f, 0f, 0f);
+						this.pSprite_GoToJailDummyTimer.QueueDummyAction(fTime, this.pSprite_GoToJailBarsClose.GetAnimatingComposition().GetAnimationDuration() / 2f);
 					}
 					this.iGoToJailState = 4;
 					return;
@@ -562,7 +562,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void InitSpecialAward(int iBoardSpotTypeToConsider, float fNewTime)
 		{
-			float num = fNewTime;
+			float fTime = fNewTime;
 			this.bDoingSpecialAward = true;
 			// When this award is the Go award from passing, its voice-over is played here since
 			// the landing voice-over is for a different space.
@@ -598,24 +598,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				this.pSprite_CreditsCountFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies((long)this.iWinningPrizeArray[0] * this.iTotalMultiplier * this.m_iBetPerLine, true, this.m_iBetPerLine >= 100L, true, 1, this._bShowAsCash));
 				this.pSprite_SpecialAwardComp.SetFadeLevel(1f);
 				this.pSprite_SpecialAwardComp.SetCurrentTile(0);
-				this.pSprite_SpecialAwardComp.QueueStartAnimation(num);
+				this.pSprite_SpecialAwardComp.QueueStartAnimation(fTime);
 				// Award shows for 4 s, fades for 1 s, then the closing dummy action marks it
 				// complete.
-				num += 4000f;
-				this.pSprite_SpecialAwardComp.QueueFade(num, 1f, 0f, 1000f);
-				num += 1000f;
-				this.pSprite_SpecialAwardComp.QueueDummyAction(num, 0f);
+				fTime += 4000f;
+				this.pSprite_SpecialAwardComp.QueueFade(fTime, 1f, 0f, 1000f);
+				fTime += 1000f;
+				this.pSprite_SpecialAwardComp.QueueDummyAction(fTime, 0f);
 			}
 		}
 
 		private void UpdateSpecialAwards()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.pSprite_SpecialAwardComp.ActionsComplete())
 			{
 				if (!this.bInstaSpinsEnabled)
 				{
-					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, num);
+					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, fTime);
 				}
 				// A Go award fired while passing must not end the turn; only a landing award moves
 				// to state 5.
@@ -641,68 +641,68 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void InitElectricCompany()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			int num2 = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			int iStep = 0;
 			// IntRange's upper bound is assumed exclusive here, giving 7 to 12 steps.
-			long[] array = new long[SDRandomSingleton.Instance.IntRange(7, 13)];
-			long num3 = 0L;
+			long[] lCountupSteps = new long[SDRandomSingleton.Instance.IntRange(7, 13)];
+			long lCountedSoFar = 0L;
 			// Electric company prize in pennies, before the countup splits it.
-			long num4 = (long)this.iWinningPrizeArray[0] * this.iTotalMultiplier * this.m_iBetPerLine;
-			this.pSprite_MrMonopoly.QueueFade(num, 1f, 0f, 250f);
+			long lPrizeAmount = (long)this.iWinningPrizeArray[0] * this.iTotalMultiplier * this.m_iBetPerLine;
+			this.pSprite_MrMonopoly.QueueFade(fTime, 1f, 0f, 250f);
 			this.pSprite_ElectricCompanyIntro.SetFadeLevel(1f);
 			this.pSprite_ElectricCompanyEnd.SetFadeLevel(0f);
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_ElectricFont.SetText(HydraUtil.GetFormattedNumberStringFromPennies(0L, true, this.m_iBetPerLine >= 100L, true, 1, this._bShowAsCash));
-				this.pSprite_ElectricBG.QueueFade(num, 1f, 1f, 0f);
-				this.pSprite_ElectricCompanyIntro.QueueFade(num, 1f, 1f, 0f);
-				this.pSprite_ElectricCompanyIntro.QueueStartAnimation(num + 500f);
-				this.pSprite_DogRunIntro.QueueStartAnimation(num);
-				this.pSprite_WheelAnimIntro.QueueStartAnimation(num);
-				this.pSprite_ElectricCompanyIntro.QueuePlaySound(num, this.assetMap_Base.pSample_ATBElectricalBuzz1, true);
+				this.pSprite_ElectricBG.QueueFade(fTime, 1f, 1f, 0f);
+				this.pSprite_ElectricCompanyIntro.QueueFade(fTime, 1f, 1f, 0f);
+				this.pSprite_ElectricCompanyIntro.QueueStartAnimation(fTime + 500f);
+				this.pSprite_DogRunIntro.QueueStartAnimation(fTime);
+				this.pSprite_WheelAnimIntro.QueueStartAnimation(fTime);
+				this.pSprite_ElectricCompanyIntro.QueuePlaySound(fTime, this.assetMap_Base.pSample_ATBElectricalBuzz1, true);
 			}
-			num += 1000f;
-			num2 = 0;
+			fTime += 1000f;
+			iStep = 0;
 			// The count is split into 7 to 12 steps, each a quarter of what is left and the last
 			// taking the remainder, so the text ends exactly on the prize. Example: 1000 gives
 			// 250, 187, 140, ... with the final step closing the gap.
-			while (num2 < array.Length)
+			while (iStep < lCountupSteps.Length)
 			{
 				// The float division can truncate; the last step absorbs any shortfall.
-				array[num2] = (long)((float)(num4 - num3) / 4f);
-				if (num2 == array.Length - 1)
+				lCountupSteps[iStep] = (long)((float)(lPrizeAmount - lCountedSoFar) / 4f);
+				if (iStep == lCountupSteps.Length - 1)
 				{
-					array[num2] = num4 - num3;
+					lCountupSteps[iStep] = lPrizeAmount - lCountedSoFar;
 				}
-				num3 += array[num2];
+				lCountedSoFar += lCountupSteps[iStep];
 				if (!this.bInstaSpinsEnabled)
 				{
-					num += UnityEngine.Random.Range(250f, 500f);
-					this.pSprite_ElectricFont.QueueChangeText(num, HydraUtil.GetFormattedNumberStringFromPennies(num3, true, this.m_iBetPerLine >= 100L, true, 1, this._bShowAsCash));
-					this.pSprite_ElectricFont.QueuePlaySound(num, this.assetMap_Base.pSamples_DingArray[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_DingArray.Length)]);
-					this.pSprite_ElectricFont.QueuePlaySound(num, this.assetMap_Base.pSamples_ZapArray[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_ZapArray.Length)]);
+					fTime += UnityEngine.Random.Range(250f, 500f);
+					this.pSprite_ElectricFont.QueueChangeText(fTime, HydraUtil.GetFormattedNumberStringFromPennies(lCountedSoFar, true, this.m_iBetPerLine >= 100L, true, 1, this._bShowAsCash));
+					this.pSprite_ElectricFont.QueuePlaySound(fTime, this.assetMap_Base.pSamples_DingArray[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_DingArray.Length)]);
+					this.pSprite_ElectricFont.QueuePlaySound(fTime, this.assetMap_Base.pSamples_ZapArray[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_ZapArray.Length)]);
 				}
-				num2++;
+				iStep++;
 			}
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_ElectricCompanyIntro.QueueStopAnimation(num);
-				this.pSprite_ElectricCompanyIntro.QueueFade(num, 0f, 0f, 0f);
-				this.pSprite_ElectricCompanyEnd.QueueFade(num, 1f, 1f, 0f);
-				this.pSprite_ElectricCompanyEnd.QueueStartAnimation(num);
-				this.pSprite_ElectricCompanyEnd.QueueStopSound(num, this.assetMap_Base.pSample_ATBElectricalBuzz1, false);
-				this.pSprite_DogFlipEnd.QueueTileMapAnimation(num, 0, this.pSprite_DogFlipEnd.GetNumberOfTiles() - 1, 15f);
-				this.pSprite_WheelAnimEnd.QueueStartAnimation(num);
-				num += 4500f;
-				this.pSprite_ElectricBG.QueueFade(num, 0f, 0f, 0f);
-				this.pSprite_ElectricCompanyEnd.QueueFade(num, 0f, 0f, 0f);
-				this.pSprite_ElectricBG.QueueDummyAction(num, 0f);
+				this.pSprite_ElectricCompanyIntro.QueueStopAnimation(fTime);
+				this.pSprite_ElectricCompanyIntro.QueueFade(fTime, 0f, 0f, 0f);
+				this.pSprite_ElectricCompanyEnd.QueueFade(fTime, 1f, 1f, 0f);
+				this.pSprite_ElectricCompanyEnd.QueueStartAnimation(fTime);
+				this.pSprite_ElectricCompanyEnd.QueueStopSound(fTime, this.assetMap_Base.pSample_ATBElectricalBuzz1, false);
+				this.pSprite_DogFlipEnd.QueueTileMapAnimation(fTime, 0, this.pSprite_DogFlipEnd.GetNumberOfTiles() - 1, 15f);
+				this.pSprite_WheelAnimEnd.QueueStartAnimation(fTime);
+				fTime += 4500f;
+				this.pSprite_ElectricBG.QueueFade(fTime, 0f, 0f, 0f);
+				this.pSprite_ElectricCompanyEnd.QueueFade(fTime, 0f, 0f, 0f);
+				this.pSprite_ElectricBG.QueueDummyAction(fTime, 0f);
 			}
 		}
 
 		private void UpdateAndDrawElectricCompany()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_ElectricBG.Update();
@@ -722,9 +722,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			{
 				if (!this.bInstaSpinsEnabled)
 				{
-					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, num);
+					this.pSlotCelebrations.DoPrePayCountup(this.lCurrentSpotWinAmount, 500f, fTime);
 				}
-				this.pSprite_MrMonopoly.QueueFade(num, 0f, 1f, 250f);
+				this.pSprite_MrMonopoly.QueueFade(fTime, 0f, 1f, 250f);
 				this.iBoardState = 5;
 				this.bDoingSpecialAward = false;
 			}
@@ -775,11 +775,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void SetupCurrentSpotPrizesAndWinAmount(int iMyBoardSpot, int iMyBoardSpotType)
 		{
-			PhantomArrayList<int[]> phantomArrayList = this.mathModelEpic.GetPickListFromBoardLocation(iMyBoardSpot);
-			long num = 0L;
-			int num2 = 1;
-			int num3 = 0;
-			bool flag = false;
+			PhantomArrayList<int[]> pickList = this.mathModelEpic.GetPickListFromBoardLocation(iMyBoardSpot);
+			long lCreditsTotal = 0L;
+			int iPrizeMultiplier = 1;
+			int i = 0;
+			bool bMultiplierApplied = false;
 			// A move target set by this spot must survive while a Go award in progress reuses this
 			// method for spot 0.
 			if (!this.bPassedGo)
@@ -788,37 +788,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			}
 			// Both lists are refilled only when there is more than one entry; a single-entry spot
 			// leaves them holding the previous spot's prizes.
-			if (phantomArrayList.Size() > 1)
+			if (pickList.Size() > 1)
 			{
-				int[] firstPrize = phantomArrayList.At(0);
-				int[] array = phantomArrayList.At(1);
+				int[] firstPrize = pickList.At(0);
+				int[] secondPrize = pickList.At(1);
 				this.pList_SavedSpotPrizes.Clear();
 				this.pList_CurrentSpotPrizes.Clear();
-				num3 = 0;
-				while ((long)num3 < (long)phantomArrayList.Size())
+				i = 0;
+				while ((long)i < (long)pickList.Size())
 				{
-					this.pList_CurrentSpotPrizes.Add(phantomArrayList.At(num3));
-					this.pList_SavedSpotPrizes.Add(phantomArrayList.At(num3));
-					num3++;
+					this.pList_CurrentSpotPrizes.Add(pickList.At(i));
+					this.pList_SavedSpotPrizes.Add(pickList.At(i));
+					i++;
 				}
 				// An entry whose second field is -2 is a multiplier; when it comes first the real
 				// winning prize is the second entry and the multiplier is applied straight away.
 				if (firstPrize[1] == -2)
 				{
-					num2 = firstPrize[0];
-					this.iWinningPrizeArray = array;
-					flag = true;
+					iPrizeMultiplier = firstPrize[0];
+					this.iWinningPrizeArray = secondPrize;
+					bMultiplierApplied = true;
 				}
 				else
 				{
-					num2 = 1;
+					iPrizeMultiplier = 1;
 					this.iWinningPrizeArray = firstPrize;
 				}
 			}
-			else if (phantomArrayList.Size() > 0)
+			else if (pickList.Size() > 0)
 			{
-				num2 = 1;
-				this.iWinningPrizeArray = phantomArrayList.At(0);
+				iPrizeMultiplier = 1;
+				this.iWinningPrizeArray = pickList.At(0);
 			}
 			else
 			{
@@ -829,29 +829,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			// first entry).
 			if (this.iWinningPrizeArray[1] == -1)
 			{
-				num3 = 0;
-				while ((long)num3 < (long)this.pList_CurrentSpotPrizes.Size())
+				i = 0;
+				while ((long)i < (long)this.pList_CurrentSpotPrizes.Size())
 				{
-					int[] array2 = this.pList_CurrentSpotPrizes.At(num3);
-					if (array2[1] == -2 && !flag)
+					int[] prize = this.pList_CurrentSpotPrizes.At(i);
+					if (prize[1] == -2 && !bMultiplierApplied)
 					{
-						num2 *= array2[0];
-						flag = true;
+						iPrizeMultiplier *= prize[0];
+						bMultiplierApplied = true;
 					}
-					else if (array2[1] == -3)
+					else if (prize[1] == -3)
 					{
 						this.iRollsRemaining++;
-						num += (long)array2[0];
+						lCreditsTotal += (long)prize[0];
 					}
-					else if (array2[1] == 0)
+					else if (prize[1] == 0)
 					{
-						num += (long)array2[0];
+						lCreditsTotal += (long)prize[0];
 					}
-					else if (array2[1] == -1)
+					else if (prize[1] == -1)
 					{
-						num += (long)array2[0];
+						lCreditsTotal += (long)prize[0];
 					}
-					num3++;
+					i++;
 				}
 			}
 			else if (this.iWinningPrizeArray[1] == -4)
@@ -862,49 +862,49 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				else if (this.iWinningPrizeArray[0] == 2)
 				{
-					num3 = iMyBoardSpot + 1;
-					while (num3 < this.iBoardMaxSpot * 2)
+					i = iMyBoardSpot + 1;
+					while (i < this.iBoardMaxSpot * 2)
 					{
-						if (this.mathModelEpic.GetLocationTypeFromBoardLocation(num3 % this.iBoardMaxSpot) == -3)
+						if (this.mathModelEpic.GetLocationTypeFromBoardLocation(i % this.iBoardMaxSpot) == -3)
 						{
-							this.iSpecialMoveToBoardSpot = num3 % this.iBoardMaxSpot;
+							this.iSpecialMoveToBoardSpot = i % this.iBoardMaxSpot;
 							break;
 						}
-						num3++;
+						i++;
 					}
 				}
 				else if (this.iWinningPrizeArray[0] == 0)
 				{
-					num3 = iMyBoardSpot + 1;
-					while (num3 < this.iBoardMaxSpot * 2)
+					i = iMyBoardSpot + 1;
+					while (i < this.iBoardMaxSpot * 2)
 					{
-						if (this.mathModelEpic.GetLocationTypeFromBoardLocation(num3 % this.iBoardMaxSpot) == -8 || this.mathModelEpic.GetLocationTypeFromBoardLocation(num3 % this.iBoardMaxSpot) == -6)
+						if (this.mathModelEpic.GetLocationTypeFromBoardLocation(i % this.iBoardMaxSpot) == -8 || this.mathModelEpic.GetLocationTypeFromBoardLocation(i % this.iBoardMaxSpot) == -6)
 						{
-							this.iSpecialMoveToBoardSpot = num3 % this.iBoardMaxSpot;
+							this.iSpecialMoveToBoardSpot = i % this.iBoardMaxSpot;
 							break;
 						}
-						num3++;
+						i++;
 					}
 				}
 			}
 			else if (this.iWinningPrizeArray[1] == -3)
 			{
 				this.iRollsRemaining++;
-				num += (long)this.iWinningPrizeArray[0];
+				lCreditsTotal += (long)this.iWinningPrizeArray[0];
 			}
 			else if (this.iWinningPrizeArray[1] == -5)
 			{
-				num += (long)this.iWinningPrizeArray[0];
+				lCreditsTotal += (long)this.iWinningPrizeArray[0];
 			}
 			else if (this.iWinningPrizeArray[1] != -6 && this.iWinningPrizeArray[1] == 0)
 			{
-				num += (long)this.iWinningPrizeArray[0];
+				lCreditsTotal += (long)this.iWinningPrizeArray[0];
 			}
 			// Per-spot win = multiplier x summed credits x bet per line x total multiplier.
 			// Example: a 2x entry, prizes 5 and 3, bet 10, total multiplier 3 gives 2*8*10*3 =
 			// 480. Every branch funnels here, so an early return above leaves the previous spot's
 			// amount and total untouched.
-			this.lCurrentSpotWinAmount = (long)num2 * num * this.m_iBetPerLine * this.iTotalMultiplier;
+			this.lCurrentSpotWinAmount = (long)iPrizeMultiplier * lCreditsTotal * this.m_iBetPerLine * this.iTotalMultiplier;
 			this.lTotalWinAmount += this.lCurrentSpotWinAmount;
 		}
 
@@ -914,58 +914,58 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		/// </summary>
 		private void DuplicateCurrentWins()
 		{
-			int num = 0;
+			int i = 0;
 			this.iBoardSpotDupes = this.iBoardSpot;
 			this.iBoardSpotTypeDupes = this.iBoardSpotType;
 			this.pList_CurrentSpotPrizesDupes.Clear();
 			this.pList_SavedSpotPrizesDupes.Clear();
-			num = 0;
-			while (num < this.pList_CurrentSpotPrizes.Size())
+			i = 0;
+			while (i < this.pList_CurrentSpotPrizes.Size())
 			{
-				this.pList_CurrentSpotPrizesDupes.Add(this.pList_CurrentSpotPrizes.At(num));
-				num++;
+				this.pList_CurrentSpotPrizesDupes.Add(this.pList_CurrentSpotPrizes.At(i));
+				i++;
 			}
-			num = 0;
-			while (num < this.pList_SavedSpotPrizes.Size())
+			i = 0;
+			while (i < this.pList_SavedSpotPrizes.Size())
 			{
-				this.pList_SavedSpotPrizesDupes.Add(this.pList_SavedSpotPrizes.At(num));
-				num++;
+				this.pList_SavedSpotPrizesDupes.Add(this.pList_SavedSpotPrizes.At(i));
+				i++;
 			}
 			this.iWinningPrizeArrayDupes = new int[this.iWinningPrizeArray.Length];
-			num = 0;
-			while (num < this.iWinningPrizeArray.Length)
+			i = 0;
+			while (i < this.iWinningPrizeArray.Length)
 			{
-				this.iWinningPrizeArrayDupes[num] = this.iWinningPrizeArray[num];
-				num++;
+				this.iWinningPrizeArrayDupes[i] = this.iWinningPrizeArray[i];
+				i++;
 			}
 			this.lCurrentSpotWinAmountDupes = this.lCurrentSpotWinAmount;
 		}
 
 		private void ReturnCurrentWins()
 		{
-			int num = 0;
+			int i = 0;
 			this.iBoardSpot = this.iBoardSpotDupes;
 			this.iBoardSpotType = this.iBoardSpotTypeDupes;
 			this.pList_CurrentSpotPrizes.Clear();
 			this.pList_SavedSpotPrizes.Clear();
-			num = 0;
-			while (num < this.pList_CurrentSpotPrizesDupes.Size())
+			i = 0;
+			while (i < this.pList_CurrentSpotPrizesDupes.Size())
 			{
-				this.pList_CurrentSpotPrizes.Add(this.pList_CurrentSpotPrizesDupes.At(num));
-				num++;
+				this.pList_CurrentSpotPrizes.Add(this.pList_CurrentSpotPrizesDupes.At(i));
+				i++;
 			}
-			num = 0;
-			while (num < this.pList_SavedSpotPrizesDupes.Size())
+			i = 0;
+			while (i < this.pList_SavedSpotPrizesDupes.Size())
 			{
-				this.pList_SavedSpotPrizes.Add(this.pList_SavedSpotPrizesDupes.At(num));
-				num++;
+				this.pList_SavedSpotPrizes.Add(this.pList_SavedSpotPrizesDupes.At(i));
+				i++;
 			}
 			this.iWinningPrizeArray = new int[this.iWinningPrizeArrayDupes.Length];
-			num = 0;
-			while (num < this.iWinningPrizeArray.Length)
+			i = 0;
+			while (i < this.iWinningPrizeArray.Length)
 			{
-				this.iWinningPrizeArray[num] = this.iWinningPrizeArrayDupes[num];
-				num++;
+				this.iWinningPrizeArray[i] = this.iWinningPrizeArrayDupes[i];
+				i++;
 			}
 			this.lCurrentSpotWinAmount = this.lCurrentSpotWinAmountDupes;
 		}
@@ -1006,18 +1006,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private void TransitionOutOfAroundTheBoard()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.assetMap_Base.pSample_EM_AroundTheBoardMusic.Stop();
 				this.assetMap_Base.pSample_EM_AroundTheBoardMusicEnd.Play();
-				this.pSprite_BonusTimer.QueueDummyAction(num, this.assetMap_Base.pSample_EM_AroundTheBoardMusicEnd.GetSampleLength());
+				this.pSprite_BonusTimer.QueueDummyAction(fTime, this.assetMap_Base.pSample_EM_AroundTheBoardMusicEnd.GetSampleLength());
 			}
 		}
 
 		private void InitAroundTheBoardSprites()
 		{
-			int num = 0;
+			int i = 0;
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_BigBoard.CreateFromPhantomTexture(this.assetMap_Base.pTexture_Board);
@@ -1041,54 +1041,54 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				this.pSprite_FullScreenBlackBox.SetMidPosition(this.pPoint_WorldMid);
 				this.pSprite_FullScreenBlackBox.SetColor(new PhantomColor(0f, 0f, 0f, 1f));
 				this.pSprite_FullScreenBlackBox.SetVisible(false);
-				num = 0;
-				while (num < this.pSprites_DiceBacks.Length)
+				i = 0;
+				while (i < this.pSprites_DiceBacks.Length)
 				{
-					this.pSprites_DiceBacks[num] = new PhantomSprite();
-					this.pSprites_DiceBacks[num].CreateFromParticleSystem(this.assetMap_Base.pParts_DiceHold[num]);
-					this.pSprites_DiceBacks[num].SetMidPosition(this.pPoint_WorldMid);
-					num++;
+					this.pSprites_DiceBacks[i] = new PhantomSprite();
+					this.pSprites_DiceBacks[i].CreateFromParticleSystem(this.assetMap_Base.pParts_DiceHold[i]);
+					this.pSprites_DiceBacks[i].SetMidPosition(this.pPoint_WorldMid);
+					i++;
 				}
 				this.pSprite_GoToJailBarsClose.CreateFromAnimatingAEComposition(this.assetMap_Base.aeComp_GoToJail.Clone());
 				this.pSprite_GoToJailBarsClose.SetMidPosition(this.pPoint_WorldMid);
 				this.pSprite_GoToJailBarsClose.SetFadeLevel(0f);
 			}
 			HydraPhantomButton hydraPhantomButton = null;
-			num = 0;
-			while (num < 4)
+			i = 0;
+			while (i < 4)
 			{
-				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(134 + num), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(134 + num), null, null, null, null);
+				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(134 + i), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(134 + i), null, null, null, null);
 				hydraPhantomButton.SetEnabled(true);
-				hydraPhantomButton.SetEventID(num);
+				hydraPhantomButton.SetEventID(i);
 				this.pPalette_RRPickemButtons.AddButton(hydraPhantomButton, false);
-				num++;
+				i++;
 			}
-			num = 0;
-			while (num < 3)
+			i = 0;
+			while (i < 3)
 			{
-				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(148 + num), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(148 + num), null, null, null, null);
+				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(148 + i), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(148 + i), null, null, null, null);
 				hydraPhantomButton.SetEnabled(true);
-				hydraPhantomButton.SetEventID(num);
+				hydraPhantomButton.SetEventID(i);
 				this.pPalette_WWPickemButtons.AddButton(hydraPhantomButton, false);
-				num++;
+				i++;
 			}
-			num = 0;
-			while (num < 3)
+			i = 0;
+			while (i < 3)
 			{
-				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(155 + num), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(155 + num), null, null, null, null);
+				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(155 + i), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(155 + i), null, null, null, null);
 				hydraPhantomButton.SetEnabled(true);
-				hydraPhantomButton.SetEventID(num);
+				hydraPhantomButton.SetEventID(i);
 				this.pPalette_CCPickemButtons.AddButton(hydraPhantomButton, false);
-				num++;
+				i++;
 			}
-			num = 0;
-			while (num < 5)
+			i = 0;
+			while (i < 5)
 			{
-				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(140 + num), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(140 + num), null, null, null, null);
+				hydraPhantomButton = new HydraPhantomButton(this.assetMap_Base.coords_EpicMonopoly.GetRect(140 + i), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(140 + i), null, null, null, null);
 				hydraPhantomButton.SetEnabled(true);
-				hydraPhantomButton.SetEventID(num);
+				hydraPhantomButton.SetEventID(i);
 				this.pPalette_PPButtons.AddButton(hydraPhantomButton, false);
-				num++;
+				i++;
 			}
 			if (!this.bInstaSpinsEnabled)
 			{
@@ -1130,33 +1130,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				this.pSprite_ElectricCompanyEnd.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(0, this.pSprite_WheelAnimEnd, false);
 				this.pSprite_ElectricCompanyEnd.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(1, this.pSprite_DogFlipEnd, false);
 				this.pSprite_ElectricCompanyEnd.GetAnimatingAEComp().ReplaceLayerWithPhantomSprite(3, this.pSprite_LightBulbEnd, false);
-				num = 0;
-				while (num < this.pSprites_LeftDice.Length)
+				i = 0;
+				while (i < this.pSprites_LeftDice.Length)
 				{
-					this.pSprites_LeftDice[num] = new PhantomSprite();
-					this.pSprites_LeftDice[num].CreateFromParticleSystem(this.assetMap_Base.pParts_LeftDiceRolls[num]);
-					this.pSprites_LeftDice[num].SetMidPosition(this.pPoint_WorldMid);
-					this.pSprites_RightDice[num] = new PhantomSprite();
-					this.pSprites_RightDice[num].CreateFromParticleSystem(this.assetMap_Base.pParts_RightDiceRolls[num]);
-					this.pSprites_RightDice[num].SetMidPosition(this.pPoint_WorldMid);
-					num++;
+					this.pSprites_LeftDice[i] = new PhantomSprite();
+					this.pSprites_LeftDice[i].CreateFromParticleSystem(this.assetMap_Base.pParts_LeftDiceRolls[i]);
+					this.pSprites_LeftDice[i].SetMidPosition(this.pPoint_WorldMid);
+					this.pSprites_RightDice[i] = new PhantomSprite();
+					this.pSprites_RightDice[i].CreateFromParticleSystem(this.assetMap_Base.pParts_RightDiceRolls[i]);
+					this.pSprites_RightDice[i].SetMidPosition(this.pPoint_WorldMid);
+					i++;
 				}
-				num = 0;
-				while (num < this.pSprites_SpaceHighlights.Length)
+				i = 0;
+				while (i < this.pSprites_SpaceHighlights.Length)
 				{
-					this.pSprites_SpaceHighlights[num] = new PhantomSprite();
+					this.pSprites_SpaceHighlights[i] = new PhantomSprite();
 					// Positions 0 and 10 are corners and use the square border.
-					if (num == 0 || num == 10)
+					if (i == 0 || i == 10)
 					{
-						this.pSprites_SpaceHighlights[num].CreateFromPhantomTexture(this.assetMap_Base.pTexture_SquareBorder);
+						this.pSprites_SpaceHighlights[i].CreateFromPhantomTexture(this.assetMap_Base.pTexture_SquareBorder);
 					}
 					else
 					{
-						this.pSprites_SpaceHighlights[num].CreateFromPhantomTexture(this.assetMap_Base.pTexture_RectangleBorder);
+						this.pSprites_SpaceHighlights[i].CreateFromPhantomTexture(this.assetMap_Base.pTexture_RectangleBorder);
 					}
-					this.pSprites_SpaceHighlights[num].SetMidPosition(this.GetCoordsForSpotOnBoard(num, 0));
-					this.pSprites_SpaceHighlights[num].SetFadeLevel(0f);
-					num++;
+					this.pSprites_SpaceHighlights[i].SetMidPosition(this.GetCoordsForSpotOnBoard(i, 0));
+					this.pSprites_SpaceHighlights[i].SetFadeLevel(0f);
+					i++;
 				}
 			}
 		}
@@ -1182,7 +1182,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		public void AllAroundTheBoardLoaded()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			float fTimeToMove = 4000f;
 			this.iBoardState = 0;
 			this.InitAroundTheBoardSprites();
@@ -1194,57 +1194,57 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				this.assetMap_Base.pSample_EM_AroundTheBoardMusicIntro.Play();
 				this.assetMap_Base.pSample_en_US_AroundTheBoard.Play();
 				// Main music is queued to start when the intro sample ends.
-				this.pSprite_BigBoard.QueuePlaySound(num + (float)this.assetMap_Base.pSample_EM_AroundTheBoardMusicIntro.GetSampleLength(), this.assetMap_Base.pSample_EM_AroundTheBoardMusic, true);
+				this.pSprite_BigBoard.QueuePlaySound(fTime + (float)this.assetMap_Base.pSample_EM_AroundTheBoardMusicIntro.GetSampleLength(), this.assetMap_Base.pSample_EM_AroundTheBoardMusic, true);
 				// Board spins four full turns while zooming in over 4 s.
-				this.pSprite_BigBoard.QueueRotation(num, fTimeToMove, 0f, 1440f);
-				this.pSprite_BigBoard.QueueMove(num, this.pPoint_WorldMid, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(112), fTimeToMove);
-				this.pSprite_BigBoard.QueueScale(num, 0f, 1f, fTimeToMove);
-				this.pSprite_OpeningVideo.QueueStartAnimation(num);
+				this.pSprite_BigBoard.QueueRotation(fTime, fTimeToMove, 0f, 1440f);
+				this.pSprite_BigBoard.QueueMove(fTime, this.pPoint_WorldMid, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(112), fTimeToMove);
+				this.pSprite_BigBoard.QueueScale(fTime, 0f, 1f, fTimeToMove);
+				this.pSprite_OpeningVideo.QueueStartAnimation(fTime);
 				this.pSprite_OpeningVideo.SetFadeLevel(1f);
-				num += fTimeToMove;
-				this.pSprite_OpeningVideo.QueueStopAnimation(num);
+				fTime += fTimeToMove;
+				this.pSprite_OpeningVideo.QueueStopAnimation(fTime);
 				this.pSprite_FullScreenBlackBox.SetVisible(true);
 				this.pSprite_FullScreenBlackBox.SetFadeLevel(1f);
-				this.pSprite_FullScreenBlackBox.QueueFade(num, 1f, 0f, 500f);
-				num += 500f;
-				this.pSprite_FullScreenBlackBox.QueueVisible(num, false);
+				this.pSprite_FullScreenBlackBox.QueueFade(fTime, 1f, 0f, 500f);
+				fTime += 500f;
+				this.pSprite_FullScreenBlackBox.QueueVisible(fTime, false);
 				// The first roll stage waits for the intro and the black fade to finish.
-				this.pSprite_BonusTimer.QueueDummyAction(num, 0f);
+				this.pSprite_BonusTimer.QueueDummyAction(fTime, 0f);
 			}
 			this.bAroundTheBoardCanRender = true;
 		}
 
 		private void MoveMrMonopolyFromSpotToSpot(int iOldSpot, int iNewSpot, bool bUseRun, float fStartTime)
 		{
-			float num = fStartTime;
-			float num2 = 500f;
+			float fTime = fStartTime;
+			float fStepDuration = 500f;
 			float fTimeLastAnimEnds = 0f;
 			int iBoardSpot = iOldSpot;
-			int num3 = iBoardSpot;
+			int iPrevSpot = iBoardSpot;
 			int iCurRotation = this.iCurRotation;
-			bool flag = false;
-			bool flag2 = false;
+			bool bArrived = false;
+			bool bRotated = false;
 			this.bPassedGo = false;
 			if (!this.bInstaSpinsEnabled)
 			{
 				if (bUseRun)
 				{
-					fTimeLastAnimEnds = num + this.PlayMrMonopolyAnim(1, num);
+					fTimeLastAnimEnds = fTime + this.PlayMrMonopolyAnim(1, fTime);
 				}
 				else
 				{
-					fTimeLastAnimEnds = num + this.PlayMrMonopolyAnim(0, num);
+					fTimeLastAnimEnds = fTime + this.PlayMrMonopolyAnim(0, fTime);
 				}
 			}
-			while (!flag)
+			while (!bArrived)
 			{
-				num3 = iBoardSpot;
+				iPrevSpot = iBoardSpot;
 				iCurRotation = this.iCurRotation;
 				if (!this.bInstaSpinsEnabled)
 				{
 					// Highlights are indexed by the position within the current side (0..10),
 					// which only holds while iBoardSpot - iCurRotation*10 stays in that range.
-					this.pSprites_SpaceHighlights[iBoardSpot - this.iCurRotation * 10].QueueFadeFromCurrent(num, 0f, 125f);
+					this.pSprites_SpaceHighlights[iBoardSpot - this.iCurRotation * 10].QueueFadeFromCurrent(fTime, 0f, 125f);
 				}
 				iBoardSpot++;
 				// The spot counter is local to this walk and can run past the board size; it is
@@ -1259,30 +1259,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				// rotation and spot back into the 0..39 range.
 				if (iBoardSpot - this.iCurRotation * 10 == 10)
 				{
-					num = this.RotateBoard(this.iCurRotation, num);
+					fTime = this.RotateBoard(this.iCurRotation, fTime);
 					this.iCurRotation++;
 					if (this.iCurRotation >= 4)
 					{
 						this.iCurRotation -= 4;
 						iBoardSpot -= 40;
 					}
-					flag2 = true;
+					bRotated = true;
 				}
 				if (!this.bInstaSpinsEnabled)
 				{
-					fTimeLastAnimEnds = this.UpdateTimeLastAnimEnds(num, fTimeLastAnimEnds, bUseRun);
-					this.pSprites_SpaceHighlights[iBoardSpot - this.iCurRotation * 10].QueueFade(num, 0f, 1f, 125f);
-					if (flag2)
+					fTimeLastAnimEnds = this.UpdateTimeLastAnimEnds(fTime, fTimeLastAnimEnds, bUseRun);
+					this.pSprites_SpaceHighlights[iBoardSpot - this.iCurRotation * 10].QueueFade(fTime, 0f, 1f, 125f);
+					if (bRotated)
 					{
 						// After a rotation the move is started one step earlier so it overlaps the
 						// tail of the board turn rather than waiting for it.
-						this.pSprite_MrMonopoly.QueueMove(num - num2, this.GetCoordsForSpotOnBoard(num3, iCurRotation), this.GetCoordsForSpotOnBoard(iBoardSpot, this.iCurRotation), num2);
+						this.pSprite_MrMonopoly.QueueMove(fTime - fStepDuration, this.GetCoordsForSpotOnBoard(iPrevSpot, iCurRotation), this.GetCoordsForSpotOnBoard(iBoardSpot, this.iCurRotation), fStepDuration);
 					}
 					else
 					{
-						this.pSprite_MrMonopoly.QueueMove(num, this.GetCoordsForSpotOnBoard(num3, iCurRotation), this.GetCoordsForSpotOnBoard(iBoardSpot, this.iCurRotation), num2);
+						this.pSprite_MrMonopoly.QueueMove(fTime, this.GetCoordsForSpotOnBoard(iPrevSpot, iCurRotation), this.GetCoordsForSpotOnBoard(iBoardSpot, this.iCurRotation), fStepDuration);
 					}
-					num += num2;
+					fTime += fStepDuration;
 				}
 				// Passing spot 0 mid-walk pays the Go award on the fly: it overwrites the current
 				// spot prizes and adds to the total, then pushes the walk 5000 ms later so the
@@ -1294,27 +1294,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					// instead of resetting it.
 					this.bPassedGo = true;
 					this.SetupCurrentSpotPrizesAndWinAmount(0, this.mathModelEpic.GetLocationTypeFromBoardLocation(0));
-					this.InitSpecialAward(0, num);
-					num += 5000f;
+					this.InitSpecialAward(0, fTime);
+					fTime += 5000f;
 				}
 				if (!this.bInstaSpinsEnabled)
 				{
-					fTimeLastAnimEnds = this.UpdateTimeLastAnimEnds(num, fTimeLastAnimEnds, bUseRun);
+					fTimeLastAnimEnds = this.UpdateTimeLastAnimEnds(fTime, fTimeLastAnimEnds, bUseRun);
 				}
 				if (iNewSpot == iBoardSpot)
 				{
-					flag = true;
+					bArrived = true;
 				}
 			}
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_RollsRemainingFont.QueueFade(num, 1f, 0f, 500f);
-				this.pSprite_RollsRemainingTexture.QueueFade(num, 1f, 0f, 500f);
+				this.pSprite_RollsRemainingFont.QueueFade(fTime, 1f, 0f, 500f);
+				this.pSprite_RollsRemainingTexture.QueueFade(fTime, 1f, 0f, 500f);
 			}
 			this.iBoardState = 3;
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_BonusTimer.QueueDummyAction(num, 0f);
+				this.pSprite_BonusTimer.QueueDummyAction(fTime, 0f);
 			}
 		}
 
@@ -1420,94 +1420,94 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		private float RotateBoard(int iRotation, float fStartTime)
 		{
-			float num = fStartTime;
+			float fTime = fStartTime;
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_BlackBox.QueueFade(num, 0.35f, 0f, 250f);
-				this.pSprite_BigBoard.QueueScale(num, 1f, 0.5f, 1000f);
-				this.pSprite_BigBoard.QueueMove(num, this.pSprite_BigBoard.GetMidPosition(), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(113), 1000f);
+				this.pSprite_BlackBox.QueueFade(fTime, 0.35f, 0f, 250f);
+				this.pSprite_BigBoard.QueueScale(fTime, 1f, 0.5f, 1000f);
+				this.pSprite_BigBoard.QueueMove(fTime, this.pSprite_BigBoard.GetMidPosition(), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(113), 1000f);
 				// Board turns a further 90 degrees per side, with 360 added to keep the angle
 				// positive.
-				this.pSprite_BigBoard.QueueRotation(num, 2000f, (float)iRotation * -90f + 360f, (float)(iRotation + 1) * -90f + 360f);
-				this.pSprite_MrMonopoly.QueueFade(num, 1f, 0f, 250f);
-				this.pSprite_MrMonopoly.QueueScale(num, 1f, 0f, 250f);
-				num += 1000f;
-				this.pSprite_MrMonopoly.QueueMove(num, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(124), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(114), 0f);
-				this.pSprite_BigBoard.QueueScale(num, 0.5f, 1f, 1000f);
-				this.pSprite_BigBoard.QueueMove(num, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(113), this.pSprite_BigBoard.GetMidPosition(), 1000f);
-				num += 1000f;
-				this.pSprite_BlackBox.QueueFade(num, 0f, 0.35f, 250f);
-				this.pSprite_MrMonopoly.QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_MrMonopoly.QueueScale(num, 0f, 1f, 250f);
+				this.pSprite_BigBoard.QueueRotation(fTime, 2000f, (float)iRotation * -90f + 360f, (float)(iRotation + 1) * -90f + 360f);
+				this.pSprite_MrMonopoly.QueueFade(fTime, 1f, 0f, 250f);
+				this.pSprite_MrMonopoly.QueueScale(fTime, 1f, 0f, 250f);
+				fTime += 1000f;
+				this.pSprite_MrMonopoly.QueueMove(fTime, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(124), this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(114), 0f);
+				this.pSprite_BigBoard.QueueScale(fTime, 0.5f, 1f, 1000f);
+				this.pSprite_BigBoard.QueueMove(fTime, this.assetMap_Base.coords_EpicMonopoly.GetMidPoint(113), this.pSprite_BigBoard.GetMidPosition(), 1000f);
+				fTime += 1000f;
+				this.pSprite_BlackBox.QueueFade(fTime, 0f, 0.35f, 250f);
+				this.pSprite_MrMonopoly.QueueFade(fTime, 0f, 1f, 250f);
+				this.pSprite_MrMonopoly.QueueScale(fTime, 0f, 1f, 250f);
 			}
 			// Small gap so the next step starts after the board settles; returned even with insta
 			// spins so timing stays consistent.
-			num += 50f;
-			return num;
+			fTime += 50f;
+			return fTime;
 		}
 
 		private float SpinDice(int iLeftSpin, int iRightSpin, float fStartTime)
 		{
-			int num = 0;
-			float num2 = 2500f;
+			int i = 0;
+			float fSpinDuration = 2500f;
 			if (!this.bInstaSpinsEnabled)
 			{
-				num = 0;
-				while (num < this.pSprites_DiceBacks.Length)
+				i = 0;
+				while (i < this.pSprites_DiceBacks.Length)
 				{
-					this.pSprites_DiceBacks[num].QueueStopAnimation(fStartTime);
-					this.pSprites_DiceBacks[num].QueueKillParticles(fStartTime);
-					num++;
+					this.pSprites_DiceBacks[i].QueueStopAnimation(fStartTime);
+					this.pSprites_DiceBacks[i].QueueKillParticles(fStartTime);
+					i++;
 				}
-				num = 0;
-				while (num < this.pSprites_LeftDice.Length)
+				i = 0;
+				while (i < this.pSprites_LeftDice.Length)
 				{
-					this.pSprites_LeftDice[num].QueueStopAnimation(fStartTime);
-					this.pSprites_LeftDice[num].QueueKillParticles(fStartTime);
-					this.pSprites_RightDice[num].QueueStopAnimation(fStartTime);
-					this.pSprites_RightDice[num].QueueKillParticles(fStartTime);
-					num++;
+					this.pSprites_LeftDice[i].QueueStopAnimation(fStartTime);
+					this.pSprites_LeftDice[i].QueueKillParticles(fStartTime);
+					this.pSprites_RightDice[i].QueueStopAnimation(fStartTime);
+					this.pSprites_RightDice[i].QueueKillParticles(fStartTime);
+					i++;
 				}
 				// Dice values 1..6 pick the particle sprite to play.
 				this.pSprites_LeftDice[iLeftSpin - 1].QueueStartAnimation(fStartTime);
 				this.pSprites_RightDice[iRightSpin - 1].QueueStartAnimation(fStartTime);
 				this.pSprites_DiceBacks[0].QueuePlaySound(fStartTime + 1000f, this.GetVOForDiceRoll(iLeftSpin + iRightSpin), false);
-				this.pSprites_LeftDice[iLeftSpin - 1].QueueStopAnimation(fStartTime + num2);
-				this.pSprites_RightDice[iRightSpin - 1].QueueStopAnimation(fStartTime + num2);
-				this.pSprites_LeftDice[iLeftSpin - 1].QueueKillParticles(fStartTime + num2);
-				this.pSprites_RightDice[iRightSpin - 1].QueueKillParticles(fStartTime + num2);
+				this.pSprites_LeftDice[iLeftSpin - 1].QueueStopAnimation(fStartTime + fSpinDuration);
+				this.pSprites_RightDice[iRightSpin - 1].QueueStopAnimation(fStartTime + fSpinDuration);
+				this.pSprites_LeftDice[iLeftSpin - 1].QueueKillParticles(fStartTime + fSpinDuration);
+				this.pSprites_RightDice[iRightSpin - 1].QueueKillParticles(fStartTime + fSpinDuration);
 			}
-			return fStartTime + num2;
+			return fStartTime + fSpinDuration;
 		}
 
 		private void BringInDiceAndMrMonopoly()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_BonusTimer.QueuePlaySound(num + 500f, this.assetMap_Base.pSample_en_US_ATB_PressButtonToRoll, false);
-				this.pSprite_MrMonopoly.QueueFade(num, 0f, 1f, 250f);
-				this.pSprites_DiceBacks[0].QueueStartAnimation(num);
-				this.pSprites_DiceBacks[1].QueueStartAnimation(num);
-				this.pSprite_SpinTime.QueueFade(num, 0f, 1f, 250f);
+				this.pSprite_BonusTimer.QueuePlaySound(fTime + 500f, this.assetMap_Base.pSample_en_US_ATB_PressButtonToRoll, false);
+				this.pSprite_MrMonopoly.QueueFade(fTime, 0f, 1f, 250f);
+				this.pSprites_DiceBacks[0].QueueStartAnimation(fTime);
+				this.pSprites_DiceBacks[1].QueueStartAnimation(fTime);
+				this.pSprite_SpinTime.QueueFade(fTime, 0f, 1f, 250f);
 			}
 		}
 
 		private void PlayReadyForNextSpin()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (!this.bInstaSpinsEnabled)
 			{
 				// Last-roll voice-over plays when only one roll is left.
 				if (this.iRollsRemaining > 1)
 				{
-					this.pSprite_BonusTimer.QueuePlaySound(num + 500f, this.assetMap_Base.pSamples_VOKeepRolling[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_VOKeepRolling.Length)], false);
+					this.pSprite_BonusTimer.QueuePlaySound(fTime + 500f, this.assetMap_Base.pSamples_VOKeepRolling[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_VOKeepRolling.Length)], false);
 				}
 				else
 				{
-					this.pSprite_BonusTimer.QueuePlaySound(num + 500f, this.assetMap_Base.pSamples_VOLastRoll[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_VOLastRoll.Length)], false);
+					this.pSprite_BonusTimer.QueuePlaySound(fTime + 500f, this.assetMap_Base.pSamples_VOLastRoll[UnityEngine.Random.Range(0, this.assetMap_Base.pSamples_VOLastRoll.Length)], false);
 				}
-				this.pSprite_SpinTime.QueueFade(num, 0f, 1f, 250f);
+				this.pSprite_SpinTime.QueueFade(fTime, 0f, 1f, 250f);
 			}
 		}
 
@@ -1517,18 +1517,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		/// </summary>
 		private void CheatPurgePreviousPrizes()
 		{
-			int num = 0;
+			int i = 0;
 			if (this.iWinningPrizeArray[1] == -1)
 			{
-				num = 0;
-				while (num < this.pList_CurrentSpotPrizes.Size())
+				i = 0;
+				while (i < this.pList_CurrentSpotPrizes.Size())
 				{
-					int[] array = this.pList_CurrentSpotPrizes.At(num);
-					if (array[1] == -3)
+					int[] prize = this.pList_CurrentSpotPrizes.At(i);
+					if (prize[1] == -3)
 					{
 						this.iRollsRemaining--;
 					}
-					num++;
+					i++;
 				}
 			}
 			else if (this.iWinningPrizeArray[1] == -3)
@@ -1560,59 +1560,59 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		public string GetCheatCurrentPrizeListString()
 		{
-			string text = string.Empty;
-			int num = 0;
+			string prizeListText = string.Empty;
+			int i = 0;
 			if (this.pList_CurrentSpotPrizes.Size() > 0)
 			{
-				num = 0;
-				while (num < this.pList_CurrentSpotPrizes.Size())
+				i = 0;
+				while (i < this.pList_CurrentSpotPrizes.Size())
 				{
-					text += this.GetCheatTextForPrize(this.pList_CurrentSpotPrizes.At(num));
-					if (num != this.pList_CurrentSpotPrizes.Size() - 1)
+					prizeListText += this.GetCheatTextForPrize(this.pList_CurrentSpotPrizes.At(i));
+					if (i != this.pList_CurrentSpotPrizes.Size() - 1)
 					{
-						text += ", ";
+						prizeListText += ", ";
 					}
-					num++;
+					i++;
 				}
 			}
 			else
 			{
-				text = "ATB Prizes Display Here";
+				prizeListText = "ATB Prizes Display Here";
 			}
-			return text;
+			return prizeListText;
 		}
 
 		private string GetCheatTextForPrize(int[] iPrizeValueArray)
 		{
-			int num = iPrizeValueArray[1];
-			int num2 = iPrizeValueArray[0];
-			if (num == -2)
+			int iPrizeType = iPrizeValueArray[1];
+			int iPrizeValue = iPrizeValueArray[0];
+			if (iPrizeType == -2)
 			{
-				return num2.ToString() + "x";
+				return iPrizeValue.ToString() + "x";
 			}
-			if (num == 0)
+			if (iPrizeType == 0)
 			{
-				return (num2 * this.iTotalMultiplier).ToString() + "c";
+				return (iPrizeValue * this.iTotalMultiplier).ToString() + "c";
 			}
-			if (num == -3)
+			if (iPrizeType == -3)
 			{
-				return (num2 * this.iTotalMultiplier).ToString() + "c+";
+				return (iPrizeValue * this.iTotalMultiplier).ToString() + "c+";
 			}
-			if (num == -1)
+			if (iPrizeType == -1)
 			{
 				return "ALL";
 			}
-			if (num == -4)
+			if (iPrizeType == -4)
 			{
-				if (num2 == 1)
+				if (iPrizeValue == 1)
 				{
 					return "Board";
 				}
-				if (num2 == 0)
+				if (iPrizeValue == 0)
 				{
 					return "Util";
 				}
-				if (num2 == 2)
+				if (iPrizeValue == 2)
 				{
 					return "Rail";
 				}
