@@ -1631,30 +1631,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// a wild is reported under the first non-wild symbol on it; a line of wilds only uses the
 		/// first symbol. Returns the end time, not a duration.
 		/// </summary>
-		private float BlinkPaylineAfterWin(PhantomSprite spritePayLine, float fTime, int iActiveGIG, int iWinningLineSymbolIndex, PhantomSprite[] payTableHelighter, int iTotalWiningLines)
+		private float BlinkPaylineAfterWin(PhantomSprite spritePayLine, float fTime, int iActiveGIG, int iWinningLineIndex, PhantomSprite[] payTableHelighter, int iTotalWiningLines)
 		{
-			int iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
+			int iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetWinningHydraSymbol().GetIndex();
 			if (IsWildSymbolExists(iSymbolID))
 			{
 				int iFirstNonWild = 0;
-				for (int i = 0; i < mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().Size(); i++)
+				for (int i = 0; i < mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetSymbolsInPayline().Size(); i++)
 				{
-					if (IsWildSymbolExists(mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().At(i).GetIndex()))
+					if (IsWildSymbolExists(mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetSymbolsInPayline().At(i).GetIndex()))
 					{
 						iFirstNonWild++;
 						continue;
 					}
 					break;
 				}
-				if (iFirstNonWild >= mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().Size())
+				if (iFirstNonWild >= mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetSymbolsInPayline().Size())
 				{
 					iFirstNonWild = 0;
 				}
-				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetSymbolsInPayline().At(iFirstNonWild).GetIndex();
+				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetSymbolsInPayline().At(iFirstNonWild).GetIndex();
 			}
 			else
 			{
-				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineSymbolIndex].GetWinningHydraSymbol().GetIndex();
+				iSymbolID = mGIG_Reels[iActiveGIG].GetCurrentWinningLines()[iWinningLineIndex].GetWinningHydraSymbol().GetIndex();
 			}
 			PhantomSprite dragonSprite = null;
 			// This also swaps the highlighter into its paytable layer; ResetWinningLineSymbolIndex
@@ -2008,13 +2008,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// lines pick a different layer from plain wins. Returns -1 for unknown ids, and the caller
 		/// would then fail on the index.
 		/// </summary>
-		private int GetWinningLineSymbolIndex(int iCurrentActiveGIG, int iWinningLineSymbolIndex, float fTime)
+		private int GetWinningLineSymbolIndex(int iCurrentActiveGIG, int iSymbolID, float fTime)
 		{
 			int result = -1;
 			switch (iCurrentActiveGIG)
 			{
 			case 0:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 16:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_WindHighlighter[0], iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 36 : 38, fTime);
@@ -2039,7 +2039,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 1:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 21:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_Highlighter[0], iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44, fTime);
@@ -2068,7 +2068,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 2:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 27:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_Highlighter[0], iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44, fTime);
@@ -2097,7 +2097,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 3:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 33:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_Highlighter[0], iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 40 : 42, fTime);
@@ -2126,7 +2126,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 4:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 39:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_Highlighter[0], iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44, fTime);
@@ -2159,7 +2159,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			case 7:
 			case 8:
 			case 9:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 45:
 					EnablePayTableHelighter(pSprite_GIG_Paytable_DragonHighlighter[0], iCurrentActiveGIG, bDragonJackPotPresent[0] ? 74 : 80, fTime);
@@ -2198,12 +2198,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 		/// <summary>
 		/// Mirrors GetWinningLineSymbolIndex layer for layer, so both must change together.
 		/// </summary>
-		private void ResetWinningLineSymbolIndex(int iCurrentActiveGIG, int iWinningLineSymbolIndex)
+		private void ResetWinningLineSymbolIndex(int iCurrentActiveGIG, int iSymbolID)
 		{
 			switch (iCurrentActiveGIG)
 			{
 			case 0:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 16:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 36 : 38);
@@ -2223,7 +2223,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 1:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 21:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44);
@@ -2246,7 +2246,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 2:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 27:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44);
@@ -2269,7 +2269,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 3:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 33:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 40 : 42);
@@ -2292,7 +2292,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 				}
 				break;
 			case 4:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 39:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bIsJackPot[iCurrentActiveGIG] ? 46 : 44);
@@ -2319,7 +2319,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingDragons
 			case 7:
 			case 8:
 			case 9:
-				switch (iWinningLineSymbolIndex)
+				switch (iSymbolID)
 				{
 				case 45:
 					DiasblePayTableHelighter(iCurrentActiveGIG, bDragonJackPotPresent[0] ? 74 : 80);
