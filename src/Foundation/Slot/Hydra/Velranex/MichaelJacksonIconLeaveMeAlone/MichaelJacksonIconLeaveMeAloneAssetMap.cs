@@ -527,7 +527,7 @@ public partial class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
         // Position in this list is the symbol id used as the dictionary key. For example
         // "BG_Sym_A" is id 1 and "BG_Sym_Wild_Ext" is id 14. Reordering or inserting names
         // renumbers every later symbol.
-        string[] array = new string[15]
+        string[] baseSymbolNames = new string[15]
         {
             "BG_Sym_Wild", "BG_Sym_A", "BG_Sym_B", "BG_Sym_C", "BG_Sym_D",
             "BG_Sym_E", "BG_Sym_F", "BG_Sym_G", "BG_Sym_H", "BG_Sym_I",
@@ -537,14 +537,14 @@ public partial class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
         for (int i = 0; i < 15; i++)
         {
             // An empty name would leave its id without an entry.
-            if (array[i] != string.Empty)
+            if (baseSymbolNames[i] != string.Empty)
             {
                 // Clone so each dictionary owns its own instance. Later per-symbol state changes
                 // then do not leak into the other dictionary or into the shared composition field.
-                _aeComps_BaseSymbolAEComps[i] = GetAeComposition(array[i] + "_AECompData").Clone();
+                _aeComps_BaseSymbolAEComps[i] = GetAeComposition(baseSymbolNames[i] + "_AECompData").Clone();
                 // A second, independent clone for reel display. It must not be the same object as
                 // the one in _aeComps_BaseSymbolAEComps.
-                _aeComps_BaseSymbolAECompsForReels[i] = GetAeComposition(array[i] + "_AECompData").Clone();
+                _aeComps_BaseSymbolAECompsForReels[i] = GetAeComposition(baseSymbolNames[i] + "_AECompData").Clone();
                 // An end frame of 0 keeps the reel copy on its first frame, so spinning reels show
                 // a still image.
                 _aeComps_BaseSymbolAECompsForReels[i].SetEndFrame(0);
@@ -554,14 +554,14 @@ public partial class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
         _aeComps_LeaveMeAloneSymbolAEComps = new Dictionary<int, AnimatingAEComposition>();
         _aeComps_LeaveMeAloneSymbolAECompsForReels = new Dictionary<int, AnimatingAEComposition>();
         // The leading empty entry reserves id 0, so the LMA symbols take ids 1, 2 and 3.
-        string[] array2 = new string[4] { string.Empty, "LMA_Sym_A", "LMA_Sym_B", "LMA_Sym_C" };
-        for (int i = 0; i < array2.Length; i++)
+        string[] lmaSymbolNames = new string[4] { string.Empty, "LMA_Sym_A", "LMA_Sym_B", "LMA_Sym_C" };
+        for (int i = 0; i < lmaSymbolNames.Length; i++)
         {
             // Skips the reserved empty slot, leaving no key 0 in either LMA dictionary.
-            if (!(array2[i] == string.Empty))
+            if (!(lmaSymbolNames[i] == string.Empty))
             {
-                _aeComps_LeaveMeAloneSymbolAEComps[i] = GetAeComposition(array2[i] + "_AECompData").Clone();
-                _aeComps_LeaveMeAloneSymbolAECompsForReels[i] = GetAeComposition(array2[i] + "_AECompData").Clone();
+                _aeComps_LeaveMeAloneSymbolAEComps[i] = GetAeComposition(lmaSymbolNames[i] + "_AECompData").Clone();
+                _aeComps_LeaveMeAloneSymbolAECompsForReels[i] = GetAeComposition(lmaSymbolNames[i] + "_AECompData").Clone();
                 // Freezes the reel copy at frame 0, as for the base symbols.
                 _aeComps_LeaveMeAloneSymbolAECompsForReels[i].SetEndFrame(0);
             }
@@ -909,24 +909,24 @@ public partial class MichaelJacksonIconLeaveMeAloneAssetMap : AssetMap
     /// </summary>
     private PhantomSample[] CreatePhantomSamples(string tag, int count, bool doesSampleNameHaveTags)
     {
-        PhantomSample[] array = new PhantomSample[count];
-        int num = 0;
+        PhantomSample[] samples = new PhantomSample[count];
+        int sampleIndex = 0;
         if (doesSampleNameHaveTags)
         {
-            while (num < count)
+            while (sampleIndex < count)
             {
-                // The array index is read before ++num runs, so slot 0 gets tag + "1", slot 1 gets
+                // The array index is read before ++sampleIndex runs, so slot 0 gets tag + "1", slot 1 gets
                 // tag + "2", and so on. This one statement both stores the sample and advances the
                 // loop.
-                array[num] = GetPhantomSample(tag + (++num), true);
+                samples[sampleIndex] = GetPhantomSample(tag + (++sampleIndex), true);
             }
         }
         else
         {
             // Only the first slot is written here, whatever count is.
-            array[num] = GetPhantomSample(tag, true);
+            samples[sampleIndex] = GetPhantomSample(tag, true);
         }
 
-        return array;
+        return samples;
     }
 }
