@@ -367,7 +367,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 
     public virtual int GetNumberOfActiveSymbolsOnReel(int iReelID, int iSymbolID)
     {
-      int num = 0;
+      int iActiveSymbols = 0;
       QuickHitUltraPaysSunDragonSlotReel quickHitUltraPaysSunDragonSlotReel = (QuickHitUltraPaysSunDragonSlotReel)this.pListReels[iReelID];
       // This loop is inclusive from row 0 to TotalRows. It differs from the 1-based scan in
       // DoAnywayPayPayouts.
@@ -375,15 +375,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
       {
         if (quickHitUltraPaysSunDragonSlotReel.IsRowActive(i) && quickHitUltraPaysSunDragonSlotReel.slotSymbols[i].GetIndex() == iSymbolID)
         {
-          num++;
+          iActiveSymbols++;
         }
       }
-      return num;
+      return iActiveSymbols;
     }
 
     protected override int GetNumberOfPayingSymbolsOnReel(int iReelID, HydraSymbol pSymbol)
     {
-      int num = 0;
+      int iPayingSymbols = 0;
       QuickHitUltraPaysSunDragonSlotReel quickHitUltraPaysSunDragonSlotReel = (QuickHitUltraPaysSunDragonSlotReel)this.pListReels[iReelID];
       for (int i = 0; i <= quickHitUltraPaysSunDragonSlotReel.TotalRows; i++)
       {
@@ -394,25 +394,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
           // scanned winners disagree.
           if (pSymbol.GetIndex() == hydraSymbol.GetIndex() || hydraSymbol.SymbolIsTallSymbol(pSymbol.GetIndex()) || (hydraSymbol.SymbolIsWild() && pSymbol.WildsCountAsThis()))
           {
-            num++;
+            iPayingSymbols++;
           }
         }
       }
-      return num;
+      return iPayingSymbols;
     }
 
     protected override int GetNumberOfWildsOnReel(int iReelID)
     {
-      int num = 0;
+      int iWilds = 0;
       QuickHitUltraPaysSunDragonSlotReel quickHitUltraPaysSunDragonSlotReel = (QuickHitUltraPaysSunDragonSlotReel)this.pListReels[iReelID];
       for (int i = 0; i <= quickHitUltraPaysSunDragonSlotReel.TotalRows; i++)
       {
         if (quickHitUltraPaysSunDragonSlotReel.IsRowActive(i) && this.IsSymbolWild(iReelID, i))
         {
-          num++;
+          iWilds++;
         }
       }
-      return num;
+      return iWilds;
     }
 
     public PhantomArrayList<PhantomPoint> GetSymbolMidPositions(int iReelID, int iSymbolID)
@@ -445,16 +445,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
 
     protected override bool AreTherePaylineContributingWildsOnReel(int iReelID)
     {
-      int num = 0;
+      int iWilds = 0;
       QuickHitUltraPaysSunDragonSlotReel quickHitUltraPaysSunDragonSlotReel = (QuickHitUltraPaysSunDragonSlotReel)this.pListReels[iReelID];
       for (int i = 0; i <= quickHitUltraPaysSunDragonSlotReel.TotalRows; i++)
       {
         if (quickHitUltraPaysSunDragonSlotReel.IsRowActive(i) && this.GetHydraSymbolImage(iReelID, i).SymbolIsWild())
         {
-          num++;
+          iWilds++;
         }
       }
-      return num > 0;
+      return iWilds > 0;
     }
 
     public override void SetPaylinesToCycle(float delay)
@@ -477,7 +477,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
         }
       }
 
-      float num = this.fPaylineCycleDelay;
+      float paylineCycleDelay = this.fPaylineCycleDelay;
       if (this.pCurrentWinningLines.Size() > 0)
       {
         if (this.bShouldAnimateAllWinningSymbolsAtOnce)
@@ -496,9 +496,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitUltraPaysSunDragon
         this.SetMessageText(winningLineInfo.text, winningLineInfo.payboxColor);
         // The renderer's interval replaces the delay argument, which is only stored. This also
         // assumes paylineRenderer is the themed renderer.
-        num = (this.paylineRenderer as QuickHitUltraPaysSunDragonPaylineRenderer).GetPaylineCycleInterval();
+        paylineCycleDelay = (this.paylineRenderer as QuickHitUltraPaysSunDragonPaylineRenderer).GetPaylineCycleInterval();
         this.pSprite_PaylineCycleTimer.ClearActionsQueue();
-        this.pSprite_PaylineCycleTimer.QueueDummyAction(timeMs, num);
+        this.pSprite_PaylineCycleTimer.QueueDummyAction(timeMs, paylineCycleDelay);
       }
 
       // Notify a client that the winning line has changed.
