@@ -731,11 +731,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano {
             // from pennies. For example, a multiplier of 20 on a 300-penny bet shows 6000 pennies.
             // Cents are shown only when the bet per line is at least 100.
             long i64CoinInAmount = this.i64LeftProgressiveMultipliers[iIndex] * this.GetTotalBetAmount(false);
-            int num = 0;
+            int iSide = 0;
             if(!bInstaSpinsEnabled) {
                 this.pSprite_LeftProgressiveText.SetText(HydraUtil.GetFormattedNumberStringFromPennies(i64CoinInAmount, true, this.m_iBetPerLine >= 100L, false, 1, true));
             }
-            this.SetProgressiveAeComp(this.pSprites_Progressive_ProgQH59[num, iIndex], num);
+            this.SetProgressiveAeComp(this.pSprites_Progressive_ProgQH59[iSide, iIndex], iSide);
             ChangeLeftProgressiveTextIndex(iIndex);
         }
         private void ChangeLeftProgressiveTextIndex(int iIndex) {
@@ -766,11 +766,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano {
         }
         private void ChangeRightProgressiveText(int iIndex) {
             long i64CoinInAmount = this.i64RightProgressiveMultipliers[iIndex] * this.GetTotalBetAmount(false);
-            int num = 1;
+            int iSide = 1;
             if(!bInstaSpinsEnabled) {
                 this.pSprite_RightProgressiveText.SetText(HydraUtil.GetFormattedNumberStringFromPennies(i64CoinInAmount, true, this.m_iBetPerLine >= 100L, false, 1, true));
             }
-            this.SetProgressiveAeComp(this.pSprites_Progressive_ProgQH59[num, iIndex], num);
+            this.SetProgressiveAeComp(this.pSprites_Progressive_ProgQH59[iSide, iIndex], iSide);
             ChangeRightProgressiveTextIndex(iIndex);
         }
         private void ChangeRightProgressiveTextIndex(int iIndex) {
