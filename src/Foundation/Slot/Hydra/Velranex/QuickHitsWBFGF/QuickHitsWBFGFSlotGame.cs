@@ -496,15 +496,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		private void InitializePickem()
 		{
 			HydraPhantomButtonPalette hydraPhantomButtonPalette = new HydraPhantomButtonPalette();
-			int num = 0;
+			int iButtonEventID = 0;
 			// Buttons are numbered in the order of pickemRects, so event ID n refers to rectangle
 			// 24 + n.
 			foreach (PhantomRect pickemRect in pickemRects)
 			{
 				HydraPhantomButton hydraPhantomButton = new HydraPhantomButton(pickemRect, pickemRect.Center(), null, null, null, null);
 				hydraPhantomButton.SetEnabled(true);
-				hydraPhantomButton.SetEventID(num);
-				num++;
+				hydraPhantomButton.SetEventID(iButtonEventID);
+				iButtonEventID++;
 				hydraPhantomButtonPalette.AddButton(hydraPhantomButton);
 			}
 			controller = new QuickHitsWBFGFPickemMediaController(spriteReelPlate, pFreeSpinReelFrameSprite, pAssetMap, midPoints, pReelFrame, pListReelSets, pickemRects);
@@ -575,12 +575,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			base.HandleReelLandedEvent(reelSetID, reelID);
 			HydraReelSet hydraReelSet = pListReelSets.At(reelSetID);
 			HydraSlotReel hydraSlotReel = pListReelSets[reelSetID].GetHydraSlotReel(reelID);
-			int numberOfSymbolsOnReel = GetNumberOfSymbolsOnReel(reelSetID, reelID, 8);
-			int numberOfSymbolsOnReel2 = GetNumberOfSymbolsOnReel(reelSetID, reelID, 10);
+			int bonusSymbolsOnReel = GetNumberOfSymbolsOnReel(reelSetID, reelID, 8);
+			int quickHitSymbolsOnReel = GetNumberOfSymbolsOnReel(reelSetID, reelID, 10);
 			// A bonus symbol counts only when every earlier reel from reel 1 on has also landed
 			// one. Reel 0 can never count, because that would need a count of -1. Reels 1..3 map
 			// to bonusSprites slots 0..2.
-			if (numberOfSymbolsOnReel > 0 && IsItPossibleForBonusToOccur(reelID))
+			if (bonusSymbolsOnReel > 0 && IsItPossibleForBonusToOccur(reelID))
 			{
 				nBonusSymbolsLanded++;
 				HydraSymbol hydraSymbol = GetBonusSymbol(hydraSlotReel);
@@ -614,16 +614,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			}
 			// A scatter is counted only while three or more are still possible, and not when it
 			// sits on an already locked cell of the locking set.
-			if (numberOfSymbolsOnReel2 > 0 && IsItPossibleForQuickHitsToPay(reelSetID, reelID) && CountQuickHitSymbol(reelSetID, reelID))
+			if (quickHitSymbolsOnReel > 0 && IsItPossibleForQuickHitsToPay(reelSetID, reelID) && CountQuickHitSymbol(reelSetID, reelID))
 			{
-				nQuickHitSymbolsLanded += numberOfSymbolsOnReel2;
+				nQuickHitSymbolsLanded += quickHitSymbolsOnReel;
 				pAssetMap.pSample_QHB_QuickHitAnt.Play();
 			}
 			// Reels are stopped one after another. Each landing stops the next reel after
 			// fBaseReelDelay ms.
-			bool flag = reelID + 1 == hydraReelSet.GetNumberOfReels();
+			bool bLastReel = reelID + 1 == hydraReelSet.GetNumberOfReels();
 			float reelDelay = fBaseReelDelay;
-			if (!flag)
+			if (!bLastReel)
 			{
 				hydraReelSet.StopReel(reelID + 1, reelDelay);
 			}
@@ -1007,29 +1007,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 
 		private void DoQuickHitAnticipationWork(HydraReelSet qhFeverSet)
 		{
-			int num = 1;
-			int num2 = qhFeverSet.GetNumberOfReels() - 1;
-			float num3 = PhantomUtil.PhantomGetTimeMS();
+			int iFirstInnerReel = 1;
+			int iLastReel = qhFeverSet.GetNumberOfReels() - 1;
+			float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 			// Only the inner reels are checked. Reels 0 and the last one have no clump window.
-			for (int i = num; i < num2; i++)
+			for (int i = iFirstInnerReel; i < iLastReel; i++)
 			{
 				int reelPosition = qhFeverSet.GetReel(i).GetReelPosition();
 				if (reelPosition <= iClumpIndicesBeginning[i] && reelPosition >= iClumpIndicesEnding[i] && qhFeverSet.GetReel(i).IsSpinning())
 				{
 					PhantomSprite phantomSprite = pSprites_ClumpAnticipation[i];
-					bool flag = false;
+					bool bAnticipationStarted = false;
 					// While a sprite's queue is busy, it neither replays nor plays a sound. This
 					// gives one effect per reel per pass.
 					if (phantomSprite.ActionsComplete())
 					{
 						if (!bInstaSpinsEnabled)
 						{
-							phantomSprite.QueueFade(num3, 0f, 1f, 0f);
-							phantomSprite.QueueStartAnimation(num3);
+							phantomSprite.QueueFade(fTimeMS, 0f, 1f, 0f);
+							phantomSprite.QueueStartAnimation(fTimeMS);
 						}
-						flag = true;
+						bAnticipationStarted = true;
 					}
-					if (flag)
+					if (bAnticipationStarted)
 					{
 						// Cycles through three pass-by sounds: 0, 1, 2, 0, and so on.
 						pAssetMap.pSample_QHPasses[nSoundIndexForQHPassBy++ % 3].Play();
@@ -1044,7 +1044,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		/// </summary>
 		private void PreventAnyAnticipationsOnStartOfSpin(HydraReelSet qhReelSet)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 			for (int i = 0; i < qhReelSet.GetNumberOfReels(); i++)
 			{
 				if (AreAnyClumpsPresentOnReel(qhReelSet.GetReel(i), i))
@@ -1052,8 +1052,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 					PhantomSprite phantomSprite = pSprites_ClumpAnticipation[i];
 					if (!bInstaSpinsEnabled)
 					{
-						phantomSprite.QueueDummyAction(num + fClumpSpinOffDuration);
-						phantomSprite.QueueDummyAction(num + fClumpSpinOffDuration);
+						phantomSprite.QueueDummyAction(fTimeMS + fClumpSpinOffDuration);
+						phantomSprite.QueueDummyAction(fTimeMS + fClumpSpinOffDuration);
 					}
 				}
 			}
@@ -1202,7 +1202,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		{
 			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			long num = GetTotalBetAmount(multiplyByPaylinesBetCount: false) * 2;
+			long i64TriggerWin = GetTotalBetAmount(multiplyByPaylinesBetCount: false) * 2;
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			for (int i = 0; i < hydraReelSet.GetNumberOfReels(); i++)
 			{
@@ -1222,7 +1222,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				winningLineInfo.AddWinningSymbol(index);
 			}
 			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
-			winningLineInfo.creditsWon = num;
+			winningLineInfo.creditsWon = i64TriggerWin;
 			winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 			hydraReelSet.AddWinningLine(winningLineInfo);
 		}
@@ -1264,8 +1264,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			base.InitBonusTriggered();
 			if (GetCurrentBonusID() == 101)
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
-				dummySoundSprite.QueueFadeInSound(num, 0f, pAssetMap.pSample_Set3_AlarmBell);
+				float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+				dummySoundSprite.QueueFadeInSound(fTimeMS, 0f, pAssetMap.pSample_Set3_AlarmBell);
 			}
 		}
 
@@ -1280,15 +1280,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			{
 			case 100:
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
+				float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 				if (!bInstaSpinsEnabled)
 				{
-					pSprite_fiveOfAKindAEComp.QueuePlaySound(num, pAssetMap.pSample_QHB_5aK);
-					pSprite_fiveOfAKindAEComp.QueueStartAnimation(num);
+					pSprite_fiveOfAKindAEComp.QueuePlaySound(fTimeMS, pAssetMap.pSample_QHB_5aK);
+					pSprite_fiveOfAKindAEComp.QueueStartAnimation(fTimeMS);
 					// In insta-spin mode the timer stays empty, so bonus 100 ends on its first
 					// update.
-					pSprite_BonusTimer.QueueDummyAction(num + pSprite_fiveOfAKindAEComp.GetAnimatingComposition().GetAnimationDuration());
-					pSprite_fiveOfAKindAEComp.QueueFade(num, 0f, 1f, 0f);
+					pSprite_BonusTimer.QueueDummyAction(fTimeMS + pSprite_fiveOfAKindAEComp.GetAnimatingComposition().GetAnimationDuration());
+					pSprite_fiveOfAKindAEComp.QueueFade(fTimeMS, 0f, 1f, 0f);
 				}
 				break;
 			}
@@ -1326,8 +1326,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			case 100:
 				if (pSprite_BonusTimer.ActionsComplete())
 				{
-					float num = PhantomUtil.PhantomGetTimeMS();
-					pSprite_fiveOfAKindAEComp.QueueFade(num, 1f, 0f, 0f);
+					float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+					pSprite_fiveOfAKindAEComp.QueueFade(fTimeMS, 1f, 0f, 0f);
 					CheckPayoutStatus();
 				}
 				break;
@@ -1393,30 +1393,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		/// </summary>
 		private void InitTallyScreen()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 			m_eSubGameState = 0;
 			if (!bInstaSpinsEnabled)
 			{
-				dummySoundSprite.QueueFadeInSound(num, 50f, pAssetMap.pSample_QHB_TransOut);
-				pSprite_TallyScreenBackdrop.QueueFade(num, 0f, fTallyBackdropMaxFade);
-				tallyScreenEnter.QueueFade(num, 0f, 1f, 0f);
-				tallyScreenEnter.QueueStartAnimation(num);
+				dummySoundSprite.QueueFadeInSound(fTimeMS, 50f, pAssetMap.pSample_QHB_TransOut);
+				pSprite_TallyScreenBackdrop.QueueFade(fTimeMS, 0f, fTallyBackdropMaxFade);
+				tallyScreenEnter.QueueFade(fTimeMS, 0f, 1f, 0f);
+				tallyScreenEnter.QueueStartAnimation(fTimeMS);
 				// The loop animation and the counter appear 500 ms after the enter animation
 				// starts.
-				num += 500f;
-				tallyScreenLoop.QueueFade(num, 0f, 1f, 0f);
-				tallyScreenLoop.QueueStartAnimation(num);
-				tallyScreenEnter.QueueFade(num, 1f, 0f, 0f);
-				tallyFontSprite.QueueFade(num, 0f, 1f, 0f);
+				fTimeMS += 500f;
+				tallyScreenLoop.QueueFade(fTimeMS, 0f, 1f, 0f);
+				tallyScreenLoop.QueueStartAnimation(fTimeMS);
+				tallyScreenEnter.QueueFade(fTimeMS, 1f, 0f, 0f);
+				tallyFontSprite.QueueFade(fTimeMS, 0f, 1f, 0f);
 				tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(0L, bUseCommas: false, bAbbreviate: true, iAbbreviationDecimals: 1, bShowAsCash: true));
 				pSlotCelebrationManager.StopFreeSpinMusic(50f);
-				dummyTimerSprite.QueueDummyAction(num, 500f);
+				dummyTimerSprite.QueueDummyAction(fTimeMS, 500f);
 			}
 		}
 
 		private void UpdateTallyScreen()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 			tallyAccumulator.Update((SlotMachineDenominations)m_eCurrentDenomination, ShowAsCash, m_iBetPerLine);
 			tallyFontSprite.SetText(HydraUtil.GetFormattedNumberStringFromPennies(tallyAccumulator.GetCurrentValue(), bUseCommas: false, bAbbreviate: true, iAbbreviationDecimals: 1, bShowAsCash: true));
 			tallyFontSprite.Update();
@@ -1429,9 +1429,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 					// a free-game win of 500, a pay of 2 and a total bet of 30, it counts up to
 					// 560.
 					long i64Amount = m_i64FreeSpinWinAmount + pSymbols[8].GetSymbolPay(3) * GetTotalBetAmount();
-					tallyAccumulator.Add(i64Amount, pAssetMap.pSample_QHB_FinalRackUp_Loop.GetSampleLength(), num);
-					dummySoundSprite.QueueFadeInSound(num, 0f, pAssetMap.pSample_QHB_FinalRackUp_Loop);
-					dummyTimerSprite.QueueDummyAction(num, pAssetMap.pSample_QHB_FinalRackUp_Loop.GetSampleLength());
+					tallyAccumulator.Add(i64Amount, pAssetMap.pSample_QHB_FinalRackUp_Loop.GetSampleLength(), fTimeMS);
+					dummySoundSprite.QueueFadeInSound(fTimeMS, 0f, pAssetMap.pSample_QHB_FinalRackUp_Loop);
+					dummyTimerSprite.QueueDummyAction(fTimeMS, pAssetMap.pSample_QHB_FinalRackUp_Loop.GetSampleLength());
 					m_eSubGameState = 1;
 				}
 			}
@@ -1440,30 +1440,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 				// A click or insta-spin finishes the count-up at once and awards the rest.
 				if (!tallyAccumulator.IsAdjusting() || PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
 				{
-					bool flag = false;
+					bool bAwardedRemaining = false;
 					if (tallyAccumulator.IsAdjusting())
 					{
 						tallyAccumulator.AwardRemainingCredits();
-						flag = true;
+						bAwardedRemaining = true;
 					}
 					if (PhantomUtil.IsMouseButtonUp())
 					{
 						dummySoundSprite.ClearActionsQueue();
-						dummySoundSprite.QueueFadeOutSound(num, 1500f, pAssetMap.pSample_QHB_TransOut);
+						dummySoundSprite.QueueFadeOutSound(fTimeMS, 1500f, pAssetMap.pSample_QHB_TransOut);
 					}
 					m_eSubGameState = 2;
-					if (flag)
+					if (bAwardedRemaining)
 					{
 						if (!bInstaSpinsEnabled)
 						{
-							dummyTimerSprite.QueueDummyAction(num, 0f);
-							dummySoundSprite.QueueFadeOutSound(num, 50f, pAssetMap.pSample_QHB_FinalRackUp_Loop);
+							dummyTimerSprite.QueueDummyAction(fTimeMS, 0f);
+							dummySoundSprite.QueueFadeOutSound(fTimeMS, 50f, pAssetMap.pSample_QHB_FinalRackUp_Loop);
 						}
 					}
 					else if (!bInstaSpinsEnabled)
 					{
-						dummySoundSprite.QueueFadeInSound(num, 0f, pAssetMap.pSample_QHB_FinalRackUp_Stop);
-						dummyTimerSprite.QueueDummyAction(num, 1000f);
+						dummySoundSprite.QueueFadeInSound(fTimeMS, 0f, pAssetMap.pSample_QHB_FinalRackUp_Stop);
+						dummyTimerSprite.QueueDummyAction(fTimeMS, 1000f);
 					}
 				}
 			}
@@ -1475,7 +1475,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 
 		private void InitTransOutBonus()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTimeMS = PhantomUtil.PhantomGetTimeMS();
 			if (bInstaSpinsEnabled)
 			{
 				// In insta-spin mode the round end is broadcast here with winningRound + 10,
@@ -1484,20 +1484,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			}
 			else
 			{
-				num += 500f;
+				fTimeMS += 500f;
 				float fCompositionDuration = 200f;
-				freeSpinOutParticleSprite.QueueStartAnimation(num);
-				pSprite_TallyScreenBackdrop.QueueFade(num, fTallyBackdropMaxFade, 0f, fCompositionDuration);
-				tallyScreenEnter.QueueFade(num, 1f, 0f, fCompositionDuration);
-				tallyScreenLoop.QueueFade(num, 1f, 0f, fCompositionDuration);
-				tallyFontSprite.QueueFade(num, 1f, 0f, fCompositionDuration);
-				num += 500f;
+				freeSpinOutParticleSprite.QueueStartAnimation(fTimeMS);
+				pSprite_TallyScreenBackdrop.QueueFade(fTimeMS, fTallyBackdropMaxFade, 0f, fCompositionDuration);
+				tallyScreenEnter.QueueFade(fTimeMS, 1f, 0f, fCompositionDuration);
+				tallyScreenLoop.QueueFade(fTimeMS, 1f, 0f, fCompositionDuration);
+				tallyFontSprite.QueueFade(fTimeMS, 1f, 0f, fCompositionDuration);
+				fTimeMS += 500f;
 			}
 			// Must run after the broadcast above, which reads winningRound.
 			ResetWinningRound();
 			if (!bInstaSpinsEnabled)
 			{
-				dummyTimerSprite.QueueDummyAction(num, 0f);
+				dummyTimerSprite.QueueDummyAction(fTimeMS, 0f);
 			}
 			// Sprites are dropped so the next locking round builds new ones at its own positions.
 			for (int i = 0; i < lockedWildSprites.Length; i++)
@@ -1521,10 +1521,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			lockingWildLocations.Clear();
 			if (!bInstaSpinsEnabled)
 			{
-				pFreeSpinReelFrameSprite.QueueFade(num, 1f, 0f, 0f);
-				pReelFrame.QueueChangeAnimatingTilemap(num, pAssetMap.pAEComp_QHFeverLayout_BaseReelPlate_AECompData);
-				spriteReelPlate.QueueChangeAnimatingTilemap(num, pAssetMap.pAEComp_Backgrounds_BaseBackground_AECompData);
-				spriteReelPlate.QueueFade(num, 0f, 1f, 0f);
+				pFreeSpinReelFrameSprite.QueueFade(fTimeMS, 1f, 0f, 0f);
+				pReelFrame.QueueChangeAnimatingTilemap(fTimeMS, pAssetMap.pAEComp_QHFeverLayout_BaseReelPlate_AECompData);
+				spriteReelPlate.QueueChangeAnimatingTilemap(fTimeMS, pAssetMap.pAEComp_Backgrounds_BaseBackground_AECompData);
+				spriteReelPlate.QueueFade(fTimeMS, 0f, 1f, 0f);
 			}
 			// UpdateGame switches back to the base set once dummyTimerSprite finishes.
 			isTransitionFromTallyScreen = true;
@@ -1541,16 +1541,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			hydraReelSet.SetIsActive(isActive: true);
 			hydraReelSet.SetIsVisible(isVisible: true);
 			hydraReelSet.SetDoBroadcastLineInfo(true);
-			int num = 0;
-			while (num < pListReelSets.Size())
+			int i = 0;
+			while (i < pListReelSets.Size())
 			{
-				if (num != 0)
+				if (i != 0)
 				{
-					pListReelSets.At(num).SetIsActive(isActive: false);
-					pListReelSets.At(num).SetIsVisible(isVisible: false);
-					pListReelSets.At(num).SetDoBroadcastLineInfo(false);
+					pListReelSets.At(i).SetIsActive(isActive: false);
+					pListReelSets.At(i).SetIsVisible(isVisible: false);
+					pListReelSets.At(i).SetDoBroadcastLineInfo(false);
 				}
-				num++;
+				i++;
 			}
 		}
 
@@ -1620,8 +1620,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			base.EndPaylineCycling();
 			if (pAssetMap.pSample_Set3_AlarmBell.IsPlaying())
 			{
-				float num = PhantomUtil.PhantomGetTimeMS();
-				dummySoundSprite.QueueFadeOutSound(num, 0f, pAssetMap.pSample_Set3_AlarmBell);
+				float fTimeMS = PhantomUtil.PhantomGetTimeMS();
+				dummySoundSprite.QueueFadeOutSound(fTimeMS, 0f, pAssetMap.pSample_Set3_AlarmBell);
 			}
 		}
 
@@ -1646,19 +1646,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 		{
 			HydraReelSet activeReelSet = GetActiveReelSet();
 			PhantomArrayList<WinningLineInfo> dummyPaylines = activeReelSet.GetDummyPaylines(GetTotalBetAmount(false), m_iBetPerLine, IsDoingFreeSpins);
-			bool flag = false;
+			bool bFiveOfAKind = false;
 			foreach (WinningLineInfo item in dummyPaylines)
 			{
 				PhantomArrayList<HydraSymbol> symbolsInPayline = item.GetSymbolsInPayline();
 				int winningSymbolCount = item.winningSymbolCount;
 				WinningLineTypes winningLineType = item.winningLineType;
-				flag = IsFiveOfAKind(winningSymbolCount, winningLineType, symbolsInPayline);
-				if (flag)
+				bFiveOfAKind = IsFiveOfAKind(winningSymbolCount, winningLineType, symbolsInPayline);
+				if (bFiveOfAKind)
 				{
 					break;
 				}
 			}
-			return flag;
+			return bFiveOfAKind;
 		}
 
 		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -1733,13 +1733,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			pCheatWindow.AddPickemCheatButton("Go", Go, -1, bGreen: true);
 			// Fixed base-set stops for the free-spin cheat. ResetSpinBasedVariables replaces them
 			// with random bonus-landing stops on each spin.
-			int[][][] array = HydraUtil.CreateActiveReelStops(2, 5);
-			array[0][0][0] = 13;
-			array[0][1][0] = 14;
-			array[0][2][0] = 23;
-			array[0][3][0] = 21;
-			array[0][4][0] = 24;
-			pCheatWindow.ActivateFreeSpinCheat(array);
+			int[][][] cheatReelStops = HydraUtil.CreateActiveReelStops(2, 5);
+			cheatReelStops[0][0][0] = 13;
+			cheatReelStops[0][1][0] = 14;
+			cheatReelStops[0][2][0] = 23;
+			cheatReelStops[0][3][0] = 21;
+			cheatReelStops[0][4][0] = 24;
+			pCheatWindow.ActivateFreeSpinCheat(cheatReelStops);
 		}
 
 		private void PickemAdd(ButtonEvent e)
@@ -1750,7 +1750,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			{
 				return;
 			}
-			string str = sCheatText[eventID];
+			string pickedText = sCheatText[eventID];
 			int count = phantomPrizesCheats.prizes.FindAll((PhantomPrize x) => x.iPrizeValue == eventID).Count;
 			// Each prize can be added at most three times. The third one marks it as the win and
 			// enables Set.
@@ -1758,7 +1758,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			{
 				PhantomPrize item = new PhantomPrize(eventID);
 				phantomPrizesCheats.prizes.Add(item);
-				pCheatWindow.AddPickemPickedText(str);
+				pCheatWindow.AddPickemPickedText(pickedText);
 				bSetable = false;
 			}
 			if (count == 2)
@@ -1827,36 +1827,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 
 		private void SetBonusStops(ButtonEvent e)
 		{
-			int[][][] array = new int[4][][];
-			for (int i = 0; i < array.Length; i++)
+			int[][][] cheatReelStops = new int[4][][];
+			for (int i = 0; i < cheatReelStops.Length; i++)
 			{
 				HydraReelSet hydraReelSet = pListReelSets.At(i);
-				array[i] = new int[hydraReelSet.GetNumberOfReels()][];
-				for (int j = 0; j < array[i].Length; j++)
+				cheatReelStops[i] = new int[hydraReelSet.GetNumberOfReels()][];
+				for (int j = 0; j < cheatReelStops[i].Length; j++)
 				{
 					HydraSlotReel reel = hydraReelSet.GetReel(j);
-					array[i][j] = new int[1];
-					array[i][j][0] = reel.GetRandomReelStopForDesiredLandingSymbol(8);
+					cheatReelStops[i][j] = new int[1];
+					cheatReelStops[i][j][0] = reel.GetRandomReelStopForDesiredLandingSymbol(8);
 				}
 			}
-			pCheatWindow.ActivateFreeSpinCheat(array);
+			pCheatWindow.ActivateFreeSpinCheat(cheatReelStops);
 		}
 
 		private void GenerateCheatToTriggerFreeSpins()
 		{
-			int[][][] array = new int[4][][];
-			for (int i = 0; i < array.Length; i++)
+			int[][][] cheatReelStops = new int[4][][];
+			for (int i = 0; i < cheatReelStops.Length; i++)
 			{
 				HydraReelSet hydraReelSet = pListReelSets.At(i);
-				array[i] = new int[hydraReelSet.GetNumberOfReels()][];
-				for (int j = 0; j < array[i].Length; j++)
+				cheatReelStops[i] = new int[hydraReelSet.GetNumberOfReels()][];
+				for (int j = 0; j < cheatReelStops[i].Length; j++)
 				{
 					HydraSlotReel reel = hydraReelSet.GetReel(j);
-					array[i][j] = new int[1];
-					array[i][j][0] = reel.GetRandomReelStopForDesiredLandingSymbol(8);
+					cheatReelStops[i][j] = new int[1];
+					cheatReelStops[i][j][0] = reel.GetRandomReelStopForDesiredLandingSymbol(8);
 				}
 			}
-			pCheatWindow.ActivateFreeSpinCheat(array);
+			pCheatWindow.ActivateFreeSpinCheat(cheatReelStops);
 		}
 
 		public override void SpinActiveReels()
