@@ -937,8 +937,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			pReelFrame.Update();
 			// Unlike UpdateSprites, this loop has no null check, so every anticipation sprite must
 			// exist. InitPhantomSprites creates all five.
-			PhantomSprite[] array = pSprites_ClumpAnticipation;
-			foreach (PhantomSprite phantomSprite in array)
+			foreach (PhantomSprite phantomSprite in pSprites_ClumpAnticipation)
 			{
 				phantomSprite.Update();
 			}
@@ -966,20 +965,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWBFGF
 			// Reel stops for the free-spin cheat are rebuilt on every spin, so they follow the
 			// current reel strips.
 			GenerateCheatToTriggerFreeSpins();
-			PhantomSprite[] array = lockedWildSprites;
-			foreach (PhantomSprite phantomSprite in array)
+			foreach (PhantomSprite phantomSprite in lockedWildSprites)
 			{
 				if (phantomSprite != null)
 				{
 					phantomSprite.SetFadeLevel(1f);
 				}
 			}
-			PhantomSprite[] array2 = pSprites_ClumpAnticipation;
-			foreach (PhantomSprite phantomSprite2 in array2)
+			foreach (PhantomSprite phantomSprite in pSprites_ClumpAnticipation)
 			{
 				// Clearing the queues lets anticipations from the last spin end, so
 				// ActionsComplete is true for the new spin.
-				phantomSprite2.ClearActionsQueue();
+				phantomSprite.ClearActionsQueue();
 			}
 		}
 
