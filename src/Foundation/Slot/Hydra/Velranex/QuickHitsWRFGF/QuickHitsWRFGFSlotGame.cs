@@ -2266,7 +2266,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 			if (pCheatWindow.GetActiveWindow() == 0 && iPrizePicked == -1)
 			{
 				//string to input for the ui
-				string text = sCheatText[id];
+				string pickedText = sCheatText[id];
 
 				//find all the value that is equal to the id of the button
 				int count = phantomPrizesCheats.prizes.FindAll(x => x.iPrizeValue == id).Count;
@@ -2278,7 +2278,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 					PhantomPrize prize = new PhantomPrize(id);
 					phantomPrizesCheats.prizes.Add(prize);
 
-					pCheatWindow.AddPickemPickedText(text);
+					pCheatWindow.AddPickemPickedText(pickedText);
 					bSetable = false;
 				}
 
