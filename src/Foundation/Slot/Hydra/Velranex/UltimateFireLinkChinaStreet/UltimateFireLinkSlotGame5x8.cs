@@ -142,32 +142,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
 
             HydraReelSet hydraReelSet;
             int i = 0;
-            bool flag = reelSetID == 0;
+            bool isBaseReelSet = reelSetID == 0;
             if (reelSetID == 2)
             {
                 hydraReelSet = new UltimateFireLinkChinaStreetStackReelSet();
                 hydraReelSet.SetNumberOfReels(40);
-                System.Collections.Generic.List<PhantomRect> list = new System.Collections.Generic.List<PhantomRect>();
+                System.Collections.Generic.List<PhantomRect> rowClipRects = new System.Collections.Generic.List<PhantomRect>();
                 // Eight clip rects, one per grid row, added from coordinate 68 down to 61.
                 for (int j = 68; j >= 61; j--)
                 {
                     PhantomRect rect = this.assetmap_UFLCS.coordLoader_UFLOS.GetRect(j);
-                    list.Add(rect);
+                    rowClipRects.Add(rect);
                 }
-                System.Collections.Generic.List<PhantomSprite> list2 = new System.Collections.Generic.List<PhantomSprite>();
+                System.Collections.Generic.List<PhantomSprite> cellOverlays = new System.Collections.Generic.List<PhantomSprite>();
                 // One half-transparent black box per cell. Coordinates 7-46 are the same rects
                 // GetRectForStackedSubReel uses, so overlay k-7 sits over cell k-7.
                 for (int k = 7; k <= 46; k++)
                 {
-                    PhantomRect rect2 = this.assetmap_UFLCS.coordLoader_UFLOS.GetRect(k);
+                    PhantomRect cellRect = this.assetmap_UFLCS.coordLoader_UFLOS.GetRect(k);
                     PhantomSprite phantomSprite = PhantomSpriteFactory.CreateTextureSprite(this.assetMap_HydraBase.pTexture_whiteBox, default(PhantomPoint), 1f);
-                    phantomSprite.SetMidPosition(rect2.Center());
+                    phantomSprite.SetMidPosition(cellRect.Center());
                     phantomSprite.SetColor(new PhantomColor(0f, 0f, 0f, 0.5f));
-                    phantomSprite.SetDesiredDimensions(rect2.w, rect2.h);
-                    list2.Add(phantomSprite);
+                    phantomSprite.SetDesiredDimensions(cellRect.w, cellRect.h);
+                    cellOverlays.Add(phantomSprite);
                 }
-                (hydraReelSet as UltimateFireLinkChinaStreetStackReelSet).UpdateClips(list);
-                (hydraReelSet as UltimateFireLinkChinaStreetStackReelSet).UpdateSymbolOverlay(list2);
+                (hydraReelSet as UltimateFireLinkChinaStreetStackReelSet).UpdateClips(rowClipRects);
+                (hydraReelSet as UltimateFireLinkChinaStreetStackReelSet).UpdateSymbolOverlay(cellOverlays);
                 // Every cell's single sub-reel uses order index 0 within its own stacked reel.
                 int reelOrderIndex = 0;
                 for (i = 0; i < 40; i++)
@@ -216,9 +216,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
             hydraReelSet.SetBetPerLine(betPerLine);
             hydraReelSet.SetPaylinesBetCount(this.m_iPaylinesBetCount);
             hydraReelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
-            hydraReelSet.SetIsActive(flag);
-            hydraReelSet.SetIsVisible(flag);
-            hydraReelSet.SetDoBroadcastLineInfo(flag);
+            hydraReelSet.SetIsActive(isBaseReelSet);
+            hydraReelSet.SetIsVisible(isBaseReelSet);
+            hydraReelSet.SetDoBroadcastLineInfo(isBaseReelSet);
             hydraReelSet.resortWinningLines = new HydraReelSet.DelegateResortWinningLines(this.DoResortWinningLines);
             hydraReelSet.Init();
             pListReelSets.Add(hydraReelSet);
@@ -652,10 +652,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
         /// </summary>
         protected virtual void CalculateFireLinkCountToUnlock(int lockLevel)
         {
-            int num = lockLevel + 1;
+            int nextLockLevel = lockLevel + 1;
             HydraStackedReelsReelSet hydraStackedReelsReelSet = (this.pListReelSets.At(2) as HydraStackedReelsReelSet);
-            int num2 = num * 5;
-            for (int i = lockLevel * 5; i < num2; i++)
+            int endCell = nextLockLevel * 5;
+            for (int i = lockLevel * 5; i < endCell; i++)
             {
                 this.bReelUnLockeds[i] = true;
                 HydraStackedSlotReel hydraStackedSlotReel = hydraStackedReelsReelSet.GetReel(i) as HydraStackedSlotReel;
@@ -839,12 +839,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
                 }
                 else
                 {
-                    int num = 0;
-                    num = 0;
-                    while (num < 4)
+                    int layerIndex = 0;
+                    layerIndex = 0;
+                    while (layerIndex < 4)
                     {
-                        this.sprite_FireLink_RemainingSpins.GetAEComp().SetLayerDisabled(num, true);
-                        num++;
+                        this.sprite_FireLink_RemainingSpins.GetAEComp().SetLayerDisabled(layerIndex, true);
+                        layerIndex++;
                     }
                     this.sprite_FireLink_RemainingSpins.SetFadeLevel(1f);
                     this.sprite_FireLink_RemainingSpins.GetAEComp().SetLayerDisabled(layer, false);
@@ -894,7 +894,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
         {
             int iReelID;
             HydraReelSet reelSet = this.pListReelSets.At(2);
-            bool flag = true;
+            bool canStopNext = true;
             for (int i = 0; i < reelSet.GetNumberOfReels(); i++)
             {
                 iReelID = this.list_ReelStops[i];
@@ -904,9 +904,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.UltimateFireLinkChinaStreet
                     // range.
                     if (iReelID > 0 && reelSet.GetReel(iReelID).GetIsReelLocked() && !reelSet.IsReelDoneSpinning(this.list_ReelStops[i - 1]))
                     {
-                        flag = false;
+                        canStopNext = false;
                     }
-                    if (!this.bReelCheckedAfterStoppings[iReelID] && flag)
+                    if (!this.bReelCheckedAfterStoppings[iReelID] && canStopNext)
                     {
                         this.bReelCheckedAfterStoppings[iReelID] = true;
                         // 39 is the last entry of list_ReelStops, so it has no next cell to stop.
