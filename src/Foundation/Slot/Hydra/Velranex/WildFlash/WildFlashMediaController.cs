@@ -319,9 +319,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash {
 					}
 					else { // Pick Win
 						long finalWinAmount = prizeVal * _lTotalBetAmount;
-						string text = HydraUtil.GetFormattedNumberStringFromPennies(finalWinAmount, true, _lBetPerLine >= 100, false, 1, _bShowAsCash);
+						string winAmountText = HydraUtil.GetFormattedNumberStringFromPennies(finalWinAmount, true, _lBetPerLine >= 100, false, 1, _bShowAsCash);
 
-						PhantomSprite sprWinnings = PhantomSpriteFactory.CreateFontSprite(_assetMap.font_WinstackSmallFontFG, _pickemInfo.GetPickemButtonTallyRect(ii).Center(), 1.0f, text, _pickemInfo.GetPickemButtonTallyRect(ii).w);
+						PhantomSprite sprWinnings = PhantomSpriteFactory.CreateFontSprite(_assetMap.font_WinstackSmallFontFG, _pickemInfo.GetPickemButtonTallyRect(ii).Center(), 1.0f, winAmountText, _pickemInfo.GetPickemButtonTallyRect(ii).w);
 						PhantomSprite sprCredits = null;
 						if (bonusPick > 0) {
 							sprCredits = PhantomSpriteFactory.CreateTextureSprite(_assetMap.texture_PickCreditsAndPick, _pickemInfo.GetPickemButtonCreditRect(ii).Center(), 1f);
@@ -339,7 +339,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash {
 		}
 
 		public float PlayOutro(float fTime) {
-			int[] list;
+			int[] tallyLayers;
 			int ii;
 			// With a wheel pending, only the pick board is cleared; the wipe, tally screen and
 			// music stay as they are for the wheel that follows.
@@ -368,9 +368,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash {
 			_sprite_Background.QueueFade(fTime+fVideoTransitionTime, 1f, 0f, 0f);
 			// All tally layers are hidden first so only the one for the current jackpot index
 			// stays visible.
-			list = _pickemInfo.GetTallyLayerList();
-			for (ii = 0; ii < list.Length; ++ii) {
-				_sprite_TallyScreen.GetAEComp().SetLayerDisabled(list[ii], true);
+			tallyLayers = _pickemInfo.GetTallyLayerList();
+			for (ii = 0; ii < tallyLayers.Length; ++ii) {
+				_sprite_TallyScreen.GetAEComp().SetLayerDisabled(tallyLayers[ii], true);
 			}
 			_sprite_TallyScreen.GetAEComp().SetLayerDisabled(_pickemInfo.GetTallyLayerId(_iBonusWheelJackpot), false);
 			_sprite_TallyScreen.QueueFade(fTime + fVideoTransitionTime, 0f, 1f, 0f);
