@@ -144,10 +144,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 					hydraSymbol.SetSymbolPay(this.mathModel.GetHydraSymbolPays(i));
 				}
 				this._pSymbols_Main[i] = hydraSymbol;
-				HydraSymbol hydraSymbol2 = new HydraSymbolUnclipped(i, new AnimatingTileMap(), phantomRect.w, phantomRect.h, false, default(PhantomRect));
-				hydraSymbol2.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComps_FreeSymbol[i]);
-				hydraSymbol2.SetSymbolPay(this.mathModel.GetHydraSymbolPays(i));
-				this._pSymbols_Free[i] = hydraSymbol2;
+				HydraSymbol freeHydraSymbol = new HydraSymbolUnclipped(i, new AnimatingTileMap(), phantomRect.w, phantomRect.h, false, default(PhantomRect));
+				freeHydraSymbol.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComps_FreeSymbol[i]);
+				freeHydraSymbol.SetSymbolPay(this.mathModel.GetHydraSymbolPays(i));
+				this._pSymbols_Free[i] = freeHydraSymbol;
 			}
 			this._pSymbols_Main[0].SetWildBehavior(true, true);
 			this._pSymbols_Main[10].SetIsBonusSymbol(true);
@@ -172,7 +172,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 
 		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
 		{
-			int num = reelProbs.Length;
+			int reelCount = reelProbs.Length;
 			HydraReelSet hydraReelSet = new HydraReelSet(this.ShowAsCash);
 			hydraReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
 			hydraReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
@@ -187,7 +187,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			hydraReelSet.SetIsVisible(false);
 			hydraReelSet.SetDoBroadcastLineInfo(false);
 			int i;
-			for (i = 0; i < num; i++)
+			for (i = 0; i < reelCount; i++)
 			{
 				HydraSlotReel hydraSlotReel = new HydraSlotReel(i, symbols, reelProbs[i], 3, GetRectForReel(i), true);
 				hydraSlotReel.SetUseDirectSymbolSizeOption(true);
@@ -348,20 +348,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			// The wheel has 8 equal wedges of 45 degrees. The first starts half a wedge before 0:
 			// wedge 0 spans 337.5 to 382.5, wedge 1 spans 382.5 to 427.5, and so on. End angles
 			// can pass 360.
-			int num = 8;
-			float num2 = 360f / (float)num;
-			float num3 = num2 / 2f;
-			float num4 = 360f - num3;
-			for (int i = 0; i < num; i++)
+			int wedgeCount = 8;
+			float wedgeAngle = 360f / (float)wedgeCount;
+			float halfWedgeAngle = wedgeAngle / 2f;
+			float wedgeStart = 360f - halfWedgeAngle;
+			for (int i = 0; i < wedgeCount; i++)
 			{
-				float num5 = num4 + num2;
-				this._bonusWheel.AddWedge(new HydraWheelWedge(num4, num5, i, 0));
-				num4 = num5;
+				float wedgeEnd = wedgeStart + wedgeAngle;
+				this._bonusWheel.AddWedge(new HydraWheelWedge(wedgeStart, wedgeEnd, i, 0));
+				wedgeStart = wedgeEnd;
 			}
 			// Needle offset and starting rotation are both 1.5 wedges, which is 22.5 * 3 = 67.5
 			// degrees.
-			this._bonusWheel.SetNeedleLocationOffset(num3 * 3f);
-			this._bonusWheel.SetRotationToDegree(num3 * 3f);
+			this._bonusWheel.SetNeedleLocationOffset(halfWedgeAngle * 3f);
+			this._bonusWheel.SetRotationToDegree(halfWedgeAngle * 3f);
 			this._randomWildsLogic = new WildFlashRandomWildsLogic(this.mathModel as WildFlashMathModel);
 		}
 
@@ -475,11 +475,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 		{
 			base.InstaSpinReels(bBroadcastSpinStarted);
 			HydraReelSet hydraReelSet = this.pListReelSets.At(this.GetAppropriateReelSetId());
-			for (int num2 = 0; num2 < hydraReelSet.GetNumberOfReels(); num2++)
+			for (int i = 0; i < hydraReelSet.GetNumberOfReels(); i++)
 			{
 				// During an instant spin the reels never send landed events, so the landed handler
 				// is called for each reel directly to keep bonus and wild counts.
-				hydraReelSet.GetReel(num2).InstaSpinHandleReelLandedEvent(num2);
+				hydraReelSet.GetReel(i).InstaSpinHandleReelLandedEvent(i);
 			}
 		}
 
@@ -502,23 +502,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 					// Trigger sprites start halfway through the big animation plus 200 ms. With a
 					// 1000 ms animation that is 700 ms, so the first reel spins for 700 ms plus
 					// the trigger animation. With instant spins the delay is 0.
-					float num = ((!this.bInstaSpinsEnabled) ? (animationDuration / 2f + 200f) : 0f);
-					float animationDuration2 = this._assetmap_WildFlash.aeComp_RandomWildTriggerSymbol.GetAnimationDuration(-1, -1);
+					float triggerDelay = ((!this.bInstaSpinsEnabled) ? (animationDuration / 2f + 200f) : 0f);
+					float triggerAnimationDuration = this._assetmap_WildFlash.aeComp_RandomWildTriggerSymbol.GetAnimationDuration(-1, -1);
 					for (int i = 0; i < this._randomWildsLogic.RandomWildSymbolPositions.Count; i++)
 					{
 						SlotSymbolPosition slotSymbolPosition = this._randomWildsLogic.RandomWildSymbolPositions[i];
 						PhantomPoint symbolMidPosition = this.GetReelSet(this.GetAppropriateReelSetId()).GetSymbolMidPosition(slotSymbolPosition.reel, slotSymbolPosition.row);
 						PhantomSprite phantomSprite = PhantomSpriteFactory.CreateAnimatingAECompSprite(this._assetmap_WildFlash.aeComp_RandomWildTriggerSymbol.Clone() as AnimatingAEComposition, symbolMidPosition);
-						phantomSprite.QueueFade(phantomGetTimeMS + num);
-						phantomSprite.QueueStartAnimation(phantomGetTimeMS + num);
+						phantomSprite.QueueFade(phantomGetTimeMS + triggerDelay);
+						phantomSprite.QueueStartAnimation(phantomGetTimeMS + triggerDelay);
 						this._sprites_RandomWild.Add(phantomSprite);
 					}
-					this.SetFirstReelSpinDuration(num + animationDuration2);
+					this.SetFirstReelSpinDuration(triggerDelay + triggerAnimationDuration);
 					if (!this.bInstaSpinsEnabled)
 					{
 						// _bDoingPreAnimation blocks skill stops until this timer, or the
 						// immediate call when instant spins are on, clears it.
-						HydraTime.StartTimer(num + animationDuration2, false, -1, ResetRandomWildAnimation);
+						HydraTime.StartTimer(triggerDelay + triggerAnimationDuration, false, -1, ResetRandomWildAnimation);
 					}
 					else
 					{
@@ -608,7 +608,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			}
 			else
 			{
-				HydraReelSet reelSet2 = this.GetReelSet(1);
+				HydraReelSet reelSet = this.GetReelSet(1);
 				List<HydraSymbol> symbolsOnReelSet = this.GetSymbolsOnReelSet(1, 0);
 				for (int j = 0; j < symbolsOnReelSet.Count; j++)
 				{
@@ -628,21 +628,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				// still made wild.
 				for (int k = 0; k < this._lockedWildSymbolPositions.Count; k++)
 				{
-					SlotSymbolPosition slotSymbolPosition2 = this._lockedWildSymbolPositions[k];
-					HydraSymbol reelSymbol2 = reelSet2.GetReel(slotSymbolPosition2.reel).GetReelSymbol(slotSymbolPosition2.row);
-					reelSymbol2.ClearListOfAECompsAsSymbolsAnimations();
-					switch (reelSymbol2.GetIndex())
+					SlotSymbolPosition slotSymbolPosition = this._lockedWildSymbolPositions[k];
+					HydraSymbol reelSymbol = reelSet.GetReel(slotSymbolPosition.reel).GetReelSymbol(slotSymbolPosition.row);
+					reelSymbol.ClearListOfAECompsAsSymbolsAnimations();
+					switch (reelSymbol.GetIndex())
 					{
 					case 10:
-						reelSymbol2.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComp_RandomWildFreeHitSymbol);
-						reelSymbol2.SetWildBehavior(true, true);
+						reelSymbol.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComp_RandomWildFreeHitSymbol);
+						reelSymbol.SetWildBehavior(true, true);
 						break;
 					default:
-						reelSymbol2.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComps_FreeSymbol[0]);
-						reelSymbol2.SetWildBehavior(true, true);
+						reelSymbol.SetAECompAsSymbolAnimation(this._assetmap_WildFlash.aeComps_FreeSymbol[0]);
+						reelSymbol.SetWildBehavior(true, true);
 						break;
 					}
-					reelSymbol2.SetSymbolAsDirty();
+					reelSymbol.SetSymbolAsDirty();
 				}
 				// Locked-wild overlay sprites are hidden after the spin and shown again in
 				// PreSpinCleanUp, so they cover the cells only while the reels move.
@@ -699,13 +699,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 		{
 			// A reel set counts as busy while its reels spin or any visible symbol animation is
 			// playing. This keeps results waiting for wild animations.
-			int num = 0;
+			int i = 0;
 			bool result = false;
-			for (num = 0; num < this.pListReelSets.Size(); num++)
+			for (i = 0; i < this.pListReelSets.Size(); i++)
 			{
-				if (this.pListReelSets[num].GetIsActive())
+				if (this.pListReelSets[i].GetIsActive())
 				{
-					if (this.pListReelSets[num].AnyReelIsSpinning() || this.AnySymbolAnimatingOnReelSet(num))
+					if (this.pListReelSets[i].AnyReelIsSpinning() || this.AnySymbolAnimatingOnReelSet(i))
 					{
 						result = true;
 					}
@@ -769,9 +769,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			base.HandleShowWinningLine(e);
 			SlotEventShowWinningLine slotEventShowWinningLine = e as SlotEventShowWinningLine;
 			WinningLineInfo winningLineInfo = slotEventShowWinningLine.winningLines.At(slotEventShowWinningLine.currentShowingIndex);
-			for (int num = 0; num < winningLineInfo.winningSymbolCount; num++)
+			for (int i = 0; i < winningLineInfo.winningSymbolCount; i++)
 			{
-				HydraSymbol hydraSymbol = winningLineInfo.GetSymbolsInPayline().At(num);
+				HydraSymbol hydraSymbol = winningLineInfo.GetSymbolsInPayline().At(i);
 				int index = hydraSymbol.GetIndex();
 				// Symbols 10, 1, 11 and any wild get the extra render action on winning lines.
 				if (index == 10 || index == 1 || index == 11 || hydraSymbol.SymbolIsWild())
@@ -784,11 +784,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				// text changes while the swap is still queued.
 				if (winningLineInfo.GetWinningSymbol() == 11 && _iBonusJackpotId != -1 && _sprites_JackpotFont[_iBonusJackpotId].ActionsComplete())
 				{
-					float num4 = PhantomUtil.PhantomGetTimeMS();
-					string text = _sprites_JackpotFont[_iBonusJackpotId].GetText();
-					_sprites_JackpotFont[_iBonusJackpotId].QueueChangeText(num4, "WINNER!");
-					_sprites_JackpotFont[_iBonusJackpotId].QueueChangeText(num4 + GetPaylineCycleInterval(), text);
-					_sprites_JackpotFont[_iBonusJackpotId].QueueDummyAction(num4 + GetPaylineCycleInterval() + 200f, 0f);
+					float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
+					string savedJackpotText = _sprites_JackpotFont[_iBonusJackpotId].GetText();
+					_sprites_JackpotFont[_iBonusJackpotId].QueueChangeText(phantomGetTimeMS, "WINNER!");
+					_sprites_JackpotFont[_iBonusJackpotId].QueueChangeText(phantomGetTimeMS + GetPaylineCycleInterval(), savedJackpotText);
+					_sprites_JackpotFont[_iBonusJackpotId].QueueDummyAction(phantomGetTimeMS + GetPaylineCycleInterval() + 200f, 0f);
 				}
 			}
 		}
@@ -981,13 +981,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 		{
 			base.InitCheatWindow();
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
-			int[][][] array = HydraUtil.CreateActiveReelStops(2, 5);
+			int[][][] cheatReelStops = HydraUtil.CreateActiveReelStops(2, 5);
 			for (int i = 0; i < 5; i++)
 			{
-				array[0][i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(10);
-				array[1][i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(10);
+				cheatReelStops[0][i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(10);
+				cheatReelStops[1][i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(10);
 			}
-			pCheatWindow.ActivateFreeSpinCheat(array);
+			pCheatWindow.ActivateFreeSpinCheat(cheatReelStops);
 			pCheatWindow.AddCustomCheat("Random Wild: Inactive", CheatRandomWildFeature, false);
 			_iCheatRandomWildButtonId = pCheatWindow.GetLastCustomButtonIndex();
 			pCheatWindow.AddCustomCheat("Bonus Wheel: Inactive", CheatBonusWheelStop, false);
@@ -1028,16 +1028,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 		private void CheatFindPickBonus(ButtonEvent e)
 		{
 			HydraReelSet hydraReelSet = pListReelSets.At(GetAppropriateReelSetId());
-			int[][] array = new int[5][];
+			int[][] cheatReelStops = new int[5][];
 			for (int i = 0; i < 5; i++)
 			{
-				array[i] = new int[1];
+				cheatReelStops[i] = new int[1];
 				// Every reel is forced to land symbol 11, and reel positions are set at once as
 				// well as cheated.
-				array[i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11);
-				hydraReelSet.GetReel(i).SetReelPosition(array[i][0]);
+				cheatReelStops[i][0] = hydraReelSet.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11);
+				hydraReelSet.GetReel(i).SetReelPosition(cheatReelStops[i][0]);
 			}
-			hydraReelSet.CheatAllReels(array);
+			hydraReelSet.CheatAllReels(cheatReelStops);
 			hydraReelSet.SetReelsToCheat();
 		}
 
@@ -1142,8 +1142,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			}
 			// Labels are indexed by wheel wedge id. Their order has to follow the wedge ids used
 			// by the jackpot mapping in UpdatePickemBonus.
-			string[] array = new string[8] { "mega", "credits1", "credits2", "maxi", "credits3", "mini", "credits4", "credits5" };
-			pCheatWindow.SetCheatText(_iCheatBonusWheelButtonId, "Bonus Wheel: " + array[_iCheatBonusWheelStop]);
+			string[] wedgeLabels = new string[8] { "mega", "credits1", "credits2", "maxi", "credits3", "mini", "credits4", "credits5" };
+			pCheatWindow.SetCheatText(_iCheatBonusWheelButtonId, "Bonus Wheel: " + wedgeLabels[_iCheatBonusWheelStop]);
 			pCheatWindow.SetCheatTextColor(_iCheatBonusWheelButtonId, true);
 		}
 
@@ -1226,10 +1226,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			// example, hits on reels 0, 1, 2 give 3, while hits on reels 0, 2, 3 stop at 1.
 			for (int i = 1; i < hydraReelSet.GetNumberOfVisibleRowsForReel(reelId) + 1; i++)
 			{
-				HydraSymbol hydraHydraSymbolImage = hydraReelSet.GetHydraSymbolImage(reelId, i);
+				HydraSymbol hydraSymbolImage = hydraReelSet.GetHydraSymbolImage(reelId, i);
 				// Rows are read from 1 to the visible row count, so row 0 is never examined; every
 				// row loop in this class uses the same 1-based range.
-				if (hydraHydraSymbolImage.IsBonusSymbol() && _iBonusSymbolCount == reelId)
+				if (hydraSymbolImage.IsBonusSymbol() && _iBonusSymbolCount == reelId)
 				{
 					if (reelId < _assetmap_WildFlash.samples_Anticipation.Length)
 					{
@@ -1245,12 +1245,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			HydraReelSet hydraReelSet = pListReelSets.At(0);
 			for (int i = 1; i < hydraReelSet.GetNumberOfVisibleRowsForReel(reelId) + 1; i++)
 			{
-				HydraSymbol hydraHydraSymbolImage = hydraReelSet.GetHydraSymbolImage(reelId, i);
+				HydraSymbol hydraSymbolImage = hydraReelSet.GetHydraSymbolImage(reelId, i);
 				// The check uses reelId / 2 with integer division. A count of 0 accepts reel 0 or
 				// 1, a count of 1 accepts reel 2 or 3, and a count of 2 accepts only reel 4. The
 				// count therefore reaches at most 3, one symbol from each reel pair, and only in
 				// reel order.
-				if (hydraHydraSymbolImage.GetIndex() != 11 || _iPickBonusSymbolCount != reelId / 2)
+				if (hydraSymbolImage.GetIndex() != 11 || _iPickBonusSymbolCount != reelId / 2)
 				{
 					continue;
 				}
@@ -1271,13 +1271,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 		private void HandleLockedWildHit(int reelId)
 		{
 			HydraReelSet reelSet = GetReelSet(1);
-			bool flag = false;
+			bool anyWildLocked = false;
 			for (int i = 1; i < reelSet.GetNumberOfVisibleRowsForReel(reelId) + 1; i++)
 			{
-				HydraSymbol hydraHydraSymbolImage = reelSet.GetHydraSymbolImage(reelId, i);
+				HydraSymbol hydraSymbolImage = reelSet.GetHydraSymbolImage(reelId, i);
 				// Only wilds not already locked play the lock animation. When instant spins are
 				// on, no sprite or delay is created.
-				if (hydraHydraSymbolImage.GetIndex() != 0 || IsLockedWildPositionAlready(hydraHydraSymbolImage.SymbolPosition) || bInstaSpinsEnabled)
+				if (hydraSymbolImage.GetIndex() != 0 || IsLockedWildPositionAlready(hydraSymbolImage.SymbolPosition) || bInstaSpinsEnabled)
 				{
 					continue;
 				}
@@ -1292,11 +1292,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				item.QueueFade(phantomGetTimeMS + 370f + animationDuration, 1f, 0f);
 				_sprites_LockedWildHit.Add(item);
 				_assetmap_WildFlash.sample_WF_LockingWild_01.Play();
-				flag = true;
+				anyWildLocked = true;
 			}
 			// When the last reel brings a new lock, the end of the spin is held for 370 ms plus
 			// the lock animation, so the animation finishes before results are shown.
-			if (reelId == 4 && flag)
+			if (reelId == 4 && anyWildLocked)
 			{
 				DelayEndOfSpin = PhantomUtil.PhantomGetTimeMS() + 370f + _assetmap_WildFlash.aeComp_FSWildLock.GetAnimationDuration(-1, -1);
 			}
@@ -1377,17 +1377,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
 			// The trigger pay is added to iFreeSpinWinOffset, so it is shown as part of the
 			// free-spin total rather than as a separate base-game win.
-			long num = GetBaseGameScatterBonusPay();
-			iFreeSpinWinOffset += num;
-			string text = "Trigger Pay " + HydraUtil.GetFormattedNumberStringFromPennies(num, true, m_iBetPerLine >= 100L, false, 1, ShowAsCash);
-			SlotEventDispatcher.Broadcast(new SlotEventSetDashText(text));
+			long triggerPay = GetBaseGameScatterBonusPay();
+			iFreeSpinWinOffset += triggerPay;
+			string dashText = "Trigger Pay " + HydraUtil.GetFormattedNumberStringFromPennies(triggerPay, true, m_iBetPerLine >= 100L, false, 1, ShowAsCash);
+			SlotEventDispatcher.Broadcast(new SlotEventSetDashText(dashText));
 			if (!bInstaSpinsEnabled)
 			{
 				_sprite_GameTimer.QueuePlaySound(phantomGetTimeMS, _assetmap_WildFlash.sample_AlarmBell);
 				// The wait is 800 ms shorter than the bell sample, so the transition starts while
 				// the bell is still ringing.
-				float num2 = _assetmap_WildFlash.sample_AlarmBell.GetSampleLength() - 800f;
-				_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, num2);
+				float bellWait = _assetmap_WildFlash.sample_AlarmBell.GetSampleLength() - 800f;
+				_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, bellWait);
 			}
 			_iBonusSubstate = 0;
 		}
@@ -1518,18 +1518,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			{
 			case 0:
 			{
-				long num = m_i64FreeSpinWinAmount + iFreeSpinWinOffset;
+				long tallyAmount = m_i64FreeSpinWinAmount + iFreeSpinWinOffset;
 				float animationDuration = 4000f;
 				// The tally counts up over 3000 ms of the 4000 ms step, leaving 1000 ms to hold
 				// the final amount.
-				float num2 = animationDuration - 1000f;
+				float countUpDuration = animationDuration - 1000f;
 				if (!bInstaSpinsEnabled)
 				{
 					_sprite_FSTallyFont.QueueFade(phantomGetTimeMS);
 					_creditAccumulatorFeature.SetSprite(_sprite_FSTallyFont);
-					_creditAccumulatorFeature.Add(num, num2, phantomGetTimeMS);
+					_creditAccumulatorFeature.Add(tallyAmount, countUpDuration, phantomGetTimeMS);
 					_sprite_GameTimer.QueuePlaySound(phantomGetTimeMS, _assetmap_WildFlash.sample_WF_CreditRackSync_01, true);
-					_sprite_GameTimer.QueueStopSound(phantomGetTimeMS + num2, _assetmap_WildFlash.sample_WF_CreditRackSync_01);
+					_sprite_GameTimer.QueueStopSound(phantomGetTimeMS + countUpDuration, _assetmap_WildFlash.sample_WF_CreditRackSync_01);
 					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, animationDuration);
 				}
 				_iBonusSubstate = 1;
@@ -1596,20 +1596,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 
 		private List<HydraSymbol> GetSymbolsOnReelSet(int reelSetId, int symbolId)
 		{
-			List<HydraSymbol> list = new List<HydraSymbol>();
+			List<HydraSymbol> matchingSymbols = new List<HydraSymbol>();
 			HydraReelSet reelSet = GetReelSet(reelSetId);
 			for (int i = 0; i < 5; i++)
 			{
 				for (int j = 1; j <= 3; j++)
 				{
-					HydraSymbol hydraHydraSymbolImage = reelSet.GetHydraSymbolImage(i, j);
-					if (hydraHydraSymbolImage.GetIndex() == symbolId)
+					HydraSymbol hydraSymbolImage = reelSet.GetHydraSymbolImage(i, j);
+					if (hydraSymbolImage.GetIndex() == symbolId)
 					{
-						list.Add(hydraHydraSymbolImage);
+						matchingSymbols.Add(hydraSymbolImage);
 					}
 				}
 			}
-			return list;
+			return matchingSymbols;
 		}
 
 		protected float InfoTextTransIn(PhantomSprite pSprite, float fStartTime, int iIndex)
@@ -1645,7 +1645,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			{
 				return;
 			}
-			float num;
+			float waitDuration;
 			float phantomGetTimeMS = PhantomUtil.PhantomGetTimeMS();
 			switch (_iBonusSubstate)
 			{
@@ -1673,12 +1673,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				if (!bInstaSpinsEnabled)
 				{
 					_sprite_GameTimer.QueuePlaySound(phantomGetTimeMS, _assetmap_WildFlash.sample_WF_WheelRises_01);
-					float num2 = 400f;
-					_sprite_BonusWheel.QueueFade(phantomGetTimeMS + num2);
-					_sprite_BonusWheel.QueueScale(phantomGetTimeMS + num2, 0f, 1.2f, 300f);
-					_sprite_BonusWheel.QueueScale(phantomGetTimeMS + num2 + 300f, 1.2f, 1f, 100f);
-					_sprite_BonusWheelArrow.QueueFade(phantomGetTimeMS + num2);
-					_sprite_BonusWheelArrow.QueueStartAnimation(phantomGetTimeMS + num2);
+					float wheelRiseDelay = 400f;
+					_sprite_BonusWheel.QueueFade(phantomGetTimeMS + wheelRiseDelay);
+					_sprite_BonusWheel.QueueScale(phantomGetTimeMS + wheelRiseDelay, 0f, 1.2f, 300f);
+					_sprite_BonusWheel.QueueScale(phantomGetTimeMS + wheelRiseDelay + 300f, 1.2f, 1f, 100f);
+					_sprite_BonusWheelArrow.QueueFade(phantomGetTimeMS + wheelRiseDelay);
+					_sprite_BonusWheelArrow.QueueStartAnimation(phantomGetTimeMS + wheelRiseDelay);
 				}
 				_iBonusSubstate = 2;
 				if (!bInstaSpinsEnabled)
@@ -1760,30 +1760,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				{
 					_sprites_BonusWheelJackpot[_iBonusJackpotId].QueueFade(phantomGetTimeMS);
 					_sprites_BonusWheelJackpot[_iBonusJackpotId].QueueStartAnimation(phantomGetTimeMS);
-					num = 3500f;
+					waitDuration = 3500f;
 				}
 				else
 				{
 					// A credit wedge pays the math-model prize times the total bet. It is added to
 					// the pick tally immediately, so substate 9's GetTotalWinAmount already
 					// includes it.
-					long num3 = (mathModel as WildFlashMathModel).GetPrizeForWheelStop(_iBonusWheelStop) * GetTotalBetAmount(true);
+					long wheelPrize = (mathModel as WildFlashMathModel).GetPrizeForWheelStop(_iBonusWheelStop) * GetTotalBetAmount(true);
 					if (bInstaSpinsEnabled)
 					{
-						SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(num3, m_eCurrentDenomination, bDreamWorld, false, 100));
+						SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(wheelPrize, m_eCurrentDenomination, bDreamWorld, false, 100));
 					}
 					_sprite_BonusWheelCredits.QueueFade(phantomGetTimeMS, 0f, 1f, 500f);
-					float num4 = 1000f;
-					(_pickemMediaController as WildFlashMediaController).AddWinningAmountToTally(num3, phantomGetTimeMS + num4, 3000f);
-					_sprite_BonusWheelTallyFont.QueueFade(phantomGetTimeMS + num4, 0f, 1f, 0f);
+					float tallyDelay = 1000f;
+					(_pickemMediaController as WildFlashMediaController).AddWinningAmountToTally(wheelPrize, phantomGetTimeMS + tallyDelay, 3000f);
+					_sprite_BonusWheelTallyFont.QueueFade(phantomGetTimeMS + tallyDelay, 0f, 1f, 0f);
 					_creditAccumulatorFeature.SetSprite(_sprite_BonusWheelTallyFont);
-					_creditAccumulatorFeature.Add(num3, 3000f, phantomGetTimeMS + num4);
-					num = 5500f;
+					_creditAccumulatorFeature.Add(wheelPrize, 3000f, phantomGetTimeMS + tallyDelay);
+					waitDuration = 5500f;
 				}
 				_iBonusSubstate = 7;
 				if (!bInstaSpinsEnabled)
 				{
-					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, num);
+					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, waitDuration);
 				}
 				break;
 			}
@@ -1802,15 +1802,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				}
 				(_pickemMediaController as WildFlashMediaController).bBonusWheelTriggered = false;
 				(_pickemMediaController as WildFlashMediaController).iBonusWheelJackpot = _iBonusJackpotId;
-				num = (_pickemMediaController as WildFlashMediaController).PlayOutro(phantomGetTimeMS);
+				waitDuration = (_pickemMediaController as WildFlashMediaController).PlayOutro(phantomGetTimeMS);
 				_iBonusSubstate = 8;
 				if (!bInstaSpinsEnabled)
 				{
-					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, num);
+					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, waitDuration);
 				}
 				break;
 			case 8:
-				num = (_pickemMediaController as WildFlashMediaController).PlayPayAndLeave(phantomGetTimeMS);
+				waitDuration = (_pickemMediaController as WildFlashMediaController).PlayPayAndLeave(phantomGetTimeMS);
 				_iBonusSubstate = 9;
 				if (_iBonusJackpotId != -1)
 				{
@@ -1818,7 +1818,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				}
 				if (!bInstaSpinsEnabled)
 				{
-					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, num);
+					_sprite_GameTimer.QueueDummyAction(phantomGetTimeMS, waitDuration);
 				}
 				break;
 			case 9:
@@ -1835,12 +1835,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				{
 					// A jackpot prize is not in the pick tally, so it is added to the line total
 					// here and shown with the "Jackpot" text.
-					long num5 = (mathModel as WildFlashMathModel).GetPrizeForWheelStop(_iBonusWheelStop) * GetTotalBetAmount(true);
-					winningLineInfo.creditsWon += num5;
+					long jackpotPrize = (mathModel as WildFlashMathModel).GetPrizeForWheelStop(_iBonusWheelStop) * GetTotalBetAmount(true);
+					winningLineInfo.creditsWon += jackpotPrize;
 					winningLineInfo.text = "Jackpot " + HydraUtil.GetFormattedNumberStringFromPennies(winningLineInfo.creditsWon, true, m_iBetPerLine >= 100L, false, 1, ShowAsCash);
 					if (bInstaSpinsEnabled)
 					{
-						SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(num5, m_eCurrentDenomination, bDreamWorld, false, 100));
+						SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(jackpotPrize, m_eCurrentDenomination, bDreamWorld, false, 100));
 					}
 				}
 				else
@@ -1898,8 +1898,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 			{
 				for (int j = 1; j < reelSet.GetNumberOfVisibleRowsForReel(i) + 1; j++)
 				{
-					HydraSymbol hydraHydraSymbolImage = reelSet.GetHydraSymbolImage(i, j);
-					if (hydraHydraSymbolImage.AECompSymbolAnimationsAreAnimating())
+					HydraSymbol hydraSymbolImage = reelSet.GetHydraSymbolImage(i, j);
+					if (hydraSymbolImage.AECompSymbolAnimationsAreAnimating())
 					{
 						result = true;
 						return result;
@@ -1936,7 +1936,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 
 		private bool HasPickemFeatureThisSpin()
 		{
-			int num = 0;
+			int reelsWithPick = 0;
 			// This counts reels that show symbol 11 in any visible row, with no ordering rule. It
 			// can therefore report a pick feature in cases where HandlePickBonusHit's ordered
 			// count stays below 3.
@@ -1947,12 +1947,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildFlash
 				{
 					if (GetReelSet(0).GetSymbolImageIndex(i, j) == 11)
 					{
-						num++;
+						reelsWithPick++;
 						break;
 					}
 				}
 			}
-			if (num >= 3)
+			if (reelsWithPick >= 3)
 			{
 				return true;
 			}
