@@ -150,7 +150,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 			this.pSrites_NumberForRetrigger[15] = PhantomSpriteFactory.CreateTextureSprite(base.GetPhantomTextureFromJSON("FG_15"), default(PhantomPoint), 1f);
 			// The next four arrays are parallel and must stay the same length and order. This one
 			// holds the symbol ID for each entry.
-			int[] array = new int[]
+			int[] symbolIDs = new int[]
 			{
 				0,
 				12,
@@ -164,7 +164,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 			};
 			// The composition layer that is replaced by the particle sprite for each symbol. For
 			// example, entry 1 (bonus, ID 12) replaces layer 8.
-			int[] array2 = new int[]
+			int[] particleLayers = new int[]
 			{
 				1,
 				8,
@@ -178,7 +178,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 			};
 			// The particle source for each symbol. A null entry means the composition keeps its
 			// own layer.
-			PhantomParticleSystem[] array3 = new PhantomParticleSystem[]
+			PhantomParticleSystem[] particleSystems = new PhantomParticleSystem[]
 			{
 				this.pParticleSystem_SymAFlare,
 				this.pParticleSystem_BonusTrigger,
@@ -192,7 +192,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 			};
 			// The composition name suffix for each symbol. For example, "FG2x" resolves to
 			// "SYM_FG2x_AECompData".
-			string[] array4 = new string[]
+			string[] compNameSuffixes = new string[]
 			{
 				"A",
 				"BonusTrigger",
@@ -208,38 +208,38 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 			// GetAECompForPayline and GetParticleForPayline must not be called with those IDs.
 			this.pAEComp_PaylineSymbols = new AnimatingAEComposition[13][];
 			this.pSprite_SymbolParticles = new PhantomSprite[13][];
-			for (i = 0; i < array.Length; i++)
+			for (i = 0; i < symbolIDs.Length; i++)
 			{
-				this.pSprite_SymbolParticles[array[i]] = new PhantomSprite[5];
-				this.pAEComp_PaylineSymbols[array[i]] = new AnimatingAEComposition[5];
+				this.pSprite_SymbolParticles[symbolIDs[i]] = new PhantomSprite[5];
+				this.pAEComp_PaylineSymbols[symbolIDs[i]] = new AnimatingAEComposition[5];
 				// Five reels. Each reel gets its own cloned composition and particle sprite, so
 				// wins on different reels animate separately.
 				for (int j = 0; j < 5; j++)
 				{
 					// The full-offset flag is set on the source particle system for the bonus
 					// symbol before that system is cloned.
-					if (array[i] == 12)
+					if (symbolIDs[i] == 12)
 					{
-						array3[i].ActivateFullOffset(true);
+						particleSystems[i].ActivateFullOffset(true);
 					}
-					AnimatingAEComposition animatingAEComposition = base.GetAeComposition("SYM_" + array4[i] + "_AECompData").Clone();
+					AnimatingAEComposition animatingAEComposition = base.GetAeComposition("SYM_" + compNameSuffixes[i] + "_AECompData").Clone();
 					animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-					PhantomParticleSystem phantomParticleSystem = array3[i];
+					PhantomParticleSystem phantomParticleSystem = particleSystems[i];
 					PhantomSprite phantomSprite = null;
 					if (phantomParticleSystem != null)
 					{
 						phantomSprite = PhantomSpriteFactory.CreateParticleSprite(phantomParticleSystem.Clone(), default(PhantomPoint), 1f, false, true);
-						animatingAEComposition.ReplaceLayerWithPhantomSprite(array2[i], phantomSprite, false);
+						animatingAEComposition.ReplaceLayerWithPhantomSprite(particleLayers[i], phantomSprite, false);
 					}
 					// Every entry first gets a royal-sparks sprite. IDs below 7 (0, 1 and 2) then
 					// use their own particle sprite, which is also placed in the composition
 					// layer. IDs 7 to 12 keep the royal sparks.
-					this.pSprite_SymbolParticles[array[i]][j] = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_RoyalSparks.Clone(), default(PhantomPoint), 1f, false, true);
-					if (array[i] < 7)
+					this.pSprite_SymbolParticles[symbolIDs[i]][j] = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_RoyalSparks.Clone(), default(PhantomPoint), 1f, false, true);
+					if (symbolIDs[i] < 7)
 					{
-						this.pSprite_SymbolParticles[array[i]][j] = phantomSprite;
+						this.pSprite_SymbolParticles[symbolIDs[i]][j] = phantomSprite;
 					}
-					this.pAEComp_PaylineSymbols[array[i]][j] = animatingAEComposition;
+					this.pAEComp_PaylineSymbols[symbolIDs[i]][j] = animatingAEComposition;
 				}
 				this.pAEComp_FG_Bonus = new AnimatingAEComposition[5];
 			}
@@ -257,13 +257,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 		/// </summary>
 		public PhantomSprite[] pSprites_HelpPages()
 		{
-			PhantomSprite[] array = new PhantomSprite[this.iNumHelpPages + 1];
+			PhantomSprite[] helpPages = new PhantomSprite[this.iNumHelpPages + 1];
 			for (int i = 1; i <= this.iNumHelpPages; i++)
 			{
 				// The "Help_Page0" prefix yields the expected names only for pages 1 to 9.
-				array[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(base.GetAeComposition("Help_Page0" + i.ToString() + "_AECompData"), default(PhantomPoint), 1f);
+				helpPages[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(base.GetAeComposition("Help_Page0" + i.ToString() + "_AECompData"), default(PhantomPoint), 1f);
 			}
-			return array;
+			return helpPages;
 		}
 
 		public PhantomSprite pSprite_FG_LastFreeGame()
@@ -321,11 +321,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 		/// </summary>
 		public PhantomSprite pSprite_FG_TransIn(int iNumberOfFreeGames)
 		{
-			PhantomSprite sprite = this.pSprite_Numbers[iNumberOfFreeGames];
-			PhantomSprite sprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGShower, default(PhantomPoint), 1f, true, true);
+			PhantomSprite numberSprite = this.pSprite_Numbers[iNumberOfFreeGames];
+			PhantomSprite showerSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGShower, default(PhantomPoint), 1f, true, true);
 			AnimatingAEComposition animatingAEComposition = base.GetAeComposition("FG_TransIn_AECompData");
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(17, sprite, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(18, sprite2, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(17, numberSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(18, showerSprite, false);
 			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
 			return PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, new PhantomPoint(0.5f, 0.5f), 0f);
 		}
@@ -341,11 +341,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 
 		public PhantomSprite pSprite_FG_TransOut()
 		{
-			PhantomSprite sprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGShower, default(PhantomPoint), 1f, true, true);
-			PhantomSprite sprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGTransOut, default(PhantomPoint), 1f, true, true);
+			PhantomSprite showerSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGShower, default(PhantomPoint), 1f, true, true);
+			PhantomSprite transOutSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGTransOut, default(PhantomPoint), 1f, true, true);
 			AnimatingAEComposition animatingAEComposition = base.GetAeComposition("FG_TransOut_AECompData");
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(6, sprite, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(7, sprite2, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(6, showerSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(7, transOutSprite, false);
 			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
 			return PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, new PhantomPoint(0.5f, 0.5f), 0f);
 		}
@@ -378,39 +378,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 		/// </summary>
 		public PhantomSprite pSprite_Win_BigWin()
 		{
-			PhantomSprite sprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigEnding.Clone(), default(PhantomPoint), 1f, true, true);
-			PhantomSprite sprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigHeart.Clone(), new PhantomPoint(0.5f, 0.5f), 1f, false, false);
-			PhantomSprite sprite3 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigHeart.Clone(), new PhantomPoint(0.5f, 0.5f), 1f, false, false);
-			PhantomSprite sprite4 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
-			PhantomSprite sprite5 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
+			PhantomSprite endingSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigEnding.Clone(), default(PhantomPoint), 1f, true, true);
+			PhantomSprite heartSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigHeart.Clone(), new PhantomPoint(0.5f, 0.5f), 1f, false, false);
+			PhantomSprite heartSprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BigHeart.Clone(), new PhantomPoint(0.5f, 0.5f), 1f, false, false);
+			PhantomSprite fiveOfAKindSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
+			PhantomSprite fiveOfAKindSprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
 			AnimatingAEComposition animatingAEComposition = base.GetAeComposition("Win_BigWin_AECompData");
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(11, sprite, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(2, sprite2, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(3, sprite3, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(8, sprite4, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(9, sprite5, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(11, endingSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(2, heartSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(3, heartSprite2, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(8, fiveOfAKindSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(9, fiveOfAKindSprite2, false);
 			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
 			return PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, default(PhantomPoint), 1f);
 		}
 
 		public PhantomSprite pSprite_Win_FiveOfAKind()
 		{
-			PhantomSprite sprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
-			PhantomSprite sprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
+			PhantomSprite fiveOfAKindSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
+			PhantomSprite fiveOfAKindSprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FiveOfAKind.Clone(), default(PhantomPoint), 1f, false, true);
 			AnimatingAEComposition animatingAEComposition = base.GetAeComposition("Win_FiveOfAKind_AECompData");
 			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(15, sprite, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(16, sprite2, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(15, fiveOfAKindSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(16, fiveOfAKindSprite2, false);
 			return PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, default(PhantomPoint), 1f);
 		}
 
 		public PhantomSprite pSprite_Win_HugeWin()
 		{
-			PhantomSprite sprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGTransOut, default(PhantomPoint), 1f, true, true);
-			PhantomSprite sprite2 = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_HugeWin, default(PhantomPoint), 1f, true, true);
+			PhantomSprite transOutSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_FGTransOut, default(PhantomPoint), 1f, true, true);
+			PhantomSprite hugeWinSprite = PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_HugeWin, default(PhantomPoint), 1f, true, true);
 			AnimatingAEComposition animatingAEComposition = base.GetAeComposition("Win_HugeWin_AECompData");
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(3, sprite, false);
-			animatingAEComposition.ReplaceLayerWithPhantomSprite(10, sprite2, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(3, transOutSprite, false);
+			animatingAEComposition.ReplaceLayerWithPhantomSprite(10, hugeWinSprite, false);
 			animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
 			return PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, default(PhantomPoint), 1f);
 		}
@@ -435,7 +435,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 		/// </summary>
 		public void ResetParticles()
 		{
-			int[] array = new int[]
+			int[] symbolIDs = new int[]
 			{
 				0,
 				12,
@@ -447,12 +447,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 				10,
 				11
 			};
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < symbolIDs.Length; i++)
 			{
 				for (int j = 0; j < 5; j++)
 				{
-					this.pSprite_SymbolParticles[array[i]][j].ClearActionsQueue();
-					this.pSprite_SymbolParticles[array[i]][j].QueueKillParticles(HydraTime.Time);
+					this.pSprite_SymbolParticles[symbolIDs[i]][j].ClearActionsQueue();
+					this.pSprite_SymbolParticles[symbolIDs[i]][j].QueueKillParticles(HydraTime.Time);
 				}
 			}
 		}
@@ -461,15 +461,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 		{
 			// One trigger sprite per reel, for five reels. Each sprite clones both the composition
 			// and the particle system, so the five animate independently.
-			PhantomSprite[] array = new PhantomSprite[5];
-			for (int i = 0; i < array.Length; i++)
+			PhantomSprite[] triggerSprites = new PhantomSprite[5];
+			for (int i = 0; i < triggerSprites.Length; i++)
 			{
 				AnimatingAEComposition animatingAEComposition = this.pAEComp_SYM_BonusTrigger_AECompData.Clone();
 				animatingAEComposition.ReplaceLayerWithPhantomSprite(8, PhantomSpriteFactory.CreateParticleSprite(this.pParticleSystem_BonusTrigger.Clone(), default(PhantomPoint), 1f, true, true), false);
 				animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-				array[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, default(PhantomPoint), 1f);
+				triggerSprites[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(animatingAEComposition, default(PhantomPoint), 1f);
 			}
-			return array;
+			return triggerSprites;
 		}
 
 		public PhantomSprite GetPreCogSprite()
