@@ -54,14 +54,14 @@ namespace RENNOTIA.Foundation.Slot
 			this.bDoingPaylinePayouts = true;
 			for (int index1 = 0; index1 < this.pActivePaylinesShapes.Length; ++index1)
 			{
-				PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+				PhantomArrayList<HydraSymbol> paylineSymbols = new PhantomArrayList<HydraSymbol>();
 				// Offset added to every shape column, so shapes for the second grid read reels 5
 				// onward.
-				int num = this.getStartingReelForPaylineShape(index1);
+				int iStartingReel = this.getStartingReelForPaylineShape(index1);
 				for (int index2 = 0; index2 < this.pActivePaylinesShapes[index1].Length; ++index2)
-					list.Add(this.GetHydraSymbolImage(index2 + num, this.pActivePaylinesShapes[index1][index2]));
-				if (list.Size() > 0)
-					this.SetPaylinePayout(list, index1);
+					paylineSymbols.Add(this.GetHydraSymbolImage(index2 + iStartingReel, this.pActivePaylinesShapes[index1][index2]));
+				if (paylineSymbols.Size() > 0)
+					this.SetPaylinePayout(paylineSymbols, index1);
 			}
 
 			// Re-sort after all lines are added so the display order puts first-grid lines ahead.
@@ -102,9 +102,9 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				WinningLineInfo currentWinningLine = this.pCurrentWinningLines[this.iCurrentWinningLineIndex];
 
-				int num = this.getStartingReelForPaylineShape(currentWinningLine.paylineIndex);
+				int iStartingReel = this.getStartingReelForPaylineShape(currentWinningLine.paylineIndex);
 				// Lines on the second grid are drawn half as thick (4.5 versus 9).
-				if (num != 0)
+				if (iStartingReel != 0)
 					this.paylineRenderer.SetPaylineThickness(4.5f);
 				else
 					this.paylineRenderer.SetPaylineThickness(9f);
@@ -134,8 +134,8 @@ namespace RENNOTIA.Foundation.Slot
 			if (this.bCyclePaylines && this.pSprite_PaylineCycleTimer.ActionsComplete() && this.iCurrentWinningLineIndex >= 0 && this.pCurrentWinningLines.Size() > 0 && this.iCurrentWinningLineIndex + 1 < this.pCurrentWinningLines.Size())
 			{
 				WinningLineInfo nextWinningLine = this.pCurrentWinningLines[this.iCurrentWinningLineIndex + 1];
-				int num = this.getStartingReelForPaylineShape(nextWinningLine.paylineIndex);
-				if (num != 0)
+				int iStartingReel = this.getStartingReelForPaylineShape(nextWinningLine.paylineIndex);
+				if (iStartingReel != 0)
 					this.paylineRenderer.SetPaylineThickness(4.5f);
 				else
 					this.paylineRenderer.SetPaylineThickness(9f);
@@ -382,14 +382,14 @@ namespace RENNOTIA.Foundation.Slot
 				return;
 			HydraSymbol hydra = new HydraSymbol(-1, null, 0f, 0f);
 			HydraSymbol image;
-			int num1 = 0;
-			PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>();
+			int iScatterCount = 0;
+			PhantomArrayList<HydraSymbol> scatterSymbols = new PhantomArrayList<HydraSymbol>();
 			bool atLeastOneScatterOnReel = false;
 			bool scatterPayMustBeAdjacentFlag = false;
 
 			bool reelScatterFound = false;
 
-			// num1 counts scatters found, counting each reel once unless CountOneScatterPerReel is
+			// iScatterCount counts scatters found, counting each reel once unless CountOneScatterPerReel is
 			// false.
 			for(int i = 0; i < _iReelToStopAtForCountingScatterPays; i++)
 			{
@@ -408,16 +408,16 @@ namespace RENNOTIA.Foundation.Slot
 						//the streak of 2 2 and 1 on reels 1 - 3
 						if (!hydra.ScatterPayMustBeAdjacent() || !scatterPayMustBeAdjacentFlag)
 						{
-							list.Add(this.GetHydraSymbolImage(i, k));
+							scatterSymbols.Add(this.GetHydraSymbolImage(i, k));
 
 							if (reelScatterFound == false)
 							{
 								reelScatterFound = true;
-								num1++;
+								iScatterCount++;
 							}
 							else if (hydra.CountOneScatterPerReel() == false)
 							{
-								num1++;
+								iScatterCount++;
 							}
 						}
 						else
@@ -451,17 +451,17 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				// Scatter pay scales with the total bet rather than the bet per line, and hidden
 				// scatters add to the count.
-				long lWin = hydra.GetSymbolPay(num1 + this.nHiddenScatterSymbols) * totalBet * (long)this.GetMultiplierForPayout();
+				long lWin = hydra.GetSymbolPay(iScatterCount + this.nHiddenScatterSymbols) * totalBet * (long)this.GetMultiplierForPayout();
 				if (lWin > 0L)
 				{
 					WinningLineInfo winningLine = new WinningLineInfo();
 					winningLine.SetWinningHydraSymbol(hydra);
-					winningLine.SetSymbolsInPayline(list);
+					winningLine.SetSymbolsInPayline(scatterSymbols);
 					winningLine.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 					winningLine.paylineIndex = -1;
 					winningLine.payboxColor = new PhantomColor(0.98f, 0.0f, 0.482f, 1f);
 					winningLine.creditsWon = lWin;
-					winningLine.winningSymbolCount = list.Size();
+					winningLine.winningSymbolCount = scatterSymbols.Size();
 					winningLine.ClearWinningSymbols();
 					winningLine.AddWinningSymbol(hydra.GetIndex());
 					for (int reel = 0; reel < this.pListReels.Size(); ++reel)
@@ -475,7 +475,7 @@ namespace RENNOTIA.Foundation.Slot
 					winningLine.text = this.GetLinePayTextForPayline(-1, lWin, this.GetMultiplierForPayout());
 					this.AddWinningLine(winningLine);
 					if (!this.bCalculatingFreeSpinWinOffset)
-						SlotEventDispatcher.Broadcast(new SlotEventScatterPay(num1, doingFreeSpins, winningLine.creditsWon));
+						SlotEventDispatcher.Broadcast(new SlotEventScatterPay(iScatterCount, doingFreeSpins, winningLine.creditsWon));
 				}
 			}
 		}
