@@ -958,18 +958,18 @@ namespace RENNOTIA.Foundation.Slot
 		
 		protected virtual void HandleSetDashText (SlotEvent e)
 		{
-			string str = (e as SlotEventSetDashText).str_DashText;
+			string strDashText = (e as SlotEventSetDashText).str_DashText;
 
 			if (pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.LINE_WIN_TEXT] != null) {
-				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.LINE_WIN_TEXT].SetText (str);
+				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.LINE_WIN_TEXT].SetText (strDashText);
 			}
 			
 			if (pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.TOTAL_WIN_TEXT] != null) {
-				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.TOTAL_WIN_TEXT].SetText (str);
+				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.TOTAL_WIN_TEXT].SetText (strDashText);
 			}
 			
 			if (pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.DASH_TEXT] != null) {
-				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.DASH_TEXT].SetText (str);
+				pMeters [GetMode ()] [(int)HydraPhantomButton.MeterType.DASH_TEXT].SetText (strDashText);
 			}
 		}
 
