@@ -741,7 +741,7 @@ namespace RENNOTIA.Foundation.Slot
 		public bool AnyReelIsSpinning()
 		{
 			int i;
-			bool temp = false;
+			bool bAnySpinning = false;
 
 			// An inactive reel set reports no spinning reels.
 			if( bIsActive )
@@ -750,12 +750,12 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					if(pListReels[i].IsSpinning())
 					{
-						temp = true;
+						bAnySpinning = true;
 					}
 				}
 			}
 
-			return temp;
+			return bAnySpinning;
 		}
 
 		/// <summary>
@@ -765,7 +765,7 @@ namespace RENNOTIA.Foundation.Slot
 		public bool AllReelsAreDoneSpinning()
 		{
 			int i;
-			bool temp = true;
+			bool bAllDone = true;
 
 			// An inactive reel set reports all reels done.
 			if( bIsActive )
@@ -775,12 +775,12 @@ namespace RENNOTIA.Foundation.Slot
 
 					if(!pListReels[i].IsDoneSpinning())
 					{
-						temp = false;
+						bAllDone = false;
 					}
 				}
 			}
 
-			return temp;
+			return bAllDone;
 		}
 
 		/// <summary>
@@ -790,7 +790,7 @@ namespace RENNOTIA.Foundation.Slot
 		public bool AllReelsAreDoneShifting()
 		{
 			int i;
-			bool temp = true;
+			bool bAllDoneShifting = true;
 
 			if( bIsActive )
 			{
@@ -798,12 +798,12 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					if(pListReels.At(i).IsShifting())
 					{
-						temp = false;
+						bAllDoneShifting = false;
 					}
 				}
 			}
 
-			return temp;
+			return bAllDoneShifting;
 		}
 
 		/// <summary>
@@ -2493,14 +2493,14 @@ namespace RENNOTIA.Foundation.Slot
 				PhantomArrayList<HydraSymbol> pList_PaylineSymbols,
 				int iPaylineIndex)
 		{
-			WinningLineInfo temp = new WinningLineInfo();
-			temp.SetSymbolsInPayline(pList_PaylineSymbols);
+			WinningLineInfo winningLine = new WinningLineInfo();
+			winningLine.SetSymbolsInPayline(pList_PaylineSymbols);
 
-			temp.AddWinningSymbol( pPayingSymbol.GetIndex() );
-			temp.SetWinningHydraSymbol( pPayingSymbol );
-			temp.winningSymbolCount = iSymbolCount;
-			temp.winningLineType = WinningLineTypes.NORMAL_PAYLINE;
-			temp.paylineIndex = iPaylineIndex;
+			winningLine.AddWinningSymbol( pPayingSymbol.GetIndex() );
+			winningLine.SetWinningHydraSymbol( pPayingSymbol );
+			winningLine.winningSymbolCount = iSymbolCount;
+			winningLine.winningLineType = WinningLineTypes.NORMAL_PAYLINE;
+			winningLine.paylineIndex = iPaylineIndex;
 
 			int iCalculatedMultiplier = 1;
 
@@ -2514,19 +2514,19 @@ namespace RENNOTIA.Foundation.Slot
 
 			// The symbol pay is scaled by the payout multiplier and the bet per line. For example,
 			// pay 20 × payout multiplier 2 × bet 25 gives 1000 credits.
-			temp.creditsWon = lCreditsWon * iCalculatedMultiplier * m_iBetPerLine;
+			winningLine.creditsWon = lCreditsWon * iCalculatedMultiplier * m_iBetPerLine;
 			// The multiplier shown to the player combines the line multiplier and the payout
 			// multiplier, for example 3 × 2 shown as 6.
-			temp.iPaylineMultiplier = iMultiplier * iCalculatedMultiplier;
+			winningLine.iPaylineMultiplier = iMultiplier * iCalculatedMultiplier;
 			// The payline index is shown one-based, so line 0 appears as "Line 1".
-			temp.text = getLinePayForPayline( temp.paylineIndex + 1, temp.creditsWon, temp.iPaylineMultiplier );
+			winningLine.text = getLinePayForPayline( winningLine.paylineIndex + 1, winningLine.creditsWon, winningLine.iPaylineMultiplier );
 
 			if( paylineRenderer != null )
 			{
-				temp.payboxColor = GetPaylineColor( temp );
+				winningLine.payboxColor = GetPaylineColor( winningLine );
 			}
 
-			AddWinningLine(temp);
+			AddWinningLine(winningLine);
 		}
 
 		/// <summary>
@@ -2863,11 +2863,11 @@ namespace RENNOTIA.Foundation.Slot
 
 			// An index of -1 selects the scatter label, and any other value selects the numbered
 			// line label.
-			string temp = paylineIndex == -1 ?
+			string strLineLabel = paylineIndex == -1 ?
 					getLinePayScatterTextForPayline()
 					: getLinePayNormalTextForPayline(paylineIndex);
 
-			strToReturn = temp + getLinePayMulitplierText(paylineMultiplier) + strSeperator + getLinePayCreditsWonText(creditsWon);
+			strToReturn = strLineLabel + getLinePayMulitplierText(paylineMultiplier) + strSeperator + getLinePayCreditsWonText(creditsWon);
 
 			return strToReturn;
 		}
