@@ -474,8 +474,8 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual int[] GetAllReelPositions()
 		{
 			// Holds one entry because this reel has no subreels.
-			int[] temp = {GetReelPosition()};
-			return temp;
+			int[] reelPositions = {GetReelPosition()};
+			return reelPositions;
 		}
 		
 		/// <summary>
@@ -1122,9 +1122,9 @@ namespace RENNOTIA.Foundation.Slot
 			this.slotSymbols[pos] = this.pListSymbols[type].Clone(false);
 			this.slotSymbols[pos].SetMidPosition( GetSymbolMidPosition(pos) );
 			this.slotSymbols[pos].SetPositionOnReelStrip( iPositionOnReelStrip );
-			SlotSymbolPosition pos2 = this.slotSymbols[pos].SymbolPosition;
-			pos2.reel = iSlotReelID;
-			pos2.row = pos;
+			SlotSymbolPosition symbolPosition = this.slotSymbols[pos].SymbolPosition;
+			symbolPosition.reel = iSlotReelID;
+			symbolPosition.row = pos;
 		}
 		
 		public virtual int GetSymbolCountOnReel( int symbolType, bool onePerReel = false )
@@ -1356,9 +1356,9 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			// Without direct sizing, row height is clip height / rows, and the top row sits half a
 			// row above the clip. Example: y 100, h 300, 3 rows puts row 0 at 50 and row 1 at 150.
-			PhantomPoint temp = new PhantomPoint(0.0f, 0.0f);
+			PhantomPoint midPosition = new PhantomPoint(0.0f, 0.0f);
 			
-			temp.x = prClipRect.Center().x;
+			midPosition.x = prClipRect.Center().x;
 			
 			float f_ReelSymbolHeight;
 			float fTopOfReel;
@@ -1376,9 +1376,9 @@ namespace RENNOTIA.Foundation.Slot
 				float fHalfSymbolHeight = f_ReelSymbolHeight / 2.0f;
 				fTopOfReel = prClipRect.y - fHalfSymbolHeight;
 			}
-			temp.y = fTopOfReel + row * f_ReelSymbolHeight;
+			midPosition.y = fTopOfReel + row * f_ReelSymbolHeight;
 			
-			return temp;
+			return midPosition;
 		}
 		
 		/// <summary>
@@ -1605,9 +1605,9 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			for (int i = 0; i < this.slotSymbols.Length; ++i)
 			{
-				SlotSymbolPosition temp = slotSymbols[i].SymbolPosition;
-				temp.reel = iSlotReelID;
-				temp.row = i;
+				SlotSymbolPosition symbolPosition = slotSymbols[i].SymbolPosition;
+				symbolPosition.reel = iSlotReelID;
+				symbolPosition.row = i;
 			}
 		}
 
