@@ -382,9 +382,9 @@ namespace RENNOTIA.Foundation.Slot {
       // The paylines bet count is halved here and in DoMaxBet, matching two lines per bet set in
       // InitPreAssetVariables. For example, 50 paylines at 2 per line cost 50, plus 15 × 2 = 30
       // when respin mode is on.
-      long num = m_iBetPerLine * (m_iPaylinesBetCount / 2);
+      long totalBetAmount = m_iBetPerLine * (m_iPaylinesBetCount / 2);
       if (bHotHotModeActive) {
-        num += m_iBetPerLine * m_iFeatureBet;
+        totalBetAmount += m_iBetPerLine * m_iFeatureBet;
       }
 
       if (bHasFreeSpinWinOffset) {
@@ -474,11 +474,11 @@ namespace RENNOTIA.Foundation.Slot {
     public override void FireAction(SlotActions action) {
       // These thresholds use the full payline count, not the halved one used for charging, so the
       // insufficient-funds check is stricter than the real cost.
-      long num = GetMaxBetPerLine() * m_iNumberOfPaylines;
-      long num2 = m_iBetPerLine * m_iNumberOfPaylines;
+      long maxBetAmount = GetMaxBetPerLine() * m_iNumberOfPaylines;
+      long totalBetAmount = m_iBetPerLine * m_iNumberOfPaylines;
       if (bHotHotModeActive) {
-        num2 += m_iBetPerLine * m_iFeatureBet;
-        num += m_iBetPerLine * m_iFeatureBet;
+        totalBetAmount += m_iBetPerLine * m_iFeatureBet;
+        maxBetAmount += m_iBetPerLine * m_iFeatureBet;
       }
       switch (action) {
         case SlotActions.MAX_BET:
@@ -512,7 +512,7 @@ namespace RENNOTIA.Foundation.Slot {
             }
             if (m_eGameState == GameStates.SHOWING_PAYOUTS) {
               AwardRemainingCredits();
-              if (m_iCredits < num) {
+              if (m_iCredits < maxBetAmount) {
                 SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
                 break;
               }
@@ -523,7 +523,7 @@ namespace RENNOTIA.Foundation.Slot {
                 AwardRemainingCredits();
                 break;
               }
-              if (m_iCredits < num && m_eGameState == GameStates.PLACING_BETS) {
+              if (m_iCredits < maxBetAmount && m_eGameState == GameStates.PLACING_BETS) {
                 SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
                 break;
               }
@@ -541,7 +541,7 @@ namespace RENNOTIA.Foundation.Slot {
           }
           if (m_eGameState == GameStates.SHOWING_PAYOUTS) {
             AwardRemainingCredits();
-            if (m_iCredits < num2 && !IsDoingFreeSpins) {
+            if (m_iCredits < totalBetAmount && !IsDoingFreeSpins) {
               SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
               break;
             }
@@ -552,7 +552,7 @@ namespace RENNOTIA.Foundation.Slot {
               AwardRemainingCredits();
               break;
             }
-            if (m_iCredits < num2 && m_eGameState == GameStates.PLACING_BETS) {
+            if (m_iCredits < totalBetAmount && m_eGameState == GameStates.PLACING_BETS) {
               SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
               break;
             }
@@ -881,12 +881,12 @@ namespace RENNOTIA.Foundation.Slot {
        }
        miniCoinSpraySprite.Update();
        miniCoinSpraySprite.Draw();
-       long num = m_iWinAmount;
+       long winAmount = m_iWinAmount;
        if (IsDoingFreeSpins) {
-         num = m_i64FreeSpinWinAmount;
+         winAmount = m_i64FreeSpinWinAmount;
        }
 
-       string creditsString = PhantomSlotUtil.GetCreditsString(num, m_eCurrentDenomination, ShowAsCash, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine);
+       string creditsString = PhantomSlotUtil.GetCreditsString(winAmount, m_eCurrentDenomination, ShowAsCash, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine);
        if (!ShowAsCash) {
          // Cash strings carry extra characters for the currency sign and decimals, so they are
          // given two more characters before a smaller font is used.
@@ -1189,83 +1189,83 @@ namespace RENNOTIA.Foundation.Slot {
 
     public override void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline) {
       WinningLineInfo winningLineInfo = new WinningLineInfo();
-      long num = 0L;
-      int num2 = 1;
-      int num3 = 0;
-      int num4 = 0;
-      int num5 = paylineSymbols[0];
-      int num6 = 0;
+      long amount = 0L;
+      int leftToRightCount = 1;
+      int wildsL2R = 0;
+      int wildsMul = 0;
+      int symbolPaying = paylineSymbols[0];
+      int rankedSymbol = 0;
       // A wild at the start of the line counts both as a wild run and as a substitute. Each run is
       // paid separately, and the larger payout wins.
-      if (SymbolIsWild(num5)) {
-        num3 = 1;
-        num4 = 1;
+      if (SymbolIsWild(symbolPaying)) {
+        wildsL2R = 1;
+        wildsMul = 1;
       }
-      for (int num7 = 1; num7 < paylineSymbols.Size(); num7++) {
-        if (paylineSymbols[num7] == num5) {
-          num2++;
-          if (SymbolIsWild(num5)) {
-            num3++;
-            num4 = 1;
+      for (int i = 1; i < paylineSymbols.Size(); i++) {
+        if (paylineSymbols[i] == symbolPaying) {
+          leftToRightCount++;
+          if (SymbolIsWild(symbolPaying)) {
+            wildsL2R++;
+            wildsMul = 1;
             continue;
           }
           continue;
         }
         // A wild later on the line extends the run only if wilds substitute for the current
         // symbol.
-        if (SymbolIsWild(paylineSymbols[num7]) && WildsCountForSymbol(num5)) {
-          num2++;
-          num4 = 1;
+        if (SymbolIsWild(paylineSymbols[i]) && WildsCountForSymbol(symbolPaying)) {
+          leftToRightCount++;
+          wildsMul = 1;
           continue;
         }
         // A line that starts with wilds takes the first non-wild symbol as its pay symbol. The
         // wild count stops growing from then on.
-        if (SymbolIsWild(num5) && WildsCountForSymbol(paylineSymbols[num7])) {
-          num5 = paylineSymbols[num7];
-          num2++;
-          num4 = 1;
+        if (SymbolIsWild(symbolPaying) && WildsCountForSymbol(paylineSymbols[i])) {
+          symbolPaying = paylineSymbols[i];
+          leftToRightCount++;
+          wildsMul = 1;
           continue;
         }
         break;
       }
       // Scatter symbols never pay on a line.
-      if (num5 != GetScatterSymbol()) {
-        long num8 = 0L;
-        long num9 = 0L;
-        if (!SymbolIsWild(num5)) {
-          num9 = GetSymbolPayout(num5, num2) * m_iBetPerLine * GetMultiplierForPayline(payline);
-          if (num4 > 0) {
-            num9 *= GetWildMultiplier(paylineSymbols, num2);
+      if (symbolPaying != GetScatterSymbol()) {
+        long wildsSymbolPay = 0L;
+        long typicalPaysPay = 0L;
+        if (!SymbolIsWild(symbolPaying)) {
+          typicalPaysPay = GetSymbolPayout(symbolPaying, leftToRightCount) * m_iBetPerLine * GetMultiplierForPayline(payline);
+          if (wildsMul > 0) {
+            typicalPaysPay *= GetWildMultiplier(paylineSymbols, leftToRightCount);
           }
         }
-        if (num3 != 0) {
-          num8 = GetSymbolPayout(GetWildSymbol(), num3) * m_iBetPerLine * GetMultiplierForPayline(payline);
+        if (wildsL2R != 0) {
+          wildsSymbolPay = GetSymbolPayout(GetWildSymbol(), wildsL2R) * m_iBetPerLine * GetMultiplierForPayline(payline);
         }
         // When the two payouts are equal, the non-wild symbol is reported.
-        if (num8 > num9) {
-          num = num8;
+        if (wildsSymbolPay > typicalPaysPay) {
+          amount = wildsSymbolPay;
           winningLineInfo.AddWinningSymbol(GetWildSymbol());
-          winningLineInfo.winningSymbolCount = num3;
-          num6 = GetWildSymbol();
+          winningLineInfo.winningSymbolCount = wildsL2R;
+          rankedSymbol = GetWildSymbol();
         }
-        else if (num9 > 0L) {
-          if (num4 > 0) {
+        else if (typicalPaysPay > 0L) {
+          if (wildsMul > 0) {
             m_bNeedToPlayWinningWildSound = true;
           }
-          num = num9;
-          winningLineInfo.AddWinningSymbol(num5);
-          winningLineInfo.winningSymbolCount = num2;
-          num6 = num5;
+          amount = typicalPaysPay;
+          winningLineInfo.AddWinningSymbol(symbolPaying);
+          winningLineInfo.winningSymbolCount = leftToRightCount;
+          rankedSymbol = symbolPaying;
         }
       }
-      if (num > 0L) {
+      if (amount > 0L) {
         winningLineInfo.winningLineType = WinningLineTypes.NORMAL_PAYLINE;
         winningLineInfo.paylineIndex = payline;
-        winningLineInfo.creditsWon = num * GetMultiplierForPayout() * m_iPowerMultiplier;
+        winningLineInfo.creditsWon = amount * GetMultiplierForPayout() * m_iPowerMultiplier;
         // The displayed line number is counted from one.
         winningLineInfo.text = GetLinePayText(payline + 1, winningLineInfo.creditsWon);
         winningLineInfo.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
-        SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[num6], winningLineInfo.winningSymbolCount, IsDoingFreeSpins));
+        SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[rankedSymbol], winningLineInfo.winningSymbolCount, IsDoingFreeSpins));
         AddWinningLine(winningLineInfo);
       }
     }
