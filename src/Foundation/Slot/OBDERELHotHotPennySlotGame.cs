@@ -2548,8 +2548,8 @@ namespace RENNOTIA.Foundation.Slot
 			// add some more guis 
 			if (PhantomGame.CONFIG_IsCheatingEnabled && GetCurrentBonusID() == BONUS_ID_FS_PICKEM)
 			{
-				string text2 = ("FreeSpins: " + mhhp_numberOfFreeSpins + ",  Picks: " + mhhp_numberOfTilePicksLeft + ",   right click to add more picks");
-				GUI.Label(new Rect(0f, 10f, Screen.width / 3f, Screen.height / 20f), text2 );
+				string pickemCheatText = ("FreeSpins: " + mhhp_numberOfFreeSpins + ",  Picks: " + mhhp_numberOfTilePicksLeft + ",   right click to add more picks");
+				GUI.Label(new Rect(0f, 10f, Screen.width / 3f, Screen.height / 20f), pickemCheatText );
 			}
 		}
 
