@@ -4610,18 +4610,18 @@ namespace RENNOTIA.Foundation.Slot //Type: OBDERELMoneyBurstSlotGame2 (Version 2
 		//---------------------------------------------------------------------
 		public bool ThreeTriggeringSymbols()
 		{
-			int num = 0;
+			int reelsWithBonus = 0;
 			// Free spins by bonus need a bonus symbol somewhere on each of logical reels 2, 3 and
 			// 4. Several on one reel still count as one reel.
 			for (int i = 2; i < 5; i++)
 			{
 				if (GetNumberOfSymbolsOnReel(i, GetBonusSymbol()) > 0)
 				{
-					num++;
+					reelsWithBonus++;
 				}
 			}
 			
-			if (num == 3)
+			if (reelsWithBonus == 3)
 			{
 				return true;
 			}
