@@ -100,10 +100,10 @@ namespace RENNOTIA.Foundation.Slot
             if (!bEnabled) return;
 
             PhantomPoint currentMouseCoord = PhantomUtil.GetCurrentMouseCoord();
-            bool flag = PhantomUtil.IsPointInRect(currentMouseCoord, moRect);
+            bool bMousingOver = PhantomUtil.IsPointInRect(currentMouseCoord, moRect);
             // A click fires on mouse release inside the hit rect. The bound key fires on release
             // wherever the pointer is. Nothing is sent if no handler is set.
-            if ((UnityEngine.Input.GetMouseButtonUp(0) && flag) || UnityEngine.Input.GetKeyUp(keyBind)) {
+            if ((UnityEngine.Input.GetMouseButtonUp(0) && bMousingOver) || UnityEngine.Input.GetKeyUp(keyBind)) {
                 if (buttonEventHandler != null) {
                     ButtonEvent buttonEvent = new ButtonEvent();
                     // Every event from this button uses ID 0; the handler tells buttons apart by
@@ -115,13 +115,13 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             // Entering the hit rect restarts the hover animation from frame 0.
-            if (flag && !bMousingOverLastFrame)
+            if (bMousingOver && !bMousingOverLastFrame)
             {
                 bMousingOverLastFrame = true;
                 lastUpdateTime = PhantomUtil.PhantomGetTimeMS();
                 currentAnimFrame = 0;
             }
-            else if (flag && bMousingOverLastFrame)
+            else if (bMousingOver && bMousingOverLastFrame)
             {
                 // Advances one frame per 50 ms or more, since updates only happen once per frame.
                 // Twenty frames give a cycle of a little over one second.
@@ -161,8 +161,8 @@ namespace RENNOTIA.Foundation.Slot
             else
             {
                 PhantomPoint currentMouseCoord = PhantomUtil.GetCurrentMouseCoord();
-                bool flag = PhantomUtil.IsPointInRect(currentMouseCoord, moRect);
-                if (flag) {
+                bool bMousingOver = PhantomUtil.IsPointInRect(currentMouseCoord, moRect);
+                if (bMousingOver) {
                     // The pressed look is drawn while the left button is held inside the hit rect,
                     // even when drawButton is false.
                     if (UnityEngine.Input.GetMouseButton(0)) {
@@ -175,7 +175,7 @@ namespace RENNOTIA.Foundation.Slot
                 if (bDrawButtonLabel) buttonLabelTexture.Draw(buttonLabelDrawRect);
                 // The hover animation is skipped on Android and iPhone players, where there is no
                 // hovering pointer.
-                if ((UnityEngine.Application.platform != UnityEngine.RuntimePlatform.Android) && (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.IPhonePlayer) && flag && bDoAnimations) animFrameTextures[currentAnimFrame].Draw(animDrawRect);
+                if ((UnityEngine.Application.platform != UnityEngine.RuntimePlatform.Android) && (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.IPhonePlayer) && bMousingOver && bDoAnimations) animFrameTextures[currentAnimFrame].Draw(animDrawRect);
             }
         }
 
