@@ -703,7 +703,7 @@ namespace RENNOTIA.Foundation.Slot
 					// Credits needed for a max-bet spin. Example: feature bet 0, 9 paylines, max
 					// 10 per line, 1 line per bet → 0 + 9×10/1 = 90. Multiplication is done before
 					// the division.
-					long num2 = this.m_iFeatureBet * this.GetMaxBetPerLine() + (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() / (long)this.m_iLinesPerBet;
+					long maxBetAmount = this.m_iFeatureBet * this.GetMaxBetPerLine() + (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() / (long)this.m_iLinesPerBet;
 					// In free spins, max bet only continues the spin sequence or skill-stops; no
 					// bet is placed.
 					if (this.IsDoingFreeSpins)
@@ -734,12 +734,12 @@ namespace RENNOTIA.Foundation.Slot
 						AwardRemainingCredits();
 						// The payout is finished first so that the funds check below uses the
 						// credits after the win.
-						if (this.m_iCredits < num2)
+						if (this.m_iCredits < maxBetAmount)
 						{
 							SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
 						}
 					}
-					else if (this.m_iCredits < num2 && this.m_eGameState == GameStates.PLACING_BETS)
+					else if (this.m_iCredits < maxBetAmount && this.m_eGameState == GameStates.PLACING_BETS)
 					{
 						SlotEventDispatcher.Broadcast(new SlotEventInsufficientFundsBet());
 					}
@@ -1170,12 +1170,12 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				// Default step is 1% of the win, so a count-up takes about 100 ticks (≈ 1.5 s or
 				// more).
-				long num1 = GetTotalWinAmount() / 100L;
+				long incrementAmount = GetTotalWinAmount() / 100L;
 
 				// Wins at or above the jackpot threshold count more slowly: 365.8 steps.
 				if (GetTotalWinAmount() >= GetJackpotThreshold())
 				{
-					num1 = (long)(GetTotalWinAmount() / 365.8);
+					incrementAmount = (long)(GetTotalWinAmount() / 365.8);
 				}
 
 				// Checked last, so it takes priority over the jackpot step. Any win under 250× the
@@ -1183,20 +1183,20 @@ namespace RENNOTIA.Foundation.Slot
 				// 1000, bet 45 → 1000 < 11250, step 200.
 				if (GetTotalWinAmount() < GetTotalBetAmount() * 250L && m_iBetPerLine < 50000L)
 				{
-					num1 = GetTotalWinAmount() / 5L;
+					incrementAmount = GetTotalWinAmount() / 5L;
 				}
 
 				// A win under 100 makes the step 0 by integer division; raising it to 1 keeps the
 				// count moving.
-				if (num1 == 0L)
-					num1 = 1L;
+				if (incrementAmount == 0L)
+					incrementAmount = 1L;
 				
 				// The last step pays only the remainder, so the meters never go past the win.
-				if (m_i64CreditsToPayout >= num1)
+				if (m_i64CreditsToPayout >= incrementAmount)
 				{
-					m_iWinAmount += num1;
-					m_iCredits += num1;
-					m_i64CreditsToPayout -= num1;
+					m_iWinAmount += incrementAmount;
+					m_iCredits += incrementAmount;
+					m_i64CreditsToPayout -= incrementAmount;
 				}
 				else
 				{
@@ -1241,22 +1241,22 @@ namespace RENNOTIA.Foundation.Slot
 			
 			if (this.m_i64CreditsToPayout > 0L)
 			{
-				long num1 = GetTotalWinAmount() / 100L;
+				long incrementAmount = GetTotalWinAmount() / 100L;
 
 				// Jackpot wins count in 250 steps here, with no fast path for small multiples.
 				if (GetTotalWinAmount() >= GetJackpotThreshold())
 				{
-					num1 = GetTotalWinAmount() / 250L;
+					incrementAmount = GetTotalWinAmount() / 250L;
 				}
 
-				if (num1 == 0L)
-					num1 = 1L;
+				if (incrementAmount == 0L)
+					incrementAmount = 1L;
 				
-				if (this.m_i64CreditsToPayout >= num1)
+				if (this.m_i64CreditsToPayout >= incrementAmount)
 				{
-					this.m_iWinAmount += num1;
-					this.m_i64FreeSpinWinAmount += num1;
-					this.m_i64CreditsToPayout -= num1;
+					this.m_iWinAmount += incrementAmount;
+					this.m_i64FreeSpinWinAmount += incrementAmount;
+					this.m_i64CreditsToPayout -= incrementAmount;
 				}
 				else
 				{
@@ -1295,9 +1295,9 @@ namespace RENNOTIA.Foundation.Slot
 			// The payout event goes out before the win is added to the pending count-up.
 			SlotEventDispatcher.Broadcast(new SlotEventPayout(this.GetTotalWinAmount(), this.GetTotalBetAmount(), (int)this.m_eCurrentDenomination, this.bDreamWorld, this.IsDoingFreeSpins, this.PaidForSpin(), SlotMathSeedProvider.GetLastSeedUsed(), (string)null, false, (InterpreterSpinData)null));
 
-			long num1 = GetTotalWinAmount();
+			long totalWinAmount = GetTotalWinAmount();
 			// Added, not assigned, so any credits still pending from an earlier payout are kept.
-			m_i64CreditsToPayout += num1;
+			m_i64CreditsToPayout += totalWinAmount;
 
 			if (GetTotalWinAmount() > 0L)
 			{
@@ -1350,34 +1350,34 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void HandleIncreaseBetButton(ButtonEvent e)
 		{
-			long num1 = this.m_iBetPerLine * this.m_iPaylinesBetCount;
+			long totalBet = this.m_iBetPerLine * this.m_iPaylinesBetCount;
 
-			if (num1 < 5L)
+			if (totalBet < 5L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 1L;
 			}
-			else if (num1 < 25L)
+			else if (totalBet < 25L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 5L;
 			}
-			else if (num1 < 100L)
+			else if (totalBet < 100L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 20L;
 			}
-			else if (num1 < 125L)
+			else if (totalBet < 125L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 25L;
 			}
-			else if (num1 < 150L)
+			else if (totalBet < 150L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 30L;
 			}
-			else if (num1 < 200L)
+			else if (totalBet < 200L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 40L;
@@ -1397,24 +1397,24 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void HandleDecreaseBetButton(ButtonEvent e)
 		{
-			long num1 = this.m_iBetPerLine * this.m_iPaylinesBetCount;
+			long totalBet = this.m_iBetPerLine * this.m_iPaylinesBetCount;
 
-			if (num1 > 125L)
+			if (totalBet > 125L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 25L;
 			}
-			else if (num1 > 100L)
+			else if (totalBet > 100L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 20L;
 			}
-			else if (num1 > 25L)
+			else if (totalBet > 25L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 5L;
 			}
-			else if (num1 > 5L)
+			else if (totalBet > 5L)
 			{
 				this.m_iBetPerLine = 5L;
 				this.m_iPaylinesBetCount = 1L;
@@ -1649,10 +1649,10 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			base.UpdateSpinningReelsState();
 			bool bSpinningReels = false;
-			int num1;
-			for (num1 = 0; num1 < m_iNumberOfReels; ++num1)
+			int i;
+			for (i = 0; i < m_iNumberOfReels; ++i)
 			{
-				if (slotReels[num1].IsSpinning())
+				if (slotReels[i].IsSpinning())
 				{
 					bSpinningReels = true;
 				}
@@ -2131,26 +2131,26 @@ namespace RENNOTIA.Foundation.Slot
 
 			if (m_iCurrentWinningLineIndex >= 0)
 			{
-				int ipaylineindex3, ipaylineindex4, num3;
+				int iReel, iSymbol, iRow;
 				SlotSymbolPosition slotSymbolFor;
 				WinningLineInfo winningLineInfo = currentWinningLines[m_iCurrentWinningLineIndex];
 				if (winningLineInfo.winningLineType == WinningLineTypes.LEFT_TO_RIGHT)
 				{
 					// Walks the reels left to right for the length of the win. A wild counts as
 					// part of the win.
-					for (ipaylineindex3 = 0; ipaylineindex3 < winningLineInfo.winningSymbolCount; ++ipaylineindex3)
+					for (iReel = 0; iReel < winningLineInfo.winningSymbolCount; ++iReel)
 					{
-						num3 = SlotUtilityFunctions.GetPaylineShape(winningLineInfo.paylineIndex, this.m_eSlotType).paylineIndexes[ipaylineindex3];
-						if (winningLineInfo.IsWinningSymbolType(this.slotReels[ipaylineindex3].GetReelSymbol(num3)) || this.slotReels[ipaylineindex3].GetReelSymbol(num3) == GetWildSymbol())
-							slotReels[ipaylineindex3].SetSymbolToAnimate(num3);
+						iRow = SlotUtilityFunctions.GetPaylineShape(winningLineInfo.paylineIndex, this.m_eSlotType).paylineIndexes[iReel];
+						if (winningLineInfo.IsWinningSymbolType(this.slotReels[iReel].GetReelSymbol(iRow)) || this.slotReels[iReel].GetReelSymbol(iRow) == GetWildSymbol())
+							slotReels[iReel].SetSymbolToAnimate(iRow);
 					}
 				}
 				else if (winningLineInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
 					// Scatter-style wins animate the exact cells listed for that win.
-					for (ipaylineindex4 = 0; ipaylineindex4 < winningLineInfo.symbolsOfInterest.Size(); ++ipaylineindex4)
+					for (iSymbol = 0; iSymbol < winningLineInfo.symbolsOfInterest.Size(); ++iSymbol)
 					{
-						slotSymbolFor = winningLineInfo.symbolsOfInterest[ipaylineindex4];
+						slotSymbolFor = winningLineInfo.symbolsOfInterest[iSymbol];
 						slotReels[slotSymbolFor.reel].SetSymbolToAnimate(slotSymbolFor.row);
 					}
 				}
@@ -2218,37 +2218,37 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public override float GetReelSpinDuration(int reel)
 		{
-			float num1 = 0.0f;
-			int num2 = UnityEngine.Random.Range(0, 100);
-			if (num2 < 60)
-				num1 = 0.0f;
-			else if (num2 < 90)
-				num1 = (float)UnityEngine.Random.Range(0, 76);
+			float spinDuration = 0.0f;
+			int rnd = UnityEngine.Random.Range(0, 100);
+			if (rnd < 60)
+				spinDuration = 0.0f;
+			else if (rnd < 90)
+				spinDuration = (float)UnityEngine.Random.Range(0, 76);
 			else
-				num1 = 75f;
+				spinDuration = 75f;
 			if (slotReels[reel].bDoingReelSlowDown)
-				num1 += 1500f;
-			return num1 + 400f;
+				spinDuration += 1500f;
+			return spinDuration + 400f;
 		}
 
 		public override void UpdateGameObjects()
 		{
-			int num1 = 0;
-			for (; num1 < this.m_iNumberOfReels; ++num1)
+			int i = 0;
+			for (; i < this.m_iNumberOfReels; ++i)
 			{
-				if (this.slotReels[num1] != null)
-					this.slotReels[num1].Update();
-				if (this.m_SavedReels[num1] != null)
-					this.m_SavedReels[num1].Update();
+				if (this.slotReels[i] != null)
+					this.slotReels[i].Update();
+				if (this.m_SavedReels[i] != null)
+					this.m_SavedReels[i].Update();
 			}
 			// A reel may stop only after the one to its left has finished, so the reels always
 			// stop in order from left to right.
 			this.slotReels[0].SetOKToStopSpinning(true);
 
-			for (num1 = 0; num1 < this.m_iNumberOfReels - 1; ++num1)
+			for (i = 0; i < this.m_iNumberOfReels - 1; ++i)
 			{
-				if (this.slotReels[num1].IsDoneSpinning())
-					this.slotReels[num1 + 1].SetOKToStopSpinning(true);
+				if (this.slotReels[i].IsDoneSpinning())
+					this.slotReels[i + 1].SetOKToStopSpinning(true);
 			}
 		}
 
