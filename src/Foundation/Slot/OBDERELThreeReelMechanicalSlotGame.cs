@@ -703,7 +703,7 @@ namespace RENNOTIA.Foundation.Slot
 					// Credits needed for a max-bet spin. Example: feature bet 0, 9 paylines, max
 					// 10 per line, 1 line per bet → 0 + 9×10/1 = 90. Multiplication is done before
 					// the division.
-					long maxBetAmount = this.m_iFeatureBet * this.GetMaxBetPerLine() + (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() / (long)this.m_iLinesPerBet;
+					long maxBetAmount = this.m_iFeatureBet * this.GetMaxBetPerLine() + (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() / this.m_iLinesPerBet;
 					// In free spins, max bet only continues the spin sequence or skill-stops; no
 					// bet is placed.
 					if (this.IsDoingFreeSpins)
@@ -1236,7 +1236,7 @@ namespace RENNOTIA.Foundation.Slot
 				m_bShownAllWinningPaylines = true;
 				m_fStateUpdateTimer = 0.0f;
 			}
-			if ((float)PhantomUtil.PhantomGetTimeMS() - this.m_fCreditPaidOutTimer <= 15.0)
+			if (PhantomUtil.PhantomGetTimeMS() - this.m_fCreditPaidOutTimer <= 15.0)
 				return;
 			
 			if (this.m_i64CreditsToPayout > 0L)
@@ -1264,17 +1264,17 @@ namespace RENNOTIA.Foundation.Slot
 					this.m_i64FreeSpinWinAmount += this.m_i64CreditsToPayout;
 					this.m_i64CreditsToPayout = 0L;
 				}
-				this.m_fStateUpdateTimer = (float)PhantomUtil.PhantomGetTimeMS();
+				this.m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
 			}
 			else
 			{
 				this.StopCreditCounterLoop();
 				if (!this.m_bShownAllWinningPaylines)
-					this.m_fStateUpdateTimer = (float)PhantomUtil.PhantomGetTimeMS();
-				if ((float)PhantomUtil.PhantomGetTimeMS() - this.m_fStateUpdateTimer > 2000.0)
+					this.m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+				if (PhantomUtil.PhantomGetTimeMS() - this.m_fStateUpdateTimer > 2000.0)
 					this.CheckPayoutStatus();
 			}
-			this.m_fCreditPaidOutTimer = (float)PhantomUtil.PhantomGetTimeMS();
+			this.m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
 		}
 
 		public override void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayouts)
@@ -1317,12 +1317,12 @@ namespace RENNOTIA.Foundation.Slot
 				ReSortWinningLines();
 				this.m_eGameState = GameStates.SHOWING_PAYOUTS;
 				this.m_iCurrentWinningLineIndex = 0;
-				this.m_fCreditPaidOutTimer = (float)PhantomUtil.PhantomGetTimeMS();
+				this.m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
 				this.paylineSymbolIndex = 0;
-				this.paylineSymbolTimer = (float)PhantomUtil.PhantomGetTimeMS();
+				this.paylineSymbolTimer = PhantomUtil.PhantomGetTimeMS();
 				this.m_bShownAllWinningPaylines = false;
 				this.m_bChangedPaylines = true;
-				this.m_fPaylineChangedTimer = (float)PhantomUtil.PhantomGetTimeMS();
+				this.m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
 				SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.currentWinningLines, this.m_iCurrentWinningLineIndex, false));
 				this.SetAllWinningSymbolsToAnimate();
 				this.RestartSymbolAnimations();
