@@ -95,20 +95,20 @@ namespace RENNOTIA.Foundation.Slot {
 		public void AccumulatePays() {
 			TotalPay = 0;
 			for(int i = 0; i < lPayPayOrder.Length; i++) {
-				List<HydraPhantomPay> list = lPayPayOrder[i];
-				if (list != null) {
+				List<HydraPhantomPay> pays = lPayPayOrder[i];
+				if (pays != null) {
 					bool isScatter = i == SCATTER_PAY_INDEX;
 					bool scatterUsesFeature = isScatter && ScatterUsesFeature;
-					foreach (HydraPhantomPay pay in list) {
+					foreach (HydraPhantomPay pay in pays) {
 						// The pay is truncated to int before the multiplier is applied, and the
 						// products are int, so very large pays can overflow before reaching
 						// TotalPay.
-						int num = (int)pay.pay * pay.multiplier;
+						int scaledPay = (int)pay.pay * pay.multiplier;
 						int featureMultiplier = scatterUsesFeature ? (int)FeatureBet : 0;
 						int paylineMultiplier = isScatter ? PaylineCount : 0;
 						int multiplier = Math.Max(featureMultiplier + paylineMultiplier, 1);
-						num *= multiplier;
-						TotalPay += num;
+						scaledPay *= multiplier;
+						TotalPay += scaledPay;
 					}
 				}
 			}
