@@ -1141,20 +1141,20 @@ namespace RENNOTIA.Foundation.Slot
                         // Each queue entry is a float array of eight items: state, target x/y
                         // scale, target x/y position, origin x/y scale, start time. ScaleReels and
                         // FlipReels must build entries in this same order.
-                        float[] temp = scalingQueue.PopFront();
+                        float[] queueEntry = scalingQueue.PopFront();
 
                         // The state is kept as a float in the entry and is cast back here. Only
                         // the REEL_STATE_* constants are valid values.
-                        reelState = (int)temp[0];
+                        reelState = (int)queueEntry[0];
 
                         // Always destructure this list of items the same way so that no one gets confused
-                        xTransTargetScale = temp[1];
-                        yTransTargetScale = temp[2];
-                        xTransTargetPos = temp[3];
-                        yTransTargetPos = temp[4];
-                        xTransOriginScale = temp[5];
-                        yTransOriginScale = temp[6];
-                        scaleStartTime = temp[7];
+                        xTransTargetScale = queueEntry[1];
+                        yTransTargetScale = queueEntry[2];
+                        xTransTargetPos = queueEntry[3];
+                        yTransTargetPos = queueEntry[4];
+                        xTransOriginScale = queueEntry[5];
+                        yTransOriginScale = queueEntry[6];
+                        scaleStartTime = queueEntry[7];
 
                         // The position origin is taken from the live position at dequeue time, not
                         // from the queued entry. Each step therefore moves on from wherever the
@@ -1534,10 +1534,10 @@ namespace RENNOTIA.Foundation.Slot
             int hasWild = 0;
             // Reading starts at reel index 4, so this assumes exactly five reels in each payline
             // list.
-            int val = paylineSymbols[4];
+            int symbolPaying = paylineSymbols[4];
             int option = 0; // Index of which symbol type won (wild or regular symbol)
 
-            if (SymbolIsWild(val))
+            if (SymbolIsWild(symbolPaying))
             {
                 wildCount = 1;
                 hasWild = 1;
@@ -1546,28 +1546,28 @@ namespace RENNOTIA.Foundation.Slot
             // neither matches nor can stand in through a wild.
             for (int index = 3; index >= 0; --index)
             {
-                if (paylineSymbols[index] == val)
+                if (paylineSymbols[index] == symbolPaying)
                 {
                     ++winningSymbolCount;
-                    // val is only a wild when the run is made of wilds so far, so this counts the
+                    // symbolPaying is only a wild when the run is made of wilds so far, so this counts the
                     // wilds at the start of a run that is all wilds.
-                    if (SymbolIsWild(val))
+                    if (SymbolIsWild(symbolPaying))
                     {
                         ++wildCount;
                         hasWild = 1;
                     }
                 }
-                else if (SymbolIsWild(paylineSymbols[index]) && WildsCountForSymbol(val))
+                else if (SymbolIsWild(paylineSymbols[index]) && WildsCountForSymbol(symbolPaying))
                 {
                     ++winningSymbolCount;
                     hasWild = 1;
                 }
-                else if (SymbolIsWild(val) && WildsCountForSymbol(paylineSymbols[index]))
+                else if (SymbolIsWild(symbolPaying) && WildsCountForSymbol(paylineSymbols[index]))
                 {
                     // A wild at the end takes on the first real symbol met. After that, the wilds
                     // already counted count toward that symbol, and wildCount stays at the number
                     // of wilds at the start.
-                    val = paylineSymbols[index];
+                    symbolPaying = paylineSymbols[index];
                     ++winningSymbolCount;
                     hasWild = 1;
                 }
@@ -1576,13 +1576,13 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             // Scatters are never paid as a line here. They are paid by SetScatterPayout.
-            if (val != GetScatterSymbol())
+            if (symbolPaying != GetScatterSymbol())
             {
                 long wildPayout = 0;
                 long symbolPayout = 0;
-                if (!SymbolIsWild(val))
+                if (!SymbolIsWild(symbolPaying))
                 {
-                    symbolPayout = GetSymbolPayout(val, winningSymbolCount) * m_iBetPerLine * GetMultiplierForPayline(payline);
+                    symbolPayout = GetSymbolPayout(symbolPaying, winningSymbolCount) * m_iBetPerLine * GetMultiplierForPayline(payline);
                     if (hasWild > 0)
                         symbolPayout *= GetWildMultiplier(paylineSymbols, winningSymbolCount);
                 }
@@ -1601,9 +1601,9 @@ namespace RENNOTIA.Foundation.Slot
                 else if (symbolPayout > 0)
                 {
                     payout = symbolPayout;
-                    winningLineInfo.AddWinningSymbol(val);
+                    winningLineInfo.AddWinningSymbol(symbolPaying);
                     winningLineInfo.winningSymbolCount = winningSymbolCount;
-                    option = val;
+                    option = symbolPaying;
                 }
             }
 
@@ -1910,7 +1910,7 @@ namespace RENNOTIA.Foundation.Slot
             // range sets 7.
             long totalWinAmount = GetTotalWinAmount() / (long)m_iBetPerLine;
             int tempo = 0;
-            float tempo2 = 0f;
+            float loopBeatTime = 0f;
 
             // tempo is now a number between 1 and 16 depending on how many credits were won
             if (totalWinAmount > 10000000)
@@ -2066,55 +2066,55 @@ namespace RENNOTIA.Foundation.Slot
             {
                 case 1:
                 default:
-                    tempo2 = 0.0f;
+                    loopBeatTime = 0.0f;
                     break;
                 case 2:
-                    tempo2 = 382f;
+                    loopBeatTime = 382f;
                     break;
                 case 3:
-                    tempo2 = 382f;
+                    loopBeatTime = 382f;
                     break;
                 case 4:
-                    tempo2 = 382f;
+                    loopBeatTime = 382f;
                     break;
                 case 5:
-                    tempo2 = 382f;
+                    loopBeatTime = 382f;
                     break;
                 case 6:
-                    tempo2 = 428f;
+                    loopBeatTime = 428f;
                     break;
                 case 7:
-                    tempo2 = 419f;
+                    loopBeatTime = 419f;
                     break;
                 case 8:
-                    tempo2 = 408f;
+                    loopBeatTime = 408f;
                     break;
                 case 9:
-                    tempo2 = 408f;
+                    loopBeatTime = 408f;
                     break;
                 case 10:
-                    tempo2 = 377f;
+                    loopBeatTime = 377f;
                     break;
                 case 11:
-                    tempo2 = 387f;
+                    loopBeatTime = 387f;
                     break;
                 case 12:
-                    tempo2 = 387f;
+                    loopBeatTime = 387f;
                     break;
                 case 13:
-                    tempo2 = 387f;
+                    loopBeatTime = 387f;
                     break;
                 case 14:
-                    tempo2 = 387f;
+                    loopBeatTime = 387f;
                     break;
                 case 15:
-                    tempo2 = 394;
+                    loopBeatTime = 394;
                     break;
                 case 16:
-                    tempo2 = 394;
+                    loopBeatTime = 394;
                     break;
                 case 20:
-                    tempo2 = 387f;
+                    loopBeatTime = 387f;
                     break;
             }
 
@@ -2123,55 +2123,55 @@ namespace RENNOTIA.Foundation.Slot
             {
                 // Tempo 1 and any value without a case use the first bangup with no stinger.
                 default:
-                    payoutMusic.Start(Bangup1, null, tempo2);
+                    payoutMusic.Start(Bangup1, null, loopBeatTime);
                     break;
                 case 2:
-                    payoutMusic.Start(Bangup2, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup2, Stinger2to10, loopBeatTime);
                     break;
                 case 3:
-                    payoutMusic.Start(Bangup3, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup3, Stinger2to10, loopBeatTime);
                     break;
                 case 4:
-                    payoutMusic.Start(Bangup4, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup4, Stinger2to10, loopBeatTime);
                     break;
                 case 5:
-                    payoutMusic.Start(Bangup5, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup5, Stinger2to10, loopBeatTime);
                     break;
                 case 6:
-                    payoutMusic.Start(Bangup6Tempo140, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup6Tempo140, Stinger2to10, loopBeatTime);
                     break;
                 case 7:
-                    payoutMusic.Start(Bangup7Tempo143, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup7Tempo143, Stinger2to10, loopBeatTime);
                     break;
                 case 8:
-                    payoutMusic.Start(Bangup8Tempo147, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup8Tempo147, Stinger2to10, loopBeatTime);
                     break;
                 case 9:
-                    payoutMusic.Start(Bangup9Tempo147, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup9Tempo147, Stinger2to10, loopBeatTime);
                     break;
                 case 10:
-                    payoutMusic.Start(Bangup10Tempo159, Stinger2to10, tempo2);
+                    payoutMusic.Start(Bangup10Tempo159, Stinger2to10, loopBeatTime);
                     break;
                 case 11:
-                    payoutMusic.Start(Bangup11_7_743Tempo155, Stinger11to14, tempo2);
+                    payoutMusic.Start(Bangup11_7_743Tempo155, Stinger11to14, loopBeatTime);
                     break;
                 case 12:
-                    payoutMusic.Start(Bangup12_10_838Tempo155, Stinger11to14, tempo2);
+                    payoutMusic.Start(Bangup12_10_838Tempo155, Stinger11to14, loopBeatTime);
                     break;
                 case 13:
-                    payoutMusic.Start(Bangup13_15_486Tempo155, Stinger11to14, tempo2);
+                    payoutMusic.Start(Bangup13_15_486Tempo155, Stinger11to14, loopBeatTime);
                     break;
                 case 14:
-                    payoutMusic.Start(Bangup14_19_742Tempo155, Stinger11to14, tempo2);
+                    payoutMusic.Start(Bangup14_19_742Tempo155, Stinger11to14, loopBeatTime);
                     break;
                 case 15:
-                    payoutMusic.Start(Bangup15_31_561Tempo152, Stinger15, tempo2);
+                    payoutMusic.Start(Bangup15_31_561Tempo152, Stinger15, loopBeatTime);
                     break;
                 case 16:
-                    payoutMusic.Start(Bangup16_46_561Tempo152, Stinger16, tempo2);
+                    payoutMusic.Start(Bangup16_46_561Tempo152, Stinger16, loopBeatTime);
                     break;
                 case 20:
-                    payoutMusic.Start(null, null, tempo2);
+                    payoutMusic.Start(null, null, loopBeatTime);
                     break;
             }
 
