@@ -18,27 +18,27 @@ namespace Newtonsoft.Json.Utilities
     }
     public TValue Get(TKey key) {
       // Reading without the lock relies on a published dictionary never being modified afterwards.
-      return this._store == null ? this.AddValue(key) : (this._store.TryGetValue(key, out var obj) ? obj : this.AddValue(key));
+      return this._store == null ? this.AddValue(key) : (this._store.TryGetValue(key, out var value) ? value : this.AddValue(key));
     }
     private TValue AddValue(TKey key) {
       // The creator runs outside the lock, so two threads may build values for one key; the first
       // stored wins.
-      TValue obj1 = this._creator(key);
+      TValue value = this._creator(key);
       lock (this._lock) {
         if (this._store == null) {
           this._store = new System.Collections.Generic.Dictionary<TKey, TValue>();
-          this._store[key] = obj1;
+          this._store[key] = value;
         } else {
-          TValue obj2;
-          if (this._store.TryGetValue(key, out obj2))
-            return obj2;
+          TValue storedValue;
+          if (this._store.TryGetValue(key, out storedValue))
+            return storedValue;
           // Copy, add, then swap, so a concurrent Get never sees a dictionary in the middle of an
           // insert.
-          System.Collections.Generic.Dictionary<TKey, TValue> dictionary = new System.Collections.Generic.Dictionary<TKey, TValue>((System.Collections.Generic.IDictionary<TKey, TValue>) this._store);
-          dictionary[key] = obj1;
-          this._store = dictionary;
+          System.Collections.Generic.Dictionary<TKey, TValue> newStore = new System.Collections.Generic.Dictionary<TKey, TValue>((System.Collections.Generic.IDictionary<TKey, TValue>) this._store);
+          newStore[key] = value;
+          this._store = newStore;
         }
-        return obj1;
+        return value;
       }
     }
   }
