@@ -107,8 +107,8 @@ namespace SyneMex.AssetBundles {
         writer.Write(unityManifest, 0, unityManifest.Length);
 
         // Loose files
-        var count = looseFiles?.Count ?? 0;
-        writer.Write(count);
+        var numLooseFiles = looseFiles?.Count ?? 0;
+        writer.Write(numLooseFiles);
 
         if (looseFiles != null) {
           foreach (var kvp in looseFiles) {
@@ -118,8 +118,8 @@ namespace SyneMex.AssetBundles {
         }
 
         // Asset bundle files sizes
-        var count1 = filesSizes?.Count ?? 0;
-        writer.Write(count1);
+        var numFiles = filesSizes?.Count ?? 0;
+        writer.Write(numFiles);
 
         if (filesSizes != null) {
           foreach (var kvp in filesSizes) {
@@ -129,8 +129,8 @@ namespace SyneMex.AssetBundles {
         }
 
         // Asset bundle asset mapping
-        var count2 = assetMap?.Count ?? 0;
-        writer.Write(count2);
+        var numBundles = assetMap?.Count ?? 0;
+        writer.Write(numBundles);
 
         if (assetMap != null) {
           foreach (var kvp in assetMap) {
@@ -217,14 +217,14 @@ namespace SyneMex.AssetBundles {
               var key          = reader.ReadString();
               var numBundleIds = reader.ReadInt32();
 
-              var list = new List<string>(numBundleIds);
+              var bundleIds = new List<string>(numBundleIds);
 
               for (var j = 0; j < numBundleIds; j++) {
                 var value = reader.ReadString();
-                list.Add(value);
+                bundleIds.Add(value);
               }
 
-              assetMap.Add(key, list);
+              assetMap.Add(key, bundleIds);
             }
           }
         }
