@@ -869,10 +869,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.TigersRealm2
 			WinningLineInfo newLine = sewsl.winningLines.At(sewsl.currentShowingIndex);
 
 			//* Handle symbol overlay layer
+			pList_OverlySprites.Clear();
 			if(newLine.GetWinningSymbol() == 1)
 			{
-				pList_OverlySprites.Clear();
-				
 				int index = 0;
 				float start = PhantomUtil.PhantomGetTimeMS();
 				PhantomArrayList<HydraSymbol> list = new PhantomArrayList<HydraSymbol>(newLine.winningSymbolCount);
