@@ -485,11 +485,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade {
 			if (pMainAreaAward_Sprite[3] != null)
 			{
 				pMainAreaAward_Sprite[3].ClearActionsQueue();
-				pMainAreaAward_Sprite[4].ClearActionsQueue();
+				pMainAreaAward_Sprite[3].QueueStopAnimation(myTime);
 			}
 			if (pMainAreaAward_Sprite[4] != null)
 			{
-				pMainAreaAward_Sprite[3].QueueStopAnimation(myTime);
+				pMainAreaAward_Sprite[4].ClearActionsQueue();
 				pMainAreaAward_Sprite[4].QueueStopAnimation(myTime);
 			}
 			// The normal win meter, flash and glow are put back 200 ms after the big-win parts are
