@@ -526,17 +526,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			pSprite_ScreenFader.ClearActionsQueue();
 			pSprite_ScreenFader.QueueFade(currentTime, pSprite_ScreenFader.GetFadeLevel(), 0.0f, 0.0f);
 			
-			// Each check covers both award sprites, so slots 3 and 4 need to be set together or
-			// both left null.
+			// Each check covers its own award sprite, so either of slots 3 and 4 may be left
+			// null.
 			if(pMainAreaAward_Sprite[3] != null)
 			{
 				pMainAreaAward_Sprite[3].ClearActionsQueue();
-				pMainAreaAward_Sprite[4].ClearActionsQueue();
+				pMainAreaAward_Sprite[3].QueueStopAnimation(currentTime);
 			}
 			
 			if(pMainAreaAward_Sprite[4] != null)
 			{
-				pMainAreaAward_Sprite[3].QueueStopAnimation(currentTime);
+				pMainAreaAward_Sprite[4].ClearActionsQueue();
 				pMainAreaAward_Sprite[4].QueueStopAnimation(currentTime);
 			}
 			// The win meter is restored 200 ms after the rest is hidden, so it does not overlap
