@@ -807,11 +807,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperCharged
             if (pMainAreaAward_Sprite[3] != null)
             {
                 pMainAreaAward_Sprite[3].ClearActionsQueue();
-                pMainAreaAward_Sprite[4].ClearActionsQueue();
+                pMainAreaAward_Sprite[3].QueueStopAnimation(fFadeTimeNow);
             }
             if (pMainAreaAward_Sprite[4] != null)
             {
-                pMainAreaAward_Sprite[3].QueueStopAnimation(fFadeTimeNow);
+                pMainAreaAward_Sprite[4].ClearActionsQueue();
                 pMainAreaAward_Sprite[4].QueueStopAnimation(fFadeTimeNow);
             }
 
