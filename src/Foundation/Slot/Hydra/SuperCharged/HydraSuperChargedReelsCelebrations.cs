@@ -1058,8 +1058,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperCharged
         {
             if (pTextureArray != null)
             {
-                // Holds at most four glow sprites, one per texture.
-                pSprite_WinMeterGlow = new PhantomSprite[4];
+                // One glow sprite per texture.
+                pSprite_WinMeterGlow = new PhantomSprite[pTextureArray.Length];
                 fWinMeterGlowScales[0] = 0.5f;
                 fWinMeterGlowScales[1] = 1.0f;
                 for (int i = 0; i < pTextureArray.Length; i++)
