@@ -691,10 +691,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade {
 		{
 			if (pTextureArray != null)
 			{
-				// The array always has four slots, and only as many are filled as there are
-				// textures. Draw, Update and the cycle loops touch every slot, so four textures
-				// are expected.
-				pSprite_WinMeterGlow = new PhantomSprite[4];
+				// One glow sprite per texture.
+				pSprite_WinMeterGlow = new PhantomSprite[pTextureArray.Length];
 				fWinMeterGlowScales[0] = .65f;
 				fWinMeterGlowScales[1] = 1f;
 				for (int i = 0; i < pTextureArray.Length; i++)
