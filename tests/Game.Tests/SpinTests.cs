@@ -130,6 +130,42 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Battleship Colossal Reels (556) opened: a reel its battle board turns into full-reel wilds shows its own
+		/// symbols again once the next spin resets the board.
+		/// </summary>
+		[Fact]
+		public void BattleshipBattleBoardWildsRevertAtTheNextSpinReset()
+		{
+			const int FULL_REEL_WILD = 46;
+			const int REEL = 2;
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(556, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame game = (RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame)slot.Slot;
+			HydraReelSet reels = game.GetReelSet(0);
+			Func<int[]> reelSymbols = () =>
+			{
+				int[] ids = new int[reels.GetNumberOfVisibleRowsForReel(REEL)];
+				for (int row = 1; row <= ids.Length; row++)
+				{
+					ids[row - 1] = reels.GetSymbolImageIndex(REEL, row);
+				}
+				return ids;
+			};
+			int[] landed = reelSymbols();
+			Assert.Contains(landed, id => id != FULL_REEL_WILD);
+
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			Type battleship = typeof(RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels.BattleshipColossalReelsSlotGame);
+			battleship.GetMethod("ChangeAllSymbolsToFullWildSymbol", flags).Invoke(game, new object[] { reels, REEL });
+			Assert.All(reelSymbols(), id => Assert.Equal(FULL_REEL_WILD, id));
+
+			battleship.GetMethod("ResetSpinBasedVariables", flags).Invoke(game, null);
+			Assert.Equal(landed, reelSymbols());
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

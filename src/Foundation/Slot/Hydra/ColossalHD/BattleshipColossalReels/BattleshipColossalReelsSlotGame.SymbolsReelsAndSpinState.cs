@@ -437,7 +437,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 		{
 			List<int> tileTypes = new List<int>();
 			pList_BattleBoardOrderOfSelectedPrizes.Clear();
-			pDict_ReelIdToRowIdToOriginalSymbolId.Clear();
 			pList_BattleBoardFullReelsCoveredByWild.Clear();
 			pDict_BattleBoardReelIdToRowsCoveredByRandomWilds.Clear();
 			foreach (int id in pDict_BattleBoardTileTypeToRevealAnimations.Keys)
@@ -467,6 +466,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.BattleshipColossalReels
 					set.SetSymbolType(reelId, rowId, pDict_ReelIdToRowIdToOriginalSymbolId[reelId][rowId]);
 				}
 			}
+			pDict_ReelIdToRowIdToOriginalSymbolId.Clear();
 			bBattleBoardHadToTransOut = false;
 			// If a pick-tile bonus spin was still running, its exit overlay for the current pick
 			// count plays frames 5-29, the multiplier glow stops after 1 s and the logo fades in
