@@ -130,6 +130,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Heidi's Bier Haus (44) opened: the two halves of its tall wild (symbols 0 and 1) each name the other as
+		/// their tall piece, as its other tall symbols do.
+		/// </summary>
+		[Fact]
+		public void HeidisBierHausWildHalvesAreLinkedAsAPair()
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(44, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			HydraSymbol[] symbols = (HydraSymbol[])typeof(RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus.HeidisBierHausSlotGame)
+				.GetField("_symbols_Main", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(slot.Slot);
+			Assert.True(symbols[0].SymbolIsTallSymbol(1));
+			Assert.True(symbols[1].SymbolIsTallSymbol(0));
+		}
+
+		/// <summary>
 		/// Battleship Colossal Reels (556) opened: a reel its battle board turns into full-reel wilds shows its own
 		/// symbols again once the next spin resets the board.
 		/// </summary>

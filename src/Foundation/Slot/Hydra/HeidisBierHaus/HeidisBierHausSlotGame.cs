@@ -290,11 +290,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus
                 switch (sym.GetIndex())
                 {
                     case 0:
-                        sym.AddTallSymbolPiece((ushort)0);
+                        sym.AddTallSymbolPiece((ushort)1);
                         break;
                     case 1:
                         sym.SetIsAdjustable(false);
-                        sym.AddTallSymbolPiece((ushort)1);
+                        sym.AddTallSymbolPiece((ushort)0);
                         break;
                     case 18:
                         sym.AddTallSymbolPiece(19);
