@@ -60,10 +60,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
 				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(refTime, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel(), 0.0f, 0.0f) ;
 			}
 
-			// Stop and kill are queued, then the queue is cleared.
+			// The queue is cleared, then stop and kill are queued.
+			pSprite_BigWin.ClearActionsQueue();
 			pSprite_BigWin.QueueStopAnimation(refTime);
 			pSprite_BigWin.QueueKillParticles(refTime);
-			pSprite_BigWin.ClearActionsQueue();
 		}
 
 		protected override void PlayPayingOutSound (bool m_bDoingFreeSpins)
