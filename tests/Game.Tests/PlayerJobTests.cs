@@ -172,6 +172,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The slot bar's XP bar counts up to a new fill for the part of its fill time that the fill grows by: after slot 1's
+		/// level-up (the bar at 50), the next spin's experience fills it, and a read meanwhile finds it counting.
+		/// </summary>
+		[Fact]
+		public void XpBar_SpinAfterTheLevelUp_CountsUpToTheNewFill()
+		{
+			using (HostRun run = new HostRun())
+			{
+				List<string> args = new List<string> { "--seed", "2", "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@240", "--tap", "spin@330",
+					"--tap", "ContinueButton@700", "--tap", "ContinueButton@740", "--tap", "spin@850" };
+				for (int frame = 840; frame < 900; frame++)
+				{
+					args.Add("--read");
+					args.Add("XpBar/Label@" + frame);
+				}
+				List<string> output = run.Run(960, args.ToArray());
+
+				List<int> reads = output.Select(line => Regex.Match(line, @": XpBar/Label reads (\d+)$")).Where(m => m.Success).Select(m => int.Parse(m.Groups[1].Value)).ToList();
+				Assert.Equal(50, reads.First());
+				Assert.Equal(100, reads.Last());
+				Assert.Contains(reads, value => value > 50 && value < 100);
+				Assert.DoesNotContain(output, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// A set of level-up gifts that ends (world.json's level_up_gifts_claim: 10 seconds) with its level-2 gift open and
 		/// unclaimed: the next login offers it to be claimed all at once, in the LevelUpGiftsClaim popup, whose claim pays it
 		/// on the client and the server.

@@ -11,6 +11,8 @@ namespace RENNOTIA.Client.F88 {
     [SerializeField]
     public float CurrentWidth;
 
+    public float CurrentFill { get { return Mathf.InverseLerp(_minFillWidth, _maxFillWidth, CurrentWidth); } }
+
     private float _targetWidth;
     private float _preTransitionWidth;
     private float _maxFillWidth;

@@ -100,9 +100,9 @@ namespace RENNOTIA.Client.F88 {
       }
 
       if (time < 0) {
-        // Compares a 0 to 1 fill value with CurrentWidth, which is in width units. The result can
-        // be negative, which callers then treat as instant.
-        time = _totalFillTimeEstimate * (fillValue - _fillImage.CurrentWidth);
+        // Scales by the change from the image's current fill, both 0 to 1 (from empty without a
+        // Fillable image). A lower value gives a negative time, which callers treat as instant.
+        time = _totalFillTimeEstimate * (fillValue - (_fillImage != null ? _fillImage.CurrentFill : 0f));
       }
 
       return time;
