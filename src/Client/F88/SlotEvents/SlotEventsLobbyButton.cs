@@ -396,9 +396,9 @@ namespace RENNOTIA.Client.F88.SlotEvents
         /// </summary>
         private void UpdateProgress()
         {   
-            // This always tweens the fill from its current value to 0 over 0.5 s, whatever the
-            // event's progress.
-            DOTween.To(f => _progressFillImage.fillAmount = f, _progressFillImage.fillAmount, 0f, 0.5f);           // Tweens the progress bar fill down to empty.
+            // Tweens the fill from its current value to the task's progress over 0.5 s; an event
+            // that is not locked shows full, as the slot widget does.
+            DOTween.To(f => _progressFillImage.fillAmount = f, _progressFillImage.fillAmount, _currentSlotEventData.IsActiveTask ? (float)_currentSlotEventData.TaskProgress / (float)_currentSlotEventData.TaskTarget : 1f, 0.5f);           // Tweens the progress bar fill to the mission progress.
         }
         
         /// <summary>
