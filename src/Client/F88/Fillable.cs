@@ -80,7 +80,7 @@ namespace RENNOTIA.Client.F88 {
       if (_imageComponent.type == Image.Type.Filled) {
         // Filled images get a 0 to 1 amount that matches the requested value. Other types are
         // resized in width.
-        _imageComponent.fillAmount = Mathf.InverseLerp(_minFillWidth, _maxFillWidth, CurrentWidth);
+        _imageComponent.fillAmount = CurrentFill;
       }
       else {
         _imageComponent.rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, CurrentWidth);
