@@ -262,9 +262,9 @@ namespace RENNOTIA.Client
             protected set { m_simulation = value; }
         }
 
-        public static SGSlotGameLoadRequest CreateInstance( int id, bool simulation = false )
+        public static T CreateInstance<T>( int id, bool simulation = false ) where T : SGSlotGameLoadRequest
         {
-            SGSlotGameLoadRequest request = CreateInstance<SGSlotGameLoadRequest>();
+            T request = CreateInstance<T>();
             request.ID = id;
             request.Simulation = simulation;
             return request;

@@ -158,9 +158,25 @@ namespace Game.Tests
 			Assert.Equal("{\"Record\":{\"Value\":1},\"After\":2}", json);
 		}
 
+		[Fact]
+		public void SlotGameLoadRequest_CreateInstance_MakesTheGivenTypeWithItsIdAndSimulation()
+		{
+			LoadRequest request = SGSlotGameLoadRequest.CreateInstance<LoadRequest>(7, true);
+
+			Assert.Equal(7, request.ID);
+			Assert.True(request.Simulation);
+		}
+
 		public class TestRecord : RENNOTIA.SGRecord
 		{
 			public int Value = 1;
+		}
+
+		public class LoadRequest : SGSlotGameLoadRequest
+		{
+			public override long Credits { get { return 0; } }
+			public override long DefaultBet { get { return 0; } }
+			public override long[] BetAmounts { get { return null; } }
 		}
 
 		[JsonObject(MemberSerialization.OptIn)]
