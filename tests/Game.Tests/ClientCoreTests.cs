@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using Newtonsoft.Json;
 using RENNOTIA.Client;
+using RENNOTIA.Client.F88;
 using SyneMex.Utils;
 using UnityEngine;
 using UnityEngine.Events;
@@ -165,6 +166,22 @@ namespace Game.Tests
 
 			Assert.Equal(7, request.ID);
 			Assert.True(request.Simulation);
+		}
+
+		[Fact]
+		public void PlayerCopy_CreditsSetInPlace_ReachTheCopysListeners_AndLeaveTheOriginal()
+		{
+			F88Player player = new F88Player();
+			JsonConvert.PopulateObject("{\"bankroll\":{\"tokens\":5,\"pennies\":0,\"token_decimal_shift\":2}}", player);
+			F88Player copy = new F88Player(player);
+			long heard = -1;
+			copy.OnCreditChanged.AddListener(credits => heard = credits.ValueLong);
+
+			JsonConvert.PopulateObject("{\"bankroll\":{\"tokens\":7,\"pennies\":0,\"token_decimal_shift\":2}}", copy);
+
+			Assert.Equal(700, heard);
+			Assert.Equal(700, copy.Credits.ValueLong);
+			Assert.Equal(500, player.Credits.ValueLong);
 		}
 
 		public class TestRecord : RENNOTIA.SGRecord

@@ -205,15 +205,13 @@ namespace RENNOTIA.Client.F88
         }
 
         /// <summary>
-        /// Copy constructor; Credits shares the other player's big-number object rather than
-        /// building a new one.
+        /// Copy constructor; Credits gets its own big-number object holding the other player's
+        /// credits, so its changes reach this player's OnCreditChanged.
         /// </summary>
         public F88BasePlayer(F88BasePlayer other) : this()
         {
             ID = other.ID;
-            // Resets the copy's own held number to a new default object before the credits are copied.
-            BigNumberCredits = new SGBigNumberObj();
-            Credits = other.Credits;
+            BigNumberCredits = new SGBigNumberObj() { Token = other.Credits.Token, Pennies = other.Credits.Pennies, DecimalShift = (int)other.Credits.DecimalShift };
             DefaultBet = other.DefaultBet;
             BetAmounts = other.BetAmounts;
 
