@@ -186,7 +186,8 @@ namespace RENNOTIA.Client
 			
 			SGAsyncRequestItem current = null;
 			bool currentItemSkipped = false;
-			// Weights of items already done are left out, so a retry still goes from 0 to 1.
+			// Weights of items already done (and not failed) are left out, so a retry still goes
+			// from 0 to 1.
 			// Example: weights 2, 3 and 5 with the first done give 8.
 			double totalWeight = CalcualteTotalWeight ();
 			double currentWeight = 0;
@@ -255,10 +256,16 @@ namespace RENNOTIA.Client
 					{
 						if (CurrentRequest.IsDone)
 						{
-							// On a retry, finished items are passed over without events, and no
-							// weight is added for them, which matches how the total was worked
-							// out.
-							continue;
+							if (CurrentRequest.Exception == null)
+							{
+								// On a retry, finished items are passed over without events, and
+								// no weight is added for them, which matches how the total was
+								// worked out.
+								continue;
+							}
+
+							// A failed item is done too; it is reset so that it runs again.
+							CurrentRequest.Reset();
 						}
 					}
 					else
@@ -397,7 +404,7 @@ namespace RENNOTIA.Client
 				ISGAsyncRequest asyncRequest = requestItem.Request is GameObject ? (requestItem.Request as GameObject).GetIComponent<ISGAsyncRequest>() : requestItem.Request as ISGAsyncRequest;
 				if (asyncRequest != null)
 				{
-					if (!asyncRequest.IsDone)
+					if (!asyncRequest.IsDone || asyncRequest.Exception != null)
 					{
 						weight += requestItem.Weight;
 					}

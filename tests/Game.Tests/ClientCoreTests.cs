@@ -184,6 +184,112 @@ namespace Game.Tests
 			Assert.Equal(500, player.Credits.ValueLong);
 		}
 
+		/// <summary>
+		/// A retry from the last successful item passes over the item that finished and runs the one that failed
+		/// again; the run completes once it does.
+		/// </summary>
+		[Fact]
+		public void RequestItems_RetryFromLastSuccessfulItem_RunsTheFailedItemAgain()
+		{
+			UnityEngine.Engine.Reset();
+			ISGClient previous = SGClient.BaseInstance;
+			BaseClient client = new BaseClient();
+			try
+			{
+				Job first = ScriptableObject.CreateInstance<Job>();
+				Job second = ScriptableObject.CreateInstance<Job>();
+				List<Job> runs = new List<Job>();
+				// The second item fails the first time it runs (the connection is down), then finishes.
+				client.Add<Job>(job =>
+				{
+					runs.Add(job);
+					if (job == second && runs.Count == 2)
+					{
+						job.OnException.Invoke(new Exception("offline"));
+					}
+					else
+					{
+						job.OnComplete.Invoke();
+					}
+				});
+				Jobs controller = new GameObject("Jobs").AddComponent<Jobs>();
+				controller.AddRequest(Item(first));
+				controller.AddRequest(Item(second));
+				bool completed = false;
+				controller.OnComplete.AddListener(() => completed = true);
+
+				controller.Trigger();
+				for (int frame = 0; frame < 5; frame++)
+				{
+					UnityEngine.Engine.RunFrame();
+				}
+				Assert.False(completed);
+				controller.RetryFromLastSuccessfulItem();
+				for (int frame = 0; frame < 5; frame++)
+				{
+					UnityEngine.Engine.RunFrame();
+				}
+
+				Assert.Equal(new[] { first, second, second }, runs);
+				Assert.True(completed);
+				Assert.Null(second.Exception);
+				Assert.Equal(1f, controller.Progress);
+			}
+			finally
+			{
+				BaseClient.SetBaseInstance(previous);
+			}
+		}
+
+		/// <summary>An item of weight 1 with its item events, as the Inspector makes it.</summary>
+		private static SGAsyncRequestItem Item(UnityEngine.Object request)
+		{
+			SGAsyncRequestItem item = new SGAsyncRequestItem(request);
+			foreach (System.Reflection.FieldInfo field in typeof(SGAsyncRequestItem).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+			{
+				field.SetValue(item, field.FieldType == typeof(int) ? (object)1 : Activator.CreateInstance(field.FieldType));
+			}
+			return item;
+		}
+
+		public class Job : SGAsyncRequest
+		{
+			public Job()
+			{
+				OnEnable();
+			}
+		}
+
+		/// <summary>The controller with the events the Inspector makes, keeping the device's sleep as it is.</summary>
+		public class Jobs : SGAsyncRequestItemsController
+		{
+			protected override void Awake()
+			{
+				RequestItems = new List<SGAsyncRequestItem>();
+				KeepDeviceAwake = false;
+				ResetExceptionControllerEvent = new UnityEvent();
+				OnStarted = new UnityEvent();
+				OnProgress = new ProgressEvent();
+				OnError = new ErrorEvent();
+				OnComplete = new UnityEvent();
+				base.Awake();
+			}
+		}
+
+		/// <summary>The client the controller broadcasts its requests to (SGClient.BaseInstance).</summary>
+		private class BaseClient : SGClient
+		{
+			public BaseClient() : base(null, null, null, null, null, null, null)
+			{
+				BaseInstance = this;
+			}
+
+			public static void SetBaseInstance(ISGClient client)
+			{
+				BaseInstance = client;
+			}
+		}
+
 		public class TestRecord : RENNOTIA.SGRecord
 		{
 			public int Value = 1;
