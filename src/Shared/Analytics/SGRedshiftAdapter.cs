@@ -46,6 +46,9 @@ namespace RENNOTIA.Shared.Analytics
 
         private const string FORMAT_STRING_KEY = "string{0}";
 
+        // The most records one PutRecordBatch call takes.
+        private const int MAX_BATCH_RECORDS = 500;
+
         private List<ISGDataProvider> _dataProviders;
 
         private RedshiftConfiguration _redshiftConfiguration;
@@ -326,8 +329,9 @@ namespace RENNOTIA.Shared.Analytics
             AWSConfigs.ManualClockCorrection =
                 TimeSpan.FromSeconds(-ServerTimeUtil.ServerTimeOffset);
 
-            // While earlier failures are queued, the new record joins the queue and everything is
-            // sent as one batch. This keeps new records from being sent ahead of older ones.
+            // While earlier failures are queued, the new record joins the queue and the oldest
+            // queued records are sent as one batch. This keeps new records from being sent ahead of
+            // older ones.
             if (_pendingRecords.Count > 0)
             {
                 _pendingRecords.Add(recordRequest.Record);
@@ -347,17 +351,18 @@ namespace RENNOTIA.Shared.Analytics
         }
 
         /// <summary>
-        /// The pending list is handed to the request and then replaced. Records that fail again are
-        /// added back by OnBatchCallback.
+        /// The oldest pending records, at most MAX_BATCH_RECORDS, are handed to the request; the
+        /// rest stay pending for the next report. Records that fail again are added back by
+        /// OnBatchCallback.
         /// </summary>
         private void ReportPendingBatchEvents()
         {
             PutRecordBatchRequest recordRequest = new PutRecordBatchRequest()
             {
                 DeliveryStreamName = _deliveryStreamName,
-                Records = _pendingRecords
+                Records = _pendingRecords.Take(MAX_BATCH_RECORDS).ToList()
             };
-            _pendingRecords = new List<Record>();
+            _pendingRecords = _pendingRecords.Skip(MAX_BATCH_RECORDS).ToList();
             _amazonClient.PutRecordBatchAsync(recordRequest, OnBatchCallback);
         }
 
