@@ -170,6 +170,25 @@ namespace Game.Tests
 			return palette;
 		}
 
+		/// <summary>
+		/// Turning the prompt flash off stops every button, those of a hidden palette and the
+		/// disabled ones too.
+		/// </summary>
+		[Fact]
+		public void PromptFlashTurnedOffStopsHiddenAndDisabledButtons()
+		{
+			HydraPhantomButtonPalette palette = CreatePalette(2);
+			palette.SetVisible(true);
+			palette.SetActive(true);
+			palette.SetFlashesForPrompt(true, 500f);
+			palette.StartFlashing();
+			palette.SetChildActive(1, false);
+			palette.SetVisible(false);
+			palette.SetFlashesForPrompt(false, 500f);
+			Assert.False(palette.GetChild(0).GetButtonFlashing());
+			Assert.False(palette.GetChild(1).GetButtonFlashing());
+		}
+
 		[Fact]
 		public void PickemRevealsEachPickedPrizeThenTheRest()
 		{

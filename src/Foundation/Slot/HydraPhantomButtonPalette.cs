@@ -155,12 +155,8 @@ namespace RENNOTIA.Foundation.Slot
 				m_bFlashingMouseOversForPrompt = false;
 				for(int i=0;i<m_children.Size();i++)
 				{
-					// Buttons that are hidden or disabled are skipped and keep whatever flash
-					// state they had.
-					if (m_bVisible && m_children[i].GetEnabled())
-					{
-						m_children[i].SetButtonFlashing(m_bFlashingMouseOversForPrompt, m_fPromptFadeInOutTime);
-					}
+					// Hidden palettes and disabled buttons are stopped too, so none keeps flashing.
+					m_children[i].SetButtonFlashing(m_bFlashingMouseOversForPrompt, m_fPromptFadeInOutTime);
 				}
 			}
 		}
@@ -170,8 +166,8 @@ namespace RENNOTIA.Foundation.Slot
 			m_bFlashingMouseOversForPrompt = true;
 			for(int i=0;i<m_children.Size();i++)
 			{
-				// Unlike StopFlashing this ignores visibility, so hidden palettes can start
-				// flashing their enabled buttons.
+				// Visibility is ignored, so hidden palettes can start flashing their enabled
+				// buttons.
 				if (m_children[i].GetEnabled())
 				{
 					m_children[i].SetButtonFlashing(m_bFlashingMouseOversForPrompt, m_fPromptFadeInOutTime);
@@ -184,10 +180,7 @@ namespace RENNOTIA.Foundation.Slot
 			m_bFlashingMouseOversForPrompt = false;
 			for(int i=0;i<m_children.Size();i++)
 			{
-				if (m_bVisible && m_children[i].GetEnabled())
-				{
-					m_children[i].SetButtonFlashing(m_bFlashingMouseOversForPrompt, m_fPromptFadeInOutTime);
-				}
+				m_children[i].SetButtonFlashing(m_bFlashingMouseOversForPrompt, m_fPromptFadeInOutTime);
 			}
 			// Restart the idle clock so the next prompt waits another full 750 ms.
 			m_fLastChildMouseOverTime = PhantomUtil.PhantomGetTimeMS();
