@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -421,6 +422,32 @@ namespace Game.Tests
 			{
 				winstack.Destroy();
 			}
+		}
+
+		/// <summary>
+		/// A reel whose slow-down starts a second from now still spins at its standard speed when
+		/// its spin speed is set; a second into a two-second slow-down it has lost half of its
+		/// slow-down amount.
+		/// </summary>
+		[Theory]
+		[InlineData("RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn.AztecDawnSlotReel")]
+		public void SpinSpeedSetBeforeTheSlowDownIsTheStandardSpeed(string reelType)
+		{
+			UnityEngine.Engine.Reset();
+			HydraSymbol[] symbols = { new HydraSymbol(0, new AnimatingTileMap(), 0.1f, 0.1f), new HydraSymbol(1, new AnimatingTileMap(), 0.1f, 0.1f) };
+			HydraSlotReel reel = (HydraSlotReel)Activator.CreateInstance(typeof(HydraSlotReel).Assembly.GetType(reelType),
+				0, symbols, new int[] { 0, 1, 0, 1 }, 3, new PhantomRect(0f, 0f, 100f, 300f), true);
+			System.Reflection.MethodInfo setSpinSpeed = reel.GetType().GetMethod("SetSpinSpeed");
+			reel.fSlowDownAmount = 0.002f;
+			reel.fReelSlowDownDuration = 2000f;
+
+			reel.fReelSlowDownStartTime = PhantomUtil.PhantomGetTimeMS() + 1000f;
+			setSpinSpeed.Invoke(reel, new object[] { 0.004f });
+			Assert.Equal(0.004f, reel.fSpinPixelsPerSecond, 6);
+
+			reel.fReelSlowDownStartTime = PhantomUtil.PhantomGetTimeMS() - 1000f;
+			setSpinSpeed.Invoke(reel, new object[] { 0.004f });
+			Assert.Equal(0.003f, reel.fSpinPixelsPerSecond, 6);
 		}
 
 		/// <summary>

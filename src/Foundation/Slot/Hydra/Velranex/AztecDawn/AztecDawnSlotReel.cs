@@ -27,10 +27,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn {
 
 		public virtual void SetSpinSpeed(float fSpeed) {
 			this.SetStandardReelSpinSpeed(fSpeed);
-			float fTimeUntilSlowDown = this.fReelSlowDownStartTime - PhantomUtil.PhantomGetTimeMS();
-			// Fraction clamped to 0..1 of the slow-down window still ahead; with start 500 ms away
-			// and duration 1000 ms it is 0.5, giving standard speed minus half of fSlowDownAmount.
-			float fTimeAlongCurve = Mathf.Min(Mathf.Max(0f, fTimeUntilSlowDown / this.fReelSlowDownDuration), 1f);
+			float fTimeSinceSlowDown = PhantomUtil.PhantomGetTimeMS() - this.fReelSlowDownStartTime;
+			// Fraction clamped to 0..1 of the slow-down window already passed; 500 ms into a
+			// 1000 ms slow-down it is 0.5, giving standard speed minus half of fSlowDownAmount.
+			float fTimeAlongCurve = Mathf.Min(Mathf.Max(0f, fTimeSinceSlowDown / this.fReelSlowDownDuration), 1f);
 			this.fSpinPixelsPerSecond = this.fStandardReelSpinSpeed - this.fSlowDownAmount * fTimeAlongCurve;
 		}
 
