@@ -431,6 +431,7 @@ namespace Game.Tests
 		/// </summary>
 		[Theory]
 		[InlineData("RENNOTIA.Foundation.Slot.Hydra.Velranex.AztecDawn.AztecDawnSlotReel")]
+		[InlineData("RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin.DragonSpinSlotReel")]
 		public void SpinSpeedSetBeforeTheSlowDownIsTheStandardSpeed(string reelType)
 		{
 			UnityEngine.Engine.Reset();

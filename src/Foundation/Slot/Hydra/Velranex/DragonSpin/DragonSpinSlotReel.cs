@@ -29,7 +29,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DragonSpin {
 
             // The curve position is clamped to 0..1, so the speed never goes above the standard
             // speed or below the standard speed minus fSlowDownAmount.
-            float fTimeSinceStart = fReelSlowDownStartTime - PhantomUtil.PhantomGetTimeMS();
+            float fTimeSinceStart = PhantomUtil.PhantomGetTimeMS() - fReelSlowDownStartTime;
             float fTimeAlongCurve = Mathf.Min(Mathf.Max(0.0f, (fTimeSinceStart / fReelSlowDownDuration)), 1.0f);
             this.fSpinPixelsPerSecond = (fStandardReelSpinSpeed - (fSlowDownAmount * fTimeAlongCurve));
         }
