@@ -183,6 +183,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Butterfly Sword (52) opened: a main area celebration registered from tile maps starts and stops, its
+		/// animations timed by the tile maps' own length as the game's compositions are by theirs.
+		/// </summary>
+		[Fact]
+		public void ButterflySwordTileMapCelebrationStartsAndStops()
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(52, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			var celebrations = (RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD.ButterflySwordHDCelebrations)((RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame)slot.Slot).pSlotCelebrationManager;
+			celebrations.AddMainAreaAnimatingTileMap(new AnimatingTileMap(null, 0, 9, 20f), new AnimatingTileMap(null, 0, 9, 20f),
+				new AnimatingTileMap(null, 0, 9, 20f), new PhantomPoint(), 1);
+
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			typeof(HydraSlotCelebrations).GetField("iCurrentCelebrationLevel", flags).SetValue(celebrations, 1);
+			Type type = celebrations.GetType();
+			Assert.Null(Record.Exception(() => type.GetMethod("HandleMainAreaCelebrations", flags).Invoke(celebrations, null)));
+			Assert.Null(Record.Exception(() => type.GetMethod("StopMainAreaCelebrations", flags).Invoke(celebrations, null)));
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

@@ -84,7 +84,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
             pSprite_MainAreaAnim[iCurrentCelebrationLevel].QueueStartAnimation(fTime);
             pSprite_MainAreaAnim[iCurrentCelebrationLevel].SetMidPosition(cl_BFS.GetMidPoint (1));
             
-            fTime += pSprite_MainAreaAnim[iCurrentCelebrationLevel].GetAEComp().GetAnimationDuration();
+            fTime += pSprite_MainAreaAnim[iCurrentCelebrationLevel].GetAnimatingComposition().GetAnimationDuration();
             
             pSprite_MainAreaAnim[iCurrentCelebrationLevel].QueueFade(fTime, pSprite_MainAreaAnim[iCurrentCelebrationLevel].GetFadeLevel(),0,0);
             pSprite_MainAreaAnim[iCurrentCelebrationLevel].QueueStopAnimation(fTime);
@@ -120,8 +120,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ButterflySwordHD
             pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].QueueStartAnimation(fTime);
             pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].SetMidPosition(cl_BFS.GetMidPoint (1));
             
-            pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].QueueFade(fTime + pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].GetAEComp().GetAnimationDuration(), pSprite_MainAreaAnim[iCurrentCelebrationLevel].GetFadeLevel(),0,0);
-            pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].QueueStopAnimation(fTime + pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].GetAEComp().GetAnimationDuration());
+            pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].QueueFade(fTime + pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].GetAnimatingComposition().GetAnimationDuration(), pSprite_MainAreaAnim[iCurrentCelebrationLevel].GetFadeLevel(),0,0);
+            pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].QueueStopAnimation(fTime + pSprite_MainAreaAnimOutro[iCurrentCelebrationLevel].GetAnimatingComposition().GetAnimationDuration());
         }
         
         
