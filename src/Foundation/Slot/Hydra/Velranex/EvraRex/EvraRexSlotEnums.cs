@@ -139,10 +139,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EvraRex
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD3                        = 7;
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD4                        = 8;
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD5                        = 9;
-        /// <summary>
-        /// Value is 0 while the neighbouring award layers run 6 to 13.
-        /// </summary>
-        public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD6                        = 0;
+        public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD6                        = 10;
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD7                        = 11;
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD8                        = 12;
         public const int LAYERS_WHEEL_CW_LAYOUT_WHEEL_AWARD9                        = 13;
