@@ -205,6 +205,35 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Michael Jackson Icon Leave Me Alone (504) opened: the transition into free games ends once the wipe has
+		/// closed and faded, not as soon as the wipe starts to close.
+		/// </summary>
+		[Theory]
+		[InlineData(504)]
+		public void MichaelJacksonFreeGamesTransitionEndsAfterItsWipe(int gameId)
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(gameId, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			dynamic transIn = slot.Slot.GetType().GetField("_bonus_FreeGamesTransIn", flags).GetValue(slot.Slot);
+			transIn.FreeGamesType = 0;
+			transIn.SetRecordGraphicsBasedOnFreeGameType();
+			PhantomSprite wipe = (PhantomSprite)((object)transIn).GetType().GetField("_sprite_TransitionWipe", flags).GetValue(transIn);
+
+			transIn.InitBonus();
+			for (int i = 0; i < 1200 && !transIn.IsBonusComplete; i++)
+			{
+				UnityEngine.Engine.RunFrame();
+				transIn.UpdateBonusGameObjects();
+				transIn.UpdateBonus();
+			}
+			Assert.True(transIn.IsBonusComplete);
+			Assert.Equal(0f, wipe.GetFadeLevel());
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

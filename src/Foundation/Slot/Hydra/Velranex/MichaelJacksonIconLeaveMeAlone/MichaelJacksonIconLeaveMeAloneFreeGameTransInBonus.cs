@@ -297,14 +297,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconLeaveMeAlone
       // relative, whereas the queued times are absolute.
       HydraTime.StartTimer(CLOSE_MENU_ANIM_TIME + FADE_MENU_ANIM_START_TIME + WAIT_TO_DESTROY_DELAY, false, -1,
                            DestroyPhantomSprites);
+
+      // The outro lasts until the wipe has closed and faded.
+      _sprite_BonusDummyTimer.QueueDummyAction(fTime + CLOSE_MENU_ANIM_TIME + FADE_MENU_ANIM_START_TIME, 0.0f);
     }
 
     private void UpdateTransitionOutroSubstate()
     {
       if (_sprite_BonusDummyTimer.ActionsComplete())
       {
-        // -1 ends the bonus. No dummy action is queued in this substate, so the check reads
-        // whatever the timer still holds.
+        // -1 ends the bonus.
         SwitchToSubstate(-1);
       }
     }
