@@ -205,11 +205,12 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Michael Jackson Icon Leave Me Alone (504) opened: the transition into free games ends once the wipe has
-		/// closed and faded, not as soon as the wipe starts to close.
+		/// Michael Jackson Icon Leave Me Alone (504) and Black or White (38) opened: the transition into free games
+		/// ends once the wipe has closed and faded, not as soon as the wipe starts to close.
 		/// </summary>
 		[Theory]
 		[InlineData(504)]
+		[InlineData(38)]
 		public void MichaelJacksonFreeGamesTransitionEndsAfterItsWipe(int gameId)
 		{
 			F88LoginResponse login = Login();

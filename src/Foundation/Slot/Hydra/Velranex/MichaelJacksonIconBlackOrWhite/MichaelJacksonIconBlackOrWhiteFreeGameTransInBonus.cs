@@ -250,11 +250,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonIconBlackOrWhite
       // Fires at 1800 + 1033 = 2833 ms, after the last queued action at 2333 ms, so nothing queued
       // still refers to a destroyed sprite.
       HydraTime.StartTimer(transitionOutroTime + blackBackGroundFadeTime, DestroyPhantomSprites);
+
+      // The outro lasts until the wipe has closed and faded, at 2333 ms.
+      _sprite_BonusDummyTimer.QueueDummyAction(fTime + transitionOutroTime - 500f + blackBackGroundFadeTime);
     }
 
     /// <summary>
-    /// No outro action is put on the dummy timer, so this can leave the substate as soon as the
-    /// intro's dummy action has finished. The sprites still live until the destroy timer runs.
+    /// Leaves the substate once the wipe has faded; the sprites still live until the destroy timer
+    /// runs.
     /// </summary>
     void UpdateTransitionOutroSubstate()
     {
