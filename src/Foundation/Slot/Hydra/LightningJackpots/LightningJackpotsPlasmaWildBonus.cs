@@ -269,7 +269,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             return false;
         }
 
-        private bool IsAGeneratorOnTheRight(TypedSymbolPosition symbolPosition_ToCheck)
+        private bool IsAGeneratorOnTheLeft(TypedSymbolPosition symbolPosition_ToCheck)
         {
             if (symbolPosition_ToCheck.reel == 0)
             {
@@ -281,7 +281,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             return false;
         }
 
-        private bool IsAGeneratorOnTheLeft(TypedSymbolPosition symbolPosition_ToCheck)
+        private bool IsAGeneratorOnTheRight(TypedSymbolPosition symbolPosition_ToCheck)
         {
             if (symbolPosition_ToCheck.reel == 4)
             {
@@ -701,7 +701,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
                     else if (typedSymbolPositions_Lookup[_CHAIN_ORIGIN].reel == 0
                         && typedSymbolPositions_Lookup[_CHAIN_ORIGIN].row == 2
                         && typedSymbolPositions_Lookup[_CHAIN_FIRST].reel == 0
-                        && typedSymbolPositions_Lookup[_CHAIN_ORIGIN].row == 1
+                        && typedSymbolPositions_Lookup[_CHAIN_FIRST].row == 1
                         && typedSymbolPositions_Lookup[_CHAIN_SECOND].reel == 1
                         && typedSymbolPositions_Lookup[_CHAIN_SECOND].row == 2)
                     {
