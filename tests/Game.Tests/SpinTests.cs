@@ -235,6 +235,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Tree of Wealth Jade Eternity (211) opened: picking the first card of the free-spin pick shows that card's
+		/// glow (the layer holding pickem_CardClickGlows[0]) and leaves the last card's glow hidden.
+		/// </summary>
+		[Fact]
+		public void TreeOfWealthPickedCardLightsItsOwnGlow()
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(211, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			Type tree = typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEternity.TreeOfWealthJadeEternitySlotGame);
+			tree.GetMethod("InitFSTransIn", flags).Invoke(slot.Slot, null);
+			tree.GetMethod("HandlePickCardClick", flags).Invoke(slot.Slot, new object[] { 1, PhantomUtil.PhantomGetTimeMS() });
+
+			AnimatingAEComposition cards = ((PhantomSprite)tree.GetField("pickem_Cards", flags).GetValue(slot.Slot)).GetAEComp();
+			PhantomSprite[] glows = (PhantomSprite[])tree.GetField("pickem_CardClickGlows", flags).GetValue(slot.Slot);
+			PhantomAfterEffectsLayer shown = Assert.Single(cards.GetLayers(), layer => !layer.IsDisabled() && Array.IndexOf(glows, layer.GetReplacementSprite()) >= 0);
+			Assert.Same(glows[0], shown.GetReplacementSprite());
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

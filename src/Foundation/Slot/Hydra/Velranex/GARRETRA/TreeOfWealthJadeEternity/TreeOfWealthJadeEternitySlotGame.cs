@@ -325,8 +325,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 				pickem_CardClickGlows [i - 1].SetFadeLevel(_FLOAT0);
 			}
 			// The glow layers are numbered in reverse: layer 43 holds glow 4 and layer 47 holds
-			// glow 0. HandlePickCardClick maps them the other way (index 0 to layer 43), so both
-			// mappings must change together.
+			// glow 0. HandlePickCardClick enables the layers by the same mapping (index 0 to layer
+			// 47), so both mappings must change together.
 			pickem_Cards.GetAEComp().ReplaceLayerWithPhantomSprite(43, pickem_CardClickGlows[4],false);
 			pickem_Cards.GetAEComp().ReplaceLayerWithPhantomSprite(44, pickem_CardClickGlows[3],false);
 			pickem_Cards.GetAEComp().ReplaceLayerWithPhantomSprite(45, pickem_CardClickGlows[2],false);
@@ -2289,28 +2289,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.TreeOfWealthJadeEtern
 			bWillWeTrigerFreespins = false;
 			pSprite_Sounds.QueuePlaySound (fTime, assetMap_TOWJE.sample_fx_selection);
 			pickem_Cards.StopAnimation ();
-			// Card index 0 maps to layer 43 and index 4 to layer 47, the reverse of the glow
-			// mapping in InitPickCards.
+			// Card index 0 maps to layer 47 and index 4 to layer 43, the glow mapping in
+			// InitPickCards.
 			switch (selectedIndex - 1) {
 			case 0:
-				pickem_Cards.GetAEComp ().SetLayerDisabled (43, false);
-				pickem_Cards.GetAEComp ().GetLayer (43).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
+				pickem_Cards.GetAEComp ().SetLayerDisabled (47, false);
+				pickem_Cards.GetAEComp ().GetLayer (47).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
 				break;
 			case 1:
-				pickem_Cards.GetAEComp ().SetLayerDisabled (44, false);
-				pickem_Cards.GetAEComp ().GetLayer (44).GetReplacementSprite().QueueFade (fTime, _FLOAT1, _1SECOND * 0.5f);
+				pickem_Cards.GetAEComp ().SetLayerDisabled (46, false);
+				pickem_Cards.GetAEComp ().GetLayer (46).GetReplacementSprite().QueueFade (fTime, _FLOAT1, _1SECOND * 0.5f);
 				break;
 			case 2:
 				pickem_Cards.GetAEComp ().SetLayerDisabled (45, false);
 				pickem_Cards.GetAEComp ().GetLayer (45).GetReplacementSprite().QueueFade (fTime, _FLOAT1, _1SECOND * 0.5f);
 				break;
 			case 3:
-				pickem_Cards.GetAEComp ().SetLayerDisabled (46, false);
-				pickem_Cards.GetAEComp ().GetLayer (46).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
+				pickem_Cards.GetAEComp ().SetLayerDisabled (44, false);
+				pickem_Cards.GetAEComp ().GetLayer (44).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
 				break;
 			case 4:
-				pickem_Cards.GetAEComp ().SetLayerDisabled (47 , false);
-				pickem_Cards.GetAEComp ().GetLayer (47).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
+				pickem_Cards.GetAEComp ().SetLayerDisabled (43 , false);
+				pickem_Cards.GetAEComp ().GetLayer (43).GetReplacementSprite().QueueFade (fTime,_FLOAT1, _1SECOND * 0.5f);
 				break;
 			}
 			pickem_CardClickGlows [selectedIndex - 1].QueueFade (fTime, _FLOAT1, _1SECOND * 0.5f);
