@@ -257,6 +257,36 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Quick Hit Volcano (506) opened: with bonus symbols landed on reels 1, 2 and 3 of the base game, each
+		/// reel's triggered animation is placed on that reel's bonus symbol.
+		/// </summary>
+		[Fact]
+		public void QuickHitVolcanoTriggeredBonusesSitOnTheirOwnReels()
+		{
+			const int ROW = 2;
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(506, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame game = (RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame)slot.Slot;
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			Type volcano = typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano.QuickHitVolcanoSlotGame);
+			for (int reel = 1; reel <= 3; reel++)
+			{
+				volcano.GetMethod("PlayBonusHitAnimation", flags).Invoke(game, new object[] { reel, ROW });
+			}
+			volcano.GetMethod("PlayBonusTriggeredAnimation", flags).Invoke(game, new object[] { 3, ROW });
+
+			PhantomSprite[] triggered = (PhantomSprite[])volcano.GetField("pSprites_BonusTriggered", flags).GetValue(game);
+			for (int reel = 1; reel <= 3; reel++)
+			{
+				PhantomPoint expected = game.GetSymbolMidPosition(0, reel, ROW);
+				Assert.Equal(expected.x, triggered[reel].GetMidPosition().x);
+				Assert.Equal(expected.y, triggered[reel].GetMidPosition().y);
+			}
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

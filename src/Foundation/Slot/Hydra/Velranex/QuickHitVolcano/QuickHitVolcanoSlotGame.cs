@@ -1404,8 +1404,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitVolcano {
             // restarts its fade cleanly.
             this.pSprite_SymbolBonusLandingParticle[reelID].QueueFade(fTime, 0f, 1f, 5f);
             this.pSprite_SymbolBonusLandingParticle[reelID].QueueStartAnimation(fTime);
-            // The position is added twice.
-            this.pList_SymbolPositions.Add(_symbolPos);
             this.pList_SymbolPositions.Add(_symbolPos);
             m_nBonusTriggerSoundsPlayed++;
         }
