@@ -287,6 +287,45 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Heidi's Bier Haus (44) opened: extra spins a wheel wins on a retrigger are added at once and are not added
+		/// again when the next free spins are calibrated; a wheel before free spins still adds its spins to the award.
+		/// </summary>
+		[Fact]
+		public void HeidisBierHausRetriggerWheelSpinsAreAddedOnce()
+		{
+			F88LoginResponse login = Login();
+			Exception failed = null;
+			SGSlotGameInterface slot = Open(44, login, new FixedSeedProvider(), e => failed = e);
+			Assert.Null(failed);
+			RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame game = (RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame)slot.Slot;
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			Type heidi = typeof(RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus.HeidisBierHausSlotGame);
+			RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus.HeidisBierHausWheelBonus wheel = (RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus.HeidisBierHausWheelBonus)heidi.GetField("_HBH_Wheel_Bonus", flags).GetValue(game);
+			System.Reflection.PropertyInfo doingFreeSpins = typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame).GetProperty("IsDoingFreeSpins", flags);
+			Func<int> freeSpins = () => (int)typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags).GetValue(game);
+
+			// A retrigger's wheel in free spins wins 3 extra spins.
+			doingFreeSpins.SetValue(game, true);
+			game.SetNumberOfFreeSpins(5);
+			wheel.iExtraspinval = 3;
+			heidi.GetMethod("SetWheelExtraSpinCount", flags).Invoke(game, null);
+			Assert.Equal(8, freeSpins());
+
+			// A later trigger without a wheel: the award (10) is set and the free spins calibrated.
+			doingFreeSpins.SetValue(game, false);
+			game.SetNumberOfFreeSpins(10);
+			game.CalibrateFreeSpins();
+			Assert.Equal(10, freeSpins());
+
+			// A trigger with a wheel: its 3 spins join the award set after the wheel.
+			wheel.iExtraspinval = 3;
+			heidi.GetMethod("SetWheelExtraSpinCount", flags).Invoke(game, null);
+			game.SetNumberOfFreeSpins(10);
+			game.CalibrateFreeSpins();
+			Assert.Equal(13, freeSpins());
+		}
+
+		/// <summary>
 		/// Opens game gameId as the slot service does: the server's game load, the slot's bundles (the server stand-in's
 		/// www/slots folders, zipped as the AssetBundle stand-in reads them, named as the manifest names them) and
 		/// SGSlotGameInterface.DoLoad with the player's credits and bets; its exceptions go to onException.

@@ -1906,13 +1906,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HeidisBierHaus
 
         /// <summary>
         /// Takes the wheel's extra spins and clears the wheel's count, so the same spins cannot be
-        /// added twice.
+        /// added twice. Before free spins they also stay pending, because TriggerFreeSpins then
+        /// sets the count afresh and CalibrateFreeSpins adds them; in free spins (a retrigger) no
+        /// calibration follows, so nothing is left pending.
         /// </summary>
         private void SetWheelExtraSpinCount()
         {
             _iExtraSpinCount = this._HBH_Wheel_Bonus.iExtraspinval;
             AdjustNumberOfFreeSpins(_iExtraSpinCount, true);
             _HBH_Wheel_Bonus.iExtraspinval = 0;
+            if (IsDoingFreeSpins == true)
+            {
+                _iExtraSpinCount = 0;
+            }
         }
 
         /// <summary>
