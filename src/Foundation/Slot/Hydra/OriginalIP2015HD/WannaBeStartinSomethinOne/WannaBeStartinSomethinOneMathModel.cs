@@ -590,13 +590,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WannaBeStartinSomethin
 		private PhantomWeightTable GenerateInfernoAddingTable(int nWildsOnReels, bool bDoingFreeSpins)
 		{
 			int i = 0;
-			// In free spins with no inferno wild yet, the inferno add uses the whole free-spin
-			// position table. Otherwise new wilds may only appear next to the most recently added
-			// inferno wild.
+			// In free spins with no inferno wild yet, the inferno add uses the free-spin position
+			// table minus the cells that currently hold wilds (as the bonus landing does).
+			// Otherwise new wilds may only appear next to the most recently added inferno wild.
 			int iBasePosition = (list_InfernoWildPositions.Count == 0) ? (-1) : list_InfernoWildPositions[list_InfernoWildPositions.Count - 1];
 			if (iBasePosition == -1)
 			{
-				return (bDoingFreeSpins == true) ? GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION) : new PhantomWeightTable();
+				return (bDoingFreeSpins == true) ? GenerateBonusLandingWeightTable() : new PhantomWeightTable();
 			}
 			else
 			{
