@@ -472,9 +472,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD
 			int lastInfernoPosition = list_InfernoWildPositions.Count == 0 ? -1 :
 				list_InfernoWildPositions[list_InfernoWildPositions.Count - 1];
 
-			// No inferno wild on the reels yet, use the plain free spin table (none in the base game)
+			// No inferno wild on the reels yet, use the free spin table minus the positions holding
+			// wilds, as the bonus landing does (none in the base game)
 			if (lastInfernoPosition == -1)
-				return bDoingFreeSpins ? GetWeightTable(STR_CONST_FREESPIN_INFERNO_WILD_ADDED_POSITION) : new PhantomWeightTable(null);
+				return bDoingFreeSpins ? GenerateBonusLandingWeightTable() : new PhantomWeightTable(null);
 
 			PhantomWeightTable wildAddedPositionTable = new PhantomWeightTable(null);
 			// The base keys are indexed by nWildsOnReels - 1, so a base add needs 1 to 3 wilds
