@@ -277,8 +277,8 @@ namespace RENNOTIA.Client.F88
         }
 
         /// <summary>
-        /// After MAX_RETRY_COUNT consecutive failures, the error is logged and nothing else is
-        /// scheduled, so loading stops here with no popup. The counter resets only on success.
+        /// After MAX_RETRY_COUNT consecutive failures, the error is logged and a restart popup is
+        /// shown, as for the launch-to-slot assets that follow. The counter resets only on success.
         /// </summary>
         private void OnStoreDataRequestError(Exception e)
         {
@@ -286,6 +286,7 @@ namespace RENNOTIA.Client.F88
             {
                 Client.Crittercism.CallLogHandledException(e);
                 F88LoggingUtil.DebugLog(TAG, "OnStoreDataRequestError", "Error_" + e.Message);
+                F88ErrorPopup.Show(F88Errors.RestartMessage(23, e.Message, OnRestartGameAfterError));
                 return;
             }
 
