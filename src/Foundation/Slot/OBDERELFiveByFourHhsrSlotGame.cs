@@ -443,8 +443,8 @@ namespace RENNOTIA.Foundation.Slot {
       playButtonParticleSprite.QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 
       // This is charged after the toggle, so the feature cost applies from the very spin that
-      // turned the mode on. In tournament mode this cost is still taken, unlike the base stake.
-      if (bHotHotModeActive) {
+      // turned the mode on. In tournament mode it is not taken, like the base stake.
+      if (bHotHotModeActive && !m_bTournamentMode) {
         m_iCredits -= m_iFeatureBet * m_iBetPerLine;
       }
       if (m_iPaylinesBetCount * m_iBetPerLine == m_iNumberOfPaylines * GetMaxBetPerLine() && !IsDoingFreeSpins) {
