@@ -415,8 +415,8 @@ namespace RENNOTIA.Client.F88
             }
 
             string fTimerText = string.Empty;
-            // Days is whole days, yet hours comes from TotalHours, so in day formats the hours
-            // also include the days: 1 day 2 hours shows days 1 and hours 26.
+            // Days is whole days and hours comes from TotalHours, so the day formats take the
+            // hours left over after the days instead: 1 day 2 hours shows days 1 and hours 2.
             var fDaysValue = timespan.Days;
             var fHoursValue = Math.Min((int)timespan.TotalHours, MAX_NUMBER_OF_HOURS);
             // Minutes and Seconds are the 0 to 59 parts, not totals, so MinutesSeconds for 1 hour
@@ -429,25 +429,25 @@ namespace RENNOTIA.Client.F88
             {
                 case eTimeFormatType.DaysHoursMinutes:
                 {
-                    fTimerText = string.Format(TIMER_FORMAT_THREE_VALUES, fDaysValue, fHoursValue, fTotalMinutes);
+                    fTimerText = string.Format(TIMER_FORMAT_THREE_VALUES, fDaysValue, timespan.Hours, fTotalMinutes);
                     break;
                 }
 
                 case eTimeFormatType.DaysHoursMinutesPadded:
                 {
-                    fTimerText = string.Format(TIMER_FORMAT_THREE_VALUES_PADDED, fDaysValue, fHoursValue, fTotalMinutes);
+                    fTimerText = string.Format(TIMER_FORMAT_THREE_VALUES_PADDED, fDaysValue, timespan.Hours, fTotalMinutes);
                     break;
                 }
 
                 case eTimeFormatType.DaysHoursMinutesSeconds:
                 {
-                    fTimerText = string.Format(TIMER_FORMAT_FOUR_VALUES, fDaysValue, fHoursValue, fTotalMinutes, fTotalSeconds);
+                    fTimerText = string.Format(TIMER_FORMAT_FOUR_VALUES, fDaysValue, timespan.Hours, fTotalMinutes, fTotalSeconds);
                     break;
                 }
 
                 case eTimeFormatType.DaysHoursMinutesSecondsPadded:
                 {
-                    fTimerText = string.Format(TIMER_FORMAT_FOUR_VALUES_PADDED, fDaysValue, fHoursValue, fTotalMinutes, fTotalSeconds);
+                    fTimerText = string.Format(TIMER_FORMAT_FOUR_VALUES_PADDED, fDaysValue, timespan.Hours, fTotalMinutes, fTotalSeconds);
                     break;
                 }
 
