@@ -158,13 +158,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			PennyOverlays_TileMapName[4] = "PennyOverlays_04";
 			PennyOverlays_TileMapName[5] = "PennyOverlays_05";
 
-			// Frame names use a two-digit suffix, e.g. index 4 gives "TallyExplode_04" and index
-			// 12 would give "TallyExplode_12". The i < 9 test puts index 9 in the else branch,
-			// giving "_9" rather than "_09", so a sheet of ten or more frames depends on how frame
-			// 9 is named in the bundle.
+			// Frame names use a two-digit suffix, e.g. index 4 gives "TallyExplode_04", index 9
+			// gives "TallyExplode_09" and index 12 gives "TallyExplode_12".
 			for(int i=0; i<Explode_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					Explode_TileMapNames[i] = "TallyExplode_0" + i.ToString();
 				}
@@ -176,7 +174,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			
 			for(int i=0; i<PickedSpins_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PickedSpins_TileMapNames[i] = "PickedSpins_0" + i.ToString();
 				}
@@ -188,7 +186,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			
 			for(int i=0; i<PickedCoin_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PickedCoin_TileMapNames[i] = "PickedCoin_0" + i.ToString();
 				}
@@ -200,7 +198,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			
 			for(int i=0; i<HotBetReelFlame_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					HotBetReelFlame_TileMapNames[i] = "HotBetReelFlame_0" + i.ToString();
 				}
@@ -212,7 +210,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<HotBetButtonFlame_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					HotBetButtonFlame_TileMapNames[i] = "HotBetButtonFlame_0" + i.ToString();
 				}
@@ -224,7 +222,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<HotBetTitle_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					HotBetTitle_TileMapNames[i] = "HotBetTitle_0" + i.ToString();
 				}
@@ -236,7 +234,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyIdleLoopReels_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyIdleLoopReels_TileMapNames[i] = "PennyIdleLoopReels_0" + i.ToString();
 				}
@@ -248,7 +246,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			
 			for(int i=0; i<PennyIdleLoopPick_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyIdleLoopPick_TileMapNames[i] = "PennyIdleLoopPick_0" + i.ToString();
 				}
@@ -262,7 +260,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			// exactly, unlike the field name that uses "Tally".
 			for(int i=0; i<PennyIdleLooptally_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyIdleLooptally_TileMapNames[i] = "PennyIdleLooptally_0" + i.ToString();
 				}
@@ -274,7 +272,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyPickCircle_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyPickCircle_TileMapNames[i] = "PennyPickCircle_0" + i.ToString();
 				}
@@ -286,7 +284,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyPickReturn_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyPickReturn_TileMapNames[i] = "PennyPickReturn_0" + i.ToString();
 				}
@@ -298,7 +296,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyToTallyStart_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyToTallyStart_TileMapNames[i] = "PennyToTallyStart_0" + i.ToString();
 				}
@@ -310,7 +308,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyToTallyMiddle_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyToTallyMiddle_TileMapNames[i] = "PennyToTallyMiddle_0" + i.ToString();
 				}
@@ -322,7 +320,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<PennyToTallyEnd_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PennyToTallyEnd_TileMapNames[i] = "PennyToTallyEnd_0" + i.ToString();
 				}
@@ -334,7 +332,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<TallyExplode_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					TallyExplode_TileMapNames[i] = "TallyExplode_0" + i.ToString();
 				}
@@ -346,7 +344,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<TallyFire_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					TallyFire_TileMapNames[i] = "TallyFire_0" + i.ToString();
 				}
@@ -358,7 +356,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<RespinTextAnim_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					RespinTextAnim_TileMapNames[i] = "RespinTextAnim_0" + i.ToString();
 				}
@@ -370,7 +368,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 
 			for(int i=0; i<RespinReelFire_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					RespinReelFire_TileMapNames[i] = "RespinReelFire_0" + i.ToString();
 				}
@@ -384,7 +382,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			// the field's own name.
 			for(int i=0; i<PickedPrizes_TileMapNames.Length; i++)
 			{
-				if (i < 9)
+				if (i < 10)
 				{
 					PickedPrizes_TileMapNames[i] = "HHPPickAssets_0" + i.ToString();
 				}
