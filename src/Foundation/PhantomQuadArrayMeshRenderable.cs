@@ -188,6 +188,9 @@ namespace RENNOTIA.Foundation
 
         public static PhantomQuadArrayMeshRenderable CreateQuadArrayMeshRenderable(string name, Texture2D texture, Vector2[][] quads, Vector2[][] uvList, Color32 color, Vector2 screenSize, Vector2? center = null)
         {
+            // A given center is taken in the flipped space that a computed one lies in, so the
+            // quads are flipped below as well.
+            bool bFlipBelow = center.HasValue;
             if (!center.HasValue)
             {
                 Rect r;
@@ -200,8 +203,7 @@ namespace RENNOTIA.Foundation
                 {
                     for (int jj = 0; jj < quads[ii].Length; ++jj)
                     {
-                        // Flips y in place, so the caller's quad arrays are changed; only done
-                        // when no center is given.
+                        // Flips y in place, so the caller's quad arrays are changed.
                         quads[ii][jj].Scale(new Vector2(1, -1));
                         Vector2 point = quads[ii][jj];
                         max.x = Mathf.Min(max.x, point.x);
@@ -219,6 +221,10 @@ namespace RENNOTIA.Foundation
                 {
                     // Points are shifted to be relative to the center, which then becomes the
                     // position, so the mesh draws in the same place.
+                    if (bFlipBelow)
+                    {
+                        quads[ii][jj].Scale(new Vector2(1, -1));
+                    }
                     quads[ii][jj] -= center.Value;
                 }
             }
