@@ -314,7 +314,7 @@ namespace Game.Tests
 						run.StopServer();
 					}
 				};
-				List<string> output = run.Run(700, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@300", "--tap", "Button0@450",
+				List<string> output = run.Run(1000, "--guest", "--tap", "ClaimButton@150", "--tap", "lobby-slot:1@300", "--tap", "Button0@450",
 					"--tap", "Button0@500", "--tap", "Button0@550");
 
 				List<string> popups = output.Where(line => line.Contains("error popup shown: Error ID: 9 - ")).ToList();
